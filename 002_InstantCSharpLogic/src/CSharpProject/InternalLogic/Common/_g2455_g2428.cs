@@ -1,0 +1,492 @@
+namespace ProjectConverter;
+
+using System;
+using System.Collections.Generic;
+
+internal sealed class ProjectFileInfo
+(string name, string filePath, string outputPath, string kind, string rawName, bool isSelected, bool isShared, bool isLinked, bool isGenerated, bool isExcluded)
+{
+	public string _name { get; } = name;
+	public string FilePath { get; } = filePath;
+	public string Kind { get; } = kind;
+	public string NormalizedName { get; } = _g780._g794(rawName);
+	public bool IsSelected { get; } = isSelected;
+	public string OutputPath { get; private set; } = outputPath;
+	public bool IsShared { get; } = isShared;
+	public bool IsLinked { get; } = isLinked;
+	public bool IsGenerated { get; } = isGenerated;
+	public bool IsExcluded { get; } = isExcluded;
+
+	public ProjectFileInfo Clone => (ProjectFileInfo)MemberwiseClone();
+
+	public static ProjectFileInfo WithOutputPath(ProjectFileInfo project, string outputPath)
+	{
+		ProjectFileInfo proj = project.Clone;
+		proj.OutputPath = outputPath;
+		return proj;
+	}
+
+	public static ProjectFileInfo FromProject(Copyright_LorriVik_g466 project, string filePath)
+	{
+		return new(project._name, filePath, _g2744._g2018._g1085, project._g468, project._g469, false, false, false, false, false);
+	}
+}
+
+internal sealed class ConversionStatus(bool succeeded)
+{
+	public bool Succeeded { get; } = succeeded;
+}
+
+internal sealed class CodeBlock(string text, int position, IReadOnlyList<_g2735> lines, bool isContinued, int startIndex, int endIndex) : _g1433
+{
+	public string Text { get; } = text;
+	public int Position { get; } = position;
+	public bool IsContinued { get; } = isContinued;
+	public int StartIndex { get; } = startIndex;
+	public int EndIndex { get; } = endIndex;
+	public IReadOnlyList<_g2735> Lines { get; } = lines;
+}
+
+internal sealed class ProjectSettings
+{
+	public string AssemblyName { get; } = "";
+	public string RootNamespace { get; } = "";
+	public bool OptionInfer { get; }
+
+	public string OptionCompare { get; }
+	public string StartupObject { get; }
+	public bool OptionExplicit { get; }
+	public bool OptionStrict { get; }
+	public bool RemoveIntegerChecks { get; }
+
+	public ProjectSettings(bool optionExplicit, bool optionStrict, string optionCompare, string startupObject, string rootNamespace, string assemblyName, bool optionInfer, bool removeIntegerChecks)
+	{
+		OptionExplicit = optionExplicit;
+		OptionStrict = optionStrict;
+		OptionCompare = optionCompare;
+		StartupObject = startupObject;
+		RootNamespace = rootNamespace;
+		AssemblyName = assemblyName;
+		OptionInfer = optionInfer;
+		RemoveIntegerChecks = removeIntegerChecks;
+	}
+
+	public ProjectSettings Clone => (ProjectSettings)MemberwiseClone();
+}
+
+/// <summary>
+/// A node in the object initializer tree. Each node represents either a collection 
+/// from an IEnumerable &lt;T&gt; or Array constructors, or a non-collection type from a 
+/// object initializers.
+/// This struct contains the source text not yet written to the output file,
+/// and the variable name of the type replacing the initializer.
+/// </summary>
+internal sealed class InitializerNode
+{
+	public string _name	{ get; }
+	public string VariableName { get; }
+	public string PendingText { get; }
+	public bool IsResult	{ get; }
+	public Copyright_LorriVik_g346 Details { get; }
+
+	public InitializerNode(string name, string variableName, string pendingText)
+	{
+		_name = name;
+		VariableName = variableName;
+		PendingText = pendingText;
+	}
+
+	public InitializerNode(string name, string variableName, string pendingText, bool isResult)
+	{
+		_name = name;
+		VariableName = variableName;
+		PendingText = pendingText;
+
+		IsResult = isResult;
+	}
+
+	public InitializerNode(string name, string variableName, string pendingText, int index, int nestedDepth, bool isArray, bool isTypeCreation, bool isList, bool isResult, bool isImplicit)
+	{
+		_name = name;
+		VariableName = variableName;
+		PendingText = pendingText;
+
+		IsResult = isResult;
+
+		Details = new(name, isTypeCreation, false, isList, index, nestedDepth, isArray, true, isImplicit);
+	}
+}
+
+/******************************************************************************
+	Static classes
+******************************************************************************/
+
+internal static class NamespaceTracker
+{
+	/// <summary>
+	/// The following keep track of the namespaces and the classes that belong to them.
+	/// </summary>
+	private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, NamespaceClasses> _namespaces 
+		= new();
+
+	private static readonly List<string> _importedNamespaces = [];
+	
+	private static readonly List<_g500> _containers = [];
+
+	private static readonly List<string> _containerNamespaces = [];
+
+	private static readonly _g1644<string> _partialNamespaces = new(StringComparer.OrdinalIgnoreCase);
+	
+	private sealed class NamespaceClasses
+	{
+		private readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> _classes 
+			= new(StringComparer.OrdinalIgnoreCase);
+
+		public void Add(string className)
+		{
+			_classes.TryAdd(className, className);
+		}
+
+		public bool Contains(string className)
+		{
+			return _classes.ContainsKey(className);
+		}
+
+		public string GetName(string className)
+		{
+			if (_classes.TryGetValue(className, out var found))
+				return found;
+			return className;
+		}
+	}
+
+	public static void Reset()
+	{
+		_partialNamespaces.Clear();
+
+		_importedNamespaces.Clear();
+		_containers.Clear();
+		_containerNamespaces.Clear();
+	}
+
+	public static void RemoveNonFrameworkNamespaces()
+	{
+		// keep only the framework namespaces listed below
+		if (_namespaces.Count > 0)
+		{
+			HashSet<string> toRemove = [];
+			foreach (var namespaceName in _namespaces.Keys)
+			{
+				if (!_g558._g565(namespaceName, "System") 
+				    && !_g558._g565(namespaceName, "Microsoft.Win32")
+				    && !_g558._g565(namespaceName, "Microsoft.VisualBasic")
+				    && !_g558._g565(namespaceName, "Microsoft.SqlServer"))
+				{
+					toRemove.Add(namespaceName);
+				}
+			}
+
+			foreach (var namespaceName in toRemove)
+				_namespaces.TryRemove(namespaceName, out _);
+		}
+	}
+
+	public static IReadOnlyList<string> ImportedNamespaces => _importedNamespaces;
+
+	public static bool IsNamespace(string name)
+	{
+		return _namespaces.ContainsKey(name) || _namespaces.ContainsKey($"System.{name}");
+	}
+
+	public static bool IsKnownNamespaceName(string name)
+	{
+		foreach (var namespaceName in _namespaces.Keys)
+		{
+			if (namespaceName == name || _g558._g567(namespaceName, $".{name}"))
+				return true;
+		}
+
+		return false;
+	}
+
+	public static void AddClass(string namespaceName, string className)
+	{
+		if (namespaceName == null || namespaceName.Length == 0)
+			return;
+
+		if (_namespaces.TryGetValue(namespaceName, out NamespaceClasses? namespaceVals))
+		{
+			namespaceVals.Add(className);
+		}
+		else
+		{
+			NamespaceClasses newNamespaceVals = new();
+			newNamespaceVals.Add(className);
+			_namespaces.TryAdd(namespaceName, newNamespaceVals);
+		}
+	}
+
+	private static bool NamespaceContainsClass(string className, string namespaceName)
+	{
+		if (_namespaces.TryGetValue(namespaceName, out NamespaceClasses? classes))
+		{
+			if (classes.Contains(className) || classes.Contains($"{className}Attribute"))
+			{
+				return true;
+			}
+		}
+
+		return false;
+	}
+
+	public static void ProcessContainers(ref string text, bool isPreScan)
+	{
+		for (var i = 0; i < _containers.Count; i++)
+		{
+			_containers[i]._g507(ref text, isPreScan);
+		}
+	}
+
+	public static void ProcessContainerReferences(ref string text)
+	{
+		for (var i = 0; i < _containers.Count; i++)
+		{
+			_containers[i]._g508(ref text);
+		}
+	}
+
+	private static List<string>? GetContainerNamespaces(string namespaceName, int nestedDepth, string className)
+	{
+		List<string>? fileNamespacesList;
+	    var containerType = namespaceName.Length > 0 ? $"{namespaceName}.{className}" : className;
+		var containerClassInfo = _g2820._g2018._g1138(containerType, nestedDepth);
+		if (containerClassInfo != null) // the container class was found
+		{
+			if (containerClassInfo._g554(out fileNamespacesList))
+				return fileNamespacesList;
+			return null;
+		}
+		if (_g2017._g2018._g119(containerType, nestedDepth, out fileNamespacesList))
+			return fileNamespacesList;
+		if (_g2017._g2018._g118(containerType, nestedDepth, out fileNamespacesList))
+			return fileNamespacesList;
+		return null;
+	}
+
+	private static void MatchNamespaceName(ref string namespaceName)
+	{
+		// Determine if the name of the namespace corresponds to how it is used in the file...
+
+		foreach (var fileNamespaceName in _namespaces.Keys)
+		{
+			if (_g558.Copyright_LorriVik_g561(fileNamespaceName, namespaceName))
+			{
+				namespaceName = fileNamespaceName;
+				break;
+			}
+			if (namespaceName.IndexOf('.') == -1 && _g558.Copyright_LorriVik_g566(fileNamespaceName, namespaceName + "."))
+			{
+				var periodIdx = fileNamespaceName.IndexOf('.');
+				namespaceName = fileNamespaceName.Substring(0, periodIdx);
+				break;
+			}
+		}
+	}
+
+	public static void ProcessImport(ref string importName, bool isPreScan, out bool isDuplicate, out bool isNamespace, out bool isContainer,
+		out string containerNamespace)
+	{
+		isDuplicate = false;
+		isContainer = false;
+		containerNamespace = "";
+
+		MatchNamespaceName(ref importName);
+
+		string baseName;
+		string typeArguments;
+		var index = importName.IndexOf('(');
+		if (index > -1)
+		{
+			var ofIndex = _g1575._g1614(importName, "(Of ", 0, true);
+			if (ofIndex > -1)
+			{
+				typeArguments = importName[ofIndex..];
+				baseName = importName[..ofIndex].TrimEnd();
+			}
+			else
+			{
+				typeArguments = "";
+				baseName = importName;
+			}
+		}
+		else
+		{
+			typeArguments = "";
+			baseName = importName;
+		}
+
+		isNamespace = IsNamespace(importName);
+
+		// don't check for a container if this is the name of a namespace
+		if (!isNamespace)
+			isContainer = TryAddContainer(baseName, typeArguments, isPreScan, out containerNamespace);
+
+		if (!isPreScan)
+		{
+			if (isContainer)
+			{
+				if (_importedNamespaces.Contains(containerNamespace))
+				{
+					isDuplicate = true;
+					return;
+				}
+				if (containerNamespace.Length > 0)
+				{
+					_importedNamespaces.Add(containerNamespace);
+					_containerNamespaces.Add(containerNamespace);
+				}
+			}
+			else if (!_containerNamespaces.Contains(importName))
+			{
+				if (_importedNamespaces.Contains(importName))
+				{
+					isDuplicate = true;
+					return;
+				}
+
+				_importedNamespaces.Add(importName);
+				AddPartialNamespaces(importName);
+			}
+		}
+	}
+
+	public static void AddPartialNamespaces(string prefix)
+	{
+		foreach (var fileNamespaceName in _namespaces.Keys)
+		{
+			if (AppCore._g43)
+				return;
+
+			if (_g558.Copyright_LorriVik_g566(fileNamespaceName, prefix))
+			{
+				var strIdx = prefix.Length;
+				if (strIdx < fileNamespaceName.Length && fileNamespaceName[strIdx] == '.')
+				{
+					var append = fileNamespaceName[(prefix.Length + 1)..];
+					var typeName = prefix + "." + append;
+					_partialNamespaces._g1648(append, typeName);
+				}
+			}
+		}
+	}
+
+	public static bool IsImported(string namespaceName)
+	{
+		return _importedNamespaces.Contains(namespaceName);
+	}
+
+	private static bool TryAddContainer(string fullName, string typeArguments, bool isPreScan, out string containerNamespace)
+	{
+		containerNamespace = "";
+		var validContainer = false;
+		var validNamespaceFound = false;
+
+		var startPos = fullName.Length;
+		int periodIdx;
+		while ((periodIdx = fullName.LastIndexOf('.', startPos - 1)) > -1)
+		{
+			if (AppCore._g43)
+				return false;
+
+			var namespaceName = fullName[..periodIdx];
+
+			MatchNamespaceName(ref namespaceName);
+
+			if (_namespaces.TryGetValue(namespaceName, out NamespaceClasses? namespaceVals))
+			{
+				validNamespaceFound = true;
+				var className = fullName[(periodIdx + 1)..];
+				if (namespaceVals.Contains(className))
+				{
+					validContainer = true;
+					containerNamespace = namespaceName;
+					className = namespaceVals.GetName(className); // get the underlying string
+					var nestedDepth = typeArguments.Length > 0 ? _g780._g789(typeArguments) : 0;
+
+					var newContainer = new _g500(className, typeArguments, Copyright_LorriVik_g741.Copyright_LorriVik_g751(namespaceName, nestedDepth, className),
+						GetContainerNamespaces(namespaceName, nestedDepth, className), namespaceName, isPreScan);
+
+					if (!newContainer._g505 && !newContainer.Copyright_LorriVik_g506)
+						break;
+					
+					_containers.Add(newContainer);
+					break;
+				}
+			}
+
+			startPos = periodIdx;
+		}
+
+		if (!validNamespaceFound && !_g558._g565(fullName, "System"))
+		{
+			// check for a fully qualified type, this is rare, but can occur
+			var nestedDepth = typeArguments.Length > 0 ? _g780._g789(typeArguments) : 0;
+			if (_g2820._g2018._g1139(fullName, nestedDepth)
+				|| (nestedDepth == 0 && PreProcessor._g1442._g1503(fullName)))
+			{
+				validContainer = true;
+
+				var newContainer = new _g500(fullName, typeArguments, Copyright_LorriVik_g741.Copyright_LorriVik_g751("", nestedDepth, fullName),
+					GetContainerNamespaces("", nestedDepth, fullName), "", isPreScan);
+
+				if (newContainer._g505 || newContainer.Copyright_LorriVik_g506)
+					_containers.Add(newContainer);
+			}
+		}
+
+		return validContainer;
+	}
+
+
+	public static void QualifyPartialNamespaces(ref string text)
+	{
+		if (text.IndexOf('.') == -1)
+			return;
+
+		int periodIdx = -1;
+		while ((periodIdx = _g1575._g1614(text, '.', periodIdx + 1)) > 0)
+		{
+			if (AppCore._g43)
+				return;
+
+			string prefix = _g798._g805(text, periodIdx - 1);
+
+			if (prefix.Length != 0)
+			{
+				// the prefix is a known partial namespace
+				if (_partialNamespaces.TryGetValue(prefix, out List<string>? fullNames)
+				    && !_g2820._g2018._g1155(prefix) && !_g2820._g2018._g1173(prefix))
+				{
+					string typeName = _g798._g808(text, periodIdx + 1);
+
+					// check for other, nested namespaces, e.g. "Win32.Registry" in "Microsoft.Win32.Registry.CurrentUser.GetValue"
+					var i = typeName.IndexOf('.');
+					if (i > -1)
+						typeName = typeName[..i];
+
+					foreach (var fullName in fullNames)
+					{
+						// check if the type name belongs to this namespace
+						if (NamespaceContainsClass(typeName, fullName))
+						{
+							var startPos = periodIdx - prefix.Length;
+							text = _g558._g563(text, startPos, prefix.Length, fullName);
+							periodIdx += fullName.Length - prefix.Length;
+							break;
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,510 @@
+namespace ComponentConverter
+{
+    internal sealed class AssignmentConversion
+    {
+        private readonly bool mMatchUnderscoredName;
+
+        private readonly bool mUseAccessorMethods;
+
+        private bool mHasPartialMatch;
+
+        public bool IsImplementation { get; }
+
+        public bool IsOverride { get; }
+
+        public bool HasCustomAccessors { get; }
+
+        public bool IsWritable { get; }
+
+        public bool IsSuppressed { get; }
+
+        public bool ConvertToStatic { get; }
+
+        public string AccessModifier { get; }
+
+        public bool IsGlobal { get; }
+
+        public bool IsModuleMember { get; }
+
+        public MemberDefinition Definition { get; }
+
+        public MemberSignature Signature { get; private set; }
+
+        public System.Collections.Generic.IReadOnlyList<ParameterData> Parameters { get; private set; }
+
+        public bool MarkedAsConstant { get; private set; }
+
+        public string ClassName { get; private set; }
+
+        public string FilePath { get; private set; }
+
+        public int FileId { get; private set; }
+
+        public ReplacementKind Kind { get; private set; }
+
+        public string ReplacementName { get; private set; }
+
+        public System.Collections.Generic.List<string> RelatedFilePaths { get; private set; } = new System.Collections.Generic.List<string>();
+
+        public AssignmentConversion(string name, string className, string filePath, string priorCode, string code, string nextCode, bool isGlobal, bool isModuleMember, bool applyAccessorOptions, bool isMethod, bool isOverloaded, string replacementName, ReplacementKind kind, bool convertToStatic, bool hasCustomAccessors, bool isWritable, bool useAccessorMethods, bool isSuppressed, bool matchUnderscoredName, int parameterCount, int requiredParameterCount, System.Collections.Generic.IReadOnlyList<ParameterData> parameters, bool isProperty, bool addPublic, bool isImplementation, bool isOverride, bool omitAccessModifier, bool isDefaultProperty)
+        {
+            Parameters = parameters;
+            Definition = new MemberDefinition(name, isMethod, false, applyAccessorOptions, parameterCount, requiredParameterCount, isProperty, isOverloaded, isDefaultProperty);
+            AccessModifier = omitAccessModifier ? "" : ConversionSettings.DefaultAccess.Trim();
+            IsGlobal = isGlobal;
+            IsModuleMember = isModuleMember;
+            FileId = ConversionState.Current.DefaultFileId;
+            ClassName = className;
+            FilePath = filePath;
+            IsImplementation = isImplementation;
+            IsOverride = isOverride;
+            if (applyAccessorOptions)
+            {
+                IsWritable = isWritable;
+                HasCustomAccessors = hasCustomAccessors;
+            }
+            ConvertToStatic = convertToStatic;
+            Kind = kind;
+            ReplacementName = replacementName;
+            if (applyAccessorOptions)
+            {
+                mUseAccessorMethods = useAccessorMethods;
+                IsSuppressed = isSuppressed;
+                mMatchUnderscoredName = matchUnderscoredName;
+            }
+            if (priorCode.Length > 0)
+            {
+                Signature = new MemberSignature(priorCode, code, nextCode, false, new SourceLocation(priorCode, code), addPublic);
+            }
+        }
+
+        public AssignmentConversion Clone
+        {
+            get
+            {
+                var assignment = (AssignmentConversion)this.MemberwiseClone();
+                assignment.Parameters = ListHelper.Copy<ParameterData>(Parameters, parameter => parameter.Clone);
+                assignment.RelatedFilePaths = ListHelper.Copy<string>(RelatedFilePaths, null);
+                return assignment;
+            }
+        }
+
+        public bool HasSignature
+        {
+            get
+            {
+                return Signature != null;
+            }
+        }
+
+        public void MarkAsConstant()
+        {
+            MarkedAsConstant = true;
+        }
+
+        public static AssignmentConversion CreateCopy(AssignmentConversion source, string className, int fileId, string filePath, string relatedFilePath)
+        {
+            var newAssignment = source.Clone;
+            newAssignment.RelatedFilePaths.Add(relatedFilePath);
+            newAssignment.ClassName = className;
+            newAssignment.FilePath = filePath;
+            newAssignment.FileId = fileId;
+            return newAssignment;
+        }
+
+        public static AssignmentConversion CreateForModuleMember(MemberDeclaration declaration, string className, bool addPublic)
+        {
+            declaration.GetCode(out string priorCode, out string code, out string nextCode, out bool inRegion);
+            if (inRegion)
+            {
+                addPublic = false;
+            }
+            return new AssignmentConversion(declaration.Name, className, ConversionState.Current.CurrentFilePath, priorCode, code, nextCode, false, declaration.IsModuleMember, true, false, declaration.IsOverloaded, "", ReplacementKind.None, false, declaration.HasCustomAccessors, declaration.IsWritable, false, false, false, 0, 0, null, false, addPublic, false, false, true, false)
+            {
+                RelatedFilePaths =
+                {
+                    declaration.FilePath,
+                },
+            };
+        }
+
+        public static AssignmentConversion CreateForMember(MemberDeclaration declaration, string className, bool addPublic)
+        {
+            string priorCode, code, nextCode;
+            if (declaration.Definition.IsMethod)
+            {
+                declaration.GetCode(out priorCode, out code, out nextCode, out bool inRegion);
+                if (inRegion)
+                {
+                    addPublic = false;
+                }
+            }
+            else
+            {
+                priorCode = "";
+                code = "";
+                nextCode = "";
+            }
+            System.Collections.Generic.List<ParameterData> parameterList;
+            if (declaration.Parameters == null)
+            {
+                parameterList = null;
+            }
+            else
+            {
+                parameterList = new System.Collections.Generic.List<ParameterData>();
+                foreach (var parameter in declaration.Parameters)
+                {
+                    var copy = parameter.Clone;
+                    parameterList.Add(copy);
+                    copy.Reset();
+                }
+            }
+            return new AssignmentConversion(declaration.Name, className, ConversionState.Current.CurrentFilePath, priorCode, code, nextCode, false, declaration.IsModuleMember, false, declaration.Definition.IsMethod, declaration.IsOverloaded, "", ReplacementKind.None, false, false, false, false, false, false, declaration.Definition.ParameterCount, declaration.Definition.RequiredParameterCount, parameterList, false, addPublic, false, false, true, declaration.Definition.IsDefaultProperty)
+            {
+                RelatedFilePaths =
+                {
+                    declaration.FilePath,
+                }
+            };
+        }
+
+        public void Relocate(string name, string className, string filePath)
+        {
+            FileId = filePath.Length > 0 ? MemberResolver.GetFileId(filePath) : 0;
+            Definition.Rename(name, className);
+        }
+
+        public static void MarkPartialMatches(System.Collections.Generic.IReadOnlyList<AssignmentConversion> assignments, AssignmentConversion ownerAssignment)
+        {
+            foreach (var assignment in assignments)
+            {
+                if (ownerAssignment.Definition.ParameterCount == 0)
+                {
+                    if (!ownerAssignment.mHasPartialMatch && assignment.Definition.ParameterCount > 0 && assignment.Definition.Name == ownerAssignment.Definition.Name)
+                    {
+                        ownerAssignment.mHasPartialMatch = true;
+                        break;
+                    }
+                }
+                else
+                {
+                    if (assignment.Definition.ParameterCount == 0 && assignment.Definition.Name == ownerAssignment.Definition.Name)
+                    {
+                        assignment.mHasPartialMatch = true;
+                        break;
+                    }
+                }
+            }
+        }
+
+        public bool TryReplaceAt(ref string code, ref int i, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        {
+            if (Definition.IsIgnored)
+            {
+                return false;
+            }
+            if (!IsSuppressed && ClassName.Length > 0)
+            {
+                if (ReferenceMatcher.TryMatch(code, Definition.Name, i, CodeScope.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, CodeOrigin.UserCode, Parameters, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                {
+                    if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition.Name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
+                    {
+                        if (!Definition.IsProperty || !Signature.IsReadOnly)
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        public void ReplaceClassLevelReferences(ref string code, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        {
+            if (Definition.IsIgnored)
+            {
+                return;
+            }
+
+            ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+
+            if (mMatchUnderscoredName)
+            {
+                ReplaceAll(ref code, context, inConstructor, "_" + Definition.Name, CodeScope.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, true, ref constructNeeded, addConstructCheckForConst);
+            }
+        }
+
+        public void ReplaceReferences(ref string code, string className, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        {
+            if (Definition.IsIgnored)
+            {
+                return;
+            }
+
+            if (Definition.IsShared)
+            {
+                ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.ClassLevel, className, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+                return;
+            }
+
+            if (IsGlobal || IsModuleMember)
+            {
+                ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.Global, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+            }
+        }
+
+        public void ReplaceAll(ref string code, ConversionContext context, bool inConstructor, string name, CodeScope scope, string typeName, bool firstActionStored, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool underscoreVariant, ref bool constructNeeded, bool addConstructCheckForConst)
+        {
+            if (IsSuppressed)
+            {
+                return;
+            }
+
+            if (Definition.RequiredParameterCount > 0 && code.IndexOf('(') == -1)
+            {
+                return;
+            }
+
+            var index = -1;
+            var plainIdentifier = IdentifierHelper.IsPlainIdentifier(name);
+            while ((index = TextSearch.IndexOfWord(code, name, index + 1, plainIdentifier)) > -1)
+            {
+                if (AppCore.CancelRequested)
+                {
+                    return;
+                }
+                if (ReferenceMatcher.TryMatch(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, CodeOrigin.UserCode, Parameters, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                {
+                    ApplyReplacement(ref code, context, ref matchEnd, ref index, ref nextIndex, name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, underscoreVariant, inConstructor, typeName);
+                }
+            }
+        }
+
+        public bool ApplyReplacement(ref string code, ConversionContext context, ref int matchEnd, ref int index, ref int nextIndex, string name, string replacement, string sourceName, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, ref bool constructNeeded, bool addConstructCheckForConst, bool underscoreVariant, bool inConstructor, string typeName)
+        {
+            if (Definition.IsProperty && !mUseAccessorMethods)
+            {
+                AccessorRewriter.QualifyProperty(ref code, name, index, ref nextIndex);
+            }
+            else if (Definition.RequiredParameterCount == 0)
+            {
+                AccessorRewriter.RewriteMemberAccess(ref code, out bool processed, name, index, Signature != null && (Signature.NextCode.Length > 0 || Signature.IsIndexer), Definition.IsMethod, Definition.ParameterCount > 0 && Definition.RequiredParameterCount == 0);
+                if (processed)
+                {
+                    nextIndex += 2;
+                }
+            }
+            if (Definition.ParameterCount > 0)
+            {
+                var previousLength = code.Length;
+                if (CallSyntax.Normalize(ref code, out string _, false, index, index + name.Length + 1))
+                {
+                    nextIndex += code.Length - previousLength;
+                }
+                if (mUseAccessorMethods && Definition.RequiredParameterCount == 0)
+                {
+                    AccessorRewriter.RewriteMemberAccess(ref code, out bool accessorProcessed, name, index, Signature.NextCode.Length > 0 || Signature.IsIndexer, true, true);
+                    if (accessorProcessed)
+                    {
+                        nextIndex += 2;
+                    }
+                }
+
+                var open = CodeParser.FindArgumentsStart(code, index, name);
+                if (open == -1)
+                {
+                    return false;
+                }
+
+                var close = Brackets.FindClosing(code, open);
+                if (close == -1)
+                {
+                    return false;
+                }
+                var args = Brackets.GetContents(code, open, close);
+                if (args.Length > 0)
+                {
+                    var convertedArgs = AccessorRewriter.ConvertArguments(ref code, Definition, Parameters, context, args, name, builder, otherClasses, otherClassCount, replacement, sourceName, out var failed, out var constructAdded, out var relocated, ref constructNeeded, addConstructCheckForConst);
+                    if (constructAdded)
+                    {
+                        context.Output.Clear();
+                        if (context.HasSecondaryOutput)
+                        {
+                            context.SecondaryOutput.Reset(true);
+                            context.SecondaryOutput.Clear(true);
+                        }
+                    }
+                    if (convertedArgs.Length == 0 | failed)
+                    {
+                        return false;
+                    }
+
+                    if (constructAdded | relocated)
+                    {
+                        index = TextSearch.IndexOfWord(code, name, 0, false);
+                        if (index == -1)
+                        {
+                            return false;
+                        }
+                        open = CodeParser.FindArgumentsStart(code, index, name);
+                        close = Brackets.FindClosing(code, open);
+                        nextIndex = close + 1;
+                    }
+                    code = StringEdit.Replace(code, open + 1, args.Length, convertedArgs);
+                    close += convertedArgs.Length - args.Length;
+                    nextIndex = close + 1;
+                }
+
+                if (mUseAccessorMethods)
+                {
+                    if (AssignmentDetector.IsAssignmentTarget(code, name, index, out var leftSide, out var rightSide))
+                    {
+                        if (IsWritable)
+                        {
+                            if (Definition.ParameterCount > Definition.RequiredParameterCount)
+                            {
+                                close = Brackets.FindClosing(code, open);
+                                if (close > -1)
+                                {
+                                    var existingArgs = Brackets.GetRawContents(code, open, close);
+                                    int suppliedCount;
+                                    if (existingArgs.Length == 0)
+                                    {
+                                        suppliedCount = 0;
+                                    }
+                                    else
+                                    {
+                                        suppliedCount = TextSearch.SplitOutsideBrackets(existingArgs, ',', false).Count;
+                                    }
+                                    if (suppliedCount >= Definition.RequiredParameterCount)
+                                    {
+                                        for (var position = suppliedCount + 1; position <= Definition.ParameterCount; position++)
+                                        {
+                                            if (position > 1)
+                                            {
+                                                code = code.Insert(close, ", ");
+                                                close += ", ".Length;
+                                            }
+                                            code = code.Insert(close, Parameters[position - 1].DefaultValue);
+                                            close += Parameters[position - 1].DefaultValue.Length;
+                                            nextIndex += Parameters[position - 1].DefaultValue.Length;
+                                        }
+                                    }
+                                }
+                            }
+                            var setterPrefix = "set_";
+                            AssignmentRewriter.ToSetterCall(ref code, name, index, rightSide, leftSide, setterPrefix + name);
+                            open += setterPrefix.Length;
+                            name = setterPrefix + name;
+                            nextIndex += setterPrefix.Length;
+                        }
+                    }
+                    else
+                    {
+                        code = code.Insert(index, "get_");
+                        name = "get_" + name;
+                        nextIndex += "get_".Length;
+                    }
+                }
+
+                if (Definition.IsMethod && sourceName.Length == 0 && args.Length > 0)
+                {
+                    sourceName = MemberResolver.BuildSourceName(args, Parameters);
+                }
+            }
+
+            if (Definition.IsMethod || (Definition.IsProperty && HasCustomAccessors))
+            {
+                if (index < code.Length && TextSearch.IsWordAt(code, index, name, false, false))
+                {
+                    var priorCode = Signature.PriorCode;
+                    var signatureCode = Signature.Code;
+                    var nextCode = Signature.NextCode;
+                    MemberSignature signature;
+                    if (MemberResolver.TryResolveSignature(sourceName, Signature.Location, replacement, ref priorCode, ref signatureCode, ref nextCode, false))
+                    {
+                        signature = new MemberSignature(priorCode, signatureCode, nextCode, false, new SourceLocation(), false);
+                    }
+                    else
+                    {
+                        signature = Signature;
+                    }
+                    var savedMatchEnd = matchEnd;
+                    MemberSignature.Apply(signature, ref code, ref matchEnd, ref nextIndex, out var done);
+                    if (done)
+                    {
+                        return true;
+                    }
+
+                    index += matchEnd - savedMatchEnd;
+                }
+            }
+
+            if (!Options.Current.PreserveCase && index < code.Length && !TextSearch.IsWordAt(code, index, name, false, true) && TextSearch.IsWordAt(code, index, name, false, false))
+            {
+                code = StringEdit.Replace(code, index, name.Length, name);
+            }
+
+            if (ReplacementName.Length > 0 && index < code.Length && TextSearch.IsWordAt(code, index, name, false, false))
+            {
+                code = StringEdit.Replace(code, index, name.Length, ReplacementName);
+            }
+
+            /* need to get rid of underscore and write with a 'this' explicit or 'objectname.' */
+            if (underscoreVariant && index < code.Length - 1 && TextSearch.IsWordAt(code, index, name, false, true) && name.StartsWith('_'))
+            {
+                if (!inConstructor && !IsWritable && StringEdit.ContainsText(StringEdit.RemoveWhitespace(code), name + "="))
+                {
+                    Diagnostics.AddWarning(WarningKind.CantAssignToReadOnlyPropertyOutsideOfConstructors);
+                }
+                code = code.Remove(index, 1);
+                if (replacement.Length == 0)
+                {
+                    if (Definition.IsShared)
+                    {
+                        code = code.Insert(index, typeName + ".");
+                        index += typeName.Length + 1;
+                        nextIndex += typeName.Length + 1;
+                    }
+                    else
+                    {
+                        code = code.Insert(index, "this.");
+                        index += "this.".Length;
+                        nextIndex += "this.".Length;
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        public void ResetParameters()
+        {
+            if (Parameters == null || Parameters.Count == 0)
+            {
+                return;
+            }
+
+            for (var i = 0; i < Parameters.Count; i++)
+            {
+                Parameters[i].Reset();
+            }
+        }
+
+        public void ReloadSignature()
+        {
+            if (Signature.Location.LineIndex > -1)
+            {
+                var priorContents = ConversionState.Current.GetSourceLine(Signature.Location.LineIndex);
+                if (priorContents.Length > 0)
+                {
+                    CodeParser.SplitDeclaration(priorContents, out var priorCode, out var code, out var nextCode);
+                    var cleanedPriorCode = CodeCleaner.Clean(priorCode);
+                    LineJoiner.Join(ref code, ref nextCode);
+                    Signature = new MemberSignature(cleanedPriorCode, code, nextCode, false, new SourceLocation(), false);
+                }
+            }
+        }
+    }
+}

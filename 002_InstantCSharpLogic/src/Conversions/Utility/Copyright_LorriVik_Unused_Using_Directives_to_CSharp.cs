@@ -1,0 +1,543 @@
+using System.Collections.Generic;
+
+internal static class UnusedUsingDirectivesToCSharp
+{
+    // Adds the declaring class name as a prefix to references of members declared in other classes.
+    public static void CodeOptmizations(List<ProjectTypeObject> publicInstanceFields, List<ProjectTypeObject> publicInstanceProperties, List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicEnumMembers, ref string csharpCode, bool fromLocalCode)
+    {
+        // ************ ENUM MEMBERS ***********
+
+        if (publicEnumMembers.Count > 0 && (fromLocalCode || !CSharpUtility.HasEnumMembers(csharpCode)))
+        {
+            for (int csharpEnumMemberNameIndex = 0; csharpEnumMemberNameIndex < publicEnumMembers.Count; csharpEnumMemberNameIndex++)
+            {
+                string csharpEnumMemberName = publicEnumMembers[csharpEnumMemberNameIndex]._name;
+                int enumMemberStartIndex = -1;
+                while ((enumMemberStartIndex = StringSearch.IndexOfWord(csharpCode, csharpEnumMemberName, enumMemberStartIndex + 1, false)) > -1)
+                {
+                    if (AppCore.StopConversionProcess)
+                        return;
+
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpEnumMemberName, EnclosingClassType.Instance.SurroundingClassName))
+                        break;
+
+                    if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, enumMemberStartIndex, csharpEnumMemberName, false))
+                    {
+                        bool qualified;
+                        string enumMemberPrefix;
+                        bool inDotPreservedSection;
+                        GetNamespacePrefixes(csharpCode, enumMemberStartIndex, publicEnumMembers[csharpEnumMemberNameIndex].SurroundingClassName, out qualified, out enumMemberPrefix, out inDotPreservedSection);
+
+                        if (inDotPreservedSection)
+                            continue;
+                        if (qualified && enumMemberPrefix.Length > 0)
+                        {
+                            if (enumMemberPrefix == publicEnumMembers[csharpEnumMemberNameIndex].Namespace)
+                                csharpCode = csharpCode.Insert(enumMemberStartIndex, publicEnumMembers[csharpEnumMemberNameIndex].SurroundingClassName + ".");
+                            continue;
+                        }
+                        if (!qualified && !SymbolMatchesMember(publicEnumMembers[csharpEnumMemberNameIndex], csharpEnumMemberName))
+                            continue;
+
+                        string newEnumMemberName = publicEnumMembers[csharpEnumMemberNameIndex].SurroundingClassName + "." + csharpEnumMemberName;
+                        csharpCode = csharpCode.Remove(enumMemberStartIndex, csharpEnumMemberName.Length).Insert(enumMemberStartIndex, newEnumMemberName);
+                        enumMemberStartIndex += newEnumMemberName.Length - 1;
+                    }
+                }
+            }
+        }
+
+        // ************ PROPERTIES ***********
+
+        if (publicInstanceProperties.Count > 0 && (fromLocalCode || !CSharpUtility.HasInstanceProperties(csharpCode)))
+        {
+            for (int csharpPropertyNameIndex = 0; csharpPropertyNameIndex < publicInstanceProperties.Count; csharpPropertyNameIndex++)
+            {
+                string csharpPropertyName = publicInstanceProperties[csharpPropertyNameIndex]._name;
+                int propertyStartIndex = -1;
+                while ((propertyStartIndex = StringSearch.IndexOfWord(csharpCode, csharpPropertyName, propertyStartIndex + 1, false)) > -1)
+                {
+                    if (AppCore.StopConversionProcess)
+                        return;
+
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpPropertyName, EnclosingClassType.Instance.SurroundingClassName))
+                        break;
+
+                    if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, propertyStartIndex, csharpPropertyName, false))
+                    {
+                        bool qualified;
+                        string propertyPrefix;
+                        bool inDotPreservedSection;
+                        GetNamespacePrefixes(csharpCode, propertyStartIndex, publicInstanceProperties[csharpPropertyNameIndex].SurroundingClassName, out qualified, out propertyPrefix, out inDotPreservedSection);
+
+                        if (inDotPreservedSection)
+                            continue;
+                        if (qualified && propertyPrefix.Length > 0)
+                        {
+                            if (propertyPrefix == publicInstanceProperties[csharpPropertyNameIndex].Namespace)
+                            {
+                                csharpCode = csharpCode.Insert(propertyStartIndex, publicInstanceProperties[csharpPropertyNameIndex].SurroundingClassName + ".");
+                                propertyStartIndex += (publicInstanceProperties[csharpPropertyNameIndex].SurroundingClassName + ".").Length;
+                            }
+                            continue;
+                        }
+                        if (!qualified && !SymbolMatchesMember(publicInstanceProperties[csharpPropertyNameIndex], csharpPropertyName))
+                            continue;
+
+                        string newPropertyName = publicInstanceProperties[csharpPropertyNameIndex].SurroundingClassName + "." + csharpPropertyName;
+                        csharpCode = csharpCode.Remove(propertyStartIndex, csharpPropertyName.Length).Insert(propertyStartIndex, newPropertyName);
+                        propertyStartIndex += newPropertyName.Length - 1;
+                    }
+                }
+            }
+        }
+
+        // ************ FIELDS ***********
+
+        if (publicInstanceFields.Count > 0 && (fromLocalCode || !CSharpUtility.HasInstanceFields(csharpCode)))
+        {
+            for (int csharpFieldNameIndex = 0; csharpFieldNameIndex < publicInstanceFields.Count; csharpFieldNameIndex++)
+            {
+                string csharpFieldName = publicInstanceFields[csharpFieldNameIndex]._name;
+                int fieldStartIndex = -1;
+                while ((fieldStartIndex = StringSearch.IndexOfWord(csharpCode, csharpFieldName, fieldStartIndex + 1, false)) > -1)
+                {
+                    if (AppCore.StopConversionProcess)
+                        return;
+
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpFieldName, EnclosingClassType.Instance.SurroundingClassName))
+                        break;
+
+                    if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, fieldStartIndex, csharpFieldName, false))
+                    {
+                        bool qualified;
+                        string fieldPrefix;
+                        bool inDotPreservedSection;
+                        GetNamespacePrefixes(csharpCode, fieldStartIndex, publicInstanceFields[csharpFieldNameIndex].SurroundingClassName, out qualified, out fieldPrefix, out inDotPreservedSection);
+
+                        if (inDotPreservedSection)
+                            continue;
+                        if (qualified && fieldPrefix.Length > 0)
+                        {
+                            if (fieldPrefix == publicInstanceFields[csharpFieldNameIndex].Namespace)
+                            {
+                                csharpCode = csharpCode.Insert(fieldStartIndex, publicInstanceFields[csharpFieldNameIndex].SurroundingClassName + ".");
+                                fieldStartIndex += (publicInstanceFields[csharpFieldNameIndex].SurroundingClassName + ".").Length;
+                            }
+                            continue;
+                        }
+                        if (!qualified && !SymbolMatchesMember(publicInstanceFields[csharpFieldNameIndex], csharpFieldName))
+                            continue;
+
+                        string newFieldName = publicInstanceFields[csharpFieldNameIndex].SurroundingClassName + "." + csharpFieldName;
+                        csharpCode = csharpCode.Remove(fieldStartIndex, csharpFieldName.Length).Insert(fieldStartIndex, newFieldName);
+                        fieldStartIndex += newFieldName.Length - 1;
+                    }
+                }
+            }
+        }
+
+        // ************ METHODS ***********
+
+        if (publicMethods.Count > 0 && (fromLocalCode || !CSharpUtility.HasMethods(csharpCode)))
+        {
+            for (int csharpMethodNameIndex = 0; csharpMethodNameIndex < publicMethods.Count; csharpMethodNameIndex++)
+            {
+                string csharpMethodName = publicMethods[csharpMethodNameIndex]._name;
+                int methodStartIndex = -1;
+                while ((methodStartIndex = StringSearch.IndexOfWord(csharpCode, csharpMethodName, methodStartIndex + 1, false)) > -1)
+                {
+                    if (AppCore.StopConversionProcess)
+                        return;
+
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpMethodName, EnclosingClassType.Instance.SurroundingClassName))
+                        break;
+
+                    if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, methodStartIndex, csharpMethodName, false))
+                    {
+                        bool qualified;
+                        string methodPrefix;
+                        bool inDotPreservedSection;
+                        GetNamespacePrefixes(csharpCode, methodStartIndex, publicMethods[csharpMethodNameIndex].SurroundingClassName, out qualified, out methodPrefix, out inDotPreservedSection);
+
+                        if (inDotPreservedSection)
+                            continue;
+                        if (qualified && methodPrefix.Length > 0)
+                        {
+                            if (methodPrefix == publicMethods[csharpMethodNameIndex].Namespace)
+                            {
+                                csharpCode = csharpCode.Insert(methodStartIndex, publicMethods[csharpMethodNameIndex].SurroundingClassName + ".");
+                                methodStartIndex += (publicMethods[csharpMethodNameIndex].SurroundingClassName + ".").Length;
+                            }
+                            continue;
+                        }
+                        if (!qualified && !SymbolMatchesMember(publicMethods[csharpMethodNameIndex], csharpMethodName))
+                            continue;
+
+                        string newMethodName = publicMethods[csharpMethodNameIndex].SurroundingClassName + "." + csharpMethodName;
+                        csharpCode = csharpCode.Remove(methodStartIndex, csharpMethodName.Length).Insert(methodStartIndex, newMethodName);
+                        methodStartIndex += newMethodName.Length - 1;
+                    }
+                }
+            }
+        }
+    }
+
+    // An unqualified name may only be prefixed when no other known symbol of that name is found.
+    private static bool SymbolMatchesMember(ProjectTypeObject member, string memberName)
+    {
+        SymbolInfo symbol = ProjectSymbols.Instance.FindSymbol(memberName, -1);
+        if (symbol == null)
+            return true;
+
+        string expectedName;
+        if (member.Namespace.Length > 0)
+            expectedName = member.Namespace + "." + member.SurroundingClassName + "." + memberName;
+        else
+            expectedName = member.SurroundingClassName + "." + memberName;
+
+        return symbol.FullName == expectedName;
+    }
+
+    private static void GetNamespacePrefixes(string csharpCode, int memberStartIndex, string declaringType, out bool qualified, out string namespacePrefix,
+        out bool inDotPreservedSection)
+    {
+        inDotPreservedSection = false;
+        int namespaceStartIndex;
+        qualified = NamespaceScanner.EndsWithNamespace(csharpCode, memberStartIndex, out namespaceStartIndex);
+        if (qualified)
+        {
+            namespacePrefix = ConversionScanner.GetNamespacePrefix(csharpCode, memberStartIndex);
+            if (namespacePrefix == declaringType || StringSearch.EndsWithAt(namespacePrefix, namespacePrefix.Length - 1, "." + declaringType, false, false))
+            {
+                if (declaringType == "Resources" && StringEdits.HasPrefix(namespacePrefix, "My.Resources"))
+                    return;
+
+                inDotPreservedSection = true;
+            }
+        }
+        else
+            namespacePrefix = "";
+    }
+
+    public static bool IsMemberReferenced(List<ProjectTypeObject> members, string csharpCode, string fullMemberName, bool checkQualifiedNames)
+    {
+        foreach (ProjectTypeObject member in members)
+        {
+            string memberFullName;
+            if (member.Namespace.Length > 0)
+                memberFullName = member.Namespace + "." + member.SurroundingClassName + "." + member._name;
+            else
+                memberFullName = member.SurroundingClassName + "." + member._name;
+
+            if (memberFullName != fullMemberName)
+                continue;
+
+            if (member.Namespace.Length > 0)
+            {
+                if (checkQualifiedNames)
+                {
+                    if (StringEdits.ContainsWord(csharpCode, member.SurroundingClassName + "." + member._name) ||
+                        StringEdits.ContainsWord(csharpCode, member.Namespace + "." + member.SurroundingClassName + "." + member._name) ||
+                        StringEdits.ContainsWord(csharpCode, member.Namespace + "." + member._name))
+                    {
+                        return true;
+                    }
+                }
+                else if (StringEdits.ContainsWord(csharpCode, member._name))
+                    return true;
+            }
+            else if (checkQualifiedNames)
+            {
+                if (StringEdits.ContainsWord(csharpCode, member._name) || StringEdits.ContainsWord(csharpCode, member.SurroundingClassName + "." + member._name))
+                    return true;
+            }
+        }
+
+        return false;
+    }
+
+    // Prevents referring to a member with the same name as a member of the current class.
+    private static bool DuplicateMemberExists(List<ProjectTypeObject> publicInstanceFields, List<ProjectTypeObject> publicInstanceProperties,
+        List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicEnumMembers, string currentMemberName, string currentTypeName)
+    {
+        if (currentTypeName.Length > 0)
+        {
+            for (int index = 0; index < publicInstanceFields.Count; index++)
+            {
+                if (currentMemberName == publicInstanceFields[index]._name && currentTypeName == publicInstanceFields[index].SurroundingClassName)
+                    return true;
+            }
+
+            for (int index2 = 0; index2 < publicInstanceProperties.Count; index2++)
+            {
+                if (currentMemberName == publicInstanceProperties[index2]._name && currentTypeName == publicInstanceProperties[index2].SurroundingClassName)
+                    return true;
+            }
+
+            for (int index3 = 0; index3 < publicMethods.Count; index3++)
+            {
+                if (currentMemberName == publicMethods[index3]._name && currentTypeName == publicMethods[index3].SurroundingClassName)
+                    return true;
+            }
+
+            for (int index4 = 0; index4 < publicEnumMembers.Count; index4++)
+            {
+                if (currentMemberName == publicEnumMembers[index4]._name && currentTypeName == publicEnumMembers[index4].SurroundingClassName)
+                    return true;
+            }
+        }
+
+        return false;
+    }
+
+    // Prefixes references to methods and properties of other classes with their class name.
+    public static void AddClassNamePrefixes(List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicProperties, ref string csharpCode, bool afterAssignmentOnly)
+    {
+        if (publicMethods.Count == 0 && publicProperties.Count == 0)
+            return;
+
+        int searchStartIndex;
+        if (afterAssignmentOnly)
+        {
+            int equalsIndex = csharpCode.IndexOf('=');
+            if (equalsIndex == -1)
+                return;
+            searchStartIndex = equalsIndex;
+        }
+        else
+            searchStartIndex = -1;
+
+        if (StringSearch.IndexOfKeyword(csharpCode, "from", 0, false) > -1 || StringSearch.IndexOfKeyword(csharpCode, "aggregate", 0, false) > -1)
+            return;
+
+        bool codeChanged = false;
+        bool insideClass = EnclosingClassType.Instance.SurroundingClassName.Length > 0;
+
+        // ************ METHODS ***********
+
+        for (int methodIndex = 0; methodIndex < publicMethods.Count; methodIndex++)
+        {
+            ProjectTypeObject method = publicMethods[methodIndex];
+            if (method.Signature.RequiredParameterCount > 0 && csharpCode.IndexOf('(') == -1)
+                continue;
+
+            string methodName = method._name;
+            if (insideClass && EnclosingClassType.Instance.SurroundingClassName == method.SurroundingClassName)
+                continue;
+
+            bool typeNameChecked = false;
+            int methodStartIndex = searchStartIndex;
+            while ((methodStartIndex = StringSearch.IndexOfWord(csharpCode, methodName, methodStartIndex + 1, false)) > -1)
+            {
+                if (AppCore.StopConversionProcess)
+                    return;
+
+                bool qualified;
+                string methodPrefix;
+                bool inDotPreservedSection;
+                GetNamespacePrefixes(csharpCode, methodStartIndex, method.SurroundingClassName, out qualified, out methodPrefix, out inDotPreservedSection);
+
+                if (inDotPreservedSection)
+                    continue;
+
+                if (qualified && methodPrefix.Length > 0)
+                {
+                    if (method.Namespace == "My.Resources" || method.Namespace == ProjectSettings.Instance.RootNamespace + ".My.Resources")
+                        continue;
+
+                    if (methodPrefix == method.Namespace ||
+                        (ProjectSettings.Instance.RootNamespace.Length > 0 && ProjectSettings.Instance.RootNamespace + "." + methodPrefix == method.Namespace))
+                    {
+                        csharpCode = csharpCode.Insert(methodStartIndex, method.SurroundingClassName + ".");
+                        methodStartIndex += (method.SurroundingClassName + ".").Length;
+                        codeChanged = true;
+                        continue;
+                    }
+                }
+
+                if (!qualified)
+                {
+                    if (StringSearch.EndsWithAt(csharpCode, methodStartIndex - 1, CodeTokens.MemberAccess, true, true))
+                        continue;
+
+                    if (!typeNameChecked)
+                    {
+                        typeNameChecked = true;
+                        if (ProjectSymbols.Instance.IsClassName(methodName) || ProjectSymbols.Instance.IsStructName(methodName) || ProjectSymbols.Instance.IsInterfaceName(methodName))
+                            break;
+                    }
+                }
+
+                int afterNameIndex = methodStartIndex + methodName.Length;
+                if (afterNameIndex < csharpCode.Length)
+                {
+                    if (StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
+                        continue;
+
+                    if (StringSearch.NextNonSpaceChar(csharpCode, afterNameIndex) == ')')
+                    {
+                        int closeParenthesisIndex = csharpCode.IndexOf(')', afterNameIndex);
+                        int openParenthesisIndex = Brackets.MatchingOpenIndex(csharpCode, closeParenthesisIndex);
+                        if (openParenthesisIndex > 0 && Keywords.EndsWithOperatorKeyword(csharpCode.Substring(0, openParenthesisIndex).TrimEnd()))
+                            continue;
+                    }
+                }
+
+                string newMethodPrefix;
+                if (method.Namespace.Length > 0)
+                    newMethodPrefix = method.Namespace + "." + method.SurroundingClassName;
+                else
+                    newMethodPrefix = method.SurroundingClassName;
+
+                if (EnclosingClassType.Instance.FullyQualifiedName == newMethodPrefix)
+                    continue;
+
+                string oldMethodPrefix;
+                if (qualified)
+                    oldMethodPrefix = methodPrefix + "." + method.SurroundingClassName;
+                else
+                    oldMethodPrefix = method.SurroundingClassName;
+
+                if (!CSharpHelperFunctions.NeedsToBeConverted(oldMethodPrefix, newMethodPrefix))
+                    continue;
+
+                string testCode = csharpCode.Remove(methodStartIndex, methodName.Length).Insert(methodStartIndex, method.SurroundingClassName + "." + methodName);
+                int testIndex = methodStartIndex + (method.SurroundingClassName + ".").Length;
+                if (ConversionScanner.IsAmbiguousReference(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, CodeOrigin.UserCode, ScopeLevel.ClassLevel, method.Signature, null, false, false, false, method.Origin))
+                    continue;
+
+                if (method.Signature.RequiredParameterCount == 0 && !method.Signature.HasParamArray)
+                {
+                    bool parenthesesAdded;
+                    MethodCalls.AddParentheses(ref csharpCode, out parenthesesAdded, methodName, methodStartIndex, false, false, method.Signature.ParameterCount > 0 && method.Signature.RequiredParameterCount == 0);
+                }
+
+                string newMethodName;
+                if (method.SurroundingClassName.IndexOf('.') == -1 &&
+                    (EnclosingClassType.Instance.InheritedTypeName.Length > 0 || EnclosingClassType.Instance.GetModuleName() == method.SurroundingClassName ||
+                     ProjectSymbols.Instance.IsClassName(method.SurroundingClassName) || ProjectSymbols.Instance.IsStructName(method.SurroundingClassName) ||
+                     ProjectSymbols.Instance.IsInterfaceName(method.SurroundingClassName) || QualifiedNames.Collides(method.SurroundingClassName)))
+                {
+                    newMethodName = newMethodPrefix + "." + methodName;
+                }
+                else
+                    newMethodName = method.SurroundingClassName + "." + methodName;
+
+                csharpCode = csharpCode.Remove(methodStartIndex, methodName.Length).Insert(methodStartIndex, newMethodName);
+                methodStartIndex += newMethodName.Length - 1;
+                codeChanged = true;
+            }
+        }
+
+        // ************ PROPERTIES ***********
+
+        for (int propertyIndex = 0; propertyIndex < publicProperties.Count; propertyIndex++)
+        {
+            ProjectTypeObject property = publicProperties[propertyIndex];
+            string propertyName = property._name;
+            if (insideClass && EnclosingClassType.Instance.SurroundingClassName == property.SurroundingClassName)
+                continue;
+
+            bool typeNameChecked = false;
+            int propertyStartIndex = searchStartIndex;
+            while ((propertyStartIndex = StringSearch.IndexOfWord(csharpCode, propertyName, propertyStartIndex + 1, false)) > -1)
+            {
+                if (AppCore.StopConversionProcess)
+                    return;
+
+                bool qualified;
+                string propertyPrefix;
+                bool inDotPreservedSection;
+                GetNamespacePrefixes(csharpCode, propertyStartIndex, property.SurroundingClassName, out qualified, out propertyPrefix, out inDotPreservedSection);
+
+                if (inDotPreservedSection)
+                    continue;
+
+                if (qualified && propertyPrefix.Length > 0)
+                {
+                    if (property.Namespace == "My.Resources" || property.Namespace == ProjectSettings.Instance.RootNamespace + ".My.Resources")
+                        continue;
+
+                    if (propertyPrefix == property.Namespace ||
+                        (ProjectSettings.Instance.RootNamespace.Length > 0 && ProjectSettings.Instance.RootNamespace + "." + propertyPrefix == property.Namespace))
+                    {
+                        csharpCode = csharpCode.Insert(propertyStartIndex, property.SurroundingClassName + ".");
+                        propertyStartIndex += (property.SurroundingClassName + ".").Length;
+                        codeChanged = true;
+                        continue;
+                    }
+                }
+
+                if (!qualified)
+                {
+                    if (StringSearch.EndsWithAt(csharpCode, propertyStartIndex - 1, CodeTokens.MemberAccess, true, true))
+                        continue;
+
+                    if (!typeNameChecked)
+                    {
+                        typeNameChecked = true;
+                        if (ProjectSymbols.Instance.IsClassName(propertyName) || ProjectSymbols.Instance.IsStructName(propertyName) || ProjectSymbols.Instance.IsInterfaceName(propertyName))
+                            break;
+                    }
+                }
+
+                int afterNameIndex = propertyStartIndex + propertyName.Length;
+                if (afterNameIndex < csharpCode.Length)
+                {
+                    if (StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
+                        continue;
+
+                    if (StringSearch.NextNonSpaceChar(csharpCode, afterNameIndex) == ')')
+                    {
+                        int closeParenthesisIndex = csharpCode.IndexOf(')', afterNameIndex);
+                        int openParenthesisIndex = Brackets.MatchingOpenIndex(csharpCode, closeParenthesisIndex);
+                        if (openParenthesisIndex > 0 && Keywords.EndsWithOperatorKeyword(csharpCode.Substring(0, openParenthesisIndex).TrimEnd()))
+                            continue;
+                    }
+                }
+
+                string newPropertyPrefix;
+                if (property.Namespace.Length > 0)
+                    newPropertyPrefix = property.Namespace + "." + property.SurroundingClassName;
+                else
+                    newPropertyPrefix = property.SurroundingClassName;
+
+                if (EnclosingClassType.Instance.FullyQualifiedName == newPropertyPrefix)
+                    continue;
+
+                string oldPropertyPrefix;
+                if (qualified)
+                    oldPropertyPrefix = propertyPrefix + "." + property.SurroundingClassName;
+                else
+                    oldPropertyPrefix = property.SurroundingClassName;
+
+                if (!CSharpHelperFunctions.NeedsToBeConverted(oldPropertyPrefix, newPropertyPrefix))
+                    continue;
+
+                string testCode = csharpCode.Remove(propertyStartIndex, propertyName.Length).Insert(propertyStartIndex, property.SurroundingClassName + "." + propertyName);
+                int testIndex = propertyStartIndex + (property.SurroundingClassName + ".").Length;
+                if (ConversionScanner.IsAmbiguousReference(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, CodeOrigin.UserCode, ScopeLevel.ClassLevel, null, null, false, false, false, property.Origin))
+                    continue;
+
+                string newPropertyName;
+                if (property.SurroundingClassName.IndexOf('.') == -1 &&
+                    (EnclosingClassType.Instance.InheritedTypeName.Length > 0 || EnclosingClassType.Instance.GetModuleName() == property.SurroundingClassName ||
+                     ProjectSymbols.Instance.IsClassName(property.SurroundingClassName) || ProjectSymbols.Instance.IsStructName(property.SurroundingClassName) ||
+                     ProjectSymbols.Instance.IsInterfaceName(property.SurroundingClassName) || QualifiedNames.Collides(property.SurroundingClassName)))
+                {
+                    newPropertyName = newPropertyPrefix + "." + propertyName;
+                }
+                else
+                    newPropertyName = property.SurroundingClassName + "." + propertyName;
+
+                csharpCode = csharpCode.Remove(propertyStartIndex, propertyName.Length).Insert(propertyStartIndex, newPropertyName);
+                propertyStartIndex += newPropertyName.Length - 1;
+                codeChanged = true;
+            }
+        }
+
+        if (codeChanged)
+            QualifiedNames.Normalize(ref csharpCode);
+    }
+} // class

@@ -1,0 +1,678 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+internal sealed class MethodMember : MemberBase
+{
+	private TypeReference _returnType;
+	private readonly string _returnTypeName;
+	private readonly string _returnFullTypeName;
+	private readonly string _returnTypeSuffix;
+	private readonly bool _returnTypeIsValueType;
+	private bool _returnTypeCreated;
+
+	public bool IsExtensionMethod { get; }
+	public Type ReflectedType { get; }
+
+	public MethodMember(CodeUnit owner, string name, string returnTypeName, bool isShared, bool isPublic, Type reflectedType, string declaringTypeName, string declaringNamespace, int lineNumber, bool isFunction, bool isInvocable, string returnFullTypeName, string returnTypeSuffix, IReadOnlyList<MemberAttribute> attributes, int memberIndex, GenericParameterMap genericParameters, bool isOverridable, bool returnTypeIsValueType, bool hasOverloads, bool isExtensionMethod, bool isGenericMethod)
+		: base(owner, name, isShared, isPublic, declaringTypeName, declaringNamespace, lineNumber, isFunction, isInvocable, attributes, memberIndex, genericParameters, isOverridable, hasOverloads, isGenericMethod)
+	{
+		_returnTypeName = returnTypeName;
+		_returnTypeIsValueType = returnTypeIsValueType;
+		_returnFullTypeName = returnFullTypeName;
+		_returnTypeSuffix = returnTypeSuffix;
+		IsExtensionMethod = isExtensionMethod;
+		ReflectedType = reflectedType;
+	}
+
+	public override TypeReference ReturnType
+	{
+		get
+		{
+			if (HasReturnValue && !_returnTypeCreated && _returnTypeName.Length > 0)
+			{
+				_returnType = new TypeReference(_returnTypeName, _returnFullTypeName, _returnTypeSuffix, false, GenericParameters, _returnTypeIsValueType);
+				_returnTypeCreated = true;
+			}
+			return _returnType;
+		}
+	}
+
+	private TypeReference ResolveReturnType(string typeArguments, string methodTypeArguments = "")
+	{
+		TypeReference returnType = ReturnType;
+		string typeName = returnType.TypeName;
+		string fullTypeName = returnType.FullTypeName;
+		string typeSuffix = returnType.TypeSuffix;
+		if (GenericTypeResolver.TryResolve(methodTypeArguments, returnType.GenericParameters, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
+		{
+			returnType = new TypeReference(typeName, fullTypeName, typeSuffix, false, new GenericParameterMap(), false);
+		}
+		return returnType;
+	}
+
+	public bool TryConvertCall(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	{
+		string typeArguments;
+		int referenceStart, referenceEnd;
+		string methodTypeArguments;
+		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.ContainsTypeParameters))
+		{
+			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			{
+				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+			}
+			if (HasReturnValue)
+			{
+				if (Signature.ParameterCount != 0 || !IntrinsicMembers.IsIntrinsic(Name))
+				{
+					if (methodTypeArguments.Length == 0 && Signature.ParameterCount > 0)
+					{
+						methodTypeArguments = GenericTypeResolver.GetTypeArguments(line, position, referenceEnd, Parameters);
+					}
+					TypeReference returnType = ResolveReturnType(typeArguments, methodTypeArguments);
+					int originalStart = referenceStart;
+					bool applied;
+					TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+					position = position + (referenceStart - originalStart);
+				}
+			}
+			return true;
+		}
+		return false;
+	}
+
+	public bool TryConvertInvocation(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	{
+		if (!IsInvocable)
+		{
+			return false;
+		}
+		string typeArguments;
+		int referenceStart, referenceEnd;
+		string methodTypeArguments;
+		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, null, false, false, false, ReturnType.ContainsTypeParameters))
+		{
+			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			{
+				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+			}
+			TemporaryVariableHelper.AdjustInvocation(ref line, Name, position, ref referenceEnd);
+			TypeReference returnType = ResolveReturnType(typeArguments, "");
+			int originalStart = referenceStart;
+			bool applied;
+			TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+			position = position + (referenceStart - originalStart);
+			return true;
+		}
+		return false;
+	}
+
+	public bool TryConvertPropertyAccess(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	{
+		string typeArguments;
+		int referenceStart, referenceEnd;
+		if (MemberReferenceFinder.FindPropertyReference(line, Name, position, LookupScope.Global, IsShared, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, ReturnType.ContainsTypeParameters))
+		{
+			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			{
+				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+			}
+			TypeReference returnType = ResolveReturnType(typeArguments, "");
+			int originalStart = referenceStart;
+			bool applied;
+			TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+			position = position + (referenceStart - originalStart);
+			return true;
+		}
+		return false;
+	}
+
+	public bool TryConvertArgumentsByCount(ref string line, int position, string typeName, int openParenIndex, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool insertedStatements, bool isNested, ConversionState state)
+	{
+		string arguments = BracketUtility.GetBracketContents(line, openParenIndex);
+		if (arguments.Length > 0)
+		{
+			int argumentCount = TextParser.SplitOutsideBrackets(arguments, ',', false).Count;
+			if (argumentCount <= Signature.ParameterCount && !(argumentCount < Signature.RequiredParameterCount) && SyntaxUtility.IsSameType(typeName, DeclaringTypeName) && ConvertArguments(ref line, "", true, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool TryConvertArguments(ref string line, int position, string containingTypeName, bool isStatement, StringBuilder precedingStatements, List<string> followingStatements, int indent, bool isQualified, ref bool insertedStatements, bool isNested, ConversionState state)
+	{
+		string typeArguments;
+		int referenceStart, referenceEnd;
+		string methodTypeArguments;
+		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, Signature.IsFunction && ReturnType.ContainsTypeParameters) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+		{
+			return true;
+		}
+		return false;
+	}
+
+	private bool ConvertArguments(ref string line, string typeArguments, bool useAlternateName, int position, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool insertedStatements, bool isNested, ConversionState state)
+	{
+		string name;
+		if (useAlternateName)
+		{
+			name = AlternateName;
+		}
+		else
+		{
+			name = Name;
+		}
+		if (Parameters == null)
+		{
+			return false;
+		}
+		int openParen;
+		string methodTypeArguments;
+		openParen = ExpressionUtility.FindArgumentListStart(line, position, name, out methodTypeArguments);
+		if (openParen == -1)
+		{
+			return false;
+		}
+		string arguments = BracketUtility.GetBracketContents(line, openParen);
+		int originalLength = arguments.Length;
+		bool hasNamedArguments;
+		List<int> argumentOrder;
+		bool namedArgumentsFailed;
+		hasNamedArguments = NamedArgumentUtility.ReorderNamedArguments(ref arguments, Signature.ParameterCount, Parameters, out argumentOrder, out namedArgumentsFailed);
+		if (namedArgumentsFailed)
+		{
+			return false;
+		}
+		List<string> argumentList;
+		bool changed, optionalArgumentsAdded, insertedBefore;
+		if (!string.IsNullOrWhiteSpace(arguments))
+		{
+			argumentList = TextParser.SplitOutsideBrackets(arguments, ',', false);
+			for (int index = 0; index < argumentList.Count; index++)
+			{
+				argumentList[index] = argumentList[index].Trim();
+			}
+			if (useAlternateName && HasOverloads && Signature.ParameterCount > 0 && OverloadResolver.IsAmbiguous(argumentList, Signature, Parameters))
+			{
+				return false;
+			}
+		}
+		else
+		{
+			return true;
+		}
+		changed = false;
+		optionalArgumentsAdded = false;
+		if (Signature.ParameterCount > Signature.RequiredParameterCount)
+		{
+			bool fillFailed;
+			NamedArgumentUtility.FillOptionalArguments(Parameters, argumentList, ref changed, out fillFailed);
+			if (fillFailed)
+			{
+				return false;
+			}
+			if (changed)
+			{
+				optionalArgumentsAdded = true;
+			}
+		}
+		insertedBefore = false;
+		if (arguments.Length > 0 || optionalArgumentsAdded)
+		{
+			for (int index = 0; index < argumentList.Count; index++)
+			{
+				ArgumentConverter converter;
+				string typeName, fullTypeName, typeSuffix;
+				if (Signature.HasParamArray)
+				{
+					bool isArrayCreation = false;
+					string arrayType, arrayBounds, arrayInitializer;
+					if (index == Signature.RequiredParameterCount && index == argumentList.Count - 1 && SyntaxUtility.TryParseArrayCreation(argumentList[index], out arrayType, out arrayBounds, out arrayInitializer, false, false) && arrayInitializer.Length > 0)
+					{
+						isArrayCreation = true;
+					}
+					if (index >= Signature.RequiredParameterCount)
+					{
+						if (isArrayCreation || argumentList[index] == null)
+						{
+							continue;
+						}
+						ArgumentConverter paramArrayConverter = new ArgumentConverter(Parameters[Signature.RequiredParameterCount].TypeName, Parameters[Signature.RequiredParameterCount].FullTypeName, "");
+						string paramArrayArgument = argumentList[index];
+						if (!paramArrayConverter.TryConvert(ref paramArrayArgument, false))
+						{
+							continue;
+						}
+						argumentList[index] = paramArrayArgument;
+						changed = true;
+						continue;
+					}
+				}
+				typeName = Parameters[index].TypeName;
+				fullTypeName = Parameters[index].FullTypeName;
+				typeSuffix = Parameters[index].TypeSuffix;
+				if (GenericTypeResolver.TryResolve(methodTypeArguments, Parameters[index].GenericParameters, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
+				{
+					converter = new ArgumentConverter(typeName, fullTypeName, typeSuffix);
+				}
+				else
+				{
+					converter = Parameters[index].Converter;
+				}
+				if (converter != null && argumentList[index] != null && !Parameters[index].IsByRef && !Parameters[index].IsOut)
+				{
+					string argument = argumentList[index];
+					if (converter.TryConvert(ref argument, false))
+					{
+						changed = true;
+						argumentList[index] = argument;
+					}
+				}
+				if (Parameters[index].IsByRef || Parameters[index].IsOut)
+				{
+					string argument = argumentList[index];
+					bool insertedAfter;
+					ConvertByRefArgument(line, Parameters[index]._name, typeName, fullTypeName, typeSuffix, ref argument, Parameters[index].IsByRef, Parameters[index].IsOut, precedingStatements, followingStatements, indent, ref changed, out insertedBefore, out insertedAfter, ref insertedStatements, isNested, Parameters[index].GenericParameters);
+					argumentList[index] = argument;
+					if (insertedBefore)
+					{
+						state.LineMapping.MarkChanged();
+						if (state.IsInBlock)
+						{
+							state.BlockLineMapping.Invalidate(true);
+							state.BlockLineMapping.MarkChanged(true);
+						}
+					}
+					if (insertedBefore || insertedAfter)
+					{
+						position = TextParser.IndexOfOutsideQuotes(line, name, 0, false);
+						if (position == -1)
+						{
+							return false;
+						}
+						openParen = ExpressionUtility.FindArgumentListStart(line, position, name);
+					}
+				}
+			}
+		}
+		if (changed)
+		{
+			string newArguments = "";
+			for (int index = 0; index < argumentList.Count; index++)
+			{
+				newArguments += argumentList[index];
+				if (index < argumentList.Count - 1)
+				{
+					newArguments += ", ";
+				}
+			}
+			if (hasNamedArguments && argumentOrder != null)
+			{
+				List<string> splitArguments = TextParser.SplitOutsideBrackets(newArguments, ',', false);
+				newArguments = "";
+				for (int orderIndex = 0; orderIndex < argumentOrder.Count; orderIndex++)
+				{
+					int parameterIndex = argumentOrder[orderIndex];
+					bool isNamed = !(parameterIndex == -1);
+					if (orderIndex > 0)
+					{
+						newArguments += ", ";
+					}
+					if (isNamed)
+					{
+						newArguments = newArguments + Parameters[parameterIndex]._name + ": " + splitArguments[parameterIndex].Trim();
+					}
+					else
+					{
+						newArguments += splitArguments[orderIndex].Trim();
+					}
+				}
+			}
+			line = StringUtility.ReplaceAt(line, openParen + 1, originalLength, newArguments);
+			if (!Options.Conversion.KeepOriginalCasing && position < line.Length)
+			{
+				ReadOnlySpan<char> nameSpan = line.AsSpan().Slice(position, name.Length);
+				if (nameSpan.SequenceEqual(name.AsSpan()) && StringUtility.EqualsIgnoreCase(nameSpan, name))
+				{
+					line = StringUtility.ReplaceAt(line, position, name.Length, name);
+				}
+			}
+		}
+		return true;
+	}
+
+	private void ConvertByRefArgument(string line, string parameterName, string typeName, string fullTypeName, string typeSuffix, ref string argument, bool isByRef, bool isOut, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool changed, out bool insertedBefore, out bool insertedAfter, ref bool insertedStatements, bool isNested, GenericParameterMap genericParameters)
+	{
+		insertedBefore = false;
+		insertedAfter = false;
+		string originalArgument = argument;
+		if (ArgumentAnalyzer.HasDirectionModifier(argument))
+		{
+			return;
+		}
+		bool isCall, needsTemporary, needsWriteBack, passValue;
+		StatementContext context;
+		ArgumentAnalyzer.AnalyzeByRefArgument(line, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out passValue, out context, isNested);
+		if (needsTemporary)
+		{
+			if (isCall && StringUtility.EndsWith(argument, "()"))
+			{
+				argument = argument.Substring(0, argument.Length - "()".Length);
+			}
+			string simpleTypeName = GenericTypeResolver.GetSimpleName(fullTypeName);
+			string suffix = ExpressionUtility.NormalizeTypeSuffix(typeSuffix);
+			string temporaryName, declaration;
+			if (isByRef)
+			{
+				TemporaryVariableHelper.CreateRefTemporary(typeName, simpleTypeName, suffix, argument.Trim(), passValue, genericParameters, out declaration, out temporaryName);
+			}
+			else
+			{
+				TemporaryVariableHelper.CreateOutTemporary(typeName, simpleTypeName, suffix, out declaration, out temporaryName);
+			}
+			string convertedDeclaration = StatementConverter.ConvertStatement(declaration, true, null, false);
+			argument = temporaryName;
+			ExpressionUtility.InsertPrecedingStatement(ref line, context, precedingStatements, convertedDeclaration, followingStatements, indent, ref insertedStatements, out insertedBefore, "");
+			if (needsWriteBack)
+			{
+				ExpressionUtility.InsertFollowingStatement(ref line, context, followingStatements, indent, originalArgument + " = " + temporaryName, ref insertedAfter, true);
+			}
+		}
+		if (isByRef)
+		{
+			argument = "ref " + argument.Trim();
+		}
+		else
+		{
+			argument = "out " + argument.Trim();
+		}
+		changed = true;
+	}
+}
+
+internal static class AttributeConversion
+{
+	public static bool IsAttributeLine(string line)
+	{
+		string trimmed = line.TrimStart();
+		if (trimmed.StartsWith('<'))
+		{
+			if (StringUtility.StartsWith(trimmed, "<%") || StringUtility.StartsWith(trimmed, "</"))
+			{
+				return false;
+			}
+			return true;
+		}
+		return false;
+	}
+
+	public static bool HasOutAttribute(string attributeBlock)
+	{
+		if (attributeBlock.Length == 0)
+		{
+			return false;
+		}
+		List<string> attributes = TextParser.SplitOutsideBrackets(BracketUtility.GetAttributeBlockContents(attributeBlock, 0), ',', false);
+		for (int index = 0; index < attributes.Count; index++)
+		{
+			if (IsOutAttribute(attributes[index].Trim()))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private static bool IsOutAttribute(string attribute)
+	{
+		attribute = TextParser.ReplaceWholeWord(attribute, "OutAttribute", "Out", false, false);
+		if (StringUtility.EndsWith(attribute, "()"))
+		{
+			attribute = attribute.Substring(0, attribute.Length - "()".Length);
+		}
+		attribute = attribute.Replace("@Out", "Out");
+		return StringUtility.EqualsIgnoreCase(attribute, "Out") || StringUtility.EqualsIgnoreCase(attribute, "InteropServices.Out") || StringUtility.EqualsIgnoreCase(attribute, "Runtime.InteropServices.Out") || StringUtility.EqualsIgnoreCase(attribute, "System.Runtime.InteropServices.Out");
+	}
+
+	public static bool HasExtensionAttribute(string attributeBlock)
+	{
+		if (attributeBlock.Length == 0)
+		{
+			return false;
+		}
+		List<string> attributes = TextParser.SplitOutsideBrackets(BracketUtility.GetAttributeBlockContents(attributeBlock, 0), ',', false);
+		for (int index = 0; index < attributes.Count; index++)
+		{
+			if (IsExtensionAttribute(attributes[index].Trim()))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public static bool IsExtensionAttribute(string attribute)
+	{
+		attribute = TextParser.ReplaceWholeWord(attribute, "ExtensionAttribute", "Extension", false, false);
+		if (StringUtility.EndsWith(attribute, "()"))
+		{
+			attribute = attribute.Substring(0, attribute.Length - "()".Length);
+		}
+		return StringUtility.EqualsIgnoreCase(attribute, "Extension") || StringUtility.EqualsIgnoreCase(attribute, "CompilerServices.Extension") || StringUtility.EqualsIgnoreCase(attribute, "Runtime.CompilerServices.Extension") || StringUtility.EqualsIgnoreCase(attribute, "System.Runtime.CompilerServices.Extension");
+	}
+
+	public static void ExtractAttributeBlocks(ref string line, out List<string> attributeBlocks)
+	{
+		attributeBlocks = new List<string>();
+		int openIndex;
+		while ((openIndex = line.IndexOf('<', 0)) > -1)
+		{
+			if (AppCore.CancelRequested)
+			{
+				return;
+			}
+			int closeIndex = BracketUtility.FindClosingBracket(line, openIndex);
+			if (closeIndex == -1)
+			{
+				return;
+			}
+			attributeBlocks.Add(line.Substring(openIndex, 1 + closeIndex - openIndex));
+			line = line.Substring(0, openIndex) + line.Substring(closeIndex + 1).TrimStart();
+			if (TextParser.CharAt(line, 0) != '<')
+			{
+				break;
+			}
+		}
+	}
+
+	public static void ConvertAttributes(ref string line, out string attributes)
+	{
+		attributes = "";
+		List<string> attributeBlocks;
+		ExtractAttributeBlocks(ref line, out attributeBlocks);
+		foreach (string attributeBlock in attributeBlocks)
+		{
+			string contents = attributeBlock.Substring(1, attributeBlock.Length - 2).Trim();
+			if (contents.Length != 0)
+			{
+				if (contents.IndexOf(':') > -1)
+				{
+					contents = TextParser.ReplaceOutsideQuotes(contents, "assembly: GUID", "assembly: Guid", false, false);
+					contents = TextParser.ReplaceOutsideQuotes(contents, "Assembly:", "assembly:", false, false);
+					contents = TextParser.ReplaceOutsideQuotes(contents, "Assembly:", "", true, true);
+				}
+				string convertedAttributes = "";
+				foreach (string part in TextParser.SplitOutsideBrackets(contents, ',', false))
+				{
+					string attribute = part.Trim();
+					if (StringUtility.IndexOfIgnoreCase(attribute, "HideModuleName") <= -1)
+					{
+						if (!Settings.Current.LeaveAttributesUnconverted)
+						{
+							ConvertAttribute(ref attribute);
+						}
+						if (convertedAttributes.Length > 0)
+						{
+							convertedAttributes += ", ";
+						}
+						convertedAttributes += attribute;
+					}
+				}
+				if (convertedAttributes.Length > 0)
+				{
+					if (attributes.Length > 0)
+					{
+						attributes = attributes + ", ";
+					}
+					attributes = attributes + convertedAttributes;
+				}
+			}
+		}
+		if (attributes.Length > 0)
+		{
+			attributes = "[" + attributes + "]";
+		}
+	}
+
+	private static void ConvertAttribute(ref string attribute)
+	{
+		string namedArguments = "";
+		int openParen = attribute.IndexOf('(');
+		int closeParen;
+		string target;
+		bool isGlobal, addedSuffix, hadNoArguments;
+		if (openParen > -1)
+		{
+			closeParen = BracketUtility.FindClosingBracket(attribute, openParen);
+			if (closeParen > -1)
+			{
+				string arguments = BracketUtility.GetBracketContents(attribute, openParen, closeParen);
+				if (arguments.Length > 0)
+				{
+					List<string> argumentList = TextParser.SplitOutsideBrackets(arguments, ',', false);
+					attribute = attribute.Substring(0, openParen);
+					string positionalArguments = "";
+					bool inNamedArguments = false;
+					for (int index = 0; index < argumentList.Count; index++)
+					{
+						string argument = argumentList[index].Trim();
+						if (inNamedArguments || TextParser.IndexOfOutsideQuotes(argument, ":=", 0, true) > -1)
+						{
+							if (namedArguments.Length > 0)
+							{
+								namedArguments += ", ";
+							}
+							argument = TextParser.ReplaceWholeWord(argument, ":=", "=", false, true);
+							int equalsIndex = argument.IndexOf('=');
+							if (Keywords.IsCSharpKeyword(argument.Substring(0, equalsIndex)))
+							{
+								argument = "@" + argument;
+							}
+							argument = StatementConverter.ConvertStatement(argument, true, null, false).TrimEnd(';');
+							namedArguments += argument;
+							inNamedArguments = true;
+						}
+						else
+						{
+							if (positionalArguments.Length > 0)
+							{
+								positionalArguments += ", ";
+							}
+							positionalArguments += argument;
+						}
+					}
+					attribute = attribute + "(" + positionalArguments + ")";
+				}
+			}
+			else
+			{
+				return;
+			}
+		}
+		if (StringUtility.StartsWith(attribute, "assembly:") || StringUtility.StartsWith(attribute, "return:"))
+		{
+			int colonIndex = attribute.IndexOf(':');
+			target = attribute.Substring(0, colonIndex);
+			attribute = attribute.Substring(colonIndex + 1).TrimStart();
+		}
+		else
+		{
+			target = "";
+		}
+		if (StringUtility.StartsWith(attribute, "DorbevoGlobalScope."))
+		{
+			isGlobal = true;
+			attribute = attribute.Substring("DorbevoGlobalScope.".Length);
+		}
+		else
+		{
+			isGlobal = false;
+		}
+		addedSuffix = false;
+		openParen = attribute.IndexOf('(');
+		if (openParen == -1)
+		{
+			hadNoArguments = true;
+			if (!StringUtility.EndsWith(attribute, "Attribute"))
+			{
+				addedSuffix = true;
+				attribute = attribute + "Attribute";
+			}
+		}
+		else
+		{
+			hadNoArguments = false;
+			string attributeName = attribute.Substring(0, openParen).TrimEnd();
+			if (!StringUtility.EndsWith(attributeName, "Attribute"))
+			{
+				addedSuffix = true;
+				attribute = attributeName + "Attribute" + attribute.Substring(openParen);
+			}
+		}
+		attribute = StatementConverter.ConvertStatement("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';');
+		if (StringUtility.StartsWith(attribute, "attribute_conversion_prefix = new "))
+		{
+			attribute = attribute.Substring("attribute_conversion_prefix = new ".Length);
+		}
+		openParen = attribute.IndexOf('(');
+		if (openParen > -1)
+		{
+			if (addedSuffix)
+			{
+				string attributeName = attribute.Substring(0, openParen).TrimEnd();
+				if (StringUtility.EndsWith(attributeName, "Attribute"))
+				{
+					attribute = attributeName.Substring(0, attributeName.Length - "Attribute".Length) + attribute.Substring(openParen);
+				}
+			}
+			if (hadNoArguments && StringUtility.EndsWith(attribute, "()"))
+			{
+				attribute = attribute.Substring(0, attribute.Length - "()".Length);
+			}
+			if (isGlobal)
+			{
+				attribute = "DorbevoGlobalScope." + attribute;
+			}
+			if (namedArguments.Length > 0)
+			{
+				openParen = attribute.IndexOf('(');
+				closeParen = BracketUtility.FindClosingBracket(attribute, openParen);
+				if (closeParen > -1)
+				{
+					if (TextParser.SignificantCharAt(attribute, closeParen - 1) == '(')
+					{
+						attribute = attribute.Insert(closeParen, namedArguments);
+					}
+					else
+					{
+						attribute = attribute.Insert(closeParen, ", " + namedArguments);
+					}
+				}
+			}
+		}
+		attribute = (target.Length > 0 ? target + ": " : "") + attribute;
+	}
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
+{
+    public sealed partial class VBProject
+    {
+        private sealed class VariableInfo
+        {
+            #region Public Properties
+            internal string FileName { get; private set; }
+            internal List<string> Namespaces { get; private set; } = new List<string>();
+            internal bool HasFileName { get; private set; }
+            #endregion
+
+            #region Public Methods
+            internal void SetFileName(string fileName)
+            {
+                FileName = fileName;
+                HasFileName = true;
+            }
+            #endregion
+        }
+    }
+}

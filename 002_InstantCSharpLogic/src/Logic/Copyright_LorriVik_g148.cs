@@ -1,0 +1,1209 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Linq;
+using System.Threading;
+
+abstract class AssemblyCatalog
+{
+    public bool IsSystemLibrary { get; }
+    protected bool RegisterAlternateNames { get; }
+    public Assembly LoadedAssembly { get; private set; }
+    public bool AssemblyAssigned { get; private set; }
+    public bool TypesExtracted { get; private set; }
+    public string Name { get; }
+
+    Type[] exportedTypes;
+    bool convertTypeFound;
+    bool stringTypeFound;
+    readonly MultiDictionary<TypeDefinition> typesByNamespace = new MultiDictionary<TypeDefinition>();
+    readonly ConcurrentDictionary<string, TypeDefinition> typesByFullName = new ConcurrentDictionary<string, TypeDefinition>();
+    readonly MultiDictionary<string> registeredNamesByNamespace = new MultiDictionary<string>();
+    readonly MultiDictionary<string> aliasNamesByNamespace = new MultiDictionary<string>();
+    readonly MultiDictionary<IndexerGroup> indexerGroupsByNamespace = new MultiDictionary<IndexerGroup>();
+    readonly ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>> constantsByNamespace = new ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>>();
+    readonly MultiDictionary<MemberDefinition> membersByTypeName = new MultiDictionary<MemberDefinition>();
+    readonly MultiDictionary<RegisteredType> registeredTypesByNamespace = new MultiDictionary<RegisteredType>();
+    readonly ConcurrentDictionary<string, int> registeredTypeNames = new ConcurrentDictionary<string, int>();
+    protected ConcurrentDictionary<Type, List<MemberDefinition>> MembersByType { get; } = new ConcurrentDictionary<Type, List<MemberDefinition>>();
+    protected MultiDictionary<MemberDefinition> TypeMembersByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected MultiDictionary<MemberDefinition> SharedMembersByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected MultiDictionary<MemberDefinition> InstanceMethodsByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected MultiDictionary<MemberDefinition> InstancePropertiesByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected MultiDictionary<MemberDefinition> OperatorsByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    readonly MultiDictionary<MemberDefinition> fieldsByNamespace = new MultiDictionary<MemberDefinition>();
+    readonly MultiDictionary<MemberDefinition> propertiesByNamespace = new MultiDictionary<MemberDefinition>();
+    readonly MultiDictionary<MemberDefinition> methodsByNamespace = new MultiDictionary<MemberDefinition>();
+
+    protected Type[] ExportedTypes
+    {
+        get
+        {
+            if (exportedTypes == null)
+            {
+                try
+                {
+                    exportedTypes = LoadedAssembly.GetExportedTypes();
+                }
+                catch
+                {
+                    exportedTypes = Array.Empty<Type>();
+                }
+            }
+            return exportedTypes;
+        }
+    }
+
+    protected abstract void OnTypeAdded(TypeDefinition def);
+    protected abstract void ExtractTypeMembers(Type type, TypeDefinition def, string Namespace, string TypeName, Type[] typeArgs, int arity, bool isExtensions);
+    protected abstract void RegisterFeature(Type type, TypeFeature feature);
+    public void SetAssembly(Assembly assembly)
+    {
+        LoadedAssembly = assembly;
+        AssemblyAssigned = true;
+    }
+
+    protected AssemblyCatalog(string name)
+    {
+        IsSystemLibrary = true;
+        Name = name;
+    }
+
+    protected AssemblyCatalog(Assembly assembly, string path, bool registerAlternateNames)
+    {
+        IsSystemLibrary = false;
+        LoadedAssembly = assembly;
+        Name = LoadedAssembly.GetName().Name;
+        RegisterAlternateNames = registerAlternateNames;
+    }
+
+    protected bool IsEnumByBaseName(Type type)
+    {
+        if (AppCore.LoadMode == AssemblyLoadMode.MetadataOnly)
+        {
+            if (type.IsClass)
+            {
+                if (type.BaseType != null && type.BaseType.FullName != null)
+                {
+                    if (type.BaseType.FullName == "System.Enum")
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+        return false;
+    }
+
+    protected bool IsStructByBaseName(Type type)
+    {
+        if (AppCore.LoadMode == AssemblyLoadMode.MetadataOnly)
+        {
+            if (type.IsClass)
+            {
+                if (type.BaseType != null && type.BaseType.FullName != null)
+                {
+                    if (type.BaseType.FullName == "System.ValueType")
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+        return false;
+    }
+
+    protected TypeKind GetTypeKind(Type type, string typeNamespace)
+    {
+        if (type.IsEnum)
+        {
+            return TypeKind.EnumType;
+        }
+        if (IsEnumByBaseName(type))
+        {
+            return TypeKind.EnumType;
+        }
+        if (type.IsValueType)
+        {
+            if (type.IsPrimitive)
+            {
+                return TypeKind.None;
+            }
+            else
+            {
+                return TypeKind.DotNetStructType;
+            }
+        }
+        if (IsStructByBaseName(type))
+        {
+            return TypeKind.DotNetStructType;
+        }
+        if (type.IsInterface)
+        {
+            return TypeKind.InterfaceType;
+        }
+        if (type.IsClass)
+        {
+            if (ReflectionHelper.IsModule(type, typeNamespace))
+            {
+                return TypeKind.ModuleType;
+            }
+            return TypeKind.ClassType;
+        }
+        return TypeKind.None;
+    }
+    public async Task ExtractTypesAsync()
+    {
+        try
+        {
+            if (LoadedAssembly == null) return;
+            using (var throttler = new SemaphoreSlim(20)) // Limite a 20 tarefas simultâneas;
+            {
+                var tasks = ExportedTypes.Select(async type =>
+                {
+                    await throttler.WaitAsync();
+                    try
+                    {
+                        ExtractType(type);
+                        await Task.Delay(5); // Simula uma pequena espera;
+                    }
+                    finally { throttler.Release(); }
+                });
+                await Task.WhenAll(tasks);
+            }
+        }
+        catch (Exception ex)
+        {
+            string message = "Could not extract types for " + Name + ".  Exception: " + ex.Message;
+        }
+        if (IsSystemLibrary)
+        {
+            TypesExtracted = true;
+        }
+    }
+    private void ExtractType(Type type)
+    {
+        try
+        {
+            if (!IsSystemLibrary)
+            {
+                if (IsHiddenTypeName(type.Name))
+                {
+                    return;
+                }
+            }
+            ReflectionHelper.GetTypeNames(type, out string typeNamespace, out string fullName);
+            if (fullName.Length == 0) return;
+            Type[] typeArgs;
+            if (type.IsGenericType)
+            {
+                typeArgs = ReflectionHelper.GetGenericArguments(type);
+            }
+            else
+            {
+                typeArgs = null;
+            }
+            TypeKind kind = GetTypeKind(type, typeNamespace);
+            TypeDefinition definition = AddType(type, fullName, typeNamespace, typeArgs, type.BaseType, kind);
+            if (RegisterAlternateNames)
+            {
+                if(ReflectionHelper.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
+                {
+                    AddType(type, alternateFullName, alternateNamespace, typeArgs, null, kind);
+                }
+            }
+            OnTypeAdded(definition);
+            string namespaceName = type.Namespace == null ? "" : type.Namespace;
+            int namespaceLength = namespaceName.Length;
+            string shortName;
+            if (namespaceLength > 0)
+            {
+                shortName = fullName.Substring(namespaceLength + 1);
+            }
+            else
+            {
+                shortName = fullName;
+            }
+            NamespaceRegistry.Register(namespaceName, shortName);
+        }
+        catch (Exception)
+        {
+        }
+    }
+    public async Task ExtractMembersAsync()
+    {
+        try
+        {
+            if (LoadedAssembly == null) return;
+            using (var throttler = new SemaphoreSlim(20)) // Limite a 20 tarefas simultâneas;
+            {
+                var tasks = ExportedTypes.Select(async type =>
+                {
+                    await throttler.WaitAsync();
+                    try
+                    {
+                        ExtractMembers(type);
+                        await Task.Delay(5); // Simula uma pequena espera;
+                    }
+                    finally { throttler.Release(); }
+                });
+                await Task.WhenAll(tasks);
+            }
+        }
+        catch (Exception ex)
+        {
+            string message = "Could not extract members for " + Name + ".  Exception: " + ex.Message;
+        }
+    }
+    private void ExtractMembers(Type type)
+    {
+        try
+        {
+            if (!IsSystemLibrary)
+            {
+                if (IsHiddenTypeName(type.Name))
+                {
+                    return;
+                }
+            }
+            ReflectionHelper.GetTypeNames(type, out string typeNamespace, out string fullName);
+            if (fullName.Length == 0) return;
+            Type[] typeArgs;
+            int arity;
+            if (type.IsGenericType)
+            {
+                typeArgs = ReflectionHelper.GetGenericArguments(type);
+                arity = typeArgs.Length;
+            }
+            else
+            {
+                typeArgs = null;
+                arity = 0;
+            }
+            TypeDefinition definition = GetTypeExact(fullName, arity);
+            if (definition == null)
+            {
+                return;
+            }
+            if (RegisterAlternateNames)
+            {
+                if (ReflectionHelper.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
+                {
+                    ExtractTypeMembers(type, definition, alternateNamespace, alternateFullName, typeArgs, arity, false);
+                }
+            }
+            ExtractTypeMembers(type, definition, typeNamespace, fullName, typeArgs, arity, false);
+            if (definition.Kind == TypeKind.InterfaceType)
+            {
+                Type[] interfaces = ReflectionHelper.GetInterfaces(type);
+                for (int i = 0; i < interfaces.Length; i++)
+                {
+                    ExtractTypeMembers(interfaces[i], definition, typeNamespace, fullName, typeArgs, arity, true);
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            string message = "Could not extract members for " + Name + " / Type Failed: " + type.FullName + " / Exception: " + ex.Message;
+        }
+    }
+
+    public bool IsMethod(string typeName, string namespaceName, TypeReference typeReference, string memberName, bool sharedOnly)
+    {
+        bool isAmbiguous;
+        MemberDefinition member = FindMember(typeName, MemberKind.Methods, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
+        if (isAmbiguous) return false;
+        if (member != null) return true;
+        return false;
+    }
+
+    public bool IsProperty(string typeName, string namespaceName, TypeReference typeReference, string memberName, out bool isReadOnly, bool sharedOnly)
+    {
+        isReadOnly = false;
+        bool isAmbiguous;
+        MemberDefinition member = FindMember(typeName, MemberKind.Properties, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
+        if (isAmbiguous) return false;
+
+        if (member != null)
+        {
+            isReadOnly = member.IsReadOnly;
+            return true;
+        }
+        return false;
+    }
+
+    public bool HasValueTypeResult(string typeName, string namespaceName, string memberName, TypeReference typeReference, bool allowNullable, bool sharedOnly)
+    {
+        bool isAmbiguous;
+        MemberDefinition member = FindMember(typeName, MemberKind.None, namespaceName, typeReference, memberName, allowNullable, out isAmbiguous, sharedOnly);
+        if (member != null)
+        {
+            if (member.IsFunction)
+            {
+                if (allowNullable)
+                {
+                    if (member.ReturnType.IsNullable)
+                    {
+                        return true;
+                    }
+                }
+
+                return member.ReturnType.IsValueType;
+            }
+        }
+        return false;
+    }
+
+    protected void AddMember(MemberDefinition member)
+    {
+        membersByTypeName.Add(member.DeclaringTypeName, member);
+    }
+
+    protected void AddField(string namespaceName, MemberDefinition member)
+    {
+        fieldsByNamespace.Add(namespaceName, member);
+    }
+
+    protected void AddProperty(string namespaceName, MemberDefinition member)
+    {
+        propertiesByNamespace.Add(namespaceName, member);
+    }
+
+    protected void AddMethod(string namespaceName, MemberDefinition member)
+    {
+        methodsByNamespace.Add(namespaceName, member);
+    }
+
+    public bool TryGetGenericParameterNames(string fullName, int arity, out List<string> names)
+    {
+        TypeDefinition definition = GetTypeExact(fullName, arity);
+        if (definition != null)
+        {
+            names = definition.GenericParameterNames;
+            return true;
+        }
+        names = null;
+        return false;
+    }
+
+    public bool TryGetGenericParameters(string fullName, int arity, out List<GenericParameterInfo> parameters)
+    {
+        TypeDefinition definition = GetTypeExact(fullName, arity);
+        if (definition != null)
+        {
+            parameters = definition.GenericParameters;
+            return true;
+        }
+        parameters = null;
+        return false;
+    }
+
+    public void AddConstant(string namespaceName, ConstantInfo constant)
+    {
+        constantsByNamespace.TryAdd(namespaceName, new ConcurrentDictionary<string, ConstantInfo>());
+        constantsByNamespace[namespaceName].TryAdd(constant._name, constant);
+    }
+
+    private TypeDefinition AddType(Type type, string fullName, string typeNamespace, Type[] typeArgs, Type baseType, TypeKind kind)
+    {
+        SpecialTypeKind special = SpecialTypeKind.NothinSpecial;
+        if (kind == TypeKind.ClassType)
+        {
+            if (stringTypeFound == false)
+            {
+                if (IsSystemLibrary)
+                {
+                    if (fullName == "System.String")
+                    {
+                        special = SpecialTypeKind.SystemString;
+                        stringTypeFound = true;
+                    }
+                }
+            }
+            if (convertTypeFound == false)
+            {
+                if (special == SpecialTypeKind.NothinSpecial)
+                {
+                    if (IsSystemLibrary)
+                    {
+                        if (fullName == "System.Convert")
+                        {
+                            special = SpecialTypeKind.SystemConvert;
+                            convertTypeFound = true;
+                        }
+                    }
+                }
+            }
+        }
+        string namespaceKey = typeNamespace;
+        int arity;
+        TypeDefinition definition = new TypeDefinition(type, fullName, namespaceKey, typeArgs, kind, special);
+        typesByNamespace.Add(namespaceKey, definition);
+        if (kind != TypeKind.EnumType)
+        {
+            Type[] interfaces = ReflectionHelper.GetInterfaces(type);
+            if (interfaces != null)
+            {
+                for (int i = 0; i < interfaces.Length; i++)
+                {
+                    if (interfaces[i].IsGenericType)
+                    {
+                        arity = ReflectionHelper.GetGenericArguments(interfaces[i]).Length;
+                    }
+                    else
+                    {
+                        arity = 0;
+                    }
+                    ReflectionHelper.GetTypeNames(interfaces[i], out string interfaceNamespace, out string interfaceFullName);
+                    if (interfaceFullName.Length > 0)
+                    {
+                        definition.AddInterface(interfaceFullName, arity);
+                    }
+                }
+            }
+        }
+        if (baseType != null)
+        {
+            Type[] baseTypeArgs = ReflectionHelper.GetGenericArguments(baseType);
+            ReflectionHelper.GetTypeNames(baseType, out string baseNamespace, out string baseFullName);
+            if (baseFullName.Length == 0)
+            {
+                return definition;
+            }
+            definition.SetBaseType(type, baseFullName, baseNamespace, baseTypeArgs);
+        }
+
+        arity = definition.Arity;
+        string fullNameKey = fullName + arity;
+        typesByFullName.TryAdd(fullNameKey, definition);
+        return definition;
+    }
+
+    public HashSet<InterfaceReference> GetInterfaces(string typeName, int arity)
+    {
+        TypeDefinition definition = FindTypeByNamespace(typeName, arity);
+        if (definition != null)
+        {
+            return definition.Interfaces;
+        }
+        return null;
+    }
+
+    public TypeDefinition GetTypeExact(string fullName, int arity)
+    {
+        if (typesByFullName.TryGetValue(fullName + arity, out TypeDefinition definition))
+        {
+            return definition;
+        }
+        return null;
+    }
+
+    private TypeDefinition FindTypeByNamespace(string typeName, int arity)
+    {
+        string namespaceName = NameHelper.GetNamespace(typeName);
+        if (typesByNamespace.TryGetValue(namespaceName, out List<TypeDefinition> candidates))
+        {
+            return NameMatcher.FindByName(typeName, arity, candidates);
+        }
+        return null;
+    }
+
+    public TypeDefinition FindType(string typeName, int arity)
+    {
+        return FindTypeByNamespace(typeName, arity);
+    }
+
+    public string GetFullTypeName(string typeName, int arity)
+    {
+        TypeDefinition definition = FindTypeByNamespace(typeName, arity);
+        if (definition != null)
+        {
+            return definition.FullName;
+        }
+        return "";
+    }
+
+    public bool TypeExists(string typeName, int arity)
+    {
+        TypeDefinition definition = FindTypeByNamespace(typeName, arity);
+        if (definition != null)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public bool TypeExists(string typeName, int arity, out string fullName)
+    {
+        TypeDefinition definition = FindTypeByNamespace(typeName, arity);
+        if (definition != null)
+        {
+            fullName = definition.FullName;
+            return true;
+        }
+        fullName = "";
+        return false;
+    }
+
+    public bool ImplementsInterface(string typeName, int arity, string interfaceName)
+    {
+        TypeDefinition definition = FindTypeByNamespace(typeName, arity);
+        if (definition != null)
+        {
+            if (definition.Interfaces != null)
+            {
+                foreach (InterfaceReference implemented in definition.Interfaces)
+                {
+                    if (NameMatcher.IsMatch(interfaceName, implemented.FullName))
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+        return false;
+    }
+    public void ExtractIndexers(TypeDefinition definition)
+    {
+        string namespaceName = definition.Namespace;
+        string fullName = definition.FullName;
+        if (RegisterAlternateNames)
+        {
+            if (ReflectionHelper.TryGetAlternateNames(definition.ClrType, namespaceName, fullName, out string alternateNamespace, out string alternateFullName))
+            {
+                namespaceName = alternateNamespace;
+                fullName = alternateFullName;
+            }
+        }
+        ExtractIndexers(definition.ClrType, namespaceName, fullName, definition.TypeArguments, definition.Arity);
+        if (definition.Kind == TypeKind.InterfaceType)
+        {
+            Type[] interfaces = ReflectionHelper.GetInterfaces(definition.ClrType);
+            for (int i = 0; i < interfaces.Length; i++)
+            {
+                Type[] interfaceTypeArgs;
+                int interfaceArity;
+                if (interfaces[i].IsGenericType)
+                {
+                    interfaceTypeArgs = ReflectionHelper.GetGenericArguments(interfaces[i]);
+                    interfaceArity = interfaceTypeArgs.Length;
+                }
+                else
+                {
+                    interfaceTypeArgs = null;
+                    interfaceArity = 0;
+                }
+                ExtractIndexers(interfaces[i], namespaceName, fullName, interfaceTypeArgs, interfaceArity);
+            }
+        }
+    }
+
+    private void ExtractIndexers(Type type, string namespaceName, string fullName, Type[] typeArgs, int arity)
+    {
+        HashSet<string> indexerNames = ReflectionHelper.GetIndexerPropertyNames(type);
+        if (indexerNames.Count > 0)
+        {
+            PropertyInfo[] properties = type.GetProperties(ReflectionHelper.PublicInstanceFlags);
+            for (int i = 0; i < properties.Length; i++)
+            {
+                if (indexerNames.Contains(properties[i].Name))
+                {
+                    ReflectionHelper.GetAccessorInfo(properties[i], out bool hasGetter, out bool hasSetter, out bool isExcluded, out bool getterPublic, out bool setterPublic);
+                    if (hasGetter || hasSetter)
+                    {
+                        if (isExcluded == false)
+                        {
+                            ParameterInfo[] indexParameters = properties[i].GetIndexParameters();
+                            if (indexParameters != null && indexParameters.Length > 0)
+                            {
+                                ReflectionHelper.GetTypeNameParts(properties[i].PropertyType, out string baseName, out string genericPart, out string suffix);
+                                string propertyTypeName = baseName + GenericNameFormatter.Format(genericPart) + NameHelper.FormatSuffix(suffix);
+                                IndexerGroup indexerGroup = null;
+                                if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
+                                {
+                                    IndexerGroup[] groupArray = groups.ToArray();
+                                    for (int j = 0; j < groupArray.Length; j++)
+                                    {
+                                        if (groupArray[j].Arity == arity)
+                                        {
+                                            if (groupArray[j].FullName == fullName)
+                                            {
+                                                indexerGroup = groupArray[j];
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                                if (indexerGroup == null)
+                                {
+                                    indexerGroup = new IndexerGroup(fullName, arity);
+                                    indexerGroupsByNamespace.Add(namespaceName, indexerGroup);
+                                }
+
+                                int genericPosition;
+                                if (properties[i].PropertyType.IsGenericParameter)
+                                {
+                                    genericPosition = properties[i].PropertyType.GenericParameterPosition;
+                                }
+                                else
+                                {
+                                    genericPosition = -1;
+                                }
+
+                                int parameterCount = indexParameters.Length;
+                                List<ParameterDefinition> parameters = ReflectionHelper.GetParameters(indexParameters, null, typeArgs, out int requiredCount, out bool hasParamArray);
+                                if (requiredCount == 0)
+                                {
+                                    requiredCount = 1;
+                                }
+                                if (properties[i].Name == "_Default")
+                                {
+                                    indexerGroup.AddIndexer(new IndexerInfo("Item", parameterCount, requiredCount, propertyTypeName, genericPosition, hasParamArray, false, parameters));
+                                }
+                                indexerGroup.AddIndexer(new IndexerInfo(properties[i].Name, parameterCount, requiredCount, propertyTypeName, genericPosition, hasParamArray, false, parameters));
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+    public bool HasIndexers(string typeName, string namespaceName, int arity)
+    {
+        if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
+        {
+            if (NameMatcher.FindByName(typeName, arity, groups) != null)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public IReadOnlyList<IndexerInfo> GetIndexers(string typeName, string namespaceName, int arity)
+    {
+        if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
+        {
+            IndexerGroup indexerGroup = NameMatcher.FindByName(typeName, arity, groups);
+            if (indexerGroup != null)
+            {
+                return indexerGroup.Indexers;
+            }
+        }
+        return null;
+    }
+
+    public IReadOnlyList<IndexerInfo> GetIndexers(string typeName, int arity)
+    {
+        string namespaceName = QualifiedName.GetQualifier(typeName, -1);
+        if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
+        {
+            IndexerGroup indexerGroup = NameMatcher.FindByName(typeName, arity, groups);
+            if (indexerGroup != null)
+            {
+                return indexerGroup.Indexers;
+            }
+        }
+        return null;
+    }
+
+    public void AddRegisteredName(string name, string namespaceName)
+    {
+        registeredNamesByNamespace.Add(namespaceName, name);
+    }
+
+    public bool TryFindRegisteredName(string name, string namespaceName, out string foundName)
+    {
+        if (registeredNamesByNamespace.TryGetValue(namespaceName, out List<string> names))
+        {
+            foreach(string candidate in names)
+            {
+                if (name == candidate)
+                {
+                    foundName = candidate;
+                    return true;
+                }
+                if (NameMatcher.IsMatch(name, candidate))
+                {
+                    foundName = candidate;
+                    return true;
+                }
+            }
+        }
+        foundName = "";
+        return false;
+    }
+
+    public void AddAliasName(string name, string namespaceName)
+    {
+        aliasNamesByNamespace.Add(namespaceName, name);
+    }
+
+    public bool TryFindAliasName(string name, string namespaceName, out string foundName)
+    {
+        if (aliasNamesByNamespace.TryGetValue(namespaceName, out List<string> names))
+        {
+            foreach (string candidate in names)
+            {
+                if (name == candidate)
+                {
+                    foundName = candidate;
+                    return true;
+                }
+                if (NameMatcher.IsMatch(name, candidate))
+                {
+                    foundName = candidate;
+                    return true;
+                }
+            }
+        }
+        foundName = "";
+        return false;
+    }
+
+    public static bool IsHiddenTypeName(string typeName)
+    {
+        Int32 length = typeName.Length;
+        if(length > 0)
+        {
+            if (Convert.ToInt32(typeName[0]) > 122) //over 'z'
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool MarkMemberUsage(string typeName, string namespaceName, string usageContext, int arity)
+    {
+        string matchedName = "";
+
+        MemberDefinition[] methods = null;
+        if (methodsByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> methodList))
+        {
+            methods = methodList.ToArray();
+        }
+        if (methods != null)
+        {
+            for (int i = 0; i < methods.Length; i++)
+            {
+                if (methods[i].IsExcluded == false)
+                {
+                    if (StringHelper.IndexOf(methods[i].DeclaringTypeName, typeName) > -1)
+                    {
+                        if (methods[i].DeclaringTypeArity == arity)
+                        {
+                            if (matchedName.Length > 0)
+                            {
+                                if (methods[i].DeclaringTypeName == matchedName)
+                                {
+                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, IsSystemLibrary);
+                                }
+                            }
+                            else
+                            {
+                                if (NameMatcher.IsMatch(typeName, methods[i].DeclaringTypeName))
+                                {
+                                    matchedName = methods[i].DeclaringTypeName;
+                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, IsSystemLibrary);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        MemberDefinition[] properties = null;
+        if (propertiesByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> propertyList))
+        {
+            properties = propertyList.ToArray();
+        }
+        if (properties != null)
+        {
+            for (int i = 0; i < properties.Length; i++)
+            {
+                if (properties[i].IsExcluded == false)
+                {
+                    if (StringHelper.IndexOf(properties[i].DeclaringTypeName, typeName) > -1)
+                    {
+                        if (properties[i].DeclaringTypeArity == arity)
+                        {
+                            if (matchedName.Length > 0)
+                            {
+                                if (properties[i].DeclaringTypeName == matchedName)
+                                {
+                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, IsSystemLibrary);
+                                }
+                            }
+                            else
+                            {
+                                if (NameMatcher.IsMatch(typeName, properties[i].DeclaringTypeName))
+                                {
+                                    matchedName = properties[i].DeclaringTypeName;
+                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, IsSystemLibrary);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        MemberDefinition[] fields = null;
+        if (fieldsByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> fieldList))
+        {
+            fields = fieldList.ToArray();
+        }
+        if (fields != null)
+        {
+            for (int i = 0; i < fields.Length; i++)
+            {
+                if (StringHelper.IndexOf(fields[i].DeclaringTypeName, typeName) > -1)
+                {
+                    if (fields[i].DeclaringTypeArity == arity)
+                    {
+                        if (matchedName.Length > 0)
+                        {
+                            if (fields[i].DeclaringTypeName == matchedName)
+                            {
+                                UsageTracker.Current.RecordField(fields[i], usageContext, IsSystemLibrary);
+                            }
+                        }
+                        else
+                        {
+                            if (NameMatcher.IsMatch(typeName, fields[i].DeclaringTypeName))
+                            {
+                                matchedName = fields[i].DeclaringTypeName;
+                                UsageTracker.Current.RecordField(fields[i], usageContext, IsSystemLibrary);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        ConstantInfo[] constants = null;
+        if (constantsByNamespace.TryGetValue(namespaceName, out ConcurrentDictionary<string, ConstantInfo> constantMap))
+        {
+            constants = constantMap.Values.ToArray();
+        }
+        if (constants != null)
+        {
+            for (int i = 0; i < constants.Length; i++)
+            {
+                if (StringHelper.IndexOf(constants[i].OwnerTypeName, typeName) > -1)
+                {
+                    if (matchedName.Length > 0)
+                    {
+                        if (constants[i].OwnerTypeName == matchedName)
+                        {
+                            UsageTracker.Current.RecordConstant(constants[i], usageContext);
+                        }
+                    }
+                    else
+                    {
+                        if (NameMatcher.IsMatch(typeName, constants[i].OwnerTypeName))
+                        {
+                            matchedName = constants[i].OwnerTypeName;
+                            UsageTracker.Current.RecordConstant(constants[i], usageContext);
+                        }
+                    }
+                }
+            }
+        }
+        return matchedName.Length > 0;
+    }
+    public MemberDefinition FindMember(string typeName, MemberKind kind, string namespaceName, TypeReference typeReference, string memberName, bool allowNullable, out bool isAmbiguous, bool sharedOnly)
+    {
+        isAmbiguous = false;
+        if (membersByTypeName.IsEmpty)
+        {
+            return null;
+        }
+        if(typeName.Length == 0)
+        {
+            return null;
+        }
+        if (membersByTypeName.TryGetValue(typeReference.Name, out List<MemberDefinition> candidates) == false)
+        {
+            return null;
+        }
+        string propertyName;
+        if (kind == MemberKind.Properties || kind == MemberKind.None)
+        {
+            string getterPrefix = "get_";
+            if (memberName.Length > getterPrefix.Length)
+            {
+                if(StringHelper.StartsWithIgnoreCase(memberName, getterPrefix))
+                {
+                    propertyName = memberName.Substring(getterPrefix.Length);
+                }
+                else
+                {
+                    propertyName = null;
+                }
+            }
+            else
+            {
+                propertyName = null;
+            }
+        }
+        else
+        {
+            propertyName = null;
+        }
+        for (int i = 0; i < candidates.Count; i++)
+        {
+            if (candidates[i].IsShared || sharedOnly == false)
+            {
+                string candidateName = memberName;
+                if (StringHelper.EqualsIgnoreCase(candidates[i].Name, candidateName) || propertyName != null && StringHelper.EqualsIgnoreCase(candidates[i].Name, propertyName))
+                {
+                    if (candidates[i].Matches(typeName, candidateName, namespaceName, kind, allowNullable, typeReference, out isAmbiguous))
+                    {
+                        return candidates[i];
+                    }
+                }
+            }
+        }
+        return null;
+    }
+
+    public bool IsPropertyName(string propertyName, string namespaceName)
+    {
+        if (propertiesByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> properties))
+        {
+            for (int i = 0; i < properties.Count; i++)
+            {
+                if (properties[i].Name == propertyName)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    public bool IsPropertyName(string propertyName, string namespaceName, out string propertyTypeName)
+    {
+        if (propertiesByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> properties))
+        {
+            for (int i = 0; i < properties.Count; i++)
+            {
+                if (properties[i].Name == propertyName)
+                {
+                    propertyTypeName = properties[i].ReturnType.Name + properties[i].ReturnType.GenericSuffix + properties[i].ReturnType.ArraySuffix;
+                    return true;
+                }
+            }
+        }
+        propertyTypeName = "";
+        return false;
+    }
+
+    protected void AddRegisteredType(string namespaceName, RegisteredType registeredType)
+    {
+        registeredTypesByNamespace.Add(namespaceName, registeredType);
+        registeredTypeNames.TryAdd(registeredType.FullName, 0);
+    }
+
+    public string GetConstantTypeName(string typeName, string constantName)
+    {
+        string namespaceName = NameHelper.GetNamespace(typeName);
+        if (constantsByNamespace.TryGetValue(namespaceName, out ConcurrentDictionary<string, ConstantInfo> constants))
+        {
+            if (constants.TryGetValue(constantName, out ConstantInfo constant))
+            {
+                if (NameMatcher.IsMatch(typeName, constant.OwnerTypeName))
+                {
+                    return constant.TypeName + constant.TypeSuffix;
+                }
+            }
+        }
+        return "";
+    }
+
+    public RegisteredType FindRegisteredType(string typeName, int arity)
+    {
+        string namespaceName = NameHelper.GetNamespace(typeName);
+        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<RegisteredType> candidates))
+        {
+            for (int i = 0; i < candidates.Count; i++)
+            {
+                if (candidates[i].Arity == arity)
+                {
+                    if (candidates[i].FullName == typeName || NameMatcher.IsMatch(typeName, candidates[i].FullName))
+                    {
+                        return candidates[i];
+                    }
+                }
+            }
+        }
+        return null;
+    }
+
+    public bool IsRegisteredType(string typeName, int arity)
+    {
+        return IsRegisteredType(typeName, arity, out string fullName);
+    }
+    public bool IsRegisteredType(string typeName, int arity, out string fullName)
+    {
+        string namespaceName = NameHelper.GetNamespace(typeName);
+        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<RegisteredType> candidates))
+        {
+            for (int i = 0; i < candidates.Count; i++)
+            {
+                if (arity == -1 || candidates[i].Arity == arity)
+                {
+                    if (candidates[i].FullName == typeName || NameMatcher.IsMatch(typeName, candidates[i].FullName))
+                    {
+                        fullName = candidates[i].FullName;
+                        return true;
+                    }
+                }
+            }
+        }
+        fullName = "";
+        return false;
+    }
+
+    public void PurgeRemovedMembers()
+    {
+        HashSet<Type> affectedTypes = new HashSet<Type>();
+        string[] memberKeys = membersByTypeName.Keys.ToArray();
+        for (int i = 0; i < memberKeys.Length; i++)
+        {
+            for (int j = 0; j < membersByTypeName[memberKeys[i]].Count; j++)
+            {
+                if (membersByTypeName[memberKeys[i]][j].IsRemoved == true)
+                {
+                    Type declaringType = membersByTypeName[memberKeys[i]][j].ClrType;
+                    affectedTypes.Add(declaringType);
+                    if (MembersByType.TryGetValue(declaringType, out List<MemberDefinition> typeMembers))
+                    {
+                        typeMembers.Remove(membersByTypeName[memberKeys[i]][j]);
+                    }
+                    membersByTypeName.RemoveAt(memberKeys[i], j);
+                    j--;
+                }
+            }
+        }
+        string[] methodKeys = methodsByNamespace.Keys.ToArray();
+        for (int i = 0; i < methodKeys.Length; i++)
+        {
+            for (int j = 0; j < methodsByNamespace[methodKeys[i]].Count; j++)
+            {
+                if (methodsByNamespace[methodKeys[i]][j].IsRemoved == true)
+                {
+                    Type declaringType = methodsByNamespace[methodKeys[i]][j].ClrType;
+                    affectedTypes.Add(declaringType);
+                    if (MembersByType.TryGetValue(declaringType, out List<MemberDefinition> typeMembers))
+                    {
+                        typeMembers.Remove(methodsByNamespace[methodKeys[i]][j]);
+                    }
+                    methodsByNamespace.RemoveAt(methodKeys[i], j);
+                    j--;
+                }
+            }
+        }
+        string[] instanceMethodKeys = InstanceMethodsByName.Keys.ToArray();
+        for (int i = 0; i < instanceMethodKeys.Length; i++)
+        {
+            for (int j = 0; j < InstanceMethodsByName[instanceMethodKeys[i]].Count; j++)
+            {
+                if (InstanceMethodsByName[instanceMethodKeys[i]][j].IsRemoved == true)
+                {
+                    Type declaringType = InstanceMethodsByName[instanceMethodKeys[i]][j].ClrType;
+                    affectedTypes.Add(declaringType);
+                    if (MembersByType.TryGetValue(declaringType, out List<MemberDefinition> typeMembers))
+                    {
+                        typeMembers.Remove(InstanceMethodsByName[instanceMethodKeys[i]][j]);
+                    }
+                    InstanceMethodsByName.RemoveAt(instanceMethodKeys[i], j);
+                    j--;
+                }
+            }
+        }
+        string[] instancePropertyKeys = InstancePropertiesByName.Keys.ToArray();
+        for (int i = 0; i < instancePropertyKeys.Length; i++)
+        {
+            for (int j = 0; j < InstancePropertiesByName[instancePropertyKeys[i]].Count; j++)
+            {
+                if (InstancePropertiesByName[instancePropertyKeys[i]][j].IsRemoved == true)
+                {
+                    Type declaringType = InstancePropertiesByName[instancePropertyKeys[i]][j].ClrType;
+                    affectedTypes.Add(declaringType);
+                    if (MembersByType.TryGetValue(declaringType, out List<MemberDefinition> typeMembers))
+                    {
+                        typeMembers.Remove(InstancePropertiesByName[instancePropertyKeys[i]][j]);
+                    }
+                    InstancePropertiesByName.RemoveAt(instancePropertyKeys[i], j);
+                    j--;
+                }
+            }
+        }
+        Type[] affectedTypeArray = affectedTypes.ToArray();
+        for (int i = 0; i < affectedTypeArray.Length; i++)
+        {
+            if (MembersByType.TryGetValue(affectedTypeArray[i], out List<MemberDefinition> typeMembers))
+            {
+                List<MemberDefinition> processed = new List<MemberDefinition>();
+                MemberDefinition[] snapshot = typeMembers.ToArray();
+                for (int j = 0; j < snapshot.Length; j++)
+                {
+                    if (snapshot[j].NeedsResolve)
+                    {
+                        snapshot[j].Resolve();
+                    }
+                    if (processed.Count > 0 && snapshot[j].Signature.ParameterCount > 0)
+                    {
+                        snapshot[j].ResolveOverloads(processed);
+                    }
+                    processed.Add(snapshot[j]);
+                }
+            }
+        }
+    }
+
+    public void ExtractSystemFeatures()
+    {
+        if (LoadedAssembly == null) return;
+        if (AppCore.CancelRequested) return;
+        if (!IsSystemLibrary) return;
+        Type[] types = ExportedTypes;
+        for (int i = 0; i < types.Length; i++)
+        {
+            if (AppCore.CancelRequested) return;
+            IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetSystemFeatures(types[i]);
+            if (features != null)
+            {
+                for(int j = 0; j < features.Count; j++)
+                {
+                    RegisterFeature(types[i], features[j]);
+                }
+            }
+        }
+    }
+
+    public void ExtractFeatures()
+    {
+        if (LoadedAssembly == null) return;
+        if (AppCore.CancelRequested) return;
+        Type[] types = ExportedTypes;
+        for (int i = 0; i < types.Length; i++)
+        {
+            if (AppCore.CancelRequested) return;
+            IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetFeatures(types[i]);
+            if (features != null)
+            {
+                for (int j = 0; j < features.Count; j++)
+                {
+                    RegisterFeature(types[i], features[j]);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,569 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+public sealed class MethodDatabase : Translator
+{
+    private readonly MultiValueDictionary<JavaScriptMethod> Database = new MultiValueDictionary<JavaScriptMethod>(StringComparer.OrdinalIgnoreCase);
+
+    private MethodDatabase()
+    {
+        foreach (string value in CommonRuleTableGenerator._CommonPropertyNames)
+        {
+            Database.Add(value, new JavaScriptMethod(value, false, "", 0, false, toPascal: false, false, false));
+        }
+
+        foreach (string method in CommonRuleTableGenerator._CommonMethodNames)
+        {
+            JavaScriptMethod m;
+            if (method == "ToString" || method == "ToList")
+                m = new JavaScriptMethod(method, true, "", 0, false, toPascal: true, false, isToArray: true);
+            else
+                m = new JavaScriptMethod(method, true, "", 0, false, toPascal: false, false, false);
+
+            Database.Add(method, m);
+        }
+    }
+
+    internal void BackwardPass(ref string text, bool firstPass, string pascalCutLine)
+    {
+        int pos = text.Length;
+        while ((pos = RegEx.LastIndexOf(text, '.', pos - 1)) > -1)
+        {
+            if (AppCore.Canceled)
+                return;
+
+            int index = pos + 1;
+            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            if (nameIdentifier.Length == 0)
+                continue;
+
+            if (Database.TryGetValue(nameIdentifier, out List<JavaScriptMethod> possibilities))
+            {
+                bool exactMatch = false;
+                foreach (JavaScriptMethod possibility in possibilities)
+                {
+                    if (possibility.TryExactMatch(ref text, firstPass, pascalCutLine, nameIdentifier, index, CodeOrigin.SystemAssemblyCode))
+                    {
+                        exactMatch = true;
+                        break;
+                    }
+                }
+
+                if (exactMatch)
+                    continue;
+            }
+
+            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            if (rootIdentifier.Length == 0)
+                continue;
+
+            TypeTranslator translator = NetTranslator.FindMatchingTranslator(rootIdentifier, out bool isType, false);
+            if (translator == null)
+                continue;
+
+            bool matchFound = false;
+            foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+            {
+                if (t.Methods_Functions_PropertiesMatchOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
+                {
+                    matchFound = true;
+                    break;
+                }
+            }
+
+            if (!matchFound)
+            {
+                foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+                {
+                    if (t.Methods_Functions_PropertiesMatchOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
+                        break;
+                }
+            }
+        }
+    }
+
+    internal bool GetMethodCallInfo(string text, out bool flag1, out bool flag2, out bool flag3, out bool flag4, out bool flag5)
+    {
+        flag1 = false;
+        flag2 = false;
+        flag3 = false;
+        flag4 = false;
+        flag5 = false;
+
+        if (text.IndexOf('.') == -1)
+            return false;
+
+        NetTranslator.SplitMemberAccess(ref text, out string memberName, out string rootIdentifier, out bool isMemberAccess, out bool hasArguments);
+        if (!isMemberAccess || memberName.Length == 0)
+            return false;
+
+        TypeTranslator translator = NetTranslator.FindMatchingTranslator(rootIdentifier, out bool isType, false);
+        if (translator == null)
+            return false;
+
+        foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GetMethodCallInfo(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
+                return true;
+        }
+
+        foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GetMethodCallInfo(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
+                return true;
+        }
+
+        return false;
+    }
+
+    internal void OrientationSpecificFinalModifications(ref string text, bool firstPass)
+    {
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            translator.Methods_Functions_OrientationSpecificFinalModifications(ref text, firstPass);
+        }
+
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            translator.Methods_Functions_OrientationSpecificFinalModifications(ref text, firstPass);
+        }
+    }
+
+    internal void FinalModifications(ref string text, bool firstPass)
+    {
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            translator.Methods_Functions_FinalModifications(ref text, firstPass);
+        }
+
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            translator.Methods_Functions_FinalModifications(ref text, firstPass);
+        }
+    }
+
+    public bool NoChangeNotUnder(string text, int position)
+    {
+        string id = PopulateFunctions.GetLookupName(text);
+
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NoChangeNotUnder(text, id, position))
+                return true;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NoChangeNotUnder(text, id, position))
+                return true;
+        }
+
+        return false;
+    }
+
+    internal bool NotConvertedNoExceptionFallBack(string text)
+    {
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NotConvertedNoException(text))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool NotConvertedNoException(string text)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NotConvertedNoException(text))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool LeaveUnchanged(string text, int position)
+    {
+        string id = PopulateFunctions.GetLookupName(text);
+
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_LeaveUnchanged(text, id, position))
+                return true;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_LeaveUnchanged(text, id, position))
+                return true;
+        }
+
+        return false;
+    }
+
+    internal bool NotConvertedNoException_IgnoreOpenParenFallBack(string text)
+    {
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NotConvertedNoException_IgnoreOpenParen(text))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool NotConvertedNoException_IgnoreOpenParen(string text)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_NotConvertedNoException_IgnoreOpenParen(text))
+                return true;
+        }
+        return false;
+    }
+
+    internal ConversionRule GetConversionRule(string text, int position)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            ConversionRule rule = translator.Methods_Functions_GetConversionRule(text, position);
+            if (rule != null)
+                return rule;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            ConversionRule rule = translator.Methods_Functions_GetConversionRule(text, position);
+            if (rule != null)
+                return rule;
+        }
+
+        return null;
+    }
+
+    internal string GetReplacement(string text, string name)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            string replacement = translator.Methods_Functions_GetReplacement(text, name);
+            if (replacement.Length > 0)
+                return replacement;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            string replacement = translator.Methods_Functions_GetReplacement(text, name);
+            if (replacement.Length > 0)
+                return replacement;
+        }
+
+        return "";
+    }
+
+    internal IReadOnlyList<ArgumentInfo> GetArguments(string text, int position)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            IReadOnlyList<ArgumentInfo> arguments = translator.Methods_Functions_GetArguments(text, position);
+            if (arguments != null)
+                return arguments;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            IReadOnlyList<ArgumentInfo> arguments = translator.Methods_Functions_GetArguments(text, position);
+            if (arguments != null)
+                return arguments;
+        }
+
+        return null;
+    }
+
+    internal bool HasMemberMatch(string text, string name, int position)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_HasMemberMatch(text, name, position))
+                return true;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_HasMemberMatch(text, name, position))
+                return true;
+        }
+
+        return false;
+    }
+
+    internal bool HasAlternateMemberMatch(string text, string name, int position)
+    {
+        foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_HasAlternateMemberMatch(text, name, position))
+                return true;
+        }
+
+        foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
+        {
+            if (translator.Methods_Functions_HasAlternateMemberMatch(text, name, position))
+                return true;
+        }
+
+        return false;
+    }
+
+    internal bool GenericMethodCallFallBack(string text, int position)
+    {
+        foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GenericMethodCall(text, position))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool GenericMethodCall(string text, int position)
+    {
+        foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GenericMethodCall(text, position))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool GenericMethodCall_IgnoringOpenParenthesesFallBack(string text, int position)
+    {
+        foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GenericMethodCall_IgnoringOpenParentheses(text, position))
+                return true;
+        }
+        return false;
+    }
+
+    internal bool GenericMethodCall_IgnoringOpenParentheses(string text, int position)
+    {
+        foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+        {
+            if (t.Methods_Functions_GenericMethodCall_IgnoringOpenParentheses(text, position))
+                return true;
+        }
+        return false;
+    }
+
+    internal void MethodsLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, DotNetLanguage language)
+    {
+        int pos = -1;
+        while ((pos = text.IndexOf('.', pos + 1)) > -1)
+        {
+            if (AppCore.Canceled)
+                return;
+
+            int index = pos + 1;
+            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            if (nameIdentifier.Length == 0)
+                continue;
+
+            int indexAfterName = index + nameIdentifier.Length;
+            if (indexAfterName == text.Length || text[indexAfterName] != '(')
+                continue;
+
+            int parenPos = text.IndexOf('(', indexAfterName);
+            if (parenPos + 1 < text.Length && text[parenPos + 1] == ')')
+                continue;
+
+            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            if (rootIdentifier.Length == 0)
+                continue;
+
+            TypeTranslator translator = NetTranslator.FindMatchingTranslator(rootIdentifier, out bool isType, false);
+            if (translator == null)
+                continue;
+
+            bool matchFound = false;
+            foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+            {
+                if (t.Methods_Functions_FunctionCallsWithLeftParenthesis(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
+                {
+                    pos++;
+                    matchFound = true;
+                    break;
+                }
+            }
+
+            if (!matchFound)
+            {
+                foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+                {
+                    if (t.Methods_Functions_FunctionCallsWithLeftParenthesis(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
+                    {
+                        pos++;
+                        break;
+                    }
+                }
+            }
+        }
+    }
+
+    internal void NewFunctionCallsWithLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, ref bool needAnotherPass, bool firstPass, DotNetLanguage language)
+    {
+        int pos = -1;
+        while ((pos = text.IndexOf('(', pos + 1)) > -1)
+        {
+            if (AppCore.Canceled)
+                return;
+
+            string nameIdentifier = StringGenerator.GetIndividualNameBackwardsStatic(text, pos - 1);
+            if (nameIdentifier.Length == 0)
+                continue;
+
+            int index = NameLocator.GetIndividualNameExactPositionStatic(text, nameIdentifier, pos);
+            if (index > 0 && RegEx.EndsWithAt(text, index - 1, "new", true, true))
+            {
+                if (RegEx.StartsWithAt(text, pos, "(Of ", false, true))
+                {
+                    int close = BracketMatcher.ClosingParenthesesStatic(text, pos);
+                    if (close == -1)
+                        break;
+
+                    if (close >= text.Length - 1 || text[close + 1] != '(')
+                        continue;
+
+                    pos = text.IndexOf('(', close + 1);
+                }
+
+                if (pos + 1 >= text.Length || text[pos + 1] != ')')
+                {
+                    string rootIdentifier = PopulateFunctions.GetLookupName(nameIdentifier);
+                    bool matchFound = false;
+
+                    foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+                    {
+                        if (t.Methods_Functions_NewFunctionCallsWithLeftParenthesis(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
+                        {
+                            matchFound = true;
+                            break;
+                        }
+                    }
+
+                    if (!matchFound)
+                    {
+                        foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+                        {
+                            if (t.Methods_Functions_NewFunctionCallsWithLeftParenthesis(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
+                            {
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    internal void GenericFunctionCallsWithLeftParens(ref string text, bool firstPass)
+    {
+        if (!text.Contains("("))
+            return;
+
+        int pos = -1;
+        while ((pos = text.IndexOf('.', pos + 1)) > -1)
+        {
+            if (AppCore.Canceled)
+                return;
+
+            int index = pos + 1;
+            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            if (nameIdentifier.Length == 0)
+                continue;
+
+            int indexAfterName = index + nameIdentifier.Length;
+            if (indexAfterName == text.Length || text[indexAfterName] != '(')
+                continue;
+
+            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            if (rootIdentifier.Length == 0)
+                continue;
+
+            TypeTranslator translator = NetTranslator.FindMatchingTranslator(rootIdentifier, out bool isType, false);
+            if (translator == null)
+                continue;
+
+            bool matchFound = false;
+            foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+            {
+                if (t.Methods_Functions_GenericFunctionCallsWithLeftParens(ref text, translator, firstPass, nameIdentifier, index, isType))
+                {
+                    pos++;
+                    matchFound = true;
+                    break;
+                }
+            }
+
+            if (!matchFound)
+            {
+                foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+                {
+                    if (t.Methods_Functions_GenericFunctionCallsWithLeftParens(ref text, translator, firstPass, nameIdentifier, index, isType))
+                    {
+                        pos++;
+                        break;
+                    }
+                }
+            }
+        }
+    }
+
+    internal void SecondBackwardPass(ref string text, bool firstPass, string pascalCutLine)
+    {
+        int pos = text.Length;
+        while ((pos = RegEx.LastIndexOf(text, '.', pos - 1)) > -1)
+        {
+            if (AppCore.Canceled)
+                return;
+
+            int index = pos + 1;
+            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            if (nameIdentifier.Length == 0)
+                continue;
+
+            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            if (rootIdentifier.Length == 0)
+                continue;
+
+            TypeTranslator translator = NetTranslator.FindMatchingTranslator(rootIdentifier, out bool isType, false);
+            if (translator == null)
+                continue;
+
+            bool matchFound = false;
+            foreach (MethodTranslator t in MethodTranslators.TranslatorList)
+            {
+                if (t.Methods_Functions_SecondPassReplacement(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                    || t.Methods_Functions_SecondPassReplacementOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                    || t.Methods_Functions_SecondPassReplacementGeneral(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
+                {
+                    pos = index > pos ? index - 1 : text.Length;
+                    matchFound = true;
+                    break;
+                }
+            }
+
+            if (!matchFound)
+            {
+                foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
+                {
+                    if (t.Methods_Functions_SecondPassReplacement(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                        || t.Methods_Functions_SecondPassReplacementOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                        || t.Methods_Functions_SecondPassReplacementGeneral(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
+                    {
+                        pos = index > pos ? index - 1 : text.Length;
+                        break;
+                    }
+                }
+            }
+        }
+    }
+
+    public static MethodDatabase TheMethodDatabase { get; } = new MethodDatabase();
+}

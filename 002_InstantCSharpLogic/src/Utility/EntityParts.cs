@@ -1,0 +1,611 @@
+namespace ICSharpCode;
+
+internal static class EntityParts
+{
+    public static string Export_Tags(List<string> genericList)
+    {
+        if (genericList == null || genericList.Count == 0)
+            return "";
+
+        var genericTags = "<";
+        for (var j = 0; j < genericList.Count; j++)
+        {
+            if (j > 0)
+                genericTags += ", ";
+            genericTags += genericList[j];
+        }
+        genericTags += ">";
+        return genericTags;
+    }
+
+    public static void Make_Arrays_With_Bounds_Kosher(ref string returnTypeOrValueType)
+    {
+        int openParenthesesIndex = -1;
+        while ((openParenthesesIndex = returnTypeOrValueType.IndexOf('(', openParenthesesIndex + 1)) > -1)
+        {
+            if (AppCore.stopProcessing)
+                return;
+
+            int closeParanthesesIndex = Utilities.Get_Index_Of_Close_Punctuation(returnTypeOrValueType, openParenthesesIndex);
+            if (closeParanthesesIndex > -1)
+            {
+                if (!(returnTypeOrValueType.Substring(openParenthesesIndex, closeParanthesesIndex - openParenthesesIndex).Contains(", ")))
+                {
+                    returnTypeOrValueType = Extensions.ReplaceAt(returnTypeOrValueType, openParenthesesIndex, '[');
+                    returnTypeOrValueType = Extensions.ReplaceAt(returnTypeOrValueType, closeParanthesesIndex, ']');
+                }
+            }
+        }
+    }
+
+    public static string Figure_Out_Generic_Part_From_GenericType(string str, int stringIndex, int positionInText, IReadOnlyList<EntityRootPart> entitySignature)
+    {
+        if (str[positionInText - 1] == ')' && str.IndexOf('(', stringIndex) is var openParen and > -1)
+        {
+            string typeParams = str.Substring(openParen, positionInText - 1 - openParen);
+            if (typeParams.Length > 0)
+                return Figure_Out_Generic_Part_From_GenericType(typeParams, entitySignature);
+        }
+        return "";
+    }
+
+    public static string Figure_Out_Generic_Part_From_GenericType(string indexesOfGenericType, IReadOnlyList<EntityRootPart> entitySignature)
+    {
+        bool flag = false;
+        foreach (EntityRootPart etp in entitySignature)
+        {
+            if (etp.e_type.isGenericType)
+            {
+                flag = true;
+                break;
+            }
+        }
+
+        if (!flag)
+            return "";
+
+        // map between the entity part index and the builder string.
+        var indx_TokenStringMap = new Dictionary<int, string>();
+
+        var list = indexesOfGenericType.IndexOf(',') == -1 ? [indexesOfGenericType] : indexesOfGenericType.Split(',', false);
+
+        var maxPopulatedIndex = -1;
+        for (int i = 0; i < entitySignature.Count; i++)
+        {
+            if (entitySignature[i].e_type.genericTypeParameterIndex > -1 || entitySignature[i].e_type.hasCorrespondingGenericPart > -1)
+            {
+                if (i < list.Count && FigureOutEntity.Populate_EntityType(list[i].Trim(), out var typeName,
+                        out string parameterPart, out string trailer, false, false))
+                {
+                    if (trailer.Length > 0)
+                        trailer = trailer.Export_ToCharArray_AsString();
+
+                    string parameterStr;
+                    if (parameterPart.Length > 0)
+                    {
+                        parameterStr = Make_Generic_Part_Consistent(parameterPart);
+                        parameterStr = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(parameterStr);
+                    }
+                    else
+                    {
+                        parameterStr = "";
+                    }
+
+                    if (entitySignature[i].e_type.genericTypeParameterIndex > -1)
+                    {
+                        if (entitySignature[i].e_type.genericTypeParameterIndex > maxPopulatedIndex)
+                            maxPopulatedIndex = entitySignature[i].e_type.genericTypeParameterIndex;
+
+                        if (!indx_TokenStringMap.ContainsKey(entitySignature[i].e_type.genericTypeParameterIndex))
+                        {
+                            var addTermAndGenericParameter = "";
+                            if (parameterStr.Length > 0)
+                                addTermAndGenericParameter = typeName + "<" + parameterStr + ">";
+                            else
+                                addTermAndGenericParameter = typeName;
+
+                            if (entitySignature[i].partExpression.Length == 0)
+                                addTermAndGenericParameter += trailer;
+
+                            indx_TokenStringMap.Add(entitySignature[i].e_type.genericTypeParameterIndex, addTermAndGenericParameter);
+                        }
+                    }
+                    else if (entitySignature[i].e_type.hasCorrespondingGenericPart > -1)
+                    {
+                        if (entitySignature[i].e_type.hasCorrespondingGenericPart > maxPopulatedIndex)
+                            maxPopulatedIndex = entitySignature[i].e_type.hasCorrespondingGenericPart;
+
+                        indx_TokenStringMap.TryAdd(entitySignature[i].e_type.hasCorrespondingGenericPart, parameterStr);
+                    }
+                }
+            }
+        }
+
+        if (maxPopulatedIndex > -1)
+        {
+            var fixedOnlyIfAllOkay = true;
+
+            // Now clean it up before finishing.
+            string finalResult = "<";
+            for (int i = 0; i <= maxPopulatedIndex; i++)
+            {
+                if (!indx_TokenStringMap.ContainsKey(i) || String.IsNullOrWhiteSpace(indx_TokenStringMap[i]))
+                {
+                    fixedOnlyIfAllOkay = false;
+                    break;
+                }
+
+                if (i > 0)
+                    finalResult += ", ";
+                finalResult += indx_TokenStringMap[i];
+            }
+
+            if (fixedOnlyIfAllOkay)
+            {
+                finalResult += ">";
+                return finalResult;
+            }
+            return "";
+        }
+
+        return "";
+    }
+
+    public static bool Attempt_To_Fix_Generic_Term(string expression, EntityType etp, string partExpression, ref string term, ref string typeParameterList, ref string trailer, 
+            bool isLast = false)
+    {
+        if (etp == null)
+            return false;
+
+        var genericPart = "";
+        if (etp.isGenericType)
+        {
+            if (expression.Length > 0)
+            {
+                if (etp.genericTypeParameterIndex > -1)
+                {
+                    genericPart = EntityParts.Get_Generic_Part(expression, etp.genericTypeParameterIndex);
+                }
+                else if (etp.hasCorrespondingGenericPart > -1)
+                {
+                    var indicatedPart = EntityParts.Get_Generic_Part(expression, etp.hasCorrespondingGenericPart);
+                    if (indicatedPart.Length > 0)
+                    {
+                        string parameterPart = EntityParts.Make_Generic_Part_Consistent(typeParameterList);
+                        indicatedPart = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(indicatedPart);
+                        if (typeParameterList.Length > 0 && parameterPart.EndsWith(']'))
+                        {
+                            var openBracketIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var arrayAnnotation = parameterPart.Substring(openBracketIndx);
+                            genericPart = term + "<" + indicatedPart + arrayAnnotation + ">";
+                        }
+                        else if (typeParameterList.Length > 0 && parameterPart.EndsWith(')'))
+                        {
+                            var openParenthIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var valueTypeAnnotation = parameterPart.Substring(openParenthIndx);
+                            EntityParts.Make_Arrays_With_Bounds_Kosher(ref valueTypeAnnotation);
+                            genericPart = term + "<" + indicatedPart + valueTypeAnnotation + ">";
+                        }
+                        else
+                        {
+                            genericPart = term + "<" + indicatedPart + ">";
+                        }
+                    }
+                }
+
+                if (genericPart.Length > 0)
+                {
+                    EntityParts.Make_Arrays_With_Bounds_Kosher(ref trailer);
+                    genericPart += trailer;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+        else if (partExpression.Length > 0 && etp.isApplicableTypeParameter)
+        {
+            if (etp.applicableTypeParamIndex > -1)
+            {
+                if (AppCore.run_Sequence_Twice && isLast)
+                    genericPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier_Second_Pass(partExpression, etp.applicableTypeParamIndex);
+                else
+                    genericPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier(partExpression, etp.applicableTypeParamIndex);
+
+                if (genericPart.Length > 0)
+                {
+                    EntityParts.Make_Arrays_With_Bounds_Kosher(ref trailer);
+                    genericPart += trailer;
+                }
+            }
+            else if (etp.correspondingTypeParamIndex > -1)
+            {
+                string indicatedPart;
+                if (AppCore.run_Sequence_Twice && isLast)
+                    indicatedPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier_Second_Pass(partExpression, etp.correspondingTypeParamIndex);
+                else
+                    indicatedPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier(partExpression, etp.correspondingTypeParamIndex);
+
+                if (indicatedPart.Length > 0)
+                {
+                    indicatedPart = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(indicatedPart);
+                    if (typeParameterList.Length > 0)
+                    {
+                        string parameterPart = EntityParts.Make_Generic_Part_Consistent(typeParameterList);
+                        if (parameterPart.EndsWith(']'))
+                        {
+                            var openBracketIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var arrayAnnotation = parameterPart.Substring(openBracketIndx);
+                            genericPart = term + "<" + indicatedPart + arrayAnnotation + ">";
+                        }
+                        else if (parameterPart.EndsWith(')'))
+                        {
+                            var openParenthIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var valueTypeAnnotation = parameterPart.Substring(openParenthIndx);
+                            EntityParts.Make_Arrays_With_Bounds_Kosher(ref valueTypeAnnotation);
+                            genericPart = term + "<" + indicatedPart + valueTypeAnnotation + ">";
+                        }
+                        else
+                        {
+                            genericPart = term + "<" + indicatedPart + ">";
+                        }
+                    }
+                    else
+                    {
+                        genericPart = term + "<" + indicatedPart + ">";
+                    }
+
+                    if (genericPart.Length > 0)
+                    {
+                        EntityParts.Make_Arrays_With_Bounds_Kosher(ref trailer);
+                        genericPart += trailer;
+                    }
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+        else
+        {
+            return false;
+        }
+
+        if (genericPart.Length > 0)
+        {
+            genericPart.Split_EntityType(out term, out typeParameterList, out trailer);
+
+            ParameterParts.Convert_GenericPart_To_Applicable_Parameter_Part_If_Multidimensional_Array(ref typeParameterList, ref trailer);
+            return true;
+        }
+
+        return false;
+    }
+
+    public static string Get_Trailing_Generic_Part(string entityExpression)
+    {
+        if (entityExpression.EndsWith(')'))
+        {
+            int openParenIndex = Utilities.Get_Index_Of_Open_Punctuation(entityExpression, entityExpression.Length - 1);
+            if (openParenIndex > 0)
+            {
+                if (StringExtensions.Matches_At(entityExpression, openParenIndex, "(Of )", false, true))
+                    return entityExpression.Substring(openParenIndex);
+
+                if (StringExtensions.Previous_Non_Space_Char(entityExpression, openParenIndex - 1) == '>')
+                {
+                    int closeAngleIndex = entityExpression.LastIndexOf('>', openParenIndex - 1);
+                    int openAngleIndex = Utilities.Get_Index_Of_Open_Angle_Bracket(entityExpression, closeAngleIndex);
+                    if (openAngleIndex > -1)
+                        return entityExpression.Substring(openAngleIndex, 1 + closeAngleIndex - openAngleIndex);
+                }
+                else if (StringExtensions.Previous_Non_Space_Char(entityExpression, openParenIndex - 1) == ')')
+                {
+                    int closeIndex = entityExpression.LastIndexOf(')', openParenIndex - 1);
+                    int openIndex = Utilities.Get_Index_Of_Open_Punctuation(entityExpression, closeIndex);
+                    if (openIndex > -1 && StringExtensions.Matches_At(entityExpression, openIndex, "(Of ", false, true))
+                        return entityExpression.Substring(openIndex, 1 + closeIndex - openIndex);
+                }
+            }
+        }
+        else if (entityExpression.EndsWith('>'))
+        {
+            int closeAngleIndex = entityExpression.Length - 1;
+            int openAngleIndex = Utilities.Get_Index_Of_Open_Angle_Bracket(entityExpression, closeAngleIndex);
+            if (openAngleIndex > -1)
+                return entityExpression.Substring(openAngleIndex, 1 + closeAngleIndex - openAngleIndex);
+        }
+        return "";
+    }
+
+    public static string Get_Generic_Part(string entityExpression, int portionIndex)
+    {
+        if (entityExpression.Length == 0)
+            return "";
+
+        if (portionIndex < 0)
+            return "";
+
+        string genericPart = Separate_Out_GenericPart_From_Entity_Expression(entityExpression);
+        if (genericPart.Length == 0)
+            return "";
+
+        List<string> list;
+        if (genericPart.IndexOf(',') == -1)
+            list = [genericPart];
+        else
+            list = genericPart.Split(',', false);
+        if (portionIndex < list.Count)
+            return list[portionIndex].Trim();
+
+        return "";
+    }
+
+    public static bool Find_Down_And_Across_Part(IReadOnlyList<string> contentPartsByAbstractNextLevel, string entityPart,
+            string indexesOfGenericType, out int verticalMatchIndex, out int horizontalMatchIndex)
+    {
+        verticalMatchIndex = -1;
+        horizontalMatchIndex = -1;
+        if (contentPartsByAbstractNextLevel != null)
+        {
+            for (var j = 0; j < contentPartsByAbstractNextLevel.Count; j++)
+            {
+                if (indexesOfGenericType.Length == 0 && entityPart == contentPartsByAbstractNextLevel[j])
+                {
+                    verticalMatchIndex = j;
+                    return true;
+                }
+                else if (indexesOfGenericType.Length > 0)
+                {
+                    foreach (var entitySiblingPart in EntityParts.GetStrinsgsByGenericParts(indexesOfGenericType))
+                    {
+                        if (entitySiblingPart == contentPartsByAbstractNextLevel[j])
+                        {
+                            horizontalMatchIndex = j;
+                            return true;
+                        }
+                    }
+                }
+            }
+        }
+
+        return false;
+    }
+
+    public static IReadOnlyList<string> GetStrinsgsByGenericParts(string rawExpression)
+    {
+        var result = new List<string>();
+
+        var pureExpression = EntityParts.Separate_Out_GenericPart_From_Entity_Expression(rawExpression);
+
+        List<string> list = pureExpression.IndexOf(',') == -1 ? [pureExpression] : pureExpression.Split(',', false);
+
+        foreach (var item in list)
+        {
+            var modified = item.Trim();
+            if (modified.Starts_And_Ends_With("Of "))
+                modified = modified["Of ".Length..];
+
+            result.Add(modified);
+        }
+        return result;
+    }
+
+
+    // We don't care about array annotations here, just a generic indexed type.
+    public static int Get_Generic_Type(string entity)
+    {
+        if (entity != null && entity.Length > 0 && (entity.StartsWith('<') || entity.Starts_And_Ends_With("(Of ")))
+        {
+            string genericTypeParam = entity.Substring(1, entity.AsSpan().Trim().Length - 2).Trim();
+            if (genericTypeParam.IndexOf(',') == -1)
+                return 1;
+            else
+                return genericTypeParam.Split(',', false).Count;
+        }
+        return 0;
+    }
+
+    public static void Snip_Back_To_First_Parameter_Part(ref string returnTypeOrValueType)
+    {
+        int angleBraketPos = returnTypeOrValueType.IndexOf('<');
+        if (angleBraketPos > -1)
+            returnTypeOrValueType = returnTypeOrValueType.Substring(0, angleBraketPos).TrimEnd();
+    }
+
+
+    public static void Fix_Up_Un_Spaced_Angle_Brackets_For_Generics(ref string returnTypeOrValueType)
+    {
+        int lessThanPos = -1;
+        while (lessThanPos < returnTypeOrValueType.Length - 1 && (lessThanPos = returnTypeOrValueType.IndexOf('<', lessThanPos + 1)) > -1)
+        {
+            if (AppCore.stopProcessing)
+                return;
+
+            int greaterThanPos = Utilities.Get_Index_Of_Close_Angle_Bracket(returnTypeOrValueType, lessThanPos);
+            if (greaterThanPos > -1)
+            {
+                var dotAfter = false;
+                if (greaterThanPos + 1 < returnTypeOrValueType.Length)
+                {
+                    dotAfter = returnTypeOrValueType[greaterThanPos + 1] == '.';
+                    if (!(returnTypeOrValueType[greaterThanPos + 1] == ' ') && !dotAfter)
+                        returnTypeOrValueType = returnTypeOrValueType.Insert(greaterThanPos + 1, " ");
+                }
+
+                returnTypeOrValueType = returnTypeOrValueType.Remove(lessThanPos, 1 + greaterThanPos - lessThanPos);
+                StringExtensions.Make_Whitespace_Consistent(ref returnTypeOrValueType);
+            }
+        }
+    }
+
+    public static void Fix_Up_Un_Spaced_Parentheses_For_Generics(ref string returnTypeOrValueType)
+    {
+        if (returnTypeOrValueType.IndexOf('(') > -1)
+        {
+            int openParanPos = -1;
+            while (openParanPos < returnTypeOrValueType.Length - 1 && (openParanPos = returnTypeOrValueType.IndexOf("(Of ", openParanPos + 1, true)) > -1)
+            {
+                if (AppCore.stopProcessing)
+                    return;
+
+                int closeParanPos = Utilities.Get_Index_Of_Close_Punctuation(returnTypeOrValueType, openParanPos);
+                if (closeParanPos > -1)
+                {
+                    if (closeParanPos + 1 < returnTypeOrValueType.Length)
+                    {
+                        var dotAfter = returnTypeOrValueType[closeParanPos + 1] == '.';
+                        if (!(returnTypeOrValueType[closeParanPos + 1] == ' ') && !dotAfter)
+                            returnTypeOrValueType = returnTypeOrValueType.Insert(closeParanPos + 1, " ");
+                    }
+
+                    returnTypeOrValueType = returnTypeOrValueType.Remove(openParanPos, 1 + closeParanPos - openParanPos);
+                    StringExtensions.Make_Whitespace_Consistent(ref returnTypeOrValueType);
+                }
+            }
+        }
+    }
+
+    public static string Make_Consistent_Generic_Part_Delimeters(string returnTypeOrValueType)
+    {
+        if (returnTypeOrValueType.Length > 0)
+            return returnTypeOrValueType.Replace("<", "(Of ").Replace('>', ')').Replace('[', '(').Replace(']', ')');
+        else
+            return returnTypeOrValueType;
+    }
+
+    public static string Convert_ValueType_Parenthesis_To_Angle_Brackets(string returnTypeOrValueType)
+    {
+        if (returnTypeOrValueType.Length > 0)
+        {
+            string result = returnTypeOrValueType;
+            int openParanPos = -1;
+            while ((openParanPos = result.IndexOf("(Of ", openParanPos + 1, true)) > -1)
+            {
+                if (AppCore.stopProcessing)
+                    return "";
+
+                int closeParanPos = Utilities.Get_Index_Of_Close_Punctuation(result, openParanPos);
+                if (closeParanPos > -1)
+                {
+                    result = Extensions.ReplaceAt(result, closeParanPos, '>');
+                    result = Extensions.Replace_Span_With_Char(result, openParanPos, "(Of ".Length, '<');
+                }
+                else
+                {
+                    return returnTypeOrValueType;
+                }
+            }
+            EntityParts.Make_Arrays_With_Bounds_Kosher(ref result);
+            return result;
+        }
+        return returnTypeOrValueType;
+    }
+
+
+    public static string Make_Generic_Part_Consistent(string entityExpression)
+    {
+        if (entityExpression.Length > 0 && entityExpression[0] == '<')
+        {
+            if (!entityExpression.EndsWith('>'))
+                return "";
+
+            string typeParameterList = entityExpression.Substring(0, entityExpression.Length - 1);
+            if (typeParameterList.Length > 0)
+            {
+                List<string> list;
+                if (typeParameterList.IndexOf(',') == -1)
+                    list = [typeParameterList];
+                else
+                    list = typeParameterList.Split(',', false);
+                if (list.Count == 1)
+                    return typeParameterList;
+                else if (list.Count == 2)
+                    return list[1].Trim().TrimEnd();
+            }
+        }
+        else if (entityExpression.Starts_And_Ends_With("(Of "))
+        {
+            if (!entityExpression.EndsWith(')'))
+                return "";
+
+            string typeParameterList = entityExpression.Substring(0, entityExpression.Length - 1);
+            if (typeParameterList.Length > 0)
+            {
+                List<string> list;
+                if (typeParameterList.IndexOf(',') == -1)
+                    list = [typeParameterList];
+                else
+                    list = typeParameterList.Split(',', false);
+                if (list.Count == 1)
+                {
+                    if (StringExtensions.Matches_At(typeParameterList, 0, "Of ", true, true))
+                        return typeParameterList.Substring("Of ".Length);
+                    return typeParameterList;
+                }
+                else if (list.Count == 2)
+                    return list[1].Trim();
+            }
+        }
+        return "";
+    }
+
+    public static string Separate_Out_GenericPart_From_Entity_Expression(string entityExpression)
+    {
+        if (entityExpression.Length > 0 && entityExpression[0] == '<')
+        {
+            if (!entityExpression.EndsWith('>'))
+                return "";
+
+            return entityExpression.Substring(0, entityExpression.Length - 1);
+        }
+        else if (entityExpression.Starts_And_Ends_With("(Of "))
+        {
+            if (!entityExpression.EndsWith(')'))
+                return "";
+
+           return entityExpression.Substring(0, entityExpression.Length - 1).Substring(("Of ").Length);
+        }
+        return "";
+    }
+
+    public static IReadOnlyList<string> Get_Discreet_Type_Parameters(string entityExpression)
+    {
+
+        if (entityExpression.Length == 0)
+            return null;
+
+        bool startsWithAngle = entityExpression[0] == '<';
+        bool startsWithParen = !startsWithAngle && entityExpression.Starts_And_Ends_With("(Of ");
+        if (!startsWithAngle && !startsWithParen)
+            return null;
+
+        var typeParameters = new List<string>();
+
+        var typeParams = entityExpression.Substring(0).Split(',', false);
+        for (var j = 0; j < typeParams.Count; j++)
+        {
+            string typeParameter;
+            if (startsWithParen && j == 0)
+            {
+                if (StringExtensions.Matches_At(typeParams[j], 0, "Of ", true, true))
+                    typeParameter = typeParams[j].Trim().Substring(("Of ").Length);
+                else
+                    typeParameter = typeParams[j].Trim();
+            }
+            else
+            {
+                typeParameter = typeParams[j].Trim();
+            }
+            typeParameters.Add(typeParameter);
+        }
+
+        return typeParameters;
+    }
+}

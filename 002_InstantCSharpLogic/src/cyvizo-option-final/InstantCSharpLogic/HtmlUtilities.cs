@@ -1,0 +1,439 @@
+using System.Collections.Generic;
+using System.Text;
+
+internal static class HtmlUtilities
+{
+	public static void ClearFlags()
+	{
+		_classesAlreadyWritten.Clear();
+	}
+
+	public static void AddEventWireupsAsAppropriate(string nonOptInLines, SourceTypes sourceTypes, string triggers, FunctionVariables functionVariables)
+	{
+		List<string> triggerParts = StringFunctions.GetParts(triggers, ',', false);
+		for (int index = 0; index < triggerParts.Count; index++)
+		{
+			string trigger = triggerParts[index].Trim();
+			if (trigger.Length > 0)
+			{
+				if (StringUtility.EqualsIgnoreCase(sourceTypes.page.name, "PAGE_LOAD") && StringUtility.EqualsIgnoreCase(trigger, "BASE.LOAD"))
+					trigger = "this.Load";
+
+				string statement = trigger + " += " + sourceTypes.page.name + ";";
+
+				if (_InputStatementsByIndention.CheckExists(statement))
+					ConversionContext.Current.SaveNewMember(statement, functionVariables);
+				else
+				{
+					bool isWindows = StringFunctions.CountInstances(trigger, '.') == 1 && (StringUtility.StartsWith(trigger, "this.") || StringUtility.StartsWith(trigger, "base."));
+					string triggerName;
+					if (isWindows)
+						triggerName = "";
+					else if (StringUtility.StartsWith(trigger, "this."))
+						triggerName = _CommonConversions.SubstringFrom(trigger, "this".Length + 1);
+					else if (StringUtility.StartsWith(trigger, "base."))
+						triggerName = _CommonConversions.SubstringFrom(trigger, "base".Length + 1);
+					else
+						triggerName = _CommonConversions.SubstringFrom(trigger, 0);
+
+					bool shouldAttemptToConvertToDelegate;
+					if (ConversionContext.Current.HasDesignerFile)
+					{
+						if (Options.MigrationOptions.DoNotConvertHandlesClauseToDelegates)
+							shouldAttemptToConvertToDelegate = false;
+						else if (isWindows)
+							shouldAttemptToConvertToDelegate = true;
+						else
+							shouldAttemptToConvertToDelegate = ConversionContext.Current.DoesControlExist(triggerName);
+					}
+					else
+						shouldAttemptToConvertToDelegate = false;
+
+					if (shouldAttemptToConvertToDelegate)
+					{
+						string delegateText;
+						bool preexisting;
+						delegateText = DelegateTypes.GetDelegateTypeName(true, nonOptInLines, sourceTypes.page.name, trigger, out preexisting);
+						if (delegateText.Length > 0)
+						{
+							if (preexisting)
+								ConversionContext.Current.AddCodeArea(statement, functionVariables);
+							else
+							{
+								string updatedStatementForMemberMethod = trigger + " += new " + delegateText + "(" + sourceTypes.page.name + ");";
+								ConversionContext.Current.AddCodeArea(updatedStatementForMemberMethod, functionVariables);
+							}
+						}
+					}
+					else
+					{
+						bool strict;
+						if (Options.MigrationOptions.OnlyConvertHandlesClauseWithStrictCompatibility)
+						{
+							if (isWindows)
+								strict = false;
+							else if (!Options.MigrationOptions.IncludeHandlesClauseConversionWithMemberFieldDeclaredExternally && ConversionContext.Current.IsMemberFieldNotInThisClass(triggerName))
+								strict = false;
+							else
+								strict = true;
+						}
+						else
+							strict = false;
+
+						if (strict)
+						{
+							if (!ConversionContext.Current.IsCollectionItemControl(triggerName))
+							{
+								ConversionLog.AddNote(ConversionMessages.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
+								ConversionContext.Current.TryAddCodeAreaToParent(statement, sourceTypes.page.annotatedText, functionVariables);
+							}
+						}
+						else
+							ConversionContext.Current.TryAddCodeAreaToParent(statement, sourceTypes.page.annotatedText, functionVariables);
+					}
+				}
+			}
+		}
+	}
+
+	public static string InstanceConstructorFlag
+	{
+		get
+		{
+			return ":InstanceConstructor:";
+		}
+	}
+
+	public static string StaticConstructorFlag
+	{
+		get
+		{
+			return ":StaticConstructor:";
+		}
+	}
+
+	public static string InitializeComponentFlag
+	{
+		get
+		{
+			return ":InitializeComponent:";
+		}
+	}
+
+	public static string PageInitFlag
+	{
+		get
+		{
+			return ":Page_Init:";
+		}
+	}
+
+	public static string EndClassFlag
+	{
+		get
+		{
+			return ":EndClass:";
+		}
+	}
+
+	public static string SubscribeToEventsMethodName
+	{
+		get
+		{
+			return "SubscribeToEvents";
+		}
+	}
+
+	private static string SubscribeToPageInitEventMethodName
+	{
+		get
+		{
+			return "SubscribeToPageInitEvent";
+		}
+	}
+
+	public static void ResolveAndRemoveDesignerCodeAreas(string nonOptInLines, StringBuilder fullTrueEndText, ref string truePageLoadAsIsText)
+	{
+		int startIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + EndClassFlag);
+		if (startIndex > -1)
+		{
+			_WriteEndStatementLines(truePageLoadAsIsText.Substring(startIndex + "DorbevoTempFlag_".Length + EndClassFlag.Length),
+				fullTrueEndText, StringFunctions.GetLeadingWhitespace(nonOptInLines));
+
+			if (startIndex > 0)
+			{
+				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, startIndex).TrimEnd();
+				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				{
+					truePageLoadAsIsText = "";
+					return;
+				}
+			}
+			else
+				truePageLoadAsIsText = "";
+			return;
+		}
+
+		int designFirstStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + InitializeComponentFlag);
+		if (designFirstStartIndex > -1)
+		{
+			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designFirstStartIndex + "DorbevoTempFlag_".Length + InitializeComponentFlag.Length);
+			List<WireupStatement> partsDesignerCode;
+			partsDesignerCode = ConversionContext.Current.GetDesignTimeWireups(nonOptOutResourceName);
+			if (partsDesignerCode.Count > 0)
+			{
+				ConversionLog.AppendNote(fullTrueEndText, ConversionMessages.ConvertedDesignTimeEventHandlerWireups);
+
+				string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+				string currentResult = "";
+				string currentElseDirective = "";
+				for (int index = 0; index < partsDesignerCode.Count; --index, ++index)
+				{
+					partsDesignerCode[index]._WriteDelegateLines(ref currentResult, ref currentElseDirective, tabs);
+					partsDesignerCode.RemoveAt(index);
+				}
+				if (currentElseDirective.Length > 0)
+				{
+					currentResult += "\r\n#endif";
+				}
+				fullTrueEndText.Append("\r\n" + currentResult);
+			}
+
+			if (designFirstStartIndex > 0)
+			{
+				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designFirstStartIndex).TrimEnd();
+				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+					truePageLoadAsIsText = "";
+			}
+			else
+				truePageLoadAsIsText = "";
+		}
+
+		int designSecondStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + PageInitFlag);
+		if (designSecondStartIndex > -1)
+		{
+			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designSecondStartIndex + "DorbevoTempFlag_".Length + PageInitFlag.Length);
+			if (!ConversionContext.Current.HasDesignerFile)
+			{
+				List<WireupStatement> partsDesignerCode;
+				partsDesignerCode = ConversionContext.Current.GetEventWireups(nonOptOutResourceName);
+				if (partsDesignerCode.Count > 0)
+				{
+					ConversionLog.AppendNote(fullTrueEndText, ConversionMessages.ConvertedEventHandlerWireups);
+
+					string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+					string currentResult = "";
+					string currentElseDirective = "";
+					for (int index = 0; index < partsDesignerCode.Count; --index, ++index)
+					{
+						partsDesignerCode[index]._WriteDelegateLines(ref currentResult, ref currentElseDirective, tabs);
+						partsDesignerCode.RemoveAt(index);
+					}
+					if (currentElseDirective.Length > 0)
+					{
+						currentResult += "\r\n#endif";
+					}
+					fullTrueEndText.Append("\r\n" + currentResult);
+				}
+			}
+
+			if (designSecondStartIndex > 0)
+			{
+				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designSecondStartIndex).TrimEnd();
+				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				{
+					truePageLoadAsIsText = "";
+					return;
+				}
+			}
+			else
+				truePageLoadAsIsText = "";
+			return;
+		}
+
+		int instanceConstructorStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + InstanceConstructorFlag);
+		if (instanceConstructorStartIndex > -1)
+		{
+			string className = truePageLoadAsIsText.Substring(instanceConstructorStartIndex + "DorbevoTempFlag_".Length + InstanceConstructorFlag.Length);
+			ClassInformation classInformation;
+			if (ConversionContext.Current.GetPageInitWireups(className).Count > 0)
+			{
+				string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+				fullTrueEndText.Append("\r\n" + tabs + SubscribeToPageInitEventMethodName + "();");
+			}
+			classInformation = ConversionContext.Current.GetClassInformation(className);
+			if (classInformation == null || !classInformation.SuppressesEventSubscription)
+			{
+				if (ConversionContext.Current.GetEventWireups(className).Count > 0)
+				{
+					string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+					fullTrueEndText.Append("\r\n" + tabs + SubscribeToEventsMethodName + "();");
+				}
+			}
+
+			if (instanceConstructorStartIndex > 0)
+			{
+				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, instanceConstructorStartIndex).TrimEnd();
+				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				{
+					truePageLoadAsIsText = "";
+					return;
+				}
+			}
+			else
+				truePageLoadAsIsText = "";
+			return;
+		}
+
+		int staticCodeareaStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + StaticConstructorFlag);
+		if (staticCodeareaStartIndex > -1)
+		{
+			_WriteEndStatementStaticsLines(truePageLoadAsIsText.Substring(staticCodeareaStartIndex + "DorbevoTempFlag_".Length + StaticConstructorFlag.Length), fullTrueEndText,
+				StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t"));
+
+			if (staticCodeareaStartIndex > 0)
+			{
+				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, staticCodeareaStartIndex).TrimEnd();
+				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				{
+					truePageLoadAsIsText = "";
+					return;
+				}
+			}
+			else
+				truePageLoadAsIsText = "";
+		}
+	}
+
+	public static void _WriteEndStatementLines(string memberName, StringBuilder text, string indentation)
+	{
+		ClassInformation classInformation = ConversionContext.Current.GetClassInformation(memberName);
+		if (classInformation is null)
+			return;
+
+		if (!_classesAlreadyWritten.ContainsKey(memberName))
+		{
+			_classesAlreadyWritten.TryAdd(memberName, true);
+
+			string tabs = StringFunctions.NormalizeIndentation(indentation + "\t");
+			string tabsDeeper = StringFunctions.NormalizeIndentation(indentation + "\t\t");
+
+			IReadOnlyList<WireupStatement> pageInitInformation = ConversionContext.Current.GetPageInitWireups(memberName);
+			if (pageInitInformation.Count > 0)
+			{
+				string currentResult = "";
+				string currentElseDirective = "";
+				for (int index = 0; index < pageInitInformation.Count; index++)
+				{
+					pageInitInformation[index]._WriteDelegateLines(ref currentResult, ref currentElseDirective, tabsDeeper);
+				}
+				if (currentElseDirective.Length > 0)
+				{
+					currentResult += "\r\n#endif";
+				}
+
+				text.Append("\r\n");
+				string resultMethod = "\r\n" +
+					tabs + "private bool pageInitEventSubscribed = false;\r\n" +
+					tabs + "private void " + SubscribeToPageInitEventMethodName + "()\r\n" +
+					tabs + "{\r\n" +
+					tabsDeeper + "if (pageInitEventSubscribed)\r\n" +
+					tabsDeeper + "\treturn;\r\n" +
+					tabsDeeper + "else\r\n" +
+					tabsDeeper + "\tpageInitEventSubscribed = true;\r\n\r\n" +
+					currentResult + "\r\n" +
+					tabs + "}";
+				text.Append(resultMethod + "\r\n");
+			}
+
+			if (classInformation == null || !classInformation.SuppressesEventSubscription)
+			{
+				List<WireupStatement> eventInformation;
+				eventInformation = ConversionContext.Current.GetEventWireups(memberName);
+				if (eventInformation.Count > 0)
+				{
+					string currentResult = "";
+					string currentElseDirective = "";
+					for (int index = 0; index < eventInformation.Count; index++)
+					{
+						eventInformation[index]._WriteDelegateLines(ref currentResult, ref currentElseDirective, tabsDeeper);
+					}
+					if (currentElseDirective.Length > 0)
+					{
+						currentResult += "\r\n#endif";
+					}
+
+					text.Append("\r\n");
+					ConversionLog.AppendNote(text, ConversionMessages.ConvertedEventHandlerWireups);
+					string resultMethod = "\r\n" +
+						tabs + "private bool EventsSubscribed = false;\r\n" +
+						tabs + "private void " + SubscribeToEventsMethodName + "()\r\n" +
+						tabs + "{\r\n" +
+						tabsDeeper + "if (EventsSubscribed)\r\n" +
+						tabsDeeper + "\treturn;\r\n" +
+						tabsDeeper + "else\r\n" +
+						tabsDeeper + "\tEventsSubscribed = true;\r\n\r\n" +
+						currentResult + "\r\n" +
+						tabs + "}";
+					text.Append(resultMethod + "\r\n");
+				}
+			}
+		}
+	}
+
+	public static void _WriteEndStatementStaticsLines(string memberName, StringBuilder text, string tabs)
+	{
+		List<WireupStatement> partsStaticDesignerCode;
+		partsStaticDesignerCode = ConversionContext.Current.GetStaticEventWireups(memberName);
+		if (partsStaticDesignerCode.Count > 0)
+		{
+			ConversionLog.AppendNote(text, ConversionMessages.ConvertedStaticEventHandlerWireups);
+
+			string currentResultStatic = "";
+			string currentElseDirective = "";
+			for (int index = 0; index < partsStaticDesignerCode.Count; --index, ++index)
+			{
+				partsStaticDesignerCode[index]._WriteDelegateLines(ref currentResultStatic, ref currentElseDirective, tabs);
+				partsStaticDesignerCode.RemoveAt(index);
+			}
+			if (currentElseDirective.Length > 0)
+			{
+				currentResultStatic += "\r\n#endif";
+			}
+			text.Append("\r\n" + currentResultStatic);
+		}
+	}
+
+	private static readonly Dictionary<string, bool> _classesAlreadyWritten = new Dictionary<string, bool>();
+}
+
+internal sealed class DelegateInformation
+{
+	private readonly string _delegateName;
+	private readonly string prowlerPath;
+	public DelegateInformation(string delegateName, string prowlerPath)
+	{
+		_delegateName = delegateName;
+		this.prowlerPath = prowlerPath;
+	}
+
+	public void _WriteSubscribeCode(StringBuilder builder, string tabDepth, string subscriberName)
+	{
+		builder.Append("\r\n" + tabDepth + GlobalText._tab1 + GlobalText._tab1 + GlobalText._tab1 + subscriberName + "." + _delegateName + " += " + prowlerPath + ";");
+	}
+
+	public void _WriteUnsubscribeCode(StringBuilder builder, string tabDepth, string subscriberName)
+	{
+		builder.Append("\r\n" + tabDepth + GlobalText._tab1 + GlobalText._tab1 + GlobalText._tab1 + subscriberName + "." + _delegateName + " -= " + prowlerPath + ";");
+	}
+}

@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+
+internal sealed class InputInformation
+{
+	private readonly string auxiliaryText;
+	private readonly string _index;
+	private readonly string referencedPath;
+	private readonly string resourceName;
+	private readonly string resourceValueText;
+	private bool removed;
+	public InputInformation(string auxiliaryText, string index, string referencedPath, string resourceName, string resourceValueText)
+	{
+		this.auxiliaryText = auxiliaryText;
+		_index = index;
+		this.referencedPath = referencedPath;
+		this.resourceName = resourceName;
+		this.resourceValueText = resourceValueText;
+		removed = false;
+	}
+
+	public static void ResolveAndClearAnyDelegatedResources(string designerCodeText,
+		out List<DelegateInformation> delegatesInformation)
+	{
+		delegatesInformation = null;
+
+		ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
+		if (staticOuterInfo != null)
+		{
+			IReadOnlyList<InputInformation> resources = staticOuterInfo.textResources;
+			if (resources != null)
+			{
+				delegatesInformation = new List<DelegateInformation>();
+
+				for (int index = 0; index < resources.Count; index++)
+				{
+					if (!resources[index].removed && StringUtility.EqualsIgnoreCase(resources[index].resourceName, designerCodeText))
+					{
+						string memberName;
+						int lastDotIndex = resources[index].resourceValueText.LastIndexOf('.');
+						if (lastDotIndex > -1)
+							memberName = resources[index].resourceValueText.Substring(lastDotIndex + 1);
+						else
+							memberName = resources[index].resourceValueText;
+
+						delegatesInformation.Add(new DelegateInformation(memberName, resources[index].auxiliaryText));
+						resources[index].removed = true;
+					}
+				}
+			}
+		}
+	}
+
+	public static string ResolveAnyStringResource(string resourceValue)
+	{
+		if (resourceValue.Length > 0)
+		{
+			ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
+			if (staticOuterInfo != null)
+			{
+				IReadOnlyList<InputInformation> resources = staticOuterInfo.textResources;
+				if (resources != null)
+				{
+					resourceValue = _CommonConversions.ConvertServerSideCommentTextToClientSide(resourceValue, -1);
+
+					for (int index = 0; index < resources.Count; index++)
+					{
+						if (StringUtility.EqualsIgnoreCase(resources[index].auxiliaryText, resourceValue))
+							return resources[index].referencedPath;
+					}
+				}
+			}
+		}
+		return "";
+	}
+}
+
+internal sealed class WireupStatement
+{
+	private readonly string _statement;
+	private readonly string _condition;
+	public WireupStatement(string statement, FunctionVariables functionVariables)
+	{
+		_statement = statement;
+		_condition = functionVariables.preprocessorCondition;
+	}
+
+	public void _WriteDelegateLines(ref string currentResult, ref string currentElseDirective, string tabs)
+	{
+		if (_condition != currentElseDirective)
+		{
+			if (currentElseDirective.Length > 0)
+			{
+				currentResult = currentResult + "\r\n#endif";
+			}
+			if (_condition.Length > 0)
+			{
+				currentResult = currentResult + "\r\n#if " + _condition;
+			}
+		}
+		currentElseDirective = _condition;
+
+		if (currentResult.Length > 0)
+		{
+			currentResult = currentResult + "\r\n";
+		}
+		currentResult = currentResult + tabs + _statement;
+	}
+}
