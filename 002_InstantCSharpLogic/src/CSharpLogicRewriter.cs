@@ -1,8 +1,8 @@
-namespace EvvaNo;
 
-internal static partial class CSharpLogicRewriter
+
+internal static partial class _g3174
 {
-    private static void AddKnownMicrosoftVisualBasicMembers()
+    private static void _g3198()
     {
         #region known_functions
 
@@ -344,17 +344,17 @@ internal static partial class CSharpLogicRewriter
 
         #region WindowsApplicationBase KnownOptionTypes
 
-        known_applicationservices_enums.Add("AuthenticationMode", "AuthenticationMode");
-        known_applicationservices_enums.Add("BuiltInRole", "BuiltInRole");
-        known_applicationservices_enums.Add("ShutdownMode", "ShutdownMode");
+        _g3190.Add("AuthenticationMode", "AuthenticationMode");
+        _g3190.Add("BuiltInRole", "BuiltInRole");
+        _g3190.Add("ShutdownMode", "ShutdownMode");
 
         #endregion //WindowsApplicationBase KnownOptionTypes
 
         #region FileLogTraceListener KnownOptionTypes
 
-        known_logging_enums.Add("DiskSpaceExhaustedOption", "DiskSpaceExhaustedOption");
-        known_logging_enums.Add("LogFileCreationScheduleOption", "LogFileCreationScheduleOption");
-        known_logging_enums.Add("LogFileLocation", "LogFileLocation");
+        _g3191.Add("DiskSpaceExhaustedOption", "DiskSpaceExhaustedOption");
+        _g3191.Add("LogFileCreationScheduleOption", "LogFileCreationScheduleOption");
+        _g3191.Add("LogFileLocation", "LogFileLocation");
 
         #endregion //FileLogTraceListener KnownOptionTypes
 

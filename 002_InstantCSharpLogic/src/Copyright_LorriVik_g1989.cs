@@ -1,9 +1,9 @@
-internal static class VBTypeNameHelper
+internal static class _g1989
 {
     private static readonly System.Collections.Generic.Dictionary<string, string> VBToCSharpTypeKeywords = new System.Collections.Generic.Dictionary<string, string>{{ "Integer", "int" }, { "Double", "double" }, { "String", "string" }, { "Boolean", "bool" }, { "Object", "object" }, { "Short", "short" }, { "Long", "long" }, { "Decimal", "decimal" }, { "Single", "float" }, { "Char", "char" }, { "Byte", "byte" }, { "SByte", "sbyte" }, { "UShort", "ushort" }, { "UInteger", "uint" }, { "ULong", "ulong" }, { "Date", "System.DateTime" }};
     private static readonly System.Collections.Generic.Dictionary<string, string> ConvertedTypeNameCache = new System.Collections.Generic.Dictionary<string, string>();
     private const string DefaultEventHandlerType = "System.EventHandler";
-    private static readonly System.Collections.Generic.IReadOnlyList<string> WebControlBaseTypes = new b<string>(new[]{"Page", "MasterPage", "DataBoundLiteralControl", "DataSourceControl", "UI.Control", "UI.UserControl"});
+    private static readonly System.Collections.Generic.IReadOnlyList<string> WebControlBaseTypes = System.Array.AsReadOnly(new[]{"Page", "MasterPage", "DataBoundLiteralControl", "DataSourceControl", "UI.Control", "UI.UserControl"});
 
     public static void Reset()
     {
@@ -20,7 +20,7 @@ internal static class VBTypeNameHelper
         return text;
     }
 
-    public static void SplitTypeAfterPosition(string text, int position, out string typeName, out string genericArguments, out string remainder)
+    public static void _g1994(string text, int position, out string typeName, out string genericArguments, out string remainder)
     {
         genericArguments = "";
         string genericPart;
@@ -37,7 +37,7 @@ internal static class VBTypeNameHelper
         }
     }
 
-    public static bool IsWebPageOrControl(string baseTypeName)
+    public static bool _g1995(string baseTypeName)
     {
         return _g1878._g1887(_g2744._g2018._g523) || (baseTypeName.Length > 0 && IsWebControlBaseType(baseTypeName));
     }
@@ -102,7 +102,7 @@ internal static class VBTypeNameHelper
         return DefaultEventHandlerType;
     }
 
-    public static string GetEventHandlerTypeFromSignature(bool isCSharpSignature, string signature, string fallbackSource, string qualifiedEventName, out bool usedDefault)
+    public static string _g2000(bool isCSharpSignature, string signature, string fallbackSource, string qualifiedEventName, out bool usedDefault)
     {
         usedDefault = false;
         int eventArgsPosition, lastDotPosition;
@@ -158,7 +158,7 @@ internal static class VBTypeNameHelper
         return eventArgsPrefix + "EventHandler" + genericSuffix;
     }
 
-    public static string ConvertTypeName(string vbTypeName)
+    public static string Copyright_LorriVik_g2001(string vbTypeName)
     {
         string cachedName;
         if (!Copyright_LorriVik_g741._g747 && ConvertedTypeNameCache.TryGetValue(vbTypeName, out cachedName))
@@ -245,14 +245,14 @@ internal static class VBTypeNameHelper
         return result;
     }
 
-    public static bool IsValueTypeName(string typeName, string genericArguments)
+    public static bool _g2002(string typeName, string genericArguments)
     {
-        if (genericArguments.Length > 0 && _g1442.Copyright_LorriVik_g1551(typeName))
+        if (genericArguments.Length > 0 && _g1442.ElvaLin_g1551(typeName))
             return Copyright_LorriVik_g741._g135(_g290._g292(genericArguments, 0));
         return Copyright_LorriVik_g741._g135(typeName);
     }
 
-    public static bool IsValueTypeExpression(string expression)
+    public static bool _g134(string expression)
     {
         if (!Copyright_LorriVik_g741._g747 && _g2820._g2018._g134(expression))
             return true;

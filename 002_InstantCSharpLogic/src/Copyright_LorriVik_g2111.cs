@@ -1,6 +1,5 @@
 using System;
 using Converter;
-using GlobalHelpers;
 using System.Collections.Generic;
 
 internal static class CastConversions
@@ -649,7 +648,7 @@ internal static class CastConversions
 							if (varName.Length > 0 && Copyright_LorriVik_g741._g755(varName) == false)
 							{
 								ReplaceWithCast(ref code, "dynamic", variable, argPos, argCloseParen, false, false);
-								if (_g2760._g2018._g440 && _g2760._g2018._g435 == false)
+								if (_g2760._g2018.IsMarked && _g2760._g2018.IsSdkStyle == false)
 									_g2760._g2018._g2779();
 								continue;
 							}
@@ -725,7 +724,7 @@ internal static class CastConversions
 			int eqIndex = code.IndexOf('=', index);
 			if (_g1575._g1630(code, eqIndex + 1) != '=')
 			{
-				string leftOp = _g1208._g1273(code, eqIndex, Copyright_LorriVik_g1206.None).Trim();
+				string leftOp = _g1208._g1273(code, eqIndex, ElvaLin_g1206.None).Trim();
 				if (leftOp.Length > 0)
 				{
 					int leftOpIndex = _g558._g569(code, leftOp, eqIndex);
@@ -784,7 +783,7 @@ internal static class CastConversions
 			if (opString.Length > 0)
 			{
 				int opStringIndex = code.IndexOf(ch, endIndex);
-				string rightOperand = _g1208._g1273(code, opStringIndex + opString.Length - 1, Copyright_LorriVik_g1206.None).Trim();
+				string rightOperand = _g1208._g1273(code, opStringIndex + opString.Length - 1, ElvaLin_g1206.None).Trim();
 				string type, arrayBrackets, varName;
 				if (_g1442._g144(rightOperand, out type, out arrayBrackets, out varName, true, false))
 				{
@@ -829,7 +828,7 @@ internal static class CastConversions
 				if (ch == '=' || ch == '!' || ch == '<' || ch == '>')
 					return false;
 				string type, arrayBrackets, varName;
-				if (_g1442._g144(_g1208._g1272(code, opStringIndex, Copyright_LorriVik_g1206.None).Trim(), out type, out arrayBrackets, out varName, true, false))
+				if (_g1442._g144(_g1208._g1272(code, opStringIndex, ElvaLin_g1206.None).Trim(), out type, out arrayBrackets, out varName, true, false))
 				{
 					_g335 leftOpType = _g1442._g1505(type);
 					if (castIsNotRequired || (leftOpType != _g335.None && leftOpType != _g335.String))
@@ -879,17 +878,17 @@ internal static class CastConversions
 			if (prevChar == '|' && _g1575._g1592(code, startIndex - 1, "||", true, true) == false)
 			{
 				int prevOpIndex = code.LastIndexOf('|', startIndex - 1);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (prevChar == '&' && _g1575._g1592(code, startIndex - 1, "&&", true, true) == false)
 			{
 				int prevOpIndex = code.LastIndexOf('&', startIndex - 1);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (prevChar == '^')
 			{
 				int prevOpIndex = code.LastIndexOf('^', startIndex - 1);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(code, prevOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (prevChar == '~')
 			{
@@ -899,7 +898,7 @@ internal static class CastConversions
 					prevStr = prevStr.TrimEnd('(', ' ');
 				if (prevStr.EndsWith('&') || prevStr.EndsWith('|') || prevStr.EndsWith('^'))
 				{
-					opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(prevStr, prevStr.Length - 1, Copyright_LorriVik_g1206.None).Trim());
+					opOrCompRequiresCast = _g1442._g1490(_g1208._g1272(prevStr, prevStr.Length - 1, ElvaLin_g1206.None).Trim());
 				}
 			}
 			else if (prevChar == '=')
@@ -908,7 +907,7 @@ internal static class CastConversions
 				if (_g558._g567(beforeEqualsStr, "==") || _g558._g567(beforeEqualsStr, "!="))
 				{
 					int textBeforeEquals = code.LastIndexOf('=', startIndex - 1) - 1;
-					string leftOperandOfEquals = _g1208._g1272(code, textBeforeEquals, Copyright_LorriVik_g1206.None).Trim();
+					string leftOperandOfEquals = _g1208._g1272(code, textBeforeEquals, ElvaLin_g1206.None).Trim();
 					if (leftOperandOfEquals.Length > 0)
 					{
 						assignExprRequiresCast = _g1442._g1490(leftOperandOfEquals);
@@ -940,17 +939,17 @@ internal static class CastConversions
 			if (nextChar == '|' && _g1575.Copyright_LorriVik_g1591(code, endIndex, "||", true, true) == false)
 			{
 				int nextOpIndex = code.IndexOf('|', endIndex);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (nextChar == '&' && _g1575.Copyright_LorriVik_g1591(code, endIndex, "&&", true, true) == false)
 			{
 				int nextOpIndex = code.IndexOf('&', endIndex);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (nextChar == '^')
 			{
 				int nextOpIndex = code.IndexOf('^', endIndex);
-				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, Copyright_LorriVik_g1206.None).Trim());
+				opOrCompRequiresCast = _g1442._g1490(_g1208._g1273(code, nextOpIndex, ElvaLin_g1206.None).Trim());
 			}
 			else if (nextChar == '=')
 			{
@@ -958,7 +957,7 @@ internal static class CastConversions
 				if (_g558._g565(afterEqualsStr, "==") || _g558._g565(afterEqualsStr, "!="))
 				{
 					int textAfterEquals = code.IndexOf('=', endIndex) + 1;
-					string rightOperandOfEquals = _g1208._g1273(code, textAfterEquals, Copyright_LorriVik_g1206.None).Trim();
+					string rightOperandOfEquals = _g1208._g1273(code, textAfterEquals, ElvaLin_g1206.None).Trim();
 					if (rightOperandOfEquals.Length > 0)
 					{
 						assignExprRequiresCast = _g1442._g1490(rightOperandOfEquals);
@@ -1010,7 +1009,7 @@ internal static class CastConversions
 				_g2169.Copyright_LorriVik_g2171(ref castType, out localDeclarationCode, false, -1, -1);
 				if (castType.EndsWith(')'))
 				{
-					int openParen = _g290.Copyright_LorriVik_g301(castType, castType.Length - 1);
+					int openParen = _g290.ElvaLin_g301(castType, castType.Length - 1);
 					if (openParen > -1)
 						_g2003._g2012(ref castType, openParen);
 				}
@@ -1168,7 +1167,7 @@ internal static class CastConversions
 								if (ch == '.' || ch == '[' || ch == '(')
 								{
 									char prevChar = _g1575._g1632(code, outerOpenParen - 1);
-									if (_g798.Copyright_LorriVik_g801(prevChar) == false && char.IsDigit(prevChar) == false && prevChar != ')' && prevChar != '>')
+									if (_g798.ElvaLin_g801(prevChar) == false && char.IsDigit(prevChar) == false && prevChar != ')' && prevChar != '>')
 									{
 										code = code.Remove(outerCloseParen, 1);
 										code = code.Remove(outerOpenParen, 1);

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
-public static class HelperClassRegistry
+public static class _g2174
 {
-    private static readonly Dictionary<HelperClassKind, HelperClassFile> helperClasses;
+    private static readonly Dictionary<_g2173, HelperClassFile> helperClasses;
 
-    static HelperClassRegistry()
+    static _g2174()
     {
-        helperClasses = new Dictionary<HelperClassKind, HelperClassFile>();
+        helperClasses = new Dictionary<_g2173, HelperClassFile>();
 
         Initialize();
     }
@@ -15,42 +15,42 @@ public static class HelperClassRegistry
     {
         helperClasses.Clear();
 
-        helperClasses.TryAdd(HelperClassKind.Collection, new HelperClassFile(HelperClasses.VBCollectionClassName, "Zentrix" + HelperClasses.VBCollectionClassName + FileExtensions.CSharp, HelperClasses.VBCollectionClassText));
+        helperClasses.TryAdd(_g2173.Collection, new HelperClassFile(HelperClasses.VBCollectionClassName, "Zentrix" + HelperClasses.VBCollectionClassName + _g53.TargetCodeExtension, HelperClasses.VBCollectionClassText));
 
-        helperClasses.TryAdd(HelperClassKind.ConversionHelper, new HelperClassFile(HelperClasses.ConversionHelperClassName, "Zentrix" + HelperClasses.ConversionHelperClassName + FileExtensions.CSharp, HelperClasses.ConversionHelperClassText));
+        helperClasses.TryAdd(_g2173.ConversionHelper, new HelperClassFile(HelperClasses.ConversionHelperClassName, "Zentrix" + HelperClasses.ConversionHelperClassName + _g53.TargetCodeExtension, HelperClasses.ConversionHelperClassText));
 
-        helperClasses.TryAdd(HelperClassKind.DateHelper, new HelperClassFile(HelperClasses.DateHelperClassName, "Zentrix" + HelperClasses.DateHelperClassName + FileExtensions.CSharp, HelperClasses.DateHelperClassText));
+        helperClasses.TryAdd(_g2173.DateHelper, new HelperClassFile(HelperClasses.DateHelperClassName, "Zentrix" + HelperClasses.DateHelperClassName + _g53.TargetCodeExtension, HelperClasses.DateHelperClassText));
 
-        helperClasses.TryAdd(HelperClassKind.MyComputer, new HelperClassFile(HelperClasses.MyComputerClassName, "ZentrixMyComputer" + FileExtensions.CSharp, HelperClasses.MyComputerClassText));
+        helperClasses.TryAdd(_g2173.MyComputer, new HelperClassFile(HelperClasses.MyComputerClassName, "ZentrixMyComputer" + _g53.TargetCodeExtension, HelperClasses.MyComputerClassText));
 
-        helperClasses.TryAdd(HelperClassKind.NumericHelper, new HelperClassFile(HelperClasses.NumericHelperClassName, "Zentrix" + HelperClasses.NumericHelperClassName + FileExtensions.CSharp, HelperClasses.NumericHelperClassText));
+        helperClasses.TryAdd(_g2173.NumericHelper, new HelperClassFile(HelperClasses.NumericHelperClassName, "Zentrix" + HelperClasses.NumericHelperClassName + _g53.TargetCodeExtension, HelperClasses.NumericHelperClassText));
 
-        helperClasses.TryAdd(HelperClassKind.ThreadSafeObjectProvider, new HelperClassFile(HelperClasses.ThreadSafeObjectProviderClassName, "Zentrix" + HelperClasses.ThreadSafeObjectProviderClassName + FileExtensions.CSharp, HelperClasses.ThreadSafeObjectProviderClassText));
+        helperClasses.TryAdd(_g2173.ThreadSafeObjectProvider, new HelperClassFile(HelperClasses.ThreadSafeObjectProviderClassName, "Zentrix" + HelperClasses.ThreadSafeObjectProviderClassName + _g53.TargetCodeExtension, HelperClasses.ThreadSafeObjectProviderClassText));
 
-        helperClasses.TryAdd(HelperClassKind.VBCasting, new HelperClassFile(HelperClasses.VBCastingClassName, "Zentrix" + HelperClasses.VBCastingClassName + FileExtensions.CSharp, HelperClasses.VBCastingClassText));
+        helperClasses.TryAdd(_g2173.VBCasting, new HelperClassFile(HelperClasses.VBCastingClassName, "Zentrix" + HelperClasses.VBCastingClassName + _g53.TargetCodeExtension, HelperClasses.VBCastingClassText));
 
-        helperClasses.TryAdd(HelperClassKind.VBStrings, new HelperClassFile(HelperClasses.VBStringsClassName, "Zentrix" + HelperClasses.VBStringsClassName + FileExtensions.CSharp, HelperClasses.VBStringsClassText));
+        helperClasses.TryAdd(_g2173.VBStrings, new HelperClassFile(HelperClasses.VBStringsClassName, "Zentrix" + HelperClasses.VBStringsClassName + _g53.TargetCodeExtension, HelperClasses.VBStringsClassText));
     }
 
-    internal static void MarkUsed(HelperClassKind kind)
+    internal static void Copyright_LorriVik_g2186(_g2173 kind)
     {
         if (helperClasses.ContainsKey(kind))
         {
-            if (kind == HelperClassKind.MyComputer && !Options.General.GenerateMyNamespaceHelpers)
+            if (kind == _g2173.MyComputer && !Options.Copyright_LorriVik_g2561.IncludeMyComputerHelperFile)
                 return;
 
             helperClasses[kind].MarkUsed();
         }
     }
 
-    internal static bool IsUsed(HelperClassKind kind)
+    internal static bool IsUsed(_g2173 kind)
     {
         return helperClasses.ContainsKey(kind) && helperClasses[kind].IsUsed;
     }
 
-    public static void Reset()
+    public static void Copyright_LorriVik_g26()
     {
-        foreach (HelperClassKind helperClass in helperClasses.Keys)
+        foreach (_g2173 helperClass in helperClasses.Keys)
             helperClasses[helperClass].IsUsed = false;
     }
 
@@ -88,23 +88,23 @@ public static class HelperClassRegistry
         {
             string attributes = "";
 
-            foreach (HelperClassKind helperClass in helperClasses.Keys)
+            foreach (_g2173 helperClass in helperClasses.Keys)
             {
                 if (helperClasses[helperClass].IsUsed)
-                    attributes += helperClasses[helperClass].ProjectItem + "\r\n" + ProjectFileText.Indent;
+                    attributes += helperClasses[helperClass].ProjectItem + "\r\n" + _g1650._g1665;
             }
 
             return attributes;
         }
     }
 
-    public static void AppendUsedClasses(ref string text)
+    public static void _g2188(ref string text)
     {
-        foreach (HelperClassKind helperClass in helperClasses.Keys)
+        foreach (_g2173 helperClass in helperClasses.Keys)
         {
             if (helperClasses[helperClass].IsUsed)
             {
-                helperClasses[helperClass].OutputText = "\r\n\r\n" + CommentHelper.CSharpCommentMarker + " Helper class added by " + AppCore.CurrentProductName + ":";
+                helperClasses[helperClass].OutputText = "\r\n\r\n" + Copyright_LorriVik_g316._g318 + " Helper class added by " + AppCore.CurrentProductName + ":";
 
                 helperClasses[helperClass].OutputText += "\r\n\r\n" + helperClasses[helperClass].ClassText;
 
@@ -121,14 +121,14 @@ public static class HelperClassRegistry
         {
             List<HelperClassFile> filesToExport = new List<HelperClassFile>();
 
-            foreach (HelperClassKind helperClass in helperClasses.Keys)
+            foreach (_g2173 helperClass in helperClasses.Keys)
             {
                 if (helperClasses[helperClass].IsUsed)
                 {
                     helperClasses[helperClass].OutputText = helperClasses[helperClass].ClassText;
 
-                    if (ProjectSettings.Current.RootNamespace.Length > 0 && helperClass == HelperClassKind.MyComputer)
-                        helperClasses[helperClass].OutputText = helperClasses[helperClass].OutputText.Replace("namespace My", "namespace " + ProjectSettings.Current.RootNamespace + ".My");
+                    if (_g2760._g2018._g2768.Length > 0 && helperClass == _g2173.MyComputer)
+                        helperClasses[helperClass].OutputText = helperClasses[helperClass].OutputText.Replace("namespace My", "namespace " + _g2760._g2018._g2768 + ".My");
 
                     if (!helperClasses[helperClass].OutputText.EndsWith("\r\n", global::System.StringComparison.Ordinal))
                         helperClasses[helperClass].OutputText += "\r\n";
@@ -145,7 +145,7 @@ public static class HelperClassRegistry
     {
         get
         {
-            foreach (HelperClassKind helperClass in helperClasses.Keys)
+            foreach (_g2173 helperClass in helperClasses.Keys)
             {
                 if (helperClasses[helperClass].IsUsed)
                     return true;

@@ -4,11 +4,11 @@ using System.Text;
 
 internal static class LambdaConverter
 {
-    public const string LambdaTokenStringBase = "ZentrixLambdaToken";
+    public const string LambdaTokenStringBase = "DorbevoLambdaToken";
 
     private static readonly Dictionary<string, List<string>> lambdaBodies = new Dictionary<string, List<string>>();
     public static Stack<LambdaContext> LambdaContexts { get; } = new Stack<LambdaContext>();
-    private static readonly IReadOnlyList<string> delegateStarts = new List<string>(new string[] { VBKeywords.FunctionKeyword, VBKeywords.SubKeyword });
+    private static readonly IReadOnlyList<string> delegateStarts = new List<string>(new string[] { _g1687._g347, _g1687._g1794 });
     private static int lambdaCount;
 
     public static void Reset()
@@ -26,23 +26,23 @@ internal static class LambdaConverter
         foreach (string delegateStart in delegateStarts)
         {
             int startIndex = -1;
-            while ((startIndex = TextUtil.IndexOfKeyword(text, delegateStart, startIndex + 1, true)) > -1)
+            while ((startIndex = _g1575._g1614(text, delegateStart, startIndex + 1, true)) > -1)
             {
-                if (AppCore.Interrupted)
+                if (AppCore._g43)
                     return;
 
-                if (TextUtil.GetNextNonWhitespaceChar(text, startIndex + delegateStart.Length) != '(')
+                if (_g1575._g1630(text, startIndex + delegateStart.Length) != '(')
                     continue;
 
                 int firstOpeningParenthesesPos = text.IndexOf('(', startIndex);
-                int closingParenthesesPos = CSharpCodeServices.GetClosingCharacterPosition(text, firstOpeningParenthesesPos);
-                if (closingParenthesesPos > -1 && closingParenthesesPos < text.Length - 1 && TextUtil.StartsWithAt(text, closingParenthesesPos + 1, VBKeywords.AsKeyword + " ", true, true))
+                int closingParenthesesPos = _g290._g295(text, firstOpeningParenthesesPos);
+                if (closingParenthesesPos > -1 && closingParenthesesPos < text.Length - 1 && _g1575.Copyright_LorriVik_g1591(text, closingParenthesesPos + 1, _g1687._g1690 + " ", true, true))
                 {
-                    int declarationStartPos = TextUtil.IndexOfWord(text, VBKeywords.AsKeyword, closingParenthesesPos, true);
+                    int declarationStartPos = _g1575._g1617(text, _g1687._g1690, closingParenthesesPos, true);
 
-                    string declarationType = WordParser.GetNextWord(text, declarationStartPos + VBKeywords.AsKeyword.Length, WordOptions.None);
+                    string declarationType = _g1208._g1273(text, declarationStartPos + _g1687._g1690.Length, ElvaLin_g1206.None);
 
-                    int declarationEndPos = StringExtensions.IndexOfOrdinal(text, declarationType, declarationStartPos + VBKeywords.AsKeyword.Length) + declarationType.Length - 1;
+                    int declarationEndPos = _g558._g569(text, declarationType, declarationStartPos + _g1687._g1690.Length) + declarationType.Length - 1;
 
                     text = text.Remove(declarationStartPos, 1 + declarationEndPos - declarationStartPos).TrimEnd();
                 }
@@ -58,23 +58,23 @@ internal static class LambdaConverter
         foreach (string delegateStart in delegateStarts)
         {
             int startIndex = -1;
-            while ((startIndex = TextUtil.IndexOfKeyword(text, delegateStart, startIndex + 1, true)) > -1)
+            while ((startIndex = _g1575._g1614(text, delegateStart, startIndex + 1, true)) > -1)
             {
-                if (AppCore.Interrupted)
+                if (AppCore._g43)
                     return;
 
-                if (TextUtil.GetNextNonWhitespaceChar(text, startIndex + delegateStart.Length) != '(')
+                if (_g1575._g1630(text, startIndex + delegateStart.Length) != '(')
                     continue;
 
                 int firstOpeningParenthesesPos = text.IndexOf('(', startIndex);
-                int closingParenthesesPos = CSharpCodeServices.GetClosingCharacterPosition(text, firstOpeningParenthesesPos);
+                int closingParenthesesPos = _g290._g295(text, firstOpeningParenthesesPos);
                 if (closingParenthesesPos > -1)
                 {
-                    if (TextUtil.EndsWithAt(text, firstOpeningParenthesesPos - 1, VBKeywords.IteratorKeyword, true, true))
+                    if (_g1575._g1592(text, firstOpeningParenthesesPos - 1, _g1687.Iterator, true, true))
                     {
                         // Remove "Iterator" keyword:
 
-                        int indexOfIterator = TextUtil.LastIndexOfWord(text, "Iterator", firstOpeningParenthesesPos, true);
+                        int indexOfIterator = _g1575._g1620(text, "Iterator", firstOpeningParenthesesPos, true);
                         text = text.Remove(indexOfIterator, "Iterator".Length);
 
                         startIndex -= "Iterator".Length;
@@ -84,27 +84,27 @@ internal static class LambdaConverter
 
                     // Wrap parameters in parenthesis:
 
-                    string parameters = CSharpCodeServices.GetTextInParentheses(text, firstOpeningParenthesesPos, closingParenthesesPos);
-                    if (!string.IsNullOrWhiteSpace(parameters) && TextUtil.SplitOutsideNesting(parameters, ',', false)[0].Contains(' '))
+                    string parameters = _g290._g292(text, firstOpeningParenthesesPos, closingParenthesesPos);
+                    if (!string.IsNullOrWhiteSpace(parameters) && _g1575.Copyright_LorriVik_g1611(parameters, ',', false)[0].Contains(' '))
                     {
-                        parameters = VBToCsCommentsAndLiterals.ConvertParameters(parameters, out bool removedInLineComments, out bool removedDirectiveMarkers, true, true, false, lines, lineIndex);
+                        parameters = _g3277._g3278(parameters, out bool removedInLineComments, out bool removedDirectiveMarkers, true, true, false, lines, lineIndex);
                     }
 
-                    text = StringExtensions.ReplaceAt(text, startIndex, 1 + closingParenthesesPos - startIndex, "(" + parameters + ") => ");
+                    text = _g558._g563(text, startIndex, 1 + closingParenthesesPos - startIndex, "(" + parameters + ") => ");
                     
-                    TextUtil.FixLambdaCurlyBrackets(ref text);
+                    _g1575._g1618(ref text);
 
-                    if (delegateStart == VBKeywords.FunctionKeyword)
+                    if (delegateStart == _g1687._g347)
                     {
-                        int delegateEndPos = StringExtensions.IndexOfOrdinal(text, "=>", startIndex) + "=>".Length;
-                        string methodName = StringReplacementHelper.GetNextMethodName(text, delegateEndPos);
+                        int delegateEndPos = _g558._g569(text, "=>", startIndex) + "=>".Length;
+                        string methodName = _g798._g808(text, delegateEndPos);
                         if (methodName.Length > 0)
                         {
-                            int methodNamePos = StringExtensions.IndexOfOrdinal(text, methodName, delegateEndPos) + methodName.Length;
-                            if (TextUtil.GetNextNonWhitespaceChar(text, methodNamePos) is '=')
+                            int methodNamePos = _g558._g569(text, methodName, delegateEndPos) + methodName.Length;
+                            if (_g1575._g1630(text, methodNamePos) is '=')
                             {
                                 int equalsSignPos = text.IndexOf('=', methodNamePos);
-                                text = StringExtensions.ReplaceCharAt(text, equalsSignPos, "==");
+                                text = _g558._g564(text, equalsSignPos, "==");
                             }
                         }
                     }
@@ -121,16 +121,16 @@ internal static class LambdaConverter
 
         if (text.EndsWith(')'))
         {
-            int openPos = CSharpCodeServices.GetOpeningCharacterPosition(text, text.Length - 1);
+            int openPos = _g290.Copyright_LorriVik_g296(text, text.Length - 1);
             if (openPos > 0)
             {
                 string substring = text.Substring(0, openPos).TrimEnd();
-                isFunction = TextUtil.EndsWithAt(substring, substring.Length - 1, VBKeywords.FunctionKeyword, false, true) && !TextUtil.EndsWithAt(substring, substring.Length - 1, VBKeywords.EndFunction, false, true);
-                isSub = !isFunction && TextUtil.EndsWithAt(substring, substring.Length - 1, VBKeywords.SubKeyword, false, true) && !TextUtil.EndsWithAt(substring, substring.Length - 1, VBKeywords.EndSub, false, true);
+                isFunction = _g1575._g1592(substring, substring.Length - 1, _g1687._g347, false, true) && !_g1575._g1592(substring, substring.Length - 1, _g1687._g1713, false, true);
+                isSub = !isFunction && _g1575._g1592(substring, substring.Length - 1, _g1687._g1794, false, true) && !_g1575._g1592(substring, substring.Length - 1, _g1687._g1724, false, true);
 
                 if (isFunction || isSub)
                 {
-                    isIterator = TextUtil.EndsWithAt(text, openPos - 1, VBKeywords.IteratorKeyword, false, true);
+                    isIterator = _g1575._g1592(text, openPos - 1, _g1687.Iterator, false, true);
                     return true;
                 }
             }
@@ -153,11 +153,11 @@ internal static class LambdaConverter
             {
                 string line = lines[bodyLine].TrimEnd();
 
-                if (line.Length > 0 && !TextUtil.StartsWithAt(line, 0, CommentHelper.VBCommentMarker, true, true) && line.TrimStart()[0] != '#' && line != "ignore")
+                if (line.Length > 0 && !_g1575.Copyright_LorriVik_g1591(line, 0, Copyright_LorriVik_g316._g317, true, true) && line.TrimStart()[0] != '#' && line != "ignore")
                 {
-                    CommentHelper.RemoveTrailingComment(ref line, out string comment);
+                    Copyright_LorriVik_g316._g325(ref line, out string comment);
 
-                    if (AppCore.Interrupted) return;
+                    if (AppCore._g43) return;
 
                     CollectMultiLineLambda(ref line, lines, bodyLine);
 
@@ -167,19 +167,19 @@ internal static class LambdaConverter
 
                     string lineText = line.TrimStart();
 
-                    if (isFunction && TextUtil.StartsWithAt(lineText, 0, VBKeywords.EndFunction, false, true))
+                    if (isFunction && _g1575.Copyright_LorriVik_g1591(lineText, 0, _g1687._g1713, false, true))
                     {
                         canConvert = true;
 
-                        if (lineText.Length > VBKeywords.EndFunction.Length)
-                            secondLineText = lineText.Substring(VBKeywords.EndFunction.Length);
+                        if (lineText.Length > _g1687._g1713.Length)
+                            secondLineText = lineText.Substring(_g1687._g1713.Length);
                     }
-                    else if (isSub && TextUtil.StartsWithAt(lineText, 0, VBKeywords.EndSub, false, true))
+                    else if (isSub && _g1575.Copyright_LorriVik_g1591(lineText, 0, _g1687._g1724, false, true))
                     {
                         canConvert = true;
 
-                        if (lineText.Length > VBKeywords.EndSub.Length)
-                            secondLineText = lineText.Substring(VBKeywords.EndSub.Length);
+                        if (lineText.Length > _g1687._g1724.Length)
+                            secondLineText = lineText.Substring(_g1687._g1724.Length);
                     }
 
                     if (canConvert)
@@ -201,7 +201,7 @@ internal static class LambdaConverter
                     else
                     {
                         if (comment.Length > 0)
-                            body.Add(line + " " + CommentHelper.CSharpCommentMarker + comment);
+                            body.Add(line + " " + Copyright_LorriVik_g316._g318 + comment);
                         else
                             body.Add(line);
                     }
@@ -220,12 +220,12 @@ internal static class LambdaConverter
 
         int startIndex;
 
-        while ((startIndex = StringExtensions.LastIndexOfOrdinal(text, LambdaTokenStringBase, text.Length - 1)) > -1)
+        while ((startIndex = _g558._g574(text, LambdaTokenStringBase, text.Length - 1)) > -1)
         {
-            if (AppCore.Interrupted)
+            if (AppCore._g43)
                 return false;
 
-            string token = StringReplacementHelper.GetIdentifierAt(text, startIndex);
+            string token = _g798._g807(text, startIndex);
             if (token.Length == 0)
                 return false;
 
@@ -244,7 +244,7 @@ internal static class LambdaConverter
 
             ConvertLambdaBody(delegateLines, session);
 
-            string leadingWhiteText = TextUtil.GetLeadingWhitespace(text);
+            string leadingWhiteText = _g1575.Copyright_LorriVik_g1586(text);
 
             delegateLines.Insert(0, leadingWhiteText + "{");
 
@@ -293,7 +293,7 @@ internal static class LambdaConverter
                 LambdaContexts.Pop();
 
             lines.Clear();
-            lines.AddRange(TextUtil.SplitLines(body));
+            lines.AddRange(_g1575._g1590(body));
         }
         finally
         {

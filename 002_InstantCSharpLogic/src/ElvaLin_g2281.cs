@@ -1,57 +1,57 @@
-internal sealed partial class ElvaLin_g2281
+internal sealed partial class Copyright_LorriVik_g2281
 {
     public const string OnInitToken = "oninit_token";
 
-    private bool _flagA;
-    private int _counterA;
-    private _g335 _context;
-    private int _counterB;
-    private bool _flagB;
-    private bool _flagC;
-    private bool _marked;
-    private bool _flagD;
-    private bool _flagE;
-    private bool _flagF;
-    private bool _flagG;
-    private bool _flagH;
-    private bool _flagI;
-    private bool _flagJ;
-    private bool _flagK;
+    private bool _g2284;
+    private int _g2285;
+    private _g335 _g2289;
+    private int _g2290;
+    private bool ElvaLin_g2291;
+    private bool _g2292;
+    private bool _g2295;
+    private bool Copyright_LorriVik_g2296;
+    private bool _g2298;
+    private bool _g2299;
+    private bool _g2302;
+    private bool _g2303;
+    private bool _g2304;
+    private bool _g2305;
+    private bool Copyright_LorriVik_g2306;
 
-    public bool Flag1 { get; private set; }
+    public bool _g2308 { get; private set; }
 
-    public bool Flag2 { get; private set; }
+    public bool _g2313 { get; private set; }
 
-    public bool Flag3 { get; private set; }
+    public bool _g2318 { get; private set; }
 
-    public bool Flag4 { get; private set; }
+    public bool _g2320 { get; private set; }
 
-    public void SetFlag1(bool value)
+    public void Initialize(bool value)
     {
-        Flag1 = value;
+        _g2308 = value;
     }
 
-    public void Mark()
+    public void AddImport()
     {
-        _marked = true;
+        _g2295 = true;
     }
 
-    public ElvaLin_g2281 Clone
+    public Copyright_LorriVik_g2281 _g487
     {
         get
         {
-            ElvaLin_g2281 copy = (ElvaLin_g2281)MemberwiseClone();
+            Copyright_LorriVik_g2281 copy = (Copyright_LorriVik_g2281)MemberwiseClone();
             copy._g2312 = _g2312._g487;
             copy._g2307 = _g580._g487<string, string>(_g2307);
             copy._g2288 = _g580._g487<bool>(_g2288, (System.Func<bool, bool>)null);
             copy._g2294 = _g580._g487<string>(_g2294, (System.Func<string, string>)null);
-            copy.ElvaLin_g2311 = ElvaLin_g2311._g487;
-            copy._g2297 = _g580._g487<ElvaLin_g3156>(_g2297, item => item._g487);
+            copy.Copyright_LorriVik_g2311 = Copyright_LorriVik_g2311.Clone;
+            copy._g2297 = _g580._g487<Copyright_LorriVik_g3156>(_g2297, item => item._g487);
             copy.ElvaLin_g2316 = _g580._g487<_g2437>(ElvaLin_g2316, item => item._g487);
-            copy._g2300 = _g580._g487<_g2969>(_g2300, item => item._g487);
+            copy._g2300 = _g580._g487<ConditionalCodeLine>(_g2300, item => item.Clone);
             copy._g2317 = _g2317._g487;
             copy._g2314 = _g2314._g487;
-            copy.ElvaLin_g2301 = ElvaLin_g2301._g487;
+            copy.Copyright_LorriVik_g2301 = Copyright_LorriVik_g2301.Clone;
             copy._g2315 = _g580._g487<string>(_g2315, (System.Func<string, string>)null);
             return copy;
         }

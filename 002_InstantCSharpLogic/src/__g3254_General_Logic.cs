@@ -20,9 +20,9 @@ internal sealed class _g2038 : _g148
         {
             foreach (var type in typesList)
             {
-                if (!requireExtension || type._g259._g350)
+                if (!requireExtension || type.Term._g350)
                 {
-                    if (_g558.Copyright_LorriVik_g561(type._g259._name, exprName))
+                    if (_g558.Copyright_LorriVik_g561(type.Term._name, exprName))
                     {
                         if (type.Copyright_LorriVik_g2986(ref line, staticContext, typeName,
                                                      exprName, exprStartIdx, Copyright_LorriVik_g156 ? _g332.ConvertCast : _g332.Cast))
@@ -76,7 +76,7 @@ internal sealed class _g2038 : _g148
                     string nestedTypeClass, nestedNameSpc;
                     _g379._g410(nested, out nestedTypeClass, out nestedNameSpc);
 
-                    var nestedCatg = _g179(nested, nestedTypeClass);
+                    var nestedCatg = GetTypeKind(nested, nestedTypeClass);
                     if (nestedCatg == Copyright_LorriVik_g336.EnumType)
                     {
                         _moduleEnums.Add(new Copyright_LorriVik_g2446(nestedTypeClass, className, nameSpace));
@@ -123,7 +123,7 @@ internal sealed class _g2038 : _g148
         isWriteOnlyProp = false;
         isEvent = false;
 
-        var member = _g207(typeName, _g333.None, memberName, srcClass, exprName, staticContext, out var extended, requireExtension);
+        var member = FindMember(typeName, _g333.None, memberName, srcClass, exprName, staticContext, out var extended, requireExtension);
         if (member is not null)
         {
             if (member._g249 == _g333.Fields)
@@ -151,7 +151,7 @@ internal sealed class _g2038 : _g148
     public bool _g2069(ref string line, _g359 srcClass, bool staticContext,
         string typeName, string memberName, ref int memberExprIdx, bool requireExtension)
     {
-        if (_g167.TryGetValue(srcClass._g339, out var members))
+        if (InstanceMethodsByName.TryGetValue(srcClass._g339, out var members))
         {
             foreach (var member in members)
             {
@@ -218,7 +218,7 @@ internal sealed class _g2038 : _g148
         return false;
     }
 
-    protected override void _g173(_g270 trans)
+    protected override void OnTypeAdded(TypeDefinition trans)
     {
         if (trans._g274 == Copyright_LorriVik_g336.EnumType)
         {
@@ -228,7 +228,7 @@ internal sealed class _g2038 : _g148
         {
             _g204(trans._g277, trans._g278);
 
-            Copyright_LorriVik_g201(trans);
+            ExtractIndexers(trans);
         }
         else if (trans._g274 == Copyright_LorriVik_g336._g389)  // Delegate type methods such as "Invoke".
         {
@@ -260,7 +260,7 @@ internal sealed class _g2038 : _g148
 
                 var returnsType = invoke.ReturnType.Name != "Void";
 
-                _g209(trans._g278, new Copyright_LorriVik_g2436(trans._g277, trans.Copyright_LorriVik_g276,
+                _g209(trans._g278, new DelegateData(trans._g277, trans.Copyright_LorriVik_g276,
                                               parameters, returnsType, numParams, numReqParams));
             }
         }
@@ -268,7 +268,7 @@ internal sealed class _g2038 : _g148
         {
             if (trans._g280 != _g147.SystemString)
             {
-                Copyright_LorriVik_g201(trans);
+                ExtractIndexers(trans);
 
                 if (trans._g274 == Copyright_LorriVik_g336.OtherType)
                 {
@@ -278,7 +278,7 @@ internal sealed class _g2038 : _g148
                     var nestedTypes = trans._g279.GetNestedTypes(BindingFlags.Public);
                     if (nestedTypes is not null)
                     {
-                        _g270 hierarchyType;
+                        TypeDefinition hierarchyType;
                         if (trans._g279.IsGenericType)
                             hierarchyType = _g197(trans._g277, trans.Copyright_LorriVik_g276);
                         else
@@ -300,7 +300,7 @@ internal sealed class _g2038 : _g148
                     {
                         _g379._g392(eventInfo.EventHandlerType, out var eventName, out var arrayIndcs, out var genArgs);
 
-                        _g192(trans._g278, new Copyright_LorriVik_g466(eventInfo.Name, trans._g277, eventName, arrayIndcs));
+                        _g192(trans._g278, new ConstantInfo(eventInfo.Name, trans._g277, eventName, arrayIndcs));
                     }
                 }
             }
@@ -327,7 +327,7 @@ internal sealed class _g2038 : _g148
         }
     }
 
-    protected override void _g174(Type childType, _g270 parentType, string parentClass,
+    protected override void ExtractTypeMembers(Type childType, TypeDefinition parentType, string parentClass,
         string parentNameSpace, Type[] baseTypeGenericArgs, int userTypesCt, bool selectPublicOnly)
     {
         var typeNameSpace = childType.Namespace!;
@@ -361,7 +361,7 @@ internal sealed class _g2038 : _g148
 
     private void AddConstructors(Type parentType, string parentNameSpace, string parentClass, int userTypesCt, Type[] baseTypeGenericTypes)
     {
-        List<_g2090> memberList = null;
+        List<MemberDefinition> memberList = null;
 
         var memberInfos = parentType.GetConstructors();
         foreach (var memberInfo in memberInfos)
@@ -373,7 +373,7 @@ internal sealed class _g2038 : _g148
 
                 var paramList = _g379._g428(parameters, null, baseTypeGenericTypes, out var numRequiredParams, out var isOptionalAvailable);
 
-                var member = new _g2090(_g333.Methods, parentClass, parentClass, false, memberInfo.IsStatic, parentType, parentClass,
+                var member = new MemberDefinition(_g333.Methods, parentClass, parentClass, false, memberInfo.IsStatic, parentType, parentClass,
                               parentNameSpace, userTypesCt, false, false, "", "", paramList, numRequiredParams, null, false,
                               Copyright_LorriVik_g156, false, false, false);
 
@@ -381,7 +381,7 @@ internal sealed class _g2038 : _g148
                 {
                     if (memberList == null)
                     {
-                        memberList = new List<_g2090>();
+                        memberList = new List<MemberDefinition>();
                     }
                     else
                     {
@@ -398,7 +398,7 @@ internal sealed class _g2038 : _g148
     }
 
     private void AddProperties(Type childType, string parentNameSpace, string parentClass, int userTypesCt,
-        _g270 parentType, bool isStandardModule, string typeNameSpace)
+        TypeDefinition parentType, bool isStandardModule, string typeNameSpace)
     {
         var ignoredIndcs = _g379._g427(childType);
 
@@ -414,7 +414,7 @@ internal sealed class _g2038 : _g148
 
             if (ignoredIndcs.Contains(memberInfo.Name) && propParams.Length > 0) continue;
 
-            if (!Copyright_LorriVik_g156 && _g148.Copyright_LorriVik_g206(memberInfo.Name))
+            if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
                 continue;
 
             _g379._g405(memberInfo, out var getMethod, out var setMethod, out var callForGetMethod,
@@ -435,7 +435,7 @@ internal sealed class _g2038 : _g148
 
                 var selfType = new _g492(propType.IsGenericParameter ? propType.GenericParameterPosition : -1, -1);
 
-                var member = new _g2090(_g333.Properties, memberName, typeName, isPrivateOrFamily, isStaticMethod, childType, parentClass,
+                var member = new MemberDefinition(_g333.Properties, memberName, typeName, isPrivateOrFamily, isStaticMethod, childType, parentClass,
                               parentNameSpace, userTypesCt, callForGetMethod, callForSetMethod, params_, arrayIndcs, null, 0,
                               selfType, false, Copyright_LorriVik_g156, isPrivateAccess, false, false);
 
@@ -481,7 +481,7 @@ internal sealed class _g2038 : _g148
     }
 
     private void AddMethods(Type childType, string parentNameSpace, string parentClass,
-        int userTypesCt, Type[] baseTypeGenericArgs, _g270 parentType,
+        int userTypesCt, Type[] baseTypeGenericArgs, TypeDefinition parentType,
         bool isStandardModule, string typeNameSpace)
     {
         Dictionary<string, _g2983> requiredTypesUsed = null;
@@ -526,7 +526,7 @@ internal sealed class _g2038 : _g148
     }
 
     private void AddFields(Type childType, string parentNameSpace, string parentClass,
-        int userTypesCt, _g270 parentType,
+        int userTypesCt, TypeDefinition parentType,
         bool isStandardModule, string typeNameSpace)
     {
         var checkForPointer = parentType._g280 == _g147.SystemString;
@@ -538,7 +538,7 @@ internal sealed class _g2038 : _g148
             {
                 if (memberInfo.IsSpecialName) continue;
 
-                if (!Copyright_LorriVik_g156 && _g148.Copyright_LorriVik_g206(memberInfo.Name))
+                if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
                     continue;
 
                 var memberName = _g810._g839(memberInfo.Name) ? "@" + memberInfo.Name : memberInfo.Name;
@@ -557,7 +557,7 @@ internal sealed class _g2038 : _g148
                 if (parentType._g274 == Copyright_LorriVik_g336.EnumType && _g810._g829(memberName))
                     memberName = "@" + memberName;
 
-                var member = new _g2090(_g333.Fields, memberName, typeName, isPrivateOrFamily, isStatic, childType, parentClass,
+                var member = new MemberDefinition(_g333.Fields, memberName, typeName, isPrivateOrFamily, isStatic, childType, parentClass,
                               parentNameSpace, userTypesCt, false, false, params_, arrayIndcs, null, 0, selfType, false,
                               Copyright_LorriVik_g156, false, false, false);
 
@@ -588,7 +588,7 @@ internal sealed class _g2038 : _g148
         if (Copyright_LorriVik_g741._g745.Contains(memberInfo.Name) && (!includeRequired || memberInfo.Name != "ToString"))
             return;
 
-        if (!Copyright_LorriVik_g156 && _g148.Copyright_LorriVik_g206(memberInfo.Name))
+        if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
             return;
 
         var memberName = _g810._g839(memberInfo.Name) ? "@" + memberInfo.Name : memberInfo.Name;
@@ -690,12 +690,12 @@ internal sealed class _g2038 : _g148
 
         var isAbstractMethod = memberInfo.IsAbstract;
 
-        var desc = new _g2090(_g333.Methods, memberName, returnTypeName, isPrivateOrFamily, isExtensionMethod, parentType,
+        var desc = new MemberDefinition(_g333.Methods, memberName, returnTypeName, isPrivateOrFamily, isExtensionMethod, parentType,
                   parentClass, parentNameSpace, userTypesCt, false, false, resultArrayIndcs, resultGenericArgs,
                   parameters, methodTotalParams, selfType, hasReturn, Copyright_LorriVik_g156, isAbstractMethod,
                   asPartOfExtension, hasGenericArgs);
 
-        if (_g164.TryGetValue(parentType, out var currRecs))
+        if (MembersByType.TryGetValue(parentType, out var currRecs))
         {
             if (desc._g259._g352 > 0)
             {
@@ -705,8 +705,8 @@ internal sealed class _g2038 : _g148
         }
         else
         {
-            currRecs = new List<_g2090>() { desc };
-            _g164.TryAdd(parentType, currRecs);
+            currRecs = new List<MemberDefinition>() { desc };
+            MembersByType.TryAdd(parentType, currRecs);
         }
 
         var methodNameKey = memberName + numParams.ToString();
@@ -747,7 +747,7 @@ internal sealed class _g2038 : _g148
             Copyright_LorriVik_g186(desc);
 
             if (numParams != 0 || !Copyright_LorriVik_g741._g754(memberName))
-                _g167._g1648(parentNameSpace, desc);
+                InstanceMethodsByName._g1648(parentNameSpace, desc);
         }
         else
         {
@@ -774,7 +774,7 @@ internal sealed class _g2038 : _g148
             }
 
             if (!includeRequired || !_g558._g565(memberName, "To"))
-                _g168._g1648(parentNameSpace, desc);
+                InstancePropertiesByName._g1648(parentNameSpace, desc);
         }
 
         if (usedByStatements || (isOptionalAvailable && numParams == 1))
@@ -797,7 +797,7 @@ internal sealed class _g2038 : _g148
         }
     }
 
-    protected override void _g175(Type parentType, _g763 entry)
+    protected override void RegisterFeature(Type parentType, _g763 entry)
     {
         Dictionary<string, _g2983> requiredTypesUsed = null;
 
@@ -865,7 +865,7 @@ internal sealed class _g2038 : _g148
                                 var postParenIdx = memberExprIdx + type.MemberName.Length;
                                 if (type.IsIndexOptional || _g1575._g1630(line, postParenIdx) == '(' && !_g1575.Copyright_LorriVik_g1591(line, postParenIdx, "()", true, true))
                                 {
-                                    if (_g854._g875(line, memberExprIdx, type.MemberName, srcClass._g339, false,
+                                    if (_g854.ShouldExclude(line, memberExprIdx, type.MemberName, srcClass._g339, false,
                                                             staticContext, Copyright_LorriVik_g156 ? _g332.ConvertCast : _g332.Cast,
                                                             _g334.Global, type.Descriptor, null, false, false,
                                                             false, type.IsArray))
@@ -918,7 +918,7 @@ internal sealed class _g2038 : _g148
                          bool staticContext, string typeName, string memberName, int exprStartIdx,
                          ref bool addTrailingDelegateCode, bool requireExtension, Copyright_LorriVik_g2281 lineXlateCtgs, bool requireExtensionOrGeneric)
     {
-        if (_g168.TryGetValue(srcClass._g339, out var methods))
+        if (InstancePropertiesByName.TryGetValue(srcClass._g339, out var methods))
         {
             foreach (var method in methods)
             {
@@ -1031,7 +1031,7 @@ internal sealed class _g2038 : _g148
 
     public IReadOnlyList<_g2735> _g1998(string name, int numArgs)
     {
-        var del = Copyright_LorriVik_g211(name, numArgs);
+        var del = FindRegisteredType(name, numArgs);
         return del?._g260;
     }
 

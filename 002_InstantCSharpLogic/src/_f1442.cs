@@ -569,12 +569,12 @@ internal static class _g1442
 			return true;
 		if (_g1575._g1594(expression))
 			return true;
-		if (_g1575.ElvaLin_g1591(expression, 0, "ChrW", false, !_g53._g65) || (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Strings.ChrW".Length && _g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Strings.ChrW", false, !_g53._g65)) || (_g1575.ElvaLin_g1591(expression, 0, "Chr", false, !_g53._g65) || (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Strings.Chr".Length && _g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Strings.Chr", false, !_g53._g65))))
+		if (_g1575.Copyright_LorriVik_g1591(expression, 0, "ChrW", false, !_g53._g65) || (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Strings.ChrW".Length && _g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Strings.ChrW", false, !_g53._g65)) || (_g1575.Copyright_LorriVik_g1591(expression, 0, "Chr", false, !_g53._g65) || (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Strings.Chr".Length && _g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Strings.Chr", false, !_g53._g65))))
 			return true;
 
 		if (expression.EndsWith(']') || expression.EndsWith(')'))
 		{
-			int lastOpenParenOrBracket = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int lastOpenParenOrBracket = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (lastOpenParenOrBracket > 0)
 			{
 				string withParensOrBracketsRemoved = expression.Substring(0, lastOpenParenOrBracket).TrimEnd();
@@ -600,16 +600,16 @@ internal static class _g1442
 					return false;
 				}
 
-				if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.ControlChars.", false, false))
+				if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.ControlChars.", false, false))
 				{
-					if (!(_g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.ControlChars.CrLf") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.ControlChars.NewLine")))
+					if (!(_g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.ControlChars.CrLf") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.ControlChars.NewLine")))
 						return true;
 				}
 			}
 
 			if (expression.EndsWith(']'))
 			{
-				int lastOpenSquareBracket = _g290.ElvaLin_g296(expression, expression.Length - 1);
+				int lastOpenSquareBracket = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 				if (lastOpenSquareBracket > -1)
 				{
 					if (_g1575._g1592(expression, lastOpenSquareBracket - 1, ".Chars", true, true))
@@ -618,7 +618,7 @@ internal static class _g1442
 			}
 			else if (expression.EndsWith(')'))
 			{
-				int lastOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+				int lastOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 				if (lastOpenParen > -1)
 				{
 					if (_g1575._g1592(expression, lastOpenParen - 1, ".Chars", true, true))
@@ -798,7 +798,7 @@ internal static class _g1442
 
 		if (expression.EndsWith(')'))
 		{
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen > -1)
 			{
 				if (_g290._g292(expression, indexOfMatchingOpenParen, expression.Length - 1).Length > 0)
@@ -819,7 +819,7 @@ internal static class _g1442
 				if (_g1575._g1592(expression, expression.Length - 1, "." + availableProperty, false, false))
 				{
 					int lastDotIndex = expression.LastIndexOf('.');
-					if (!ElvaLin_g741._g135(expression.Substring(0, lastDotIndex)))
+					if (!Copyright_LorriVik_g741._g135(expression.Substring(0, lastDotIndex)))
 						return true;
 				}
 			}
@@ -866,7 +866,7 @@ internal static class _g1442
 			}
 			if (expression.Length > "Microsoft.VisualBasic.".Length && _g558._g565(expression, "Microsoft.VisualBasic."))
 			{
-				if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Strings.", false, false))
+				if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Strings.", false, false))
 				{
 					switch (_g798._g807(expression.Substring("Microsoft.VisualBasic.Strings.".Length), 0))
 					{
@@ -881,14 +881,14 @@ internal static class _g1442
 							return true;
 					}
 				}
-				else if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.ControlChars.", false, false))
+				else if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.ControlChars.", false, false))
 				{
-					if (_g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.ControlChars.CrLf") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.ControlChars.NewLine"))
+					if (_g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.ControlChars.CrLf") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.ControlChars.NewLine"))
 						return true;
 				}
-				else if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Constants.", false, false))
+				else if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Constants.", false, false))
 				{
-					if (_g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbCrLf") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbNewLine") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbLf") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbCr") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbFormFeed") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbBack") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbNullChar") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbTab") || _g558.ElvaLin_g561(expression, "Microsoft.VisualBasic.Constants.vbVerticalTab"))
+					if (_g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbCrLf") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbNewLine") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbLf") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbCr") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbFormFeed") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbBack") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbNullChar") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbTab") || _g558.Copyright_LorriVik_g561(expression, "Microsoft.VisualBasic.Constants.vbVerticalTab"))
 						return true;
 				}
 			}
@@ -922,7 +922,7 @@ internal static class _g1442
 				}
 			}
 
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen > -1)
 			{
 				if (_g290._g292(expression, indexOfMatchingOpenParen, expression.Length - 1).Length > 0)
@@ -948,7 +948,7 @@ internal static class _g1442
 				if (_g1575._g1592(expression, expression.Length - 1, "." + availableProperty, false, false))
 				{
 					int lastDotIndex = expression.LastIndexOf('.');
-					if (!ElvaLin_g741._g135(expression.Substring(0, lastDotIndex)))
+					if (!Copyright_LorriVik_g741._g135(expression.Substring(0, lastDotIndex)))
 						return true;
 				}
 			}
@@ -957,7 +957,7 @@ internal static class _g1442
 				if (_g1575._g1592(expression, expression.Length - 1, "." + availableProperty, false, false))
 				{
 					int lastDotIndex = expression.LastIndexOf('.');
-					if (!ElvaLin_g741._g135(expression.Substring(0, lastDotIndex)))
+					if (!Copyright_LorriVik_g741._g135(expression.Substring(0, lastDotIndex)))
 						return true;
 				}
 			}
@@ -985,7 +985,7 @@ internal static class _g1442
 			}
 			else
 			{
-				if (ElvaLin_g1496(type) && genericArguments.Length == 0 && arraySize.Length == 0)
+				if (Copyright_LorriVik_g1496(type) && genericArguments.Length == 0 && arraySize.Length == 0)
 					return true;
 			}
 		}
@@ -1180,7 +1180,7 @@ internal static class _g1442
 
 		if (expression.EndsWith(')'))
 		{
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen == -1)
 				return false;
 
@@ -1198,7 +1198,7 @@ internal static class _g1442
 		{
 			foreach (string property in _intPropertyNames)
 			{
-				if (_g558._g567(expression, "." + property) && !ElvaLin_g741._g135(expression.Substring(0, expression.Length - ("." + property).Length)))
+				if (_g558._g567(expression, "." + property) && !Copyright_LorriVik_g741._g135(expression.Substring(0, expression.Length - ("." + property).Length)))
 				{
 					type = _g335.Int;
 					return true;
@@ -1218,18 +1218,18 @@ internal static class _g1442
 
 		return false;
 	}
-	public static bool ElvaLin_g1496(string typeName)
+	public static bool Copyright_LorriVik_g1496(string typeName)
 	{
 		if (typeName.EndsWith('>') || typeName.EndsWith(']'))
 			return false;
 		if (typeName.EndsWith(')'))
 			return false;
-		return ElvaLin_g1496(_g1505(typeName));
+		return Copyright_LorriVik_g1496(_g1505(typeName));
 	}
-	public static bool ElvaLin_g1496(string typeName, out _g335 type)
+	public static bool Copyright_LorriVik_g1496(string typeName, out _g335 type)
 	{
 		_g335 vbType = _g1505(typeName);
-		if (ElvaLin_g1496(vbType))
+		if (Copyright_LorriVik_g1496(vbType))
 		{
 			type = vbType;
 			return true;
@@ -1238,7 +1238,7 @@ internal static class _g1442
 		type = _g335.None;
 		return false;
 	}
-	public static bool ElvaLin_g1496(_g335 type)
+	public static bool Copyright_LorriVik_g1496(_g335 type)
 	{
 		if (type == _g335.Byte)
 			return true;
@@ -1361,14 +1361,14 @@ internal static class _g1442
 			return true;
 		return false;
 	}
-	public static bool ElvaLin_g1501(string typeName)
+	public static bool Copyright_LorriVik_g1501(string typeName)
 	{
 		_g335 vbType = _g1505(typeName);
 		if (vbType == _g335.Byte || vbType == _g335.UnsignedInt || vbType == _g335.UnsignedShort || vbType == _g335.UnsignedLong)
 			return true;
 		return false;
 	}
-	public static bool ElvaLin_g1501(_g335 type)
+	public static bool Copyright_LorriVik_g1501(_g335 type)
 	{
 		if (type == _g335.Byte || type == _g335.UnsignedInt || type == _g335.UnsignedShort || type == _g335.UnsignedLong)
 			return true;
@@ -1400,7 +1400,7 @@ internal static class _g1442
 	}
 	public static bool _g1504(_g335 type)
 	{
-		if (ElvaLin_g1496(type))
+		if (Copyright_LorriVik_g1496(type))
 			return true;
 		if (type == _g335.Double)
 			return true;
@@ -1701,7 +1701,7 @@ internal static class _g1442
 		{
 			return type;
 		}
-		if (expression.IndexOf('(') > -1 && _g558._g567(expression, "()") && ElvaLin_g741._g753(expression))
+		if (expression.IndexOf('(') > -1 && _g558._g567(expression, "()") && Copyright_LorriVik_g741._g753(expression))
 		{
 			return _g335.Object;
 		}
@@ -1897,7 +1897,7 @@ internal static class _g1442
 							string parameters = _g290._g292(expression, indexOfOpenParen, indexOfCloseParen);
 							if (parameters.Length > 0)
 							{
-								return _g1513(_g1575.ElvaLin_g1611(parameters, ',', false)[0]);
+								return _g1513(_g1575.Copyright_LorriVik_g1611(parameters, ',', false)[0]);
 							}
 						}
 					}
@@ -1927,13 +1927,13 @@ internal static class _g1442
 
 		if (expression.IndexOf('(') > -1 && expression.IndexOf('.') > -1 && expression.EndsWith(')'))
 		{
-			if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Interaction.GetObject(", false, false))
+			if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Interaction.GetObject(", false, false))
 			{
 				int indexOfOpenParen = expression.IndexOf('(');
 				if (_g290._g295(expression, indexOfOpenParen) == expression.Length - 1)
 					return _g335.Object;
 			}
-			else if (_g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.DateAndTime.DateAdd(", false, false))
+			else if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.DateAndTime.DateAdd(", false, false))
 			{
 				int indexOfOpenParen = expression.IndexOf('(');
 				if (_g290._g295(expression, indexOfOpenParen) == expression.Length - 1)
@@ -1964,7 +1964,7 @@ internal static class _g1442
 						return _g335.String;
 				}
 			}
-			else if (Options.ElvaLin_g2561._g2623 && _g558._g565(expression, HelperClasses.VBCastingClassName))
+			else if (Options.Copyright_LorriVik_g2561._g2623 && _g558._g565(expression, HelperClasses.VBCastingClassName))
 			{
 				int indexOfOpenParen = expression.IndexOf('(');
 				if (_g290._g295(expression, indexOfOpenParen) == expression.Length - 1)
@@ -2032,7 +2032,7 @@ internal static class _g1442
 		}
 
 		bool knownWithoutIntrinsicType;
-		if (!ElvaLin_g741._g747 && _expressionTypeCache.TryGetValue(original, out _g335 cachedType))
+		if (!Copyright_LorriVik_g741._g747 && _expressionTypeCache.TryGetValue(original, out _g335 cachedType))
 		{
 			if (cachedType != _g335.None)
 			{
@@ -2082,7 +2082,7 @@ internal static class _g1442
 		bool viaMinusOrPlus_orTwosComplementNotOperator = false;
 		if (expression.EndsWith(')'))
 		{
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen > 0)
 			{
 				ReadOnlySpan<char> beforeOpenParen = expression.AsSpan().Slice(0, indexOfMatchingOpenParen).TrimEnd();
@@ -2140,7 +2140,7 @@ internal static class _g1442
 			viaMinusOrPlus_orTwosComplementNotOperator = true;
 			RemoveEnclosingParentheses(ref expression);
 		}
-		else if (_g1575.ElvaLin_g1591(expression, 0, "Not", false, true))
+		else if (_g1575.Copyright_LorriVik_g1591(expression, 0, "Not", false, true))
 		{
 			expression = expression.Substring("Not".Length).TrimStart();
 			RemoveEnclosingParentheses(ref expression);
@@ -2154,7 +2154,7 @@ internal static class _g1442
 			string casted = _g290._g292(expression, indexOfOpenParen);
 			if (casted.Length > 0)
 			{
-				_g1208.ElvaLin_g1251(casted, out type, out genericArguments, out arraySize);
+				_g1208.Copyright_LorriVik_g1251(casted, out type, out genericArguments, out arraySize);
 				return true;
 			}
 		}
@@ -2194,7 +2194,7 @@ internal static class _g1442
 		bool isNullCondAssign = false;
 		if (expression.EndsWith(')'))
 		{
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen > 0)
 			{
 				string beforeOpenParen = expression.Substring(0, indexOfMatchingOpenParen).TrimEnd();
@@ -2204,7 +2204,7 @@ internal static class _g1442
 				}
 			}
 		}
-		bool isQueryExpression = _g1575.ElvaLin_g1591(expression, 0, "from ", false, false) || _g1575.ElvaLin_g1591(expression, 0, "aggregate ", false, false);
+		bool isQueryExpression = _g1575.Copyright_LorriVik_g1591(expression, 0, "from ", false, false) || _g1575.Copyright_LorriVik_g1591(expression, 0, "aggregate ", false, false);
 		if (!knownWithoutIntrinsicType)
 		{
 			_g335 vbType = GetLiteralOrIntrinsicType(expression, isQueryExpression);
@@ -2319,7 +2319,7 @@ internal static class _g1442
 		{
 			if (expression.EndsWith(')'))
 			{
-				int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+				int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 				if (indexOfMatchingOpenParen > -1)
 				{
 					string beforeOpenParen = expression.Substring(0, indexOfMatchingOpenParen).Trim();
@@ -2378,7 +2378,7 @@ internal static class _g1442
 
 		if (expression.EndsWith(')'))
 		{
-			int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexOfMatchingOpenParen > -1)
 			{
 				if (_g290._g292(expression, indexOfMatchingOpenParen, expression.Length - 1).Length == 0)
@@ -2400,7 +2400,7 @@ internal static class _g1442
 			if (closeParen == expression.Length - 1)
 			{
 				string parameters = _g290._g292(expression, openParen, closeParen);
-				if (parameters.Length > 0 && _g1575.ElvaLin_g1611(parameters, ',', false).Count == 1)
+				if (parameters.Length > 0 && _g1575.Copyright_LorriVik_g1611(parameters, ',', false).Count == 1)
 				{
 					type = "System.Type";
 					return true;
@@ -2447,7 +2447,7 @@ internal static class _g1442
 			string contents = _g290._g292(formattedDeclaration, indexOfOpenCurlyBrace);
 			if (contents.Length > 0)
 			{
-				string firstElement = _g1575.ElvaLin_g1611(contents, ',', false)[0].Trim();
+				string firstElement = _g1575.Copyright_LorriVik_g1611(contents, ',', false)[0].Trim();
 				if (!_g53._g65 || !_g558._g565(firstElement, "new With"))
 				{
 					if (AppCore._g43)
@@ -2466,7 +2466,7 @@ internal static class _g1442
 					}
 
 					if (!confused)
-						arraySize = arraySize + "(" + _g1575.ElvaLin_g1636(openCurlyBraceCount - 1, ",") + ")";
+						arraySize = arraySize + "(" + _g1575.Copyright_LorriVik_g1636(openCurlyBraceCount - 1, ",") + ")";
 
 					return true;
 				}
@@ -2483,17 +2483,17 @@ internal static class _g1442
 		if (expression.IndexOf('(') > -1)
 		{
 			bool isIIf = false;
-			if (_g1575.ElvaLin_g1591(expression, 0, "If(", false, _g53._g69))
+			if (_g1575.Copyright_LorriVik_g1591(expression, 0, "If(", false, _g53._g69))
 			{
 				isIIf = true;
 			}
 			else if (_g53._g65)
 			{
-				if (_g1575.ElvaLin_g1591(expression, 0, "IIf(", false, false))
+				if (_g1575.Copyright_LorriVik_g1591(expression, 0, "IIf(", false, false))
 				{
 					isIIf = true;
 				}
-				else if (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Interaction.IIf(".Length && _g1575.ElvaLin_g1591(expression, 0, "Microsoft.VisualBasic.Interaction.IIf(", false, false))
+				else if (expression.IndexOf('.') > -1 && expression.Length > "Microsoft.VisualBasic.Interaction.IIf(".Length && _g1575.Copyright_LorriVik_g1591(expression, 0, "Microsoft.VisualBasic.Interaction.IIf(", false, false))
 				{
 					isIIf = true;
 				}
@@ -2504,7 +2504,7 @@ internal static class _g1442
 				int indexOfOpenParen = expression.IndexOf('(');
 				if (_g290._g295(expression, indexOfOpenParen) == expression.Length - 1)
 				{
-					List<string> parameters = _g1575.ElvaLin_g1611(_g290._g292(expression, indexOfOpenParen, expression.Length - 1), ',', false);
+					List<string> parameters = _g1575.Copyright_LorriVik_g1611(_g290._g292(expression, indexOfOpenParen, expression.Length - 1), ',', false);
 					if (parameters.Count == 2)
 					{
 						if (_g144(parameters[1].Trim(), out string p1, out string p2, out string p3, false, false))
@@ -2553,8 +2553,8 @@ internal static class _g1442
 						if (m && isOk && vbType1 != _g335.None && vbType2 != _g335.None && arrayInfo1 == arrayInfo2)
 						{
 							//VB implicit type casting
-							bool vbAType1 = ElvaLin_g1496(vbType1);
-							bool vbAType2 = ElvaLin_g1496(vbType2);
+							bool vbAType1 = Copyright_LorriVik_g1496(vbType1);
+							bool vbAType2 = Copyright_LorriVik_g1496(vbType2);
 							if ((vbAType1 && vbType2 == _g335.Double) || (vbAType2 && vbType1 == _g335.Double))
 							{
 								type = GetTypeName(_g335.Double, language);
@@ -2641,7 +2641,7 @@ internal static class _g1442
 				}
 				if (expression.EndsWith(')'))
 				{
-					int indexOfMatchingOpenParen = _g290.ElvaLin_g296(expression, expression.Length - 1);
+					int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 					if (indexOfMatchingOpenParen < indexOfColon && indexOfMatchingOpenParen > 0)
 						return false;
 				}
@@ -2665,7 +2665,7 @@ internal static class _g1442
 
 				while (afterColon.EndsWith(')'))
 				{
-					if (_g290.ElvaLin_g296(afterColon, afterColon.Length - 1) != -1)
+					if (_g290.Copyright_LorriVik_g296(afterColon, afterColon.Length - 1) != -1)
 						break;
 					afterColon = afterColon.Remove(afterColon.Length - 1, 1);
 				}
@@ -2716,7 +2716,7 @@ internal static class _g1442
 				string available = expression.Substring(index + "??".Length).Trim();
 				while (available.EndsWith(')'))
 				{
-					if (_g290.ElvaLin_g296(available, available.Length - 1) != -1)
+					if (_g290.Copyright_LorriVik_g296(available, available.Length - 1) != -1)
 						break;
 					available = available.Remove(available.Length - 1, 1);
 				}
@@ -2779,7 +2779,7 @@ internal static class _g1442
 		{
 			if (expression.IndexOf(op) > 0)
 			{
-				List<string> mathSplit = _g1575.ElvaLin_g1611(expression, op, false);
+				List<string> mathSplit = _g1575.Copyright_LorriVik_g1611(expression, op, false);
 
 				if (mathSplit.Count > 1)
 				{
@@ -2788,7 +2788,7 @@ internal static class _g1442
 						bool containsOperatorGreaterThan = false;
 						for (int i = 1; i < mathSplit.Count; i++)
 						{
-							if (_g1575.ElvaLin_g1591(mathSplit[i], 0, '>', true))
+							if (_g1575.Copyright_LorriVik_g1591(mathSplit[i], 0, '>', true))
 							{
 								containsOperatorGreaterThan = true;
 								break;
@@ -2872,7 +2872,7 @@ internal static class _g1442
 							{
 								containsDecimal = true;
 							}
-							else if (ElvaLin_g1496(vbType))
+							else if (Copyright_LorriVik_g1496(vbType))
 							{
 								if (containsDoubleLiteral || containsFloat)
 									continue;
@@ -3091,8 +3091,8 @@ internal static class _g1442
 		}
 		else
 		{
-			bool fromFound = _g1575.ElvaLin_g1591(expression, 0, "from", false, !_g53._g65);
-			bool fromInParens = !fromFound && _g1575.ElvaLin_g1591(expression, 0, "(from", false, !_g53._g65) && expression.EndsWith(')');
+			bool fromFound = _g1575.Copyright_LorriVik_g1591(expression, 0, "from", false, !_g53._g65);
+			bool fromInParens = !fromFound && _g1575.Copyright_LorriVik_g1591(expression, 0, "(from", false, !_g53._g65) && expression.EndsWith(')');
 
 			bool isAsParallel = false;
 			bool isAsQueryable = false;
@@ -3271,9 +3271,9 @@ internal static class _g1442
 		}
 		return false;
 	}
-	public static bool ElvaLin_g1536(_g335 sourceType, _g335 targetType)
+	public static bool Copyright_LorriVik_g1536(_g335 sourceType, _g335 targetType)
 	{
-		if (_g1502(sourceType) && ElvaLin_g1501(targetType))
+		if (_g1502(sourceType) && Copyright_LorriVik_g1501(targetType))
 			return false;
 
 		if (targetType == _g335.SByte)
@@ -3320,7 +3320,7 @@ internal static class _g1442
 
 		if (expression.EndsWith(')'))
 		{
-			int indexAfterTypeArguments = _g290.ElvaLin_g296(expression, expression.Length - 1);
+			int indexAfterTypeArguments = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 			if (indexAfterTypeArguments == -1)
 				return false;
 
@@ -3330,7 +3330,7 @@ internal static class _g1442
 				if (beforeTypeArguments.EndsWith(')') || _g558._g567(beforeTypeArguments, ").Item"))
 				{
 					int index = beforeTypeArguments.LastIndexOf(')');
-					int indexAfterOperatorMethodArguments = _g290.ElvaLin_g296(beforeTypeArguments, index);
+					int indexAfterOperatorMethodArguments = _g290.Copyright_LorriVik_g296(beforeTypeArguments, index);
 					if (indexAfterOperatorMethodArguments == -1)
 						return false;
 
@@ -3408,7 +3408,7 @@ internal static class _g1442
 				generic = indexOfClosingAngleBracketInGeneric + 1;
 				chr = _g1575._g1630(expression, generic);
 			}
-			else if (chr == '(' && _g1575.ElvaLin_g1591(expression, endIndex, "(Of ", true, true))
+			else if (chr == '(' && _g1575.Copyright_LorriVik_g1591(expression, endIndex, "(Of ", true, true))
 			{
 				int indexOfOpenParenInGeneric = expression.IndexOf('(', endIndex);
 				int indexOfClosingParenInGeneric = _g290._g295(expression, indexOfOpenParenInGeneric);
@@ -3470,7 +3470,7 @@ internal static class _g1442
 						int indexOfOpenCurlyBrace = expression.IndexOf('{', indexOfClosingParen + 1);
 						int indexOfClosingCurly = expression.Length - 1;
 						string afterNewKeyword = _g290.ElvaLin_g291(expression, indexOfOpenCurlyBrace, indexOfClosingCurly);
-						if (afterNewKeyword.Length == 0 || _g1575.ElvaLin_g1611(afterNewKeyword, '=', false).Count == 1)
+						if (afterNewKeyword.Length == 0 || _g1575.Copyright_LorriVik_g1611(afterNewKeyword, '=', false).Count == 1)
 						{
 							string parameters = expression.Substring(indexOfOpenParen, 1 + indexOfClosingParen - indexOfOpenParen);
 							arraySize = _g1575.ElvaLin_g1601(parameters, "(),");
@@ -3496,7 +3496,7 @@ internal static class _g1442
 			if (expression.IndexOf('(') <= -1 || !_g290._g302(expression, index, _g288.Round))
 			{
 				string afterAs = expression.Substring(index + " as ".Length).Trim();
-				_g1208.ElvaLin_g1251(afterAs, out type, out genericArguments, out arraySize);
+				_g1208.Copyright_LorriVik_g1251(afterAs, out type, out genericArguments, out arraySize);
 				return true;
 			}
 		}
@@ -3657,7 +3657,7 @@ internal static class _g1442
 				string isolatedExpression;
 				if (casted.EndsWith(']')) // array used in a C-style coding conversion
 				{
-					int indexOfArrayOpenBracket = _g290.ElvaLin_g296(casted, casted.Length - 1);
+					int indexOfArrayOpenBracket = _g290.Copyright_LorriVik_g296(casted, casted.Length - 1);
 					isolatedExpression = casted.Substring(0, indexOfArrayOpenBracket).TrimEnd();
 				}
 				else
@@ -3686,7 +3686,7 @@ internal static class _g1442
 							return false;
 						}
 
-						_g1208.ElvaLin_g1251(casted, out type, out genericArguments, out arraySize);
+						_g1208.Copyright_LorriVik_g1251(casted, out type, out genericArguments, out arraySize);
 						return true;
 					}
 				}
@@ -3704,11 +3704,11 @@ internal static class _g1442
 			var arguments = _g290._g292(expression, indexOfOpenParen, indexOfCloseParen);
 			if (arguments.Length > 0)
 			{
-				List<string> parameters = _g1575.ElvaLin_g1611(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				if (parameters.Count == 2)
 				{
-					_g1208.ElvaLin_g1251(parameters[1].Trim(), out type, out genericArguments, out arraySize);
+					_g1208.Copyright_LorriVik_g1251(parameters[1].Trim(), out type, out genericArguments, out arraySize);
 					return true;
 				}
 			}
@@ -3796,7 +3796,7 @@ internal static class _g1442
 		if (name.IndexOf('.') > -1 && _isDotNetLanguage && _g558._g565(name, "System."))
 			return name;
 
-		if (!ElvaLin_g741._g747 && _g2820._g2018._g1139(name, scope, out _g2919 variableInformation))
+		if (!Copyright_LorriVik_g741._g747 && _g2820._g2018._g1139(name, scope, out _g2919 variableInformation))
 			return variableInformation._g277;
 
 		string stringVariation = _g2017._g2018._g123(name, scope);
@@ -3806,7 +3806,7 @@ internal static class _g1442
 		return name;
 	}
 
-	public static T ElvaLin_g1541<T>(string name, IReadOnlyDictionary<string, T> items)
+	public static T Copyright_LorriVik_g1541<T>(string name, IReadOnlyDictionary<string, T> items)
 	{
 		if (name.Length == 0)
 		{
@@ -3862,7 +3862,7 @@ internal static class _g1442
 
 		return default(T);
 	}
-	public static T ElvaLin_g1541<T>(string name, int scope, IReadOnlyList<T> items) where T : _g1433
+	public static T Copyright_LorriVik_g1541<T>(string name, int scope, IReadOnlyList<T> items) where T : _g1433
 	{
 		if (name.Length == 0)
 		{
@@ -3873,18 +3873,18 @@ internal static class _g1442
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
-				if (_g558.ElvaLin_g561(name, variableInfoKey))
+				if (_g558.Copyright_LorriVik_g561(name, variableInfoKey))
 					return variableInfo;
 			}
 		}
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
@@ -3895,7 +3895,7 @@ internal static class _g1442
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
@@ -3906,7 +3906,7 @@ internal static class _g1442
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
@@ -3917,7 +3917,7 @@ internal static class _g1442
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
@@ -3928,7 +3928,7 @@ internal static class _g1442
 
 		foreach (var variableInfo in items)
 		{
-			if (scope == -1 || variableInfo.ElvaLin_g276 == scope)
+			if (scope == -1 || variableInfo.Copyright_LorriVik_g276 == scope)
 			{
 				string variableInfoKey = variableInfo._g277;
 				RemoveGlobalScopePrefix(ref variableInfoKey);
@@ -3959,7 +3959,7 @@ internal static class _g1442
 		NormalizeName(ref name);
 		RemoveGlobalScopePrefix(ref candidate);
 
-		if (_g558.ElvaLin_g561(name, candidate))
+		if (_g558.Copyright_LorriVik_g561(name, candidate))
 			return true;
 		if (MatchesWithinNamespace(name, candidate, _g2744._g2018._g1085))
 			return true;
@@ -3986,9 +3986,9 @@ internal static class _g1442
 		{
 			if (name.Length == 0)
 			{
-				if (_g558.ElvaLin_g561(qualifier, candidate))
+				if (_g558.Copyright_LorriVik_g561(qualifier, candidate))
 					return true;
-				if (qualifier.IndexOf('.') > -1 && _g1575.ElvaLin_g1591(qualifier, 0, candidate + ".", false, false))
+				if (qualifier.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(qualifier, 0, candidate + ".", false, false))
 					return true;
 			}
 			else if (qualifier.Length == 0)
@@ -3998,14 +3998,14 @@ internal static class _g1442
 			}
 			else if (qualifier.IndexOf('.') > -1)
 			{
-				List<string> nametable = _g1575.ElvaLin_g1611(qualifier, '.', false);
+				List<string> nametable = _g1575.Copyright_LorriVik_g1611(qualifier, '.', false);
 				string combined = "";
 				for (int i = 0; i < nametable.Count; i++)
 				{
-					if (_g558.ElvaLin_g561(name, nametable[i]) || (name.IndexOf('.') > -1 && _g1575.ElvaLin_g1591(name, 0, nametable[i] + ".", false, false)))
+					if (_g558.Copyright_LorriVik_g561(name, nametable[i]) || (name.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(name, 0, nametable[i] + ".", false, false)))
 					{
 						string test = combined + name;
-						if (_g558.ElvaLin_g561(test, candidate))
+						if (_g558.Copyright_LorriVik_g561(test, candidate))
 							return true;
 						if (_g1575._g1592(test, test.Length - 1, "." + candidate, false, false))
 							return true;
@@ -4013,7 +4013,7 @@ internal static class _g1442
 						{
 							combined = combined + nametable[i] + ".";
 							test = combined + name;
-							if (_g558.ElvaLin_g561(test, candidate))
+							if (_g558.Copyright_LorriVik_g561(test, candidate))
 								return true;
 							if (_g1575._g1592(test, test.Length - 1, "." + candidate, false, false))
 								return true;
@@ -4023,7 +4023,7 @@ internal static class _g1442
 					{
 						combined = combined + nametable[i] + ".";
 						string test = combined + name;
-						if (_g558.ElvaLin_g561(test, candidate))
+						if (_g558.Copyright_LorriVik_g561(test, candidate))
 							return true;
 						if (_g1575._g1592(test, test.Length - 1, "." + candidate, false, false))
 							return true;
@@ -4032,11 +4032,11 @@ internal static class _g1442
 			}
 			else
 			{
-				if (_g1575.ElvaLin_g1591(name, 0, qualifier + ".", false, false) && _g1575._g1592(name, name.Length - 1, "." + candidate, false, false))
+				if (_g1575.Copyright_LorriVik_g1591(name, 0, qualifier + ".", false, false) && _g1575._g1592(name, name.Length - 1, "." + candidate, false, false))
 					return true;
 
 				string test = qualifier + "." + name;
-				if (_g558.ElvaLin_g561(test, candidate))
+				if (_g558.Copyright_LorriVik_g561(test, candidate))
 					return true;
 				if (_g1575._g1592(test, test.Length - 1, "." + candidate, false, false))
 					return true;
@@ -4055,7 +4055,7 @@ internal static class _g1442
 		{
 			foreach (string @namespace in _g1305._g1394)
 			{
-				if (_g558.ElvaLin_g561(candidate, @namespace + "." + name))
+				if (_g558.Copyright_LorriVik_g561(candidate, @namespace + "." + name))
 					return true;
 			}
 		}
@@ -4076,9 +4076,9 @@ internal static class _g1442
 
 			if (name.Length == 0)
 			{
-				if (_g558.ElvaLin_g561(type, candidate))
+				if (_g558.Copyright_LorriVik_g561(type, candidate))
 					return true;
-				if (_g1208._g1295(candidate).Length == 0 && type.IndexOf('.') > -1 && _g1575.ElvaLin_g1591(type, 0, candidate + ".", false, false))
+				if (_g1208._g1295(candidate).Length == 0 && type.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(type, 0, candidate + ".", false, false))
 					return true;
 			}
 			else
@@ -4088,16 +4088,16 @@ internal static class _g1442
 					string genericArguments = _g1208._g1295(candidate);
 					if (genericArguments.Length == 0)
 					{
-						if (_g558.ElvaLin_g561(type, candidate) || (type.IndexOf('.') > -1 && _g1575.ElvaLin_g1591(type, 0, candidate + ".", false, false)))
+						if (_g558.Copyright_LorriVik_g561(type, candidate) || (type.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(type, 0, candidate + ".", false, false)))
 							return true;
 					}
 					else
 					{
-						if (_g558.ElvaLin_g561(type, genericArguments) || (type.IndexOf('.') > -1 && _g1575.ElvaLin_g1591(type, 0, genericArguments + ".", false, false)))
+						if (_g558.Copyright_LorriVik_g561(type, genericArguments) || (type.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(type, 0, genericArguments + ".", false, false)))
 							return true;
 					}
 
-					if (_g1575.ElvaLin_g1591(candidate, 0, type + ".", false, false) && type.Length + name.Length + 1 >= candidate.Length)
+					if (_g1575.Copyright_LorriVik_g1591(candidate, 0, type + ".", false, false) && type.Length + name.Length + 1 >= candidate.Length)
 						return true;
 				}
 			}
@@ -4122,12 +4122,12 @@ internal static class _g1442
 			{
 				if (name.Length == 0)
 				{
-					if (_g1575.ElvaLin_g1591(candidate, 0, @type + ".", false, false))
+					if (_g1575.Copyright_LorriVik_g1591(candidate, 0, @type + ".", false, false))
 						return true;
 				}
 				else
 				{
-					if (_g558.ElvaLin_g561(@type + "." + name, candidate))
+					if (_g558.Copyright_LorriVik_g561(@type + "." + name, candidate))
 						return true;
 				}
 			}
@@ -4204,7 +4204,7 @@ internal static class _g1442
 			underlyingType = typeName;
 		}
 
-		return ElvaLin_g1496(underlyingType, out type);
+		return Copyright_LorriVik_g1496(underlyingType, out type);
 	}
 	public static bool _g1557(string typeName, string genericArguments)
 	{
@@ -4262,11 +4262,11 @@ internal static class _g1442
 		}
 		if (indexPostName < line.Length)
 		{
-			if (_g1575.ElvaLin_g1591(line, indexPostName, "(Of ", true, true))
+			if (_g1575.Copyright_LorriVik_g1591(line, indexPostName, "(Of ", true, true))
 			{
 				return false;
 			}
-			if (_g1575.ElvaLin_g1591(line, indexPostName, " As ", false, true))
+			if (_g1575.Copyright_LorriVik_g1591(line, indexPostName, " As ", false, true))
 			{
 				return true;
 			}
@@ -4290,7 +4290,7 @@ internal static class _g1442
 				int indexOfOpenParen = _g290._g294(line, index, _g288.Round);
 				if (indexOfOpenParen > -1)
 				{
-					if (_g1575.ElvaLin_g1591(line, indexOfOpenParen, "(Of ", false, true))
+					if (_g1575.Copyright_LorriVik_g1591(line, indexOfOpenParen, "(Of ", false, true))
 					{
 						return false;
 					}
@@ -4327,11 +4327,11 @@ internal static class _g1442
 			{
 				return true;
 			}
-			if (after == '+' || after == '/' || (after == '|' && !_g1575.ElvaLin_g1591(line, indexPostName, "||", true, true)))
+			if (after == '+' || after == '/' || (after == '|' && !_g1575.Copyright_LorriVik_g1591(line, indexPostName, "||", true, true)))
 			{
 				return true;
 			}
-			if (after == '*' || (after == '&' && !_g1575.ElvaLin_g1591(line, indexPostName, "&&", true, true)))
+			if (after == '*' || (after == '&' && !_g1575.Copyright_LorriVik_g1591(line, indexPostName, "&&", true, true)))
 			{
 				return true;
 			}
@@ -4406,7 +4406,7 @@ internal static class _g1442
 				if (indexPostName < line.Length)
 				{
 					System.ReadOnlySpan<char> afterName = line.AsSpan().Slice(indexPostName).TrimStart();
-					if (_g1575.ElvaLin_g1591(afterName, 0, name, false, true) || (typeInfo._g2908.Length > 0 && _g1575.ElvaLin_g1591(afterName, 0, typeInfo._g2908, false, true)))
+					if (_g1575.Copyright_LorriVik_g1591(afterName, 0, name, false, true) || (typeInfo.ReplacementName.Length > 0 && _g1575.Copyright_LorriVik_g1591(afterName, 0, typeInfo.ReplacementName, false, true)))
 					{
 						return false;
 					}
@@ -4418,12 +4418,12 @@ internal static class _g1442
 				}
 				return true;
 			}
-			else if (_g2820._g2018._g452(name, out _g2900 otherTypeInfo))
+			else if (_g2820._g2018.IsMember(name, out _g2900 otherTypeInfo))
 			{
 				if (indexPostName < line.Length)
 				{
 					ReadOnlySpan<char> afterName = line.AsSpan().Slice(indexPostName).TrimStart();
-					if (_g1575.ElvaLin_g1591(afterName, 0, name, false, true) || (otherTypeInfo._g2908.Length > 0 && _g1575.ElvaLin_g1591(afterName, 0, otherTypeInfo._g2908, false, true)))
+					if (_g1575.Copyright_LorriVik_g1591(afterName, 0, name, false, true) || (otherTypeInfo.ReplacementName.Length > 0 && _g1575.Copyright_LorriVik_g1591(afterName, 0, otherTypeInfo.ReplacementName, false, true)))
 					{
 						return false;
 					}

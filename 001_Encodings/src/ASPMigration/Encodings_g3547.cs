@@ -59,7 +59,7 @@ internal sealed class SnippetConversionWorker
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			vbCode = Copyright_LorriVik_g2276._g2(vbCode, false, false, usingConversion, _projectType);
+			vbCode = Copyright_LorriVik_g2276.Execute(vbCode, false, false, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;

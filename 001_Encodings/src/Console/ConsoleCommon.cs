@@ -20,11 +20,11 @@ internal static class ConsoleCommon
 
 		AppCore._g25(Copyright_LorriVik_g16.Console);
 
-		await _g1808._g1824();
+		await WebSupport.RetrieveLatestBuildFields();
 
-		await _g1808.Copyright_LorriVik_g1826();
+		await WebSupport.RetrieveOnlineCacheData();
 
-		await _g1808._g1827();
+		await WebSupport.RetrieveOnlineCacheResult();
 
 
 		_g3489.Copyright_LorriVik_g3501(out var productName);
@@ -106,10 +106,10 @@ internal static class ConsoleCommon
 			}
 			else if (userText == "v" || userText == "version")
 			{
-				var latestVersion = _g1808._g1834;
+				var latestVersion = WebSupport.InfoLatestChangeDate;
 				var version = AppCore._g49;
 
-				if (latestVersion.Length > 0 && latestVersion != version && latestVersion != _g1808._g1833)
+				if (latestVersion.Length > 0 && latestVersion != version && latestVersion != WebSupport.NotAvailableText)
 					Console.WriteLine(version + " (latest version: " + latestVersion + ")");
 				else
 					Console.WriteLine(AppCore._g49);
@@ -119,7 +119,7 @@ internal static class ConsoleCommon
 			else if (userText.ToLower() == "exit")
 				break;
 
-			await _g3690._g3694(SplitArguments(userText));
+			await MainModule.ConvertAsync(SplitArguments(userText));
 		}
 	}
 

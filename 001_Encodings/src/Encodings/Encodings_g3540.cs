@@ -19,11 +19,11 @@ internal sealed class ProjectConversionWorker
 
 			if (onlyConvertEnums)
 			{
-				csharpFilename = _g3690.Copyright_LorriVik_g3691(Path.GetFileName(convertedFormFilenames[i]), header, null, true);
+				csharpFilename = MainModule.StandardizePath(header, Path.GetFileName(convertedFormFilenames[i]), null, true);
 			}
 			else
 			{
-				csharpFilename = _g3690.Copyright_LorriVik_g3691(Path.GetFileName(convertedFormFilenames[i]), header, vbFilenamesFullPath[i], true);
+				csharpFilename = MainModule.StandardizePath(header, Path.GetFileName(convertedFormFilenames[i]), vbFilenamesFullPath[i], true);
 			}
 
 			VBConversions.Add(new _g3529(convertedFormFilenames[i], csharpFilename));
@@ -162,7 +162,7 @@ internal sealed class ProjectConversionWorker
 
 				await Task.Delay(5);
 
-				string vbCode = Copyright_LorriVik_g2276._g2(fileInfo.Copyright_LorriVik_g3536, false, false, false, fileInfo._g3534);
+				string vbCode = Copyright_LorriVik_g2276.Execute(fileInfo.Copyright_LorriVik_g3536, false, false, false, fileInfo._g3534);
 
 				fileInfo._g3537(vbCode);
 			}

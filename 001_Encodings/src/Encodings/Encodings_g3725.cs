@@ -18,9 +18,9 @@ internal static class SnippetConverter
 		_g3348._g3350 = Path.GetDirectoryName(filename);
 
 		if (code.Contains("\r\n"))
-			Copyright_LorriVik_g3371.Copyright_LorriVik_g3381(filename, code.Trim(), new UTF8Encoding(Copyright_LorriVik_g3411._g3450));
+			FileHelperModule.WriteFile(filename, code.Trim(), new UTF8Encoding(ElnoRio.IncludeUTF8_BOM_OnConversionOutput));
 		else
-			Copyright_LorriVik_g3371.Copyright_LorriVik_g3381(filename, code.Trim().Replace('\n'.ToString(), "\r\n"), new UTF8Encoding(Copyright_LorriVik_g3411._g3450));
+			FileHelperModule.WriteFile(filename, code.Trim().Replace('\n'.ToString(), "\r\n"), new UTF8Encoding(ElnoRio.IncludeUTF8_BOM_OnConversionOutput));
 	}
 
 	public static async Task PrepareConversion()
@@ -70,7 +70,7 @@ internal static class SnippetConverter
 						if (lineTrimmed.Length == 0 || _g558._g565(lineTrimmed, Copyright_LorriVik_g316._g317))
 							continue;
 
-						Copyright_LorriVik_g316._g325(ref lineTrimmed, ref removedText);
+						Copyright_LorriVik_g316._g325(ref lineTrimmed, out removedText);
 
 						if (_g1575._g1617(lineTrimmed, "page language", 0, false) > -1 || _g1575._g1617(lineTrimmed, "script language", 0, false) > -1)
 						{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-internal sealed class IdentifierTypeInfo
+internal sealed class _g2468
 {
 	private readonly TypeReplacementSet replacements;
 	private readonly bool isVBCollection;
@@ -25,8 +25,8 @@ internal sealed class IdentifierTypeInfo
 	private bool isDictionary;
 	private bool needsAsEnumerable;
 	private bool needsAsQueryable;
-	private IdentifierTypeInfo elementTypeInfo;
-	private IdentifierTypeInfo indexerResultTypeInfo;
+	private _g2468 elementTypeInfo;
+	private _g2468 indexerResultTypeInfo;
 	private static List<MemberConversion> arrayMemberConversions;
 	private static bool isResolvingIndexerType;
 
@@ -34,8 +34,8 @@ internal sealed class IdentifierTypeInfo
 	public bool IsDelegate { get; }
 	public bool IsEnum { get; }
 	public IReadOnlyList<IndexerConversion> Indexers { get; }
-	public ConversionContext Context { get; }
-	public IdentifierTypeInfo ArrayElementTypeInfo { get; }
+	public _g492 Context { get; }
+	public _g2468 ArrayElementTypeInfo { get; }
 	public bool IsEnumerable { get; private set; }
 	public bool HasIndexer { get; private set; }
 	public bool IsDataTable { get; private set; }
@@ -43,20 +43,23 @@ internal sealed class IdentifierTypeInfo
 	public string ArraySuffix { get; } = "";
 	public string TypeName { get; private set; } = "";
 	public string GenericArguments { get; private set; } = "";
+	public _g335 Copyright_LorriVik_g2541 { get; private set; }
+	public bool _g2499 { get; }
 
-	public IdentifierTypeInfo(string typeName, string genericArguments, string arraySuffix, bool isDelegate, ConversionContext context, bool isQualifiedName)
+	public _g2468(string typeName, string genericArguments, string arraySuffix, bool isDelegate, _g492 context, bool isQualifiedName)
 	{
 		Context = context;
+		_g2499 = isQualifiedName;
 		TypeName = typeName;
 		GenericArguments = genericArguments;
 		if (GenericArguments.Length > 0)
 		{
-			genericParameterCount = GenericArgumentParser.CountArguments(GenericArguments);
+			genericParameterCount = _g780._g789(GenericArguments);
 		}
 		if (arraySuffix.Length > 0)
 		{
 			ArraySuffix = arraySuffix;
-			arrayRank = CodeScanner.CountOf(ArraySuffix, '[');
+			arrayRank = _g1575._g1628(ArraySuffix, '[');
 		}
 		SourceTypeInfo sourceType;
 		LibraryTypeInfo libraryType;
@@ -84,49 +87,50 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (ArraySuffix.Length == 0)
 		{
-			BuiltInType builtInType;
+			_g335 builtInType;
 			if (sourceType != null)
 			{
-				builtInType = BuiltInType.None;
+				builtInType = _g335.None;
 			}
 			else if (ArraySuffix.Length > 0 || GenericArguments.Length > 0)
 			{
-				builtInType = BuiltInType.None;
+				builtInType = _g335.None;
 			}
 			else if (TypeName.EndsWith(')'))
 			{
-				builtInType = BuiltInType.None;
+				builtInType = _g335.None;
 			}
 			else if (libraryFullName.Length > 0)
 			{
-				builtInType = BuiltInTypes.GetBuiltInTypeFromFullName(libraryFullName);
+				builtInType = _g1442.ElvaLin_g1506(libraryFullName);
 			}
 			else
 			{
-				builtInType = BuiltInTypes.GetBuiltInType(TypeName);
+				builtInType = _g1442._g1505(TypeName);
 			}
 			switch (builtInType)
 			{
-				case BuiltInType.Object:
+				case _g335.Object:
 					IsObject = true;
 					break;
-				case BuiltInType.String:
+				case _g335.String:
 					isString = true;
 					break;
-				case BuiltInType.Char:
+				case _g335.Char:
 					isChar = true;
 					break;
-				case BuiltInType.Decimal:
+				case _g335.Decimal:
 					isDecimal = true;
 					break;
-				case BuiltInType.UnsignedInt:
+				case _g335.UnsignedInt:
 					isUnsignedInt = true;
 					break;
-				case BuiltInType.UnsignedLong:
+				case _g335.UnsignedLong:
 					isUnsignedLong = true;
 					break;
 			}
-			if (builtInType == BuiltInType.None)
+			Copyright_LorriVik_g2541 = builtInType;
+			if (builtInType == _g335.None)
 			{
 				if (libraryFullName.Length > 0 && libraryFullName == "System.Nullable")
 				{
@@ -134,30 +138,30 @@ internal sealed class IdentifierTypeInfo
 				}
 				else if (libraryType != null)
 				{
-					if (libraryType.Category == TypeCategory.EnumType)
+					if (libraryType.Category == Copyright_LorriVik_g336.EnumType)
 					{
 						IsEnum = true;
 					}
-					else if (libraryType.Category == TypeCategory.InterfaceType)
+					else if (libraryType.Category == Copyright_LorriVik_g336.InterfaceType)
 					{
 						isInterface = true;
 					}
-					else if (isDelegate || libraryType.Category == TypeCategory.DelegateType)
+					else if (isDelegate || libraryType.Category == Copyright_LorriVik_g336._g389)
 					{
 						IsDelegate = true;
 					}
 				}
 				else if (sourceType != null)
 				{
-					if (sourceType.Category == TypeCategory.EnumType)
+					if (sourceType.Category == Copyright_LorriVik_g336.EnumType)
 					{
 						IsEnum = true;
 					}
-					else if (sourceType.Category == TypeCategory.InterfaceType)
+					else if (sourceType.Category == Copyright_LorriVik_g336.InterfaceType)
 					{
 						isInterface = true;
 					}
-					else if (isDelegate || sourceType.Category == TypeCategory.DelegateType)
+					else if (isDelegate || sourceType.Category == Copyright_LorriVik_g336._g389)
 					{
 						IsDelegate = true;
 					}
@@ -168,13 +172,13 @@ internal sealed class IdentifierTypeInfo
 					IsEnum = TypeNameResolver.IsEnumType(TypeName, out enumName);
 					if (!IsEnum)
 					{
-						if (isDelegate || CodeScanner.EndsAt(TypeName, TypeName.Length - 1, TypeNameSuffixes.Delegate, false, true))
+						if (isDelegate || _g1575._g1592(TypeName, TypeName.Length - 1, TypeNameSuffixes.Delegate, false, true))
 						{
 							IsDelegate = true;
 						}
 						else if (GenericArguments.Length == 0)
 						{
-							if (Options.Current.UseCollectionHelperClass)
+							if (Options.Copyright_LorriVik_g2561._g2585)
 							{
 								if (TypeName == HelperClasses.VBCollectionClassName)
 								{
@@ -225,7 +229,7 @@ internal sealed class IdentifierTypeInfo
 		replacements = new TypeReplacementSet(TypeName, GenericArguments, ArraySuffix);
 		if (ArraySuffix.Length > 0 && libraryFullName != "System.Array")
 		{
-			ArrayElementTypeInfo = new IdentifierTypeInfo(TypeName, GenericArguments, "", isDelegate, Context, isQualifiedName);
+			ArrayElementTypeInfo = new _g2468(TypeName, GenericArguments, "", isDelegate, Context, isQualifiedName);
 		}
 		requiresConversion = ArraySuffix.Length > 0 || HasIndexer || isString || isQueryable || IsEnumerable || IsDataTable || needsAsQueryable || needsAsEnumerable;
 	}
@@ -246,7 +250,7 @@ internal sealed class IdentifierTypeInfo
 		}
 		else
 		{
-			string frameworkName = BuiltInTypes.GetFrameworkTypeName(typeName);
+			string frameworkName = _g1442._g1498(typeName);
 			if (frameworkName.Length > 0)
 			{
 				libraryFullName = frameworkName;
@@ -292,13 +296,13 @@ internal sealed class IdentifierTypeInfo
 		if (aliasTarget.Length > 0)
 		{
 			string targetName, targetGenerics, targetArray;
-			ExpressionParser.SplitTypeName(aliasTarget, out targetName, out targetGenerics, out targetArray);
-			if (targetGenerics.Length == 0 || TypeName != GenericArgumentParser.GetInnerArguments(targetGenerics))
+			_g1208.Copyright_LorriVik_g1251(aliasTarget, out targetName, out targetGenerics, out targetArray);
+			if (targetGenerics.Length == 0 || TypeName != _g780.Copyright_LorriVik_g796(targetGenerics))
 			{
-				TypeName = TypeNameHelper.Normalize(targetName);
+				TypeName = _g1989.Copyright_LorriVik_g2001(targetName);
 				if (targetGenerics.Length > 0)
 				{
-					GenericArguments = GenericArgumentParser.Normalize(targetGenerics);
+					GenericArguments = _g780._g794(targetGenerics);
 				}
 				return true;
 			}
@@ -310,9 +314,9 @@ internal sealed class IdentifierTypeInfo
 	{
 		if (baseType != null)
 		{
-			string baseName = TypeNameHelper.Normalize(baseType.TypeName);
+			string baseName = _g1989.Copyright_LorriVik_g2001(baseType.TypeName);
 			ClassifyCollectionType(baseName, baseType.GenericParameterCount, false);
-			if (!StringHelper.StartsWithOrdinal(baseName, "System."))
+			if (!_g558._g565(baseName, "System."))
 			{
 				SourceTypeInfo baseSourceType;
 				if (SourceTypes.Instance.TryGetType(baseType.TypeName, baseType.GenericParameterCount, out baseSourceType))
@@ -321,10 +325,10 @@ internal sealed class IdentifierTypeInfo
 					SourceTypes.Instance.CollectInheritedTypes(baseSourceType.Name, baseSourceType.GenericParameterCount, inheritedTypes);
 					foreach (TypeReference inheritedType in inheritedTypes)
 					{
-						string inheritedName = TypeNameHelper.Normalize(inheritedType.TypeName);
+						string inheritedName = _g1989.Copyright_LorriVik_g2001(inheritedType.TypeName);
 						ClassifyCollectionType(inheritedName, inheritedType.GenericParameterCount, false);
 					}
-					if (AppCore.IsCancelled) return;
+					if (AppCore._g43) return;
 					ClassifyBaseTypes(baseSourceType.BaseType, baseSourceType.Name, baseSourceType.GenericParameterCount, true);
 				}
 				else
@@ -334,7 +338,7 @@ internal sealed class IdentifierTypeInfo
 					{
 						foreach (LibraryTypeReference libraryBaseType in libraryBaseTypes)
 						{
-							string libraryBaseName = TypeNameHelper.Normalize(libraryBaseType.Name);
+							string libraryBaseName = _g1989.Copyright_LorriVik_g2001(libraryBaseType.Name);
 							ClassifyCollectionType(libraryBaseName, libraryBaseType.GenericParameterCount, false);
 						}
 					}
@@ -347,16 +351,16 @@ internal sealed class IdentifierTypeInfo
 			SourceTypes.Instance.CollectRelatedTypes(typeName, genericCount, relatedTypes);
 			foreach (TypeReference relatedType in relatedTypes)
 			{
-				string relatedName = TypeNameHelper.Normalize(relatedType.TypeName);
+				string relatedName = _g1989.Copyright_LorriVik_g2001(relatedType.TypeName);
 				ClassifyCollectionType(relatedName, relatedType.GenericParameterCount, false);
-				if (!StringHelper.StartsWithOrdinal(relatedName, "System."))
+				if (!_g558._g565(relatedName, "System."))
 				{
 					HashSet<LibraryTypeReference> relatedBaseTypes = LibraryTypes.Instance.GetBaseTypes(relatedName, relatedType.GenericParameterCount);
 					if (relatedBaseTypes != null)
 					{
 						foreach (LibraryTypeReference relatedBaseType in relatedBaseTypes)
 						{
-							string relatedBaseName = TypeNameHelper.Normalize(relatedBaseType.Name);
+							string relatedBaseName = _g1989.Copyright_LorriVik_g2001(relatedBaseType.Name);
 							ClassifyCollectionType(relatedBaseName, relatedBaseType.GenericParameterCount, false);
 						}
 					}
@@ -365,14 +369,14 @@ internal sealed class IdentifierTypeInfo
 		}
 		else
 		{
-			if (!StringHelper.StartsWithOrdinal(typeName, "System."))
+			if (!_g558._g565(typeName, "System."))
 			{
 				HashSet<LibraryTypeReference> libraryBaseTypes = LibraryTypes.Instance.GetBaseTypes(typeName, genericCount);
 				if (libraryBaseTypes != null)
 				{
 					foreach (LibraryTypeReference libraryBaseType in libraryBaseTypes)
 					{
-						string libraryBaseName = TypeNameHelper.Normalize(libraryBaseType.Name);
+						string libraryBaseName = _g1989.Copyright_LorriVik_g2001(libraryBaseType.Name);
 						ClassifyCollectionType(libraryBaseName, libraryBaseType.GenericParameterCount, false);
 					}
 				}
@@ -426,8 +430,8 @@ internal sealed class IdentifierTypeInfo
 				else if (libraryImportedName.Length > 0)
 					needsAsQueryable = LibraryTypes.Instance.NeedsAsQueryableByImportedName(libraryImportedName, genericCount);
 			}
-			else if (LibraryTypes.Instance.NeedsAsQueryable(typeName, ExpressionParser.GetUnqualifiedName(typeName), genericCount) ||
-				LibraryTypes.Instance.NeedsAsQueryable(typeName, ExpressionParser.GetUnqualifiedName(typeName), genericCount))
+			else if (LibraryTypes.Instance.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount) ||
+				LibraryTypes.Instance.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount))
 				needsAsQueryable = true;
 		}
 		if (!needsAsEnumerable && !needsAsQueryable)
@@ -439,8 +443,8 @@ internal sealed class IdentifierTypeInfo
 				else if (libraryImportedName.Length > 0)
 					needsAsEnumerable = LibraryTypes.Instance.NeedsAsEnumerableByImportedName(libraryImportedName, genericCount);
 			}
-			else if (LibraryTypes.Instance.NeedsAsEnumerable(typeName, ExpressionParser.GetUnqualifiedName(typeName), genericCount) ||
-				LibraryTypes.Instance.NeedsAsEnumerable(typeName, ExpressionParser.GetUnqualifiedName(typeName), genericCount))
+			else if (LibraryTypes.Instance.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount) ||
+				LibraryTypes.Instance.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount))
 				needsAsEnumerable = true;
 		}
 		if (!isQueryable)
@@ -565,15 +569,15 @@ internal sealed class IdentifierTypeInfo
 	{
 		if (GenericArguments.Length > 0)
 		{
-			isGenericCollection = ExpressionParser.IsIndexableGenericCollection(TypeName);
+			isGenericCollection = _g1208._g1234(TypeName);
 			if (isGenericCollection)
 			{
-				if (StringHelper.EndsWithOrdinal(GenericArguments, ".Enumerator") || StringHelper.EndsWithOrdinal(GenericArguments, ".KeyCollection") || StringHelper.EndsWithOrdinal(GenericArguments, ".ValueCollection"))
+				if (_g558._g567(GenericArguments, ".Enumerator") || _g558._g567(GenericArguments, ".KeyCollection") || _g558._g567(GenericArguments, ".ValueCollection"))
 				{
 					isGenericCollection = false;
 					return;
 				}
-				string elementType = GenericArgumentParser.GetInnerArguments(GenericArguments);
+				string elementType = _g780.Copyright_LorriVik_g796(GenericArguments);
 				if (elementType.Length == 0)
 				{
 					isGenericCollection = false;
@@ -586,21 +590,21 @@ internal sealed class IdentifierTypeInfo
 				}
 				HasIndexer = true;
 				string elementName, elementGenerics, elementArray;
-				ExpressionParser.SplitTypeName(elementType, out elementName, out elementGenerics, out elementArray);
-				elementTypeInfo = new IdentifierTypeInfo(elementName, elementGenerics, elementArray, false, new ConversionContext(), isQualifiedName);
+				_g1208.Copyright_LorriVik_g1251(elementType, out elementName, out elementGenerics, out elementArray);
+				elementTypeInfo = new _g2468(elementName, elementGenerics, elementArray, false, new _g492(), isQualifiedName);
 			}
 		}
 		else if (HasIndexer && !isCollectionClass && !isResolvingIndexerType && Indexers != null)
 		{
 			string returnName, returnGenerics, returnArray;
-			ExpressionParser.SplitTypeName(Indexers[0].ReturnType, out returnName, out returnGenerics, out returnArray);
-			string shortName = ExpressionParser.GetUnqualifiedName(returnName);
-			isResolvingIndexerType = TypeName == shortName || StringHelper.EndsWithOrdinal(TypeName, "." + shortName);
+			_g1208.Copyright_LorriVik_g1251(Indexers[0].ReturnType, out returnName, out returnGenerics, out returnArray);
+			string shortName = _g1208._g1258(returnName);
+			isResolvingIndexerType = TypeName == shortName || _g558._g567(TypeName, "." + shortName);
 			try
 			{
 				TypeSuffixHelper.Normalize(ref returnGenerics, ref returnArray);
-				string normalizedName = TypeNameHelper.Normalize(returnName);
-				indexerResultTypeInfo = new IdentifierTypeInfo(normalizedName, returnGenerics, returnArray, false, new ConversionContext(), isQualifiedName);
+				string normalizedName = _g1989.Copyright_LorriVik_g2001(returnName);
+				indexerResultTypeInfo = new _g2468(normalizedName, returnGenerics, returnArray, false, new _g492(), isQualifiedName);
 			}
 			finally
 			{
@@ -621,19 +625,19 @@ internal sealed class IdentifierTypeInfo
 		return false;
 	}
 
-	private IdentifierTypeInfo GetIndexedTypeInfo(ref string code, ref string expression, ref int end, out IndexedTypeKind kind)
+	private _g2468 GetIndexedTypeInfo(ref string code, ref string expression, ref int end, out IndexedTypeKind kind)
 	{
 		kind = IndexedTypeKind.None;
 		if (ArraySuffix.Length > 0)
 		{
-			if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '[')
+			if (end < code.Length && _g1575._g1630(code, end) == '[')
 			{
 				int open = code.IndexOf('[', end);
-				char firstInside = CodeScanner.NextNonSpaceChar(code, open + 1);
+				char firstInside = _g1575._g1630(code, open + 1);
 				if (firstInside != ']' && firstInside != ',' && firstInside != '[')
 				{
 					int dimensions;
-					int close = BracketHelper.FindArrayIndexClose(code, open, arrayRank, out dimensions);
+					int close = _g290.FindArrayIndexClose(code, open, arrayRank, out dimensions);
 					if (close > -1)
 					{
 						ArrayConversion.ConvertIndexBrackets(ref code, arrayRank, open, ref close);
@@ -658,10 +662,10 @@ internal sealed class IdentifierTypeInfo
 			{
 				return null;
 			}
-			if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '[')
+			if (end < code.Length && _g1575._g1630(code, end) == '[')
 			{
 				int open = code.IndexOf('[', end);
-				int close = BracketHelper.FindClosing(code, open);
+				int close = _g290._g295(code, open);
 				if (close > -1)
 				{
 					expression = expression + code.Substring(end, 1 + close - end);
@@ -671,12 +675,12 @@ internal sealed class IdentifierTypeInfo
 				}
 			}
 		}
-		else if (indexerResultTypeInfo != null && end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '[')
+		else if (indexerResultTypeInfo != null && end < code.Length && _g1575._g1630(code, end) == '[')
 		{
 			int open = code.IndexOf('[', end);
-			if (CodeScanner.NextNonSpaceChar(code, open + 1) != ']')
+			if (_g1575._g1630(code, open + 1) != ']')
 			{
-				int close = BracketHelper.FindClosing(code, open);
+				int close = _g290._g295(code, open);
 				if (close > -1)
 				{
 					expression = expression + code.Substring(end, 1 + close - end);
@@ -689,10 +693,10 @@ internal sealed class IdentifierTypeInfo
 		return null;
 	}
 
-	public static void ConvertUsages(IdentifierTypeInfo info, ref string code, ref int start, ref int end, out bool memberConverted)
+	public static void _g2512(_g2468 info, ref string code, ref int start, ref int end, out bool memberConverted)
 	{
 		memberConverted = false;
-		bool isParenthesized = ExpressionParser.IsParenthesized(code, start, end);
+		bool isParenthesized = _g1208._g1282(code, start, end);
 		if (isParenthesized)
 		{
 			end = end + 1;
@@ -721,14 +725,14 @@ internal sealed class IdentifierTypeInfo
 				{
 					AddNullCheck(ref code, expression, ref start, ref end, false);
 				}
-				else if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == ')')
+				else if (end < code.Length && _g1575._g1630(code, end) == ')')
 				{
 					int close = code.IndexOf(')', end);
-					int open = BracketHelper.FindOpening(code, close);
-					if (open > 0 && CodeScanner.EndsAt(code, open - 1, "DorbevoTempNullPropagationOperator", false, true))
+					int open = _g290.Copyright_LorriVik_g296(code, close);
+					if (open > 0 && _g1575._g1592(code, open - 1, "DorbevoTempNullPropagationOperator", false, true))
 					{
 						int afterClose = close + 1;
-						int markerStart = StringHelper.LastIndexOfOrdinal(code, "DorbevoTempNullPropagationOperator", open);
+						int markerStart = _g558._g574(code, "DorbevoTempNullPropagationOperator", open);
 						int originalMarkerStart = markerStart;
 						string propagatedExpression = code.Substring(markerStart, afterClose - markerStart);
 						AddNullCheck(ref code, propagatedExpression, ref markerStart, ref afterClose, true);
@@ -740,7 +744,7 @@ internal sealed class IdentifierTypeInfo
 				if (info.ArraySuffix.Length > 0)
 				{
 					ConvertArrayUsage(ref code, expression, info.TypeName, info.GenericArguments, info.arrayRank, ref start, ref end);
-					if (end >= code.Length || CodeScanner.NextNonSpaceChar(code, end) != '.')
+					if (end >= code.Length || _g1575._g1630(code, end) != '.')
 					{
 						continue;
 					}
@@ -754,10 +758,10 @@ internal sealed class IdentifierTypeInfo
 				if (info.isDictionary && end < code.Length)
 				{
 					string remainder = code.Substring(end);
-					if (StringHelper.StartsWithOrdinal(remainder, ".Values(") || StringHelper.StartsWithOrdinal(remainder, ".Keys("))
+					if (_g558._g565(remainder, ".Values(") || _g558._g565(remainder, ".Keys("))
 					{
 						int open = code.IndexOf('(', end);
-						if (BracketHelper.FindClosing(code, open) > -1)
+						if (_g290._g295(code, open) > -1)
 						{
 							code = code.Insert(open, ".ElementAtOrDefault");
 						}
@@ -777,49 +781,49 @@ internal sealed class IdentifierTypeInfo
 				else if (info.IsDataTable)
 				{
 					int open = -1;
-					if (CodeScanner.NextNonSpaceChar(code, end) == '(' || CodeScanner.StartsAt(code, end, ".Rows(", false, true))
+					if (_g1575._g1630(code, end) == '(' || _g1575.Copyright_LorriVik_g1591(code, end, ".Rows(", false, true))
 					{
 						open = code.IndexOf('(', end);
 					}
-					else if (CodeScanner.NextNonSpaceChar(code, end) == '[' || CodeScanner.StartsAt(code, end, ".Rows[", false, true))
+					else if (_g1575._g1630(code, end) == '[' || _g1575.Copyright_LorriVik_g1591(code, end, ".Rows[", false, true))
 					{
 						open = code.IndexOf('[', end);
 					}
-					else if (CodeScanner.StartsAt(code, end, ".AsEnumerable().ElementAtOrDefault(", false, true))
+					else if (_g1575.Copyright_LorriVik_g1591(code, end, ".AsEnumerable().ElementAtOrDefault(", false, true))
 					{
 						open = code.IndexOf('(', end + ".AsEnumerable().ElementAtOrDefault".Length);
 					}
 					if (open > -1)
 					{
-						int close = BracketHelper.FindClosing(code, open);
+						int close = _g290._g295(code, open);
 						if (close > -1)
 						{
 							if (close + 1 < code.Length)
 							{
-								char following = CodeScanner.NextNonSpaceChar(code, close + 1);
-								if (following == '(' || CodeScanner.StartsAt(code, close + 1, ".Item(", false, true))
+								char following = _g1575._g1630(code, close + 1);
+								if (following == '(' || _g1575.Copyright_LorriVik_g1591(code, close + 1, ".Item(", false, true))
 								{
 									int itemOpen = code.IndexOf('(', close + 1);
-									int itemClose = BracketHelper.FindClosing(code, itemOpen);
+									int itemClose = _g290._g295(code, itemOpen);
 									if (itemClose > -1)
 									{
-										string column = BracketHelper.GetTextBetween(code, itemOpen, itemClose);
-										code = StringHelper.ReplaceAt(code, close + 1, itemClose - close, "[" + column + "]");
+										string column = _g290._g292(code, itemOpen, itemClose);
+										code = _g558._g563(code, close + 1, itemClose - close, "[" + column + "]");
 									}
 								}
-								else if (following == '[' || CodeScanner.StartsAt(code, close + 1, ".Item[", false, true))
+								else if (following == '[' || _g1575.Copyright_LorriVik_g1591(code, close + 1, ".Item[", false, true))
 								{
 									int itemOpen = code.IndexOf('[', close + 1);
-									int itemClose = BracketHelper.FindClosing(code, itemOpen);
+									int itemClose = _g290._g295(code, itemOpen);
 									if (itemClose > -1)
 									{
-										string column = BracketHelper.GetTextBetween(code, itemOpen, itemClose);
-										code = StringHelper.ReplaceAt(code, close + 1, itemClose - close, "[" + column + "]");
+										string column = _g290._g292(code, itemOpen, itemClose);
+										code = _g558._g563(code, close + 1, itemClose - close, "[" + column + "]");
 									}
 								}
 							}
-							string row = BracketHelper.GetTextBetween(code, open, close);
-							code = StringHelper.ReplaceAt(code, end, 1 + close - end, ".Rows[" + row + "]");
+							string row = _g290._g292(code, open, close);
+							code = _g558._g563(code, end, 1 + close - end, ".Rows[" + row + "]");
 						}
 					}
 				}
@@ -827,14 +831,14 @@ internal sealed class IdentifierTypeInfo
 				{
 					if (end < code.Length)
 					{
-						char next = CodeScanner.NextNonSpaceChar(code, end);
+						char next = _g1575._g1630(code, end);
 						if (next == '(')
 						{
 							int open = code.IndexOf('(', end);
-							int close = BracketHelper.FindClosing(code, open);
+							int close = _g290._g295(code, open);
 							if (close > -1 && code.AsSpan().Trim().Length > 1 + close - start)
 							{
-								if (info.isQueryable || info.IsEnumerable || StringHelper.EndsWithOrdinal(expression, ".AsQueryable()") || StringHelper.EndsWithOrdinal(expression, ".AsEnumerable()"))
+								if (info.isQueryable || info.IsEnumerable || _g558._g567(expression, ".AsQueryable()") || _g558._g567(expression, ".AsEnumerable()"))
 								{
 									code = code.Insert(end, ".ElementAtOrDefault");
 								}
@@ -866,15 +870,15 @@ internal sealed class IdentifierTypeInfo
 								case "SingleOrDefault":
 								{
 									int afterName = dot + 1 + methodName.Length;
-									if (afterName < code.Length && CodeScanner.NextNonSpaceChar(code, afterName) == '(')
+									if (afterName < code.Length && _g1575._g1630(code, afterName) == '(')
 									{
 										int open = code.IndexOf('(', end);
-										int close = BracketHelper.FindClosing(code, open);
+										int close = _g290._g295(code, open);
 										if (close > -1)
 										{
 											int afterCall = close + 1;
 											bool elementMemberConverted;
-											ConvertUsages(new IdentifierTypeInfo(GenericArgumentParser.GetInnerArguments(info.GenericArguments), "", "", false, null, false), ref code, ref start, ref afterCall, out elementMemberConverted);
+											_g2512(new _g2468(_g780.Copyright_LorriVik_g796(info.GenericArguments), "", "", false, null, false), ref code, ref start, ref afterCall, out elementMemberConverted);
 										}
 									}
 									break;
@@ -945,13 +949,13 @@ internal sealed class IdentifierTypeInfo
 	{
 		if (ArrayConversion.TryConvertArrayMember(ref code, expression, start, typeName, genericArguments))
 		{
-			start = CodeScanner.IndexOfWholeWord(code, expression, 0, true);
+			start = _g1575._g1617(code, expression, 0, true);
 			end = start + expression.Length;
 		}
-		if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '(')
+		if (end < code.Length && _g1575._g1630(code, end) == '(')
 		{
 			int open = code.IndexOf('(', end);
-			if (CodeScanner.NextNonSpaceChar(code, open + 1) == ')')
+			if (_g1575._g1630(code, open + 1) == ')')
 			{
 				return;
 			}
@@ -963,13 +967,13 @@ internal sealed class IdentifierTypeInfo
 	private static void ConvertVBCollectionUsage(ref string code, string expression, ref int start, ref int end)
 	{
 		MemberAccessConversion.ConvertDefaultMember(ref code, expression, ref start, ref end, 1, 1, "Item", false, false, false, null);
-		if (end < code.Length && CodeScanner.StartsAt(code, end, ".Add", false, false))
+		if (end < code.Length && _g1575.Copyright_LorriVik_g1591(code, end, ".Add", false, false))
 		{
 			int open = code.IndexOf('(', end);
 			if (open > -1)
 			{
-				string arguments = BracketHelper.GetBracketContents(code, open);
-				List<string> argumentList = CodeScanner.SplitTopLevel(arguments, ',', false);
+				string arguments = _g290._g292(code, open);
+				List<string> argumentList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 				string newArguments = "";
 				for (int index = 0; index < argumentList.Count; index++)
 				{
@@ -988,7 +992,7 @@ internal sealed class IdentifierTypeInfo
 				}
 				if (newArguments != arguments)
 				{
-					code = StringHelper.ReplaceAt(code, open + 1, arguments.Length, newArguments);
+					code = _g558._g563(code, open + 1, arguments.Length, newArguments);
 				}
 			}
 		}
@@ -1002,24 +1006,24 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (start > 0)
 		{
-			char op = CodeScanner.PreviousNonSpaceChar(code, start - 1);
+			char op = _g1575._g1632(code, start - 1);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%' || op == '\\')
 			{
 				int opIndex = code.LastIndexOf(op, start - 1);
-				string operand = ExpressionParser.GetOperandBefore(code, opIndex, OperandScanOptions.None).Trim();
-				BuiltInType literalType;
-				if (NumericLiterals.TryGetLiteralType(operand, out literalType) && literalType == BuiltInType.Int)
+				string operand = _g1208._g1272(code, opIndex, ElvaLin_g1206.None).Trim();
+				_g335 literalType;
+				if (_g962._g965(operand, out literalType) && literalType == _g335.Int)
 				{
-					int operandIndex = StringHelper.LastIndexOfOrdinal(code, operand, opIndex - 1);
+					int operandIndex = _g558._g574(code, operand, opIndex - 1);
 					if (op == '/')
 					{
 						code = code.Insert(operandIndex, "(double)");
-						start = StringHelper.IndexOfOrdinal(code, expression, operandIndex + "(double)".Length);
+						start = _g558._g569(code, expression, operandIndex + "(double)".Length);
 					}
 					else
 					{
 						code = code.Insert(operandIndex, "(long)");
-						start = StringHelper.IndexOfOrdinal(code, expression, operandIndex + "(long)".Length);
+						start = _g558._g569(code, expression, operandIndex + "(long)".Length);
 					}
 					end = start + expression.Length;
 					return;
@@ -1028,17 +1032,17 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (end < code.Length)
 		{
-			char op = CodeScanner.NextNonSpaceChar(code, end);
+			char op = _g1575._g1630(code, end);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%' || op == '\\')
 			{
 				int opIndex = code.IndexOf(op, end);
-				if (CodeScanner.NextNonSpaceChar(code, opIndex + 1) != '=')
+				if (_g1575._g1630(code, opIndex + 1) != '=')
 				{
-					string operand = ExpressionParser.GetOperandAfter(code, opIndex, OperandScanOptions.None).Trim();
-					BuiltInType literalType;
-					if (NumericLiterals.TryGetLiteralType(operand, out literalType) && literalType == BuiltInType.Int)
+					string operand = _g1208._g1273(code, opIndex, ElvaLin_g1206.None).Trim();
+					_g335 literalType;
+					if (_g962._g965(operand, out literalType) && literalType == _g335.Int)
 					{
-						int operandIndex = StringHelper.IndexOfOrdinal(code, operand, opIndex + 1);
+						int operandIndex = _g558._g569(code, operand, opIndex + 1);
 						if (op == '/')
 						{
 							code = code.Insert(operandIndex, "(double)");
@@ -1059,15 +1063,15 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (start > 0)
 		{
-			char op = CodeScanner.PreviousNonSpaceChar(code, start - 1);
+			char op = _g1575._g1632(code, start - 1);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%' || op == '\\')
 			{
 				int opIndex = code.LastIndexOf(op, start - 1);
-				string operand = ExpressionParser.GetOperandBefore(code, opIndex, OperandScanOptions.None).Trim();
-				BuiltInType operandType = BuiltInTypes.GetExpressionType(operand);
-				if (operandType == BuiltInType.Short || operandType == BuiltInType.Int || operandType == BuiltInType.Long || operandType == BuiltInType.SByte)
+				string operand = _g1208._g1272(code, opIndex, ElvaLin_g1206.None).Trim();
+				_g335 operandType = _g1442._g1513(operand);
+				if (operandType == _g335.Short || operandType == _g335.Int || operandType == _g335.Long || operandType == _g335.SByte)
 				{
-					int operandIndex = StringHelper.LastIndexOfOrdinal(code, operand, opIndex - 1);
+					int operandIndex = _g558._g574(code, operand, opIndex - 1);
 					if (op == '/')
 					{
 						code = code.Insert(operandIndex, "(double)");
@@ -1091,17 +1095,17 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (end < code.Length)
 		{
-			char op = CodeScanner.NextNonSpaceChar(code, end);
+			char op = _g1575._g1630(code, end);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%' || op == '\\')
 			{
 				int opIndex = code.IndexOf(op, end);
-				if (CodeScanner.NextNonSpaceChar(code, opIndex + 1) != '=')
+				if (_g1575._g1630(code, opIndex + 1) != '=')
 				{
-					string operand = ExpressionParser.GetOperandAfter(code, opIndex, OperandScanOptions.None).Trim();
-					BuiltInType operandType = BuiltInTypes.GetExpressionType(operand);
-					if (operandType == BuiltInType.Short || operandType == BuiltInType.Int || operandType == BuiltInType.Long || operandType == BuiltInType.SByte)
+					string operand = _g1208._g1273(code, opIndex, ElvaLin_g1206.None).Trim();
+					_g335 operandType = _g1442._g1513(operand);
+					if (operandType == _g335.Short || operandType == _g335.Int || operandType == _g335.Long || operandType == _g335.SByte)
 					{
-						int operandIndex = StringHelper.IndexOfOrdinal(code, operand, opIndex + 1);
+						int operandIndex = _g558._g569(code, operand, opIndex + 1);
 						if (op == '/')
 						{
 							code = code.Insert(operandIndex, "(double)");
@@ -1127,22 +1131,22 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (start > 0)
 		{
-			char op = CodeScanner.PreviousNonSpaceChar(code, start - 1);
+			char op = _g1575._g1632(code, start - 1);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%')
 			{
 				int opIndex = code.LastIndexOf(op, start - 1);
-				string operand = ExpressionParser.GetOperandBefore(code, opIndex, OperandScanOptions.None).Trim();
-				if (!NumericLiterals.IsNumericLiteral(operand))
+				string operand = _g1208._g1272(code, opIndex, ElvaLin_g1206.None).Trim();
+				if (!_g962._g965(operand))
 				{
-					BuiltInType operandType = BuiltInTypes.GetExpressionType(operand);
-					if (operandType == BuiltInType.Double)
+					_g335 operandType = _g1442._g1513(operand);
+					if (operandType == _g335.Double)
 					{
 						code = code.Insert(start, "(double)");
 						start = start + "(double)".Length;
 						end = start + expression.Length;
 						return;
 					}
-					if (operandType == BuiltInType.Float)
+					if (operandType == _g335.Float)
 					{
 						code = code.Insert(start, "(float)");
 						start = start + "(float)".Length;
@@ -1154,24 +1158,24 @@ internal sealed class IdentifierTypeInfo
 		}
 		if (end < code.Length)
 		{
-			char op = CodeScanner.NextNonSpaceChar(code, end);
+			char op = _g1575._g1630(code, end);
 			if (op == '*' || op == '/' || op == '+' || op == '-' || op == '%')
 			{
 				int opIndex = code.IndexOf(op, end);
-				if (CodeScanner.NextNonSpaceChar(code, opIndex + 1) != '=')
+				if (_g1575._g1630(code, opIndex + 1) != '=')
 				{
-					string operand = ExpressionParser.GetOperandAfter(code, opIndex, OperandScanOptions.None).Trim();
-					if (!NumericLiterals.IsNumericLiteral(operand))
+					string operand = _g1208._g1273(code, opIndex, ElvaLin_g1206.None).Trim();
+					if (!_g962._g965(operand))
 					{
-						BuiltInType operandType = BuiltInTypes.GetExpressionType(operand);
-						if (operandType == BuiltInType.Double)
+						_g335 operandType = _g1442._g1513(operand);
+						if (operandType == _g335.Double)
 						{
 							code = code.Insert(start, "(double)");
 							start = start + "(double)".Length;
 							end = start + expression.Length;
 							return;
 						}
-						if (operandType == BuiltInType.Float)
+						if (operandType == _g335.Float)
 						{
 							code = code.Insert(start, "(float)");
 							start = start + "(float)".Length;
@@ -1204,21 +1208,21 @@ internal sealed class IdentifierTypeInfo
 
 	private static void AddInterfaceCast(ref string code, string interfaceName, string genericArguments, string expression, ref int start, ref int end)
 	{
-		if (ConversionSettings.SkipTypeAdjustments)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return;
 		}
-		if (Options.Current.NoInterfaceCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return;
 		}
-		if (start > 0 && CodeScanner.PreviousNonSpaceChar(code, start - 1) == '=' && !CodeScanner.EndsAt(code, start - 1, "==", true, true) && !CodeScanner.EndsAt(code, start - 1, "!=", true, true))
+		if (start > 0 && _g1575._g1632(code, start - 1) == '=' && !_g1575._g1592(code, start - 1, "==", true, true) && !_g1575._g1592(code, start - 1, "!=", true, true))
 		{
 			if (end == code.Length || code[end] != '.')
 			{
 				int assignIndex = code.LastIndexOf('=', start - 1);
 				string targetType, targetGenerics, targetArray;
-				if (BuiltInTypes.TryGetExpressionTypeName(ExpressionParser.GetOperandBefore(code, assignIndex, OperandScanOptions.None).Trim(), out targetType, out targetGenerics, out targetArray, false, false) && targetType != interfaceName && BuiltInTypes.GetBuiltInType(targetType) != BuiltInType.Object)
+				if (_g1442._g144(_g1208._g1272(code, assignIndex, ElvaLin_g1206.None).Trim(), out targetType, out targetGenerics, out targetArray, false, false) && targetType != interfaceName && _g1442._g1505(targetType) != _g335.Object)
 				{
 					string cast = "(" + targetType + ")";
 					code = code.Insert(start, cast);
@@ -1227,17 +1231,17 @@ internal sealed class IdentifierTypeInfo
 				}
 			}
 		}
-		if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '=')
+		if (end < code.Length && _g1575._g1630(code, end) == '=')
 		{
 			int assignIndex = code.IndexOf('=', end);
-			string assignedValue = ExpressionParser.GetOperandAfter(code, assignIndex, OperandScanOptions.None).Trim();
+			string assignedValue = _g1208._g1273(code, assignIndex, ElvaLin_g1206.None).Trim();
 			string valueType, valueGenerics, valueArray;
-			if (BuiltInTypes.TryGetExpressionTypeName(assignedValue, out valueType, out valueGenerics, out valueArray, false, false) && valueType != interfaceName)
+			if (_g1442._g144(assignedValue, out valueType, out valueGenerics, out valueArray, false, false) && valueType != interfaceName)
 			{
-				int valueGenericCount = valueGenerics.Length > 0 ? GenericArgumentParser.CountArguments(valueGenerics) : 0;
+				int valueGenericCount = valueGenerics.Length > 0 ? _g780._g789(valueGenerics) : 0;
 				if (!SourceTypes.Instance.Implements(valueType, valueGenericCount, interfaceName) && !LibraryTypes.Instance.Implements(valueType, valueGenericCount, interfaceName))
 				{
-					int valueIndex = StringHelper.IndexOfOrdinal(code, assignedValue, assignIndex + 1);
+					int valueIndex = _g558._g569(code, assignedValue, assignIndex + 1);
 					code = code.Insert(valueIndex, "(" + interfaceName + genericArguments + ")");
 				}
 			}
@@ -1246,14 +1250,14 @@ internal sealed class IdentifierTypeInfo
 
 	private static void AddToStringForConcatenation(ref string code, int start, int end)
 	{
-		if (ConversionSettings.SkipTypeAdjustments)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return;
 		}
-		if (start > 0 && CodeScanner.PreviousNonSpaceChar(code, start - 1) == '+')
+		if (start > 0 && _g1575._g1632(code, start - 1) == '+')
 		{
-			int plusIndex = CodeScanner.LastIndexOfChar(code, '+', start);
-			if (CodeScanner.PreviousNonSpaceChar(code, plusIndex - 1) == '"')
+			int plusIndex = _g1575._g1619(code, '+', start);
+			if (_g1575._g1632(code, plusIndex - 1) == '"')
 			{
 				if (end >= code.Length || code[end] != '.')
 				{
@@ -1262,10 +1266,10 @@ internal sealed class IdentifierTypeInfo
 			}
 			return;
 		}
-		if (end < code.Length && CodeScanner.NextNonSpaceChar(code, end) == '+')
+		if (end < code.Length && _g1575._g1630(code, end) == '+')
 		{
-			int plusIndex = CodeScanner.IndexOfChar(code, '+', end);
-			if (CodeScanner.NextNonSpaceChar(code, plusIndex + 1) == '"')
+			int plusIndex = _g1575._g1614(code, '+', end);
+			if (_g1575._g1630(code, plusIndex + 1) == '"')
 			{
 				code = code.Insert(end, ".ToString()");
 			}
@@ -1274,10 +1278,10 @@ internal sealed class IdentifierTypeInfo
 
 	private static void AddNullCheck(ref string code, string expression, ref int start, ref int end, bool isReference = false)
 	{
-		if (end < code.Length && CodeScanner.StartsAt(code, end, "!=", true, true) && !CodeScanner.EndsAt(code, start - 1, expression + ".HasValue &&", true, true) && !CodeScanner.EndsAt(code, start - 1, expression + " != null &&", true, true))
+		if (end < code.Length && _g1575.Copyright_LorriVik_g1591(code, end, "!=", true, true) && !_g1575._g1592(code, start - 1, expression + ".HasValue &&", true, true) && !_g1575._g1592(code, start - 1, expression + " != null &&", true, true))
 		{
-			int afterOperator = StringHelper.IndexOfOrdinal(code, "!=", end) + "!=".Length;
-			if (ExpressionParser.GetOperandAfter(code, afterOperator - 1, OperandScanOptions.None).Trim() != "null")
+			int afterOperator = _g558._g569(code, "!=", end) + "!=".Length;
+			if (_g1208._g1273(code, afterOperator - 1, ElvaLin_g1206.None).Trim() != "null")
 			{
 				string check;
 				if (isReference)
@@ -1293,14 +1297,14 @@ internal sealed class IdentifierTypeInfo
 				end = end + check.Length;
 			}
 		}
-		else if (start > 0 && CodeScanner.EndsAt(code, start - 1, "!=", true, true))
+		else if (start > 0 && _g1575._g1592(code, start - 1, "!=", true, true))
 		{
-			int operatorIndex = StringHelper.LastIndexOfOrdinal(code, "!=", start);
-			string otherOperand = ExpressionParser.GetOperandBefore(code, operatorIndex, OperandScanOptions.None);
+			int operatorIndex = _g558._g574(code, "!=", start);
+			string otherOperand = _g1208._g1272(code, operatorIndex, ElvaLin_g1206.None);
 			if (otherOperand.Length > 0 && otherOperand.Trim() != "null")
 			{
-				int otherIndex = StringHelper.LastIndexOfOrdinal(code, otherOperand, operatorIndex);
-				if (!CodeScanner.EndsAt(code, otherIndex - 1, expression + ".HasValue &&", true, true) && !CodeScanner.EndsAt(code, otherIndex - 1, expression + " != null &&", true, true))
+				int otherIndex = _g558._g574(code, otherOperand, operatorIndex);
+				if (!_g1575._g1592(code, otherIndex - 1, expression + ".HasValue &&", true, true) && !_g1575._g1592(code, otherIndex - 1, expression + " != null &&", true, true))
 				{
 					string check;
 					if (isReference)
@@ -1317,15 +1321,15 @@ internal sealed class IdentifierTypeInfo
 				}
 			}
 		}
-		else if (end < code.Length && CodeScanner.StartsAt(code, end, "==", true, true))
+		else if (end < code.Length && _g1575.Copyright_LorriVik_g1591(code, end, "==", true, true))
 		{
-			if (CodeScanner.EndsAt(code, start - 1, "! (", true, true) || CodeScanner.EndsAt(code, start - 1, "!(", true, true))
+			if (_g1575._g1592(code, start - 1, "! (", true, true) || _g1575._g1592(code, start - 1, "!(", true, true))
 			{
 				int notIndex = code.LastIndexOf('!', start);
-				if (!CodeScanner.EndsAt(code, notIndex - 1, expression + ".HasValue &&", true, true) && !CodeScanner.EndsAt(code, notIndex - 1, expression + " != null &&", true, true))
+				if (!_g1575._g1592(code, notIndex - 1, expression + ".HasValue &&", true, true) && !_g1575._g1592(code, notIndex - 1, expression + " != null &&", true, true))
 				{
-					int afterOperator = StringHelper.IndexOfOrdinal(code, "==", end) + "==".Length;
-					if (ExpressionParser.GetOperandAfter(code, afterOperator - 1, OperandScanOptions.None).Trim() != "null")
+					int afterOperator = _g558._g569(code, "==", end) + "==".Length;
+					if (_g1208._g1273(code, afterOperator - 1, ElvaLin_g1206.None).Trim() != "null")
 					{
 						string check;
 						if (isReference)
@@ -1347,11 +1351,11 @@ internal sealed class IdentifierTypeInfo
 
 	private static void ConvertCharConstant(ref string code, string expression, ref int start, ref int end)
 	{
-		if (StringHelper.IndexOfOrdinal(code, "Convert.ToChar", end) > -1 || StringHelper.IndexOfOrdinal(code, "System.Convert.ToChar", end) > -1)
+		if (_g558._g569(code, "Convert.ToChar", end) > -1 || _g558._g569(code, "System.Convert.ToChar", end) > -1)
 		{
-			if (start > 0 && CodeScanner.EndsAt(code, start - 1, "const " + BuiltInTypes.GetKeyword(BuiltInType.Char), true, true))
+			if (start > 0 && _g1575._g1592(code, start - 1, "const " + _g1442._g1509(_g335.Char), true, true))
 			{
-				int constIndex = StringHelper.LastIndexOfOrdinal(code, "const", start);
+				int constIndex = _g558._g574(code, "const", start);
 				if (constIndex == 0 || string.IsNullOrWhiteSpace(code.Substring(0, constIndex)))
 				{
 					code = code.Remove(constIndex, "const".Length + 1);
@@ -1359,7 +1363,7 @@ internal sealed class IdentifierTypeInfo
 					end = start + expression.Length;
 					return;
 				}
-				code = StringHelper.ReplaceAt(code, constIndex, "const".Length, "static");
+				code = _g558._g563(code, constIndex, "const".Length, "static");
 				start = start + 1;
 				end = start + expression.Length;
 			}
@@ -1370,16 +1374,16 @@ internal sealed class IdentifierTypeInfo
 	{
 		if (end < code.Length)
 		{
-			if (CodeScanner.StartsAt(code, end, "&&", true, true) || CodeScanner.StartsAt(code, end, "||", true, true))
+			if (_g1575.Copyright_LorriVik_g1591(code, end, "&&", true, true) || _g1575.Copyright_LorriVik_g1591(code, end, "||", true, true))
 			{
 				code = code.Insert(end, " == true");
 			}
 		}
-		if (start > 0 && !CodeScanner.StartsAt(code, end, ".GetValueOrDefault", false, false))
+		if (start > 0 && !_g1575.Copyright_LorriVik_g1591(code, end, ".GetValueOrDefault", false, false))
 		{
-			if (CodeScanner.EndsAt(code, start - 1, "&&", true, true) || CodeScanner.EndsAt(code, start - 1, "||", true, true))
+			if (_g1575._g1592(code, start - 1, "&&", true, true) || _g1575._g1592(code, start - 1, "||", true, true))
 			{
-				char next = CodeScanner.NextNonSpaceChar(code, end);
+				char next = _g1575._g1630(code, end);
 				if (next != '!' && next != '=' && next != '.')
 				{
 					code = code.Insert(end, " == true");

@@ -5,14 +5,14 @@ internal static partial class _g3174
 {
   private static bool _g3184;
   private static bool _g3185;
-  private static readonly List<_g3175> _g167 = new();
-  private static readonly List<_g3175> _g3186= new();
-  private static readonly List<_g3175> _g166= new();
-  private static readonly List<string> _g3187= new();
-  private static readonly List<string> _g485 = new();
+  private static readonly List<_g3175> known_functions = new();
+  private static readonly List<_g3175> known_microsoftvisualbasic_constants= new();
+  private static readonly List<_g3175> known_value_functions= new();
+  private static readonly List<string> known_microsoftvisualbasic_types= new();
+  private static readonly List<string> known_microsoftvisualbasic_namespaces = new();
 
-  private static readonly Dictionary<string, string> _g3188= new(StringComparer.OrdinalIgnoreCase);
-  private static readonly Dictionary<string, string> _g3189= new(StringComparer.OrdinalIgnoreCase);
+  private static readonly Dictionary<string, string> known_microsoftvisualbasic_enums= new(StringComparer.OrdinalIgnoreCase);
+  private static readonly Dictionary<string, string> known_fileio_enums= new(StringComparer.OrdinalIgnoreCase);
   private static readonly Dictionary<string, string> _g3190= new(StringComparer.OrdinalIgnoreCase);
   private static readonly Dictionary<string, string> _g3191= new(StringComparer.OrdinalIgnoreCase);
   private static readonly HashSet<string> _g3192 = new();
@@ -58,9 +58,9 @@ internal static partial class _g3174
     }
     else
     {
-      for(int index = 0; index < _g3186.Count; index++)
+      for(int index = 0; index < known_microsoftvisualbasic_constants.Count; index++)
       {
-        if(_g3186[index]._g3178(name))
+        if(known_microsoftvisualbasic_constants[index].IsModifierMatch(name))
         {
           _g3193.TryAdd(name, true);
           return true;
@@ -92,7 +92,7 @@ internal static partial class _g3174
         if(_g798._g803(name))
         {
           //VB types that are accessed through the Microsoft.VisualBasic namespace or one of its child namespaces that require conversion
-          foreach(var typeName in _g3188.Keys)
+          foreach(var typeName in known_microsoftvisualbasic_enums.Keys)
           {
             if(_g1575._g1614(name, typeName + ".", 0, false) > -1)
             {
@@ -101,7 +101,7 @@ internal static partial class _g3174
             }
           }
           //VB types that are accessed only through the Microsoft.VisualBasic.FileIO namespace that require conversion
-          foreach(var typeName in _g3189.Keys)
+          foreach(var typeName in known_fileio_enums.Keys)
           {
             if(_g1575._g1614(name, typeName + ".", 0, false) > -1)
             {
@@ -261,44 +261,44 @@ internal static partial class _g3174
 
   public static bool _g135(string name, out string qualifiedName)
   {
-    if( name.IndexOf('.') > -1 && _g558._g566(name, "Microsoft.VisualBasic.")  )
+    if( name.IndexOf('.') > -1 && _g558.Copyright_LorriVik_g566(name, "Microsoft.VisualBasic.")  )
     {
-      foreach (string typeName in _g3188.Keys)
+      foreach (string typeName in known_microsoftvisualbasic_enums.Keys)
       {
-        if(_g558._g561("Microsoft.VisualBasic." + typeName, name) )
+        if(_g558.Copyright_LorriVik_g561("Microsoft.VisualBasic." + typeName, name) )
         {
           qualifiedName = "Microsoft.VisualBasic." + typeName;
           return true;
         }
       }
 
-      if(_g558._g566(name, "Microsoft.VisualBasic.FileIO.") )
+      if(_g558.Copyright_LorriVik_g566(name, "Microsoft.VisualBasic.FileIO.") )
       {
-          foreach (string typeName in _g3189.Keys)
+          foreach (string typeName in known_fileio_enums.Keys)
           {
-            if(_g558._g561("Microsoft.VisualBasic.FileIO." + typeName, name) )
+            if(_g558.Copyright_LorriVik_g561("Microsoft.VisualBasic.FileIO." + typeName, name) )
             {
               qualifiedName = "Microsoft.VisualBasic.FileIO." + typeName;
               return true;
             }
           }
       }
-      else if(_g558._g566(name, "Microsoft.VisualBasic.ApplicationServices.") )
+      else if(_g558.Copyright_LorriVik_g566(name, "Microsoft.VisualBasic.ApplicationServices.") )
       {
           foreach (string typeName in _g3190.Keys)
           {
-            if(_g558._g561("Microsoft.VisualBasic.ApplicationServices." + typeName, name) )
+            if(_g558.Copyright_LorriVik_g561("Microsoft.VisualBasic.ApplicationServices." + typeName, name) )
             {
               qualifiedName = "Microsoft.VisualBasic.ApplicationServices." + typeName;
               return true;
             }
           }
       }
-      else if(_g558._g566(name, "Microsoft.VisualBasic.Logging.") )
+      else if(_g558.Copyright_LorriVik_g566(name, "Microsoft.VisualBasic.Logging.") )
       {
           foreach (string typeName in _g3191.Keys)
           {
-            if(_g558._g561("Microsoft.VisualBasic.Logging." + typeName, name) )
+            if(_g558.Copyright_LorriVik_g561("Microsoft.VisualBasic.Logging." + typeName, name) )
             {
               qualifiedName = "Microsoft.VisualBasic.Logging." + typeName;
               return true;
@@ -308,13 +308,13 @@ internal static partial class _g3174
     }
     else
     {
-      if(_g3188.TryGetValue(name, out string value))
+      if(known_microsoftvisualbasic_enums.TryGetValue(name, out string value))
       {
         qualifiedName = "Microsoft.VisualBasic." + name;
         return true;
       }
 
-      if(_g3189.TryGetValue(name, out value))
+      if(known_fileio_enums.TryGetValue(name, out value))
       {
         qualifiedName = "Microsoft.VisualBasic.FileIO." + name;
         return true;

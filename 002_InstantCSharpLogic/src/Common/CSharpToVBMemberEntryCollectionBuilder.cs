@@ -3,9 +3,9 @@
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollectorBase
+internal sealed class _g2820 : MemberResolverBase
 {
-    public static CSharpToVBMemberEntryCollectionBuilder Instance { get; } = new();
+    public static _g2820 _g2018 { get; } = new();
 
     private bool addingPrivateField;
 
@@ -39,7 +39,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     private readonly List<NameReplacement> staticLocalReplacements = [];
 
-    private CSharpToVBMemberEntryCollectionBuilder()
+    private _g2820()
     {
     }
 
@@ -63,7 +63,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         base.Reset();
     }
 
-    public void RemoveTemporaryLocals()
+    public void Copyright_LorriVik_g2831()
     {
         for (int index = 0; index < localVariables.Count; index++)
         {
@@ -90,7 +90,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
     {
         for (int index = 0; index < localVariables.Count; index++)
         {
-            if (IdentifierComparer.EqualsIgnoreCase(localVariables[index].Name, name))
+            if (_g558.Copyright_LorriVik_g561(localVariables[index].Name, name))
             {
                 localVariables.RemoveAt(index);
                 return;
@@ -98,11 +98,11 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public int ConstructorCount
+    public int _g2834
     {
         get
         {
-            TypeData currentType = CurrentType;
+            _g2919 currentType = _g1135;
             if (currentType != null)
             {
                 return currentType.ConstructorCount;
@@ -114,23 +114,23 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public void AddConstructorDeclaration(string line)
     {
-        if (TextSearch.IndexOfCode(line, Keywords.Shared, 0, true) > -1)
+        if (_g1575._g1614(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1)
         {
             hasSharedConstructor = true;
             return;
         }
         constructorCount++;
-        if (TextSearch.IndexOfCode(line, Keywords.Sub + " new()", 0, true) > -1)
+        if (_g1575._g1614(line, _g1687._g1794 + " new()", 0, true) > -1)
         {
             hasParameterlessConstructor = true;
         }
     }
 
-    public bool HasParameterlessConstructor
+    public bool ElvaLin_g2836
     {
         get
         {
-            TypeData currentType = CurrentType;
+            _g2919 currentType = _g1135;
             if (currentType != null)
             {
                 return currentType.HasParameterlessConstructor;
@@ -142,32 +142,32 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public void AddLocalReplacement(string oldName, string newName)
     {
-        localReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName));
+        localReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName));
     }
 
     public void AddParameterReplacement(string oldName, string newName)
     {
-        parameterReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName));
+        parameterReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName));
     }
 
     public void AddStaticLocalReplacement(string oldName, string newName)
     {
-        staticLocalReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName));
+        staticLocalReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName));
     }
 
     public void AddLabelReplacement(string oldName, string newName)
     {
-        labelReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName));
+        labelReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName));
     }
 
     public void AddMemberReplacement(string oldName, string newName, bool isQualified)
     {
-        memberReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName, isQualified));
+        memberReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName, isQualified));
     }
 
     public void AddRangeReplacement(string oldName, string newName, int start, int length, bool isField, bool isProperty, bool isMethod, bool isShared, bool isQualified)
     {
-        rangeReplacements.Add(new NameReplacement(oldName, newName, ConversionState.Instance.CurrentMethodName, start, length, isField, isProperty, isMethod, isShared, isQualified));
+        rangeReplacements.Add(new NameReplacement(oldName, newName, _g2744._g2018.CurrentMethodName, start, length, isField, isProperty, isMethod, isShared, isQualified));
     }
 
     public void ApplyMemberReplacements(ref string line, bool inAttribute)
@@ -186,12 +186,12 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public bool HasLocalReplacement(string oldName, string newName, bool ignoreCase)
+    public bool _g2843(string oldName, string newName, bool ignoreCase)
     {
         return NameReplacer.HasReplacement(localReplacements, oldName, newName, ignoreCase);
     }
 
-    public void ParseParameters(string signature, bool isProperty, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<ParameterData> parameters, out bool hasParamArray)
+    public void ParseParameters(string signature, bool isProperty, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<_g2735> parameters, out bool hasParamArray)
     {
         isParameterizedProperty = false;
         parameterCount = 0;
@@ -208,14 +208,14 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
             return;
         }
         string parameterList;
-        if (TextSearch.StartsWithAt(signature, openIndex, "(Of ", false, true))
+        if (_g1575.Copyright_LorriVik_g1591(signature, openIndex, "(Of ", false, true))
         {
-            int closeIndex = BracketMatcher.FindClosingParen(signature, openIndex);
+            int closeIndex = _g290._g295(signature, openIndex);
             if (closeIndex == -1 || closeIndex == signature.Length - 1)
             {
                 return;
             }
-            if (TextSearch.NextNonSpaceChar(signature, closeIndex + 1) == '(')
+            if (_g1575._g1630(signature, closeIndex + 1) == '(')
             {
                 openIndex = signature.IndexOf('(', closeIndex + 1);
             }
@@ -224,10 +224,10 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 return;
             }
         }
-        parameterList = BracketMatcher.GetParenContents(signature, openIndex);
-        if (parameterList.Length > 0 && TextSearch.ContainsOtherThan(parameterList, ","))
+        parameterList = _g290._g292(signature, openIndex);
+        if (parameterList.Length > 0 && _g1575._g1600(parameterList, ","))
         {
-            List<string> parts = TextSearch.SplitOutsideBrackets(parameterList, ',', false);
+            List<string> parts = _g1575.Copyright_LorriVik_g1611(parameterList, ',', false);
             parameterCount = parts.Count;
             if (isProperty && !PropertySignature.IsDefault(signature))
             {
@@ -237,22 +237,22 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    private List<ParameterData> CreateParameters(List<string> parts, out int requiredParameterCount, out bool hasParamArray)
+    private List<_g2735> CreateParameters(List<string> parts, out int requiredParameterCount, out bool hasParamArray)
     {
         requiredParameterCount = 0;
         hasParamArray = false;
-        List<ParameterData> result = new List<ParameterData>();
+        List<_g2735> result = new List<_g2735>();
         for (int index = 0; index < parts.Count; index++)
         {
             string attributes = "";
-            if (TextSearch.StartsWithAt(parts[index], 0, '<', true))
+            if (_g1575.Copyright_LorriVik_g1591(parts[index], 0, '<', true))
             {
                 string part = parts[index];
                 AttributeHelper.ExtractAttributes(ref part, out attributes);
                 parts[index] = part;
             }
             ParseParameter(parts[index], false, out string modifier, out string name, out string typeName, out string genericArguments, out bool isOptional, out bool isParamArray, out string arrayBounds, attributes, out string vbTypeName);
-            TypeReference typeReference = new TypeReference(typeName, arrayBounds);
+            _g492 typeReference = new _g492(typeName, arrayBounds);
             if (isParamArray)
             {
                 hasParamArray = true;
@@ -273,7 +273,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 int equalsIndex = parts[index].IndexOf('=');
                 defaultValue = parts[index].Substring(equalsIndex + 1).Trim();
             }
-            ParameterData parameter = new ParameterData(name, isByRef, isOut, defaultValue, typeName, genericArguments, arrayBounds, typeReference, isParamArray);
+            _g2735 parameter = new _g2735(name, isByRef, isOut, defaultValue, typeName, genericArguments, arrayBounds, typeReference, isParamArray);
             if (!isOptional && !isParamArray)
             {
                 requiredParameterCount = requiredParameterCount + 1;
@@ -288,16 +288,16 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         arrayBounds = "";
         genericArguments = "";
         text = text.Trim();
-        bool isTuple = text.IndexOf('(') > -1 && TextSearch.IndexOfCode(text, Keywords.As + " (", 0, true) > -1;
+        bool isTuple = text.IndexOf('(') > -1 && _g1575._g1614(text, _g1687._g1690 + " (", 0, true) > -1;
         if (!isTuple)
         {
-            ArrayBoundsHelper.ExtractArrayBounds(ref text, out arrayBounds, true, -1, -1);
+            _g2169.Copyright_LorriVik_g2171(ref text, out arrayBounds, true, -1, -1);
         }
         List<string> words;
-        if (TextSearch.IndexOfWord(text, Keywords.Optional + " ", 0, true) > -1)
+        if (_g1575._g1617(text, _g1687._g1774 + " ", 0, true) > -1)
         {
             isOptional = true;
-            text = TextSearch.ReplaceWord(text, Keywords.Optional + " ", "", false, true);
+            text = _g1575._g1608(text, _g1687._g1774 + " ", "", false, true);
             int equalsIndex = text.IndexOf('=');
             if (equalsIndex > 0)
             {
@@ -308,29 +308,29 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             isOptional = false;
         }
-        if (TextSearch.IndexOfWord(text, Keywords.ParamArray, 0, true) > -1)
+        if (_g1575._g1617(text, _g1687._g1778, 0, true) > -1)
         {
             isParamArray = true;
-            text = TextSearch.ReplaceWord(text, Keywords.ParamArray + " ", "", false, true);
+            text = _g1575._g1608(text, _g1687._g1778 + " ", "", false, true);
         }
         else
         {
             isParamArray = false;
         }
-        if (!withoutPassingModifier && !TextSearch.StartsWithAt(text, 0, Keywords.ByRef, false, true) && !TextSearch.StartsWithAt(text, 0, Keywords.ByVal, false, true))
+        if (!withoutPassingModifier && !_g1575.Copyright_LorriVik_g1591(text, 0, _g1687.Copyright_LorriVik_g421, false, true) && !_g1575.Copyright_LorriVik_g1591(text, 0, _g1687.Copyright_LorriVik_g1691, false, true))
         {
-            text = Keywords.ByVal + " " + text;
+            text = _g1687.Copyright_LorriVik_g1691 + " " + text;
         }
         if (!isTuple)
         {
-            GenericArgumentsHelper.ExtractGenericArguments(ref text, out genericArguments, "");
+            _g2003.ElvaLin_g2011(ref text, out genericArguments, "");
         }
-        words = TextSearch.SplitOutsideBrackets(text, ' ', false);
+        words = _g1575.Copyright_LorriVik_g1611(text, ' ', false);
         if (attributes.Length > 0 && AttributeHelper.HasOutAttribute(attributes))
         {
             modifier = "out";
         }
-        else if (words[0].Trim() == Keywords.ByRef)
+        else if (words[0].Trim() == _g1687.Copyright_LorriVik_g421)
         {
             modifier = "ref";
         }
@@ -342,21 +342,21 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             name = words[1].Trim();
             vbTypeName = words[3].Trim();
-            typeName = TypeConverter.ConvertType(vbTypeName);
+            typeName = _g1989.Copyright_LorriVik_g2001(vbTypeName);
             return;
         }
         if (words.Count == 3 && withoutPassingModifier)
         {
             name = words[0].Trim();
             vbTypeName = words[2].Trim();
-            typeName = TypeConverter.ConvertType(vbTypeName);
+            typeName = _g1989.Copyright_LorriVik_g2001(vbTypeName);
             return;
         }
         if (words.Count == 1 && withoutPassingModifier)
         {
             name = "";
             vbTypeName = words[0].Trim();
-            typeName = TypeConverter.ConvertType(vbTypeName);
+            typeName = _g1989.Copyright_LorriVik_g2001(vbTypeName);
             return;
         }
         name = words[1].Trim();
@@ -364,16 +364,16 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         vbTypeName = "Object";
     }
 
-    public void FixTypeNameCasing(ref string line)
+    public void _g2847(ref string line)
     {
         foreach (string typeName in typesByName.Keys)
         {
             if (typeName.Length != 0)
             {
                 int index = -1;
-                while ((index = TextSearch.IndexOfCode(line, typeName, index + 1, false)) > -1)
+                while ((index = _g1575._g1614(line, typeName, index + 1, false)) > -1)
                 {
-                    if (AppCore.CancelRequested)
+                    if (AppCore._g43)
                     {
                         return;
                     }
@@ -382,22 +382,22 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                     {
                         string qualifiedName;
                         int start;
-                        if (IdentifierReader.IsQualified(line, index))
+                        if ((index > 0 && line[index - 1] == '.'))
                         {
                             string qualifier = ExpressionAnalyzer.GetQualifier(line, index);
                             qualifiedName = qualifier + "." + typeName;
-                            start = IdentifierComparer.GetQualifierStart(line, qualifier, index);
+                            start = index - qualifier.Length - 1;
                         }
                         else
                         {
                             qualifiedName = typeName;
                             start = index;
                         }
-                        foreach (TypeData type in typesByName[typeName])
+                        foreach (_g2919 type in typesByName[typeName])
                         {
-                            if (NameResolver.NamesMatch(qualifiedName, type.FullName) && !NameResolver.IsLocallyDeclared(line, start, typeName, false))
+                            if (_g1442._g1545(qualifiedName, type.FullName) && !_g1155(typeName))
                             {
-                                line = IdentifierComparer.ReplaceAt(line, index, typeName.Length, typeName);
+                                line = _g558._g563(line, index, typeName.Length, typeName);
                             }
                         }
                     }
@@ -410,7 +410,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
     {
         for (int index = 0; index < localVariables.Count; index++)
         {
-            if (!localVariables[index].IsOutOfScope && IdentifierComparer.EqualsIgnoreCase(name, localVariables[index].Name))
+            if (!localVariables[index].IsOutOfScope && _g558.Copyright_LorriVik_g561(name, localVariables[index].Name))
             {
                 return true;
             }
@@ -420,24 +420,24 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public IReadOnlyList<string> GetCurrentFieldNames()
     {
-        return GetFieldNames(ConversionState.Instance.CurrentTypeFullName);
+        return GetFieldNames(_g2744._g2018._g1085);
     }
 
     public IReadOnlyList<string> GetCurrentMethodNames()
     {
-        return GetMethodNames(ConversionState.Instance.CurrentTypeFullName);
+        return GetMethodNames(_g2744._g2018._g1085);
     }
 
-    public IReadOnlyList<MethodData> GetCurrentMethods()
+    public IReadOnlyList<_g2900> GetCurrentMethods()
     {
-        return GetMethods(ConversionState.Instance.CurrentTypeFullName);
+        return GetMethods(_g2744._g2018._g1085);
     }
 
     public void InheritEvents(string baseTypeName, string namespaceName, string outerTypeName, string typeName)
     {
         if (eventsByType.TryGetValue(baseTypeName, out List<EventData> baseEvents))
         {
-            string currentType = ConversionState.Instance.CurrentTypeFullName;
+            string currentType = _g2744._g2018._g1085;
             foreach (EventData baseEvent in baseEvents)
             {
                 if (!baseEvent.IsPrivate)
@@ -457,8 +457,8 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
     public void AddDelegateSignature(string signature, string name)
     {
         int openIndex = signature.IndexOf('(');
-        int closeIndex = BracketMatcher.FindClosingParen(signature, openIndex);
-        ParseParameters(signature, true, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<ParameterData> parameters, out bool hasParamArray);
+        int closeIndex = _g290._g295(signature, openIndex);
+        ParseParameters(signature, true, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<_g2735> parameters, out bool hasParamArray);
         string returnType;
         if (closeIndex == signature.Length - 1)
         {
@@ -466,11 +466,11 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         else
         {
-            int asIndex = TextSearch.IndexOfWord(signature, Keywords.As, closeIndex + 1, true);
+            int asIndex = _g1575._g1617(signature, _g1687._g1690, closeIndex + 1, true);
             if (asIndex > -1)
             {
-                string rest = signature.Substring(asIndex + Keywords.As.Length).Trim();
-                int implementsIndex = TextSearch.IndexOfWord(rest, Keywords.Implements, 0, true);
+                string rest = signature.Substring(asIndex + _g1687._g1690.Length).Trim();
+                int implementsIndex = _g1575._g1617(rest, _g1687.Copyright_LorriVik_g1751, 0, true);
                 if (implementsIndex > -1)
                 {
                     returnType = rest.Substring(0, implementsIndex).Trim();
@@ -488,17 +488,17 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         AddDelegateType(parameterCount, requiredParameterCount, name, returnType, hasParamArray, parameters);
     }
 
-    public void ConvertMethodCalls(ref string line, LineContext context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
+    public void _g2854(ref string line, Copyright_LorriVik_g2281 context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
     {
         if (methodsByType.Count == 0)
         {
             return;
         }
-        if (methodsByType.TryGetValue(ConversionState.Instance.CurrentTypeFullName, out List<MethodData> methods))
+        if (methodsByType.TryGetValue(_g2744._g2018._g1085, out List<_g2900> methods))
         {
-            foreach (MethodData method in methods)
+            foreach (_g2900 method in methods)
             {
-                if (!method.Header.IsEvent && IdentifierComparer.IndexOfIdentifier(line, method.Header.Name) != -1)
+                if (!method.Header.IsEvent && _g1575._g1617(line, method.Header.Name, 0, false) != -1)
                 {
                     method.ConvertCalls(ref line, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
                 }
@@ -506,20 +506,20 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ConvertOuterTypeMethodCalls(ref string line, LineContext context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
+    public void ConvertOuterTypeMethodCalls(ref string line, Copyright_LorriVik_g2281 context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
     {
         if (methodsByType.Count == 0)
         {
             return;
         }
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
-        if (currentType.IndexOf('.') > -1 && ConversionState.Instance.CurrentNestedTypeName.IndexOf('.') > -1)
+        string currentType = _g2744._g2018._g1085;
+        if (currentType.IndexOf('.') > -1 && _g2744._g2018.CurrentNestedTypeName.IndexOf('.') > -1)
         {
             int lastDot = currentType.LastIndexOf('.');
             string outerTypeName = currentType.Substring(0, lastDot);
-            if (methodsByType.TryGetValue(outerTypeName, out List<MethodData> methods))
+            if (methodsByType.TryGetValue(outerTypeName, out List<_g2900> methods))
             {
-                foreach (MethodData method in methods)
+                foreach (_g2900 method in methods)
                 {
                     method.ConvertOuterTypeCalls(ref line, outerTypeName, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
                 }
@@ -527,15 +527,15 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ConvertConstructorCalls(ref string line, LineContext context, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
+    public void Copyright_LorriVik_g2856(ref string line, Copyright_LorriVik_g2281 context, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
     {
         if (constructorsByType.Count == 0)
         {
             return;
         }
-        if (line.IndexOf('(') > -1 && constructorsByType.TryGetValue(ConversionState.Instance.CurrentTypeFullName, out List<ConstructorData> ownConstructors))
+        if (line.IndexOf('(') > -1 && constructorsByType.TryGetValue(_g2744._g2018._g1085, out List<ConstructorData> ownConstructors))
         {
-            int thisIndex = TextSearch.IndexOfWord(line, "this(", 0, true);
+            int thisIndex = _g1575._g1617(line, "this(", 0, true);
             if (thisIndex > -1)
             {
                 foreach (ConstructorData constructor in ownConstructors)
@@ -547,14 +547,14 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 }
             }
         }
-        if (line.IndexOf('(') > -1 && constructorsByType.TryGetValue(ConversionState.Instance.BaseTypeName, out List<ConstructorData> baseConstructors))
+        if (line.IndexOf('(') > -1 && constructorsByType.TryGetValue(_g2744._g2018._g535, out List<ConstructorData> baseConstructors))
         {
-            int baseIndex = TextSearch.IndexOfWord(line, "base(", 0, true);
+            int baseIndex = _g1575._g1617(line, "base(", 0, true);
             if (baseIndex > -1)
             {
                 foreach (ConstructorData constructor in baseConstructors)
                 {
-                    if (constructor.ConvertBaseCall(ref line, baseIndex, context, output, ConversionState.Instance.BaseTypeName, extraLines, lineNumber, inQuery, ref changed, inAttribute))
+                    if (constructor.ConvertBaseCall(ref line, baseIndex, context, output, _g2744._g2018._g535, extraLines, lineNumber, inQuery, ref changed, inAttribute))
                     {
                         break;
                     }
@@ -562,36 +562,36 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
             }
         }
         int newIndex = -1;
-        while ((newIndex = TextSearch.IndexOfWord(line, "new", newIndex + 1, true)) > -1)
+        while ((newIndex = _g1575._g1617(line, "new", newIndex + 1, true)) > -1)
         {
-            if (AppCore.CancelRequested)
+            if (AppCore._g43)
             {
                 return;
             }
             int afterNew = newIndex + "new".Length;
-            string createdType = IdentifierReader.GetTypeNameAfter(line, afterNew);
+            string createdType = _g798._g808(line, afterNew);
             if (createdType.Length > 0)
             {
                 string simpleName = null;
                 foreach (string typeKey in constructorsByType.Keys)
                 {
-                    if (IdentifierComparer.MatchesTypeName(typeKey, createdType))
+                    if (_g1442._g1545(createdType, typeKey))
                     {
                         bool? typeMatches = null;
                         bool converted = false;
                         foreach (ConstructorData constructor in constructorsByType[typeKey])
                         {
-                            if (!constructor.IsPrivate || typeKey == ConversionState.Instance.CurrentTypeFullName)
+                            if (!constructor.IsPrivate || typeKey == _g2744._g2018._g1085)
                             {
                                 if (simpleName == null)
                                 {
-                                    simpleName = ExpressionReader.GetSimpleName(createdType);
+                                    simpleName = _g1208._g1258(createdType);
                                 }
-                                if (IdentifierComparer.EqualsIgnoreCase(simpleName, constructor.Header.Name))
+                                if (_g558.Copyright_LorriVik_g561(simpleName, constructor.Header.Name))
                                 {
                                     if (!typeMatches.HasValue)
                                     {
-                                        typeMatches = NameResolver.NamesMatch(createdType, typeKey);
+                                        typeMatches = _g1442._g1545(createdType, typeKey);
                                     }
                                     if (!typeMatches.Value)
                                     {
@@ -615,30 +615,30 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ConvertQualifiedMethodCalls(ref string line, LineContext context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
+    public void _g2857(ref string line, Copyright_LorriVik_g2281 context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
     {
         int dotIndex = -1;
-        while ((dotIndex = TextSearch.IndexOfCode(line, '.', dotIndex + 1)) > -1)
+        while ((dotIndex = _g1575._g1614(line, '.', dotIndex + 1)) > -1)
         {
-            if (AppCore.CancelRequested)
+            if (AppCore._g43)
             {
                 return;
             }
             int memberIndex = dotIndex + 1;
-            string memberName = IdentifierReader.GetIdentifierAt(line, memberIndex);
+            string memberName = _g798._g807(line, memberIndex);
             if (memberName.Length != 0)
             {
-                string qualifier = ExpressionReader.GetExpressionBefore(line, dotIndex, ExpressionReadOptions.None);
+                string qualifier = _g1208._g1272(line, dotIndex, ElvaLin_g1206.None);
                 if (qualifier.Length != 0)
                 {
                     ExpressionType qualifierType = ExpressionAnalyzer.GetExpressionType(qualifier, out bool isTypeReference, true);
-                    if (qualifierType != null && qualifierType.TypeName != ConversionState.Instance.CurrentTypeFullName && methodsByType.TryGetValue(qualifierType.TypeName, out List<MethodData> methods))
+                    if (qualifierType != null && qualifierType.TypeName != _g2744._g2018._g1085 && methodsByType.TryGetValue(qualifierType.TypeName, out List<_g2900> methods))
                     {
-                        foreach (MethodData method in methods)
+                        foreach (_g2900 method in methods)
                         {
                             if (!isTypeReference || method.Header.IsShared)
                             {
-                                if (IdentifierComparer.EqualsIgnoreCase(method.Header.Name, memberName) && method.ConvertQualifiedCall(ref line, ref memberIndex, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute))
+                                if (_g558.Copyright_LorriVik_g561(method.Header.Name, memberName) && method.ConvertQualifiedCall(ref line, ref memberIndex, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute))
                                 {
                                     dotIndex = memberIndex;
                                     break;
@@ -651,9 +651,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void AddImplementsClause(string name, bool isExplicit, SourceLocation location)
+    public void AddImplementsClause(string name, bool isExplicit, _g492 location)
     {
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         if (isExplicit)
         {
             explicitImplementsClauses.TryAdd(currentType, new List<ClauseEntry>());
@@ -664,21 +664,21 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         implementsClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddHandlesClause(string name, SourceLocation location)
+    public void AddHandlesClause(string name, _g492 location)
     {
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         handlesClauses.TryAdd(currentType, new List<ClauseEntry>());
         handlesClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddInheritsClause(string name, SourceLocation location)
+    public void AddInheritsClause(string name, _g492 location)
     {
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         inheritsClauses.TryAdd(currentType, new List<ClauseEntry>());
         inheritsClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public List<ClauseEntry> GetImplementsClauses(string typeName)
+    public List<ClauseEntry> Copyright_LorriVik_g2861(string typeName)
     {
         if (implementsClauses.ContainsKey(typeName))
         {
@@ -696,7 +696,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return new List<ClauseEntry>();
     }
 
-    public IReadOnlyList<ClauseEntry> GetInheritsClauses(string typeName)
+    public IReadOnlyList<ClauseEntry> _g2863(string typeName)
     {
         if (inheritsClauses.ContainsKey(typeName))
         {
@@ -705,7 +705,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return new List<ClauseEntry>();
     }
 
-    public List<ClauseEntry> GetExplicitImplementsClauses(string typeName)
+    public List<ClauseEntry> _g2864(string typeName)
     {
         if (explicitImplementsClauses.ContainsKey(typeName))
         {
@@ -716,32 +716,32 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public void AddMethodFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        MethodData method = MethodData.FromDeclaration(declaration, typeName, isShared);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        _g2900 method = _g2900.FromDeclaration(declaration, typeName, isShared);
+        string currentType = _g2744._g2018._g1085;
         if (!methodsByType.ContainsKey(currentType))
         {
-            methodsByType.TryAdd(currentType, new List<MethodData>());
+            methodsByType.TryAdd(currentType, new List<_g2900>());
         }
         else
         {
-            MethodData.MarkOverloads(methodsByType[currentType], method);
+            _g2900.MarkOverloads(methodsByType[currentType], method);
         }
         methodsByType[currentType].Add(method);
         if (declaration.IsImported)
         {
-            TypeData type = CurrentType;
+            _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddMethodMember(declaration.Name, declaration.Header.IsProperty, declaration.Header.HasGetter, declaration.Header.HasSetter, declaration.Header.IsProperty && declaration.TypeRef.ArrayBounds.Length > 0, CodeOrigin.CustomAssemblyCode, false, declaration.Header.IsDefault);
+                type.AddMethodMember(declaration.Name, declaration.Header.IsProperty, declaration.Header.HasGetter, declaration.Header.HasSetter, declaration.Header.IsProperty && declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false, declaration.Header.IsDefault);
             }
         }
     }
 
     public void AddAccessorFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        MethodData accessor = MethodData.FromAccessorDeclaration(declaration, typeName, isShared);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
-        if (methodsByType.TryGetValue(currentType, out List<MethodData> methods))
+        _g2900 accessor = _g2900.FromAccessorDeclaration(declaration, typeName, isShared);
+        string currentType = _g2744._g2018._g1085;
+        if (methodsByType.TryGetValue(currentType, out List<_g2900> methods))
         {
             methods.Add(accessor);
         }
@@ -751,19 +751,19 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         if (declaration.IsImported)
         {
-            TypeData type = CurrentType;
+            _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddAccessorMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, CodeOrigin.CustomAssemblyCode, false);
+                type.AddAccessorMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false);
             }
         }
     }
 
     public void AddFieldFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        VariableData field = VariableData.FromDeclaration(declaration, typeName, isShared);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
-        if (fieldsByType.TryGetValue(currentType, out List<VariableData> fields))
+        _g2957 field = _g2957.FromDeclaration(declaration, typeName, isShared);
+        string currentType = _g2744._g2018._g1085;
+        if (fieldsByType.TryGetValue(currentType, out List<_g2957> fields))
         {
             fields.Add(field);
         }
@@ -773,10 +773,10 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         if (declaration.IsImported)
         {
-            TypeData type = CurrentType;
+            _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddFieldMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, CodeOrigin.CustomAssemblyCode, false);
+                type.AddFieldMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false);
             }
         }
     }
@@ -784,7 +784,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
     public void AddEventFromDeclaration(EventDeclaration declaration, string typeName)
     {
         EventData eventData = EventData.FromDeclaration(declaration, typeName);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         if (eventsByType.TryGetValue(currentType, out List<EventData> events))
         {
             events.Add(eventData);
@@ -795,27 +795,27 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public bool IsConstant(string name)
     {
-        VariableData variable = FindVariable(name);
+        _g2957 variable = FindVariable(name);
         return variable != null && variable.IsConstant;
     }
 
     public bool IsUnassignedReadOnlyField(string name)
     {
-        return TryFindField(name, out VariableData field) && (field.IsReadOnly && field.Assignments.Count == 0);
+        return TryFindField(name, out _g2957 field) && (field.IsReadOnly && field.Assignments.Count == 0);
     }
 
-    public bool IsCurrentTypeModule
+    public bool Copyright_LorriVik_g2871
     {
         get
         {
-            TypeData currentType = CurrentType;
+            _g2919 currentType = _g1135;
             return currentType != null && currentType.IsModule;
         }
     }
 
     public bool CurrentTypeHasMember(string name)
     {
-        TypeData currentType = CurrentType;
+        _g2919 currentType = _g1135;
         return currentType != null && currentType.HasMember(name);
     }
 
@@ -824,7 +824,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         addingPrivateField = true;
         try
         {
-            AddField(name, enclosingTypeName, "private", typeName, "", "", false, false, false, false, false, false);
+            _g2874(name, enclosingTypeName, "private", typeName, "", "", false, false, false, false, false, false);
         }
         finally
         {
@@ -832,7 +832,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public VariableData AddLocalVariable(string name, int scopeDepth, string typeName, string arrayBounds, string genericArguments, bool isStatic, bool isConstant, bool isLoopVariable, bool isTemporary)
+    public _g2957 _g2873(string name, int scopeDepth, string typeName, string arrayBounds, string genericArguments, bool isStatic, bool isConstant, bool isLoopVariable, bool isTemporary)
     {
         if (name.Length == 0)
         {
@@ -840,8 +840,8 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         string alternateName = "";
         NameConflict conflict = NameConflict.None;
-        VariableData local = new VariableData(name, false, "", "", false, typeName, arrayBounds, genericArguments, false, false, isStatic, false, false, isConstant, false, isLoopVariable, false, alternateName, conflict, isTemporary, scopeDepth);
-        if (IsLocalVariable(name))
+        _g2957 local = new _g2957(name, false, "", "", false, typeName, arrayBounds, genericArguments, false, false, isStatic, false, false, isConstant, false, isLoopVariable, false, alternateName, conflict, isTemporary, scopeDepth);
+        if (_g1155(name))
         {
             RemoveLocal(name);
         }
@@ -849,7 +849,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return local;
     }
 
-    public VariableData AddField(string name, string enclosingTypeName, string accessModifier, string typeName, string arrayBounds, string genericArguments, bool isReadOnly, bool isShared, bool isWithEvents, bool isConstant, bool hasInitializer, bool isShadowing)
+    public _g2957 _g2874(string name, string enclosingTypeName, string accessModifier, string typeName, string arrayBounds, string genericArguments, bool isReadOnly, bool isShared, bool isWithEvents, bool isConstant, bool hasInitializer, bool isShadowing)
     {
         if (name.Length == 0)
         {
@@ -866,7 +866,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             alternateName = Options.NameGenerator.CreateAlternateName(name, RenameOptions.None);
         }
-        VariableData field = new VariableData(name, true, enclosingTypeName, ConversionState.Instance.CurrentTypeFullName, isPrivate, typeName, arrayBounds, genericArguments, isReadOnly, isShared, false, isShadowing, isWithEvents, isConstant, hasInitializer, false, false, alternateName, conflict, false, 0);
+        _g2957 field = new _g2957(name, true, enclosingTypeName, _g2744._g2018._g1085, isPrivate, typeName, arrayBounds, genericArguments, isReadOnly, isShared, false, isShadowing, isWithEvents, isConstant, hasInitializer, false, false, alternateName, conflict, false, 0);
         string typeKey;
         if (addingPrivateField)
         {
@@ -874,9 +874,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         else
         {
-            typeKey = ConversionState.Instance.CurrentTypeFullName;
+            typeKey = _g2744._g2018._g1085;
         }
-        if (fieldsByType.TryGetValue(typeKey, out List<VariableData> fields))
+        if (fieldsByType.TryGetValue(typeKey, out List<_g2957> fields))
         {
             fields.Add(field);
         }
@@ -893,13 +893,13 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             return;
         }
-        TypeData enumType = FindType(enumFullName, 0);
+        _g2919 enumType = _g1137(enumFullName, 0);
         if (enumType != null)
         {
-            enumType.AddFieldMember(name, false, CodeOrigin.UserCode, false);
+            enumType.AddFieldMember(name, false, _g332.UserCode, false);
         }
-        VariableData member = new VariableData(name, true, enumName, enumFullName, false, enumFullName, "", "", false, true, false, false, false, true, false, false, false, "", NameConflict.None, false, 0);
-        if (fieldsByType.TryGetValue(enumFullName, out List<VariableData> members))
+        _g2957 member = new _g2957(name, true, enumName, enumFullName, false, enumFullName, "", "", false, true, false, false, false, true, false, false, false, "", NameConflict.None, false, 0);
+        if (fieldsByType.TryGetValue(enumFullName, out List<_g2957> members))
         {
             members.Add(member);
             return;
@@ -907,7 +907,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         fieldsByType.TryAdd(enumFullName, [member]);
     }
 
-    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, SourceLocation location, bool isAsync)
+    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, _g492 location, bool isAsync)
     {
         if (name.Length == 0)
         {
@@ -915,34 +915,34 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         if (hasPropertyInitializer && !isShared && name.Length > 0)
         {
-            int equalsIndex = TextSearch.IndexOfCode(signature, '=', 0);
+            int equalsIndex = _g1575._g1614(signature, '=', 0);
             if (equalsIndex == -1)
             {
-                int asNewIndex = TextSearch.IndexOfWord(signature, "As new", 0, true);
+                int asNewIndex = _g1575._g1617(signature, "As new", 0, true);
                 if (asNewIndex > -1)
                 {
                     string newType = signature.Substring(asNewIndex + "As new".Length);
                     signature = signature.Substring(0, asNewIndex).TrimEnd() + " As " + newType + " = new " + newType;
-                    equalsIndex = TextSearch.IndexOfCode(signature, '=', 0);
+                    equalsIndex = _g1575._g1614(signature, '=', 0);
                 }
             }
             if (equalsIndex > -1 && InitializerHelper.TryExtractInitializer(ref signature, true, false, null, -1, out string initializer))
             {
-                TypeData currentType = CurrentType;
+                _g2919 currentType = _g1135;
                 if (currentType != null)
                 {
                     currentType.AddInitializer(name + " = " + initializer, location);
                 }
             }
         }
-        bool isPrivate = accessModifier == Keywords.Private;
-        bool isProtected = !isPrivate && accessModifier == Keywords.Protected;
+        bool isPrivate = accessModifier == _g1687._g1780;
+        bool isProtected = !isPrivate && accessModifier == _g1687.Copyright_LorriVik_g256;
         bool isProperty = PropertySignature.IsProperty(signature);
         bool isDefaultProperty = isProperty && PropertySignature.IsDefault(signature);
         bool isFunction = !isProperty && PropertySignature.IsFunction(signature);
-        bool isOverridable = !isPrivate && !isShared && TextSearch.IndexOfWord(signature, Keywords.Overridable, 0, true) > -1;
-        bool isOverride = !isPrivate && !isShared && !isOverridable && TextSearch.IndexOfWord(signature, Keywords.Overrides, 0, true) > -1;
-        bool isAbstract = !isPrivate && !isShared && !isOverridable && !isOverride && TextSearch.IndexOfWord(signature, Keywords.MustOverride, 0, true) > -1;
+        bool isOverridable = !isPrivate && !isShared && _g1575._g1617(signature, _g1687._g1776, 0, true) > -1;
+        bool isOverride = !isPrivate && !isShared && !isOverridable && _g1575._g1617(signature, _g1687._g1777, 0, true) > -1;
+        bool isAbstract = !isPrivate && !isShared && !isOverridable && !isOverride && _g1575._g1617(signature, _g1687._g1765, 0, true) > -1;
         string alternateName = "";
         NameConflict conflict = NameConflict.None;
         if (name == typeName)
@@ -957,8 +957,8 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         bool hasSetter;
         if (isProperty)
         {
-            hasGetter = TextSearch.IndexOfWord(signature, Keywords.WriteOnly, 0, true) == -1;
-            hasSetter = TextSearch.IndexOfWord(signature, Keywords.ReadOnly, 0, true) == -1;
+            hasGetter = _g1575._g1617(signature, _g1687._g1806, 0, true) == -1;
+            hasSetter = _g1575._g1617(signature, _g1687._g1783, 0, true) == -1;
         }
         else
         {
@@ -981,12 +981,12 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
             }
             else
             {
-                ArrayBoundsHelper.ExtractArrayBounds(ref vbReturnType, out arrayBounds, true, -1, -1);
+                _g2169.Copyright_LorriVik_g2171(ref vbReturnType, out arrayBounds, true, -1, -1);
                 if (!isInvalid && vbReturnType.EndsWith(')'))
                 {
-                    GenericArgumentsHelper.ExtractGenericArguments(ref vbReturnType, out genericArguments, "");
+                    _g2003.ElvaLin_g2011(ref vbReturnType, out genericArguments, "");
                 }
-                returnType = TypeConverter.ConvertType(vbReturnType);
+                returnType = _g1989.Copyright_LorriVik_g2001(vbReturnType);
             }
         }
         else
@@ -996,8 +996,8 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         bool isParameterizedProperty = false;
         int parameterCount = 0;
         int requiredParameterCount = 0;
-        List<ParameterData> parameters = null;
-        List<ParameterData> allParameters = null;
+        List<_g2735> parameters = null;
+        List<_g2735> allParameters = null;
         string extendedTypeName = "";
         string extendedArrayBounds = "";
         string extendedGenericArguments = "";
@@ -1013,12 +1013,12 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 }
                 else
                 {
-                    allParameters = new List<ParameterData>(parameters);
+                    allParameters = new List<_g2735>(parameters);
                 }
-                typeName = parameters[0].TypeName;
-                extendedTypeName = parameters[0].TypeName;
-                extendedArrayBounds = parameters[0].ArrayBounds;
-                extendedGenericArguments = parameters[0].GenericArguments;
+                typeName = parameters[0]._g339;
+                extendedTypeName = parameters[0]._g339;
+                extendedArrayBounds = parameters[0]._g360;
+                extendedGenericArguments = parameters[0].Copyright_LorriVik_g2496;
                 parameters.RemoveAt(0);
                 parameterCount--;
                 requiredParameterCount--;
@@ -1032,13 +1032,13 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         else if (typeName.Length > 0)
         {
-            ownerTypeName = ConversionState.Instance.CurrentTypeFullName;
+            ownerTypeName = _g2744._g2018._g1085;
         }
         else
         {
             ownerTypeName = "";
         }
-        MethodData method = new MethodData(name, typeName, ownerTypeName, returnType, arrayBounds, genericArguments, isPrivate, isProtected, isProperty, isFunction, isShared, alternateName, conflict, isOverloads, hasGetter, hasSetter, isParameterizedProperty, isDefaultProperty, hasDefaultInitializer, parameterCount, requiredParameterCount, parameters, hasParamArray, false, isOverride, isAbstract, false, isAsync);
+        _g2900 method = new _g2900(name, typeName, ownerTypeName, returnType, arrayBounds, genericArguments, isPrivate, isProtected, isProperty, isFunction, isShared, alternateName, conflict, isOverloads, hasGetter, hasSetter, isParameterizedProperty, isDefaultProperty, hasDefaultInitializer, parameterCount, requiredParameterCount, parameters, hasParamArray, false, isOverride, isAbstract, false, isAsync);
         string typeKey;
         if (registerUnderTypeName)
         {
@@ -1046,24 +1046,24 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         else
         {
-            typeKey = ConversionState.Instance.CurrentTypeFullName;
+            typeKey = _g2744._g2018._g1085;
         }
         if (isExtension)
         {
             method.SetExtendedType(extendedTypeName, extendedArrayBounds, extendedGenericArguments);
-            MethodData staticMethod = new MethodData(name, ConversionState.Instance.GetCurrentTypeName(), typeKey, returnType, arrayBounds, genericArguments, isPrivate, isProtected, isProperty, isFunction, isShared, alternateName, conflict, isOverloads, hasGetter, hasSetter, isParameterizedProperty, isDefaultProperty, hasDefaultInitializer, parameterCount + 1, requiredParameterCount + 1, allParameters, hasParamArray, false, isOverride, isAbstract, false, isAsync);
+            _g2900 staticMethod = new _g2900(name, _g2744._g2018.Copyright_LorriVik_g1076(), typeKey, returnType, arrayBounds, genericArguments, isPrivate, isProtected, isProperty, isFunction, isShared, alternateName, conflict, isOverloads, hasGetter, hasSetter, isParameterizedProperty, isDefaultProperty, hasDefaultInitializer, parameterCount + 1, requiredParameterCount + 1, allParameters, hasParamArray, false, isOverride, isAbstract, false, isAsync);
             OverloadRegistry.Register(staticMethod, methodsByType, "");
-            methodsByType.TryAdd(typeKey, new List<MethodData>());
+            methodsByType.TryAdd(typeKey, new List<_g2900>());
             methodsByType[typeKey].Add(staticMethod);
             OverloadRegistry.Register(method, methodsByType, extendedTypeName);
-            methodsByType.TryAdd(extendedTypeName, new List<MethodData>());
+            methodsByType.TryAdd(extendedTypeName, new List<_g2900>());
             methodsByType[extendedTypeName].Add(method);
             return;
         }
         OverloadRegistry.Register(method, methodsByType, "");
-        if (methodsByType.TryGetValue(typeKey, out List<MethodData> methods))
+        if (methodsByType.TryGetValue(typeKey, out List<_g2900> methods))
         {
-            MethodData.MarkOverloads(methodsByType[typeKey], method);
+            _g2900.MarkOverloads(methodsByType[typeKey], method);
             methods.Add(method);
             return;
         }
@@ -1076,9 +1076,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             return;
         }
-        bool isPrivate = accessModifier == Keywords.Private;
-        ParseParameters(signature, false, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<ParameterData> parameters, out bool hasParamArray);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        bool isPrivate = accessModifier == _g1687._g1780;
+        ParseParameters(signature, false, out bool isParameterizedProperty, out int parameterCount, out int requiredParameterCount, out List<_g2735> parameters, out bool hasParamArray);
+        string currentType = _g2744._g2018._g1085;
         ConstructorData constructor = new ConstructorData(name, currentType, isPrivate, parameterCount, requiredParameterCount, parameters, hasParamArray);
         OverloadRegistry.RegisterConstructor(constructor, constructorsByType);
         if (constructorsByType.TryGetValue(currentType, out List<ConstructorData> constructors))
@@ -1109,17 +1109,17 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return true;
     }
 
-    public void ConvertFieldReferences(ref string line, LineContext context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
+    public void _g2879(ref string line, Copyright_LorriVik_g2281 context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
     {
         if (fieldsByType.Count == 0)
         {
             return;
         }
-        if (fieldsByType.TryGetValue(ConversionState.Instance.CurrentTypeFullName, out List<VariableData> fields))
+        if (fieldsByType.TryGetValue(_g2744._g2018._g1085, out List<_g2957> fields))
         {
-            foreach (VariableData field in fields)
+            foreach (_g2957 field in fields)
             {
-                if (IdentifierComparer.IndexOfIdentifier(line, field.Name) != -1)
+                if (_g1575._g1617(line, field.Name, 0, false) != -1)
                 {
                     field.ConvertReferences(ref line, context, indent, output, extraLines, lineNumber, inQuery);
                 }
@@ -1127,20 +1127,20 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ConvertOuterTypeFieldReferences(ref string line, LineContext context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
+    public void _g2880(ref string line, Copyright_LorriVik_g2281 context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
     {
         if (fieldsByType.Count == 0)
         {
             return;
         }
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
-        if (currentType.IndexOf('.') > -1 && ConversionState.Instance.CurrentNestedTypeName.IndexOf('.') > -1)
+        string currentType = _g2744._g2018._g1085;
+        if (currentType.IndexOf('.') > -1 && _g2744._g2018.CurrentNestedTypeName.IndexOf('.') > -1)
         {
             int lastDot = currentType.LastIndexOf('.');
             string outerTypeName = currentType.Substring(0, lastDot);
-            if (fieldsByType.TryGetValue(outerTypeName, out List<VariableData> fields))
+            if (fieldsByType.TryGetValue(outerTypeName, out List<_g2957> fields))
             {
-                foreach (VariableData field in fields)
+                foreach (_g2957 field in fields)
                 {
                     field.ConvertOuterTypeReferences(ref line, context, indent, outerTypeName, output, extraLines, lineNumber, inQuery);
                 }
@@ -1148,45 +1148,45 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ConvertLocalVariableReferences(ref string line, LineContext context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
+    public void Copyright_LorriVik_g2881(ref string line, Copyright_LorriVik_g2281 context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
     {
         if (localVariables.Count == 0)
         {
             return;
         }
-        foreach (VariableData local in localVariables)
+        foreach (_g2957 local in localVariables)
         {
-            if (IdentifierComparer.IndexOfIdentifier(line, local.Name) != -1 || IdentifierComparer.IndexOfIdentifier(line, local.Name) != -1)
+            if (_g1575._g1617(line, local.Name, 0, false) != -1 || _g1575._g1617(line, local.Name, 0, false) != -1)
             {
                 local.ConvertLocalReferences(ref line, context, indent, output, extraLines, lineNumber, inQuery);
             }
         }
     }
 
-    public void ConvertQualifiedFieldReferences(ref string line, LineContext context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
+    public void _g2882(ref string line, Copyright_LorriVik_g2281 context, string indent, StringBuilder output, List<string> extraLines, int lineNumber, bool inQuery)
     {
         int dotIndex = -1;
-        while ((dotIndex = TextSearch.IndexOfCode(line, '.', dotIndex + 1)) > -1)
+        while ((dotIndex = _g1575._g1614(line, '.', dotIndex + 1)) > -1)
         {
-            if (AppCore.CancelRequested)
+            if (AppCore._g43)
             {
                 return;
             }
             int memberIndex = dotIndex + 1;
-            string memberName = IdentifierReader.GetIdentifierAt(line, memberIndex);
+            string memberName = _g798._g807(line, memberIndex);
             if (memberName.Length != 0)
             {
-                string qualifier = ExpressionReader.GetExpressionBefore(line, dotIndex, ExpressionReadOptions.None);
+                string qualifier = _g1208._g1272(line, dotIndex, ElvaLin_g1206.None);
                 if (qualifier.Length != 0)
                 {
                     ExpressionType qualifierType = ExpressionAnalyzer.GetExpressionType(qualifier, out bool isTypeReference, true);
-                    if (qualifierType != null && qualifierType.TypeName != ConversionState.Instance.CurrentTypeFullName && fieldsByType.TryGetValue(qualifierType.TypeName, out List<VariableData> fields))
+                    if (qualifierType != null && qualifierType.TypeName != _g2744._g2018._g1085 && fieldsByType.TryGetValue(qualifierType.TypeName, out List<_g2957> fields))
                     {
-                        foreach (VariableData field in fields)
+                        foreach (_g2957 field in fields)
                         {
                             if (!isTypeReference || field.IsShared)
                             {
-                                if (IdentifierComparer.EqualsIgnoreCase(field.Name, memberName) && field.ConvertQualifiedReference(ref line, context, indent, ref memberIndex, output, extraLines, lineNumber, inQuery))
+                                if (_g558.Copyright_LorriVik_g561(field.Name, memberName) && field.ConvertQualifiedReference(ref line, context, indent, ref memberIndex, output, extraLines, lineNumber, inQuery))
                                 {
                                     dotIndex = memberIndex;
                                     break;
@@ -1199,12 +1199,12 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public bool HasParameterizedMember(string name)
+    public bool _g2883(string name)
     {
         if (methodsByType.Count > 0)
         {
-            string currentType = ConversionState.Instance.CurrentTypeFullName;
-            if (methodsByType.TryGetValue(currentType, out List<MethodData> methods))
+            string currentType = _g2744._g2018._g1085;
+            if (methodsByType.TryGetValue(currentType, out List<_g2900> methods))
             {
                 for (int i = 0; i < methods.Count; i++)
                 {
@@ -1220,7 +1220,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public IReadOnlyList<string> GetMethodNames(string typeName)
     {
-        if (methodsByType.Count > 0 && methodsByType.TryGetValue(typeName, out List<MethodData> methods))
+        if (methodsByType.Count > 0 && methodsByType.TryGetValue(typeName, out List<_g2900> methods))
         {
             List<string> names = null;
             for (int i = 0; i < methods.Count; i++)
@@ -1239,9 +1239,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return null;
     }
 
-    public bool TryGetTupleInfo(string name, out string tupleType, out string elementNames, out string elementTypes)
+    public bool _g2885(string name, out string tupleType, out string elementNames, out string elementTypes)
     {
-        VariableData variable = FindVariable(name, out bool exactMatch, out bool notIndexed);
+        _g2957 variable = FindVariable(name, out bool exactMatch, out bool notIndexed);
         if (variable != null)
         {
             if (exactMatch && variable.TypeRef.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
@@ -1253,7 +1253,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 return true;
             }
         }
-        MethodData method = FindMethod(name, true, out exactMatch, out notIndexed);
+        _g2900 method = _g1203(name, true, out exactMatch, out notIndexed);
         if (method != null && method.ReturnsValue)
         {
             if (exactMatch && method.TypeRef.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
@@ -1271,11 +1271,11 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return false;
     }
 
-    public bool HasSharedConstructor
+    public bool Copyright_LorriVik_g2886
     {
         get
         {
-            TypeData currentType = CurrentType;
+            _g2919 currentType = _g1135;
             if (currentType != null)
             {
                 return currentType.HasSharedConstructor;
@@ -1284,47 +1284,47 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
     }
 
-    public void ReplaceEventFieldReferences(ref string line)
+    public void _g2887(ref string line)
     {
         foreach (string typeKey in eventsByType.Keys)
         {
             foreach (EventData eventData in eventsByType[typeKey])
             {
-                if (eventData.ContainingType == ConversionState.Instance.CurrentTypeFullName)
+                if (eventData.ContainingType == _g2744._g2018._g1085)
                 {
                     if (!eventData.IsCustom)
                     {
-                        string fieldName = eventData.Name + Keywords.EventSuffix;
-                        if (TextSearch.IndexOfCode(line, fieldName, 0, true) != -1 && !ContainsEvent(fieldName, eventsByType[typeKey]))
+                        string fieldName = eventData.Name + _g1687._g1733;
+                        if (_g1575._g1614(line, fieldName, 0, true) != -1 && !ContainsEvent(fieldName, eventsByType[typeKey]))
                         {
-                            line = TextSearch.ReplaceIdentifier(line, fieldName, eventData.Name, true, false);
-                            line = TextSearch.ReplaceIdentifier(line, "this." + fieldName, "this." + eventData.Name, true, false);
+                            line = _g1575._g1610(line, fieldName, eventData.Name, true, false);
+                            line = _g1575._g1610(line, "this." + fieldName, "this." + eventData.Name, true, false);
                         }
                     }
                 }
                 else if (!eventData.IsCustom)
                 {
-                    string fieldName = eventData.Name + Keywords.EventSuffix;
-                    if (TextSearch.IndexOfCode(line, fieldName, 0, true) != -1)
+                    string fieldName = eventData.Name + _g1687._g1733;
+                    if (_g1575._g1614(line, fieldName, 0, true) != -1)
                     {
-                        eventsByType.TryGetValue(ConversionState.Instance.CurrentTypeFullName, out List<EventData> currentEvents);
+                        eventsByType.TryGetValue(_g2744._g2018._g1085, out List<EventData> currentEvents);
                         if (!ContainsEvent(fieldName, eventsByType[typeKey]))
                         {
                             if (currentEvents == null || !ContainsEvent(fieldName, currentEvents))
                             {
                                 int index = -1;
-                                while ((index = TextSearch.IndexOfCode(line, fieldName, index + 1, true)) > -1)
+                                while ((index = _g1575._g1614(line, fieldName, index + 1, true)) > -1)
                                 {
-                                    if (AppCore.CancelRequested)
+                                    if (AppCore._g43)
                                     {
                                         return;
                                     }
-                                    if (IdentifierReader.IsQualified(line, index))
+                                    if ((index > 0 && line[index - 1] == '.'))
                                     {
-                                        string qualifier = IdentifierReader.GetIdentifierBefore(line, index - 2);
-                                        if (qualifier.Length > 0 && ExpressionAnalyzer.QualifierRefersToType(AccessScope.Global, eventData.ContainingType, 0, null, eventData.Access, qualifier, ConversionState.Instance.GetCurrentTypeName(), CodeOrigin.UserCode, null))
+                                        string qualifier = _g798._g804(line, index - 2);
+                                        if (qualifier.Length > 0 && ExpressionAnalyzer.QualifierRefersToType(_g334.Global, eventData.ContainingType, 0, null, eventData.Access, qualifier, _g2744._g2018.Copyright_LorriVik_g1076(), _g332.UserCode, null))
                                         {
-                                            line = IdentifierComparer.ReplaceAt(line, index, fieldName.Length, eventData.Name);
+                                            line = _g558._g563(line, index, fieldName.Length, eventData.Name);
                                         }
                                     }
                                 }
@@ -1351,7 +1351,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                 {
                     if (eventData.IsExplicitlyTyped && eventData.Name == eventName)
                     {
-                        if (NameResolver.NamesMatch(qualifier, typeKey))
+                        if (_g1442._g1545(qualifier, typeKey))
                         {
                             if (IsDelegate(eventData.DelegateTypeName, position))
                             {
@@ -1369,7 +1369,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
                     {
                         if (!eventData.IsExplicitlyTyped && eventData.Name == eventName)
                         {
-                            if (NameResolver.NamesMatch(qualifier, typeKey))
+                            if (_g1442._g1545(qualifier, typeKey))
                             {
                                 if (IsDelegate(eventData.DelegateTypeName, position))
                                 {
@@ -1385,7 +1385,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         }
         else
         {
-            string currentType = ConversionState.Instance.CurrentTypeFullName;
+            string currentType = _g2744._g2018._g1085;
             if (eventsByType.TryGetValue(currentType, out List<EventData> events))
             {
                 foreach (EventData eventData in events)
@@ -1400,9 +1400,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return "";
     }
 
-    public void AddDelegate(string name, int typeParameterCount, bool hasParamArray, int parameterCount, int requiredParameterCount, IReadOnlyList<ParameterData> parameters)
+    public void AddDelegate(string name, int typeParameterCount, bool hasParamArray, int parameterCount, int requiredParameterCount, IReadOnlyList<_g2735> parameters)
     {
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         string fullName;
         if (currentType.Length > 0)
         {
@@ -1422,9 +1422,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         delegatesByName[name].Add(delegateData);
     }
 
-    public void AddEventDelegate(string eventName, string name, int parameterCount, int requiredParameterCount, IReadOnlyList<ParameterData> parameters)
+    public void AddEventDelegate(string eventName, string name, int parameterCount, int requiredParameterCount, IReadOnlyList<_g2735> parameters)
     {
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         string fullName;
         if (currentType.Length > 0)
         {
@@ -1455,9 +1455,9 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
             {
                 foreach (DelegateData delegateData in delegatesByName[key])
                 {
-                    if (NameResolver.NamesMatch(name, delegateData.FullName))
+                    if (_g1442._g1545(name, delegateData._g277))
                     {
-                        return delegateData.FullName;
+                        return delegateData._g277;
                     }
                 }
                 break;
@@ -1468,10 +1468,10 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
 
     public DelegateData FindDelegate(string name, int position)
     {
-        string simpleName = ExpressionReader.GetSimpleName(name);
+        string simpleName = _g1208._g1258(name);
         if (delegatesByName.TryGetValue(simpleName, out List<DelegateData> delegates))
         {
-            DelegateData match = NameResolver.FindBestMatch<DelegateData>(name, position, delegates);
+            DelegateData match = _g1442.Copyright_LorriVik_g1541(name, position, delegates);
             if (match != null)
             {
                 return match;
@@ -1490,7 +1490,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         DelegateData delegateData = FindDelegate(name, position);
         if (delegateData != null)
         {
-            fullName = delegateData.FullName;
+            fullName = delegateData._g277;
             return true;
         }
         fullName = "";
@@ -1502,21 +1502,21 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return FindDelegate(name, position);
     }
 
-    public IReadOnlyList<ParameterData> GetDelegateParameters(string name, int position)
+    public IReadOnlyList<_g2735> GetDelegateParameters(string name, int position)
     {
         DelegateData delegateData = FindDelegate(name, position);
         if (delegateData != null)
         {
-            return delegateData.Parameters;
+            return delegateData._g260;
         }
         return null;
     }
 
-    public void ReportNameConflict(string name, NameConflict conflict)
+    public void _g2894(string name, NameConflict conflict)
     {
         if (conflict == NameConflict.MemberSameNameAsEnclosingType)
         {
-            ConversionNotes.Add(NoteKind.MembersCannotBeNamedSameAsEnclosingType);
+            Copyright_LorriVik_g886._g908(_g367.MembersCannotBeNamedSameAsEnclosingType);
         }
     }
 
@@ -1527,14 +1527,14 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         isFunction = false;
         isExtension = false;
         isScalar = false;
-        VariableData variable = FindVariable(name, out bool exactMatch, out bool notIndexed);
+        _g2957 variable = FindVariable(name, out bool exactMatch, out bool notIndexed);
         if (variable != null)
         {
             isVariable = true;
             isScalar = notIndexed && variable.TypeRef.ArrayBounds.Length == 0;
             return true;
         }
-        MethodData method = FindMethod(name, true, out exactMatch, out notIndexed);
+        _g2900 method = _g1203(name, true, out exactMatch, out notIndexed);
         if (method != null)
         {
             isProperty = method.Header.IsProperty;
@@ -1549,7 +1549,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
     public void AddEvent(string name, string containingType, string access, string delegateTypeName, string typeArguments, bool isPrivate, bool isCustom, bool isShared, bool isImplementing)
     {
         EventData eventData = new EventData(name, containingType, access, delegateTypeName, typeArguments, isPrivate, isCustom, isShared, true, isImplementing);
-        string currentType = ConversionState.Instance.CurrentTypeFullName;
+        string currentType = _g2744._g2018._g1085;
         if (eventsByType.TryGetValue(currentType, out List<EventData> events))
         {
             events.Add(eventData);
@@ -1558,7 +1558,7 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         eventsByType.TryAdd(currentType, [eventData]);
     }
 
-    public bool IsCustomEvent(string name)
+    public bool Copyright_LorriVik_g2896(string name)
     {
         if (eventsByType.Count == 0)
         {
@@ -1582,13 +1582,13 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         {
             if (isUnqualified)
             {
-                if (typeKey != ConversionState.Instance.CurrentTypeFullName || !ContainsEvent(eventName, eventsByType[typeKey], out EventData ownEvent))
+                if (typeKey != _g2744._g2018._g1085 || !ContainsEvent(eventName, eventsByType[typeKey], out EventData ownEvent))
                 {
                     continue;
                 }
                 return ownEvent.IsCustom;
             }
-            if (ContainsEvent(eventName, eventsByType[typeKey], out EventData eventData) && NameResolver.NamesMatch(qualifier, typeKey))
+            if (ContainsEvent(eventName, eventsByType[typeKey], out EventData eventData) && _g1442._g1545(qualifier, typeKey))
             {
                 return eventData.IsCustom;
             }
@@ -1596,11 +1596,11 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return false;
     }
 
-    public bool IsEventInCurrentType(string name)
+    public bool _g2897(string name)
     {
         if (eventsByType.Count > 0)
         {
-            string currentType = ConversionState.Instance.CurrentTypeFullName;
+            string currentType = _g2744._g2018._g1085;
             if (eventsByType.TryGetValue(currentType, out List<EventData> events) && ContainsEvent(name, events))
             {
                 return true;
@@ -1609,11 +1609,11 @@ internal sealed class CSharpToVBMemberEntryCollectionBuilder : TypeInfoCollector
         return false;
     }
 
-    public bool IsEventInTypeHierarchy(string name)
+    public bool _g2898(string name)
     {
         if (eventsByType.Count > 0)
         {
-            foreach (string typeName in ConversionState.Instance.CurrentTypeHierarchy)
+            foreach (string typeName in _g2744._g2018._g1070)
             {
                 if (eventsByType.TryGetValue(typeName, out List<EventData> events) && ContainsEvent(name, events))
                 {

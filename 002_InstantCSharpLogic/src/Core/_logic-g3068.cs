@@ -1,16 +1,16 @@
-internal static class VbLineAnalysis
+internal static class _g3068
 {
   public const string GetterPrefix = "get_";
   public const string SetterPrefix = "set_";
   public const string TempNullPropagationMarker = "ConverterTempNullPropagationOperator";
-  public static System.Collections.Generic.IReadOnlyList<string> ObjectMethodNames {
+  public static System.Collections.Generic.IReadOnlyList<string> _g3072 {
     get;
-  } = new b<string>(new[] { "GetEnumerator", "GetHashCode", "MemberwiseClone", "GetType", "GetTypeCode", "ToString", "ToList", "ToUpper", "ToLower" });
-  public static System.Collections.Generic.IReadOnlyList<string> SpecialMethodNames {
+  } = System.Array.AsReadOnly(new[] { "GetEnumerator", "GetHashCode", "MemberwiseClone", "GetType", "GetTypeCode", "ToString", "ToList", "ToUpper", "ToLower" });
+  public static System.Collections.Generic.IReadOnlyList<string> _g3073 {
     get;
-  } = new b<string>(new[] { "Clear", "Finalize" });
+  } = System.Array.AsReadOnly(new[] { "Clear", "Finalize" });
   static readonly System.Collections.Generic.Dictionary<string, _g3067> TypeLevelKinds = new System.Collections.Generic.Dictionary<string, _g3067>() { { _g1687._g1710, _g3067.Copyright_LorriVik_g2361 }, { _g1687._g1725, _g3067.EndStructure }, { _g1687.Copyright_LorriVik_g1711, _g3067.EndEnum }, { _g1687._g1717, _g3067._g2362 }, { _g1687._g1718, _g3067.EndModule }, { _g1687._g1719, _g3067.EndNamespace } };
-  static readonly System.Collections.Generic.Dictionary<string, _g3067> MethodLevelKinds = new System.Collections.Generic.Dictionary<string, _g3067>() { { _g1687.Copyright_LorriVik_g1716, _g3067.EndIf }, { _g1687._g1722, _g3067.EndSelect }, { _g1687._g1729, _g3067.EndWhile }, { _g1687._g1727, _g3067.EndTry }, { _g1687._g1728, _g3067.EndUsing }, { _g1687._g1724, _g3067.EndSub }, { _g1687._g1713, _g3067.EndFunction }, { _g1687._g1715, _g3067.EndGet }, { _g1687._g1723, _g3067.EndSet }, { _g1687.Copyright_LorriVik_g1721, _g3067.EndProperty }, { _g1687._g1720, _g3067.EndOperator }, { _g1687._g1714 + " " + _g1687._g1688, _g3067.EndAddHandler }, { _g1687._g1714 + " " + _g1687.Copyright_LorriVik_g1786, _g3067.EndRemoveHandler }, { _g1687._g1712, _g3067.EndCustomEvent }, { _g1687._g1730, _g3067.EndWith }, { _g1687.Copyright_LorriVik_g1726, _g3067.EndSyncLock }, { _g1687._g1714, _g3067.End }, { _g1687._g1708, _g3067.Else }, { "return", _g3067.Return }, { _g1687.Copyright_LorriVik_g1741, _g3067.ExitSub }, { _g1687._g1739, _g3067.ExitProperty }, { _g1687._g1737, _g3067.ExitFunction }, { _g1687._g1738, _g3067.ExitOperator }, { _g1687.Copyright_LorriVik_g1736, _g3067.ExitFor }, { _g1687._g1735, _g3067.ExitDo }, { _g1687._g1743, _g3067.ExitWhile }, { _g1687._g1742, _g3067.ExitTry }, { _g1687._g1740, _g3067.ExitSelect }, { _g1687._g1698, _g3067.ContinueFor }, { _g1687._g1697, _g3067.ContinueDo }, { _g1687._g1699, _g3067.ContinueWhile }, { _g1687._g1799, _g3067.Try }, { _g1687._g1744, _g3067.Finally }, { "Stop", _g3067.Stop }, { "Resume", _g3067.Resume }, { "Resume Next", _g3067.ResumeNext }, { "On Error Resume Next", _g3067.OnErrorResumeNext }, { "On Error GoTo -1", _g3067.OnErrorGotoMinusOne } };
+  static readonly System.Collections.Generic.Dictionary<string, _g3067> MethodLevelKinds = new System.Collections.Generic.Dictionary<string, _g3067>() { { _g1687.Copyright_LorriVik_g1716, _g3067.EndIf }, { _g1687._g1722, _g3067.EndSelect }, { _g1687._g1729, _g3067.EndWhile }, { _g1687._g1727, _g3067.EndTry }, { _g1687._g1728, _g3067.EndUsing }, { _g1687._g1724, _g3067.EndSub }, { _g1687._g1713, _g3067.EndFunction }, { _g1687._g1715, _g3067.EndGet }, { _g1687._g1723, _g3067.EndSet }, { _g1687.Copyright_LorriVik_g1721, _g3067.EndProperty }, { _g1687._g1720, _g3067.EndOperator }, { _g1687._g1714 + " " + _g1687._g1688, _g3067.EndAddHandler }, { _g1687._g1714 + " " + _g1687.Copyright_LorriVik_g1786, _g3067.EndRemoveHandler }, { _g1687._g1712, _g3067.EndCustomEvent }, { _g1687._g1730, _g3067.EndWith }, { _g1687.Copyright_LorriVik_g1726, _g3067.EndSyncLock }, { _g1687._g1714, _g3067.End }, { _g1687._g1708, _g3067.Else }, { "return", _g3067.Return }, { _g1687.Copyright_LorriVik_g1741, _g3067.ExitSub }, { _g1687._g1739, _g3067.ExitProperty }, { _g1687._g1737, _g3067.ExitFunction }, { _g1687._g1738, _g3067.ExitOperator }, { _g1687.ElvaLin_g1736, _g3067.ExitFor }, { _g1687._g1735, _g3067.ExitDo }, { _g1687._g1743, _g3067.ExitWhile }, { _g1687._g1742, _g3067.ExitTry }, { _g1687._g1740, _g3067.ExitSelect }, { _g1687._g1698, _g3067.ContinueFor }, { _g1687._g1697, _g3067.ContinueDo }, { _g1687._g1699, _g3067.ContinueWhile }, { _g1687._g1799, _g3067.Try }, { _g1687._g1744, _g3067.Finally }, { "Stop", _g3067.Stop }, { "Resume", _g3067.Resume }, { "Resume Next", _g3067.ResumeNext }, { "On Error Resume Next", _g3067.OnErrorResumeNext }, { "On Error GoTo -1", _g3067.OnErrorGotoMinusOne } };
   public static bool HasRefOrOutModifier(string line)
   {
     var refIndex = _g1575._g1617(line, "ref ", 0, true);
@@ -87,9 +87,9 @@ internal static class VbLineAnalysis
   public static void RegisterKnownNames()
   {
     foreach (var name in _g1305._g1394)
-      _g2448._g2464(name);
+      _g2448.AddPartialNamespaces(name);
   }
-  public static string GetDeclaredName(string line)
+  public static string _g3078(string line)
   {
     var asIndex = _g1575._g1617(line, _g1687._g1690, 0, true);
     var equalsIndex = _g1575._g1614(line, '=', 0);
@@ -102,7 +102,7 @@ internal static class VbLineAnalysis
       declaration = line;
     if (declaration.EndsWith(')'))
     {
-      var openParen = _g290.Copyright_LorriVik_g301(declaration, declaration.Length - 1);
+      var openParen = _g290.ElvaLin_g301(declaration, declaration.Length - 1);
       if (openParen > -1)
         return _g798._g804(declaration, openParen - 1);
       return "";
@@ -110,11 +110,11 @@ internal static class VbLineAnalysis
     else
       return _g798._g804(declaration, -1);
   }
-  public static bool StartsWithDeclarationKeyword(string line)
+  public static bool _g3079(string line)
   {
-    return _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1704, true, true) || _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g350, true, true) || _g1575.Copyright_LorriVik_g1591(line, 0, _g1687.Copyright_LorriVik_g1696, true, true);
+    return _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1704, true, true) || _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g350, true, true) || _g1575.Copyright_LorriVik_g1591(line, 0, _g1687.ElvaLin_g1696, true, true);
   }
-  public static Copyright_LorriVik_g3066 GetLineKind(string line, string fieldType, bool isInMethod)
+  public static Copyright_LorriVik_g3066 _g3080(string line, string fieldType, bool isInMethod)
   {
     var isMustOverride = IsMustOverride(line);
     if (!isMustOverride && IsDelegateDeclaration(line))
@@ -157,7 +157,7 @@ internal static class VbLineAnalysis
     }
     return Copyright_LorriVik_g3066.MethodLogic;
   }
-  public static bool IsNameReferencedInBody(System.Collections.Generic.List<string> lines, string name, int startIndex, bool isProperty)
+  public static bool _g3081(System.Collections.Generic.List<string> lines, string name, int startIndex, bool isProperty)
   {
     var result = false; var inSetter = false;
     System.Collections.Generic.Stack<string> blockStack = null;
@@ -168,9 +168,9 @@ internal static class VbLineAnalysis
       if (line.Length == 0 || _g558._g565(line, Copyright_LorriVik_g316._g319))
         continue;
       Copyright_LorriVik_g316._g325(ref line, out _);
-      if (_g1840._g1864(line, blockStack != null))
+      if (_g1840.IsMethodEnd(line, blockStack != null))
         break;
-      _g1840.Copyright_LorriVik_g1876(line, ref blockStack, out _);
+      _g1840.TrackCompetingLongBlocks(line, ref blockStack, out _);
       if (isProperty)
         if (inSetter)
         {
@@ -192,7 +192,7 @@ internal static class VbLineAnalysis
         if (nextIndex == -1)
           break;
         var nextLine = lines[nextIndex].Trim();
-        if (_g1840._g1864(nextLine, blockStack != null) || isProperty && _g1575.Copyright_LorriVik_g1591(nextLine, 0, _g1687._g1715, false, true))
+        if (_g1840.IsMethodEnd(nextLine, blockStack != null) || isProperty && _g1575.Copyright_LorriVik_g1591(nextLine, 0, _g1687._g1715, false, true))
           if (IsAssignmentTo(line, name))
           {
             result = false;
@@ -211,7 +211,7 @@ internal static class VbLineAnalysis
     }
     return result;
   }
-  public static bool IsNotFollowedByAccessor(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
+  public static bool _g3082(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
   {
     var nextIndex = _g1208._g1264(lines, index + 1, true);
     if (nextIndex > -1)
@@ -232,7 +232,7 @@ internal static class VbLineAnalysis
     }
     return true;
   }
-  public static void GetDeclarationKeyword(string line, out string keyword, out bool matchesFirst, out bool matchesSecond, out bool matchesThird)
+  public static void _g3083(string line, out string keyword, out bool matchesFirst, out bool matchesSecond, out bool matchesThird)
   {
     matchesFirst = _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1704, true, true);
     matchesSecond = false;
@@ -248,10 +248,10 @@ internal static class VbLineAnalysis
       keyword = _g1687._g350;
       return;
     }
-    matchesThird = _g1575.Copyright_LorriVik_g1591(line, 0, _g1687.Copyright_LorriVik_g1696, true, true);
+    matchesThird = _g1575.Copyright_LorriVik_g1591(line, 0, _g1687.ElvaLin_g1696, true, true);
     if (matchesThird)
     {
-      keyword = _g1687.Copyright_LorriVik_g1696;
+      keyword = _g1687.ElvaLin_g1696;
       return;
     }
     keyword = "";
@@ -280,7 +280,7 @@ internal static class VbLineAnalysis
   {
     return _g1575._g1617(line, _g1687._g1755 + " ", 0, true) > -1;
   }
-  public static bool IsDefaultHeader(string line)
+  public static bool _g3090(string line)
   {
     return _g558._g569(line, _g1687._g1702) > -1 && _g1575._g1617(line, _g1687._g1702 + " ", 0, true) > -1 && _g1575._g1617(line, _g1687._g1702 + " " + _g1687._g1690, 0, true) == -1;
   }
@@ -288,7 +288,7 @@ internal static class VbLineAnalysis
   {
     return _g558._g569(line, _g1687._g349) > -1 && _g1575._g1617(line, _g1687._g349 + " ", 0, true) > -1 && _g1575._g1617(line, _g1687._g349 + " " + _g1687._g1690, 0, true) == -1;
   }
-  public static bool IsFunctionHeader(string line)
+  public static bool _g3092(string line)
   {
     return _g558._g569(line, _g1687._g347) > -1 && _g1575._g1617(line, _g1687._g347 + " ", 0, true) > -1 && _g1575._g1617(line, _g1687._g347 + " " + _g1687._g1690, 0, true) == -1;
   }
@@ -308,7 +308,7 @@ internal static class VbLineAnalysis
       return true;
     }
     isConstructor = false;
-    return IsFunctionHeader(line);
+    return _g3092(line);
   }
   public static bool IsMustOverride(string line)
   {
@@ -326,17 +326,17 @@ internal static class VbLineAnalysis
   {
     return _g1575._g1617(line, _g1687._g1703 + " ", 0, true) > -1;
   }
-  public static string GetStructureName(string line)
+  public static string _g3099(string line)
   {
     var nameStart = _g1575._g1617(line, _g1687._g1793, 0, true) + _g1687._g1793.Length + 1;
     return _g798._g807(line, nameStart);
   }
-  public static string GetInterfaceName(string line)
+  public static string _g3100(string line)
   {
     var nameStart = _g1575._g1617(line, _g1687._g1755, 0, true) + _g1687._g1755.Length + 1;
     return _g798._g807(line, nameStart);
   }
-  public static string GetMemberName(string line)
+  public static string Copyright_LorriVik_g3101(string line)
   {
     int end;
     if (_g1575.Copyright_LorriVik_g1591(line, 0, '<', true))
@@ -390,7 +390,7 @@ internal static class VbLineAnalysis
     }
     return _g798._g804(line, end - 1);
   }
-  public static string GetAsTypeName(string line, out bool isParenthesized)
+  public static string _g3102(string line, out bool isParenthesized)
   {
     isParenthesized = false;
     var asIndex = line.Length;
@@ -429,7 +429,7 @@ internal static class VbLineAnalysis
       var parenIndex = _g1575._g1614(typeName, '(', 0);
       if (parenIndex > -1)
       {
-        var closeParen = _g290.Copyright_LorriVik_g311(typeName, parenIndex);
+        var closeParen = _g290.ElvaLin_g311(typeName, parenIndex);
         if (closeParen > -1 && closeParen + 1 < typeName.Length && _g1575.Copyright_LorriVik_g1591(typeName, closeParen + 1, _g1687._g1805, true, true))
           typeName = typeName[..(closeParen + 1)];
       }
@@ -452,7 +452,7 @@ internal static class VbLineAnalysis
       return _g798._g805(line, openParen - 1);
     return "";
   }
-  public static string GetMethodName(string line)
+  public static string _g3104(string line)
   {
     var openParen = line.Trim().IndexOf('(');
     if (openParen > -1)
@@ -520,7 +520,7 @@ internal static class VbLineAnalysis
         if (c != '.' && !_g1840._g1872(line, name, index) && (index <= 0 || !_g1575._g1592(line, index - 1, "NameOf(", true, false)))
         {
           var previousWord = _g798._g804(line, index - 1);
-          if (index <= 0 || !_g558._g575(previousWord, new[] { "new", "return", "Of", _g1687._g1690, _g1687.Copyright_LorriVik_g1756, _g1687._g1757 }))
+          if (index <= 0 || !_g558._g575(previousWord, new[] { "new", "return", "Of", _g1687._g1690, _g1687.ElvaLin_g1756, _g1687._g1757 }))
             return true;
         }
       }
@@ -543,16 +543,16 @@ internal static class VbLineAnalysis
     var compact = _g558._g562(line);
     return _g1575.Copyright_LorriVik_g1591(compact, 0, name + "=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "+=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "-=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "/=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "\\=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "*=", false, false) || _g1575.Copyright_LorriVik_g1591(compact, 0, name + "&=", false, false);
   }
-  public static bool HasSharedKeyword(string line)
+  public static bool _g3110(string line)
   {
     return _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
   }
   static readonly System.Collections.Generic.HashSet<string> VbCollectionNames = new(System.StringComparer.OrdinalIgnoreCase) { "Collection", "VisualBasic.Collection", "VB6.Collection" };
-  public static bool IsVbCollectionType(string typeName)
+  public static bool _g3112(string typeName)
   {
     return VbCollectionNames.Contains(typeName) && (typeName.IndexOf('.') != -1 || !_g558.Copyright_LorriVik_g561(typeName, "Collection") || !(_g1442._g1545("Collection", "System.Collections.ObjectModel.Collection") || _g2820._g2018._g1139("Collection")));
   }
-  public static bool IsInDateLiteral(string line, int index)
+  public static bool _g3113(string line, int index)
   {
     int start;
     if ((start = line.LastIndexOf('#', index)) > -1)
@@ -567,7 +567,7 @@ internal static class VbLineAnalysis
   {
     return !_g1575._g1600(text, "0123456789 -/:aApPmM");
   }
-  public static void ParseEventDeclaration(string line, out string eventName, out string generatedDelegateName, out string delegateTypeName, out string genericArguments)
+  public static void _g3115(string line, out string eventName, out string generatedDelegateName, out string delegateTypeName, out string genericArguments)
   {
     var openParen = line.IndexOf('(');
     var asIndex = _g1575._g1617(line, _g1687._g1690, 0, true);
@@ -605,36 +605,36 @@ internal static class VbLineAnalysis
   {
     return kind is Copyright_LorriVik_g3066.StandardMethodHeader or Copyright_LorriVik_g3066.OperatorMethodHeader or Copyright_LorriVik_g3066.PropertyMethodHeader or Copyright_LorriVik_g3066.ConstructorMethodHeader or Copyright_LorriVik_g3066.LambdaMethodHeader;
   }
-  public static string GetClassName(string line)
+  public static string _g3117(string line)
   {
     var nameStart = _g1575._g1617(line, _g1687._g1695, 0, true) + _g1687._g1695.Length + 1;
     return _g798._g807(line, nameStart);
   }
-  public static string GetModuleName(string line)
+  public static string _g3118(string line)
   {
     var nameStart = _g1575._g1617(line, _g1687._g1763, 0, true) + _g1687._g1763.Length + 1;
     return _g798._g807(line, nameStart);
   }
-  public static bool IsUsedAsCatchVariable(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
+  public static bool _g3119(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
   {
     return _g1840.Copyright_LorriVik_g1866(lines, _g1687._g1694 + " " + name, _g334.Local, index + 1, false, true, out _, _g1687._g1694 + " " + name + " As");
   }
-  public static bool IsUsedAsLoopVariable(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
+  public static bool _g3120(string name, System.Collections.Generic.IReadOnlyList<string> lines, int index)
   {
     return _g1840.Copyright_LorriVik_g1866(lines, _g1687.Copyright_LorriVik_g1746 + " " + name, _g334.Local, index + 1, false, false, out _, "");
   }
-  public static string GetEnumName(string line)
+  public static string Copyright_LorriVik_g3121(string line)
   {
     var nameStart = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1731, 0, true) + _g1687.Copyright_LorriVik_g1731.Length + 1;
     return _g798._g807(line, nameStart);
   }
-  public static bool TryGetIndexedAssignment(string line, string name, int index, out string value, out string assignmentOperator)
+  public static bool _g3122(string line, string name, int index, out string value, out string assignmentOperator)
   {
     value = "";
     assignmentOperator = "";
     if (line.IndexOf('=') == -1)
       return false;
-    var expression = _g1208._g1272(line, index + name.Length, Copyright_LorriVik_g1206.None);
+    var expression = _g1208._g1272(line, index + name.Length, ElvaLin_g1206.None);
     if (line.AsSpan().Slice(0, index - (expression.Length - name.Length)).IsWhiteSpace())
     {
       var openParen = _g1208._g1249(line, index, name, out _);
@@ -667,7 +667,7 @@ internal static class VbLineAnalysis
     }
     return false;
   }
-  public static bool IsComparisonEquals(string line, int equalsIndex, int assignmentIndex)
+  public static bool _g3123(string line, int equalsIndex, int assignmentIndex)
   {
     if (_g1575.Copyright_LorriVik_g1591(line, 0, '#', true))
       return true;
@@ -816,7 +816,7 @@ internal static class VbLineAnalysis
           isBase = true;
         else
         {
-          var symbol = _g2820._g2018._g1204(argument);
+          var symbol = _g2820._g2018.FindVariable(argument);
           if (symbol != null)
           {
             if (symbol._g2964)
@@ -884,7 +884,7 @@ internal static class VbLineAnalysis
           needsAssignBack = isPropertyValue | isIndexedElement;
       }
   }
-  public static int GetEndOfChainedParentheses(string line, int openIndex)
+  public static int Copyright_LorriVik_g3126(string line, int openIndex)
   {
     if (openIndex == -1)
       return -1;
@@ -906,7 +906,7 @@ internal static class VbLineAnalysis
     }
     return closeIndex;
   }
-  public static void SplitNameAndType(string text, out string name, out string typeName)
+  public static void _g3127(string text, out string name, out string typeName)
   {
     var parts = _g1575.Copyright_LorriVik_g1611(text, ' ', false);
     name = parts[0].Trim();
@@ -915,11 +915,11 @@ internal static class VbLineAnalysis
     else
       typeName = parts[2].Trim();
   }
-  public static string GetNamespaceName(string line)
+  public static string _g3128(string line)
   {
     return line.Trim()[_g1687._g503.Length..].Trim();
   }
-  public static bool IsAwaitOperator(string line, int awaitIndex)
+  public static bool _g3129(string line, int awaitIndex)
   {
     var afterAwait = awaitIndex + "Await".Length;
     if (afterAwait < line.Length)
@@ -976,7 +976,7 @@ internal static class VbLineAnalysis
     }
     return false;
   }
-  public static string GetInferredType(string line, int index)
+  public static string ElvaLin_g3131(string line, int index)
   {
     if (index > -1)
     {
@@ -987,7 +987,7 @@ internal static class VbLineAnalysis
     }
     return "";
   }
-  public static _g3067 GetBlockKind(string line, bool isInMethod)
+  public static _g3067 _g3134(string line, bool isInMethod)
   {
     var trimmed = line.TrimStart();
     if (isInMethod)
@@ -1003,7 +1003,7 @@ internal static class VbLineAnalysis
       return value2;
     return _g3067.None;
   }
-  public static void ParseInheritsClause(string line, out string baseName, out string typeArguments)
+  public static void _g3135(string line, out string baseName, out string typeArguments)
   {
     var text = _g1575._g1608(line.Trim(), _g1687._g1754 + " ", "", false, true).Trim();
     if (text.IndexOf('(') > -1)
@@ -1031,7 +1031,7 @@ internal static class VbLineAnalysis
       typeArguments.Add(arguments);
     }
   }
-  public static bool IsUsedAsQualifier(string line, string name)
+  public static bool _g3137(string line, string name)
   {
     if (line.IndexOf('.') > -1)
     {
@@ -1055,7 +1055,7 @@ internal static class VbLineAnalysis
     if (closeParen == -1)
       return null;
     var parameters = new System.Collections.Generic.List<string>();
-    var input = _g290.Copyright_LorriVik_g291(declaration, ofIndex, closeParen);
+    var input = _g290.ElvaLin_g291(declaration, ofIndex, closeParen);
     input = _g1575._g1608(input, "Of ", "", false, true);
     System.Collections.Generic.List<string> list;
     if (input.IndexOf(',') == -1)
@@ -1076,7 +1076,7 @@ internal static class VbLineAnalysis
     }
     return parameters;
   }
-  public static void GetTypeParameterConstraints(string declaration, out System.Collections.Generic.List<string> typeParameters, out System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>> constraints)
+  public static void _g3139(string declaration, out System.Collections.Generic.List<string> typeParameters, out System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>> constraints)
   {
     typeParameters = GetTypeParameters(declaration);
     if (typeParameters == null)
@@ -1098,7 +1098,7 @@ internal static class VbLineAnalysis
         constraintText = _g290._g292(declaration, index);
       }
       else
-        constraintText = _g1208._g1273(declaration, constraintStart, Copyright_LorriVik_g1206.None).Trim();
+        constraintText = _g1208._g1273(declaration, constraintStart, ElvaLin_g1206.None).Trim();
       if (constraintText.Length <= 0)
         continue;
       System.Collections.Generic.List<string> list;

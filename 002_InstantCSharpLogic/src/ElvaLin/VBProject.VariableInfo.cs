@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
-{
-    public sealed partial class VBProject
+    internal sealed partial class _g2760
     {
         private sealed class VariableInfo
         {
@@ -21,4 +19,3 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             #endregion
         }
     }
-}

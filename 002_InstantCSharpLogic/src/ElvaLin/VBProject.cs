@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
-{
-    public sealed partial class VBProject : Project
+    internal sealed partial class _g2760 : ProjectAnalyzerBase
     {
         #region Private Instance Variables
 
@@ -20,7 +18,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         #region Public Properties
 
-        public static VBProject Instance { get; } = new VBProject();
+        public static _g2760 _g2018 { get; } = new _g2760();
 
         public HashSet<ProjectFileTypes> FoundProjectFileTypes {get; private set;} = new HashSet<ProjectFileTypes>();
 
@@ -29,7 +27,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         public bool StartupIsSubMain { get; private set; }
         public bool MainMethodHandled { get; private set; }
 
-        public string RootNamespace { get; private set; } = "";
+        public string _g2768 { get; private set; } = "";
 
         /// <summary>
         /// The startup form's class name, used to generate a Main method if the original VB did not provide one.
@@ -42,7 +40,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         #region Private Constructor
 
-        private VBProject()
+        private _g2760()
         {
         }
 
@@ -50,7 +48,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         #region Public Methods
 
-        public void AddVariable(string variableName, bool track)
+        public void _g2778(string variableName, bool track)
         {
             if (track)
             {
@@ -58,7 +56,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
         }
 
-        public void RequireMicrosoftCSharpReference()
+        public void _g2779()
         {
             microsoftCSharpReferenceRequired = true;
         }
@@ -71,25 +69,25 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         /// <param name="index"></param>
         private void ConvertStartupObject(ref string line, List<string> lines, int index)
         {
-            int startTagCharIndex = StringHelper.IndexOfIgnoreCase(line, "<StartupObject>", 0);
+            int startTagCharIndex = _g558._g570(line, "<StartupObject>", 0);
             if (startTagCharIndex > -1)
             {
-                int endTagCharIndex = StringHelper.IndexOfIgnoreCase(line, "</StartupObject>", startTagCharIndex);
+                int endTagCharIndex = _g558._g570(line, "</StartupObject>", startTagCharIndex);
                 if (endTagCharIndex == -1)
                 {//The end tag isn't on the same line.
-                    if (index + 1 < lines.Count && StringHelper.IndexOfIgnoreCase(lines[index + 1], "</StartupObject>") > -1)
+                    if (index + 1 < lines.Count && _g558._g570(lines[index + 1], "</StartupObject>") > -1)
                     {
                         line += lines[index + 1].Trim();
                         lines[index + 1] = "";
-                        endTagCharIndex = StringHelper.IndexOfIgnoreCase(line, "</StartupObject>", startTagCharIndex);
+                        endTagCharIndex = _g558._g570(line, "</StartupObject>", startTagCharIndex);
                     }
-                    else if (index + 2 < lines.Count && StringHelper.IndexOfIgnoreCase(lines[index + 2], "</StartupObject>") > -1)
+                    else if (index + 2 < lines.Count && _g558._g570(lines[index + 2], "</StartupObject>") > -1)
                     {
                         line += lines[index + 1].Trim();
                         line += lines[index + 2].Trim();
                         lines[index + 1] = "";
                         lines[index + 2] = "";
-                        endTagCharIndex = StringHelper.IndexOfIgnoreCase(line, "</StartupObject>", startTagCharIndex);
+                        endTagCharIndex = _g558._g570(line, "</StartupObject>", startTagCharIndex);
                     }
                 }
                 if (endTagCharIndex > -1)
@@ -98,13 +96,13 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     string val = line.Substring(valueCharIndex, endTagCharIndex - valueCharIndex).Trim();
                     if (val.Length > 0)
                     {
-                        if (StringHelper.EndsWithIgnoreCase(val, "(None)") || StringHelper.EndsWithIgnoreCase(val, "%28None%29"))
+                        if (_g558._g568(val, "(None)") || _g558._g568(val, "%28None%29"))
                         {
                             line = line.Remove(valueCharIndex, val.Length);
                         }
                         else if (val.IndexOf('.') > -1)
                         {
-                            if (StringHelper.ContainsIgnoreCase(val, "My.MyApplication") || StringHelper.ContainsIgnoreCase(val, "My.Application"))
+                            if (_g558.ContainsIgnoreCase(val, "My.MyApplication") || _g558.ContainsIgnoreCase(val, "My.Application"))
                             {
                                 UsesMyApplicationStartup = true;
                                 line = line.Remove(valueCharIndex, val.Length);
@@ -115,7 +113,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                                 StartupObjectName = val.Substring(lastDotIndex + 1);
                             }
                         }
-                        else if (StringHelper.EqualsIgnoreCase(val, "Sub Main"))
+                        else if (_g558.Copyright_LorriVik_g561(val, "Sub Main"))
                         {
                             StartupIsSubMain = true;
                             line = line.Remove(valueCharIndex, val.Length);
@@ -145,7 +143,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
         }
 
-        public void AddVariableNamespace(string namespaceName, string variableName, bool isStatic)
+        public void _g2782(string namespaceName, string variableName, bool isStatic)
         {
             if (variableName.Length > 0 && variables.ContainsKey(variableName))
             {
@@ -174,11 +172,11 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             variables.Clear();
             xamlClasses.Clear();
             projectImports.Clear();
-            RootNamespace = "";
+            _g2768 = "";
             base.Reset();
         }
 
-        public void SetFlagged()
+        public void _g2783()
         {
             IsFlagged = true;
         }
@@ -190,7 +188,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         public IReadOnlyList<string> ProjectImports {get {return projectImports;}}
 
-        public void AppendProjectImports(string code, StringBuilder importsBuilder, bool addLineBreak, ref bool importsAdded)
+        public void Copyright_LorriVik_g2786(string code, StringBuilder importsBuilder, bool addLineBreak, ref bool importsAdded)
         {
             if (projectImports.Count > 0)
             {
@@ -198,7 +196,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                 foreach (string importedNamespace in projectImports)
                 {
                     string importCode = "Imports " + importedNamespace;
-                    if (StringHelper.IndexOfOrdinal(code, importCode + "\r") == -1)
+                    if (_g558._g569(code, importCode + "\r") == -1)
                     {
                         if (importsAdded == false)
                         {
@@ -207,9 +205,9 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                                 importsBuilder.Append("\r\n");
                             }
                         }
-                        if (commentAdded == false && !StringHelper.StartsWithOrdinal(importedNamespace, "Microsoft.VisualBasic"))
+                        if (commentAdded == false && !_g558._g565(importedNamespace, "Microsoft.VisualBasic"))
                         {
-                            Notes.AppendNote(importsBuilder, ConversionNote.FormerlyVBProjectLevelImports);
+                            Copyright_LorriVik_g886._g909(importsBuilder, _g367.FormerlyVBProjectLevelImports);
                             commentAdded = true;
                         }
                         importsBuilder.Append("\r\n" + importCode);
@@ -237,11 +235,11 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         public void ReadMyType(string projectText)
         {
-            int startTagCharIndex = StringHelper.IndexOfOrdinal(projectText, "<MyType>");
+            int startTagCharIndex = _g558._g569(projectText, "<MyType>");
             if (startTagCharIndex > -1)
             {
                 int valueCharIndex = startTagCharIndex + 8/*<MyType>.Length*/;
-                int endTagCharIndex = StringHelper.IndexOfOrdinal(projectText, "</MyType>", valueCharIndex);
+                int endTagCharIndex = _g558._g569(projectText, "</MyType>", valueCharIndex);
                 if (endTagCharIndex > -1)
                 {
                     myType = projectText.Substring(valueCharIndex, endTagCharIndex - valueCharIndex).Trim();
@@ -259,22 +257,22 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             ConvertIntegerChecks(ref projectText);
             AddWarningLevel(ref projectText);
             StringBuilder returnString = new StringBuilder();
-            List<string> lines = TextUtilities.SplitLines(projectText);
+            List<string> lines = _g1575._g1590(projectText);
             for (int i = 0; i < lines.Count; i++)
             {
                 string newLine = lines[i].TrimEnd();
                 string originalNewLine = newLine;
                 try
                 {
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<Compile Include"))
+                    if (_g558._g565(newLine.TrimStart(), "<Compile Include"))
                     {
-                        if (StringHelper.IndexOfIgnoreCase(newLine, "My Project\\Resources.Designer.vb") > -1 || StringHelper.IndexOfIgnoreCase(newLine, "My Project/Resources.Designer.vb") > -1)
+                        if (_g558._g570(newLine, "My Project\\Resources.Designer.vb") > -1 || _g558._g570(newLine, "My Project/Resources.Designer.vb") > -1)
                         {
-                            if (StringHelper.EndsWithIgnoreCase(newLine, "/>") == false)
+                            if (_g558._g568(newLine, "/>") == false)
                             {
                                 for (int j = i + 1; j < lines.Count; j++)
                                 {//Skip the next lines until the closing tag.
-                                    if (StringHelper.StartsWithOrdinal(lines[j].Trim(), "</Compile>"))
+                                    if (_g558._g565(lines[j].Trim(), "</Compile>"))
                                     {
                                         i = j;
                                         break;
@@ -284,13 +282,13 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             AddProjectFileType(ProjectFileTypes.ResourcesDesigner);
                             continue;
                         }
-                        else if (StringHelper.IndexOfIgnoreCase(newLine, "My Project\\Settings.Designer.vb") > -1 || StringHelper.IndexOfIgnoreCase(newLine, "My Project/Settings.Designer.vb") > -1)
+                        else if (_g558._g570(newLine, "My Project\\Settings.Designer.vb") > -1 || _g558._g570(newLine, "My Project/Settings.Designer.vb") > -1)
                         {
-                            if (StringHelper.EndsWithIgnoreCase(newLine, "/>") == false)
+                            if (_g558._g568(newLine, "/>") == false)
                             {
                                 for (int j = i + 1; j < lines.Count; j++)
                                 {//Skip the next lines until the closing tag.
-                                    if (StringHelper.StartsWithOrdinal(lines[j].Trim(), "</Compile>"))
+                                    if (_g558._g565(lines[j].Trim(), "</Compile>"))
                                     {
                                         i = j;
                                         break;
@@ -300,13 +298,13 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             AddProjectFileType(ProjectFileTypes.SettingsDesigner);
                             continue;
                         }
-                        else if (StringHelper.IndexOfIgnoreCase(newLine, "My Project\\Application.Designer.vb") > -1 || StringHelper.IndexOfIgnoreCase(newLine, "My Project/Application.Designer.vb") > -1)
+                        else if (_g558._g570(newLine, "My Project\\Application.Designer.vb") > -1 || _g558._g570(newLine, "My Project/Application.Designer.vb") > -1)
                         {
-                            if (StringHelper.EndsWithIgnoreCase(newLine, "/>") == false)
+                            if (_g558._g568(newLine, "/>") == false)
                             {
                                 for (int j = i + 1; j < lines.Count; j++)
                                 {//Skip the next lines until the closing tag.
-                                    if (StringHelper.StartsWithOrdinal(lines[j].Trim(), "</Compile>"))
+                                    if (_g558._g565(lines[j].Trim(), "</Compile>"))
                                     {
                                         i = j;
                                         break;
@@ -316,15 +314,15 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             continue;
                         }
                     }
-                    else if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<None Include"))
+                    else if (_g558._g565(newLine.TrimStart(), "<None Include"))
                     {
-                        if (StringHelper.IndexOfIgnoreCase(newLine, "My Project\\Application.myapp") > -1 || StringHelper.IndexOfIgnoreCase(newLine, "My Project/Application.myapp") > -1)
+                        if (_g558._g570(newLine, "My Project\\Application.myapp") > -1 || _g558._g570(newLine, "My Project/Application.myapp") > -1)
                         {
-                            if (StringHelper.EndsWithIgnoreCase(newLine, "/>") == false)
+                            if (_g558._g568(newLine, "/>") == false)
                             {
                                 for (int j = i + 1; j < lines.Count; j++)
                                 {//Skip the next lines until the closing tag.
-                                    if (StringHelper.StartsWithOrdinal(lines[j].Trim(), "</None>"))
+                                    if (_g558._g565(lines[j].Trim(), "</None>"))
                                     {
                                         i = j;
                                         break;
@@ -335,20 +333,20 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         }
                     }
 
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</RootNamespace>"))
+                    if (_g558._g565(newLine.TrimStart(), "</RootNamespace>"))
                     {//Remove the separate closing RootNamespace tag.
                         continue;
                     }
 
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</StartupObject>"))
+                    if (_g558._g565(newLine.TrimStart(), "</StartupObject>"))
                     {//Remove the separate closing StartupObject tag.
                         continue;
                     }
                     
                     newLine = newLine.Replace("VbMyResourcesResXFileCodeGenerator", "ResXFileCodeGenerator");
-                    string trimmed = StringHelper.CollapseSpaces(newLine).Trim();
+                    string trimmed = _g558._g562(newLine).Trim();
                     //Remove the My.Resources custom namespace.
-                    if (StringHelper.EqualsIgnoreCase(trimmed, "<CustomToolNamespace>My.Resources</CustomToolNamespace>") || StringHelper.EqualsIgnoreCase(trimmed, "<CustomToolNamespace=My.Resources/>") || StringHelper.EqualsIgnoreCase(trimmed, "<CustomToolNamespace>My</CustomToolNamespace>") || StringHelper.EqualsIgnoreCase(trimmed, "<CustomToolNamespace=My/>"))
+                    if (_g558.Copyright_LorriVik_g561(trimmed, "<CustomToolNamespace>My.Resources</CustomToolNamespace>") || _g558.Copyright_LorriVik_g561(trimmed, "<CustomToolNamespace=My.Resources/>") || _g558.Copyright_LorriVik_g561(trimmed, "<CustomToolNamespace>My</CustomToolNamespace>") || _g558.Copyright_LorriVik_g561(trimmed, "<CustomToolNamespace=My/>"))
                     {
                         continue;
                     }
@@ -360,41 +358,41 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
 
                     //Change LanguageTarget to Latest.
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<LangVersion>") && TextUtilities.IsTextBefore(newLine, newLine.Length - 1, "</LangVersion>", true, true))
+                    if (_g558._g565(newLine.TrimStart(), "<LangVersion>") && _g1575._g1592(newLine, newLine.Length - 1, "</LangVersion>", true, true))
                     {
-                        newLine = TextUtilities.GetIndentation(newLine) + "<LangVersion>latest</LangVersion>";
+                        newLine = _g1575.Copyright_LorriVik_g1586(newLine) + "<LangVersion>latest</LangVersion>";
                     }
 
 
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<DefineDebug>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</DefineDebug>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<DefineTrace>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</DefineTrace>"))
-                    {
-                        continue;
-                    }
-
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<NoWarn>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</NoWarn>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<WarningsAsErrors>") || StringHelper.StartsWithOrdinal(newLine.TrimStart(), "</WarningsAsErrors>"))
+                    if (_g558._g565(newLine.TrimStart(), "<DefineDebug>") || _g558._g565(newLine.TrimStart(), "</DefineDebug>") || _g558._g565(newLine.TrimStart(), "<DefineTrace>") || _g558._g565(newLine.TrimStart(), "</DefineTrace>"))
                     {
                         continue;
                     }
 
-                    int rootNamespaceCharIndex = StringHelper.IndexOfIgnoreCase(newLine, "<RootNamespace>", 0);
+                    if (_g558._g565(newLine.TrimStart(), "<NoWarn>") || _g558._g565(newLine.TrimStart(), "</NoWarn>") || _g558._g565(newLine.TrimStart(), "<WarningsAsErrors>") || _g558._g565(newLine.TrimStart(), "</WarningsAsErrors>"))
+                    {
+                        continue;
+                    }
+
+                    int rootNamespaceCharIndex = _g558._g570(newLine, "<RootNamespace>", 0);
                     if (rootNamespaceCharIndex > -1)
                     {
-                        int rootNamespaceEndTagCharIndex = StringHelper.IndexOfIgnoreCase(newLine, "</RootNamespace>", rootNamespaceCharIndex);
+                        int rootNamespaceEndTagCharIndex = _g558._g570(newLine, "</RootNamespace>", rootNamespaceCharIndex);
                         if (rootNamespaceEndTagCharIndex == -1)
                         {//The closing tag isn't on the same line.
-                            if (i + 1 < lines.Count && StringHelper.IndexOfIgnoreCase(lines[i + 1], "</RootNamespace>") > -1)
+                            if (i + 1 < lines.Count && _g558._g570(lines[i + 1], "</RootNamespace>") > -1)
                             {
                                 newLine += lines[i + 1].Trim();
                                 lines[i + 1] = "";
-                                rootNamespaceEndTagCharIndex = StringHelper.IndexOfIgnoreCase(newLine, "</RootNamespace>", rootNamespaceCharIndex);
+                                rootNamespaceEndTagCharIndex = _g558._g570(newLine, "</RootNamespace>", rootNamespaceCharIndex);
                             }
-                            else if (i + 2 < lines.Count && StringHelper.IndexOfIgnoreCase(lines[i + 2], "</RootNamespace>") > -1)
+                            else if (i + 2 < lines.Count && _g558._g570(lines[i + 2], "</RootNamespace>") > -1)
                             {
                                 newLine += lines[i + 1].Trim();
                                 newLine += lines[i + 2].Trim();
                                 lines[i + 1] = "";
                                 lines[i + 2] = "";
-                                rootNamespaceEndTagCharIndex = StringHelper.IndexOfIgnoreCase(newLine, "</RootNamespace>", rootNamespaceCharIndex);
+                                rootNamespaceEndTagCharIndex = _g558._g570(newLine, "</RootNamespace>", rootNamespaceCharIndex);
                             }
                         }
                         if (rootNamespaceEndTagCharIndex > -1)
@@ -404,40 +402,40 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             string rootNamespaceValue = newLine.Substring(valueCharIndex, rootNamespaceEndTagCharIndex - valueCharIndex).Trim();
                             if (rootNamespaceValue.Length > 0)
                             {
-                                RootNamespace = rootNamespaceValue;
+                                _g2768 = rootNamespaceValue;
                             }
                             addDefaultAppDesignerFolderIfNoneFound = true;
                         }
                     }
 
-                    if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<ProjectTypeGuids>"))
+                    if (_g558._g565(newLine.TrimStart(), "<ProjectTypeGuids>"))
                     {
                         ProjectConversions.ConvertProjectTypeGuids(ref newLine);
                     }
 
-                    if (IsWinFormsProject)
+                    if (IsWinForms)
                     {
                         ConvertStartupObject(ref newLine, lines, i);
                     }
 
                     //Collect the project-level imports.
-                    int importCharIndex = StringHelper.IndexOfIgnoreCase(newLine, "<Import Include", 0);
+                    int importCharIndex = _g558._g570(newLine, "<Import Include", 0);
                     if (importCharIndex > -1)
                     {
-                        string importValue = GetIncludeValue(newLine, "<Import Include", importCharIndex);
+                        string importValue = GetAttributeValue(newLine, "<Import Include", importCharIndex);
                         if (importValue.Length > 0)
                         {
                             projectImports.Add(importValue);
                         }
-                        if (StringHelper.StartsWithOrdinal(newLine.TrimStart(), "<Import Include"))
+                        if (_g558._g565(newLine.TrimStart(), "<Import Include"))
                         {
                             bool doNotShow;
-                            int endTagCharIndex = StringHelper.IndexOfOrdinal(newLine, "/>");
+                            int endTagCharIndex = _g558._g569(newLine, "/>");
                             if (endTagCharIndex > -1 && endTagCharIndex + 1 == newLine.Length - 1)
                             {
                                 doNotShow = true;
                             }
-                            else if (StringHelper.EndsWithIgnoreCase(newLine, "</Import>"))
+                            else if (_g558._g568(newLine, "</Import>"))
                             {
                                 doNotShow = true;
                             }
@@ -447,7 +445,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             }
                             if (doNotShow)
                             {
-                                if (IsSdkStyleProject && Options.Current.ProjectImports == ProjectImportsOption.ProjectFileUsingIncludes)
+                                if (IsSdkStyle && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
                                 {
                                     string alias;
                                     string value;
@@ -462,11 +460,11 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                                         alias = "";
                                         value = importValue;
                                     }
-                                    if (StringHelper.ContainsIgnoreCase(value, "My.Resources"))
+                                    if (_g558.ContainsIgnoreCase(value, "My.Resources"))
                                     {
-                                        value = TextUtilities.ReplaceText(value, "My.Resources", "Properties.Resources");
+                                        value = _g1575._g1608(value, "My.Resources", "Properties.Resources", true, true);
                                     }
-                                    newLine = TextUtilities.GetIndentation(newLine) + "<Using Include=\"" + value + "\"" + (alias.Length > 0 ? " Alias=\"" + alias + "\"" : "") + " />";
+                                    newLine = _g1575.Copyright_LorriVik_g1586(newLine) + "<Using Include=\"" + value + "\"" + (alias.Length > 0 ? " Alias=\"" + alias + "\"" : "") + " />";
                                 }
                                 else
                                 {
@@ -475,10 +473,10 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                             }
                         }
                     }
-                    else if (firstReferenceInclude && StringHelper.IndexOfIgnoreCase(newLine, "<Reference Include", 0) > -1)
+                    else if (firstReferenceInclude && _g558._g570(newLine, "<Reference Include", 0) > -1)
                     {
                         firstReferenceInclude = false;
-                        addAssemblyForMicrosoftVisualBasic = Options.Current.AddMicrosoftVisualBasicReference && IsNetCoreProject == false;
+                        addAssemblyForMicrosoftVisualBasic = Options.Copyright_LorriVik_g2561.IncludeVBProjectReference && IsDotNetCore == false;
                     }
 
                     newLine = newLine.Replace(".VisualBasic.", ".CSharp.");
@@ -492,7 +490,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     newLine = newLine.Replace("\"My Project\\", "\"Properties\\");
                     newLine = newLine.Replace("\"My Project/", "\"Properties/");
 
-                    if (IsWpfProject)
+                    if (IsWpf)
                     {
                         //WPF: Application.xaml becomes App.xaml.
                         newLine = newLine.Replace("\"Application.xaml", "\"App.xaml");
@@ -504,34 +502,34 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
                     if (convertReferences)
                     {
-                        ProjectConversions.ConvertReferences(defaultRootNamespace, ref newLine, references, Options.Current.ReferenceConversion, convertedReferences);
+                        ProjectConversions.ConvertReferences(defaultRootNamespace, ref newLine, references, Options.Copyright_LorriVik_g2561.ReferenceConversion, convertedReferences);
                     }
 
                     int vbCharIndex = -1;
-                    while ((vbCharIndex = StringHelper.IndexOfIgnoreCase(newLine, LanguageNames.VB, vbCharIndex + 1)) > -1)
+                    while ((vbCharIndex = _g558._g570(newLine, LanguageNames.VB, vbCharIndex + 1)) > -1)
                     {
                         int VBNameLength = LanguageNames.VB.Length;
-                        if (newLine.Length <= vbCharIndex + VBNameLength || (newLine[vbCharIndex + VBNameLength] != '-' && newLine[vbCharIndex + VBNameLength] != '.' && !SyntaxFacts.IsIdentifierStartChar(newLine[vbCharIndex + VBNameLength]) && !char.IsDigit(newLine[vbCharIndex + VBNameLength])))
+                        if (newLine.Length <= vbCharIndex + VBNameLength || (newLine[vbCharIndex + VBNameLength] != '-' && newLine[vbCharIndex + VBNameLength] != '.' && !_g798._g799(newLine[vbCharIndex + VBNameLength]) && !char.IsDigit(newLine[vbCharIndex + VBNameLength])))
                         {
-                            newLine = StringHelper.ReplaceAt(newLine, vbCharIndex, VBNameLength, LanguageNames.CSharp);
+                            newLine = _g558._g563(newLine, vbCharIndex, VBNameLength, LanguageNames.CSharp);
                         }
                     }
 
                     if (addAssemblyForMicrosoftVisualBasic)
                     {
                         addAssemblyForMicrosoftVisualBasic = false;
-                        if (StringHelper.IndexOfIgnoreCase(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />", 0) == -1 && StringHelper.IndexOfIgnoreCase(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace("<Reference Include=", "<Reference Include = "), 0) == -1 && StringHelper.IndexOfIgnoreCase(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace(" />", ">"), 0) == -1 && StringHelper.IndexOfIgnoreCase(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace(" />", "/>"), 0) == -1)
+                        if (_g558._g570(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />", 0) == -1 && _g558._g570(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace("<Reference Include=", "<Reference Include = "), 0) == -1 && _g558._g570(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace(" />", ">"), 0) == -1 && _g558._g570(projectText, "<Reference Include=\"Microsoft.VisualBasic\" />".Replace(" />", "/>"), 0) == -1)
                         {//The required reference was not already there.
-                            returnString.Append("\r\n" + TextUtilities.GetIndentation(newLine) + "<Reference Include=\"Microsoft.VisualBasic\" />");
+                            returnString.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(newLine) + "<Reference Include=\"Microsoft.VisualBasic\" />");
                         }
                     }
 
                     if (addDefaultAppDesignerFolderIfNoneFound)
                     {//Add "<AppDesignerFolder>Properties</AppDesignerFolder>" in case it's needed for Resources purposes.
                         addDefaultAppDesignerFolderIfNoneFound = false;
-                        if (StringHelper.IndexOfIgnoreCase(projectText, "<AppDesignerFolder>Properties</AppDesignerFolder>", 0) == -1 && StringHelper.IndexOfIgnoreCase(projectText, "<AppDesignerFolder=Properties/>", 0) == -1)
+                        if (_g558._g570(projectText, "<AppDesignerFolder>Properties</AppDesignerFolder>", 0) == -1 && _g558._g570(projectText, "<AppDesignerFolder=Properties/>", 0) == -1)
                         {//The AppDesignerFolder was not already there.
-                            returnString.Append("\r\n" + TextUtilities.GetIndentation(newLine) + "<AppDesignerFolder>Properties</AppDesignerFolder>");
+                            returnString.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(newLine) + "<AppDesignerFolder>Properties</AppDesignerFolder>");
                         }
                     }
 
@@ -551,11 +549,11 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
             projectText = returnString.ToString();
 
-            if (IsSdkStyleProject || IsNetCoreProject)
+            if (IsSdkStyle || IsDotNetCore)
             {
                 if (rootNamespaceFound == false)
                 {//No RootNamespace was found in the VB.
-                    RootNamespace = defaultRootNamespace;
+                    _g2768 = defaultRootNamespace;
                 }
 
                 foreach (string importedNamespace in ProjectConversions.CommonImports)
@@ -565,21 +563,21 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         projectImports.Add(importedNamespace);
                     }
                 }
-                if (IsWinFormsProject)
+                if (IsWinForms)
                 {
                     foreach (string importedNamespace in ProjectConversions.WinFormsImports)
                     {
                         projectImports.Add(importedNamespace);
                     }
                 }
-                else if (IsWpfProject)
+                else if (IsWpf)
                 {
                     foreach (string importedNamespace in ProjectConversions.WpfImports)
                     {
                         projectImports.Add(importedNamespace);
                     }
                 }
-                else if (IsConsoleProject)
+                else if (IsConsole)
                 {
                     foreach (string importedNamespace in ProjectConversions.ConsoleImports)
                     {
@@ -589,14 +587,14 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
         }
 
-        public void AppendNamespaceImports(string code, StringBuilder importsBuilder, bool addLineBreak, ref bool importsAdded)
+        public void Copyright_LorriVik_g2791(string code, StringBuilder importsBuilder, bool addLineBreak, ref bool importsAdded)
         {
             foreach (string importedNamespace in namespaceImports)
             {
                 if (projectImports.Contains(importedNamespace) == false)
                 {
                     string importCode = "Imports " + importedNamespace;
-                    if (StringHelper.IndexOfOrdinal(code, importCode + "\r") == -1)
+                    if (_g558._g569(code, importCode + "\r") == -1)
                     {
                         if (importsAdded == false)
                         {
@@ -612,9 +610,9 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
         }
 
-        public void SetVariableFileName(string fileName)
+        public void _g2792(string fileName)
         {
-            string variableName = ConversionState.Instance.FileName;
+            string variableName = _g2744._g2018._g523;
             if (variableName.Length > 0 && variables.ContainsKey(variableName))
             {
                 variables[variableName].SetFileName(fileName);
@@ -646,7 +644,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         constants = constants.Substring(0, constants.Length - 1);
                     }
                 }
-                List<string> items = TextUtilities.SplitOutsideQuotes(constants, ',');
+                List<string> items = _g1575.Copyright_LorriVik_g1611(constants, ',');
                 for (int i = 0; i < items.Count; i++)
                 {
                     if (string.IsNullOrWhiteSpace(items[i]))
@@ -659,15 +657,15 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         value += ";";
                     }
 
-                    string trimmed = StringHelper.CollapseSpaces(items[i]);
-                    trimmed = TextUtilities.ReplaceText(trimmed, "=True", "");
-                    trimmed = TextUtilities.ReplaceText(trimmed, "=\"True\"", "");
+                    string trimmed = _g558._g562(items[i]);
+                    trimmed = _g1575._g1608(trimmed, "=True", "", true, true);
+                    trimmed = _g1575._g1608(trimmed, "=\"True\"", "", true, true);
                     if (trimmed.IndexOf('=') > -1)
                     {
-                        if (StringHelper.StartsWithIgnoreCase(trimmed, "_MyType=\""))//_MyType="Windows"
+                        if (_g558.Copyright_LorriVik_g566(trimmed, "_MyType=\""))//_MyType="Windows"
                         {
                             int _MyTypeEquals = trimmed.IndexOf('\"');
-                            int endQuote = TextUtilities.FindClosingQuote(trimmed, _MyTypeEquals);
+                            int endQuote = _g1575.Copyright_LorriVik_g1606(trimmed, _MyTypeEquals);
                             string insertValue = trimmed.Substring(_MyTypeEquals + 1, endQuote - _MyTypeEquals - 1);
                             value += insertValue;
                         }
@@ -713,39 +711,39 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
             int propertyGroupCharIndex = -1;
             //Loop through each conditional property group looking for debug or trace settings.
-            while ((propertyGroupCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<PropertyGroup Condition", propertyGroupCharIndex + 1)) > -1)
+            while ((propertyGroupCharIndex = _g558._g570(projectText, "<PropertyGroup Condition", propertyGroupCharIndex + 1)) > -1)
             {
-                int endTagCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</PropertyGroup>", propertyGroupCharIndex);
+                int endTagCharIndex = _g558._g570(projectText, "</PropertyGroup>", propertyGroupCharIndex);
                 if (endTagCharIndex == -1)
                 {
                     return;
                 }
 
-                int debugCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<DefineDebug>true", propertyGroupCharIndex);
+                int debugCharIndex = _g558._g570(projectText, "<DefineDebug>true", propertyGroupCharIndex);
                 if (debugCharIndex > endTagCharIndex)
                 {//<DefineDebug> was found in another property group, not this one.
                     debugCharIndex = -1;
                 }
-                int traceCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<DefineTrace>true", propertyGroupCharIndex);
+                int traceCharIndex = _g558._g570(projectText, "<DefineTrace>true", propertyGroupCharIndex);
                 if (traceCharIndex > endTagCharIndex)
                 {//<DefineTrace> was found in another property group, not this one.
                     traceCharIndex = -1;
                 }
 
-                int defineConstantsCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<DefineConstants>", propertyGroupCharIndex);
+                int defineConstantsCharIndex = _g558._g570(projectText, "<DefineConstants>", propertyGroupCharIndex);
 
                 if (debugCharIndex > -1 || traceCharIndex > -1 || myType.Length > 0)
                 {
                     if (defineConstantsCharIndex > -1 && defineConstantsCharIndex < endTagCharIndex)
                     {//<DefineConstants> was found in the property group - modify it.
-                        int defineConstantsEndTagCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</DefineConstants>", defineConstantsCharIndex) - 1;
+                        int defineConstantsEndTagCharIndex = _g558._g570(projectText, "</DefineConstants>", defineConstantsCharIndex) - 1;
                         if (defineConstantsEndTagCharIndex > -1)
                         {//Found the </DefineConstants> tag.
                             int valueCharIndex = defineConstantsCharIndex + 17/*<DefineConstants>.Length*/;
                             int charRemoveCount = 1 + defineConstantsEndTagCharIndex - valueCharIndex;
                             string value = projectText.Substring(valueCharIndex, charRemoveCount).Trim();
                             string appendValue = GetDefineConstants(value, (debugCharIndex > -1), (traceCharIndex > -1));
-                            projectText = StringHelper.ReplaceAt(projectText, valueCharIndex, charRemoveCount, appendValue);
+                            projectText = _g558._g563(projectText, valueCharIndex, charRemoveCount, appendValue);
                         }
                     }
                     else
@@ -770,11 +768,11 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             bool plainPropertyGroupFound = false;
             int propertyGroupCharIndex = -1;
             //Loop through each property group converting its integer checks setting.
-            while ((propertyGroupCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<PropertyGroup", propertyGroupCharIndex + 1)) > -1)
+            while ((propertyGroupCharIndex = _g558._g570(projectText, "<PropertyGroup", propertyGroupCharIndex + 1)) > -1)
             {
                 int attributesCharIndex = propertyGroupCharIndex + 14/*<PropertyGroup.Length*/;
                 bool noAttributes = projectText[attributesCharIndex] == '>';
-                bool hasCondition = !noAttributes && TextUtilities.IsTextAt(projectText, attributesCharIndex, " Condition");
+                bool hasCondition = !noAttributes && _g1575.Copyright_LorriVik_g1591(projectText, attributesCharIndex, " Condition", false);
 
                 if (hasCondition)
                 {
@@ -791,14 +789,14 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
                 if (noAttributes || hasCondition)
                 {
-                    int endTagCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</PropertyGroup>", propertyGroupCharIndex);
+                    int endTagCharIndex = _g558._g570(projectText, "</PropertyGroup>", propertyGroupCharIndex);
                     if (endTagCharIndex == -1)
                     {
                         return;
                     }
 
                     bool vbRemoveIntegerChecksIsTrue = false;
-                    int removeIntegerChecksCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<RemoveIntegerChecks>", propertyGroupCharIndex);
+                    int removeIntegerChecksCharIndex = _g558._g570(projectText, "<RemoveIntegerChecks>", propertyGroupCharIndex);
                     int removeIntegerChecksEndCharIndex = -1;
                     if (removeIntegerChecksCharIndex > -1)
                     {
@@ -808,7 +806,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         }
                         else
                         {
-                            removeIntegerChecksEndCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</RemoveIntegerChecks>", removeIntegerChecksCharIndex);
+                            removeIntegerChecksEndCharIndex = _g558._g570(projectText, "</RemoveIntegerChecks>", removeIntegerChecksCharIndex);
                             if (removeIntegerChecksEndCharIndex > -1 && removeIntegerChecksEndCharIndex < endTagCharIndex)
                             {
                                 int removeIntegerChecksValueCharIndex = removeIntegerChecksCharIndex + 21/*<RemoveIntegerChecks>.Length*/;
@@ -825,7 +823,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     }
 
                     string newCheckedSetting;
-                    if (vbRemoveIntegerChecksIsTrue || Options.Current.CheckForOverflow == false)
+                    if (vbRemoveIntegerChecksIsTrue || Options.Copyright_LorriVik_g2561.ReproduceProjectIntegerOverflowSetting == false)
                     {
                         newCheckedSetting = "<CheckForOverflowUnderflow>false</CheckForOverflowUnderflow>";
                     }
@@ -837,7 +835,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     if (removeIntegerChecksCharIndex > -1)
                     {
                         int cutOffIndex = projectText.IndexOf('>', removeIntegerChecksEndCharIndex);
-                        projectText = StringHelper.ReplaceAt(projectText, removeIntegerChecksCharIndex, 1 + cutOffIndex - removeIntegerChecksCharIndex, newCheckedSetting);
+                        projectText = _g558._g563(projectText, removeIntegerChecksCharIndex, 1 + cutOffIndex - removeIntegerChecksCharIndex, newCheckedSetting);
                     }
                     else if (hasCondition)
                     {//No <RemoveIntegerChecks> was found, so insert the appropriate setting for <CheckForOverflowUnderflow>.
@@ -847,19 +845,19 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
             }
             if (conditionalPropertyGroupFound == false)
             {
-                int onlyPropertyGroupCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<PropertyGroup>", 0);
+                int onlyPropertyGroupCharIndex = _g558._g570(projectText, "<PropertyGroup>", 0);
                 if (onlyPropertyGroupCharIndex > -1)
                 {
-                    int endTagCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</PropertyGroup>", onlyPropertyGroupCharIndex);
+                    int endTagCharIndex = _g558._g570(projectText, "</PropertyGroup>", onlyPropertyGroupCharIndex);
                     if (endTagCharIndex == -1)
                     {
                         return;
                     }
 
-                    int checkForSetting = StringHelper.IndexOfIgnoreCase(projectText, "CheckForOverflowUnderflow", onlyPropertyGroupCharIndex);
+                    int checkForSetting = _g558._g570(projectText, "CheckForOverflowUnderflow", onlyPropertyGroupCharIndex);
                     if (checkForSetting == -1 || checkForSetting > endTagCharIndex)
                     {
-                        if (Options.Current.CheckForOverflow)
+                        if (Options.Copyright_LorriVik_g2561.ReproduceProjectIntegerOverflowSetting)
                         {
                             projectText = projectText.Insert(endTagCharIndex, "  <CheckForOverflowUnderflow>true</CheckForOverflowUnderflow>\r\n  ");
                         }
@@ -874,20 +872,20 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         private void AddWarningLevel(ref string projectText)
         {
-            int onlyPropertyGroupCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "<PropertyGroup>", 0);
+            int onlyPropertyGroupCharIndex = _g558._g570(projectText, "<PropertyGroup>", 0);
             if (onlyPropertyGroupCharIndex > -1)
             {
-                int endTagCharIndex = StringHelper.IndexOfIgnoreCase(projectText, "</PropertyGroup>", onlyPropertyGroupCharIndex);
+                int endTagCharIndex = _g558._g570(projectText, "</PropertyGroup>", onlyPropertyGroupCharIndex);
                 if (endTagCharIndex == -1)
                 {
                     return;
                 }
 
-                projectText = projectText.Insert(endTagCharIndex, "  <WarningLevel>" + Options.Current.WarningLevel.ToString() + "</WarningLevel>\r\n  ");
+                projectText = projectText.Insert(endTagCharIndex, "  <WarningLevel>" + Options.Copyright_LorriVik_g2561.WarningLevel.ToString() + "</WarningLevel>\r\n  ");
             }
         }
 
-        public void AddNamespacesForIndirectVariable(string variableName, int insertIndex, ref string code)
+        public void _g2797(string variableName, int insertIndex, ref string code)
         {
             if (variables.ContainsKey(variableName) && variables[variableName].HasFileName)
             {
@@ -929,7 +927,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         public void AddXamlClass(string xamlText)
         {
-            int xClassCharIndex = StringHelper.IndexOfOrdinal(xamlText, ":Class=\"");
+            int xClassCharIndex = _g558._g569(xamlText, ":Class=\"");
             if (xClassCharIndex > -1)
             {
                 int xClassAttributeStartQuoteCharIndex = xamlText.IndexOf('\"', xClassCharIndex);
@@ -937,12 +935,12 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                 if (xClassAttributeEndQuoteCharIndex > -1)
                 {
                     string className = xamlText.Substring(xClassAttributeStartQuoteCharIndex + 1, xClassAttributeEndQuoteCharIndex - xClassAttributeStartQuoteCharIndex - 1);
-                    if (RootNamespace.Length > 0 && StringHelper.StartsWithIgnoreCase(className, RootNamespace) == false)
+                    if (_g2768.Length > 0 && _g558.Copyright_LorriVik_g566(className, _g2768) == false)
                     {
-                        className = RootNamespace + "." + className;
+                        className = _g2768 + "." + className;
                     }
                     string classModifier = "";
-                    int xClassModifierCharIndex = StringHelper.IndexOfOrdinal(xamlText, ":ClassModifier=\"");
+                    int xClassModifierCharIndex = _g558._g569(xamlText, ":ClassModifier=\"");
                     if (xClassModifierCharIndex > -1)
                     {
                         int xClassModifierAttributeStartQuoteCharIndex = xamlText.IndexOf('\"', xClassModifierCharIndex);
@@ -966,7 +964,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                         {
                             break;
                         }
-                        if (xmlTagCharIndex + 1 < xamlText.Length && SyntaxFacts.IsIdentifierStartChar(xamlText[xmlTagCharIndex + 1]))
+                        if (xmlTagCharIndex + 1 < xamlText.Length && _g798._g799(xamlText[xmlTagCharIndex + 1]))
                         {
                             xmlRootTagCharIndex = xmlTagCharIndex;
                         }
@@ -974,10 +972,10 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     if (xmlRootTagCharIndex > -1)
                     {
                         string derivedFrom;
-                        string xmlRootTag = SyntaxFacts.GetIdentifier(xamlText, xmlRootTagCharIndex + 1);
+                        string xmlRootTag = _g798._g808(xamlText, xmlRootTagCharIndex + 1);
                         if (xmlRootTag.Length > 0)
                         {
-                            if (IsWpfProject)
+                            if (IsWpf)
                             {//WPF
                                 if (xmlRootTag == "Application")
                                 {
@@ -989,12 +987,12 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                                 }
                                 else
                                 {
-                                    derivedFrom = TypeNames.GetFullTypeName(xmlRootTag, 0);
+                                    derivedFrom = _g2017._g2018._g123(xmlRootTag, 0);
                                 }
                             }
                             else
                             {
-                                derivedFrom = TypeNames.GetFullTypeName(xmlRootTag, 0);
+                                derivedFrom = _g2017._g2018._g123(xmlRootTag, 0);
                             }
                         }
                         else
@@ -1029,7 +1027,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         /// <param name="projectText"></param>
         public void ConvertXaml(ref string xmlFileText, ref string xmlFilename, ref string projectText)
         {
-            if (StringHelper.EqualsIgnoreCase(xmlFilename, "Application.xaml"))
+            if (_g558.Copyright_LorriVik_g561(xmlFilename, "Application.xaml"))
             {
                 string oldFilename = xmlFilename;
                 xmlFilename = "App.xaml";
@@ -1038,23 +1036,23 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
             StringBuilder returnString = new StringBuilder();
 
-            List<string> lines = TextUtilities.SplitLines(xmlFileText);
+            List<string> lines = _g1575._g1590(xmlFileText);
             for (int i = 0; i < lines.Count; i++)
             {
                 string newLine = lines[i];
 
                 //Update x:Class with the root namespace.
-                if (RootNamespace.Length > 0)
+                if (_g2768.Length > 0)
                 {
-                    string xClassValueCheck = ":Class=\"" + RootNamespace + ".";
-                    if (StringHelper.IndexOfOrdinal(newLine, xClassValueCheck) == -1)
+                    string xClassValueCheck = ":Class=\"" + _g2768 + ".";
+                    if (_g558._g569(newLine, xClassValueCheck) == -1)
                     {
                         newLine = newLine.Replace(":Class=\"", xClassValueCheck);
                     }
                 }
 
                 //Get access modifiers correct.
-                if (StringHelper.IndexOfOrdinal(newLine, "Modifier=") > -1)
+                if (_g558._g569(newLine, "Modifier=") > -1)
                 {
                     newLine = newLine.Replace("Modifier=\"Public\"", "Modifier=\"public\"");
                     newLine = newLine.Replace("Modifier=\"Private\"", "Modifier=\"private\"");
@@ -1080,9 +1078,9 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         /// <summary>
         /// Determines whether a Main method still needs to be generated for the startup form.
         /// </summary>
-        public void CheckMainMethod()
+        public void Copyright_LorriVik_g2801()
         {
-            if (IsWinFormsProject && MainMethodHandled == false)
+            if (IsWinForms && MainMethodHandled == false)
             {
                 if (StartupIsSubMain)
                 {//A custom Main exists, and a newly generated Main method is unnecessary.
@@ -1090,7 +1088,7 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
                     return;
                 }
 
-                if (StartupObjectName.Length > 0 && ConversionState.Instance.TypeDepth > 0 && StartupObjectName == ConversionState.Instance.GetCurrentTypeName() && ConversionState.Instance.CurrentTypeKind != StructureKind.DotNetStructType)
+                if (StartupObjectName.Length > 0 && _g2744._g2018._g1068 > 0 && StartupObjectName == _g2744._g2018.Copyright_LorriVik_g1076() && _g2744._g2018._g1069 != Copyright_LorriVik_g336.DotNetStructType)
                 {
                     MainMethodHandled = true;
                 }
@@ -1100,20 +1098,20 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         /// <summary>
         /// Appends a Main method that starts the startup form if the original project did not provide one.
         /// </summary>
-        public void AppendMainMethod(System.Text.StringBuilder builder, string indent)
+        public void _g2802(System.Text.StringBuilder builder, string indent)
         {
             if (StartupObjectName.Length > 0
-                && ConversionState.Instance.TypeDepth > 0
-                && StartupObjectName == ConversionState.Instance.GetCurrentTypeName()
-                && MainMethodHandled == false && StringHelper.IndexOfIgnoreCase(ConversionState.Instance.FileName, ".Designer.") == -1
-                && !StringHelper.EqualsIgnoreCase(ConversionState.Instance.FileName, "ApplicationEvents.cs"))
+                && _g2744._g2018._g1068 > 0
+                && StartupObjectName == _g2744._g2018.Copyright_LorriVik_g1076()
+                && MainMethodHandled == false && _g558._g570(_g2744._g2018._g523, ".Designer.") == -1
+                && !_g558.Copyright_LorriVik_g561(_g2744._g2018._g523, "ApplicationEvents.cs"))
             {
-                indent += Formatting.Indent;
+                indent += _g1650._g1665;
                 string code = "\r\n\r\n"
                     + indent + "[STAThread]\r\n"
                     + indent + "static void Main()\r\n"
                     + indent + "{\r\n"
-                    + indent + Formatting.Indent + "Application.Run(new " + StartupObjectName + "());\r\n"
+                    + indent + _g1650._g1665 + "Application.Run(new " + StartupObjectName + "());\r\n"
                     + indent + "}\r\n";
                 builder.Append(code);
                 StartupObjectName = "";
@@ -1123,21 +1121,21 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
 
         public void AddMicrosoftCSharpReference(ref string projectText)
         {//Check if a reference type was changed which requires new references added so it can compile right.
-            if (microsoftCSharpReferenceRequired && IsSdkStyleProject == false && IsNetCoreProject == false)
+            if (microsoftCSharpReferenceRequired && IsSdkStyle == false && IsDotNetCore == false)
             {
                 bool addedReference = false;
                 StringBuilder builder = new StringBuilder();
 
-                List<string> lines = TextUtilities.SplitLines(projectText);
+                List<string> lines = _g1575._g1590(projectText);
                 for (int i = 0; i < lines.Count; i++)
                 {
                     string newLine = lines[i].TrimEnd();
 
                     //Add the reference before the first Reference.
-                    if (addedReference == false && StringHelper.IndexOfIgnoreCase(newLine, "<Reference Include", 0) > -1)
+                    if (addedReference == false && _g558._g570(newLine, "<Reference Include", 0) > -1)
                     {
                         microsoftCSharpReferenceRequired = false;
-                        builder.Append("\r\n" + TextUtilities.GetIndentation(newLine) + "<Reference Include=\"Microsoft.CSharp\" />");
+                        builder.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(newLine) + "<Reference Include=\"Microsoft.CSharp\" />");
                         addedReference = true;
                     }
 
@@ -1159,4 +1157,3 @@ namespace InstantCSharpLogic.ElvaLin_ClassesStructuresAndEnums
         }
         #endregion
     }
-}

@@ -1,40 +1,40 @@
-internal static class GenericTypeOfUtil
+internal static class _g2169
 {
 
-public static void ReplaceGenericTypeOf(ref string inputString)
+public static void _g2170(ref string inputString)
 {
 if (inputString.IndexOf('(') > -1)
 {
 int start = -1;
-while ((start = ConvertStringUtil.IndexOfIgnoringQuotes(inputString, "(Of", start + 1, true)) > -1)
+while ((start = _g1575.Copyright_LorriVik_g1616(inputString, "(Of", start + 1, true)) > -1)
 {
-if (AppCore.AbortProcess)
+if (AppCore._g43)
 return;
-if (ParenUtil.IndexOfMatchingParen(inputString, start) > -1)
-ReplaceGenericTypeOf(ref inputString, out _, false, -1, -1);
+if (_g290._g295(inputString, start) > -1)
+Copyright_LorriVik_g2171(ref inputString, out _, false, -1, -1);
 }
 }
 }
 
-public static bool ReplaceGenericTypeOf(ref string inputString, out string locOutVB_NET, bool useParam, int startIndex, int endIndex)
+public static bool Copyright_LorriVik_g2171(ref string inputString, out string locOutVB_NET, bool useParam, int startIndex, int endIndex)
 {
 locOutVB_NET = "";
 if (inputString.IndexOf('(') == -1)
 return false;
 int start;
 if (startIndex == -1)
-start = ConvertStringUtil.IndexOfIgnoringQuotes(inputString, "(Of", 0, true);
+start = _g1575.Copyright_LorriVik_g1616(inputString, "(Of", 0, true);
 else
-start = ConvertStringUtil.IndexOfIgnoringQuotes(inputString, "(Of", startIndex, true);
+start = _g1575.Copyright_LorriVik_g1616(inputString, "(Of", startIndex, true);
 if (start > -1)
 {
 if (startIndex == -1 || start >= startIndex)
 {
 if (endIndex == -1 || start <= endIndex)
 {
-int end = ParenUtil.IndexOfMatchingParen(inputString, start);
+int end = _g290._g295(inputString, start);
 int length = 1 + end - start;
-string typeParams = ParenUtil.CsSubstring(inputString, start, end).Substring("Of".Length).Trim();
+string typeParams = _g290._g292(inputString, start, end).Substring("Of".Length).Trim();
 if (typeParams.Length == 0)
 locOutVB_NET = "<>";
 else
@@ -42,46 +42,46 @@ else
 string afterClosingGenericChar = "";
 if (inputString.Length > end + 1 && inputString[end + 1] == '.')
 {
-afterClosingGenericChar = MethodCallUtil.GetMethodCallWithoutArgs(inputString, end + 1, OperationsUtil.UnaryOps);
+afterClosingGenericChar = _g1208._g1273(inputString, end + 1, ElvaLin_g1206.UnaryOps);
 if (afterClosingGenericChar.Length > 0)
 inputString = inputString.Remove(end + 1, 1 + afterClosingGenericChar.Length);
 }
-if (AppCore.AbortProcess)
+if (AppCore._g43)
 return false;
-System.Collections.Generic.List<string> emParams = ConvertStringUtil.SplitIgnoringQuotes(typeParams, ',', false);
+System.Collections.Generic.List<string> emParams = _g1575.Copyright_LorriVik_g1611(typeParams, ',', false);
 string result = "";
 for (int p = 0; p < emParams.Count; p++)
 {
 if (p > 0)
 result += ", ";
 string param = emParams[p].Trim();
-ReplaceGenericTypeOf(ref param, out _, false, -1, -1);
+Copyright_LorriVik_g2171(ref param, out _, false, -1, -1);
 if (param.StartsWith('(') && param.EndsWith(')'))
 {
-int end2 = ParenUtil.IndexOfMatchingParen(param, 0);
+int end2 = _g290._g295(param, 0);
 if (end2 > -1)
 {
-string boundString = ParenUtil.CsSubstring(param, 0, end2);
+string boundString = _g290._g292(param, 0, end2);
 if (boundString.Length > 0)
 {
-System.Collections.Generic.List<string> boundParams = ConvertStringUtil.SplitIgnoringQuotes(boundString, ',', false);
+System.Collections.Generic.List<string> boundParams = _g1575.Copyright_LorriVik_g1611(boundString, ',', false);
 param = "(";
 for (int q = 0; q < boundParams.Count; q++)
 {
 if (q > 0)
 param += ", ";
 string boundParam = boundParams[q].Trim();
-int colon = ConvertStringUtil.IndexOfWordIgnoringQuotes(boundParam, WordUtil.as_, 0, true);
+int colon = _g1575._g1614(boundParam, _g1687._g1690, 0, true);
 if (colon > -1)
 {
-string bounds = boundParam.Substring(colon + WordUtil.as_.Length).TrimStart();
+string bounds = boundParam.Substring(colon + _g1687._g1690.Length).TrimStart();
 string extensionParam = boundParam.Substring(0, colon).TrimEnd();
-CommonUtil.SpacesCommaSpaces(ref bounds);
+_g1575._g1618(ref bounds);
 param = param + bounds + " " + extensionParam;
 }
 else
 {
-CommonUtil.SpacesCommaSpaces(ref boundParam);
+_g1575._g1618(ref boundParam);
 param += boundParam;
 }
 }
@@ -90,13 +90,13 @@ param += ")";
 }
 }
 else
-CommonUtil.SpacesCommaSpaces(ref param);
+_g1575._g1618(ref param);
 result += param;
 }
 locOutVB_NET = "<" + result + ">";
 if (afterClosingGenericChar.Length > 0)
 locOutVB_NET += ("." + afterClosingGenericChar);
-LoopUtil.FormatGenericType(ref locOutVB_NET);
+_g2410._g2415(ref locOutVB_NET);
 }
 inputString = inputString.Remove(start, length);
 if (!useParam)
@@ -108,31 +108,31 @@ return true;
 return false;
 }
 
-public static void ReplaceGenericTypeOfAssignment(ref string inputString, out string result)
+public static void _g2172(ref string inputString, out string result)
 {
 result = "";
 if (inputString.IndexOf('(') == -1)
 return;
-int genericTypeOfStart = ConvertStringUtil.IndexOfIgnoringQuotes(inputString, "(Of", 0, true);
+int genericTypeOfStart = _g1575.Copyright_LorriVik_g1616(inputString, "(Of", 0, true);
 if (genericTypeOfStart == -1)
 return;
 if (genericTypeOfStart > inputString.IndexOf('('))
 return;
-int genericTypeOfEnd = ParenUtil.IndexOfMatchingParen(inputString, genericTypeOfStart);
+int genericTypeOfEnd = _g290._g295(inputString, genericTypeOfStart);
 if (genericTypeOfEnd == -1)
 return;
-string typeConstraints = ConvertStringUtil.ReplaceIgnoringQuotes(ParenUtil.CsInnerSubstring(inputString, genericTypeOfStart, genericTypeOfEnd), "Of ", "", false, true);
+string typeConstraints = _g1575._g1608(_g290.ElvaLin_g291(inputString, genericTypeOfStart, genericTypeOfEnd), "Of ", "", false, true);
 string output = "";
-System.Collections.Generic.List<string> typeConstraintParams = ConvertStringUtil.SplitIgnoringQuotes(typeConstraints, ',', false);
+System.Collections.Generic.List<string> typeConstraintParams = _g1575.Copyright_LorriVik_g1611(typeConstraints, ',', false);
 for (int p = 0; p < typeConstraintParams.Count; p++)
 {
 string param = typeConstraintParams[p].Trim();
-int i = ConvertStringUtil.IndexOfWordIgnoringQuotes(param, WordUtil.as_, 0, true);
+int i = _g1575._g1614(param, _g1687._g1690, 0, true);
 if (i > -1)
 {
 string extendedType = param.Substring(i + 2).Trim();
-if (ConvertStringUtil.IndexOfWordIgnoringQuotes(extendedType, "new", 0, true) > -1 && ConvertStringUtil.IndexOfWordIgnoringQuotes(extendedType, "new()", 0, true) == -1)
-extendedType = ConvertStringUtil.ReplaceIgnoringQuotes(extendedType, "new", "new()", false, true);
+if (_g1575._g1614(extendedType, "new", 0, true) > -1 && _g1575._g1614(extendedType, "new()", 0, true) == -1)
+extendedType = _g1575._g1608(extendedType, "new", "new()", false, true);
 bool extBrace;
 if (extendedType.StartsWith('{'))
 {
@@ -142,17 +142,17 @@ extBrace = true;
 else
 extBrace = false;
 param = param.Substring(0, i).Trim();
-extendedType = ConvertStringUtil.ReplaceIgnoringQuotes(extendedType, WordUtil.Inherits, "class", false, true);
-extendedType = ConvertStringUtil.ReplaceIgnoringQuotes(extendedType, WordUtil.Structure, "struct", false, true);
-if (extendedType.IndexOf('(') > -1 && ConvertStringUtil.IndexOfIgnoringQuotes(extendedType, "(Of ", 0, true) > -1)
-ReplaceGenericTypeOf(ref extendedType, out _, false, -1, -1);
+extendedType = _g1575._g1608(extendedType, _g1687._g1754, "class", false, true);
+extendedType = _g1575._g1608(extendedType, _g1687._g1793, "struct", false, true);
+if (extendedType.IndexOf('(') > -1 && _g1575.Copyright_LorriVik_g1616(extendedType, "(Of ", 0, true) > -1)
+Copyright_LorriVik_g2171(ref extendedType, out _, false, -1, -1);
 if (extBrace)
 {
 string cls = "";
 string nw = "";
 string iFaces = "";
 string basecls = "";
-System.Collections.Generic.List<string> constraints = ConvertStringUtil.SplitIgnoringQuotes(extendedType, ',', false);
+System.Collections.Generic.List<string> constraints = _g1575.Copyright_LorriVik_g1611(extendedType, ',', false);
 for (int c = 0; c < constraints.Count; c++)
 {
 string constraint = constraints[c].Trim();
@@ -194,10 +194,10 @@ extendedType += nw;
 result = result + " where " + param + ": " + extendedType;
 }
 
-if (ConvertStringUtil.IsAtIndexIgnoringQuotes(param, 0, "Out ", false, true))
-param = ConvertStringUtil.ReplaceFirstIgnoringQuotes(param, "Out ", "out ", false, true);
-else if (ConvertStringUtil.IsAtIndexIgnoringQuotes(param, 0, WordUtil.In + " ", false, true))
-param = ConvertStringUtil.ReplaceFirstIgnoringQuotes(param, WordUtil.In + " ", "in ", false, true);
+if (_g1575.Copyright_LorriVik_g1591(param, 0, "Out ", false, true))
+param = _g1575._g1609(param, "Out ", "out ", false, true);
+else if (_g1575.Copyright_LorriVik_g1591(param, 0, _g1687._g1753 + " ", false, true))
+param = _g1575._g1609(param, _g1687._g1753 + " ", "in ", false, true);
 
 if (output.Length == 0)
 output = param;
@@ -205,6 +205,6 @@ else
 output = output + ", " + param;
 }
 output = "<" + output + ">";
-inputString = StrUtil.RemoveInserting(inputString, genericTypeOfStart, 1 + genericTypeOfEnd - genericTypeOfStart, output);
+inputString = _g558._g563(inputString, genericTypeOfStart, 1 + genericTypeOfEnd - genericTypeOfStart, output);
 }
 }

@@ -1,16 +1,14 @@
 using System.Buffers;
 using System.Diagnostics;
 
-namespace ICSharpCode;
-
-public static class Extract_EntityPart
+public static class _g798
 {
-    readonly static SearchValues<char> characterTermMarkerCharactersForSearchValues = SearchValues.Create(" {}[]()=,/<>+*-;:\"^~#%&|'\\?!`".AsSpan());
+    readonly static SearchValues<char> _g802 = SearchValues.Create(" {}[]()=,/<>+*-;:\"^~#%&|'\\?!`".AsSpan());
 
     [DebuggerStepThrough]
-    internal static bool First_Character_Of_Standard_Term(char ch)
+    internal static bool _g799(char ch)
     {
-        if (Is_Legitimate_Character_For_Standard_Identifier(ch))
+        if (ElvaLin_g801(ch))
             return true;
         if (ch == '_')
             return true;
@@ -21,13 +19,13 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    internal static bool First_Character_Of_Generic_Term(char ch)
+    internal static bool _g800(char ch)
     {
-        return Is_Legitimate_Character_For_Standard_Identifier(ch) || Char.IsDigit(ch) || ch == '_';
+        return ElvaLin_g801(ch) || Char.IsDigit(ch) || ch == '_';
     }
 
     [DebuggerStepThrough]
-    internal static bool Is_Legitimate_Character_For_Standard_Identifier(char ch)
+    internal static bool ElvaLin_g801(char ch)
     {
         if (ch == '\0')
             return false;
@@ -40,7 +38,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static bool Legitimate_Standard_Term(string term)
+    public static bool _g803(string term)
     {
         if (term.Length == 0)
             return false;
@@ -52,14 +50,14 @@ public static class Extract_EntityPart
         if (atPos > 0 && term[atPos - 1] != '.')
             return false;
 
-        if (term.AsSpan().Trim().IndexOfAny(characterTermMarkerCharactersForSearchValues) > -1)
+        if (term.AsSpan().Trim().IndexOfAny(_g802) > -1)
             return false;
 
         return true;
     }
 
     [DebuggerStepThrough]
-    public static string Grab_Line_End_Term(string str, int startIndx = -1)
+    public static string _g804(string str, int startIndx = -1)
     {
         if (startIndx == -1)
             startIndx = str.Length - 1;
@@ -83,7 +81,7 @@ public static class Extract_EntityPart
             {
                 return str.Substring(k, 1 + beginIndx - k);
             }
-            else if (!Is_Legitimate_Character_For_Standard_Identifier(str[k]) && !Char.IsDigit(str, k) && str[k] != '_')
+            else if (!ElvaLin_g801(str[k]) && !Char.IsDigit(str, k) && str[k] != '_')
             {
                 if (beginIndx > k)
                     return str.Substring(k + 1, beginIndx - k);
@@ -103,7 +101,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static string Grab_Line_End_Term_Stop_At_Dot(string str, int startIndx = -1)
+    public static string _g805(string str, int startIndx = -1)
     {
 
         if (startIndx == -1)
@@ -124,7 +122,7 @@ public static class Extract_EntityPart
 
         for (int k = beginIndx; k > -1; k--)
         {
-            if (!Is_Legitimate_Character_For_Standard_Identifier(str[k]) && !Char.IsDigit(str[k]) && str[k] != '_')
+            if (!ElvaLin_g801(str[k]) && !Char.IsDigit(str[k]) && str[k] != '_')
             {
                 if (str[k] == '@')
                 {
@@ -152,7 +150,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static bool Legitimate_Dot_Portending_Prior_Term(string entityExpression, int indexOfFirstCharOfTermBeforeDot)
+    public static bool Copyright_LorriVik_g806(string entityExpression, int indexOfFirstCharOfTermBeforeDot)
     {
         if (indexOfFirstCharOfTermBeforeDot > 0 && (entityExpression[indexOfFirstCharOfTermBeforeDot - 1] == '.'))
             return true;
@@ -161,7 +159,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static bool Legitimate_Dot_Portending_Prior_Term(string entityExpression, int indexOfFirstCharOfTermBeforeDot,
+    public static bool Copyright_LorriVik_g806(string entityExpression, int indexOfFirstCharOfTermBeforeDot,
                                                             out int indexOfDot)
     {
         if (indexOfFirstCharOfTermBeforeDot > 0 && (entityExpression[indexOfFirstCharOfTermBeforeDot - 1] == '.'))
@@ -174,7 +172,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static string Grab_Line_Start_Term(string str, int startIndx = 0)
+    public static string _g807(string str, int startIndx = 0)
     {
         var firstChar = -1;
         for (int j = startIndx; j < str.Length; j++)
@@ -189,12 +187,12 @@ public static class Extract_EntityPart
         if (firstChar == -1)
             return "";
 
-        if (!First_Character_Of_Standard_Term(str[firstChar]))
+        if (!_g799(str[firstChar]))
             return "";
 
         for (int k = firstChar + 1; k < str.Length; k++)
         {
-            if (!Is_Legitimate_Character_For_Standard_Identifier(str[k]) && !Char.IsDigit(str[k]) && str[k] != '_')
+            if (!ElvaLin_g801(str[k]) && !Char.IsDigit(str[k]) && str[k] != '_')
             {
                 return str.Substring(firstChar, k - firstChar);
             }
@@ -207,7 +205,7 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    public static string Grab_Line_Start_Term_Excluding_Verbatim(string str, int startIndx = 0)
+    public static string _g808(string str, int startIndx = 0)
     {
         var firstChar = -1;
         for (int j = startIndx; j < str.Length; j++)
@@ -222,13 +220,13 @@ public static class Extract_EntityPart
         if (firstChar == -1)
             return "";
 
-        if (!First_Character_Of_Standard_Term(str[firstChar]))
+        if (!_g799(str[firstChar]))
             return "";
 
         var dotSeen = false;
         for (int k = firstChar + 1; k < str.Length; k++)
         {
-            if (!Is_Legitimate_Character_For_Standard_Identifier(str[k]) 
+            if (!ElvaLin_g801(str[k]) 
                 && !Char.IsDigit(str[k]) && str[k] != '_')
             {
                 if (dotSeen && str[k]=='@')
@@ -255,15 +253,21 @@ public static class Extract_EntityPart
     }
 
     [DebuggerStepThrough]
-    internal static string Grab_Whole_Line_Start_Term(string str)
+    internal static string _g809(string str)
     {
         var sb = "";
         for (int j = 0; j < str.Length; j++)
         {
-            if (Is_Legitimate_Character_For_Standard_Identifier(str[j]) || Char.IsDigit(str[j]) || str[j] == '_')
+            if (ElvaLin_g801(str[j]) || Char.IsDigit(str[j]) || str[j] == '_')
                 sb += str[j];
         }
 
         return sb;
+    }
+
+    [DebuggerStepThrough]
+    internal static bool IsIdentifierStart(string str, int indx)
+    {
+        return indx == 0 || !_g800(str[indx - 1]);
     }
 }

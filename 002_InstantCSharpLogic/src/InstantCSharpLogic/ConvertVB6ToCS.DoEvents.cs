@@ -1,22 +1,22 @@
-partial class ConvertVB6ToCS
+partial class Copyright_LorriVik_g2281
 {
-	private sealed class DoEventsTracker
+	internal sealed class DoEventsTracker
 	{
-		internal int _invocationCount { get; private set; }
-		internal void Reset()
+		internal int _g3152 { get; private set; }
+		internal void _g3153()
 		{
-			_invocationCount = 0;
+			_g3152 = 0;
 		}
-		internal void Increment()
+		internal void _g3045()
 		{
-			++_invocationCount;
+			++_g3152;
 		}
-		internal void Release()
+		internal void _g3154()
 		{
-			if (_invocationCount > 0)
+			if (_g3152 > 0)
 			{
-				ConversionSettings.Current.RegisterDoEvents(_invocationCount);
-				--_invocationCount;
+				_g2820._g2018.RemoveLocalsFromScope(_g3152);
+				--_g3152;
 			}
 		}
 

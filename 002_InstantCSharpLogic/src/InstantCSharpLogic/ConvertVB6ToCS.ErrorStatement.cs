@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-partial class ConvertVB6ToCS
+partial class Copyright_LorriVik_g2281
 {
 	private sealed class ErrorStatementHandler
 	{
@@ -26,7 +26,7 @@ partial class ConvertVB6ToCS
 				}
 
 				++counter;
-				statements.Insert(counter, indent + Keywords.Try);
+				statements.Insert(counter, indent + _g1687._g1799);
 
 				if (counter + 1 < statements.Count && String.IsNullOrWhiteSpace(statements[counter + 1]))
 					statements[counter + 1] = "ignore";
@@ -48,14 +48,14 @@ partial class ConvertVB6ToCS
 				if (errorHandler == "0")
 				{
 					if (HasMultipleHandlers)
-						statement = StringHelper.GetLeadingWhitespace(statement) + "ActiveErrorHandler = null;";
+						statement = _g1575.Copyright_LorriVik_g1586(statement) + "ActiveErrorHandler = null;";
 					else
-						statement = ConverterBase.RemoveStatement(statement);
+						statement = Copyright_LorriVik_g316._g327(statement);
 				}
 				else if (errorHandler.Length > 0)
 				{
 					if (HasMultipleHandlers)
-						statement = StringHelper.GetLeadingWhitespace(statement) + "ActiveErrorHandler = \"" + errorHandler + "\";";
+						statement = _g1575.Copyright_LorriVik_g1586(statement) + "ActiveErrorHandler = \"" + errorHandler + "\";";
 					else
 						statement = "";
 
@@ -73,18 +73,18 @@ partial class ConvertVB6ToCS
 
 				if (HasMultipleHandlers)
 				{
-					stringBuilder.Append("\r\n" + Indent + Formatting.Indent + "switch (ActiveErrorHandler)\r\n" + Indent + Formatting.Indent + "{");
+					stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + "switch (ActiveErrorHandler)\r\n" + Indent + _g1650._g1665 + "{");
 					for (int i = 0; i < _errorHandlers.Count; i++)
 					{
-						stringBuilder.Append("\r\n" + Indent + Formatting.Indent + Formatting.Indent + "case \"" + _errorHandlers[i] + "\":");
-						stringBuilder.Append("\r\n" + Indent + Formatting.Indent + Formatting.Indent + Formatting.Indent + "goto " + _errorHandlers[i] + ";");
+						stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + _g1650._g1665 + "case \"" + _errorHandlers[i] + "\":");
+						stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + _g1650._g1665 + _g1650._g1665 + "goto " + _errorHandlers[i] + ";");
 					}
-					stringBuilder.Append("\r\n" + Indent + Formatting.Indent + Formatting.Indent + "default:");
-					stringBuilder.Append("\r\n" + Indent + Formatting.Indent + Formatting.Indent + Formatting.Indent + "throw;");
-					stringBuilder.Append("\r\n" + Indent + Formatting.Indent + "}");
+					stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + _g1650._g1665 + "default:");
+					stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + _g1650._g1665 + _g1650._g1665 + "throw;");
+					stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + "}");
 				}
 				else
-					stringBuilder.Append("\r\n" + Indent + Formatting.Indent + "goto " + label + ";");
+					stringBuilder.Append("\r\n" + Indent + _g1650._g1665 + "goto " + label + ";");
 
 				stringBuilder.Append("\r\n" + Indent + "}");
 
@@ -101,8 +101,8 @@ partial class ConvertVB6ToCS
 				if (Indent.Length > 0)
 				{
 					String trimmedStatement = statement.Trim();
-					if (trimmedStatement.Length > 0 && trimmedStatement != Keywords.Try && !StringHelper.StartsWith(trimmedStatement, 0, "Dim ActiveErrorHandler ", false, true) && !StringHelper.StartsWith(trimmedStatement, 0, Keywords.Property, false, true) && !StringHelper.StartsWith(trimmedStatement, 0, Keywords.Sub, false, true) && !BlockAnalyzer.IsMethodBoundary(trimmedStatement, false))
-						statement = Formatting.Indent + statement;
+					if (trimmedStatement.Length > 0 && trimmedStatement != _g1687._g1799 && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, "Dim ActiveErrorHandler ", false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g349, false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g1794, false, true) && !_g1840._g1864(trimmedStatement, false))
+						statement = _g1650._g1665 + statement;
 				}
 			}
 		}
@@ -121,34 +121,34 @@ partial class ConvertVB6ToCS
 			{
 				String statement = statements[i].Trim();
 
-				if (statement.Length == 0 || TextUtility.BeginsWith(statement, ConverterBase.CommentMarker))
+				if (statement.Length == 0 || _g558._g565(statement, Copyright_LorriVik_g316._g319))
 					continue;
 
 				String commentText;
-				ConverterBase.RemoveComment(ref statement, out commentText);
+				Copyright_LorriVik_g316._g325(ref statement, out commentText);
 
 				if (_isGlobal)
 				{
-					if (StringHelper.StartsWith(statement, 0, Keywords.Sub, false, true) || StringHelper.StartsWith(statement, 0, Keywords.Property, false, true))
+					if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g1794, false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g349, false, true))
 						break;
-					else if (StringHelper.StartsWith(statement, 0, Keywords.Function, false, true))
+					else if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g347, false, true))
 						break;
 				}
-				else if (BlockAnalyzer.IsMethodBoundary(statement, blockType != null))
+				else if (_g1840._g1864(statement, blockType != null))
 					break;
 
 				bool blockTypeChanged;
-				BlockAnalyzer.UpdateBlockType(statement, ref blockType, out blockTypeChanged);
+				_g1840.Copyright_LorriVik_g1876(statement, ref blockType, out blockTypeChanged);
 
-				if (BlockAnalyzer.IsBlockEnd(statement))
+				if (_g1840.IsLongBlockEnd(statement))
 				{
 					if (blockLevel > 0)
 						--blockLevel;
 				}
-				else if (BlockAnalyzer.IsBlockStart(statement, false))
+				else if (_g1840.IsLongBlockStart(statement, false))
 					++blockLevel;
 
-				if (StringHelper.StartsWith(statement, 0, "On Error GoTo", false, true))
+				if (_g1575.Copyright_LorriVik_g1591(statement, 0, "On Error GoTo", false, true))
 				{
 					String errorHandlerLabel = statement.Substring("On Error GoTo".Length).Trim();
 					if (errorHandlerLabel == "0")
@@ -164,7 +164,7 @@ partial class ConvertVB6ToCS
 					// A handler label inside a nested block cannot be reached from the catch block.
 					foreach (String label in possibleErrorHandlerLabels)
 					{
-						if (StringHelper.StartsWith(statement, 0, label + ":", false, false) && blockLevel > 0)
+						if (_g1575.Copyright_LorriVik_g1591(statement, 0, label + ":", false, false) && blockLevel > 0)
 							return false;
 					}
 				}
@@ -179,7 +179,7 @@ partial class ConvertVB6ToCS
 			get
 			{
 				ErrorStatementHandler clone = (ErrorStatementHandler)MemberwiseClone();
-				clone._errorHandlers = CollectionHelper.Clone<string>(_errorHandlers, null);
+				clone._errorHandlers = _g580._g487<string>(_errorHandlers, null);
 				return clone;
 			}
 		}

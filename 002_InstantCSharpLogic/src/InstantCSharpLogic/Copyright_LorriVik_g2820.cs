@@ -21,7 +21,7 @@ internal static class _g509
 			{
 				foreach (var item in list)
 				{
-					if (item._g260 != null && item._g260.Count > 0 && item._g259._g352 >= declaration._g259._g353 && item._g259._g353 <= declaration._g259._g352 && _g558.Copyright_LorriVik_g561(item._g259._name, declaration._g259._name))
+					if (item._g260 != null && item._g260.Count > 0 && item.Definition._g352 >= declaration.Definition._g353 && item.Definition._g353 <= declaration.Definition._g352 && _g558.Copyright_LorriVik_g561(item.Definition._name, declaration.Definition._name))
 					{
 						bool changed = false;
 						for (int i = 0; i < declaration._g260.Count; i++)
@@ -67,7 +67,7 @@ internal static class _g509
 			{
 				foreach (var item in list)
 				{
-					if (item._g260 != null && item._g260.Count > 0 && item._g259._g352 >= declaration._g259._g353 && item._g259._g353 <= declaration._g259._g352 && _g558.Copyright_LorriVik_g561(item._g259._name, declaration._g259._name))
+					if (item._g260 != null && item._g260.Count > 0 && item.Definition._g352 >= declaration.Definition._g353 && item.Definition._g353 <= declaration.Definition._g352 && _g558.Copyright_LorriVik_g561(item.Definition._name, declaration.Definition._name))
 					{
 						bool changed = false;
 						for (int i = 0; i < declaration._g260.Count; i++)
@@ -129,13 +129,13 @@ internal static class _g509
 			return false;
 		if (collection.Length == 0 && parameter.Copyright_LorriVik_g2496.Length > 0)
 		{
-			if (_g1442.Copyright_LorriVik_g1551(parameter._g339) && _g780.Copyright_LorriVik_g786(parameter.Copyright_LorriVik_g2496, 0) == name)
+			if (_g1442.ElvaLin_g1551(parameter._g339) && _g780.ElvaLin_g786(parameter.Copyright_LorriVik_g2496, 0) == name)
 				return true;
 			return false;
 		}
 		if (collection.Length > 0 && parameter.Copyright_LorriVik_g2496.Length == 0)
 		{
-			if (_g1442.Copyright_LorriVik_g1551(name) && _g780.Copyright_LorriVik_g786(collection, 0) == parameter._g339)
+			if (_g1442.ElvaLin_g1551(name) && _g780.ElvaLin_g786(collection, 0) == parameter._g339)
 				return true;
 			return false;
 		}
@@ -249,9 +249,9 @@ internal static class _g509
 							return true;
 						if (definition.Copyright_LorriVik_g281 != null && definition.Copyright_LorriVik_g281._g277 == definition2._g277)
 							return true;
-						if (definition._g273 != null)
+						if (definition.Interfaces != null)
 						{
-							foreach (var item in definition._g273)
+							foreach (var item in definition.Interfaces)
 							{
 								if (item._g277 == definition2._g277)
 									return true;

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 
-public static class SourceInfoAcquisition
+public static class Copyright_LorriVik_g1
 {
-    public static void AcquireSourceInfoPass(string fileText, AcquireInfoPassEnum acquireInfoPass, bool startInMethodBody, string filePathAndName)
+    public static void _g2(string fileText, _g0 acquireInfoPass, bool startInMethodBody, string filePathAndName)
     {
         int dbgStart = Environment.TickCount;
-        List<string> lines = TextUtils.GetLines(fileText);
-        ParseState.Instance.ResetForFile(true, filePathAndName);
+        List<string> lines = _g1575._g1590(fileText);
+        _g2744._g2018.Reset(true, filePathAndName);
 
-        Stack<ParseState> directiveStates = new Stack<ParseState>();
+        Stack<_g2744> directiveStates = new Stack<_g2744>();
         bool inEnum = false;
         string enumName = "";
 
@@ -22,21 +22,21 @@ public static class SourceInfoAcquisition
         bool inGlobalNamespace = false;
 
         TypeCatalog.BeginFile();
-        if (ConversionState.IsNewConversion)
+        if (_g5._g13)
         {
             StatementParser.ResetCaches();
         }
         if (ProjectInfo.Instance.RootNamespace.Length > 0)
         {
-            ParseState.Instance.PushNamespace(ProjectInfo.Instance.RootNamespace);
+            _g2744._g2018._g1073(ProjectInfo.Instance.RootNamespace);
         }
 
         DirectiveLines directives = new DirectiveLines();
-        bool tracking = ExecutionTracker.Enabled;
+        bool tracking = Copyright_LorriVik_g721._g732;
 
         try
         {
-            if (ProjectInfo.Instance.ProjectFileSelected && ProjectInfo.Instance.KeepSelectedProjectReferences && Options.Current.ProcessProjectFileReferences == ProjectFileReferenceMode.ProjectFileUsingIncludes)
+            if (ProjectInfo.Instance.ProjectFileSelected && ProjectInfo.Instance.KeepSelectedProjectReferences && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
             {
                 foreach (string include in ProjectInfo.Instance.ProjectFileIncludes)
                 {
@@ -50,23 +50,23 @@ public static class SourceInfoAcquisition
 
             for (int lineIndex = 0; lineIndex < lines.Count; lineIndex++)
             {
-                if (AppCore.AbortRequested) { return; }
+                if (AppCore._g43) { return; }
                 string line = lines[lineIndex];
 
                 try
                 {
                     if (tracking)
                     {
-                        ExecutionTracker.TraceLine(line, "AcquireSourceInfoPass(" + acquireInfoPass.ToString() + ")", filePathAndName, false);
+                        Copyright_LorriVik_g721.Copyright_LorriVik_g736(line, "AcquireSourceInfoPass(" + acquireInfoPass.ToString() + ")", filePathAndName, false);
                     }
 
-                    if (string.IsNullOrWhiteSpace(line) || TextUtils.StartsWithAt(line, 0, LineSyntax.RemKeyword, true, true))
+                    if (string.IsNullOrWhiteSpace(line) || _g1575.Copyright_LorriVik_g1591(line, 0, Copyright_LorriVik_g316._g318, true, true))
                     { continue; }
                     if (line == "ignore") { continue; }
 
-                    TextUtils.CurrentLineWithoutStrings = TextUtils.RemoveStringsAndComments(line);
+                    _g1575._g1589 = _g1575.Copyright_LorriVik_g1586(line);
 
-                    LineState.Reset();
+                    Copyright_LorriVik_g886._g900();
 
                     string trimmedLine;
                     List<string> attributes;
@@ -74,11 +74,11 @@ public static class SourceInfoAcquisition
                     if (line.IndexOf('/') > -1)
                     {
                         string comment;
-                        LineSyntax.RemoveComment(ref line, out comment);
+                        Copyright_LorriVik_g316._g325(ref line, out comment);
                     }
 
-                    ConversionState.CurrentLine = line;
-                    ConversionState.OriginalLine = line;
+                    _g5._g7 = line;
+                    _g5._g8 = line;
 
                     TypeCatalog.ApplyAliases(ref line);
 
@@ -86,7 +86,7 @@ public static class SourceInfoAcquisition
 
                     trimmedLine = line.Trim();
 
-                    if (TextUtils.StartsWithAt(trimmedLine, 0, "Option", true, true)) { continue; }
+                    if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, "Option", true, true)) { continue; }
 
                     if (line.IndexOf('<') > -1 && AttributeHandling.IsAttributeLine(line))
                     {
@@ -102,25 +102,25 @@ public static class SourceInfoAcquisition
                         {
                             directives.Add(line);
 
-                            if (StringFunctions.StartsWith(trimmedLine, "#if"))
+                            if (_g558._g565(trimmedLine, "#if"))
                             {
                                 if (CodeHelpers.HasAlternateBranch(lines, lineIndex + 1))
                                 {
-                                    directiveStates.Push(ParseState.Instance.Snapshot);
+                                    directiveStates.Push(_g2744._g2018._g487);
                                 }
                                 else
                                 {
                                     directiveStates.Push(null);
                                 }
                             }
-                            else if (StringFunctions.StartsWith(trimmedLine, "#else") || StringFunctions.StartsWith(trimmedLine, "#elif"))
+                            else if (_g558._g565(trimmedLine, "#else") || _g558._g565(trimmedLine, "#elif"))
                             {
                                 if (directiveStates.Count > 0 && directiveStates.Peek() != null)
                                 {
-                                    ParseState.RestoreSnapshot(directiveStates);
+                                    _g2744.RestoreSnapshot(directiveStates);
                                 }
                             }
-                            else if (StringFunctions.StartsWith(trimmedLine, "#endif") && directiveStates.Count > 0)
+                            else if (_g558._g565(trimmedLine, "#endif") && directiveStates.Count > 0)
                             {
                                 directiveStates.Pop();
                             }
@@ -128,34 +128,34 @@ public static class SourceInfoAcquisition
                         }
                     }
 
-                    if (TextUtils.StartsWithAt(trimmedLine, 0, Keywords.EndPrefix, false, true))
+                    if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, _g1687._g1714, false, true))
                     {
                         if (BlockTracking.IsEndOfMember(trimmedLine, openBlocks != null)) { inMethodBody = false; inInitializeComponent = false; continue; }
-                        if (trimmedLine == Keywords.EndClass || trimmedLine == Keywords.EndStructure || trimmedLine == Keywords.EndModule)
-                        { ParseState.Instance.EndType(); if (inMethodBody) { inMethodBody = false; inInitializeComponent = false; } continue; }
-                        if (trimmedLine == Keywords.EndInterface)
-                        { ParseState.Instance.EndType(); if (inMethodBody) { inMethodBody = false; } continue; }
-                        if (trimmedLine == Keywords.EndEnum) { inEnum = false; enumName = ""; continue; }
-                        if (trimmedLine == Keywords.EndNamespace)
+                        if (trimmedLine == _g1687._g1710 || trimmedLine == _g1687._g1725 || trimmedLine == _g1687._g1718)
+                        { _g2744._g2018.Copyright_LorriVik_g1071(); if (inMethodBody) { inMethodBody = false; inInitializeComponent = false; } continue; }
+                        if (trimmedLine == _g1687._g1717)
+                        { _g2744._g2018.Copyright_LorriVik_g1071(); if (inMethodBody) { inMethodBody = false; } continue; }
+                        if (trimmedLine == _g1687.Copyright_LorriVik_g1711) { inEnum = false; enumName = ""; continue; }
+                        if (trimmedLine == _g1687._g1719)
                         {
-                            ParseState.Instance.PopNamespace();
-                            if (ParseState.Instance.NamespaceDepth == 0) { if (inGlobalNamespace) { inGlobalNamespace = false; if (ProjectInfo.Instance.RootNamespace.Length > 0) { ParseState.Instance.PushNamespace(ProjectInfo.Instance.RootNamespace); } } }
+                            _g2744._g2018._g1074();
+                            if (_g2744._g2018._g1072 == 0) { if (inGlobalNamespace) { inGlobalNamespace = false; if (ProjectInfo.Instance.RootNamespace.Length > 0) { _g2744._g2018._g1073(ProjectInfo.Instance.RootNamespace); } } }
                             continue;
                         }
                         if (openBlocks == null) { continue; }
                     }
 
-                    inInterface = ParseState.Instance.CurrentTypeKind == TypeKind.InterfaceType;
+                    inInterface = _g2744._g2018._g1069 == Copyright_LorriVik_g336.InterfaceType;
 
-                    if (TextUtils.StartsWithAt(trimmedLine, 0, Keywords.Implements, false, true) || (inInterface && TextUtils.StartsWithAt(trimmedLine, 0, Keywords.Inherits, false, true)))
+                    if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, _g1687.Copyright_LorriVik_g1751, false, true) || (inInterface && _g1575.Copyright_LorriVik_g1591(trimmedLine, 0, _g1687._g1754, false, true)))
                     {
                         inMethodBody = false;
                         string implementsText;
-                        if (inInterface) { implementsText = TextUtils.Replace(line.Trim(), Keywords.Inherits + " ", "", false, true); } else { implementsText = TextUtils.Replace(line.Trim(), Keywords.Implements + " ", "", false, true); }
+                        if (inInterface) { implementsText = _g1575._g1608(line.Trim(), _g1687._g1754 + " ", "", false, true); } else { implementsText = _g1575._g1608(line.Trim(), _g1687.Copyright_LorriVik_g1751 + " ", "", false, true); }
                         TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                         List<string> implementedTypes = new List<string>();
-                        foreach (string part in TextUtils.SplitOutsideBrackets(implementsText, ',', false)) { implementedTypes.Add(part.Trim()); }
-                        if (acquireInfoPass == AcquireInfoPassEnum.BaseClasses)
+                        foreach (string part in _g1575.Copyright_LorriVik_g1611(implementsText, ',', false)) { implementedTypes.Add(part.Trim()); }
+                        if (acquireInfoPass == _g0.Second)
                         {
                             foreach (string implementedType in implementedTypes)
                             {
@@ -170,8 +170,8 @@ public static class SourceInfoAcquisition
                                 }
                             }
                         }
-                        ParseState.Instance.AddImplements(implementedTypes);
-                        if (inInterface && acquireInfoPass == AcquireInfoPassEnum.Members)
+                        _g2744._g2018.Copyright_LorriVik_g541(implementedTypes);
+                        if (inInterface && acquireInfoPass == _g0.Third)
                         {
                             foreach (string implementedType in implementedTypes)
                             {
@@ -184,21 +184,21 @@ public static class SourceInfoAcquisition
                         continue;
                     }
 
-                    if (TextUtils.StartsWithAt(trimmedLine, 0, Keywords.Inherits, false, true))
+                    if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, _g1687._g1754, false, true))
                     {
                         inMethodBody = false;
                         string baseTypeName, baseGenericArgs;
                         StatementParser.ParseInheritsType(line, out baseTypeName, out baseGenericArgs);
-                        ParseState.Instance.SetInheritsText(baseTypeName, baseGenericArgs);
+                        _g2744._g2018._g534(baseTypeName, baseGenericArgs);
                         int baseArity = baseGenericArgs.Length > 0 ? GenericArguments.Count(baseGenericArgs) : 0;
-                        ParseState.Instance.SetBaseType(baseTypeName, baseArity);
-                        string currentTypeName = ParseState.Instance.GetCurrentTypeName();
-                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                        _g2744._g2018._g543(baseTypeName, baseArity);
+                        string currentTypeName = _g2744._g2018.Copyright_LorriVik_g1076();
+                        if (acquireInfoPass == _g0.First)
                         {
                             string simpleName = CodeHelpers.GetSimpleName(baseTypeName);
                             try { BaseTypeReferences.Instance.Add(baseTypeName, simpleName, currentTypeName, baseArity); } catch { }
                         }
-                        else if (acquireInfoPass == AcquireInfoPassEnum.BaseClasses)
+                        else if (acquireInfoPass == _g0.Second)
                         {
                             if (baseTypeName.Length > 0)
                             {
@@ -214,8 +214,8 @@ public static class SourceInfoAcquisition
                                 }
                             }
                         }
-                        else if (acquireInfoPass == AcquireInfoPassEnum.Members) { SymbolTable.Instance.AddMember("base", currentTypeName, "private", baseTypeName, "", "", false, false, false, false, false, false); }
-                        else if (acquireInfoPass == AcquireInfoPassEnum.UserBaseClassMembers) { try { InheritanceTracker.ImportBaseClassMembers(SymbolTable.Instance.CurrentType); } catch { } }
+                        else if (acquireInfoPass == _g0.Third) { SymbolTable.Instance.AddMember("base", currentTypeName, "private", baseTypeName, "", "", false, false, false, false, false, false); }
+                        else if (acquireInfoPass == _g0.Fourth) { try { InheritanceTracker.ImportBaseClassMembers(SymbolTable.Instance.CurrentType); } catch { } }
                         continue;
                     }
 
@@ -223,23 +223,23 @@ public static class SourceInfoAcquisition
                     {
                         if (enumName.Length > 0)
                         {
-                            if (acquireInfoPass == AcquireInfoPassEnum.Base || acquireInfoPass == AcquireInfoPassEnum.Members)
+                            if (acquireInfoPass == _g0.First || acquireInfoPass == _g0.Third)
                             {
                                 string memberText;
-                                int equalsIndex = TextUtils.IndexOfOutsideStrings(line, '=', 0);
+                                int equalsIndex = _g1575._g1614(line, '=', 0);
                                 if (equalsIndex > -1) { memberText = line.Substring(0, equalsIndex).Trim(); } else { memberText = line.Trim().TrimEnd(';').TrimEnd(); }
                                 if (memberText.Length > 0)
                                 {
                                     string qualifiedEnumName;
-                                    if (ParseState.Instance.CurrentQualifiedName.Length > 0) { qualifiedEnumName = ParseState.Instance.CurrentQualifiedName + "." + enumName; } else { qualifiedEnumName = enumName; }
-                                    foreach (string enumMember in TextUtils.SplitOutsideBrackets(memberText, ',', false))
+                                    if (_g2744._g2018._g1085.Length > 0) { qualifiedEnumName = _g2744._g2018._g1085 + "." + enumName; } else { qualifiedEnumName = enumName; }
+                                    foreach (string enumMember in _g1575.Copyright_LorriVik_g1611(memberText, ',', false))
                                     {
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                        if (acquireInfoPass == _g0.First)
                                         {
                                             TypeSymbol enumType = SymbolTable.Instance.FindType(qualifiedEnumName, 0);
-                                            if (enumType != null) { enumType.AddField(enumMember.Trim(), false, MemberOrigin.UserCode, false); }
+                                            if (enumType != null) { enumType.AddField(enumMember.Trim(), false, _g332.UserCode, false); }
                                         }
-                                        else if (acquireInfoPass == AcquireInfoPassEnum.Members)
+                                        else if (acquireInfoPass == _g0.Third)
                                         {
                                             SymbolTable.Instance.AddEnumMember(enumMember.Trim(), enumName, qualifiedEnumName);
                                         }
@@ -255,21 +255,21 @@ public static class SourceInfoAcquisition
                         bool startedBlock;
                         BlockTracking.TrackBlocks(line, ref openBlocks, out startedBlock);
                         if (inFieldInitializerBlock && openBlocks == null) { inMethodBody = false; inFieldInitializerBlock = false; }
-                        if (acquireInfoPass == AcquireInfoPassEnum.UserBaseClassMembers) { MemberNames.ProcessBaseClassMemberLine(ref line, true); }
-                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                        if (acquireInfoPass == _g0.Fourth) { MemberNames.ProcessBaseClassMemberLine(ref line, true); }
+                        if (acquireInfoPass == _g0.First)
                         {
                             if (inInitializeComponent && !controlCreationDone)
                             {
                                 if (line.IndexOf('=') > -1)
                                 {
-                                    int newIndex = TextUtils.IndexOfOutsideStrings(line, "= new", 0, true);
+                                    int newIndex = _g1575._g1614(line, "= new", 0, true);
                                     if (newIndex > -1)
                                     {
                                         int typeStart = newIndex + "= new".Length;
                                         if (line.IndexOf('.') > -1)
                                         {
                                             string createdType = CodeWords.GetNextWord(line, typeStart);
-                                            if (StringFunctions.StartsWith(createdType, @"System.Drawing"))
+                                            if (_g558._g565(createdType, @"System.Drawing"))
                                             {
                                                 if (createdType == "System.Drawing.Point" || createdType == "System.Drawing.Size" || createdType == "System.Drawing.Font" || createdType == "System.Drawing.SizeF") { controlCreationDone = true; }
                                             }
@@ -282,7 +282,7 @@ public static class SourceInfoAcquisition
                                                 TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                                 if (currentType != null)
                                                 {
-                                                    if (StringFunctions.StartsWith(assignedName, "this.")) { assignedName = assignedName.Substring("this".Length + 1); }
+                                                    if (_g558._g565(assignedName, "this.")) { assignedName = assignedName.Substring("this".Length + 1); }
                                                     currentType.AddDesignerField(assignedName.ToLower());
                                                 }
                                             }
@@ -300,48 +300,48 @@ public static class SourceInfoAcquisition
                         SymbolTable.Instance.ApplyRenames(ref line, inMethodBody);
                         BaseTypeReferences.Instance.ApplyRenames(ref line, inMethodBody);
 
-                        StatementType statementType = StatementParser.DetermineStatementType(line, accessModifier, inInterface);
+                        Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, inInterface);
 
                         switch (statementType)
                         {
-                            case StatementType.DelegateDeclaration:
+                            case Copyright_LorriVik_g3066.DelegateDeclaration:
                                 {
-                                    ParseState.Instance.BeginMember(line);
+                                    _g2744._g2018._g1089(line);
                                     string delegateName = StatementParser.GetDelegateName(line);
                                     if (delegateName.Length > 0)
                                     {
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Members) { MemberNames.Add(delegateName); }
-                                        else if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                        if (acquireInfoPass == _g0.Third) { MemberNames.Add(delegateName); }
+                                        else if (acquireInfoPass == _g0.First)
                                         {
                                             bool hasParamArray;
                                             int minArgs, maxArgs;
                                             List<MethodParameter> parameters;
                                             bool hasOptionalArgs;
                                             SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
-                                            bool isFunction = TextUtils.IndexOfWord(line, Keywords.Function, 0, true) > -1;
-                                            int typeParameterCount = ParseState.Instance.CurrentMemberTypeParameterCount;
-                                            bool isPrivate = accessModifier == Keywords.Private;
-                                            string containerName = ParseState.Instance.GetCurrentTypeName();
+                                            bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
+                                            int typeParameterCount = _g2744._g2018.CurrentMemberTypeParameterCount;
+                                            bool isPrivate = accessModifier == _g1687._g1780;
+                                            string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                             SymbolTable.Instance.AddDelegate(delegateName, typeParameterCount, isFunction, minArgs, maxArgs, parameters);
-                                            string qualifiedName = ParseState.Instance.CurrentQualifiedName;
+                                            string qualifiedName = _g2744._g2018._g1085;
                                             string fullName;
                                             if (qualifiedName.Length == 0) { fullName = delegateName; } else { fullName = qualifiedName + "." + delegateName; }
-                                            SymbolTable.Instance.AddType(delegateName, new TypeSymbol(delegateName, fullName, TypeKind.DelegateType, false, accessModifier, null));
-                                            if (ParseState.Instance.CollectPublicMembers && !isPrivate && delegateName != "new") { SymbolTable.Instance.AddPublicDelegate(delegateName, containerName); }
+                                            SymbolTable.Instance.AddType(delegateName, new TypeSymbol(delegateName, fullName, Copyright_LorriVik_g336._g389, false, accessModifier, null));
+                                            if (_g2744._g2018.CollectPublicMembers && !isPrivate && delegateName != "new") { SymbolTable.Instance.AddPublicDelegate(delegateName, containerName); }
                                         }
                                     }
-                                    ParseState.Instance.EndMember();
+                                    _g2744._g2018._g1053();
                                     break;
                                 }
-                            case StatementType.OlderStyleAPIDeclaration:
+                            case Copyright_LorriVik_g3066.OlderStyleAPIDeclaration:
                                 {
-                                    if (acquireInfoPass != AcquireInfoPassEnum.Members) { break; }
+                                    if (acquireInfoPass != _g0.Third) { break; }
                                     string declareName = StatementParser.GetDeclareName(line);
                                     if (declareName.Length > 0)
                                     {
                                         MemberNames.Add(declareName);
-                                        string containerName = ParseState.Instance.GetCurrentTypeName();
-                                        if (ParseState.Instance.CollectPublicMembers && accessModifier != Keywords.Private)
+                                        string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
+                                        if (_g2744._g2018.CollectPublicMembers && accessModifier != _g1687._g1780)
                                         {
                                             bool hasParamArray;
                                             int minArgs, maxArgs;
@@ -352,74 +352,74 @@ public static class SourceInfoAcquisition
                                             bool returnTypeIsGeneric;
                                             returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
                                             bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
-                                            bool isFunction = TextUtils.IndexOfWord(line, Keywords.Function, 0, true) > -1;
+                                            bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
                                             SymbolTable.Instance.AddPublicMethod(declareName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, false, returnsArray, false);
                                         }
                                         SymbolTable.Instance.AddMethod(accessModifier, declareName, containerName, line, true, false, false, false, false, directives, false);
                                     }
                                     break;
                                 }
-                            case StatementType.ConstructorMethodHeader:
+                            case Copyright_LorriVik_g3066.ConstructorMethodHeader:
                                 {
                                     inMethodBody = true;
-                                    if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                    if (acquireInfoPass == _g0.First)
                                     {
-                                        if (ParseState.Instance.CurrentQualifiedName.Length == 0) { SymbolTable.Instance.AddGlobalConstructor(line); break; }
+                                        if (_g2744._g2018._g1085.Length == 0) { SymbolTable.Instance.AddGlobalConstructor(line); break; }
                                         TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                         if (currentType == null) { break; }
                                         currentType.AddConstructor(line);
                                     }
-                                    else if (acquireInfoPass == AcquireInfoPassEnum.Members && StatementParser.GetMemberName(line).Length > 0)
+                                    else if (acquireInfoPass == _g0.Third && StatementParser.GetMemberName(line).Length > 0)
                                     {
-                                        string containerName = ParseState.Instance.GetCurrentTypeName();
+                                        string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                         if (containerName.Length == 0 || StatementParser.IsShared(line)) { break; }
                                         SymbolTable.Instance.AddConstructor(accessModifier, containerName, line);
                                     }
                                     break;
                                 }
-                            case StatementType.OperatorMethodHeader:
+                            case Copyright_LorriVik_g3066.OperatorMethodHeader:
                                 {
                                     inMethodBody = true;
-                                    if (acquireInfoPass != AcquireInfoPassEnum.BaseClasses) { break; }
+                                    if (acquireInfoPass != _g0.Second) { break; }
                                     TypeSymbol currentType = SymbolTable.Instance.CurrentType;
-                                    if (currentType == null || StatementParser.GetMemberName(line) != Keywords.CTypeOperator || TextUtils.IndexOfWord(line, Keywords.Narrowing, 0, true) <= -1) { break; }
+                                    if (currentType == null || StatementParser.GetMemberName(line) != _g1687._g1700 || _g1575._g1617(line, _g1687._g1767, 0, true) <= -1) { break; }
                                     string returnType;
                                     bool returnTypeIsGeneric;
                                     returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
                                     currentType.AddNarrowingConversion(returnType);
                                     break;
                                 }
-                            case StatementType.StandardMethodHeader:
-                            case StatementType.PropertyMethodHeader:
+                            case Copyright_LorriVik_g3066.StandardMethodHeader:
+                            case Copyright_LorriVik_g3066.PropertyMethodHeader:
                                 {
-                                    if (statementType == StatementType.StandardMethodHeader) { ParseState.Instance.BeginMember(line); }
+                                    if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader) { _g2744._g2018._g1089(line); }
                                     bool isAbstract = StatementParser.IsAbstract(line);
-                                    bool isProperty = statementType == StatementType.PropertyMethodHeader;
+                                    bool isProperty = statementType == Copyright_LorriVik_g3066.PropertyMethodHeader;
                                     bool isAutoProperty = isProperty && !isAbstract && !inInterface && StatementParser.IsAutoProperty(line, lines, lineIndex);
                                     if (!inInterface && !isAbstract && !isAutoProperty) { inMethodBody = true; }
-                                    if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                    if (acquireInfoPass == _g0.First)
                                     {
                                         string memberName = StatementParser.GetMemberName(line);
                                         if (isProperty)
                                         {
                                             TypeSymbol.AddProperty(line, memberName, accessModifier);
-                                            if (accessModifier != Keywords.Private)
+                                            if (accessModifier != _g1687._g1780)
                                             {
                                                 if (StatementParser.IsDefaultProperty(line)) { SymbolTable.Instance.AddDefaultProperty(line, memberName); }
                                             }
                                         }
                                         else { TypeSymbol.AddMethod(line, memberName, accessModifier, ref inInitializeComponent); }
                                     }
-                                    else if (acquireInfoPass == AcquireInfoPassEnum.Members)
+                                    else if (acquireInfoPass == _g0.Third)
                                     {
                                         string memberName = StatementParser.GetMemberName(line);
                                         if (memberName.Length > 0)
                                         {
-                                            string containerName = ParseState.Instance.GetCurrentTypeName();
+                                            string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                             bool isShared = StatementParser.IsShared(line);
                                             if (inInterface)
                                             {
-                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, isShared, false, false, false, false, directives, ParseState.Instance.CurrentMemberIsGeneric);
+                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, isShared, false, false, false, false, directives, _g2744._g2018._g1060);
                                                 TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                                 if (currentType != null) { currentType.AddInterfaceMember(memberName); }
                                             }
@@ -427,7 +427,7 @@ public static class SourceInfoAcquisition
                                             {
                                                 if (StatementParser.IsShared(line)) { MemberNames.Add(memberName); }
                                                 bool hasDllImport = false;
-                                                if (statementType == StatementType.StandardMethodHeader && attributes != null)
+                                                if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader && attributes != null)
                                                 {
                                                     foreach (string attribute in attributes)
                                                     {
@@ -438,10 +438,10 @@ public static class SourceInfoAcquisition
                                                         }
                                                     }
                                                 }
-                                                bool isPartialMethod = statementType == StatementType.StandardMethodHeader && TextUtils.IndexOfWord(line, Keywords.Partial, 0, true) > -1 && memberName != Keywords.Partial;
-                                                bool collectPublicMembers = ParseState.Instance.CollectPublicMembers;
-                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, (isShared | collectPublicMembers) && !hasDllImport, isPartialMethod, isAutoProperty, hasDllImport, false, directives, ParseState.Instance.CurrentMemberIsGeneric);
-                                                if (collectPublicMembers && accessModifier != Keywords.Private)
+                                                bool isPartialMethod = statementType == Copyright_LorriVik_g3066.StandardMethodHeader && _g1575._g1617(line, _g1687._g1779, 0, true) > -1 && memberName != _g1687._g1779;
+                                                bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
+                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, (isShared | collectPublicMembers) && !hasDllImport, isPartialMethod, isAutoProperty, hasDllImport, false, directives, _g2744._g2018._g1060);
+                                                if (collectPublicMembers && accessModifier != _g1687._g1780)
                                                 {
                                                     bool hasParamArray;
                                                     int minArgs, maxArgs;
@@ -453,9 +453,9 @@ public static class SourceInfoAcquisition
                                                     returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
                                                     bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
                                                     bool isFunction = !isProperty && StatementParser.IsFunction(line);
-                                                    SymbolTable.Instance.AddPublicMethod(memberName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, isProperty, returnsArray, ParseState.Instance.CurrentMemberIsGeneric);
+                                                    SymbolTable.Instance.AddPublicMethod(memberName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, isProperty, returnsArray, _g2744._g2018._g1060);
                                                 }
-                                                if (!isAbstract && statementType == StatementType.StandardMethodHeader)
+                                                if (!isAbstract && statementType == Copyright_LorriVik_g3066.StandardMethodHeader)
                                                 {
                                                     TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                                     if (currentType != null) { currentType.AddMethodSignature(line, memberName); }
@@ -463,22 +463,22 @@ public static class SourceInfoAcquisition
                                             }
                                         }
                                     }
-                                    if (statementType == StatementType.StandardMethodHeader) { ParseState.Instance.EndMember(); }
+                                    if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader) { _g2744._g2018._g1053(); }
                                     break;
                                 }
-                            case StatementType.ClassHeader:
-                            case StatementType.ModuleHeader:
+                            case Copyright_LorriVik_g3066.ClassHeader:
+                            case Copyright_LorriVik_g3066.ModuleHeader:
                                 {
-                                    if (inInterface && statementType == StatementType.ClassHeader)
+                                    if (inInterface && statementType == Copyright_LorriVik_g3066.ClassHeader)
                                     {
                                         int blockEnd = BlockTracking.SkipClassBlock(lines, lineIndex);
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
                                     string typeName;
-                                    if (statementType == StatementType.ClassHeader)
+                                    if (statementType == Copyright_LorriVik_g3066.ClassHeader)
                                     { typeName = StatementParser.GetClassName(line); }
-                                    else if (statementType == StatementType.ModuleHeader)
+                                    else if (statementType == Copyright_LorriVik_g3066.ModuleHeader)
                                     { typeName = StatementParser.GetModuleName(line); }
                                     else { typeName = ""; }
 
@@ -488,26 +488,26 @@ public static class SourceInfoAcquisition
                                         Dictionary<string, List<string>> constraints;
                                         StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
 
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                        if (acquireInfoPass == _g0.First)
                                         {
-                                            string containerName = ParseState.Instance.GetCurrentTypeName();
-                                            bool collectPublicMembers = ParseState.Instance.CollectPublicMembers;
-                                            if (ParseState.Instance.CurrentTypePath.Length > 0)
+                                            string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
+                                            bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
+                                            if (_g2744._g2018.CurrentNestedTypeName.Length > 0)
                                             {
                                                 TypeSymbol outerType = SymbolTable.Instance.CurrentType;
                                                 if (outerType != null) { outerType.AddNestedType(typeName); }
                                             }
 
-                                            ParseState.Instance.EnterType(typeName, typeParameters, constraints, TypeKind.ClassType, statementType == StatementType.ModuleHeader);
+                                            _g2744._g2018._g2749(typeName, typeParameters, constraints, Copyright_LorriVik_g336.ClassType, typeParameters == null ? 0 : typeParameters.Count, statementType == Copyright_LorriVik_g3066.ModuleHeader, "");
                                             TypeSymbol typeSymbol = SymbolTable.Instance.CurrentType;
-                                            string qualifiedName = ParseState.Instance.CurrentQualifiedName;
-                                            bool isPrivate = accessModifier == Keywords.Private;
-                                            bool isPartial = TextUtils.IndexOfWord(line, Keywords.Partial, 0, true) > -1;
+                                            string qualifiedName = _g2744._g2018._g1085;
+                                            bool isPrivate = accessModifier == _g1687._g1780;
+                                            bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             bool hasCodeBehind = false;
                                             string codeBehindBaseType = "";
                                             if (ProjectInfo.Instance.ProjectFileSelected && ProjectInfo.Instance.TryGetCodeBehindInfo(qualifiedName, out string codeBehindModifier, out codeBehindBaseType))
                                             { isPartial = true; if (accessModifier.Length == 0 && codeBehindModifier.Length > 0) { accessModifier = codeBehindModifier; }; hasCodeBehind = true; }
-                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, TypeKind.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(typeName, typeSymbol); }
+                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(typeName, typeSymbol); }
                                             if (hasCodeBehind && codeBehindBaseType.Length > 0)
                                             {
                                                 typeSymbol.SetBaseTypeName(codeBehindBaseType, codeBehindBaseType, "");
@@ -515,39 +515,39 @@ public static class SourceInfoAcquisition
                                                 BaseTypeReferences.Instance.Add(codeBehindBaseType, simpleName, typeName, 0);
                                             }
                                             if (collectPublicMembers && !isPrivate && typeName != "new") { SymbolTable.Instance.AddPublicType(typeName, containerName); }
-                                            TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, ParseState.Instance.CurrentTypePath);
+                                            TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
-                                        else if (acquireInfoPass == AcquireInfoPassEnum.Members) { MemberNames.Add(typeName); }
-                                        ParseState.Instance.EnterType(typeName, typeParameters, constraints, TypeKind.ClassType, statementType == StatementType.ModuleHeader);
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Members)
+                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(typeName); }
+                                        _g2744._g2018._g2749(typeName, typeParameters, constraints, Copyright_LorriVik_g336.ClassType, typeParameters == null ? 0 : typeParameters.Count, statementType == Copyright_LorriVik_g3066.ModuleHeader, "");
+                                        if (acquireInfoPass == _g0.Third)
                                         {
                                             int nextLineIndex = CodeHelpers.NextCodeLineIndex(lines, lineIndex + 1, true);
                                             if (nextLineIndex > -1)
                                             {
                                                 string nextLine = lines[nextLineIndex].Trim();
-                                                if (TextUtils.StartsWithAt(nextLine, 0, Keywords.Inherits, false, true))
+                                                if (_g1575.Copyright_LorriVik_g1591(nextLine, 0, _g1687._g1754, false, true))
                                                 {
                                                     string comment;
-                                                    LineSyntax.RemoveComment(ref nextLine, out comment);
+                                                    Copyright_LorriVik_g316._g325(ref nextLine, out comment);
                                                     string baseTypeName, baseGenericArgs;
                                                     StatementParser.ParseInheritsType(nextLine, out baseTypeName, out baseGenericArgs);
                                                     if (baseTypeName.Length > 0)
                                                     {
                                                         int baseArity = baseGenericArgs.Length > 0 ? GenericArguments.Count(baseGenericArgs) : 0;
                                                         if (TypeNames.IsSameType(baseTypeName, "System.Windows.Forms.Form") || SymbolTable.Instance.InheritsFrom(baseTypeName, baseArity, "System.Windows.Forms.Form", 0))
-                                                        { MemberNames.AddForm(typeName, ParseState.Instance.CurrentQualifiedName, filePathAndName); }
+                                                        { MemberNames.AddForm(typeName, _g2744._g2018._g1085, filePathAndName); }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    string qualifiedName = ParseState.Instance.CurrentQualifiedName;
-                                                    int typeParameterCount = ParseState.Instance.CurrentTypeParameterCount;
+                                                    string qualifiedName = _g2744._g2018._g1085;
+                                                    int typeParameterCount = _g2744._g2018.CurrentTypeParameterCount;
                                                     if (SymbolTable.Instance.InheritsFromQualified(qualifiedName, typeParameterCount, "System.Windows.Forms.Form", 0))
                                                     { MemberNames.AddForm(typeName, qualifiedName, filePathAndName); }
                                                 }
                                             }
-                                            if (statementType != StatementType.ModuleHeader)
+                                            if (statementType != Copyright_LorriVik_g3066.ModuleHeader)
                                             {
                                                 SymbolTable.Instance.AddMember("this", typeName, "private", typeName, "", "", false, false, false, false, false, false);
                                             }
@@ -555,7 +555,7 @@ public static class SourceInfoAcquisition
                                     }
                                     break;
                                 }
-                            case StatementType.StructureHeader:
+                            case Copyright_LorriVik_g3066.StructureHeader:
                                 {
                                     if (inInterface)
                                     {
@@ -570,36 +570,36 @@ public static class SourceInfoAcquisition
                                         Dictionary<string, List<string>> constraints;
                                         StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
 
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                        if (acquireInfoPass == _g0.First)
                                         {
-                                            string containerName = ParseState.Instance.GetCurrentTypeName();
-                                            bool isPrivate = accessModifier == Keywords.Private;
-                                            bool collectPublicMembers = ParseState.Instance.CollectPublicMembers;
-                                            if (ParseState.Instance.CurrentTypePath.Length > 0)
+                                            string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
+                                            bool isPrivate = accessModifier == _g1687._g1780;
+                                            bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
+                                            if (_g2744._g2018.CurrentNestedTypeName.Length > 0)
                                             {
                                                 TypeSymbol outerType = SymbolTable.Instance.CurrentType;
                                                 if (outerType != null) { outerType.AddNestedType(structureName); }
                                             }
-                                            ParseState.Instance.EnterType(structureName, typeParameters, constraints, TypeKind.DotNetStructType, false);
+                                            _g2744._g2018._g2749(structureName, typeParameters, constraints, Copyright_LorriVik_g336.DotNetStructType, typeParameters == null ? 0 : typeParameters.Count, false, "");
                                             TypeSymbol structureType = SymbolTable.Instance.CurrentType;
-                                            string qualifiedName = ParseState.Instance.CurrentQualifiedName;
-                                            bool isPartial = TextUtils.IndexOfWord(line, Keywords.Partial, 0, true) > -1;
+                                            string qualifiedName = _g2744._g2018._g1085;
+                                            bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             if (structureType != null) { structureType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { structureType = new TypeSymbol(structureName, qualifiedName, TypeKind.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(structureName, structureType); }
+                                            else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(structureName, structureType); }
                                             if (collectPublicMembers && !isPrivate && structureName != "new") { SymbolTable.Instance.AddPublicStructure(structureName, containerName); }
-                                            TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, ParseState.Instance.CurrentTypePath);
+                                            TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
-                                        else if (acquireInfoPass == AcquireInfoPassEnum.Members) { MemberNames.Add(structureName); }
-                                        ParseState.Instance.EnterType(structureName, typeParameters, constraints, TypeKind.DotNetStructType, false);
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Members)
+                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(structureName); }
+                                        _g2744._g2018._g2749(structureName, typeParameters, constraints, Copyright_LorriVik_g336.DotNetStructType, typeParameters == null ? 0 : typeParameters.Count, false, "");
+                                        if (acquireInfoPass == _g0.Third)
                                         {
                                             SymbolTable.Instance.AddMember("this", structureName, "private", structureName, "", "", false, false, false, false, false, false);
                                         }
                                     }
                                     break;
                                 }
-                            case StatementType.InterfaceHeader:
+                            case Copyright_LorriVik_g3066.InterfaceHeader:
                                 {
                                     if (inInterface)
                                     {
@@ -614,26 +614,26 @@ public static class SourceInfoAcquisition
                                         Dictionary<string, List<string>> constraints;
                                         StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
 
-                                        if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                        if (acquireInfoPass == _g0.First)
                                         {
-                                            string qualifiedContainer = ParseState.Instance.CurrentQualifiedName;
+                                            string qualifiedContainer = _g2744._g2018._g1085;
                                             string fullName = (qualifiedContainer.Length > 0 ? qualifiedContainer + "." : "") + interfaceName;
                                             int typeParameterCount;
                                             if (typeParameters != null) { typeParameterCount = typeParameters.Count; } else { typeParameterCount = 0; }
-                                            bool isPartial = TextUtils.IndexOfWord(line, Keywords.Partial, 0, true) > -1;
+                                            bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             TypeSymbol interfaceType = SymbolTable.Instance.FindType(fullName, typeParameterCount);
                                             if (interfaceType != null) { interfaceType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, TypeKind.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(interfaceName, interfaceType); }
+                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(interfaceName, interfaceType); }
                                             if (interfaceType != null) { interfaceType.AddNestedType(interfaceName); }
-                                            if (ParseState.Instance.CurrentTypePath.Length > 0) { TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, ParseState.Instance.CurrentTypePath + "." + interfaceName); }
-                                            else { TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, interfaceName); }
+                                            if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
+                                            else { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, interfaceName); }
                                         }
-                                        else if (acquireInfoPass == AcquireInfoPassEnum.Members) { MemberNames.Add(interfaceName); }
-                                        ParseState.Instance.EnterType(interfaceName, typeParameters, constraints, TypeKind.InterfaceType, false);
+                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(interfaceName); }
+                                        _g2744._g2018._g2749(interfaceName, typeParameters, constraints, Copyright_LorriVik_g336.InterfaceType, typeParameters == null ? 0 : typeParameters.Count, false, "");
                                     }
                                     break;
                                 }
-                            case StatementType.EnumHeader:
+                            case Copyright_LorriVik_g3066.EnumHeader:
                                 {
                                     if (inInterface)
                                     {
@@ -642,34 +642,34 @@ public static class SourceInfoAcquisition
                                     }
                                     inEnum = true;
                                     enumName = StatementParser.GetEnumName(line);
-                                    bool isPrivate = accessModifier == Keywords.Private;
+                                    bool isPrivate = accessModifier == _g1687._g1780;
                                     if (enumName.Length <= 0) { break; }
-                                    if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                    if (acquireInfoPass == _g0.First)
                                     {
-                                        if (!isPrivate && ParseState.Instance.CollectPublicMembers) { SymbolTable.Instance.AddPublicEnum(enumName, ParseState.Instance.GetCurrentTypeName()); }
-                                        string qualifiedContainer = ParseState.Instance.CurrentQualifiedName;
+                                        if (!isPrivate && _g2744._g2018.CollectPublicMembers) { SymbolTable.Instance.AddPublicEnum(enumName, _g2744._g2018.Copyright_LorriVik_g1076()); }
+                                        string qualifiedContainer = _g2744._g2018._g1085;
                                         string fullName;
                                         if (qualifiedContainer.Length > 0) { fullName = qualifiedContainer + "." + enumName; } else { fullName = enumName; }
-                                        TypeSymbol enumType = new TypeSymbol(enumName, fullName, TypeKind.EnumType, false, accessModifier, null);
+                                        TypeSymbol enumType = new TypeSymbol(enumName, fullName, Copyright_LorriVik_g336.EnumType, false, accessModifier, null);
                                         SymbolTable.Instance.AddType(enumName, enumType);
                                         TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                         if (currentType != null) { currentType.AddNestedType(enumName); }
-                                        if (ParseState.Instance.CurrentTypePath.Length > 0) { TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, ParseState.Instance.CurrentTypePath + "." + enumName); }
-                                        else { TypeCatalog.AddType(ParseState.Instance.CurrentNamespace, enumName); }
+                                        if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + enumName); }
+                                        else { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, enumName); }
                                     }
-                                    else if (acquireInfoPass == AcquireInfoPassEnum.Members) { MemberNames.Add(enumName); }
+                                    else if (acquireInfoPass == _g0.Third) { MemberNames.Add(enumName); }
                                     break;
                                 }
-                            case StatementType.CustomEvent:
-                            case StatementType.EventDeclaration:
+                            case Copyright_LorriVik_g3066.CustomEvent:
+                            case Copyright_LorriVik_g3066.EventDeclaration:
                                 {
-                                    if (acquireInfoPass != AcquireInfoPassEnum.Members) { break; }
+                                    if (acquireInfoPass != _g0.Third) { break; }
                                     string eventName, eventParameters, delegateType, implementsClause;
                                     StatementParser.GetEventParts(line, out eventName, out eventParameters, out delegateType, out implementsClause);
                                     MemberNames.Add(eventName);
                                     string containerName;
-                                    string currentTypeName = ParseState.Instance.GetCurrentTypeName();
-                                    if (currentTypeName.Length > 0) { containerName = currentTypeName; } else { containerName = ParseState.Instance.GetCurrentTypeName(); }
+                                    string currentTypeName = _g2744._g2018.Copyright_LorriVik_g1076();
+                                    if (currentTypeName.Length > 0) { containerName = currentTypeName; } else { containerName = _g2744._g2018.Copyright_LorriVik_g1076(); }
                                     string eventSignature;
                                     if (delegateType.Length > 0)
                                     {
@@ -686,17 +686,17 @@ public static class SourceInfoAcquisition
                                         SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                         SymbolTable.Instance.AddEventDelegate(eventParameters, eventSignature, minArgs, maxArgs, parameters);
                                     }
-                                    bool isPrivate = accessModifier == Keywords.Private;
-                                    bool isProtected = !isPrivate && accessModifier == Keywords.Protected;
-                                    bool isShared = TextUtils.IndexOfWord(line, Keywords.Shared, 0, true) > -1;
-                                    SymbolTable.Instance.AddEvent(eventName, containerName, ParseState.Instance.CurrentQualifiedName, eventSignature, implementsClause, statementType == StatementType.CustomEvent, isPrivate, isProtected, isShared);
-                                    SymbolTable.Instance.AddMember(eventName, containerName, AccessModifiers.ToCSharpModifier(accessModifier), eventSignature, "", "", false, isShared, accessModifier == Keywords.Protected, false, true, false);
+                                    bool isPrivate = accessModifier == _g1687._g1780;
+                                    bool isProtected = !isPrivate && accessModifier == _g1687.Copyright_LorriVik_g256;
+                                    bool isShared = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
+                                    SymbolTable.Instance.AddEvent(eventName, containerName, _g2744._g2018._g1085, eventSignature, implementsClause, statementType == Copyright_LorriVik_g3066.CustomEvent, isPrivate, isProtected, isShared);
+                                    SymbolTable.Instance.AddMember(eventName, containerName, AccessModifiers.ToCSharpModifier(accessModifier), eventSignature, "", "", false, isShared, accessModifier == _g1687.Copyright_LorriVik_g256, false, true, false);
                                     break;
                                 }
-                            case StatementType.FieldDeclaration:
+                            case Copyright_LorriVik_g3066.FieldDeclaration:
                                 {
-                                    bool isShared = TextUtils.IndexOfWord(line, Keywords.Shared, 0, true) > -1;
-                                    if (acquireInfoPass == AcquireInfoPassEnum.Base)
+                                    bool isShared = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
+                                    if (acquireInfoPass == _g0.First)
                                     {
                                         if (isShared)
                                         {
@@ -709,16 +709,16 @@ public static class SourceInfoAcquisition
                                                 if (currentType != null)
                                                 {
                                                     bool isArray = IsArrayDeclaration(remaining);
-                                                    currentType.AddField(StatementParser.GetFieldName(remaining), isArray, MemberOrigin.UserCode, accessModifier == Keywords.Private);
+                                                    currentType.AddField(StatementParser.GetFieldName(remaining), isArray, _g332.UserCode, accessModifier == _g1687._g1780);
                                                 }
                                                 remaining = rest;
-                                                if (AppCore.AbortRequested) { return; }
+                                                if (AppCore._g43) { return; }
                                             } while (remaining.Length > 0);
                                         }
                                     }
-                                    else if (acquireInfoPass == AcquireInfoPassEnum.Members)
+                                    else if (acquireInfoPass == _g0.Third)
                                     {
-                                        if (isShared || TextUtils.IndexOfWord(line, Keywords.Const, 0, true) > -1)
+                                        if (isShared || _g1575._g1617(line, _g1687.ElvaLin_g1696, 0, true) > -1)
                                         {
                                             string remaining = line;
                                             do
@@ -727,21 +727,21 @@ public static class SourceInfoAcquisition
                                                 DeclarationHandling.SplitFirstDeclarator(accessModifier, ref remaining, out rest);
                                                 MemberNames.Add(StatementParser.GetFieldName(remaining));
                                                 remaining = rest;
-                                                if (AppCore.AbortRequested) { return; }
+                                                if (AppCore._g43) { return; }
                                             } while (remaining.Length > 0);
                                         }
                                     }
-                                    else if (acquireInfoPass == AcquireInfoPassEnum.Fields)
+                                    else if (acquireInfoPass == _g0.Fifth)
                                     {
-                                        bool inStructure = ParseState.Instance.CurrentTypeKind == TypeKind.DotNetStructType;
-                                        bool isPrivate = accessModifier == Keywords.Private;
+                                        bool inStructure = _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType;
+                                        bool isPrivate = accessModifier == _g1687._g1780;
                                         string remaining = line;
                                         do
                                         {
                                             string rest;
                                             DeclarationHandling.SplitFirstDeclarator(accessModifier, ref remaining, out rest);
-                                            string containerName = ParseState.Instance.GetCurrentTypeName();
-                                            bool collectPublicMembers = ParseState.Instance.CollectPublicMembers;
+                                            string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
+                                            bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
                                             FieldSymbol field;
                                             string fieldName, arraySuffix;
                                             bool isConstant;
@@ -758,7 +758,7 @@ public static class SourceInfoAcquisition
                                                 }
                                             }
                                             remaining = rest;
-                                            if (AppCore.AbortRequested) { return; }
+                                            if (AppCore._g43) { return; }
                                         } while (remaining.Length > 0);
                                     }
                                     bool startedBlock;
@@ -770,7 +770,7 @@ public static class SourceInfoAcquisition
                                     }
                                     break;
                                 }
-                            case StatementType.ImportsStatement:
+                            case Copyright_LorriVik_g3066.ImportsStatement:
                                 {
                                     bool unused1;
                                     string unused2, unused3;
@@ -778,17 +778,17 @@ public static class SourceInfoAcquisition
                                     DeclarationHandling.ProcessImports(ref line, out unused1, out unused2, importAliases, out unused3, out unused4, out unused5);
                                     break;
                                 }
-                            case StatementType.NamespaceStatement:
+                            case Copyright_LorriVik_g3066.NamespaceStatement:
                                 {
                                     string namespaceName = StatementParser.GetNamespaceName(line);
-                                    if (StringFunctions.StartsWith(namespaceName, "Global.") || namespaceName == "Global")
+                                    if (_g558._g565(namespaceName, "Global.") || namespaceName == "Global")
                                     {
                                         inGlobalNamespace = true;
                                         if (ProjectInfo.Instance.RootNamespace.Length > 0)
                                         {
-                                            ParseState.Instance.PopNamespace();
+                                            _g2744._g2018._g1074();
                                         }
-                                        if (StringFunctions.StartsWith(namespaceName, "Global."))
+                                        if (_g558._g565(namespaceName, "Global."))
                                         {
                                             namespaceName = namespaceName.Substring("Global.".Length);
                                         }
@@ -797,7 +797,7 @@ public static class SourceInfoAcquisition
                                             break;
                                         }
                                     }
-                                    ParseState.Instance.PushNamespace(namespaceName);
+                                    _g2744._g2018._g1073(namespaceName);
                                     break;
                                 }
                             default:
@@ -813,40 +813,40 @@ public static class SourceInfoAcquisition
         }
         finally
         {
-            ConversionState.CurrentLine = "";
+            _g5._g7 = "";
             if (tracking)
             {
-                ExecutionTracker.TraceTiming(filePathAndName, Environment.TickCount - dbgStart, "ASIP");
+                Copyright_LorriVik_g721._g735(filePathAndName, Environment.TickCount - dbgStart, "ASIP");
             }
         }
     }
 
     private static bool IsArrayDeclaration(string declaration)
     {
-        int asIndex = TextUtils.IndexOfWord(declaration, Keywords.As, 0, true);
+        int asIndex = _g1575._g1617(declaration, _g1687._g1690, 0, true);
         if (asIndex > -1)
         {
-            if (TextUtils.PreviousNonSpaceChar(declaration, asIndex - 1) == ')')
+            if (_g1575._g1632(declaration, asIndex - 1) == ')')
             {
                 return true;
             }
-            string typeText = CodeHelpers.TextAfter(declaration, asIndex + Keywords.As.Length, TextOptions.None).Trim();
+            string typeText = CodeHelpers.TextAfter(declaration, asIndex + _g1687._g1690.Length, ElvaLin_g1206.None).Trim();
             if (typeText.Length == 0)
             {
                 return false;
             }
             string typeName, baseName, genericArgs, arrayPart;
-            if (TextUtils.StartsWithAt(typeText, 0, "new ", false, true))
+            if (_g1575.Copyright_LorriVik_g1591(typeText, 0, "new ", false, true))
             {
                 typeName = typeText.Substring("new ".Length);
                 if (typeName.EndsWith(')'))
                 {
-                    int openIndex = Brackets.FindOpening(typeName, typeName.Length - 1);
+                    int openIndex = _g290.Copyright_LorriVik_g296(typeName, typeName.Length - 1);
                     if (openIndex == -1)
                     {
                         return false;
                     }
-                    if (!TextUtils.StartsWithAt(typeName, openIndex, "(Of ", false, true))
+                    if (!_g1575.Copyright_LorriVik_g1591(typeName, openIndex, "(Of ", false, true))
                     {
                         typeName = typeName.Substring(0, openIndex).TrimEnd();
                     }
@@ -869,7 +869,7 @@ public static class SourceInfoAcquisition
 
     public static bool HasOnlyTypeDeclarations(string fileText)
     {
-        List<string> lines = TextUtils.GetLines(fileText);
+        List<string> lines = _g1575._g1590(fileText);
         for (int lineIndex = 0; lineIndex < lines.Count; lineIndex++)
         {
             string line = lines[lineIndex].Trim();
@@ -879,7 +879,7 @@ public static class SourceInfoAcquisition
             }
             if (line[0] == '#')
             {
-                if (StringFunctions.StartsWith(line, "#define"))
+                if (_g558._g565(line, "#define"))
                 {
                     return false;
                 }
@@ -889,7 +889,7 @@ public static class SourceInfoAcquisition
             {
                 return false;
             }
-            if (StringFunctions.StartsWith(line, LineSyntax.ImportsKeyword))
+            if (_g558._g565(line, Copyright_LorriVik_g316._g319))
             {
                 continue;
             }
@@ -903,24 +903,24 @@ public static class SourceInfoAcquisition
                 return true;
             }
             string comment;
-            LineSyntax.RemoveComment(ref line, out comment);
-            StatementType statementType = StatementParser.DetermineStatementType(line, accessModifier, false);
-            if (statementType == StatementType.FieldDeclaration)
+            Copyright_LorriVik_g316._g325(ref line, out comment);
+            Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, false);
+            if (statementType == Copyright_LorriVik_g3066.FieldDeclaration)
             {
-                if (TextUtils.IndexOfWord(line, Keywords.Shared, 0, true) > -1)
+                if (_g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1)
                 {
                     return false;
                 }
-                if (TextUtils.IndexOfWord(line, Keywords.ReadOnly, 0, true) > -1)
+                if (_g1575._g1617(line, _g1687._g1783, 0, true) > -1)
                 {
                     return false;
                 }
-                if (TextUtils.IndexOfWord(line, Keywords.Shadows, 0, true) > -1)
+                if (_g1575._g1617(line, _g1687._g1790, 0, true) > -1)
                 {
                     return false;
                 }
             }
-            else if (statementType != StatementType.None)
+            else if (statementType != Copyright_LorriVik_g3066.None)
             {
                 return false;
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-public static class StringHelper
+internal static class _g1575
 {
     // •
     public const string Bullet = "•";
@@ -26,7 +26,7 @@ public static class StringHelper
     };
 
     [DebuggerStepThrough]
-    public static string GetLeadingWhitespace(string text)
+    public static string Copyright_LorriVik_g1586(string text)
     {
         int c = text.Length;
         for (int i = 0; i < c; i++)
@@ -40,11 +40,11 @@ public static class StringHelper
 
     private static string _savedText;
     private static bool _savedTextAssigned;
-    public static string SavedText { get { return _savedText ?? ""; } set { _savedText = value; _savedTextAssigned = true; } }
+    public static string _g1589 { get { return _savedText ?? ""; } set { _savedText = value; _savedTextAssigned = true; } }
 
     // newlines can be \r\n, \r, or \n
     [DebuggerStepThrough]
-    public static List<string> SplitLines(string text)
+    public static List<string> _g1590(string text)
     {
         List<string> lst = new List<string>();
 
@@ -66,7 +66,7 @@ public static class StringHelper
         return lst;
     }
 
-    public static bool IsMatchAt(string text, int index, char value, bool skipWhitespace)
+    public static bool Copyright_LorriVik_g1591(string text, int index, char value, bool skipWhitespace)
     {
         if (skipWhitespace)
         {
@@ -83,7 +83,7 @@ public static class StringHelper
     }
 
     // VB is case insensitive - a casing mismatch still matches if caseSensitive = false
-    public static bool IsMatchAt(string text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
+    public static bool Copyright_LorriVik_g1591(string text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
     {
         int sLength = text.Length, pLength = value.Length;
 
@@ -144,7 +144,7 @@ public static class StringHelper
         return false;
     }
 
-    public static bool IsMatchAt(ReadOnlySpan<char> text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
+    public static bool Copyright_LorriVik_g1591(ReadOnlySpan<char> text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
     {
         int sLength = text.Length, pLength = value.Length;
 
@@ -205,7 +205,7 @@ public static class StringHelper
         return false;
     }
 
-    public static bool IsMatchEndingAt(string text, int index, char value, bool skipWhitespace)
+    public static bool _g1592(string text, int index, char value, bool skipWhitespace)
     {
         if (index > text.Length - 1)
             return false;
@@ -225,7 +225,7 @@ public static class StringHelper
     }
 
     // VB is case insensitive - a casing mismatch still matches if caseSensitive = false
-    public static bool IsMatchEndingAt(string text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
+    public static bool _g1592(string text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
     {
         if (index > text.Length - 1)
             return false;
@@ -286,7 +286,7 @@ public static class StringHelper
         return false;
     }
 
-    public static bool IsMatchEndingAt(ReadOnlySpan<char> text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
+    public static bool _g1592(ReadOnlySpan<char> text, int index, string value, bool skipWhitespace, bool caseSensitive = true)
     {
         if (index > text.Length - 1)
             return false;
@@ -347,7 +347,7 @@ public static class StringHelper
         return false;
     }
 
-    public static bool IsCharLiteral(string text)
+    public static bool _g1593(string text)
     {
         if (text == null)
             return false;
@@ -373,7 +373,7 @@ public static class StringHelper
         return false;
     }
 
-    public static bool IsVbCharLiteral(string text)
+    public static bool _g1594(string text)
     {
         if (text == null)
             return false;
@@ -384,13 +384,13 @@ public static class StringHelper
         {
             if (str[str.Length - 1] == 'c' || str[str.Length - 1] == 'C')
             {
-                if (IsSingleStringLiteral(str.Slice(0, 3).ToString()))
+                if (_g1597(str.Slice(0, 3).ToString()))
                     return true;
             }
         }
         if (str.Length == 3)
         {
-            if (IsSingleStringLiteral(str.Slice(0, 3).ToString()))
+            if (_g1597(str.Slice(0, 3).ToString()))
                 return true;
         }
         if (str.Length == 5)
@@ -421,7 +421,7 @@ public static class StringHelper
         "true", "false"
     };
 
-    public static bool IsBooleanLiteral(string text)
+    public static bool ElvaLin_g1596(string text)
     {
         if (text == null || text.Length == 0)
             return false;
@@ -429,14 +429,14 @@ public static class StringHelper
         return BooleanLiterals.Contains(text);
     }
 
-    public static bool IsSingleStringLiteral(string text)
+    public static bool _g1597(string text)
     {
         if (text == null || text.Length == 0)
             return false;
-        return text[0] == '"' && text.EndsWith('"') && FindClosingQuote(text, 0) == text.Length - 1;
+        return text[0] == '"' && text.EndsWith('"') && Copyright_LorriVik_g1606(text, 0) == text.Length - 1;
     }
 
-    public static bool IsStringLiteral(string text)
+    public static bool _g1598(string text)
     {
         if (text == null || text.Length == 0)
             return false;
@@ -445,12 +445,12 @@ public static class StringHelper
         {
             if (text.Length > 2)
             {
-                List<string> terms = SplitOutsideGroups(text, '+', false);
+                List<string> terms = Copyright_LorriVik_g1611(text, '+', false);
                 if (terms.Count > 1)
                 {
                     foreach (string term in terms)
                     {
-                        if (!IsStringLiteral(term.Trim()))
+                        if (!_g1598(term.Trim()))
                             return false;
                     }
                     return true;
@@ -488,7 +488,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static bool ContainsCharNotIn(string text, string allowedChars)
+    public static bool _g1600(string text, string allowedChars)
     {
         int c = text.Length;
         for (int i = 0; i < c; i++)
@@ -500,7 +500,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string KeepOnlyChars(string text, string allowedChars)
+    public static string ElvaLin_g1601(string text, string allowedChars)
     {
         string str = text;
         for (int i = str.Length - 1; i > -1; i--)
@@ -518,7 +518,7 @@ public static class StringHelper
             if (index < lines.Count)
             {
                 string result = lines[index];
-                LineParser.RemoveComment(ref result, out _);
+                Copyright_LorriVik_g316._g325(ref result, out _);
                 return result;
             }
         }
@@ -528,7 +528,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static bool IsEscaped(string text, int index)
+    public static bool _g1603(string text, int index)
     {
         bool slashFound = false;
         for (int i = index - 1; i > -1; i--)
@@ -541,7 +541,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string GetLeadingLiteral(string text)
+    public static string _g1604(string text)
     {
         if (text[0] != '"')
             return text[0].ToString();
@@ -558,7 +558,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string GetTrailingLiteral(string text)
+    public static string _g1605(string text)
     {
         if (!text.EndsWith('"'))
             return "";
@@ -575,7 +575,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int FindClosingQuote(string text, int startIndex)
+    public static int Copyright_LorriVik_g1606(string text, int startIndex)
     {
         int strIndex = startIndex;
         while ((strIndex = text.IndexOf('"', strIndex + 1)) > -1)
@@ -589,7 +589,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int FindOpeningQuote(string text, int startIndex)
+    public static int _g1607(string text, int startIndex)
     {
         int strIndex = startIndex;
         while ((strIndex = text.LastIndexOf('"', strIndex - 1)) > -1)
@@ -603,14 +603,14 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string ReplaceUnquoted(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
+    public static string _g1608(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
     {
         if (replaceAll)
         {
             int specificOccurrence = -newValue.Length;
             while (true)
             {
-                specificOccurrence = IndexOfUnquoted(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
+                specificOccurrence = _g1614(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
                 if (specificOccurrence > -1)
                     text = text.Remove(specificOccurrence, oldValue.Length).Insert(specificOccurrence, newValue);
                 else
@@ -618,19 +618,19 @@ public static class StringHelper
             }
             return text;
         }
-        int index = IndexOfUnquoted(text, oldValue, 0, caseSensitive);
+        int index = _g1614(text, oldValue, 0, caseSensitive);
         return index > -1 ? text.Remove(index, oldValue.Length).Insert(index, newValue) : text;
     }
 
     [DebuggerStepThrough]
-    public static string ReplaceUnquotedText(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
+    public static string _g1609(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
     {
         if (replaceAll)
         {
             int specificOccurrence = -newValue.Length;
             while (true)
             {
-                specificOccurrence = IndexOfUnquotedText(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
+                specificOccurrence = Copyright_LorriVik_g1616(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
                 if (specificOccurrence > -1)
                     text = text.Remove(specificOccurrence, oldValue.Length).Insert(specificOccurrence, newValue);
                 else
@@ -638,19 +638,19 @@ public static class StringHelper
             }
             return text;
         }
-        int index = IndexOfUnquotedText(text, oldValue, 0, caseSensitive);
+        int index = Copyright_LorriVik_g1616(text, oldValue, 0, caseSensitive);
         return index > -1 ? text.Remove(index, oldValue.Length).Insert(index, newValue) : text;
     }
 
     [DebuggerStepThrough]
-    public static string ReplaceUnqualified(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
+    public static string _g1610(string text, string oldValue, string newValue, bool replaceAll, bool caseSensitive = true)
     {
         if (replaceAll)
         {
             int specificOccurrence = -newValue.Length;
             while (true)
             {
-                specificOccurrence = IndexOfUnqualified(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
+                specificOccurrence = _g1617(text, oldValue, specificOccurrence + newValue.Length, caseSensitive);
                 if (specificOccurrence > -1)
                     text = text.Remove(specificOccurrence, oldValue.Length).Insert(specificOccurrence, newValue);
                 else
@@ -658,11 +658,11 @@ public static class StringHelper
             }
             return text;
         }
-        int index = IndexOfUnqualified(text, oldValue, 0, caseSensitive);
+        int index = _g1617(text, oldValue, 0, caseSensitive);
         return index > -1 ? text.Remove(index, oldValue.Length).Insert(index, newValue) : text;
     }
 
-    public static List<string> SplitOutsideGroups(string text, char delimiter, bool ignoreAngleBrackets = false)
+    public static List<string> Copyright_LorriVik_g1611(string text, char delimiter, bool ignoreAngleBrackets = false)
     {
         if (string.IsNullOrEmpty(text))
             return new List<string>();
@@ -755,7 +755,7 @@ public static class StringHelper
         int strIndex = -1;
         while ((strIndex = text.IndexOf('"', strIndex + 1)) > -1)
         {
-            int endingDoubleQuoteIndex = FindClosingQuote(text, strIndex);
+            int endingDoubleQuoteIndex = Copyright_LorriVik_g1606(text, strIndex);
             if (endingDoubleQuoteIndex > -1)
             {
                 int length = endingDoubleQuoteIndex - strIndex - 1;
@@ -788,7 +788,7 @@ public static class StringHelper
     }
 
 
-    public static int IndexOfUnquoted(string text, char value, int startIndex = 0)
+    public static int _g1614(string text, char value, int startIndex = 0)
     {
         if (startIndex < 0 || value == 0)
             return -1;
@@ -802,14 +802,14 @@ public static class StringHelper
             if (index == -1)
                 return -1;
 
-            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
                 subStrIndex = index + 1;
             else
                 return index;
         }
     }
 
-    public static int IndexOfUnquoted(string text, string value, int startIndex = 0, bool caseSensitive = true)
+    public static int _g1614(string text, string value, int startIndex = 0, bool caseSensitive = true)
     {
         int subStrLength = value.Length;
         if (startIndex < 0 || subStrLength == 0)
@@ -836,7 +836,7 @@ public static class StringHelper
 
             if (IsSeparated(text, value, index, subStrLength))
             {
-                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
                 { }
                 else
                     return index;
@@ -876,7 +876,7 @@ public static class StringHelper
         }
     }
 
-    public static int IndexOfUnquotedText(string text, string value, int startIndex = 0, bool caseSensitive = true)
+    public static int Copyright_LorriVik_g1616(string text, string value, int startIndex = 0, bool caseSensitive = true)
     {
         int subStrLength = value.Length;
         if (startIndex < 0 || subStrLength == 0)
@@ -901,7 +901,7 @@ public static class StringHelper
                     return -1;
             }
 
-            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
             {
                 subStrIndex = index + subStrLength;
                 continue;
@@ -910,7 +910,7 @@ public static class StringHelper
         }
     }
 
-    public static int IndexOfUnqualified(string text, string value, int startIndex = 0, bool caseSensitive = true)
+    public static int _g1617(string text, string value, int startIndex = 0, bool caseSensitive = true)
     {
         int subStrLength = value.Length;
         if (startIndex < 0 || subStrLength == 0)
@@ -938,7 +938,7 @@ public static class StringHelper
             // special handling of "." since partial members could be specified, like: .y() vs. Point.y()
             if (!(index > 0 && text[index-1] == '.') && IsSeparated(text, value, index, subStrLength))
             {
-                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
                 { }
                 else
                     return index;
@@ -950,7 +950,7 @@ public static class StringHelper
     // Consecutive spaces are made into single spaces except when within quotes,
     // up to the first line break.
     [DebuggerStepThrough]
-    public static void CollapseSpaces(ref string text)
+    public static void _g1618(ref string text)
     {
         text = text.TrimEnd(' ');
         if (text.Length == 0)
@@ -965,7 +965,7 @@ public static class StringHelper
                 if (strIndex > -1 && spaceIndex > strIndex)
                     break;
 
-                if (text.IndexOf('"') > -1 && IsWithinQuotes(text, spaceIndex))
+                if (text.IndexOf('"') > -1 && _g1622(text, spaceIndex))
                     spaceIndex += 2;
                 else
                     text = text.Remove(spaceIndex, 1);
@@ -975,7 +975,7 @@ public static class StringHelper
         }
     }
 
-    public static int LastIndexOfUnquoted(string text, char value, int startIndex = -1)
+    public static int _g1619(string text, char value, int startIndex = -1)
     {
         if (startIndex == -1)
             startIndex = text.Length - 1;
@@ -992,7 +992,7 @@ public static class StringHelper
                 return -1;
 
 
-            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+            if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
             {
                 if (index > 0)
                     subStrIndex = index - 1;
@@ -1005,7 +1005,7 @@ public static class StringHelper
         return -1;
     }
 
-    public static int LastIndexOfUnquoted(string text, string value, int startIndex = -1, bool caseSensitive = true)
+    public static int _g1619(string text, string value, int startIndex = -1, bool caseSensitive = true)
     {
         int subStrLength = value.Length;
         if (startIndex == -1)
@@ -1037,7 +1037,7 @@ public static class StringHelper
 
             if (IsSeparated(text, value, index, subStrLength))
             {
-                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
                 { }
                 else
                     return index;
@@ -1052,7 +1052,7 @@ public static class StringHelper
         return -1;
     }
 
-    public static int LastIndexOfUnqualified(string text, string value, int startIndex = -1, bool caseSensitive = true)
+    public static int _g1620(string text, string value, int startIndex = -1, bool caseSensitive = true)
     {
         int subStrLength = value.Length;
         if (startIndex == -1)
@@ -1085,7 +1085,7 @@ public static class StringHelper
             // special handling of "." since partial members could be specified, like: .y() vs. Point.y()
             if (!(index > 0 && text[index - 1] == '.') && IsSeparated(text, value, index, subStrLength))
             {
-                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && IsWithinQuotes(text, index))
+                if (index > 0 && text.LastIndexOf('"', index - 1) > -1 && _g1622(text, index))
                 { }
                 else
                     return index;
@@ -1145,7 +1145,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static bool IsWithinQuotes(string text, int index)
+    public static bool _g1622(string text, int index)
     {
         bool isEnclosedInQuotes = false;
         int quoteIndex = -1;
@@ -1157,7 +1157,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static bool IsWithinQuotes(string text, int index, int startIndex, bool afterString)
+    public static bool _g1622(string text, int index, int startIndex, bool afterString)
     {
         bool isEnclosedInQuotes = false;
         int quoteIndex = startIndex;
@@ -1173,7 +1173,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int FindCharLiteralStart(string text, int index)
+    public static int _g1625(string text, int index)
     {
         int prevSingleQuote = text.LastIndexOf('\'', index - 1);
         if (prevSingleQuote > -1)
@@ -1187,7 +1187,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int FindCharLiteralEnd(string text, int index)
+    public static int ElvaLin_g1626(string text, int index)
     {
         if (index + 1 < text.Length && text[index + 1] == '\\')
         {
@@ -1213,7 +1213,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int CountUnquotedWord(string text, string value)
+    public static int _g1627(string text, string value)
     {
         if (text.Length == 0)
             return 0;
@@ -1231,9 +1231,9 @@ public static class StringHelper
             {
                 if (IsSeparated(text, value, subStrIndex, value.Length))
                 {
-                    if (text.IndexOf('"') > -1 && IsWithinQuotes(text, subStrIndex))
+                    if (text.IndexOf('"') > -1 && _g1622(text, subStrIndex))
                     {
-                        subStrIndex = FindClosingQuote(text, subStrIndex);
+                        subStrIndex = Copyright_LorriVik_g1606(text, subStrIndex);
                         if (subStrIndex > -1)
                         { }
                         else
@@ -1251,7 +1251,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static int CountUnquotedChar(string text, char value)
+    public static int _g1628(string text, char value)
     {
         if (text.Length == 0)
             return 0;
@@ -1264,9 +1264,9 @@ public static class StringHelper
             subStrIndex = text.IndexOf(value, subStrIndex + 1);
             if (subStrIndex > -1)
             {
-                if (text.IndexOf('"') > -1 && IsWithinQuotes(text, subStrIndex))
+                if (text.IndexOf('"') > -1 && _g1622(text, subStrIndex))
                 {
-                    subStrIndex = FindClosingQuote(text, subStrIndex);
+                    subStrIndex = Copyright_LorriVik_g1606(text, subStrIndex);
                     if (subStrIndex > -1)
                     { }
                     else
@@ -1297,7 +1297,7 @@ public static class StringHelper
         return newLineCount;
     }
     [DebuggerStepThrough]
-    public static char NextNonWhitespaceChar(string text, int startIndex)
+    public static char _g1630(string text, int startIndex)
     {
         int c = text.Length;
         for (int i = startIndex; i < c; i++)
@@ -1321,7 +1321,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static char PreviousNonWhitespaceChar(string text, int startIndex)
+    public static char _g1632(string text, int startIndex)
     {
         for (int i = startIndex; i > -1; i--)
         {
@@ -1374,7 +1374,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string Repeat(int count, string value)
+    public static string Copyright_LorriVik_g1636(int count, string value)
     {
         string str = "";
         for (int i = 1; i <= count; i++)
@@ -1385,37 +1385,37 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string GetNextIndentation(IReadOnlyList<string> lines, int startIndex)
+    public static string _g1637(IReadOnlyList<string> lines, int startIndex)
     {
         int c = lines.Count;
         for (int i = startIndex; i < c; i++)
         {
             if (!string.IsNullOrWhiteSpace(lines[i]))
-                return GetLeadingWhitespace(lines[i]);
+                return Copyright_LorriVik_g1586(lines[i]);
         }
         return "";
     }
 
     [DebuggerStepThrough]
-    public static string GetIndentation(int levels)
+    public static string _g1638(int levels)
     {
         string str = "";
         for (int i = 1; i <= levels; i++)
         {
-            str += CodeFormat.IndentString;
+            str += _g1650._g1665;
         }
         return str;
     }
 
     [DebuggerStepThrough]
-    public static string ConvertIndentationToTabs(string line)
+    public static string _g1639(string line)
     {
-        if (Options.Current.IndentWithTabs && line.IndexOf(CodeFormat.IndentString, StringComparison.Ordinal) > -1)
+        if (Options.SharedOptions.IndentWithTabs && line.IndexOf(_g1650._g1665, StringComparison.Ordinal) > -1)
         {
             int newSpaceIndents = line.Length - line.TrimStart().Length;
             if (newSpaceIndents > 0)
             {
-                string newLeadingStr = line.Substring(0, newSpaceIndents).Replace(CodeFormat.IndentString, "\t");
+                string newLeadingStr = line.Substring(0, newSpaceIndents).Replace(_g1650._g1665, "\t");
                 line = newLeadingStr + line.Substring(newSpaceIndents);
             }
         }
@@ -1424,13 +1424,13 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string AdjustIndentation(string line, string oldIndentation, string newIndentation)
+    public static string _g1640(string line, string oldIndentation, string newIndentation)
     {
         if (string.IsNullOrWhiteSpace(line))
             return line;
         if (line.StartsWith('#'))
             return line;
-        int l1 = GetLeadingWhitespace(line).Length;
+        int l1 = Copyright_LorriVik_g1586(line).Length;
         if (oldIndentation.Length > newIndentation.Length)
         {
             if (l1 > oldIndentation.Length)
@@ -1451,7 +1451,7 @@ public static class StringHelper
     {
         if (line.StartsWith(baseIndentation, StringComparison.Ordinal))
         {
-            string str = GetLeadingWhitespace(line);
+            string str = Copyright_LorriVik_g1586(line);
             if (str.Length > baseIndentation.Length)
                 return str.Substring(baseIndentation.Length);
         }
@@ -1459,7 +1459,7 @@ public static class StringHelper
     }
 
     [DebuggerStepThrough]
-    public static string RemoveLeadingWhitespace(string line, int count)
+    public static string _g1642(string line, int count)
     {
         if (line.Length >= count)
         {

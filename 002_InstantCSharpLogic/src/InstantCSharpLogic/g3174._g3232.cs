@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static partial class VisualBasicFunctionConverter
+internal static partial class _g3174
 {
 	#region Microsoft.VisualBasic.Conversion
 
@@ -11,27 +11,27 @@ internal static partial class VisualBasicFunctionConverter
 		if (code.Length < "Microsoft.VisualBasic.Conversion.Int".Length)
 			return;
 		int index = -1;
-		while ((index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Conversion.Int", index + 1, false)) > -1)
+		while ((index = _g1575._g1617(code, "Microsoft.VisualBasic.Conversion.Int", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Conversion.Int".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Conversion.Int".Length) == '(')
 			{
 				int openParen = code.IndexOf('(', index);
-				int closeParen = Parentheses.FindClosing(code, openParen);
+				int closeParen = _g290._g295(code, openParen);
 				if (closeParen > -1)
 				{
-					if (!StringSearch.IsPrecededBy(code, index - 1, "new", true, true))
+					if (!_g1575._g1592(code, index - 1, "new", true, true))
 					{
-						string argument = Parentheses.GetContents(code, openParen, closeParen);
+						string argument = _g290._g292(code, openParen, closeParen);
 						if (argument.Length > 0)
 						{
-							if (StringSearch.SplitTopLevel(argument, ',', false).Count == 1)
+							if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count == 1)
 							{
 								string newCast = "";
 								string endFunc = "";
 								string typeName, secondaryInfo, tertiaryInfo;
-								if (!TypeInference.TryInferType(argument, out typeName, out secondaryInfo, out tertiaryInfo, false, false))
+								if (!_g1442._g144(argument, out typeName, out secondaryInfo, out tertiaryInfo, false, false))
 								{
 									// better safe than sorry
 									endFunc = "System.Convert.ToDouble";
@@ -39,62 +39,62 @@ internal static partial class VisualBasicFunctionConverter
 								}
 								else
 								{
-									DataType dataType = TypeInference.ParseDataType(typeName);
+									_g335 dataType = _g1442._g1505(typeName);
 
-									if (dataType != DataType.Double && dataType != DataType.Decimal)
+									if (dataType != _g335.Double && dataType != _g335.Decimal)
 									{
-										DataType innerType;
-										DataType outerType;
+										_g335 innerType;
+										_g335 outerType;
 										switch (dataType)
 										{
-											case DataType.Int: case DataType.Long: case DataType.Short:
-												innerType = DataType.Double;
+											case _g335.Int: case _g335.Long: case _g335.Short:
+												innerType = _g335.Double;
 												outerType = dataType;
 												break;
-											case DataType.Float:
-												innerType = DataType.None;
+											case _g335.Float:
+												innerType = _g335.None;
 												outerType = dataType;
 												break;
-											case DataType.Byte: case DataType.SByte:
-												innerType = DataType.Double;
-												outerType = DataType.Short;
+											case _g335.Byte: case _g335.SByte:
+												innerType = _g335.Double;
+												outerType = _g335.Short;
 												break;
-											case DataType.UnsignedShort:
-												innerType = DataType.Double;
-												outerType = DataType.Int;
+											case _g335.UnsignedShort:
+												innerType = _g335.Double;
+												outerType = _g335.Int;
 												break;
-											case DataType.UnsignedInt:
-												innerType = DataType.Double;
-												outerType = DataType.Long;
+											case _g335.UnsignedInt:
+												innerType = _g335.Double;
+												outerType = _g335.Long;
 												break;
-											case DataType.UnsignedLong:
-												innerType = DataType.Double;
-												outerType = DataType.Decimal;
+											case _g335.UnsignedLong:
+												innerType = _g335.Double;
+												outerType = _g335.Decimal;
 												break;
-											case DataType.String:
-												innerType = DataType.Double;
-												outerType = DataType.None;
+											case _g335.String:
+												innerType = _g335.Double;
+												outerType = _g335.None;
 												break;
-											case DataType.Object:
-												innerType = DataType.Double;
-												outerType = DataType.Int;
+											case _g335.Object:
+												innerType = _g335.Double;
+												outerType = _g335.Int;
 												break;
 											default:
-												innerType = DataType.Double;
-												outerType = DataType.None;
+												innerType = _g335.Double;
+												outerType = _g335.None;
 												break;
 										}
 
-										if (innerType != DataType.None)
+										if (innerType != _g335.None)
 										{
-											if (innerType == DataType.Double && TypeInference.IsNumericType(dataType))
-												endFunc = "(" + TypeInference.GetTypeKeyword(innerType) + ")";
+											if (innerType == _g335.Double && _g1442._g1500(dataType))
+												endFunc = "(" + _g1442._g1509(innerType) + ")";
 											else
-												endFunc = ConvertFunctions.GetConversionFunction(innerType);
+												endFunc = CastConversions.GetConversionMethod(innerType);
 										}
 
-										if (outerType != DataType.None)
-											newCast = ConvertFunctions.GetConversionFunction(outerType);
+										if (outerType != _g335.None)
+											newCast = CastConversions.GetConversionMethod(outerType);
 									}
 								}
 
@@ -105,24 +105,24 @@ internal static partial class VisualBasicFunctionConverter
 								{
 									if (endFunc.StartsWith("(", StringComparison.Ordinal))
 									{
-										if (ExpressionAnalysis.NeedsParentheses(argument))
-											code = TextUtil.ReplaceAt(code, openParen + 1, closeParen - openParen - 1, endFunc + "(" + argument + ")");
+										if (_g1208._g1284(argument))
+											code = _g558._g563(code, openParen + 1, closeParen - openParen - 1, endFunc + "(" + argument + ")");
 										else
-											code = TextUtil.ReplaceAt(code, openParen + 1, closeParen - openParen - 1, endFunc + argument);
+											code = _g558._g563(code, openParen + 1, closeParen - openParen - 1, endFunc + argument);
 									}
 									else
 									{
-										code = TextUtil.ReplaceAt(code, openParen + 1, closeParen - openParen - 1, endFunc + "(" + argument + ")");
+										code = _g558._g563(code, openParen + 1, closeParen - openParen - 1, endFunc + "(" + argument + ")");
 									}
 								}
 
 								if (newCast.Length > 0)
 								{
-									code = TextUtil.ReplaceAt(code, index, "Microsoft.VisualBasic.Conversion.Int".Length, newCast + "(System.Math.Floor");
+									code = _g558._g563(code, index, "Microsoft.VisualBasic.Conversion.Int".Length, newCast + "(System.Math.Floor");
 								}
 								else
 								{
-									code = TextUtil.ReplaceAt(code, index, "Microsoft.VisualBasic.Conversion.Int".Length, "System.Math.Floor");
+									code = _g558._g563(code, index, "Microsoft.VisualBasic.Conversion.Int".Length, "System.Math.Floor");
 								}
 							}
 						}
@@ -142,22 +142,22 @@ internal static partial class VisualBasicFunctionConverter
 		if (code.Length < "Microsoft.VisualBasic.Conversion.Fix".Length)
 			return;
 		int index = -1;
-		while ((index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Conversion.Fix", index + 1, false)) > -1)
+		while ((index = _g1575._g1617(code, "Microsoft.VisualBasic.Conversion.Fix", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Conversion.Fix".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Conversion.Fix".Length) == '(')
 			{
 				int openParen = code.IndexOf('(', index);
-				int closeParen = Parentheses.FindClosing(code, openParen);
+				int closeParen = _g290._g295(code, openParen);
 				if (closeParen > -1)
 				{
-					string argument = Parentheses.GetContents(code, openParen, closeParen);
+					string argument = _g290._g292(code, openParen, closeParen);
 					if (argument.Length > 0)
 					{
-						if (StringSearch.SplitTopLevel(argument, ',', false).Count == 1)
+						if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count == 1)
 						{
-							code = TextUtil.ReplaceAt(code, index, "Microsoft.VisualBasic.Conversion.Fix".Length, "(int)");
+							code = _g558._g563(code, index, "Microsoft.VisualBasic.Conversion.Fix".Length, "(int)");
 						}
 					}
 				}
@@ -171,11 +171,11 @@ internal static partial class VisualBasicFunctionConverter
 	#endregion
 
 	#region Microsoft.VisualBasic.Interaction
-	private static void ConvertInteraction(ref string code, InteractionMode mode)
+	private static void _g3243(ref string code, Copyright_LorriVik_g3066 mode)
 	{
 		PrepareInteractionCalls(ref code);
 		ConvertInteractionFunctions(ref code);
-		if (mode == InteractionMode.Full)
+		if (mode == Copyright_LorriVik_g3066.MethodLogic)
 			ConvertMsgBox(ref code);
 
 		ConvertIIf(ref code);
@@ -194,30 +194,30 @@ internal static partial class VisualBasicFunctionConverter
 			return;
 		int index = -1;
 
-		while (code.Length > index + 1 && (index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Interaction.IIf", index + 1, false)) > -1)
+		while (code.Length > index + 1 && (index = _g1575._g1617(code, "Microsoft.VisualBasic.Interaction.IIf", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Interaction.IIf".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Interaction.IIf".Length) == '(')
 			{
 				if (index == 0 || string.IsNullOrWhiteSpace(code.Substring(0, index)))
 				{
-					code = StringSearch.GetLeadingWhitespace(code) + "bool iifResult = " + code.TrimStart();
+					code = _g1575.Copyright_LorriVik_g1586(code) + "bool iifResult = " + code.TrimStart();
 					index += "bool iifResult = ".Length;
 				}
 
 				int start = index + "Microsoft.VisualBasic.Interaction.IIf".Length;
-				string arguments = Parentheses.GetContents(code, start);
+				string arguments = _g290._g292(code, start);
 
 				if (arguments.Length == 0)
 					continue;
 
-				List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				if (parameters.Count != 3)
 					continue;
 
-				code = TextUtil.ReplaceAt(code, index, "Microsoft.VisualBasic.Interaction.IIf".Length, ConverterConstants.IIfReplacement);
+				code = _g558._g563(code, index, "Microsoft.VisualBasic.Interaction.IIf".Length, _g1687._g1750);
 			}
 		}
 	}
@@ -225,7 +225,7 @@ internal static partial class VisualBasicFunctionConverter
 	#endregion
 
 	#region Microsoft.VisualBasic.Information
-	private static void ConvertInformation(ref string code)
+	private static void _g3245(ref string code)
 	{
 		if (code.IndexOf('.') == -1)
 			return;
@@ -238,10 +238,10 @@ internal static partial class VisualBasicFunctionConverter
 		ConvertIsNothing(ref code);
 		ConvertMiscInformationFunctions(ref code);
 
-		if (Options.Current.ConvertInformationTypeChecks)
+		if (Options.Copyright_LorriVik_g2561.ConvertIsNumericFunction)
 			ConvertTypeCheckFunctions(ref code);
 
-		if (Options.Current.ConvertInformationTypeNames)
+		if (Options.Copyright_LorriVik_g2561.ConvertInformationTypeNames)
 			ConvertTypeNameFunctions(ref code);
 
 		ConvertUBound(ref code);
@@ -251,8 +251,8 @@ internal static partial class VisualBasicFunctionConverter
 	private static void CheckErrUsage(string code)
 	{
 		// Information.Err() properties and methods
-		if (StringSearch.FindText(code, "Information.Err", 0, false) > -1)
-			UnsupportedFeatures.Report(UnsupportedFeature.CallToVBErrFunction);
+		if (_g1575.Copyright_LorriVik_g1616(code, "Information.Err", 0, false) > -1)
+			Copyright_LorriVik_g886._g908(_g367.CallToVBErrFunction);
 	}
 
 
@@ -262,20 +262,20 @@ internal static partial class VisualBasicFunctionConverter
 		if (code.Length < "Microsoft.VisualBasic.Information.UBound".Length)
 			return;
 		int index = -1;
-		while (code.Length > index + 1 && (index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Information.UBound", index + 1, false)) > -1)
+		while (code.Length > index + 1 && (index = _g1575._g1617(code, "Microsoft.VisualBasic.Information.UBound", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Information.UBound".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Information.UBound".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Information.UBound".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return;
-				string arguments = Parentheses.GetContents(code, start, closeParen);
+				string arguments = _g290._g292(code, start, closeParen);
 				if (arguments.Length > 0)
 				{
-					List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+					List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 					string arrayName = parameters[0].Trim();
 					string dimension;
 					if (parameters.Count == 1)
@@ -285,18 +285,18 @@ internal static partial class VisualBasicFunctionConverter
 					else if (parameters.Count == 2)
 					{
 						dimension = parameters[1].Trim();
-						dimension = NumericText.ToZeroBasedDimension(dimension);
-						code = TextUtil.ReplaceAt(code, start + 1, closeParen - start - 1, parameters[0].Trim());
+						dimension = _g962._g1000(dimension);
+						code = _g558._g563(code, start + 1, closeParen - start - 1, parameters[0].Trim());
 					}
 					else
 					{
 						continue;
 					}
 
-					code = TextUtil.ReplaceAt(code, start + 1, arrayName.Length, arrayName + ".GetUpperBound(" + dimension);
+					code = _g558._g563(code, start + 1, arrayName.Length, arrayName + ".GetUpperBound(" + dimension);
 					code = code.Remove(index, "Microsoft.VisualBasic.Information.UBound".Length + "(".Length);
-					code = StringSearch.ReplaceInCode(code, " )", ")", true, true);
-					code = StringSearch.ReplaceInCode(code, "( ", "(", true, true);
+					code = _g1575._g1608(code, " )", ")", true, true);
+					code = _g1575._g1608(code, "( ", "(", true, true);
 				}
 			}
 		}
@@ -309,21 +309,21 @@ internal static partial class VisualBasicFunctionConverter
 		if (code.Length < "Microsoft.VisualBasic.Information.LBound".Length)
 			return;
 		int index = -1;
-		while (code.Length > index + 1 && (index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Information.LBound", index + 1, false)) > -1)
+		while (code.Length > index + 1 && (index = _g1575._g1617(code, "Microsoft.VisualBasic.Information.LBound", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
 
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Information.LBound".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Information.LBound".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Information.LBound".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return;
-				string arguments = Parentheses.GetContents(code, start, closeParen);
+				string arguments = _g290._g292(code, start, closeParen);
 				if (arguments.Length > 0)
 				{
-					List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+					List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 					string arrayName = parameters[0].Trim();
 					string dimension;
 					if (parameters.Count == 1)
@@ -333,18 +333,18 @@ internal static partial class VisualBasicFunctionConverter
 					else if (parameters.Count == 2)
 					{
 						dimension = parameters[1].Trim();
-						dimension = NumericText.ToZeroBasedDimension(dimension);
-						code = TextUtil.ReplaceAt(code, start + 1, closeParen - start - 1, parameters[0].Trim());
+						dimension = _g962._g1000(dimension);
+						code = _g558._g563(code, start + 1, closeParen - start - 1, parameters[0].Trim());
 					}
 					else
 					{
 						continue;
 					}
 
-					code = TextUtil.ReplaceAt(code, start + 1, arrayName.Length, arrayName + ".GetLowerBound(" + dimension);
+					code = _g558._g563(code, start + 1, arrayName.Length, arrayName + ".GetLowerBound(" + dimension);
 					code = code.Remove(index, "Microsoft.VisualBasic.Information.LBound".Length + "(".Length);
-					code = StringSearch.ReplaceInCode(code, " )", ")", true, true);
-					code = StringSearch.ReplaceInCode(code, "( ", "(", true, true);
+					code = _g1575._g1608(code, " )", ")", true, true);
+					code = _g1575._g1608(code, "( ", "(", true, true);
 				}
 			}
 		}
@@ -357,28 +357,28 @@ internal static partial class VisualBasicFunctionConverter
 		if (code.Length < "Microsoft.VisualBasic.Information.IsNothing".Length)
 			return;
 		int index = -1;
-		while (code.Length > index + 1 && (index = StringSearch.FindWord(code, "Microsoft.VisualBasic.Information.IsNothing", index + 1, false)) > -1)
+		while (code.Length > index + 1 && (index = _g1575._g1617(code, "Microsoft.VisualBasic.Information.IsNothing", index + 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Information.IsNothing".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Information.IsNothing".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Information.IsNothing".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return;
-				string argument = Parentheses.GetContents(code, start, closeParen);
+				string argument = _g290._g292(code, start, closeParen);
 				if (argument.Length > 0)
 				{
 					string comparison;
-					if (closeParen + 1 < code.Length && StringSearch.IsFollowedBy(code, closeParen + 1, "== ", true, true))
+					if (closeParen + 1 < code.Length && _g1575.Copyright_LorriVik_g1591(code, closeParen + 1, "== ", true, true))
 					{
-						int equalsIndex = TextUtil.IndexOfFrom(code, "==", closeParen + 1);
-						if (StringSearch.IsFollowedBy(code, equalsIndex + "==".Length, "true", true, true))
+						int equalsIndex = _g558._g569(code, "==", closeParen + 1);
+						if (_g1575.Copyright_LorriVik_g1591(code, equalsIndex + "==".Length, "true", true, true))
 						{
 							code = code.Remove(equalsIndex, "== true".Length);
 						}
-						else if (StringSearch.IsFollowedBy(code, equalsIndex + "==".Length, "false", true, true))
+						else if (_g1575.Copyright_LorriVik_g1591(code, equalsIndex + "==".Length, "false", true, true))
 						{
 							code = code.Remove(equalsIndex, "== false".Length);
 							code = code.Insert(index, "!");
@@ -388,16 +388,16 @@ internal static partial class VisualBasicFunctionConverter
 						}
 					}
 
-					if (index > 0 && StringSearch.PreviousNonSpaceChar(code, index - 1) == '!')
+					if (index > 0 && _g1575._g1632(code, index - 1) == '!')
 					{
-						comparison = argument + " != " + CSharpKeywords.Null;
+						comparison = argument + " != " + _g810._g853;
 						int notIndex = code.LastIndexOf('!', index - 1);
-						code = TextUtil.ReplaceAt(code, notIndex, 1 + closeParen - notIndex, comparison);
+						code = _g558._g563(code, notIndex, 1 + closeParen - notIndex, comparison);
 					}
 					else
 					{
-						comparison = argument + " == " + CSharpKeywords.Null;
-						code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, comparison);
+						comparison = argument + " == " + _g810._g853;
+						code = _g558._g563(code, index, 1 + closeParen - index, comparison);
 					}
 				}
 			}
@@ -406,29 +406,29 @@ internal static partial class VisualBasicFunctionConverter
 	#endregion
 
 	#region Microsoft.VisualBasic.Strings
-	private static void ConvertFormatDateTime(ref string code)
+	private static void _g3250(ref string code)
 	{
 		// Converts Microsoft.VisualBasic.Strings.FormatDateTime()
 		if (code.Length < "Microsoft.VisualBasic.Strings.FormatDateTime".Length)
 			return;
 		int index = code.Length;
-		while (index > 0 && (index = StringSearch.FindWordBackward(code, "Microsoft.VisualBasic.Strings.FormatDateTime", index - 1, false)) > -1)
+		while (index > 0 && (index = _g1575._g1620(code, "Microsoft.VisualBasic.Strings.FormatDateTime", index - 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Strings.FormatDateTime".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Strings.FormatDateTime".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Strings.FormatDateTime".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return;
-				string arguments = Parentheses.GetContents(code, start, closeParen);
+				string arguments = _g290._g292(code, start, closeParen);
 				if (arguments.Length == 0)
 					continue;
 
 				string firstChar = "";
 
-				List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				if (parameters.Count == 1)
 				{
@@ -438,15 +438,15 @@ internal static partial class VisualBasicFunctionConverter
 				{
 					string format = parameters[1].Trim();
 
-					if (TextUtil.EndsWithText(format, ".GeneralDate"))
+					if (_g558._g567(format, ".GeneralDate"))
 						firstChar = "G";
-					else if (TextUtil.EndsWithText(format, ".LongDate"))
+					else if (_g558._g567(format, ".LongDate"))
 						firstChar = "D";
-					else if (TextUtil.EndsWithText(format, ".ShortDate"))
+					else if (_g558._g567(format, ".ShortDate"))
 						firstChar = "d";
-					else if (TextUtil.EndsWithText(format, ".LongTime"))
+					else if (_g558._g567(format, ".LongTime"))
 						firstChar = "T";
-					else if (TextUtil.EndsWithText(format, ".ShortTime"))
+					else if (_g558._g567(format, ".ShortTime"))
 						firstChar = "HH:mm";
 				}
 				else
@@ -454,42 +454,42 @@ internal static partial class VisualBasicFunctionConverter
 					continue;
 				}
 
-				code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, parameters[0].Trim() + ".ToString(\"" + firstChar + "\")");
+				code = _g558._g563(code, index, 1 + closeParen - index, parameters[0].Trim() + ".ToString(\"" + firstChar + "\")");
 			}
 		}
 	}
 
 
-	private static bool ConvertFormatCurrency(ref string code)
+	private static bool Copyright_LorriVik_g3251(ref string code)
 	{
 		// Converts Microsoft.VisualBasic.Strings.FormatCurrency()
 		if (code.Length < "Microsoft.VisualBasic.Strings.FormatCurrency".Length)
 			return false;
 		bool converted = false;
 		int index = code.Length;
-		while (index > 0 && (index = StringSearch.FindWordBackward(code, "Microsoft.VisualBasic.Strings.FormatCurrency", index - 1, false)) > -1)
+		while (index > 0 && (index = _g1575._g1620(code, "Microsoft.VisualBasic.Strings.FormatCurrency", index - 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return false;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Strings.FormatCurrency".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Strings.FormatCurrency".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Strings.FormatCurrency".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return false;
-				string arguments = Parentheses.GetContents(code, start, closeParen);
+				string arguments = _g290._g292(code, start, closeParen);
 				if (arguments.Length == 0)
 					continue;
 
-				List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				if (parameters.Count == 1)
 				{
 					string value = parameters[0].Trim();
 
-					if (!TypeInference.IsStringExpression(value))
+					if (!_g1442._g1487(value))
 					{
-						code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, "string.Format(\"{0:C}\", " + value + ")");
+						code = _g558._g563(code, index, 1 + closeParen - index, "string.Format(\"{0:C}\", " + value + ")");
 						converted = true;
 					}
 				}
@@ -499,7 +499,7 @@ internal static partial class VisualBasicFunctionConverter
 	}
 
 
-	private static bool ConvertFormatNumber(ref string code)
+	private static bool _g3252(ref string code)
 	{
 		// Converts Microsoft.VisualBasic.Strings.FormatNumber()
 		if (code.Length < "Microsoft.VisualBasic.Strings.FormatNumber".Length)
@@ -507,27 +507,27 @@ internal static partial class VisualBasicFunctionConverter
 		bool converted = false;
 
 		int index = code.Length;
-		while (index > 0 && (index = StringSearch.FindWordBackward(code, "Microsoft.VisualBasic.Strings.FormatNumber", index - 1, false)) > -1)
+		while (index > 0 && (index = _g1575._g1620(code, "Microsoft.VisualBasic.Strings.FormatNumber", index - 1, false)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 				return false;
-			if (StringSearch.NextNonSpaceChar(code, index + "Microsoft.VisualBasic.Strings.FormatNumber".Length) == '(')
+			if (_g1575._g1630(code, index + "Microsoft.VisualBasic.Strings.FormatNumber".Length) == '(')
 			{
 				int start = index + "Microsoft.VisualBasic.Strings.FormatNumber".Length;
-				int closeParen = Parentheses.FindClosing(code, start);
+				int closeParen = _g290._g295(code, start);
 				if (closeParen == -1)
 					return false;
-				string arguments = Parentheses.GetContents(code, start, closeParen);
+				string arguments = _g290._g292(code, start, closeParen);
 				if (arguments.Length == 0)
 					continue;
 
-				List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				if (parameters.Count <= 2)
 				{
 					string value = parameters[0].Trim();
 
-					if (!TypeInference.IsStringExpression(value))
+					if (!_g1442._g1487(value))
 					{
 						string formatString;
 
@@ -538,13 +538,13 @@ internal static partial class VisualBasicFunctionConverter
 						else
 						{
 							string digits = parameters[1].Trim();
-							if (!NumericText.IsIntegerLiteral(digits))
+							if (!_g962._g967(digits))
 								continue;
 
 							formatString = "\"{0:N" + digits + "}\"";
 						}
 
-						code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, "string.Format(" + formatString + ", " + value + ")");
+						code = _g558._g563(code, index, 1 + closeParen - index, "string.Format(" + formatString + ", " + value + ")");
 						converted = true;
 					}
 				}
@@ -561,63 +561,63 @@ internal static partial class VisualBasicFunctionConverter
 		if (!UseWindowsFormsMsgBox && !UseWpfMsgBox)
 			return;
 
-		if (code.Length < "Microsoft.VisualBasic".Length || TextUtil.IndexOfOrdinal(code, "Microsoft.VisualBasic") == -1)
+		if (code.Length < "Microsoft.VisualBasic".Length || _g558._g569(code, "Microsoft.VisualBasic") == -1)
 			return;
 
-		if (code.Length > "Microsoft.VisualBasic.MsgBoxResult.".Length && TextUtil.IndexOfOrdinal(code, "Microsoft.VisualBasic.MsgBoxResult") > -1)
+		if (code.Length > "Microsoft.VisualBasic.MsgBoxResult.".Length && _g558._g569(code, "Microsoft.VisualBasic.MsgBoxResult") > -1)
 		{
 			if (UseWindowsFormsMsgBox)
 			{
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.OK", "System.Windows.Forms.DialogResult.OK", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Cancel", "System.Windows.Forms.DialogResult.Cancel", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Ignore", "System.Windows.Forms.DialogResult.Ignore", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Yes", "System.Windows.Forms.DialogResult.Yes", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.No", "System.Windows.Forms.DialogResult.No", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Retry", "System.Windows.Forms.DialogResult.Retry", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Abort", "System.Windows.Forms.DialogResult.Abort", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.OK", "System.Windows.Forms.DialogResult.OK", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Cancel", "System.Windows.Forms.DialogResult.Cancel", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Ignore", "System.Windows.Forms.DialogResult.Ignore", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Yes", "System.Windows.Forms.DialogResult.Yes", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.No", "System.Windows.Forms.DialogResult.No", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Retry", "System.Windows.Forms.DialogResult.Retry", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Abort", "System.Windows.Forms.DialogResult.Abort", false, false);
 			}
 			else if (UseWpfMsgBox)
 			{
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.OK", "System.Windows.MessageBoxResult.OK", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Cancel", "System.Windows.MessageBoxResult.Cancel", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.Yes", "System.Windows.MessageBoxResult.Yes", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.MsgBoxResult.No", "System.Windows.MessageBoxResult.No", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.OK", "System.Windows.MessageBoxResult.OK", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Cancel", "System.Windows.MessageBoxResult.Cancel", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.Yes", "System.Windows.MessageBoxResult.Yes", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.MsgBoxResult.No", "System.Windows.MessageBoxResult.No", false, false);
 			}
 		}
 
-		if (code.Length > "Microsoft.VisualBasic.Constants.".Length && TextUtil.IndexOfOrdinal(code, "Microsoft.VisualBasic.Constants") > -1)
+		if (code.Length > "Microsoft.VisualBasic.Constants.".Length && _g558._g569(code, "Microsoft.VisualBasic.Constants") > -1)
 		{
 			if (UseWindowsFormsMsgBox)
 			{
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbOK", "System.Windows.Forms.DialogResult.OK", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbCancel", "System.Windows.Forms.DialogResult.Cancel", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbIgnore", "System.Windows.Forms.DialogResult.Ignore", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbYes", "System.Windows.Forms.DialogResult.Yes", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbNo", "System.Windows.Forms.DialogResult.No", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbRetry", "System.Windows.Forms.DialogResult.Retry", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbAbort", "System.Windows.Forms.DialogResult.Abort", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbOK", "System.Windows.Forms.DialogResult.OK", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbCancel", "System.Windows.Forms.DialogResult.Cancel", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbIgnore", "System.Windows.Forms.DialogResult.Ignore", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbYes", "System.Windows.Forms.DialogResult.Yes", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbNo", "System.Windows.Forms.DialogResult.No", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbRetry", "System.Windows.Forms.DialogResult.Retry", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbAbort", "System.Windows.Forms.DialogResult.Abort", false, false);
 			}
 			else if (UseWpfMsgBox)
 			{
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbOK", "System.Windows.MessageBoxResult.OK", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbCancel", "System.Windows.MessageBoxResult.Cancel", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbYes", "System.Windows.MessageBoxResult.Yes", false, false);
-				code = StringSearch.ReplaceInCode(code, "Microsoft.VisualBasic.Constants.vbNo", "System.Windows.MessageBoxResult.No", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbOK", "System.Windows.MessageBoxResult.OK", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbCancel", "System.Windows.MessageBoxResult.Cancel", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbYes", "System.Windows.MessageBoxResult.Yes", false, false);
+				code = _g1575._g1608(code, "Microsoft.VisualBasic.Constants.vbNo", "System.Windows.MessageBoxResult.No", false, false);
 			}
 		}
 
 		if (code.Length > "Microsoft.VisualBasic.Interaction.MsgBox(".Length)
 		{
-			int index = StringSearch.FindText(code, "Microsoft.VisualBasic.Interaction.MsgBox(", 0, false);
+			int index = _g1575.Copyright_LorriVik_g1616(code, "Microsoft.VisualBasic.Interaction.MsgBox(", 0, false);
 			if (index > -1)
 			{
 				int openParen = code.IndexOf('(', index);
-				string arguments = Parentheses.GetContents(code, openParen);
+				string arguments = _g290._g292(code, openParen);
 
 				if (arguments.Length == 0)
 					return;
 
-				List<string> parameters = StringSearch.SplitTopLevel(arguments, ',', false);
+				List<string> parameters = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
 				string newArguments = "";
 
@@ -668,15 +668,15 @@ internal static partial class VisualBasicFunctionConverter
 					}
 				}
 
-				int closeParen = Parentheses.FindClosing(code, openParen);
+				int closeParen = _g290._g295(code, openParen);
 
 				if (UseWindowsFormsMsgBox)
 				{
-					code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, "System.Windows.Forms.MessageBox.Show(" + newArguments + ")");
+					code = _g558._g563(code, index, 1 + closeParen - index, "System.Windows.Forms.MessageBox.Show(" + newArguments + ")");
 				}
 				else if (UseWpfMsgBox)
 				{
-					code = TextUtil.ReplaceAt(code, index, 1 + closeParen - index, "System.Windows.MessageBox.Show(" + newArguments + ")");
+					code = _g558._g563(code, index, 1 + closeParen - index, "System.Windows.MessageBox.Show(" + newArguments + ")");
 				}
 			}
 		}
@@ -686,12 +686,12 @@ internal static partial class VisualBasicFunctionConverter
 	{
 		get
 		{
-			if (ProjectContext.Current.HasProjectType)
+			if (_g2760._g2018.IsMarked)
 			{
-				if (Options.Current.UseProjectTypeForMsgBox && ProjectContext.Current.IsWindowsFormsProject)
+				if (Options.Copyright_LorriVik_g2561.MsgBoxInProjectConversionBasedOnProjectType && _g2760._g2018.IsWinForms)
 					return true;
 			}
-			else if (Options.Current.MsgBoxMode == MsgBoxConversion.MsgBoxToWinForms)
+			else if (Options.Copyright_LorriVik_g2561.MsgBoxWinFormsConversion == MsgBoxToWinFormsConversion.MsgBoxToWinForms)
 				return true;
 
 			return false;
@@ -702,12 +702,12 @@ internal static partial class VisualBasicFunctionConverter
 	{
 		get
 		{
-			if (ProjectContext.Current.HasProjectType)
+			if (_g2760._g2018.IsMarked)
 			{
-				if (Options.Current.UseProjectTypeForMsgBox && ProjectContext.Current.IsWpfProject)
+				if (Options.Copyright_LorriVik_g2561.MsgBoxInProjectConversionBasedOnProjectType && _g2760._g2018.IsWpf)
 					return true;
 			}
-			else if (Options.Current.MsgBoxMode == MsgBoxConversion.MsgBoxToWPF)
+			else if (Options.Copyright_LorriVik_g2561.MsgBoxWinFormsConversion == MsgBoxToWinFormsConversion.MsgBoxToWPF)
 				return true;
 
 			return false;
@@ -717,9 +717,9 @@ internal static partial class VisualBasicFunctionConverter
 	private static string GetWindowsFormsMsgBoxOptions(string buttons)
 	{
 		string endFunc = "", endIcon = "", endSel = "", endMsgBoxOptions = "";
-		buttons = StringSearch.ReplaceInCode(buttons, "|", "+", true, true);
+		buttons = _g1575._g1608(buttons, "|", "+", true, true);
 
-		List<string> bitOperators = StringSearch.SplitTopLevel(buttons, '+', false);
+		List<string> bitOperators = _g1575.Copyright_LorriVik_g1611(buttons, '+', false);
 
 		for (int i = 0; i <= bitOperators.Count - 1; i++)
 		{
@@ -812,9 +812,9 @@ internal static partial class VisualBasicFunctionConverter
 	private static string GetWpfMsgBoxOptions(string buttons)
 	{
 		string endFunc = "", endIcon = "", endSel = "", endMsgBoxOptions = "";
-		buttons = StringSearch.ReplaceInCode(buttons, "|", "+", true, true);
+		buttons = _g1575._g1608(buttons, "|", "+", true, true);
 
-		List<string> bitOperators = StringSearch.SplitTopLevel(buttons, '+', false);
+		List<string> bitOperators = _g1575.Copyright_LorriVik_g1611(buttons, '+', false);
 
 		bool hasOk = false, hasYes = false, hasOkCancel = false, hasNo = false, hasThirdCancel = false;
 

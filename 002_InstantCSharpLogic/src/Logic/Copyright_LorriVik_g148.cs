@@ -6,9 +6,9 @@ using System.Threading.Tasks;
 using System.Linq;
 using System.Threading;
 
-abstract class AssemblyCatalog
+internal abstract class _g148
 {
-    public bool IsSystemLibrary { get; }
+    public bool Copyright_LorriVik_g156 { get; }
     protected bool RegisterAlternateNames { get; }
     public Assembly LoadedAssembly { get; private set; }
     public bool AssemblyAssigned { get; private set; }
@@ -18,24 +18,24 @@ abstract class AssemblyCatalog
     Type[] exportedTypes;
     bool convertTypeFound;
     bool stringTypeFound;
-    readonly MultiDictionary<TypeDefinition> typesByNamespace = new MultiDictionary<TypeDefinition>();
+    readonly _g1644<TypeDefinition> typesByNamespace = new _g1644<TypeDefinition>();
     readonly ConcurrentDictionary<string, TypeDefinition> typesByFullName = new ConcurrentDictionary<string, TypeDefinition>();
-    readonly MultiDictionary<string> registeredNamesByNamespace = new MultiDictionary<string>();
-    readonly MultiDictionary<string> aliasNamesByNamespace = new MultiDictionary<string>();
-    readonly MultiDictionary<IndexerGroup> indexerGroupsByNamespace = new MultiDictionary<IndexerGroup>();
+    readonly _g1644<string> registeredNamesByNamespace = new _g1644<string>();
+    readonly _g1644<string> aliasNamesByNamespace = new _g1644<string>();
+    readonly _g1644<IndexerGroup> indexerGroupsByNamespace = new _g1644<IndexerGroup>();
     readonly ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>> constantsByNamespace = new ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>>();
-    readonly MultiDictionary<MemberDefinition> membersByTypeName = new MultiDictionary<MemberDefinition>();
-    readonly MultiDictionary<RegisteredType> registeredTypesByNamespace = new MultiDictionary<RegisteredType>();
+    readonly _g1644<MemberDefinition> membersByTypeName = new _g1644<MemberDefinition>();
+    readonly _g1644<RegisteredType> registeredTypesByNamespace = new _g1644<RegisteredType>();
     readonly ConcurrentDictionary<string, int> registeredTypeNames = new ConcurrentDictionary<string, int>();
     protected ConcurrentDictionary<Type, List<MemberDefinition>> MembersByType { get; } = new ConcurrentDictionary<Type, List<MemberDefinition>>();
-    protected MultiDictionary<MemberDefinition> TypeMembersByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
-    protected MultiDictionary<MemberDefinition> SharedMembersByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
-    protected MultiDictionary<MemberDefinition> InstanceMethodsByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
-    protected MultiDictionary<MemberDefinition> InstancePropertiesByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
-    protected MultiDictionary<MemberDefinition> OperatorsByName { get; } = new MultiDictionary<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
-    readonly MultiDictionary<MemberDefinition> fieldsByNamespace = new MultiDictionary<MemberDefinition>();
-    readonly MultiDictionary<MemberDefinition> propertiesByNamespace = new MultiDictionary<MemberDefinition>();
-    readonly MultiDictionary<MemberDefinition> methodsByNamespace = new MultiDictionary<MemberDefinition>();
+    protected _g1644<MemberDefinition> _g165 { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected _g1644<MemberDefinition> Copyright_LorriVik_g166 { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected _g1644<MemberDefinition> InstanceMethodsByName { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected _g1644<MemberDefinition> InstancePropertiesByName { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    protected _g1644<MemberDefinition> _g169 { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
+    readonly _g1644<MemberDefinition> fieldsByNamespace = new _g1644<MemberDefinition>();
+    readonly _g1644<MemberDefinition> propertiesByNamespace = new _g1644<MemberDefinition>();
+    readonly _g1644<MemberDefinition> methodsByNamespace = new _g1644<MemberDefinition>();
 
     protected Type[] ExportedTypes
     {
@@ -65,15 +65,15 @@ abstract class AssemblyCatalog
         AssemblyAssigned = true;
     }
 
-    protected AssemblyCatalog(string name)
+    protected _g148(string name)
     {
-        IsSystemLibrary = true;
+        Copyright_LorriVik_g156 = true;
         Name = name;
     }
 
-    protected AssemblyCatalog(Assembly assembly, string path, bool registerAlternateNames)
+    protected _g148(Assembly assembly, string path, bool registerAlternateNames)
     {
-        IsSystemLibrary = false;
+        Copyright_LorriVik_g156 = false;
         LoadedAssembly = assembly;
         Name = LoadedAssembly.GetName().Name;
         RegisterAlternateNames = registerAlternateNames;
@@ -115,44 +115,44 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    protected TypeKind GetTypeKind(Type type, string typeNamespace)
+    protected Copyright_LorriVik_g336 GetTypeKind(Type type, string typeNamespace)
     {
         if (type.IsEnum)
         {
-            return TypeKind.EnumType;
+            return Copyright_LorriVik_g336.EnumType;
         }
         if (IsEnumByBaseName(type))
         {
-            return TypeKind.EnumType;
+            return Copyright_LorriVik_g336.EnumType;
         }
         if (type.IsValueType)
         {
             if (type.IsPrimitive)
             {
-                return TypeKind.None;
+                return Copyright_LorriVik_g336.None;
             }
             else
             {
-                return TypeKind.DotNetStructType;
+                return Copyright_LorriVik_g336.DotNetStructType;
             }
         }
         if (IsStructByBaseName(type))
         {
-            return TypeKind.DotNetStructType;
+            return Copyright_LorriVik_g336.DotNetStructType;
         }
         if (type.IsInterface)
         {
-            return TypeKind.InterfaceType;
+            return Copyright_LorriVik_g336.InterfaceType;
         }
         if (type.IsClass)
         {
             if (ReflectionHelper.IsModule(type, typeNamespace))
             {
-                return TypeKind.ModuleType;
+                return Copyright_LorriVik_g336.ModuleType;
             }
-            return TypeKind.ClassType;
+            return Copyright_LorriVik_g336.ClassType;
         }
-        return TypeKind.None;
+        return Copyright_LorriVik_g336.None;
     }
     public async Task ExtractTypesAsync()
     {
@@ -178,7 +178,7 @@ abstract class AssemblyCatalog
         {
             string message = "Could not extract types for " + Name + ".  Exception: " + ex.Message;
         }
-        if (IsSystemLibrary)
+        if (Copyright_LorriVik_g156)
         {
             TypesExtracted = true;
         }
@@ -187,7 +187,7 @@ abstract class AssemblyCatalog
     {
         try
         {
-            if (!IsSystemLibrary)
+            if (!Copyright_LorriVik_g156)
             {
                 if (IsHiddenTypeName(type.Name))
                 {
@@ -205,7 +205,7 @@ abstract class AssemblyCatalog
             {
                 typeArgs = null;
             }
-            TypeKind kind = GetTypeKind(type, typeNamespace);
+            Copyright_LorriVik_g336 kind = GetTypeKind(type, typeNamespace);
             TypeDefinition definition = AddType(type, fullName, typeNamespace, typeArgs, type.BaseType, kind);
             if (RegisterAlternateNames)
             {
@@ -261,7 +261,7 @@ abstract class AssemblyCatalog
     {
         try
         {
-            if (!IsSystemLibrary)
+            if (!Copyright_LorriVik_g156)
             {
                 if (IsHiddenTypeName(type.Name))
                 {
@@ -295,7 +295,7 @@ abstract class AssemblyCatalog
                 }
             }
             ExtractTypeMembers(type, definition, typeNamespace, fullName, typeArgs, arity, false);
-            if (definition.Kind == TypeKind.InterfaceType)
+            if (definition._g274 == Copyright_LorriVik_g336.InterfaceType)
             {
                 Type[] interfaces = ReflectionHelper.GetInterfaces(type);
                 for (int i = 0; i < interfaces.Length; i++)
@@ -310,20 +310,20 @@ abstract class AssemblyCatalog
         }
     }
 
-    public bool IsMethod(string typeName, string namespaceName, TypeReference typeReference, string memberName, bool sharedOnly)
+    public bool IsMethod(string typeName, string namespaceName, _g359 typeReference, string memberName, bool sharedOnly)
     {
         bool isAmbiguous;
-        MemberDefinition member = FindMember(typeName, MemberKind.Methods, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
+        MemberDefinition member = FindMember(typeName, _g333.Methods, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
         if (isAmbiguous) return false;
         if (member != null) return true;
         return false;
     }
 
-    public bool IsProperty(string typeName, string namespaceName, TypeReference typeReference, string memberName, out bool isReadOnly, bool sharedOnly)
+    public bool IsProperty(string typeName, string namespaceName, _g359 typeReference, string memberName, out bool isReadOnly, bool sharedOnly)
     {
         isReadOnly = false;
         bool isAmbiguous;
-        MemberDefinition member = FindMember(typeName, MemberKind.Properties, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
+        MemberDefinition member = FindMember(typeName, _g333.Properties, namespaceName, typeReference, memberName, false, out isAmbiguous, sharedOnly);
         if (isAmbiguous) return false;
 
         if (member != null)
@@ -334,10 +334,10 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    public bool HasValueTypeResult(string typeName, string namespaceName, string memberName, TypeReference typeReference, bool allowNullable, bool sharedOnly)
+    public bool HasValueTypeResult(string typeName, string namespaceName, string memberName, _g359 typeReference, bool allowNullable, bool sharedOnly)
     {
         bool isAmbiguous;
-        MemberDefinition member = FindMember(typeName, MemberKind.None, namespaceName, typeReference, memberName, allowNullable, out isAmbiguous, sharedOnly);
+        MemberDefinition member = FindMember(typeName, _g333.None, namespaceName, typeReference, memberName, allowNullable, out isAmbiguous, sharedOnly);
         if (member != null)
         {
             if (member.IsFunction)
@@ -356,24 +356,24 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    protected void AddMember(MemberDefinition member)
+    protected void Copyright_LorriVik_g186(MemberDefinition member)
     {
-        membersByTypeName.Add(member.DeclaringTypeName, member);
+        membersByTypeName._g1648(member.DeclaringTypeName, member);
     }
 
-    protected void AddField(string namespaceName, MemberDefinition member)
+    protected void _g187(string namespaceName, MemberDefinition member)
     {
-        fieldsByNamespace.Add(namespaceName, member);
+        fieldsByNamespace._g1648(namespaceName, member);
     }
 
-    protected void AddProperty(string namespaceName, MemberDefinition member)
+    protected void _g188(string namespaceName, MemberDefinition member)
     {
-        propertiesByNamespace.Add(namespaceName, member);
+        propertiesByNamespace._g1648(namespaceName, member);
     }
 
-    protected void AddMethod(string namespaceName, MemberDefinition member)
+    protected void _g189(string namespaceName, MemberDefinition member)
     {
-        methodsByNamespace.Add(namespaceName, member);
+        methodsByNamespace._g1648(namespaceName, member);
     }
 
     public bool TryGetGenericParameterNames(string fullName, int arity, out List<string> names)
@@ -400,37 +400,37 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    public void AddConstant(string namespaceName, ConstantInfo constant)
+    public void _g192(string namespaceName, ConstantInfo constant)
     {
         constantsByNamespace.TryAdd(namespaceName, new ConcurrentDictionary<string, ConstantInfo>());
         constantsByNamespace[namespaceName].TryAdd(constant._name, constant);
     }
 
-    private TypeDefinition AddType(Type type, string fullName, string typeNamespace, Type[] typeArgs, Type baseType, TypeKind kind)
+    private TypeDefinition AddType(Type type, string fullName, string typeNamespace, Type[] typeArgs, Type baseType, Copyright_LorriVik_g336 kind)
     {
-        SpecialTypeKind special = SpecialTypeKind.NothinSpecial;
-        if (kind == TypeKind.ClassType)
+        _g147 special = _g147.NothinSpecial;
+        if (kind == Copyright_LorriVik_g336.ClassType)
         {
             if (stringTypeFound == false)
             {
-                if (IsSystemLibrary)
+                if (Copyright_LorriVik_g156)
                 {
                     if (fullName == "System.String")
                     {
-                        special = SpecialTypeKind.SystemString;
+                        special = _g147.SystemString;
                         stringTypeFound = true;
                     }
                 }
             }
             if (convertTypeFound == false)
             {
-                if (special == SpecialTypeKind.NothinSpecial)
+                if (special == _g147.NothinSpecial)
                 {
-                    if (IsSystemLibrary)
+                    if (Copyright_LorriVik_g156)
                     {
                         if (fullName == "System.Convert")
                         {
-                            special = SpecialTypeKind.SystemConvert;
+                            special = _g147.SystemConvert;
                             convertTypeFound = true;
                         }
                     }
@@ -440,8 +440,8 @@ abstract class AssemblyCatalog
         string namespaceKey = typeNamespace;
         int arity;
         TypeDefinition definition = new TypeDefinition(type, fullName, namespaceKey, typeArgs, kind, special);
-        typesByNamespace.Add(namespaceKey, definition);
-        if (kind != TypeKind.EnumType)
+        typesByNamespace._g1648(namespaceKey, definition);
+        if (kind != Copyright_LorriVik_g336.EnumType)
         {
             Type[] interfaces = ReflectionHelper.GetInterfaces(type);
             if (interfaces != null)
@@ -475,7 +475,7 @@ abstract class AssemblyCatalog
             definition.SetBaseType(type, baseFullName, baseNamespace, baseTypeArgs);
         }
 
-        arity = definition.Arity;
+        arity = definition.Copyright_LorriVik_g276;
         string fullNameKey = fullName + arity;
         typesByFullName.TryAdd(fullNameKey, definition);
         return definition;
@@ -505,12 +505,12 @@ abstract class AssemblyCatalog
         string namespaceName = NameHelper.GetNamespace(typeName);
         if (typesByNamespace.TryGetValue(namespaceName, out List<TypeDefinition> candidates))
         {
-            return NameMatcher.FindByName(typeName, arity, candidates);
+            return _g1442.Copyright_LorriVik_g1541(typeName, arity, candidates);
         }
         return null;
     }
 
-    public TypeDefinition FindType(string typeName, int arity)
+    public TypeDefinition _g197(string typeName, int arity)
     {
         return FindTypeByNamespace(typeName, arity);
     }
@@ -520,7 +520,7 @@ abstract class AssemblyCatalog
         TypeDefinition definition = FindTypeByNamespace(typeName, arity);
         if (definition != null)
         {
-            return definition.FullName;
+            return definition._g277;
         }
         return "";
     }
@@ -540,7 +540,7 @@ abstract class AssemblyCatalog
         TypeDefinition definition = FindTypeByNamespace(typeName, arity);
         if (definition != null)
         {
-            fullName = definition.FullName;
+            fullName = definition._g277;
             return true;
         }
         fullName = "";
@@ -556,7 +556,7 @@ abstract class AssemblyCatalog
             {
                 foreach (InterfaceReference implemented in definition.Interfaces)
                 {
-                    if (NameMatcher.IsMatch(interfaceName, implemented.FullName))
+                    if (_g1442._g1545(interfaceName, implemented._g277))
                     {
                         return true;
                     }
@@ -567,20 +567,20 @@ abstract class AssemblyCatalog
     }
     public void ExtractIndexers(TypeDefinition definition)
     {
-        string namespaceName = definition.Namespace;
-        string fullName = definition.FullName;
+        string namespaceName = definition._g278;
+        string fullName = definition._g277;
         if (RegisterAlternateNames)
         {
-            if (ReflectionHelper.TryGetAlternateNames(definition.ClrType, namespaceName, fullName, out string alternateNamespace, out string alternateFullName))
+            if (ReflectionHelper.TryGetAlternateNames(definition._g279, namespaceName, fullName, out string alternateNamespace, out string alternateFullName))
             {
                 namespaceName = alternateNamespace;
                 fullName = alternateFullName;
             }
         }
-        ExtractIndexers(definition.ClrType, namespaceName, fullName, definition.TypeArguments, definition.Arity);
-        if (definition.Kind == TypeKind.InterfaceType)
+        ExtractIndexers(definition._g279, namespaceName, fullName, definition.TypeArguments, definition.Copyright_LorriVik_g276);
+        if (definition._g274 == Copyright_LorriVik_g336.InterfaceType)
         {
-            Type[] interfaces = ReflectionHelper.GetInterfaces(definition.ClrType);
+            Type[] interfaces = ReflectionHelper.GetInterfaces(definition._g279);
             for (int i = 0; i < interfaces.Length; i++)
             {
                 Type[] interfaceTypeArgs;
@@ -639,7 +639,7 @@ abstract class AssemblyCatalog
                                 if (indexerGroup == null)
                                 {
                                     indexerGroup = new IndexerGroup(fullName, arity);
-                                    indexerGroupsByNamespace.Add(namespaceName, indexerGroup);
+                                    indexerGroupsByNamespace._g1648(namespaceName, indexerGroup);
                                 }
 
                                 int genericPosition;
@@ -674,7 +674,7 @@ abstract class AssemblyCatalog
     {
         if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
         {
-            if (NameMatcher.FindByName(typeName, arity, groups) != null)
+            if (_g1442.Copyright_LorriVik_g1541(typeName, arity, groups) != null)
             {
                 return true;
             }
@@ -686,7 +686,7 @@ abstract class AssemblyCatalog
     {
         if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
         {
-            IndexerGroup indexerGroup = NameMatcher.FindByName(typeName, arity, groups);
+            IndexerGroup indexerGroup = _g1442.Copyright_LorriVik_g1541(typeName, arity, groups);
             if (indexerGroup != null)
             {
                 return indexerGroup.Indexers;
@@ -700,7 +700,7 @@ abstract class AssemblyCatalog
         string namespaceName = QualifiedName.GetQualifier(typeName, -1);
         if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
         {
-            IndexerGroup indexerGroup = NameMatcher.FindByName(typeName, arity, groups);
+            IndexerGroup indexerGroup = _g1442.Copyright_LorriVik_g1541(typeName, arity, groups);
             if (indexerGroup != null)
             {
                 return indexerGroup.Indexers;
@@ -709,9 +709,9 @@ abstract class AssemblyCatalog
         return null;
     }
 
-    public void AddRegisteredName(string name, string namespaceName)
+    public void _g204(string name, string namespaceName)
     {
-        registeredNamesByNamespace.Add(namespaceName, name);
+        registeredNamesByNamespace._g1648(namespaceName, name);
     }
 
     public bool TryFindRegisteredName(string name, string namespaceName, out string foundName)
@@ -725,7 +725,7 @@ abstract class AssemblyCatalog
                     foundName = candidate;
                     return true;
                 }
-                if (NameMatcher.IsMatch(name, candidate))
+                if (_g1442._g1545(name, candidate))
                 {
                     foundName = candidate;
                     return true;
@@ -736,9 +736,9 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    public void AddAliasName(string name, string namespaceName)
+    public void _g205(string name, string namespaceName)
     {
-        aliasNamesByNamespace.Add(namespaceName, name);
+        aliasNamesByNamespace._g1648(namespaceName, name);
     }
 
     public bool TryFindAliasName(string name, string namespaceName, out string foundName)
@@ -752,7 +752,7 @@ abstract class AssemblyCatalog
                     foundName = candidate;
                     return true;
                 }
-                if (NameMatcher.IsMatch(name, candidate))
+                if (_g1442._g1545(name, candidate))
                 {
                     foundName = candidate;
                     return true;
@@ -791,7 +791,7 @@ abstract class AssemblyCatalog
             {
                 if (methods[i].IsExcluded == false)
                 {
-                    if (StringHelper.IndexOf(methods[i].DeclaringTypeName, typeName) > -1)
+                    if (_g558._g569(methods[i].DeclaringTypeName, typeName) > -1)
                     {
                         if (methods[i].DeclaringTypeArity == arity)
                         {
@@ -799,15 +799,15 @@ abstract class AssemblyCatalog
                             {
                                 if (methods[i].DeclaringTypeName == matchedName)
                                 {
-                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, IsSystemLibrary);
+                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, Copyright_LorriVik_g156);
                                 }
                             }
                             else
                             {
-                                if (NameMatcher.IsMatch(typeName, methods[i].DeclaringTypeName))
+                                if (_g1442._g1545(typeName, methods[i].DeclaringTypeName))
                                 {
                                     matchedName = methods[i].DeclaringTypeName;
-                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, IsSystemLibrary);
+                                    UsageTracker.Current.RecordMethod(methods[i], usageContext, Copyright_LorriVik_g156);
                                 }
                             }
                         }
@@ -827,7 +827,7 @@ abstract class AssemblyCatalog
             {
                 if (properties[i].IsExcluded == false)
                 {
-                    if (StringHelper.IndexOf(properties[i].DeclaringTypeName, typeName) > -1)
+                    if (_g558._g569(properties[i].DeclaringTypeName, typeName) > -1)
                     {
                         if (properties[i].DeclaringTypeArity == arity)
                         {
@@ -835,15 +835,15 @@ abstract class AssemblyCatalog
                             {
                                 if (properties[i].DeclaringTypeName == matchedName)
                                 {
-                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, IsSystemLibrary);
+                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, Copyright_LorriVik_g156);
                                 }
                             }
                             else
                             {
-                                if (NameMatcher.IsMatch(typeName, properties[i].DeclaringTypeName))
+                                if (_g1442._g1545(typeName, properties[i].DeclaringTypeName))
                                 {
                                     matchedName = properties[i].DeclaringTypeName;
-                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, IsSystemLibrary);
+                                    UsageTracker.Current.RecordProperty(properties[i], usageContext, Copyright_LorriVik_g156);
                                 }
                             }
                         }
@@ -861,7 +861,7 @@ abstract class AssemblyCatalog
         {
             for (int i = 0; i < fields.Length; i++)
             {
-                if (StringHelper.IndexOf(fields[i].DeclaringTypeName, typeName) > -1)
+                if (_g558._g569(fields[i].DeclaringTypeName, typeName) > -1)
                 {
                     if (fields[i].DeclaringTypeArity == arity)
                     {
@@ -869,15 +869,15 @@ abstract class AssemblyCatalog
                         {
                             if (fields[i].DeclaringTypeName == matchedName)
                             {
-                                UsageTracker.Current.RecordField(fields[i], usageContext, IsSystemLibrary);
+                                UsageTracker.Current.RecordField(fields[i], usageContext, Copyright_LorriVik_g156);
                             }
                         }
                         else
                         {
-                            if (NameMatcher.IsMatch(typeName, fields[i].DeclaringTypeName))
+                            if (_g1442._g1545(typeName, fields[i].DeclaringTypeName))
                             {
                                 matchedName = fields[i].DeclaringTypeName;
-                                UsageTracker.Current.RecordField(fields[i], usageContext, IsSystemLibrary);
+                                UsageTracker.Current.RecordField(fields[i], usageContext, Copyright_LorriVik_g156);
                             }
                         }
                     }
@@ -894,7 +894,7 @@ abstract class AssemblyCatalog
         {
             for (int i = 0; i < constants.Length; i++)
             {
-                if (StringHelper.IndexOf(constants[i].OwnerTypeName, typeName) > -1)
+                if (_g558._g569(constants[i].OwnerTypeName, typeName) > -1)
                 {
                     if (matchedName.Length > 0)
                     {
@@ -905,7 +905,7 @@ abstract class AssemblyCatalog
                     }
                     else
                     {
-                        if (NameMatcher.IsMatch(typeName, constants[i].OwnerTypeName))
+                        if (_g1442._g1545(typeName, constants[i].OwnerTypeName))
                         {
                             matchedName = constants[i].OwnerTypeName;
                             UsageTracker.Current.RecordConstant(constants[i], usageContext);
@@ -916,7 +916,7 @@ abstract class AssemblyCatalog
         }
         return matchedName.Length > 0;
     }
-    public MemberDefinition FindMember(string typeName, MemberKind kind, string namespaceName, TypeReference typeReference, string memberName, bool allowNullable, out bool isAmbiguous, bool sharedOnly)
+    public MemberDefinition FindMember(string typeName, _g333 kind, string namespaceName, _g359 typeReference, string memberName, bool allowNullable, out bool isAmbiguous, bool sharedOnly)
     {
         isAmbiguous = false;
         if (membersByTypeName.IsEmpty)
@@ -927,17 +927,17 @@ abstract class AssemblyCatalog
         {
             return null;
         }
-        if (membersByTypeName.TryGetValue(typeReference.Name, out List<MemberDefinition> candidates) == false)
+        if (membersByTypeName.TryGetValue(typeReference._g339, out List<MemberDefinition> candidates) == false)
         {
             return null;
         }
         string propertyName;
-        if (kind == MemberKind.Properties || kind == MemberKind.None)
+        if (kind == _g333.Properties || kind == _g333.None)
         {
             string getterPrefix = "get_";
             if (memberName.Length > getterPrefix.Length)
             {
-                if(StringHelper.StartsWithIgnoreCase(memberName, getterPrefix))
+                if(_g558.Copyright_LorriVik_g566(memberName, getterPrefix))
                 {
                     propertyName = memberName.Substring(getterPrefix.Length);
                 }
@@ -960,7 +960,7 @@ abstract class AssemblyCatalog
             if (candidates[i].IsShared || sharedOnly == false)
             {
                 string candidateName = memberName;
-                if (StringHelper.EqualsIgnoreCase(candidates[i].Name, candidateName) || propertyName != null && StringHelper.EqualsIgnoreCase(candidates[i].Name, propertyName))
+                if (_g558.Copyright_LorriVik_g561(candidates[i].Name, candidateName) || propertyName != null && _g558.Copyright_LorriVik_g561(candidates[i].Name, propertyName))
                 {
                     if (candidates[i].Matches(typeName, candidateName, namespaceName, kind, allowNullable, typeReference, out isAmbiguous))
                     {
@@ -1004,9 +1004,9 @@ abstract class AssemblyCatalog
         return false;
     }
 
-    protected void AddRegisteredType(string namespaceName, RegisteredType registeredType)
+    protected void _g209(string namespaceName, RegisteredType registeredType)
     {
-        registeredTypesByNamespace.Add(namespaceName, registeredType);
+        registeredTypesByNamespace._g1648(namespaceName, registeredType);
         registeredTypeNames.TryAdd(registeredType.FullName, 0);
     }
 
@@ -1017,7 +1017,7 @@ abstract class AssemblyCatalog
         {
             if (constants.TryGetValue(constantName, out ConstantInfo constant))
             {
-                if (NameMatcher.IsMatch(typeName, constant.OwnerTypeName))
+                if (_g1442._g1545(typeName, constant.OwnerTypeName))
                 {
                     return constant.TypeName + constant.TypeSuffix;
                 }
@@ -1035,7 +1035,7 @@ abstract class AssemblyCatalog
             {
                 if (candidates[i].Arity == arity)
                 {
-                    if (candidates[i].FullName == typeName || NameMatcher.IsMatch(typeName, candidates[i].FullName))
+                    if (candidates[i].FullName == typeName || _g1442._g1545(typeName, candidates[i].FullName))
                     {
                         return candidates[i];
                     }
@@ -1058,7 +1058,7 @@ abstract class AssemblyCatalog
             {
                 if (arity == -1 || candidates[i].Arity == arity)
                 {
-                    if (candidates[i].FullName == typeName || NameMatcher.IsMatch(typeName, candidates[i].FullName))
+                    if (candidates[i].FullName == typeName || _g1442._g1545(typeName, candidates[i].FullName))
                     {
                         fullName = candidates[i].FullName;
                         return true;
@@ -1171,12 +1171,12 @@ abstract class AssemblyCatalog
     public void ExtractSystemFeatures()
     {
         if (LoadedAssembly == null) return;
-        if (AppCore.CancelRequested) return;
-        if (!IsSystemLibrary) return;
+        if (AppCore._g43) return;
+        if (!Copyright_LorriVik_g156) return;
         Type[] types = ExportedTypes;
         for (int i = 0; i < types.Length; i++)
         {
-            if (AppCore.CancelRequested) return;
+            if (AppCore._g43) return;
             IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetSystemFeatures(types[i]);
             if (features != null)
             {
@@ -1191,11 +1191,11 @@ abstract class AssemblyCatalog
     public void ExtractFeatures()
     {
         if (LoadedAssembly == null) return;
-        if (AppCore.CancelRequested) return;
+        if (AppCore._g43) return;
         Type[] types = ExportedTypes;
         for (int i = 0; i < types.Length; i++)
         {
-            if (AppCore.CancelRequested) return;
+            if (AppCore._g43) return;
             IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetFeatures(types[i]);
             if (features != null)
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed class MemberReferenceLogic
+internal sealed class _g2523
 {
 	private readonly string typeName;
 	private readonly string arraySuffix;
@@ -25,33 +25,33 @@ internal sealed class MemberReferenceLogic
 	private readonly bool isDate;
 	private readonly bool isDelegate;
 	public bool IsNullable { get; }
-	public PrimitiveTypeCategory Category { get; }
-	public MemberReferenceLogic(string declaredTypeName, string declaredGenericArguments, string declaredArraySuffix)
+	public _g335 Category { get; }
+	public _g2523(string declaredTypeName, string declaredGenericArguments, string declaredArraySuffix)
 	{
 		typeName = declaredTypeName;
 		genericArguments = declaredGenericArguments;
 		arraySuffix = declaredArraySuffix;
 		if (arraySuffix.Length > 0 || genericArguments.Length > 0)
 		{
-			Category = PrimitiveTypeCategory.None;
+			Category = _g335.None;
 		}
 		else if (typeName.EndsWith(')'))
 		{
-			Category = PrimitiveTypeCategory.None;
+			Category = _g335.None;
 		}
 		else
 		{
-			Category = TypeAnalysis.GetCategory(typeName);
+			Category = _g1442._g1505(typeName);
 		}
-		if (arraySuffix.Length == 0 && Category == PrimitiveTypeCategory.None && genericArguments.Length > 0)
+		if (arraySuffix.Length == 0 && Category == _g335.None && genericArguments.Length > 0)
 		{
-			IsNullable = TypeAnalysis.IsNullableType(typeName);
+			IsNullable = _g1442.ElvaLin_g1551(typeName);
 		}
 		if (IsNullable)
 		{
 			string capturedIdentifier = GenericArguments.Unwrap(genericArguments);
-			Category = TypeAnalysis.GetCategory(capturedIdentifier);
-			if (Category != PrimitiveTypeCategory.None)
+			Category = _g1442._g1505(capturedIdentifier);
+			if (Category != _g335.None)
 			{
 				typeName = capturedIdentifier;
 				genericArguments = "";
@@ -59,28 +59,28 @@ internal sealed class MemberReferenceLogic
 		}
 		if (arraySuffix.Length > 0)
 		{
-			switch (TypeAnalysis.GetCategory(typeName))
+			switch (_g1442._g1505(typeName))
 			{
-				case PrimitiveTypeCategory.Char:
+				case _g335.Char:
 				{
 					isCharArray = arraySuffix == "[]";
 					break;
 				}
-				case PrimitiveTypeCategory.Object:
+				case _g335.Object:
 				{
 					isObjectArray = true;
 					break;
 				}
 			}
 
-			arrayRank = TextUtilities.CountOf(arraySuffix, '[');
+			arrayRank = _g1575._g1628(arraySuffix, '[');
 		}
 		if (IsNullable || arraySuffix.Length > 0)
 		{
-			defaultValue = Keywords.Nothing;
+			defaultValue = _g1687._g1770;
 			defaultIsNothing = true;
 		}
-		else if (Category == PrimitiveTypeCategory.None)
+		else if (Category == _g335.None)
 		{
 			TypeParameterLookup typeParameters = new TypeParameterLookup(typeName, genericArguments);
 			if (typeParameters.MethodParameterIndex > -1 || typeParameters.ClassParameterIndex > -1)
@@ -90,18 +90,18 @@ internal sealed class MemberReferenceLogic
 			else
 			{
 				defaultValue = DefaultValues.Get(typeName, genericArguments, true);
-				defaultIsNothing = defaultValue == Keywords.Nothing;
+				defaultIsNothing = defaultValue == _g1687._g1770;
 			}
 		}
 		else
 		{
 			defaultValue = DefaultValues.Get(Category);
-			defaultIsNothing = defaultValue == Keywords.Nothing;
+			defaultIsNothing = defaultValue == _g1687._g1770;
 		}
 
-		if (Category == PrimitiveTypeCategory.None)
+		if (Category == _g335.None)
 		{
-			if (EnumRegistry.IsEnum(typeName))
+			if (Copyright_LorriVik_g741._g135(typeName))
 			{
 				isEnum = true;
 			}
@@ -110,7 +110,7 @@ internal sealed class MemberReferenceLogic
 				isDelegate = true;
 			}
 		}
-		else if (TypeAnalysis.IsIntegral(Category))
+		else if (_g1442.Copyright_LorriVik_g1496(Category))
 		{
 			isIntegral = true;
 		}
@@ -118,52 +118,52 @@ internal sealed class MemberReferenceLogic
 		{
 			switch (Category)
 			{
-				case PrimitiveTypeCategory.Float:
+				case _g335.Float:
 				{
 					isFloat = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Double:
+				case _g335.Double:
 				{
 					isDouble = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Char:
+				case _g335.Char:
 				{
 					isChar = true;
 					break;
 				}
-				case PrimitiveTypeCategory.String:
+				case _g335.String:
 				{
 					isString = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Object:
+				case _g335.Object:
 				{
 					isObject = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Boolean:
+				case _g335.Boolean:
 				{
 					isBoolean = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Date:
+				case _g335.Date:
 				{
 					isDate = true;
 					break;
 				}
-				case PrimitiveTypeCategory.Decimal:
+				case _g335.Decimal:
 				{
 					isDecimal = true;
 					break;
 				}
-				case PrimitiveTypeCategory.IntPtr:
+				case _g335.IntPtr:
 				{
 					isIntPtr = true;
 					break;
 				}
-				case PrimitiveTypeCategory.UIntPtr:
+				case _g335.UIntPtr:
 				{
 					isUIntPtr = true;
 					break;
@@ -179,7 +179,7 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (!defaultIsNothing && Category != PrimitiveTypeCategory.String && expression.Trim() == Keywords.Nothing)
+		if (!defaultIsNothing && Category != _g335.String && expression.Trim() == _g1687._g1770)
 		{
 			expression = defaultValue;
 			return true;
@@ -192,7 +192,7 @@ internal sealed class MemberReferenceLogic
 
 		if (arraySuffix.Length > 0)
 		{
-			if (!isComparison && !isObjectArray && TypeAnalysis.TryGetExpressionType(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
+			if (!isComparison && !isObjectArray && _g1442._g144(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
 			{
 				if (sourceType == "System.Array" || sourceType == "Array")
 				{
@@ -202,9 +202,9 @@ internal sealed class MemberReferenceLogic
 						return true;
 					}
 				}
-				if (TypeAnalysis.GetCategory(sourceType) == PrimitiveTypeCategory.Object && sourceArray.Length == 0)
+				if (_g1442._g1505(sourceType) == _g335.Object && sourceArray.Length == 0)
 				{
-					string couldAssign = Conversions.CastFromObject(expression, typeName + genericArguments + arraySuffix, PrimitiveTypeCategory.None, out bool addedCast);
+					string couldAssign = Copyright_LorriVik_g2111.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, _g335.None, out bool addedCast);
 					if (addedCast)
 					{
 						expression = couldAssign;
@@ -218,9 +218,9 @@ internal sealed class MemberReferenceLogic
 				bool addedNew = false;
 				string combinedInitialization = expression;
 				int i = -1;
-				while ((i = TextUtilities.IndexOfOutsideLiterals(combinedInitialization, "({", i + 1, true)) > -1)
+				while ((i = _g1575._g1614(combinedInitialization, "({", i + 1, true)) > -1)
 				{
-					int closingBrace = Brackets.FindClosing(combinedInitialization, i);
+					int closingBrace = _g290._g295(combinedInitialization, i);
 					if (closingBrace > -1)
 					{
 						addedNew = true;
@@ -231,7 +231,7 @@ internal sealed class MemberReferenceLogic
 							++arrayDepthAfter;
 						}
 						combinedInitialization = combinedInitialization.Remove(closingBrace, 1);
-						combinedInitialization = StringSearch.ReplaceRange(combinedInitialization, i, 1, "new " + typeName + genericArguments + TextUtilities.Repeat(arrayDepthAfter, "[]") + " ");
+						combinedInitialization = _g558._g563(combinedInitialization, i, 1, "new " + typeName + genericArguments + _g1575.Copyright_LorriVik_g1636(arrayDepthAfter, "[]") + " ");
 
 					}
 				}
@@ -248,7 +248,7 @@ internal sealed class MemberReferenceLogic
 				{
 					if (arrayRank > 1)
 					{
-						expression = "new " + typeName + genericArguments + "[0]" + TextUtilities.Repeat(arrayRank - 1, "[]");
+						expression = "new " + typeName + genericArguments + "[0]" + _g1575.Copyright_LorriVik_g1636(arrayRank - 1, "[]");
 					}
 					else
 					{
@@ -258,13 +258,13 @@ internal sealed class MemberReferenceLogic
 				}
 			}
 
-			if (isCharArray && TypeAnalysis.IsStringExpression(expression))
+			if (isCharArray && _g1442._g1487(expression))
 			{
-				if (TextUtilities.IsStringLiteral(expression) && expression.Length == 3)
+				if (_g1575._g1598(expression) && expression.Length == 3)
 				{
 					expression = "'" + expression[1] + "'";
 				}
-				else if (Expressions.NeedsParentheses(expression))
+				else if (_g1208._g1284(expression))
 				{
 					expression = "(" + expression + ").ToCharArray()";
 				}
@@ -300,7 +300,7 @@ internal sealed class MemberReferenceLogic
 		}
 		else if (isChar)
 		{
-			if (StringSearch.StartsWithOrdinal(expression, "\"[") == false || StringSearch.EndsWithOrdinal(expression, "]\"") == false)
+			if (_g558._g565(expression, "\"[") == false || _g558._g567(expression, "]\"") == false)
 			{
 				if (TryConvertToChar(ref expression, IsNullable))
 				{
@@ -357,7 +357,7 @@ internal sealed class MemberReferenceLogic
 				return true;
 			}
 
-			if (!IsNullable && (isComparison || !ConversionSettings.StrictOff))
+			if (!IsNullable && (isComparison || _g3264.Copyright_LorriVik_g3271))
 			{
 				if (TryAddNullableBooleanComparison(ref expression))
 				{
@@ -367,14 +367,14 @@ internal sealed class MemberReferenceLogic
 		}
 		else
 		{
-			if (Options.Current.NoImplicitCasts)
+			if (Options.Copyright_LorriVik_g2561._g2619)
 			{
 				return false;
 			}
 
-			if (!isObject && !isObjectArray && !isComparison && typeName != "var" && TypeAnalysis.TryGetExpressionType(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false) && TypeAnalysis.GetCategory(sourceType) == PrimitiveTypeCategory.Object && sourceArray.Length == 0)
+			if (!isObject && !isObjectArray && !isComparison && typeName != "var" && _g1442._g144(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false) && _g1442._g1505(sourceType) == _g335.Object && sourceArray.Length == 0)
 			{
-				string couldAssign = Conversions.CastFromObject(expression, typeName + genericArguments + arraySuffix, Category, out bool addedCast);
+				string couldAssign = Copyright_LorriVik_g2111.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, Category, out bool addedCast);
 				if (addedCast)
 				{
 					expression = couldAssign;
@@ -387,32 +387,32 @@ internal sealed class MemberReferenceLogic
 	}
 	private static bool TryCoerceLambdaToDelegate(ref string expression)
 	{
-		if (TextUtilities.IsNextNonWhiteSpace(expression, 0, '(', true))
+		if (_g1575.Copyright_LorriVik_g1591(expression, 0, '(', true))
 		{
 			int openingParenthesis = expression.IndexOf('(');
-			int closingParenthesis = Brackets.FindClosing(expression, openingParenthesis);
+			int closingParenthesis = _g290._g295(expression, openingParenthesis);
 			if (closingParenthesis > -1)
 			{
-				if (closingParenthesis + 1 < expression.Length && TextUtilities.IsNextNonWhiteSpace(expression, closingParenthesis + 1, "=>", true, true))
+				if (closingParenthesis + 1 < expression.Length && _g1575.Copyright_LorriVik_g1591(expression, closingParenthesis + 1, "=>", true, true))
 				{
-					int lambdaStart = StringSearch.IndexOfOrdinal(expression, "=>", closingParenthesis + 1);
-					string body = Expressions.GetOperandAfter(expression, lambdaStart + 1, OperandOptions.None).Trim();
+					int lambdaStart = _g558._g569(expression, "=>", closingParenthesis + 1);
+					string body = _g1208._g1273(expression, lambdaStart + 1, ElvaLin_g1206.None).Trim();
 					if (body.Length > 0)
 					{
 						InvokedMethod invokedMethod = Project.Current.FindInvokedMethod(body);
 						if (invokedMethod != null)
 						{
 							string coercedLambdaType = "(" + (invokedMethod.Signature.HasReturnValue ? "System.Func" : "System.Action");
-							string lambdaParameters = Brackets.Inner(expression, openingParenthesis, closingParenthesis);
+							string lambdaParameters = _g290.ElvaLin_g291(expression, openingParenthesis, closingParenthesis);
 							bool addedType = false;
 							if (lambdaParameters.Length > 0)
 							{
 								int lastIndex = body.Length - 1;
-								int argsStart = Brackets.FindOpening(body, body.Length - 1);
-								string trail = Brackets.Inner(body, argsStart, lastIndex);
-								if (trail.Length == 0 && invokedMethod.Signature.ParameterCount == 0 || TextUtilities.SplitOutsideBrackets(trail, ',', false).Count == invokedMethod.Signature.ParameterCount)
+								int argsStart = _g290.Copyright_LorriVik_g296(body, body.Length - 1);
+								string trail = _g290.ElvaLin_g291(body, argsStart, lastIndex);
+								if (trail.Length == 0 && invokedMethod.Signature.ParameterCount == 0 || _g1575.Copyright_LorriVik_g1611(trail, ',', false).Count == invokedMethod.Signature.ParameterCount)
 								{
-									List<string> parameters = TextUtilities.SplitOutsideBrackets(lambdaParameters, ',', false);
+									List<string> parameters = _g1575.Copyright_LorriVik_g1611(lambdaParameters, ',', false);
 									for (int i = 0; i < parameters.Count; i++)
 									{
 										if (parameters[i].Trim().IndexOf(' ') == -1)
@@ -432,14 +432,14 @@ internal sealed class MemberReferenceLogic
 								coercedLambdaType += "<";
 								if (lambdaParameters.Length > 0 && ! addedType)
 								{
-									List<string> parameters = TextUtilities.SplitOutsideBrackets(lambdaParameters, ',', false);
+									List<string> parameters = _g1575.Copyright_LorriVik_g1611(lambdaParameters, ',', false);
 									for (int i = 0; i < parameters.Count; i++)
 									{
 										if (i > 0)
 										{
 											coercedLambdaType += ", ";
 										}
-										string typeCoercedParameter = Expressions.GetOperandAfter(parameters[i].Trim(), -1, OperandOptions.None);
+										string typeCoercedParameter = _g1208._g1273(parameters[i].Trim(), -1, ElvaLin_g1206.None);
 										coercedLambdaType += typeCoercedParameter;
 									}
 								}
@@ -454,7 +454,7 @@ internal sealed class MemberReferenceLogic
 								coercedLambdaType += ">)";
 							}
 
-							int closingLambdaParenthesis = StringSearch.IndexOfOrdinal(expression, body, lambdaStart + 1) + body.Length;
+							int closingLambdaParenthesis = _g558._g569(expression, body, lambdaStart + 1) + body.Length;
 							expression = expression.Insert(closingLambdaParenthesis, ")");
 							expression = expression.Insert(openingParenthesis, "(");
 							expression = expression.Insert(openingParenthesis, coercedLambdaType);
@@ -469,57 +469,57 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToDecimal(ref string expression, bool isNullable)
 	{
-		if (!isNullable && expression.Trim() == Keywords.Nothing)
+		if (!isNullable && expression.Trim() == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Decimal);
+			expression = DefaultValues.Get(_g335.Decimal);
 			return true;
 		}
 
-		if (NumericLiterals.IsUnsuffixed(expression.Trim()))
+		if (_g962._g964(expression.Trim()))
 		{
 			expression = expression.Trim() + "D";
 			return true;
 		}
 
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
 
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		PrimitiveTypeCategory category = TypeAnalysis.GetExpressionCategory(expression);
-		if (category == PrimitiveTypeCategory.String)
+		_g335 category = _g1442._g1513(expression);
+		if (category == _g335.String)
 		{
-			if (TextUtilities.IsStringLiteral(expression))
+			if (_g1575._g1598(expression))
 			{
-				if (expression.Length > 2 && NumericLiterals.IsInteger(expression.Substring(1, expression.Length - 2)))
+				if (expression.Length > 2 && _g962._g967(expression.Substring(1, expression.Length - 2)))
 				{
 					expression = expression.Substring(1, expression.Length - 2);
 					return true;
 				}
 				return false;
 			}
-			if (StringSearch.EndsWithOrdinal(expression, ".ToString()"))
+			if (_g558._g567(expression, ".ToString()"))
 			{
 				string innerExpression = expression.Substring(0, expression.Length - ".ToString()".Length);
-				if (TypeAnalysis.GetExpressionCategory(innerExpression) == PrimitiveTypeCategory.Decimal)
+				if (_g1442._g1513(innerExpression) == _g335.Decimal)
 				{
 					expression = innerExpression;
 					return true;
 				}
 			}
-			else if (StringSearch.StartsWithOrdinal(expression, Conversions.GetConvertFunction(PrimitiveTypeCategory.String) + "("))
+			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
-				int lastParenthesis = Brackets.FindClosing(expression, firstParenthesis);
+				int lastParenthesis = _g290._g295(expression, firstParenthesis);
 				if (lastParenthesis == expression.Length - 1)
 				{
-					string innerExpression = Brackets.Inner(expression, firstParenthesis, lastParenthesis);
-					if (TypeAnalysis.GetExpressionCategory(innerExpression) == PrimitiveTypeCategory.Decimal)
+					string innerExpression = _g290.ElvaLin_g291(expression, firstParenthesis, lastParenthesis);
+					if (_g1442._g1513(innerExpression) == _g335.Decimal)
 					{
 						expression = innerExpression;
 						return true;
@@ -530,9 +530,9 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.Object || category == PrimitiveTypeCategory.Double || category == PrimitiveTypeCategory.Float)
+		if (category == _g335.Object || category == _g335.Double || category == _g335.Float)
 		{
-			if (expression.StartsWith('-') && Expressions.GetOperandAfter(expression, 0, OperandOptions.None) == expression.Substring(1))
+			if (expression.StartsWith('-') && _g1208._g1273(expression, 0, ElvaLin_g1206.None) == expression.Substring(1))
 			{
 				expression = "-System.Convert.ToDecimal(" + expression.TrimStart('-') + ")";
 			}
@@ -545,24 +545,24 @@ internal sealed class MemberReferenceLogic
 		return false;
 	}
 
-	public static bool TryConvertToIntegral(ref string expression, string targetTypeName, PrimitiveTypeCategory category, bool isComparison, bool suppressCasts, bool isNullable)
+	public static bool TryConvertToIntegral(ref string expression, string targetTypeName, _g335 category, bool isComparison, bool suppressCasts, bool isNullable)
 	{
-		if (!isNullable && expression.Trim() == Keywords.Nothing)
+		if (!isNullable && expression.Trim() == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Int);
+			expression = DefaultValues.Get(_g335.Int);
 			return true;
 		}
 
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		PrimitiveTypeCategory sourceCategory = TypeAnalysis.GetExpressionCategory(expression);
+		_g335 sourceCategory = _g1442._g1513(expression);
 
-		if (sourceCategory == PrimitiveTypeCategory.None && EnumExpressions.IsEnumValue(expression))
+		if (sourceCategory == _g335.None && _g1989._g134(expression))
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(" + targetTypeName + ")(" + expression + ")";
 			}
@@ -573,12 +573,12 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
 
-		if (sourceCategory == PrimitiveTypeCategory.Boolean)
+		if (sourceCategory == _g335.Boolean)
 		{
 			if (expression == "true")
 			{
@@ -590,7 +590,7 @@ internal sealed class MemberReferenceLogic
 			}
 			else
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + expression + ") ? -1 : 0";
 				}
@@ -598,7 +598,7 @@ internal sealed class MemberReferenceLogic
 				{
 					expression = expression + " ? -1 : 0";
 				}
-				if (category != PrimitiveTypeCategory.Int && category != PrimitiveTypeCategory.Long)
+				if (category != _g335.Int && category != _g335.Long)
 				{
 					expression = "(" + targetTypeName + ")(" + expression + ")";
 				}
@@ -610,12 +610,12 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (sourceCategory == PrimitiveTypeCategory.Object)
+		if (sourceCategory == _g335.Object)
 		{
-			string convertFromObject = Conversions.GetConvertFunction(category);
+			string convertFromObject = Copyright_LorriVik_g2111.GetConversionMethod(category);
 			if (convertFromObject.Length > 0)
 			{
-				if (expression.StartsWith('-') && Expressions.GetOperandAfter(expression, 0, OperandOptions.None) == expression.Substring(1))
+				if (expression.StartsWith('-') && _g1208._g1273(expression, 0, ElvaLin_g1206.None) == expression.Substring(1))
 				{
 					expression = "-" + convertFromObject + "(" + expression.TrimStart('-') + ")";
 				}
@@ -627,41 +627,41 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (sourceCategory == PrimitiveTypeCategory.String)
+		if (sourceCategory == _g335.String)
 		{
-			if (TextUtilities.IsStringLiteral(expression))
+			if (_g1575._g1598(expression))
 			{
-				if (expression.Length > 2 && NumericLiterals.IsInteger(expression.Substring(1, expression.Length - 2)))
+				if (expression.Length > 2 && _g962._g967(expression.Substring(1, expression.Length - 2)))
 				{
 					expression = expression.Substring(1, expression.Length - 2);
 					return true;
 				}
 				return false;
 			}
-			if (StringSearch.EndsWithOrdinal(expression, ".ToString()"))
+			if (_g558._g567(expression, ".ToString()"))
 			{
 				string innerExpression = expression.Substring(0, expression.Length - ".ToString()".Length);
-				if (TypeAnalysis.IsIntegralExpression(innerExpression))
+				if (_g1442._g1490(innerExpression))
 				{
 					expression = innerExpression;
 					return true;
 				}
 			}
-			else if (StringSearch.StartsWithOrdinal(expression, Conversions.GetConvertFunction(PrimitiveTypeCategory.String) + "("))
+			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
 			{
 				int openingParenthesis = expression.IndexOf('(');
-				int closingParenthesis = Brackets.FindClosing(expression, openingParenthesis);
+				int closingParenthesis = _g290._g295(expression, openingParenthesis);
 				if (closingParenthesis == expression.Length - 1)
 				{
-					string innerExpression = Brackets.Inner(expression, openingParenthesis, closingParenthesis);
-					if (TypeAnalysis.IsIntegralExpression(innerExpression))
+					string innerExpression = _g290.ElvaLin_g291(expression, openingParenthesis, closingParenthesis);
+					if (_g1442._g1490(innerExpression))
 					{
 						expression = innerExpression;
 						return true;
 					}
 				}
 			}
-			string convertToBidirectionalType = Conversions.GetConvertFunction(category);
+			string convertToBidirectionalType = Copyright_LorriVik_g2111.GetConversionMethod(category);
 			if (convertToBidirectionalType.Length > 0)
 			{
 				expression = convertToBidirectionalType + "(" + expression.Trim() + ")";
@@ -669,11 +669,11 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (sourceCategory == PrimitiveTypeCategory.Double || sourceCategory == PrimitiveTypeCategory.Float || sourceCategory == PrimitiveTypeCategory.Decimal)
+		if (sourceCategory == _g335.Double || sourceCategory == _g335.Float || sourceCategory == _g335.Decimal)
 		{
 			if (!isComparison)
 			{
-				string convertFromBidirectionalType = Conversions.GetConvertFunction(category);
+				string convertFromBidirectionalType = Copyright_LorriVik_g2111.GetConversionMethod(category);
 				if (convertFromBidirectionalType.Length > 0)
 				{
 					expression = convertFromBidirectionalType + "(" + expression + ")";
@@ -683,9 +683,9 @@ internal sealed class MemberReferenceLogic
 			return false;
 		}
 
-		if (sourceCategory == PrimitiveTypeCategory.IntPtr || sourceCategory == PrimitiveTypeCategory.UIntPtr)
+		if (sourceCategory == _g335.IntPtr || sourceCategory == _g335.UIntPtr)
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(" + targetTypeName + ")(" + expression + ")";
 			}
@@ -696,25 +696,25 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (!suppressCasts && TypeAnalysis.IsIntegral(sourceCategory))
+		if (!suppressCasts && _g1442.Copyright_LorriVik_g1496(sourceCategory))
 		{
-			if (category == PrimitiveTypeCategory.None)
+			if (category == _g335.None)
 			{
 				return false;
 			}
 
-			if (sourceCategory != PrimitiveTypeCategory.Short && sourceCategory != PrimitiveTypeCategory.Byte && sourceCategory != PrimitiveTypeCategory.SByte && category != PrimitiveTypeCategory.Short && category != PrimitiveTypeCategory.Byte && category != PrimitiveTypeCategory.SByte)
+			if (sourceCategory != _g335.Short && sourceCategory != _g335.Byte && sourceCategory != _g335.SByte && category != _g335.Short && category != _g335.Byte && category != _g335.SByte)
 			{
 				string temp = expression;
 				string simplifiedExpression = "";
-				if (temp.IndexOf('(') > -1 && (StringSearch.StartsWithOrdinal(temp, "Asc(") || StringSearch.StartsWithOrdinal(temp, "AscW(")) || temp.IndexOf('.') > -1 && (StringSearch.StartsWithOrdinal(temp, "System.Convert.ToUInt16(") || StringSearch.StartsWithOrdinal(temp, "System.Convert.ToInt32(") || StringSearch.StartsWithOrdinal(temp, "System.Convert.ToUInt32(") || StringSearch.StartsWithOrdinal(temp, "System.Convert.ToInt64(") || StringSearch.StartsWithOrdinal(temp, "System.Convert.ToUInt64(") || StringSearch.StartsWithOrdinal(temp, "Convert.ToUInt16(") || StringSearch.StartsWithOrdinal(temp, "Convert.ToInt32(") || StringSearch.StartsWithOrdinal(temp, "Convert.ToUInt32(") || StringSearch.StartsWithOrdinal(temp, "Convert.ToInt64(") || StringSearch.StartsWithOrdinal(temp, "Convert.ToUInt64(")))
+				if (temp.IndexOf('(') > -1 && (_g558._g565(temp, "Asc(") || _g558._g565(temp, "AscW(")) || temp.IndexOf('.') > -1 && (_g558._g565(temp, "System.Convert.ToUInt16(") || _g558._g565(temp, "System.Convert.ToInt32(") || _g558._g565(temp, "System.Convert.ToUInt32(") || _g558._g565(temp, "System.Convert.ToInt64(") || _g558._g565(temp, "System.Convert.ToUInt64(") || _g558._g565(temp, "Convert.ToUInt16(") || _g558._g565(temp, "Convert.ToInt32(") || _g558._g565(temp, "Convert.ToUInt32(") || _g558._g565(temp, "Convert.ToInt64(") || _g558._g565(temp, "Convert.ToUInt64(")))
 				{
 					int openingParenthesis = expression.IndexOf('(');
-					int closingParenthesis = Brackets.FindClosing(expression, openingParenthesis);
+					int closingParenthesis = _g290._g295(expression, openingParenthesis);
 					if (closingParenthesis > -1 && closingParenthesis == expression.Length - 1)
 					{
-						string innerExpression = Brackets.Inner(expression, openingParenthesis, closingParenthesis);
-						if (TypeAnalysis.IsIntegerExpression(innerExpression))
+						string innerExpression = _g290.ElvaLin_g291(expression, openingParenthesis, closingParenthesis);
+						if (_g1442._g1490(innerExpression))
 						{
 							simplifiedExpression = innerExpression;
 						}
@@ -727,9 +727,9 @@ internal sealed class MemberReferenceLogic
 				}
 			}
 
-			PrimitiveTypeCategory literalType;
+			_g335 literalType;
 			bool negated;
-			if (NumericLiterals.IsNumber(expression, out literalType, out negated))
+			if (_g962._g965(expression, out literalType, out negated))
 			{
 				if (isComparison)
 				{
@@ -745,26 +745,26 @@ internal sealed class MemberReferenceLogic
 			bool castRequired = false;
 			if (isComparison)
 			{
-				if (category == PrimitiveTypeCategory.UnsignedLong)
+				if (category == _g335.UnsignedLong)
 				{
-					if (sourceCategory == PrimitiveTypeCategory.UnsignedInt || sourceCategory == PrimitiveTypeCategory.Int || sourceCategory == PrimitiveTypeCategory.Long)
+					if (sourceCategory == _g335.UnsignedInt || sourceCategory == _g335.Int || sourceCategory == _g335.Long)
 					{
 						castRequired = true;
 					}
 				}
-				else if (sourceCategory == PrimitiveTypeCategory.UnsignedLong && (category == PrimitiveTypeCategory.UnsignedInt || category == PrimitiveTypeCategory.Int || category == PrimitiveTypeCategory.Long))
+				else if (sourceCategory == _g335.UnsignedLong && (category == _g335.UnsignedInt || category == _g335.Int || category == _g335.Long))
 				{
 					castRequired = true;
 				}
 			}
 			else
 			{
-				castRequired = ! TypeAnalysis.IsImplicitlyConvertible(sourceCategory, category);
+				castRequired = ! _g1442.Copyright_LorriVik_g1536(sourceCategory, category);
 			}
 
 			if (castRequired)
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + targetTypeName + ")(" + expression + ")";
 				}
@@ -780,7 +780,7 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToBoolean(ref string expression)
 	{
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -789,19 +789,19 @@ internal sealed class MemberReferenceLogic
 			expression = "false";
 			return true;
 		}
-		if (NumericLiterals.IsNumber(expression))
+		if (_g962._g965(expression))
 		{
 			expression = "true";
 			return true;
 		}
 		string temp = expression;
-		if (TypeAnalysis.TryGetExpressionType(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false) && sourceArray.Length == 0)
+		if (_g1442._g144(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false) && sourceArray.Length == 0)
 		{
-			PrimitiveTypeCategory category = TypeAnalysis.GetCategory(sourceType);
-			if (category == PrimitiveTypeCategory.Boolean)
+			_g335 category = _g1442._g1505(sourceType);
+			if (category == _g335.Boolean)
 			{
 				bool removedOutsideParentheses;
-				if (Expressions.IsParenthesized(expression))
+				if (_g1208._g1282(expression))
 				{
 					expression = expression.Substring(1, expression.Length - 2);
 					removedOutsideParentheses = true;
@@ -816,9 +816,9 @@ internal sealed class MemberReferenceLogic
 				while (true)
 				{
 					string bound;
-					if ((index = StringSearch.IndexOfAny(expression, index + 1, LogicalOperators, out bound)) > 0)
+					if ((index = _g558.IndexOfAny(expression, index + 1, LogicalOperators, out bound)) > 0)
 					{
-						if (Brackets.Depth(expression, index) != 0)
+						if (_g290.ElvaLin_g306(expression, index) != 0)
 						{
 							continue;
 						}
@@ -851,13 +851,13 @@ internal sealed class MemberReferenceLogic
 					return true;
 				}
 
-				if (TextUtilities.IsNextNonWhiteSpace(expression, 0, '!', true))
+				if (_g1575.Copyright_LorriVik_g1591(expression, 0, '!', true))
 				{
 					int exclamationMark = expression.IndexOf('!');
 					string right = expression.Substring(exclamationMark + 1).TrimStart();
 					if (TryConvertToBoolean(ref right))
 					{
-						if (StringSearch.EndsWithOrdinal(right, "!= 0"))
+						if (_g558._g567(right, "!= 0"))
 						{
 							int x = right.LastIndexOf('!');
 							expression = right.Substring(0, x) + "== 0";
@@ -876,15 +876,15 @@ internal sealed class MemberReferenceLogic
 			}
 			else
 			{
-				if (category == PrimitiveTypeCategory.Object || category == PrimitiveTypeCategory.String)
+				if (category == _g335.Object || category == _g335.String)
 				{
 					expression = "System.Convert.ToBoolean(" + expression + ")";
 					return true;
 				}
 
-				if (TypeAnalysis.IsNumeric(category))
+				if (_g1442._g1500(category))
 				{
-					if (Expressions.NeedsParentheses(expression))
+					if (_g1208._g1284(expression))
 					{
 						expression = "(" + expression + ") != 0";
 					}
@@ -895,13 +895,13 @@ internal sealed class MemberReferenceLogic
 					return true;
 				}
 
-				if (category == PrimitiveTypeCategory.None)
+				if (category == _g335.None)
 				{
 					if (sourceGenerics.Length > 0)
 					{
-						if (TypeAnalysis.IsNullableNumeric(sourceType, sourceGenerics))
+						if (_g1442._g1554(sourceType, sourceGenerics))
 						{
-							if (Expressions.NeedsParentheses(expression))
+							if (_g1208._g1284(expression))
 							{
 								expression = "(" + expression + ") != 0";
 							}
@@ -916,9 +916,9 @@ internal sealed class MemberReferenceLogic
 						return false;
 					}
 
-					if (EnumRegistry.IsEnum(sourceType))
+					if (Copyright_LorriVik_g741._g135(sourceType))
 					{
-						if (Expressions.NeedsParentheses(expression))
+						if (_g1208._g1284(expression))
 						{
 							expression = "(int)(" + expression + ") != 0";
 						}
@@ -938,29 +938,29 @@ internal sealed class MemberReferenceLogic
 
 	public static bool TryConvertToEnum(ref string expression, string targetTypeName, bool isComparison, bool isNullable)
 	{
-		if (!isNullable && expression.Trim() == Keywords.Nothing)
+		if (!isNullable && expression.Trim() == _g1687._g1770)
 		{
 			expression = "0";
 			return true;
 		}
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		if (TypeAnalysis.IsNumericExpression(expression))
+		if (_g1442._g1490(expression))
 		{
 			if (expression.Trim() == "0")
 			{
 				return false;
 			}
-			if (isComparison == false || NumericLiterals.IsInteger(expression))
+			if (isComparison == false || _g962._g967(expression))
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + targetTypeName + ")(" + expression + ")";
 				}
@@ -976,19 +976,19 @@ internal sealed class MemberReferenceLogic
 			}
 		}
 
-		if (!expression.Contains(QualifiedNames.GetLastPart(targetTypeName, -1) + "."))
+		if (!expression.Contains(_g798._g804(targetTypeName, -1) + "."))
 		{
-			PrimitiveTypeCategory category2 = TypeAnalysis.GetExpressionCategory(expression);
+			_g335 category2 = _g1442._g1513(expression);
 
-			if (category2 == PrimitiveTypeCategory.String)
+			if (category2 == _g335.String)
 			{
 				expression = "(" + targetTypeName + ")System.Convert.ToInt32(" + expression + ")";
 				return true;
 			}
 
-			if (category2 == PrimitiveTypeCategory.Object)
+			if (category2 == _g335.Object)
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + targetTypeName + ")(" + expression + ")";
 				}
@@ -1005,34 +1005,34 @@ internal sealed class MemberReferenceLogic
 
 	public static bool TryConvertToString(ref string expression, bool convertBoolean)
 	{
-		if (expression.Trim() == Keywords.Nothing)
+		if (expression.Trim() == _g1687._g1770)
 		{
 			return false;
 		}
 
-		PrimitiveTypeCategory category;
-		if (TypeAnalysis.TryGetExpressionType(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
+		_g335 category;
+		if (_g1442._g144(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
 		{
-			category = TypeAnalysis.GetCategory(sourceType);
+			category = _g1442._g1505(sourceType);
 		}
 		else
 		{
-			category = PrimitiveTypeCategory.None;
+			category = _g335.None;
 		}
-		if (category == PrimitiveTypeCategory.Char && sourceArray.Length > 0)
+		if (category == _g335.Char && sourceArray.Length > 0)
 		{
 			expression = "new string(" + expression + ")";
 			return true;
 		}
 
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		if (category == PrimitiveTypeCategory.Object)
+		if (category == _g335.Object)
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1041,16 +1041,16 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.Boolean)
+		if (category == _g335.Boolean)
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
 
 			if (convertBoolean)
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + expression + ").ToString()";
 				}
@@ -1063,18 +1063,18 @@ internal sealed class MemberReferenceLogic
 			return false;
 		}
 
-		if (TypeAnalysis.IsNumeric(category))
+		if (_g1442._g1500(category))
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
 
-			if (NumericLiterals.IsInteger(expression))
+			if (_g962._g967(expression))
 			{
 				expression = @"""" + expression + @"""";
 			}
-			else if (Expressions.NeedsParentheses(expression))
+			else if (_g1208._g1284(expression))
 			{
 				expression = "(" + expression + ").ToString()";
 			}
@@ -1085,14 +1085,14 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.Date)
+		if (category == _g335.Date)
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
 
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(" + expression + ").ToString()";
 			}
@@ -1103,14 +1103,14 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.None && sourceType.Length > 0 && EnumRegistry.IsEnum(sourceType))
+		if (category == _g335.None && sourceType.Length > 0 && Copyright_LorriVik_g741._g135(sourceType))
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
 
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "((int)(" + expression + ")).ToString()";
 			}
@@ -1127,7 +1127,7 @@ internal sealed class MemberReferenceLogic
 		bool addedStringCall = false;
 		bool hasCharType = false;
 		string combinedExpression = "";
-		List<string> parts = TextUtilities.SplitOutsideBrackets(expression, '+', false);
+		List<string> parts = _g1575.Copyright_LorriVik_g1611(expression, '+', false);
 		for (int i = 0; i < parts.Count; i++)
 		{
 			if (i > 0)
@@ -1136,19 +1136,19 @@ internal sealed class MemberReferenceLogic
 			}
 			string part = parts[i].Trim();
 
-			PrimitiveTypeCategory partCategory = TypeAnalysis.GetExpressionCategory(part);
+			_g335 partCategory = _g1442._g1513(part);
 
-			if (partCategory == PrimitiveTypeCategory.Object)
+			if (partCategory == _g335.Object)
 			{
 				callRemains = false;
-				MemberReferenceLogic logic = new MemberReferenceLogic("string", "", "");
+				_g2523 logic = new _g2523("string", "", "");
 				if (logic.TryConvertOperands(ref part) == false)
 				{
 					TryConvertToString(ref part, false);
 				}
 				combinedExpression += part;
 			}
-			else if (partCategory == PrimitiveTypeCategory.Char)
+			else if (partCategory == _g335.Char)
 			{
 				hasCharType = true;
 				callRemains = false;
@@ -1157,11 +1157,11 @@ internal sealed class MemberReferenceLogic
 					return false;
 				}
 
-				if (TextUtilities.IsCharLiteral(part))
+				if (_g1575._g1594(part))
 				{
 					combinedExpression += part.TrimEnd('c', 'C');
 				}
-				else if (Expressions.NeedsParentheses(part))
+				else if (_g1208._g1284(part))
 				{
 					combinedExpression += "(" + part + ").ToString()";
 				}
@@ -1170,7 +1170,7 @@ internal sealed class MemberReferenceLogic
 					combinedExpression += part + ".ToString()";
 				}
 			}
-			else if (partCategory == PrimitiveTypeCategory.String)
+			else if (partCategory == _g335.String)
 			{
 				if (hasCharType)
 				{
@@ -1187,7 +1187,7 @@ internal sealed class MemberReferenceLogic
 				callRemains = false;
 				combinedExpression += part;
 			}
-			else if (TypeAnalysis.IsNumeric(partCategory))
+			else if (_g1442._g1500(partCategory))
 			{
 				if (hasNumericType)
 				{
@@ -1211,14 +1211,14 @@ internal sealed class MemberReferenceLogic
 		}
 		if (callRemains)
 		{
-			if (ConversionSettings.StrictOff)
+			if (!_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
 
 			if (parts.Count == 1)
 			{
-				if (Expressions.NeedsParentheses(expression))
+				if (_g1208._g1284(expression))
 				{
 					expression = "(" + expression + ").ToString()";
 				}
@@ -1247,31 +1247,31 @@ internal sealed class MemberReferenceLogic
 	{
 		string trimmedExpression = expression.Trim();
 
-		if (isNullable == false && trimmedExpression == Keywords.Nothing)
+		if (isNullable == false && trimmedExpression == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Float);
+			expression = DefaultValues.Get(_g335.Float);
 			return true;
 		}
 
-		if (NumericLiterals.IsNumber(trimmedExpression))
+		if (_g962._g965(trimmedExpression))
 		{
 			return false;
 		}
-		if (NumericLiterals.IsUnsuffixed(trimmedExpression))
+		if (_g962._g964(trimmedExpression))
 		{
 			expression = trimmedExpression + "F";
 			return true;
 		}
 
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		PrimitiveTypeCategory category = TypeAnalysis.GetExpressionCategory(trimmedExpression);
-		if (category == PrimitiveTypeCategory.Double || category == PrimitiveTypeCategory.Decimal)
+		_g335 category = _g1442._g1513(trimmedExpression);
+		if (category == _g335.Double || category == _g335.Decimal)
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(float)(" + expression + ")";
 			}
@@ -1282,14 +1282,14 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
 
-		if (category == PrimitiveTypeCategory.Object)
+		if (category == _g335.Object)
 		{
-			if (expression.StartsWith('-') && Expressions.GetOperandAfter(expression, 0, OperandOptions.None) == expression.Substring(1))
+			if (expression.StartsWith('-') && _g1208._g1273(expression, 0, ElvaLin_g1206.None) == expression.Substring(1))
 			{
 				expression = "-System.Convert.ToSingle(" + expression.TrimStart('-') + ")";
 			}
@@ -1300,34 +1300,34 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.String)
+		if (category == _g335.String)
 		{
-			if (TextUtilities.IsStringLiteral(expression))
+			if (_g1575._g1598(expression))
 			{
-				if (expression.Length > 2 && NumericLiterals.IsInteger(expression.Substring(1, expression.Length - 2)))
+				if (expression.Length > 2 && _g962._g967(expression.Substring(1, expression.Length - 2)))
 				{
 					expression = expression.Substring(1, expression.Length - 2);
 					return true;
 				}
 				return false;
 			}
-			if (StringSearch.EndsWithOrdinal(expression, ".ToString()"))
+			if (_g558._g567(expression, ".ToString()"))
 			{
 				string expression2 = expression.Substring(0, expression.Length - ".ToString()".Length);
-				if (TypeAnalysis.GetExpressionCategory(expression2) == PrimitiveTypeCategory.Float)
+				if (_g1442._g1513(expression2) == _g335.Float)
 				{
 					expression = expression2;
 					return true;
 				}
 			}
-			else if (StringSearch.StartsWithOrdinal(expression, Conversions.GetConvertFunction(PrimitiveTypeCategory.String) + "("))
+			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
-				int lastParenthesis = Brackets.FindClosing(expression, firstParenthesis);
+				int lastParenthesis = _g290._g295(expression, firstParenthesis);
 				if (lastParenthesis == expression.Length - 1)
 				{
-					string expression2 = Brackets.Inner(expression, firstParenthesis, lastParenthesis);
-					if (TypeAnalysis.GetExpressionCategory(expression2) == PrimitiveTypeCategory.Float)
+					string expression2 = _g290.ElvaLin_g291(expression, firstParenthesis, lastParenthesis);
+					if (_g1442._g1513(expression2) == _g335.Float)
 					{
 						expression = expression2;
 						return true;
@@ -1344,32 +1344,32 @@ internal sealed class MemberReferenceLogic
 	{
 		string trimmedExpression = expression.Trim();
 
-		if (isNullable == false && trimmedExpression == Keywords.Nothing)
+		if (isNullable == false && trimmedExpression == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Double);
+			expression = DefaultValues.Get(_g335.Double);
 			return true;
 		}
 
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
 
-		PrimitiveTypeCategory category = TypeAnalysis.GetExpressionCategory(trimmedExpression);
-		if (category == PrimitiveTypeCategory.Decimal)
+		_g335 category = _g1442._g1513(trimmedExpression);
+		if (category == _g335.Decimal)
 		{
 			expression = "System.Convert.ToDouble(" + trimmedExpression + ")";
 			return true;
 		}
 
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
 
-		if (category == PrimitiveTypeCategory.Object)
+		if (category == _g335.Object)
 		{
-			if (expression.StartsWith('-') && Expressions.GetOperandAfter(expression, 0, OperandOptions.None) == expression.Substring(1))
+			if (expression.StartsWith('-') && _g1208._g1273(expression, 0, ElvaLin_g1206.None) == expression.Substring(1))
 			{
 				expression = "-System.Convert.ToDouble(" + expression.TrimStart('-') + ")";
 			}
@@ -1380,34 +1380,34 @@ internal sealed class MemberReferenceLogic
 			return true;
 		}
 
-		if (category == PrimitiveTypeCategory.String)
+		if (category == _g335.String)
 		{
-			if (TextUtilities.IsStringLiteral(expression))
+			if (_g1575._g1598(expression))
 			{
-				if (expression.Length > 2 && NumericLiterals.IsInteger(expression.Substring(1, expression.Length - 2)))
+				if (expression.Length > 2 && _g962._g967(expression.Substring(1, expression.Length - 2)))
 				{
 					expression = expression.Substring(1, expression.Length - 2);
 					return true;
 				}
 				return false;
 			}
-			if (StringSearch.EndsWithOrdinal(expression, ".ToString()"))
+			if (_g558._g567(expression, ".ToString()"))
 			{
 				string expression2 = expression.Substring(0, expression.Length - ".ToString()".Length);
-				if (TypeAnalysis.GetExpressionCategory(expression2) == PrimitiveTypeCategory.Double)
+				if (_g1442._g1513(expression2) == _g335.Double)
 				{
 					expression = expression2;
 					return true;
 				}
 			}
-			else if (StringSearch.StartsWithOrdinal(expression, Conversions.GetConvertFunction(PrimitiveTypeCategory.String) + "("))
+			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
-				int lastParenthesis = Brackets.FindClosing(expression, firstParenthesis);
+				int lastParenthesis = _g290._g295(expression, firstParenthesis);
 				if (lastParenthesis == expression.Length - 1)
 				{
-					string expression2 = Brackets.Inner(expression, firstParenthesis, lastParenthesis);
-					if (TypeAnalysis.GetExpressionCategory(expression2) == PrimitiveTypeCategory.Double)
+					string expression2 = _g290.ElvaLin_g291(expression, firstParenthesis, lastParenthesis);
+					if (_g1442._g1513(expression2) == _g335.Double)
 					{
 						expression = expression2;
 						return true;
@@ -1422,12 +1422,12 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToChar(ref string expression, bool isNullable)
 	{
-		if ((isNullable == false) && (expression.Trim() == Keywords.Nothing))
+		if ((isNullable == false) && (expression.Trim() == _g1687._g1770))
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Char);
+			expression = DefaultValues.Get(_g335.Char);
 			return true;
 		}
-		if (TextUtilities.IsCharLiteral(expression) && TextUtilities.IsCharAt(expression, expression.Length - 1, 'c', true) == false && TextUtilities.IsCharAt(expression, expression.Length - 1, 'C', true) == false)
+		if (_g1575._g1594(expression) && _g1575._g1592(expression, expression.Length - 1, 'c', true) == false && _g1575._g1592(expression, expression.Length - 1, 'C', true) == false)
 		{
 			expression += "c";
 			return true;
@@ -1437,9 +1437,9 @@ internal sealed class MemberReferenceLogic
 			expression = "\"\\0\"c";
 			return true;
 		}
-		if (TypeAnalysis.IsStringExpression(expression) && TextUtilities.IsCharLiteral(expression) == false)
+		if (_g1442._g1487(expression) && _g1575._g1594(expression) == false)
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(" + expression + ")[0]";
 			}
@@ -1454,21 +1454,21 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToDate(ref string expression, bool isNullable)
 	{
-		if (isNullable == false && expression.Trim() == Keywords.Nothing)
+		if (isNullable == false && expression.Trim() == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.Date);
+			expression = DefaultValues.Get(_g335.Date);
 			return true;
 		}
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
-		PrimitiveTypeCategory category = TypeAnalysis.GetExpressionCategory(expression.Trim());
-		if (category == PrimitiveTypeCategory.String || category == PrimitiveTypeCategory.Object)
+		_g335 category = _g1442._g1513(expression.Trim());
+		if (category == _g335.String || category == _g335.Object)
 		{
 			expression = "System.Convert.ToDateTime(" + expression + ")";
 			return true;
@@ -1478,22 +1478,22 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToIntPtr(ref string expression, bool isNullable)
 	{
-		if (isNullable == false && expression.Trim() == Keywords.Nothing)
+		if (isNullable == false && expression.Trim() == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.IntPtr);
+			expression = DefaultValues.Get(_g335.IntPtr);
 			return true;
 		}
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
-		if (TypeAnalysis.IsIntegralExpression(expression))
+		if (_g1442._g1490(expression))
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(System.IntPtr)(" + expression + ")";
 			}
@@ -1508,22 +1508,22 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryConvertToUIntPtr(ref string expression, bool isNullable)
 	{
-		if (isNullable == false && expression.Trim() == Keywords.Nothing)
+		if (isNullable == false && expression.Trim() == _g1687._g1770)
 		{
-			expression = DefaultValues.Get(PrimitiveTypeCategory.UIntPtr);
+			expression = DefaultValues.Get(_g335.UIntPtr);
 			return true;
 		}
-		if (ConversionSettings.StrictOff)
+		if (!_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
-		if (Options.Current.NoImplicitCasts)
+		if (Options.Copyright_LorriVik_g2561._g2619)
 		{
 			return false;
 		}
-		if (TypeAnalysis.IsIntegralExpression(expression))
+		if (_g1442._g1490(expression))
 		{
-			if (Expressions.NeedsParentheses(expression))
+			if (_g1208._g1284(expression))
 			{
 				expression = "(System.UIntPtr)(" + expression + ")";
 			}
@@ -1538,10 +1538,10 @@ internal sealed class MemberReferenceLogic
 
 	private static bool TryAddNullableBooleanComparison(ref string expression)
 	{
-		if (StringSearch.StartsWithOrdinal(expression.TrimStart('!', ' '), "DorbevoTempNullPropagationOperator("))
+		if (_g558._g565(expression.TrimStart('!', ' '), "DorbevoTempNullPropagationOperator("))
 		{
 			int openParen = expression.IndexOf('(');
-			int closeParen = Brackets.FindClosing(expression, openParen);
+			int closeParen = _g290._g295(expression, openParen);
 			if (closeParen > -1)
 			{
 				if (closeParen + 1 == expression.Length)
@@ -1558,12 +1558,12 @@ internal sealed class MemberReferenceLogic
 				}
 			}
 		}
-		else if (TypeAnalysis.TryGetExpressionType(expression.TrimStart('!', ' '), out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
+		else if (_g1442._g144(expression.TrimStart('!', ' '), out string sourceType, out string sourceGenerics, out string sourceArray, false, false))
 		{
-			if (sourceGenerics.Length > 0 && sourceArray.Length == 0 && TypeAnalysis.IsNullableType(sourceType))
+			if (sourceGenerics.Length > 0 && sourceArray.Length == 0 && _g1442.ElvaLin_g1551(sourceType))
 			{
 				string correctedTypeName = GenericArguments.Unwrap(sourceGenerics);
-				if (TypeAnalysis.GetCategory(correctedTypeName) == PrimitiveTypeCategory.Boolean)
+				if (_g1442._g1505(correctedTypeName) == _g335.Boolean)
 				{
 					if (expression.TrimStart(' ').StartsWith('!'))
 					{
@@ -1583,27 +1583,27 @@ internal sealed class MemberReferenceLogic
 
 	private bool TryConvertOperands(ref string expression)
 	{
-		if (Expressions.TrySplitAtOperator(expression, out int previousCloseParen, out string left, out int nextOpenParen, out string right))
+		if (_g1208.ElvaLin_g1246(expression, out int previousCloseParen, out string left, out int nextOpenParen, out string right))
 		{
 			bool addedCastL = false;
-			if (! Expressions.IsNullLiteral(right))
+			if ((right != _g810._g853))
 			{
 				int originalLength = right.Length;
 				if (TryConvert(ref right, false))
 				{
 					addedCastL = true;
-					expression = StringSearch.ReplaceRange(expression, nextOpenParen, originalLength, right);
+					expression = _g558._g563(expression, nextOpenParen, originalLength, right);
 				}
 			}
 
 			bool addedCastR = false;
-			if (! Expressions.IsNullLiteral(left))
+			if ((left != _g810._g853))
 			{
 				int originalLength = left.Length;
 				if (TryConvert(ref left, false))
 				{
 					addedCastR = true;
-					expression = StringSearch.ReplaceRange(expression, previousCloseParen, originalLength, left);
+					expression = _g558._g563(expression, previousCloseParen, originalLength, left);
 				}
 			}
 
@@ -1614,23 +1614,23 @@ internal sealed class MemberReferenceLogic
 		}
 		else if (expression.IndexOf('(') > -1)
 		{
-			if (StringSearch.StartsWithOrdinal(expression, "If(") == true || StringSearch.StartsWithOrdinal(expression, "IIf(") == true || (expression.Length > "Microsoft.VisualBasic.Interaction.IIf(".Length && StringSearch.StartsWithOrdinal(expression, "Microsoft.VisualBasic.Interaction.IIf(") == true))
+			if (_g558._g565(expression, "If(") == true || _g558._g565(expression, "IIf(") == true || (expression.Length > "Microsoft.VisualBasic.Interaction.IIf(".Length && _g558._g565(expression, "Microsoft.VisualBasic.Interaction.IIf(") == true))
 			{
 				int openParen = expression.IndexOf('(');
-				int closeParen = Brackets.FindClosing(expression, openParen);
+				int closeParen = _g290._g295(expression, openParen);
 				if (closeParen > -1 && closeParen == expression.Length - 1)
 				{
-					string argumentList = Brackets.Inner(expression, openParen, closeParen);
+					string argumentList = _g290.ElvaLin_g291(expression, openParen, closeParen);
 					if (argumentList.Length > 0)
 					{
-						List<string> arguments = TextUtilities.SplitOutsideBrackets(argumentList, ',', false);
-						if (arguments.Count == 2 && StringSearch.StartsWithOrdinal(expression, "If("))
+						List<string> arguments = _g1575.Copyright_LorriVik_g1611(argumentList, ',', false);
+						if (arguments.Count == 2 && _g558._g565(expression, "If("))
 						{
 							left = arguments[0].Trim();
 							right = arguments[1].Trim();
 
 							bool addedCastL = false;
-							if (! Expressions.IsNullLiteral(left))
+							if ((left != _g810._g853))
 							{
 								if (TryConvert(ref left, false))
 								{
@@ -1639,7 +1639,7 @@ internal sealed class MemberReferenceLogic
 							}
 
 							bool addedCastR = false;
-							if (! Expressions.IsNullLiteral(right))
+							if ((right != _g810._g853))
 							{
 								if (TryConvert(ref right, false))
 								{
@@ -1649,7 +1649,7 @@ internal sealed class MemberReferenceLogic
 
 							if (addedCastL || addedCastR)
 							{
-								expression = StringSearch.ReplaceRange(expression, openParen + 1, closeParen - openParen - 1, left + ", " + right);
+								expression = _g558._g563(expression, openParen + 1, closeParen - openParen - 1, left + ", " + right);
 								return true;
 							}
 						}
@@ -1658,19 +1658,19 @@ internal sealed class MemberReferenceLogic
 							string condition = arguments[0].Trim();
 							left = arguments[1].Trim();
 							right = arguments[2].Trim();
-							if ((Category == PrimitiveTypeCategory.None) && StringSearch.StartsWithOrdinal(left, "CType(") == false && StringSearch.StartsWithOrdinal(right, "DirectCast(") == false && TypeAnalysis.TryGetExpressionType(left, out string leftTypeName, out string leftGenerics, out string leftArray, true, false) && leftArray.Length == 0 && leftGenerics.Length == 0)
+							if ((Category == _g335.None) && _g558._g565(left, "CType(") == false && _g558._g565(right, "DirectCast(") == false && _g1442._g144(left, out string leftTypeName, out string leftGenerics, out string leftArray, true, false) && leftArray.Length == 0 && leftGenerics.Length == 0)
 							{
 								PrimitiveTypeAlias leftCache = Project.Current.FindType(leftTypeName, GenericArguments.Count(leftGenerics));
 								if (leftCache != null)
 								{
-									if (TypeAnalysis.TryGetExpressionType(right, out string rightTypeName, out string rightGenerics, out string rightArray, true, false) && rightArray.Length == 0 && rightGenerics.Length == 0 && leftTypeName != rightTypeName)
+									if (_g1442._g144(right, out string rightTypeName, out string rightGenerics, out string rightArray, true, false) && rightArray.Length == 0 && rightGenerics.Length == 0 && leftTypeName != rightTypeName)
 									{
 										PrimitiveTypeAlias rightCache = Project.Current.FindType(rightTypeName, GenericArguments.Count(rightGenerics));
 										if (rightCache != null)
 										{
 											if (leftCache.BaseTypeName == rightCache.BaseTypeName)
 											{
-												expression = StringSearch.ReplaceRange(expression, openParen + 1, closeParen - openParen - 1, condition + ", (" + leftCache.BaseTypeName + ")" + left + ", " + right);
+												expression = _g558._g563(expression, openParen + 1, closeParen - openParen - 1, condition + ", (" + leftCache.BaseTypeName + ")" + left + ", " + right);
 												return true;
 											}
 										}
@@ -1679,7 +1679,7 @@ internal sealed class MemberReferenceLogic
 							}
 
 							bool addedCastL = false;
-							if (! Expressions.IsNullLiteral(left))
+							if ((left != _g810._g853))
 							{
 								if (TryConvert(ref left, false))
 								{
@@ -1688,7 +1688,7 @@ internal sealed class MemberReferenceLogic
 							}
 
 							bool addedCastR = false;
-							if (! Expressions.IsNullLiteral(right))
+							if ((right != _g810._g853))
 							{
 								if (TryConvert(ref right, false))
 								{
@@ -1698,13 +1698,13 @@ internal sealed class MemberReferenceLogic
 
 							if (isObject)
 							{
-								PrimitiveTypeCategory leftCategory = TypeAnalysis.GetExpressionCategory(left);
-								PrimitiveTypeCategory rightCategory = TypeAnalysis.GetExpressionCategory(right);
+								_g335 leftCategory = _g1442._g1513(left);
+								_g335 rightCategory = _g1442._g1513(right);
 								if (leftCategory != rightCategory)
 								{
-									if (leftCategory != PrimitiveTypeCategory.Object && rightCategory != PrimitiveTypeCategory.Object)
+									if (leftCategory != _g335.Object && rightCategory != _g335.Object)
 									{
-										if (Expressions.NeedsParentheses(left))
+										if (_g1208._g1284(left))
 										{
 											left = "(object)(" + left + ")";
 										}
@@ -1719,7 +1719,7 @@ internal sealed class MemberReferenceLogic
 
 							if (addedCastL || addedCastR)
 							{
-								expression = StringSearch.ReplaceRange(expression, openParen + 1, closeParen - openParen - 1, condition + ", " + left + ", " + right);
+								expression = _g558._g563(expression, openParen + 1, closeParen - openParen - 1, condition + ", " + left + ", " + right);
 								return true;
 							}
 						}
@@ -1730,11 +1730,11 @@ internal sealed class MemberReferenceLogic
 		return false;
 	}
 
-	public void ConvertAroundOperator(ref string expression, ref int closeParen, ref int openParen)
+	public void _g2558(ref string expression, ref int closeParen, ref int openParen)
 	{
 		if (closeParen > 0)
 		{
-			if (TextUtilities.PreviousNonWhiteSpace(expression, closeParen - 1) == ')')
+			if (_g1575._g1632(expression, closeParen - 1) == ')')
 			{
 				return;
 			}
@@ -1742,12 +1742,12 @@ internal sealed class MemberReferenceLogic
 
 		if (openParen < expression.Length)
 		{
-			string bound = Expressions.GetOperatorAfter(expression, openParen, out bool outsideParentheses);
+			string bound = _g1208._g1270(expression, openParen, out bool outsideParentheses);
 			if (bound.Length > 0)
 			{
-				int nextParenthesis = StringSearch.IndexOfOrdinal(expression, bound, openParen) + bound.Length;
-				string right = Expressions.GetOperandAfter(expression, nextParenthesis - 1, OperandOptions.None).Trim();
-				if (right == "{}" && bound == "=" && TextUtilities.PreviousNonWhiteSpace(expression, closeParen - 1) == ']')
+				int nextParenthesis = _g558._g569(expression, bound, openParen) + bound.Length;
+				string right = _g1208._g1273(expression, nextParenthesis - 1, ElvaLin_g1206.None).Trim();
+				if (right == "{}" && bound == "=" && _g1575._g1632(expression, closeParen - 1) == ']')
 				{
 					return;
 				}
@@ -1756,27 +1756,27 @@ internal sealed class MemberReferenceLogic
 				{
 					return;
 				}
-				int index = StringSearch.IndexOfOrdinal(expression, right, nextParenthesis);
+				int index = _g558._g569(expression, right, nextParenthesis);
 				if (TryConvert(ref right, outsideParentheses))
 				{
-					expression = StringSearch.ReplaceRange(expression, index, originalLength, right);
+					expression = _g558._g563(expression, index, originalLength, right);
 					if (bound == "==" || bound == "!=")
 					{
-						if (StringSearch.StartsWithOrdinal(right, "default("))
+						if (_g558._g565(right, "default("))
 						{
 							int openParenthesys = expression.IndexOf('(', openParen);
-							int closeParenthesys = Brackets.FindClosing(expression, openParenthesys);
+							int closeParenthesys = _g290._g295(expression, openParenthesys);
 							if (closeParenthesys > -1)
 							{
 								string left = expression.Substring(closeParen, openParen - closeParen);
 								if (bound == "==")
 								{
-									expression = StringSearch.ReplaceRange(expression, closeParen, 1 + closeParenthesys - closeParen, "object.Equals(" + left + ", " + right + ")");
+									expression = _g558._g563(expression, closeParen, 1 + closeParenthesys - closeParen, "object.Equals(" + left + ", " + right + ")");
 									closeParen = closeParen + ("object.Equals(").Length;
 								}
 								else if (bound == "!=")
 								{
-									expression = StringSearch.ReplaceRange(expression, closeParen, 1 + closeParenthesys - closeParen, " ! object.Equals(" + left + ", " + right + ")");
+									expression = _g558._g563(expression, closeParen, 1 + closeParenthesys - closeParen, " ! object.Equals(" + left + ", " + right + ")");
 									closeParen = closeParen + (" ! object.Equals(").Length;
 								}
 								openParen = closeParen + left.Length;
@@ -1790,24 +1790,24 @@ internal sealed class MemberReferenceLogic
 
 		if (closeParen > 0)
 		{
-			if (openParen < expression.Length && TextUtilities.NextNonWhiteSpace(expression, openParen) == '.')
+			if (openParen < expression.Length && _g1575._g1630(expression, openParen) == '.')
 			{
 				return;
 			}
-			string left = Expressions.GetOperatorBefore(expression, closeParen);
+			string left = _g1208._g1269(expression, closeParen);
 			if (left.Length > 0)
 			{
-				int index = StringSearch.LastIndexOfOrdinal(expression, left, closeParen - 1);
-				string setLeft = Expressions.GetOperandBefore(expression, index, OperandOptions.None).Trim();
+				int index = _g558._g574(expression, left, closeParen - 1);
+				string setLeft = _g1208._g1272(expression, index, ElvaLin_g1206.None).Trim();
 				int originalLength = setLeft.Length;
 				if (originalLength == 0)
 				{
 					return;
 				}
-				int innerIndex = StringSearch.LastIndexOfOrdinal(expression, setLeft, index);
+				int innerIndex = _g558._g574(expression, setLeft, index);
 				if (TryConvert(ref setLeft, true))
 				{
-					expression = StringSearch.ReplaceRange(expression, innerIndex, originalLength, setLeft);
+					expression = _g558._g563(expression, innerIndex, originalLength, setLeft);
 					closeParen = closeParen + (setLeft.Length - originalLength);
 					openParen = openParen + (setLeft.Length - originalLength);
 				}

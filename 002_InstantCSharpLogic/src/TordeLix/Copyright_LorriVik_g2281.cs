@@ -38,9 +38,9 @@ internal sealed partial class Copyright_LorriVik_g2281
 					}
 				}
 				if (!isInternalPass) {
-					Copyright_LorriVik_g2301._g3149(ref line);
+					Copyright_LorriVik_g2301.IndentStatement(ref line);
 				}
-				if (_g2302 || Copyright_LorriVik_g2306 || _g2305 || _g2312._g1942) {
+				if (_g2302 || Copyright_LorriVik_g2306 || _g2305 || _g2312.InConstructorHeader) {
 					if (line.IndexOf('/') > -1 && _g1575.Copyright_LorriVik_g1591(line, 0, Copyright_LorriVik_g316._g318, true, true)) {
 						_g2310 = _g2310 + "\r\n" + line; return;
 					}
@@ -92,7 +92,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 							_g2325(ref line);
 						}
 						if (line.IndexOf('(') > -1) {
-							Copyright_LorriVik_g2111._g2118(ref line);
+							CastConversions.ConvertConversionFunctions(ref line);
 							if (line.IndexOf('.') > -1) {
 								_g2368(ref line);
 							}
@@ -136,7 +136,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 									_g2410.Copyright_LorriVik_g2421(ref line, _g2315.Peek());
 								}
 							}
-							if (!skipLineKind || _g2312._g1942) {
+							if (!skipLineKind || _g2312.InConstructorHeader) {
 								String modifiers; if (_g2308 || _g2304) {
 									modifiers = "";
 								}
@@ -145,7 +145,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 										_g1892._g1898(ref line, out modifiers);
 									}
 								}
-								if (_g2312._g1942) {
+								if (_g2312.InConstructorHeader) {
 									bool propertyLineDone; _g2312._g1982(ref line, this, lines, lineIndex, output, ref trailingComment, out propertyLineDone); _g2309 = ""; _g2310 = "";
 									if (propertyLineDone) {
 										return;
@@ -170,9 +170,9 @@ internal sealed partial class Copyright_LorriVik_g2281
 									}
 									else {
 										if (line.IndexOf('(') > -1) {
-											Copyright_LorriVik_g2191.Copyright_LorriVik_g2196(ref line);
-											Copyright_LorriVik_g2191._g2199(ref line, lines, lineIndex);
-											Copyright_LorriVik_g2191._g2197(ref line, lines, lineIndex);
+											LambdaConverter.RemoveLambdaReturnTypes(ref line);
+											LambdaConverter.CollectMultiLineLambda(ref line, lines, lineIndex);
+											LambdaConverter.ConvertLambdaHeaders(ref line, lines, lineIndex);
 										}
 										if (_g2308) {
 											lineKind = Copyright_LorriVik_g3066.MethodLogic;
@@ -191,7 +191,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 											_g2328(ref line, output, lines, lineIndex, modifiers, ref pendingLines, ref needsSemicolon, ref opensBrace); break;
 										case Copyright_LorriVik_g3066.StandardMethodHeader:
 										case Copyright_LorriVik_g3066.PropertyMethodHeader:
-											bool headerDone; if (_g3068.Copyright_LorriVik_g3096(line)) {
+											bool headerDone; if (_g3068.IsMustOverride(line)) {
 												_g2334(ref line, lineKind, output, lines, ref workingIndex, modifiers, pendingLines, isInternalPass, ref needsSemicolon, out headerDone);
 											}
 											else {
@@ -221,9 +221,9 @@ internal sealed partial class Copyright_LorriVik_g2281
 											else {
 												classTypeCount = 0;
 											}
-											_g2744._g2018._g2749(className, classTypes, classTypeMap, Copyright_LorriVik_g336.ClassType, classTypeCount, lineKind == Copyright_LorriVik_g3066.ModuleHeader, _g1575.Copyright_LorriVik_g1586(line)); _g2972._g2973(lineKind, modifiers, ref line, previousState, out _g2293);
+											_g2744._g2018._g2749(className, classTypes, classTypeMap, Copyright_LorriVik_g336.ClassType, classTypeCount, lineKind == Copyright_LorriVik_g3066.ModuleHeader, _g1575.Copyright_LorriVik_g1586(line)); TypeHeaderConverter.ConvertClassHeader(lineKind, modifiers, ref line, previousState, out _g2293);
 											if (!_g5._g14) {
-												_g2919 typeInfo = _g2820._g2018._g1135; if (typeInfo != null && typeInfo._g2928 && _g2820._g2018.Copyright_LorriVik_g2871) {
+												_g2919 typeInfo = _g2820._g2018._g1135; if (typeInfo != null && typeInfo.IsExtensionMethod && _g2820._g2018.Copyright_LorriVik_g2871) {
 													_g2760._g2018._g2792(className);
 												}
 											}
@@ -241,7 +241,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 											else {
 												structureTypeCount = 0;
 											}
-											_g2972._g2974(modifiers, ref line, out _g2293); needsSemicolon = false; _g2744._g2018._g2749(structureName, structureTypes, structureTypeMap, Copyright_LorriVik_g336.DotNetStructType, structureTypeCount, false, _g1575.Copyright_LorriVik_g1586(line)); finishLine = true; break;
+											TypeHeaderConverter.ConvertStructureHeader(modifiers, ref line, out _g2293); needsSemicolon = false; _g2744._g2018._g2749(structureName, structureTypes, structureTypeMap, Copyright_LorriVik_g336.DotNetStructType, structureTypeCount, false, _g1575.Copyright_LorriVik_g1586(line)); finishLine = true; break;
 										case Copyright_LorriVik_g3066.InterfaceHeader:
 											if (_g2744._g2018._g1069 == Copyright_LorriVik_g336.InterfaceType) {
 												Copyright_LorriVik_g886._g908(_g367.InterfaceWithinInterface);
@@ -255,7 +255,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 											else {
 												interfaceTypeCount = 0;
 											}
-											_g2972.Copyright_LorriVik_g2976(modifiers, ref line, out _g2293); _g2744._g2018._g2749(interfaceName, interfaceTypes, interfaceTypeMap, Copyright_LorriVik_g336.InterfaceType, interfaceTypeCount, false, _g1575.Copyright_LorriVik_g1586(line)); needsSemicolon = false; finishLine = true; break;
+											TypeHeaderConverter.ConvertInterfaceHeader(modifiers, ref line, out _g2293); _g2744._g2018._g2749(interfaceName, interfaceTypes, interfaceTypeMap, Copyright_LorriVik_g336.InterfaceType, interfaceTypeCount, false, _g1575.Copyright_LorriVik_g1586(line)); needsSemicolon = false; finishLine = true; break;
 										case Copyright_LorriVik_g3066.EnumHeader:
 											if (_g2744._g2018._g1069 == Copyright_LorriVik_g336.InterfaceType) {
 												Copyright_LorriVik_g886._g908(_g367.EnumsWithinInterface);
@@ -263,7 +263,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 											else if (!_g2292) {
 												_g2335(ref line, output, true);
 											}
-											_g2304 = true; _g2972._g2975(modifiers, ref line, out _g2289); opensBrace = true; needsSemicolon = false; finishLine = true; break;
+											_g2304 = true; TypeHeaderConverter.ConvertEnumHeader(modifiers, ref line, out _g2289); opensBrace = true; needsSemicolon = false; finishLine = true; break;
 										case Copyright_LorriVik_g3066.CustomEvent:
 											_g2352(ref line, output, modifiers, ref opensBrace, ref needsSemicolon); break;
 										case Copyright_LorriVik_g3066.EventDeclaration:
@@ -353,7 +353,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 													}
 												}
 												if (!finishLine) {
-													_g2312._g1960(ref line, lines, lineIndex, Copyright_LorriVik_g2191._g2194.Count);
+													_g2312._g1960(ref line, lines, lineIndex, LambdaConverter.LambdaContexts.Count);
 													if (!isLocalDeclaration) {
 														String keyword = _g798._g808(line, 0);
 														Copyright_LorriVik_g2281._g2282 statementKind;
@@ -466,7 +466,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 															case Copyright_LorriVik_g2281._g2282.Select:
 																Copyright_LorriVik_g2311._g3045();
 																needsSemicolon = false;
-																Copyright_LorriVik_g2291 = true;
+																ElvaLin_g2291 = true;
 																bool selectNotConvertible;
 																_g2804._g2807(ref line, lines, lineIndex, this, ref opensBrace, out selectNotConvertible);
 																_g2297.Add(new Copyright_LorriVik_g3156(_g3155.SelectBlock, selectNotConvertible));
@@ -474,7 +474,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 																	if (Copyright_LorriVik_g886._g905(_g367.SelectCase)) {
 																		Copyright_LorriVik_g886._g908(_g367.SelectCase);
 																		line = Copyright_LorriVik_g316._g327(_g5._g7);
-																		if (Copyright_LorriVik_g2316.Peek()._g2445) {
+																		if (ElvaLin_g2316.Peek()._g2445) {
 																			for (int lastIndex = _g1840._g1859(lines, lineIndex), index = lineIndex + 1; index <= lastIndex; index++) {
 																				lines[index] = Copyright_LorriVik_g316._g327(lines[index]);
 																			}
@@ -568,8 +568,8 @@ internal sealed partial class Copyright_LorriVik_g2281
 															line = _g1575._g1610(line, "Yield", "yield return", false, false);
 														}
 														else if (_g1575.Copyright_LorriVik_g1591(line, 0, "On Error GoTo", true, true)) {
-															if (Copyright_LorriVik_g2301._g3144) {
-																Copyright_LorriVik_g2301._g3147(ref line); if (line.Length == 0) {
+															if (Copyright_LorriVik_g2301.HasErrorHandler) {
+																Copyright_LorriVik_g2301.ConvertOnErrorStatement(ref line); if (line.Length == 0) {
 																	return;
 																}
 															}
@@ -579,7 +579,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 															needsSemicolon = false; finishLine = true;
 														}
 														else if (line.EndsWith(':')) {
-															String label = line.TrimStart().TrimEnd(':'); bool labelHandled; Copyright_LorriVik_g2301._g3148(output, label, out labelHandled); if (labelHandled && _g558._g565(line, _g1650._g1665)) {
+															String label = line.TrimStart().TrimEnd(':'); bool labelHandled; Copyright_LorriVik_g2301.AppendCatchBlock(output, label, out labelHandled); if (labelHandled && _g558._g565(line, _g1650._g1665)) {
 																line = line.Substring(_g1650._g1665.Length);
 															}
 															if (_g962._g964(label)) {
@@ -608,9 +608,9 @@ internal sealed partial class Copyright_LorriVik_g2281
 																line = _g1575._g1610(line, "Value", "value", true, true);
 															}
 														}
-														if (_g2312._g1944) {
-															if (_g2312._g1930.Length > 0) {
-																line = _g1575._g1610(line, _g2312._g1930, "value", true, false);
+														if (_g2312.InSetAccessor) {
+															if (_g2312.SetValueName.Length > 0) {
+																line = _g1575._g1610(line, _g2312.SetValueName, "value", true, false);
 															}
 															else {
 																line = _g1575._g1610(line, "Value", "value", true, true);
@@ -626,7 +626,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 														_g2385(ref line, isDeclaration);
 													}
 													if (line.IndexOf('0') > -1) {
-														_g2003._g2015(ref line); _g2404(ref line);
+														_g2003.RemoveZeroLowerBounds(ref line); _g2404(ref line);
 													}
 													_g2397(ref line); _g2344(ref line);
 												}
@@ -667,7 +667,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 														_g2820._g2018._g2857(ref line, this, inPropertyBlock, output, currentTypeName, lines, lineIndex, isDeclaration, ref flushContinuation, needsSemicolon);
 													}
 													_g2202._g2238(ref line, this); if (line.IndexOf('(') > -1) {
-														Copyright_LorriVik_g2111.Copyright_LorriVik_g2126(ref line);
+														CastConversions.ConvertTryCast(ref line);
 													}
 													if (line.IndexOf('.') > -1) {
 														_g2382(ref line);
@@ -714,7 +714,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												Copyright_LorriVik_g886._g908(_g367.ReDimCouldNotBeResolved);
 											}
 											_g2820._g2018._g2887(ref line); if (line.IndexOf('(') > -1) {
-												Copyright_LorriVik_g2111._g2128(ref line); Copyright_LorriVik_g2111.Copyright_LorriVik_g2121(ref line); Copyright_LorriVik_g2111._g2122(ref line);
+												CastConversions.ConvertCastArguments(ref line); CastConversions.ConvertCType(ref line); CastConversions.ConvertDirectCast(ref line);
 											}
 											if (isCondition) {
 												_g2372(ref line);
@@ -729,7 +729,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												Copyright_LorriVik_g886._g908(_g367.LikeOperator);
 											}
 											line = _g1575._g1610(line, "GoTo", "goto", false, true); if (line.IndexOf('.') > -1) {
-												_g3290._g3297(ref line, _g2312.Copyright_LorriVik_g1931);
+												_g3290._g3297(ref line, _g2312.ReturnType);
 											}
 											_g2393(ref line); if (line.IndexOf('/') > -1) {
 												_g2394(ref line, isDeclaration);
@@ -813,7 +813,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 					}
 					output.Append("\r\n" + declarationLine);
 				}
-				if (!Copyright_LorriVik_g2191._g2200(ref line, output, this)) {
+				if (!LambdaConverter.ExpandLambdaTokens(ref line, output, this)) {
 					if (output.Length == 0) {
 						output.Append(line);
 					}
@@ -822,8 +822,8 @@ internal sealed partial class Copyright_LorriVik_g2281
 					}
 				}
 				if (trailingComment.Length > 0) {
-					if (!endsAccessor || !_g2312._g1940) {
-						if (_g2302 || Copyright_LorriVik_g2306 || _g2305 || _g2312._g1942) {
+					if (!endsAccessor || !_g2312.IsInitializeComponent) {
+						if (_g2302 || Copyright_LorriVik_g2306 || _g2305 || _g2312.InConstructorHeader) {
 							_g2309 = trailingComment;
 						}
 						else {
@@ -874,7 +874,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 			_g2362(ref line, output, lines, lineIndex, ref trailingComment, out _); return;
 		}
 		else if (endsAccessor) {
-			_g2308 = false; _g2312._g1978(output); if (!_g2312._g350 && _g2744._g2018.Copyright_LorriVik_g1076().Length > 0 && _g2312._g1940) {
+			_g2308 = false; _g2312._g1978(output); if (!_g2312.IsShared && _g2744._g2018.Copyright_LorriVik_g1076().Length > 0 && _g2312.IsInitializeComponent) {
 				_g2319 = -1;
 			} _g2312 = new _g1899();
 		}

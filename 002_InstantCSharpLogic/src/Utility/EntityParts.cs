@@ -23,16 +23,16 @@ internal static class EntityParts
         int openParenthesesIndex = -1;
         while ((openParenthesesIndex = returnTypeOrValueType.IndexOf('(', openParenthesesIndex + 1)) > -1)
         {
-            if (AppCore.stopProcessing)
+            if (AppCore._g43)
                 return;
 
-            int closeParanthesesIndex = Utilities.Get_Index_Of_Close_Punctuation(returnTypeOrValueType, openParenthesesIndex);
+            int closeParanthesesIndex = _g290._g295(returnTypeOrValueType, openParenthesesIndex);
             if (closeParanthesesIndex > -1)
             {
                 if (!(returnTypeOrValueType.Substring(openParenthesesIndex, closeParanthesesIndex - openParenthesesIndex).Contains(", ")))
                 {
-                    returnTypeOrValueType = Extensions.ReplaceAt(returnTypeOrValueType, openParenthesesIndex, '[');
-                    returnTypeOrValueType = Extensions.ReplaceAt(returnTypeOrValueType, closeParanthesesIndex, ']');
+                    returnTypeOrValueType = _g558._g564(returnTypeOrValueType, openParenthesesIndex, '[');
+                    returnTypeOrValueType = _g558._g564(returnTypeOrValueType, closeParanthesesIndex, ']');
                 }
             }
         }
@@ -175,13 +175,13 @@ internal static class EntityParts
                         indicatedPart = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(indicatedPart);
                         if (typeParameterList.Length > 0 && parameterPart.EndsWith(']'))
                         {
-                            var openBracketIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var openBracketIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
                             var arrayAnnotation = parameterPart.Substring(openBracketIndx);
                             genericPart = term + "<" + indicatedPart + arrayAnnotation + ">";
                         }
                         else if (typeParameterList.Length > 0 && parameterPart.EndsWith(')'))
                         {
-                            var openParenthIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var openParenthIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
                             var valueTypeAnnotation = parameterPart.Substring(openParenthIndx);
                             EntityParts.Make_Arrays_With_Bounds_Kosher(ref valueTypeAnnotation);
                             genericPart = term + "<" + indicatedPart + valueTypeAnnotation + ">";
@@ -235,13 +235,13 @@ internal static class EntityParts
                         string parameterPart = EntityParts.Make_Generic_Part_Consistent(typeParameterList);
                         if (parameterPart.EndsWith(']'))
                         {
-                            var openBracketIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var openBracketIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
                             var arrayAnnotation = parameterPart.Substring(openBracketIndx);
                             genericPart = term + "<" + indicatedPart + arrayAnnotation + ">";
                         }
                         else if (parameterPart.EndsWith(')'))
                         {
-                            var openParenthIndx = Utilities.Substring_Before_Given_Ending_Punctuation(parameterPart, parameterPart.Length - 1);
+                            var openParenthIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
                             var valueTypeAnnotation = parameterPart.Substring(openParenthIndx);
                             EntityParts.Make_Arrays_With_Bounds_Kosher(ref valueTypeAnnotation);
                             genericPart = term + "<" + indicatedPart + valueTypeAnnotation + ">";
@@ -292,24 +292,24 @@ internal static class EntityParts
     {
         if (entityExpression.EndsWith(')'))
         {
-            int openParenIndex = Utilities.Get_Index_Of_Open_Punctuation(entityExpression, entityExpression.Length - 1);
+            int openParenIndex = _g290.Copyright_LorriVik_g296(entityExpression, entityExpression.Length - 1);
             if (openParenIndex > 0)
             {
-                if (StringExtensions.Matches_At(entityExpression, openParenIndex, "(Of )", false, true))
+                if (_g1575.Copyright_LorriVik_g1591(entityExpression, openParenIndex, "(Of )", false, true))
                     return entityExpression.Substring(openParenIndex);
 
-                if (StringExtensions.Previous_Non_Space_Char(entityExpression, openParenIndex - 1) == '>')
+                if (_g1575._g1632(entityExpression, openParenIndex - 1) == '>')
                 {
                     int closeAngleIndex = entityExpression.LastIndexOf('>', openParenIndex - 1);
-                    int openAngleIndex = Utilities.Get_Index_Of_Open_Angle_Bracket(entityExpression, closeAngleIndex);
+                    int openAngleIndex = _g290._g314(entityExpression, closeAngleIndex);
                     if (openAngleIndex > -1)
                         return entityExpression.Substring(openAngleIndex, 1 + closeAngleIndex - openAngleIndex);
                 }
-                else if (StringExtensions.Previous_Non_Space_Char(entityExpression, openParenIndex - 1) == ')')
+                else if (_g1575._g1632(entityExpression, openParenIndex - 1) == ')')
                 {
                     int closeIndex = entityExpression.LastIndexOf(')', openParenIndex - 1);
-                    int openIndex = Utilities.Get_Index_Of_Open_Punctuation(entityExpression, closeIndex);
-                    if (openIndex > -1 && StringExtensions.Matches_At(entityExpression, openIndex, "(Of ", false, true))
+                    int openIndex = _g290.Copyright_LorriVik_g296(entityExpression, closeIndex);
+                    if (openIndex > -1 && _g1575.Copyright_LorriVik_g1591(entityExpression, openIndex, "(Of ", false, true))
                         return entityExpression.Substring(openIndex, 1 + closeIndex - openIndex);
                 }
             }
@@ -317,7 +317,7 @@ internal static class EntityParts
         else if (entityExpression.EndsWith('>'))
         {
             int closeAngleIndex = entityExpression.Length - 1;
-            int openAngleIndex = Utilities.Get_Index_Of_Open_Angle_Bracket(entityExpression, closeAngleIndex);
+            int openAngleIndex = _g290._g314(entityExpression, closeAngleIndex);
             if (openAngleIndex > -1)
                 return entityExpression.Substring(openAngleIndex, 1 + closeAngleIndex - openAngleIndex);
         }
@@ -425,10 +425,10 @@ internal static class EntityParts
         int lessThanPos = -1;
         while (lessThanPos < returnTypeOrValueType.Length - 1 && (lessThanPos = returnTypeOrValueType.IndexOf('<', lessThanPos + 1)) > -1)
         {
-            if (AppCore.stopProcessing)
+            if (AppCore._g43)
                 return;
 
-            int greaterThanPos = Utilities.Get_Index_Of_Close_Angle_Bracket(returnTypeOrValueType, lessThanPos);
+            int greaterThanPos = _g290._g313(returnTypeOrValueType, lessThanPos);
             if (greaterThanPos > -1)
             {
                 var dotAfter = false;
@@ -440,7 +440,7 @@ internal static class EntityParts
                 }
 
                 returnTypeOrValueType = returnTypeOrValueType.Remove(lessThanPos, 1 + greaterThanPos - lessThanPos);
-                StringExtensions.Make_Whitespace_Consistent(ref returnTypeOrValueType);
+                _g1575._g1618(ref returnTypeOrValueType);
             }
         }
     }
@@ -452,10 +452,10 @@ internal static class EntityParts
             int openParanPos = -1;
             while (openParanPos < returnTypeOrValueType.Length - 1 && (openParanPos = returnTypeOrValueType.IndexOf("(Of ", openParanPos + 1, true)) > -1)
             {
-                if (AppCore.stopProcessing)
+                if (AppCore._g43)
                     return;
 
-                int closeParanPos = Utilities.Get_Index_Of_Close_Punctuation(returnTypeOrValueType, openParanPos);
+                int closeParanPos = _g290._g295(returnTypeOrValueType, openParanPos);
                 if (closeParanPos > -1)
                 {
                     if (closeParanPos + 1 < returnTypeOrValueType.Length)
@@ -466,7 +466,7 @@ internal static class EntityParts
                     }
 
                     returnTypeOrValueType = returnTypeOrValueType.Remove(openParanPos, 1 + closeParanPos - openParanPos);
-                    StringExtensions.Make_Whitespace_Consistent(ref returnTypeOrValueType);
+                    _g1575._g1618(ref returnTypeOrValueType);
                 }
             }
         }
@@ -488,14 +488,14 @@ internal static class EntityParts
             int openParanPos = -1;
             while ((openParanPos = result.IndexOf("(Of ", openParanPos + 1, true)) > -1)
             {
-                if (AppCore.stopProcessing)
+                if (AppCore._g43)
                     return "";
 
-                int closeParanPos = Utilities.Get_Index_Of_Close_Punctuation(result, openParanPos);
+                int closeParanPos = _g290._g295(result, openParanPos);
                 if (closeParanPos > -1)
                 {
-                    result = Extensions.ReplaceAt(result, closeParanPos, '>');
-                    result = Extensions.Replace_Span_With_Char(result, openParanPos, "(Of ".Length, '<');
+                    result = _g558._g564(result, closeParanPos, '>');
+                    result = _g558._g563(result, openParanPos, "(Of ".Length, '<');
                 }
                 else
                 {
@@ -545,7 +545,7 @@ internal static class EntityParts
                     list = typeParameterList.Split(',', false);
                 if (list.Count == 1)
                 {
-                    if (StringExtensions.Matches_At(typeParameterList, 0, "Of ", true, true))
+                    if (_g1575.Copyright_LorriVik_g1591(typeParameterList, 0, "Of ", true, true))
                         return typeParameterList.Substring("Of ".Length);
                     return typeParameterList;
                 }
@@ -594,7 +594,7 @@ internal static class EntityParts
             string typeParameter;
             if (startsWithParen && j == 0)
             {
-                if (StringExtensions.Matches_At(typeParams[j], 0, "Of ", true, true))
+                if (_g1575.Copyright_LorriVik_g1591(typeParams[j], 0, "Of ", true, true))
                     typeParameter = typeParams[j].Trim().Substring(("Of ").Length);
                 else
                     typeParameter = typeParams[j].Trim();

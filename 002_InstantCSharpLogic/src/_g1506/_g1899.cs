@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed class MethodHeaderConverter
+internal sealed class _g1899
 {
     private string _tempReturnName = "";
     private string _access = "";
@@ -25,7 +25,7 @@ internal sealed class MethodHeaderConverter
     private int _parameterCount;
     private bool _hasNoBody;
     private bool _isIterator;
-    private ReturnTypeInfo _returnTypeInfo = null;
+    private _g2523 _returnTypeInfo = null;
     private List<string> _setAccessorLines = new List<string>();
     private List<string> _pendingLines = new List<string>();
     private List<string> _staticLocals = new List<string>();
@@ -46,71 +46,71 @@ internal sealed class MethodHeaderConverter
     public bool IsShared { get; private set; }
     public bool IsReadable { get; private set; }
     public bool IsWritable { get; private set; }
-    public bool IsSplitIntoMethods { get; private set; }
-    public bool IsConstructor { get; private set; }
-    public bool HasOptionalParameters { get; private set; }
-    public string ReturnAttribute { get; private set; } = "";
+    public bool Copyright_LorriVik_g1936 { get; private set; }
+    public bool _g1937 { get; private set; }
+    public bool _g1938 { get; private set; }
+    public string _g1939 { get; private set; } = "";
     public bool IsInitializeComponent { get; private set; }
-    public bool HasRefParameters { get; private set; }
+    public bool Copyright_LorriVik_g1941 { get; private set; }
     public bool InConstructorHeader { get; private set; }
     public bool InGetAccessor { get; private set; }
     public bool InSetAccessor { get; private set; }
 
-    public MethodHeaderConverter Clone
+    public _g1899 _g487
     {
         get
         {
-            var copy = (MethodHeaderConverter)this.MemberwiseClone();
-            copy._implementedMembers = CollectionCloner.Clone(_implementedMembers, null);
-            copy.CatchVariables = CollectionCloner.Clone(CatchVariables, c => c.Clone);
-            copy.ForEachVariables = CollectionCloner.Clone(ForEachVariables, c => c.Clone);
-            copy._staticLocals = CollectionCloner.Clone(_staticLocals, null);
-            copy._setAccessorLines = CollectionCloner.Clone(_setAccessorLines, null);
-            copy._pendingLines = CollectionCloner.Clone(_pendingLines, null);
+            var copy = (_g1899)this.MemberwiseClone();
+            copy._implementedMembers = _g580._g487(_implementedMembers, null);
+            copy.CatchVariables = _g580._g487(CatchVariables, c => c.Clone);
+            copy.ForEachVariables = _g580._g487(ForEachVariables, c => c.Clone);
+            copy._staticLocals = _g580._g487(_staticLocals, null);
+            copy._setAccessorLines = _g580._g487(_setAccessorLines, null);
+            copy._pendingLines = _g580._g487(_pendingLines, null);
             return copy;
         }
     }
 
     private void Initialize(string header, string access, bool inInterface, bool isConstructor, bool excludeStatic, bool inModule)
     {
-        IsFunction = HeaderAnalysis.IsFunctionHeader(header);
-        IsProperty = (!IsFunction && HeaderAnalysis.IsPropertyHeader(header));
-        IsOperator = (!IsFunction && !IsProperty && HeaderAnalysis.IsOperatorHeader(header));
-        _isDefaultProperty = (IsProperty && HeaderAnalysis.IsDefaultProperty(header));
+        IsFunction = _g3068._g3092(header);
+        IsProperty = (!IsFunction && _g3068.IsPropertyHeader(header));
+        IsOperator = (!IsFunction && !IsProperty && _g3068.IsOperatorHeader(header));
+        _isDefaultProperty = (IsProperty && _g3068._g3090(header));
         InConstructorHeader = isConstructor;
-        IsConstructor = isConstructor;
+        _g1937 = isConstructor;
 
-        Indentation = TextSearch.GetIndentation(header);
+        Indentation = _g1575.Copyright_LorriVik_g1586(header);
         _indentLength = Indentation.Length;
 
         _access = access;
         _isInterfaceMember = inInterface;
 
         if (!InConstructorHeader)
-            CurrentMethodName = HeaderAnalysis.GetMethodName(CurrentStatement.Text);
+            CurrentMethodName = _g3068._g3104(_g5._g7);
 
         if (!_isInterfaceMember && !InConstructorHeader)
         {
-            var mustOverrideIndex = TextSearch.IndexOfWord(header, VbKeywords.MustOverride + " ", 0, true);
-            _isMustOverride = (mustOverrideIndex > -1 && !Brackets.IsInside(header, mustOverrideIndex, BracketKind.Round));
+            var mustOverrideIndex = _g1575._g1617(header, _g1687._g1765 + " ", 0, true);
+            _isMustOverride = (mustOverrideIndex > -1 && !_g290._g302(header, mustOverrideIndex, _g288.Round));
 
-            var overridesIndex = TextSearch.IndexOfWord(header, VbKeywords.Overrides + " ", 0, true);
-            _isOverrides = (overridesIndex > -1 && !Brackets.IsInside(header, overridesIndex, BracketKind.Round));
+            var overridesIndex = _g1575._g1617(header, _g1687._g1777 + " ", 0, true);
+            _isOverrides = (overridesIndex > -1 && !_g290._g302(header, overridesIndex, _g288.Round));
 
             if (!_isMustOverride)
             {
-                var notOverridableIndex = TextSearch.IndexOfWord(header, VbKeywords.NotOverridable + " ", 0, true);
-                _isNotOverridable = (notOverridableIndex > -1 && !Brackets.IsInside(header, notOverridableIndex, BracketKind.Round));
+                var notOverridableIndex = _g1575._g1617(header, _g1687._g1772 + " ", 0, true);
+                _isNotOverridable = (notOverridableIndex > -1 && !_g290._g302(header, notOverridableIndex, _g288.Round));
             }
             if (!_isNotOverridable)
             {
-                var overridableIndex = TextSearch.IndexOfWord(header, VbKeywords.Overridable + " ", 0, true);
-                _isOverridable = (overridableIndex > -1 && !Brackets.IsInside(header, overridableIndex, BracketKind.Round));
+                var overridableIndex = _g1575._g1617(header, _g1687._g1776 + " ", 0, true);
+                _isOverridable = (overridableIndex > -1 && !_g290._g302(header, overridableIndex, _g288.Round));
             }
         }
 
-        var sharedIndex = TextSearch.IndexOfWord(header, VbKeywords.Shared + " ", 0, true);
-        IsShared = (sharedIndex > -1 && !Brackets.IsInside(header, sharedIndex, BracketKind.Round));
+        var sharedIndex = _g1575._g1617(header, _g1687.Copyright_LorriVik_g1791 + " ", 0, true);
+        IsShared = (sharedIndex > -1 && !_g290._g302(header, sharedIndex, _g288.Round));
         if (!IsShared)
         {
             if (inModule && !inInterface && !excludeStatic)
@@ -120,13 +120,13 @@ internal sealed class MethodHeaderConverter
         }
     }
 
-    private void CopyStateTo(MethodHeaderConverter target, string parameterText)
+    private void CopyStateTo(_g1899 target, string parameterText)
     {
-        target.IsSplitIntoMethods = IsSplitIntoMethods;
+        target.Copyright_LorriVik_g1936 = Copyright_LorriVik_g1936;
         target._isDefaultProperty = _isDefaultProperty;
         target.CurrentMethodName = CurrentMethodName;
         target._parameterText = parameterText;
-        target._parameterCount = (parameterText.Length == 0) ? 0 : TextSearch.SplitList(parameterText, ',', false).Count;
+        target._parameterCount = (parameterText.Length == 0) ? 0 : _g1575.Copyright_LorriVik_g1611(parameterText, ',', false).Count;
         target.IsReadable = IsReadable;
         target.IsWritable = IsWritable;
         target.IsFunction = IsFunction;
@@ -135,7 +135,7 @@ internal sealed class MethodHeaderConverter
         target._implementedMembers = _implementedMembers;
     }
 
-    public void BeginSetAccessor(int indent, string access, string valueName)
+    public void _g1947(int indent, string access, string valueName)
     {
         InSetAccessor = true;
         _setAccessorIndent = indent;
@@ -143,38 +143,38 @@ internal sealed class MethodHeaderConverter
         SetValueName = valueName;
     }
 
-    public void BeginGetAccessor(int indent)
+    public void _g1948(int indent)
     {
         InGetAccessor = true;
         _getAccessorIndent = indent;
     }
 
-    public void EndFunction(StatementContext context, string line, StringBuilder output, out bool returnAdded)
+    public void _g1949(Copyright_LorriVik_g2281 context, string line, StringBuilder output, out bool returnAdded)
     {
-        AppendFinalReturn(context, TextSearch.GetIndentation(line), output, out returnAdded);
+        AppendFinalReturn(context, _g1575.Copyright_LorriVik_g1586(line), output, out returnAdded);
     }
 
-    public void EndGetAccessor(StatementContext context, string line, StringBuilder output, out bool returnAdded)
+    public void _g1950(Copyright_LorriVik_g2281 context, string line, StringBuilder output, out bool returnAdded)
     {
-        AppendFinalReturn(context, TextSearch.GetIndentation(line), output, out returnAdded);  // must call before leaving the Get accessor
+        AppendFinalReturn(context, _g1575.Copyright_LorriVik_g1586(line), output, out returnAdded);  // must call before leaving the Get accessor
 
         InGetAccessor = false;
     }
 
-    public void EndSetAccessor()
+    public void ElvaLin_g1951()
     {
         InSetAccessor = false;
     }
 
-    private void AppendFinalReturn(StatementContext context, string indent, StringBuilder output, out bool returnAdded)
+    private void AppendFinalReturn(Copyright_LorriVik_g2281 context, string indent, StringBuilder output, out bool returnAdded)
     {
         returnAdded = false;
 
         if (_tempReturnName.Length > 0)
         {
-            if (!TextSearch.StartsWithAt(OriginalLine.Text, 0, "return", true, true))
+            if (!_g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "return", true, true))
             {
-                output.Append("\r\n" + indent + CodeWriter.Indent + "return " + _tempReturnName + ";");
+                output.Append("\r\n" + indent + _g1650._g1665 + "return " + _tempReturnName + ";");
 
                 if (context.HasBlock)
                 {
@@ -189,21 +189,21 @@ internal sealed class MethodHeaderConverter
         {
             if (!_isAsync || (ReturnType != "Task" && ReturnType != "System.Threading.Tasks.Task"))
             {
-                ConversionNotes.AppendTo(output, NoteKind.InsertedReturnStatement);
+                Copyright_LorriVik_g886._g909(output, _g367.InsertedReturnStatement);
 
-                output.Append("\r\n" + indent + CodeWriter.Indent + "return " + DefaultReturnValue + ";");
+                output.Append("\r\n" + indent + _g1650._g1665 + "return " + DefaultReturnValue + ";");
                 returnAdded = true;
                 context.Block.NeedsReturn = false;  // the return statement has already been added
             }
         }
     }
 
-    public void DeclareTempReturnVariable(List<string> lines, int headerIndex, ref int insertIndex)
+    public void _g1953(List<string> lines, int headerIndex, ref int insertIndex)
     {
         _tempReturnName = "";
         TempReturnDeclaration = "";
 
-        if (HeaderAnalysis.IsNameAssignedInBody(lines, CurrentMethodName, headerIndex + 1, IsProperty))
+        if (_g3068._g3081(lines, CurrentMethodName, headerIndex + 1, IsProperty))
         {
             _tempReturnName = "temp" + CurrentMethodName.TrimStart('@');
             TempReturnDeclaration = BuildTempDeclaration(_tempReturnName);
@@ -227,7 +227,7 @@ internal sealed class MethodHeaderConverter
         else
             withValue = "";
 
-        return Indentation + CodeWriter.Indent + "Dim " + name + " " + VbKeywords.As + " " + _vbReturnType + _genericArguments + _returnArraySuffix + withValue;
+        return Indentation + _g1650._g1665 + "Dim " + name + " " + _g1687._g1690 + " " + _vbReturnType + _genericArguments + _returnArraySuffix + withValue;
     }
 
     private string DefaultReturnValue
@@ -237,19 +237,19 @@ internal sealed class MethodHeaderConverter
             if (_isNullableReturn)
                 return "null";
 
-            if (_returnTypeInfo.Kind != DataKind.Unknown)
-                return DefaultValues.Get(_returnTypeInfo.Kind);
+            if (_returnTypeInfo.Category != _g335.None)
+                return DefaultValues.Get(_returnTypeInfo.Category);
 
             return DefaultValues.Get(ReturnType, ReturnTypeArguments, true);
         }
     }
 
-    public void AddEmptyParentheses(ref string header, bool keepStatement)
+    public void Copyright_LorriVik_g1956(ref string header, bool keepStatement)
     {
         if (_isDefaultProperty || IsProperty)
             return;
 
-        var asIndex = TextSearch.IndexOfText(header, " " + VbKeywords.As + " ", 0, true);
+        var asIndex = _g1575._g1614(header, " " + _g1687._g1690 + " ", 0, true);
 
         if (header.IndexOf('(') == -1 || (asIndex > -1 && asIndex < header.IndexOf('(')))
         {
@@ -258,11 +258,11 @@ internal sealed class MethodHeaderConverter
                 header = header.Insert(asIndex, "()");
 
                 if (!keepStatement)
-                    CurrentStatement.Text = CurrentStatement.Text.Insert(asIndex, "()");
+                    _g5._g7 = _g5._g7.Insert(asIndex, "()");
             }
             else
             {
-                int handlesIndex = TextSearch.IndexOfWord(header, " " + VbKeywords.Handles, 0, true);
+                int handlesIndex = _g1575._g1617(header, " " + _g1687._g1749, 0, true);
 
                 if (handlesIndex > -1)
                 {
@@ -270,7 +270,7 @@ internal sealed class MethodHeaderConverter
                 }
                 else
                 {
-                    int implementsIndex = TextSearch.IndexOfWord(header, " " + VbKeywords.Implements, 0, true);
+                    int implementsIndex = _g1575._g1617(header, " " + _g1687.Copyright_LorriVik_g1751, 0, true);
 
                     if (implementsIndex > -1)
                     {
@@ -283,20 +283,20 @@ internal sealed class MethodHeaderConverter
                 }
 
                 if (!keepStatement)
-                    CurrentStatement.Text = header;
+                    _g5._g7 = header;
             }
         }
     }
 
-    public void ResolveConstructorName(ref string header, out bool isUnnamed)
+    public void _g1957(ref string header, out bool isUnnamed)
     {
         var typeName = TypeContext.Current.GetTypeName();
 
         if (typeName.Length == 0)
         {
-            header = TextSearch.ReplaceText(header, " void new", " " + CodeWriter.UnknownTypeName, false, true);
+            header = _g1575._g1608(header, " void new", " " + _g1650._g1683, false, true);
 
-            ConversionNotes.Add(NoteKind.ConstructorButNoType);
+            Copyright_LorriVik_g886._g908(_g367.ConstructorButNoType);
 
             CurrentMethodName = "";
             isUnnamed = true;
@@ -305,22 +305,22 @@ internal sealed class MethodHeaderConverter
         {
             isUnnamed = false;
             CurrentMethodName = typeName;
-            header = TextSearch.ReplaceText(header, " void new", " " + CurrentMethodName, false, true);
+            header = _g1575._g1608(header, " void new", " " + CurrentMethodName, false, true);
         }
     }
 
-    public void ExtractImplements(ref string header, out bool hasImplements)
+    public void _g1958(ref string header, out bool hasImplements)
     {
         hasImplements = false;
 
         _implementedMembers = null;
-        var implementsIndex = TextSearch.IndexOfWord(header, VbKeywords.Implements + " ", 0, true);
+        var implementsIndex = _g1575._g1617(header, _g1687.Copyright_LorriVik_g1751 + " ", 0, true);
 
         if (implementsIndex > -1)
         {
             hasImplements = true;
 
-            var members = TextSearch.SplitList(header.Substring(implementsIndex + VbKeywords.Implements.Length), ',', false);
+            var members = _g1575.Copyright_LorriVik_g1611(header.Substring(implementsIndex + _g1687.Copyright_LorriVik_g1751.Length), ',', false);
 
             _implementedMembers = new List<string>();
 
@@ -337,24 +337,24 @@ internal sealed class MethodHeaderConverter
                 {
                     string qualifier = _implementedMembers[i].Substring(0, dotIndex);
 
-                    int ofIndex = TextSearch.IndexOfText(_implementedMembers[i], "(Of ", 0, true);
+                    int ofIndex = _g1575._g1614(_implementedMembers[i], "(Of ", 0, true);
 
                     if (ofIndex > -1)
                     {
-                        int closeIndex = Brackets.FindClosing(_implementedMembers[i], ofIndex);
+                        int closeIndex = _g290._g295(_implementedMembers[i], ofIndex);
 
                         if (closeIndex > -1)
                         {
                             string typeArguments = _implementedMembers[i].Substring(ofIndex, 1 + closeIndex - ofIndex);  // includes both opening and closing parentheses
 
-                            string convertedArguments = GenericTypes.ConvertTypeArguments(typeArguments);
+                            string convertedArguments = _g780._g794(typeArguments);
 
-                            _implementedMembers[i] = StringOps.ReplaceAt(_implementedMembers[i], ofIndex, typeArguments.Length, convertedArguments);
+                            _implementedMembers[i] = _g558._g563(_implementedMembers[i], ofIndex, typeArguments.Length, convertedArguments);
 
                             dotIndex = _implementedMembers[i].LastIndexOf('.');  // because of the replace operation above, this variable must be updated
 
                             interfaceName = _implementedMembers[i].Substring(0, ofIndex).TrimEnd();
-                            typeArgumentCount = GenericTypes.CountTypeArguments(convertedArguments);
+                            typeArgumentCount = _g780._g789(convertedArguments);
                         }
                         else
                             return;
@@ -370,7 +370,7 @@ internal sealed class MethodHeaderConverter
                     return;
                 }
 
-                if (TextSearch.IndexOfWord(header, VbKeywords.Property, 0, true) > -1 && TextSearch.IndexOfWord(header, VbKeywords.Default, 0, true) == -1)
+                if (_g1575._g1617(header, _g1687._g349, 0, true) > -1 && _g1575._g1617(header, _g1687._g1702, 0, true) == -1)
                 {
                     var interfaceMembers = InterfaceLookup.GetMembers(interfaceName, typeArgumentCount);
 
@@ -382,8 +382,8 @@ internal sealed class MethodHeaderConverter
                         {
                             if (member.IsDefault(memberName))
                             {
-                                header = TextSearch.ReplaceWord(header, VbKeywords.Property, VbKeywords.Default + " " + VbKeywords.Property, false, true);
-                                implementsIndex = TextSearch.IndexOfWord(header, VbKeywords.Implements + " ", 0, true);
+                                header = _g1575._g1610(header, _g1687._g349, _g1687._g1702 + " " + _g1687._g349, false, true);
+                                implementsIndex = _g1575._g1617(header, _g1687.Copyright_LorriVik_g1751 + " ", 0, true);
                                 break;
                             }
                         }
@@ -419,7 +419,7 @@ internal sealed class MethodHeaderConverter
         {
             foreach (BaseTypeRef baseType in baseTypes)
             {
-                if (AppCore.CancelRequested)
+                if (AppCore._g43)
                 {
                     return false;
                 }
@@ -444,7 +444,7 @@ internal sealed class MethodHeaderConverter
         return false;
     }
 
-    public void ReplaceMethodNameAssignment(ref string line, List<string> lines, int index, int depth)
+    public void _g1960(ref string line, List<string> lines, int index, int depth)
     {
         if (!IsFunction && !IsOperator && !InGetAccessor || CurrentMethodName.Length == 0)
             return;
@@ -454,36 +454,36 @@ internal sealed class MethodHeaderConverter
         if (line.Length < name.Length)
             return;
 
-        if (Keywords.IsReserved(name))
+        if (_g810._g830(name))
         {
-            if (TextSearch.IndexOfWord(line, "from", 0, false) > -1 || TextSearch.IndexOfWord(line, "aggregate", 0, false) > -1)
+            if (_g1575._g1617(line, "from", 0, false) > -1 || _g1575._g1617(line, "aggregate", 0, false) > -1)
                 return;
         }
 
-        var nameIndex = TextSearch.IndexOfWord(line, name, 0, false);
+        var nameIndex = _g1575._g1617(line, name, 0, false);
 
         if (nameIndex > -1)
         {
             if (line.IndexOf('=') > -1)
             {
-                int nextIndex = StatementNavigator.NextStatementIndex(lines, index + 1, true);
+                int nextIndex = _g1208._g1264(lines, index + 1, true);
 
                 if (nextIndex == -1)
                 {
-                    line = TextSearch.ReplaceWord(line, name, _tempReturnName, true, false);
+                    line = _g1575._g1610(line, name, _tempReturnName, true, false);
                     return;
                 }
 
-                if (nameIndex > 0 && WordReader.GetWordBefore(line, nameIndex - 1) == "new")
+                if (nameIndex > 0 && _g798._g804(line, nameIndex - 1) == "new")
                     return;
 
                 var nextStatement = lines[nextIndex].Trim();
 
-                if (BlockTracker.IsBlockEnd(nextStatement, (depth > 0)) || TextSearch.StartsWithAt(nextStatement, 0, VbKeywords.EndGet, false, true))
+                if (_g1840.IsMethodEnd(nextStatement, (depth > 0)) || _g1575.Copyright_LorriVik_g1591(nextStatement, 0, _g1687._g1715, false, true))
                 {
                     TryConvertAssignmentToReturn(ref line, name);
                 }
-                else if (TextSearch.StartsWithAt(nextStatement, 0, VbKeywords.ExitFunction, false, true) || TextSearch.StartsWithAt(nextStatement, 0, VbKeywords.ExitProperty, false, true) || TextSearch.StartsWithAt(nextStatement, 0, "return " + name, false, true))
+                else if (_g1575.Copyright_LorriVik_g1591(nextStatement, 0, _g1687._g1737, false, true) || _g1575.Copyright_LorriVik_g1591(nextStatement, 0, _g1687._g1739, false, true) || _g1575.Copyright_LorriVik_g1591(nextStatement, 0, "return " + name, false, true))
                 {
                     if (TryConvertAssignmentToReturn(ref line, name))
                     {
@@ -494,14 +494,14 @@ internal sealed class MethodHeaderConverter
 
             if (_tempReturnName.Length > 0)
             {
-                line = TextSearch.ReplaceWord(line, name, _tempReturnName, true, false);
+                line = _g1575._g1610(line, name, _tempReturnName, true, false);
 
                 if (line.IndexOf('(') > -1)
                 {
                     var leadingText = line.Substring(0, nameIndex).Trim();
 
-                    if (leadingText != VbKeywords.ReDim && leadingText != VbKeywords.ReDimPreserve)
-                        line = TextSearch.ReplaceText(line, _tempReturnName + "(", name + "(", true, false);
+                    if (leadingText != _g1687._g1784 && leadingText != _g1687._g1785)
+                        line = _g1575._g1608(line, _tempReturnName + "(", name + "(", true, false);
                 }
             }
         }
@@ -511,9 +511,9 @@ internal sealed class MethodHeaderConverter
     {
         if (line.IndexOf('=') > -1)
         {
-            StatementNavigator.TrimToStatement(ref line, name);
+            _g1208._g1257(ref line, name);
 
-            if (TextSearch.StartsWithAt(line, 0, name + " = ", true, true))
+            if (_g1575.Copyright_LorriVik_g1591(line, 0, name + " = ", true, true))
             {
                 line = line.Replace(name + " = ", "return ");
 
@@ -524,7 +524,7 @@ internal sealed class MethodHeaderConverter
         return false;
     }
 
-    public void DeclareCatchVariable(ref string line, string name)
+    public void _g1962(ref string line, string name)
     {
         string typeName;
         string newName;
@@ -534,27 +534,27 @@ internal sealed class MethodHeaderConverter
         {
             var variable = new CatchVariable(name, typeName, newName, declaration);
 
-            line = StatementText.Normalize(CurrentStatement.Text.TrimEnd(';').Replace("::", "."));
+            line = StatementText.Normalize(_g5._g7.TrimEnd(';').Replace("::", "."));
 
-            ConversionNotes.Add(NoteKind.ExceptionVariablesOnlyDeclaredInCatch);
+            Copyright_LorriVik_g886._g908(_g367.ExceptionVariablesOnlyDeclaredInCatch);
 
             CatchVariables.Add(variable);
             return;
         }
     }
 
-    public void DeclareForEachVariable(ref string line, string name, List<string> lines, int index, string indent, out bool redeclared)
+    public void _g1963(ref string line, string name, List<string> lines, int index, string indent, out bool redeclared)
     {
         redeclared = false;
 
-        var firstWord = WordReader.GetWordAt(line.Trim(), 0);
+        var firstWord = _g798._g807(line.Trim(), 0);
         var angleText = "";
         bool declaredOutside;
 
-        if (TextSearch.NextNonBlankChar(line.TrimStart(), firstWord.Length) == '<')
+        if (_g1575._g1630(line.TrimStart(), firstWord.Length) == '<')
         {
             var openIndex = line.IndexOf('<');
-            var closeIndex = Brackets.FindClosingAngle(line, openIndex);
+            var closeIndex = _g290._g313(line, openIndex);
 
             if (closeIndex > -1)
                 angleText = line.Substring(openIndex, 1 + closeIndex - openIndex);
@@ -568,7 +568,7 @@ internal sealed class MethodHeaderConverter
         {
             for (int i = 0; i < ForEachVariables.Count; i++)
             {
-                if (ForEachVariables[i].Matches(name))  // could be more than one variable with the same name in the same method
+                if (ForEachVariables[i]._g3064(name))  // could be more than one variable with the same name in the same method
                 {
                     ForEachVariables.RemoveAt(i);
                     break;
@@ -577,9 +577,9 @@ internal sealed class MethodHeaderConverter
 
             declaredOutside = false;
 
-            line = StatementText.Normalize(CurrentStatement.Text.TrimEnd(';').Replace("::", "."));
+            line = StatementText.Normalize(_g5._g7.TrimEnd(';').Replace("::", "."));
 
-            ConversionNotes.Add(NoteKind.ForEachVariablesOnlyDeclaredInHeader);
+            Copyright_LorriVik_g886._g908(_g367.ForEachVariablesOnlyDeclaredInHeader);
 
             redeclared = true;
         }
@@ -600,35 +600,35 @@ internal sealed class MethodHeaderConverter
         {
             string statement = lines[i].Trim();
 
-            if (statement.Length == 0 || StringOps.StartsWith(statement, StatementText.VbComment))
+            if (statement.Length == 0 || _g558._g565(statement, StatementText.VbComment))
                 continue;
 
             string label;
 
             StatementText.StripLabel(ref statement, out label);
 
-            if (BlockTracker.IsBlockEnd(statement, blocks != null))
+            if (_g1840.IsMethodEnd(statement, blocks != null))
                 return false;
 
             bool isNext;
-            BlockTracker.TrackNesting(statement, ref blocks, out isNext);
+            _g1840.TrackCompetingLongBlocks(statement, ref blocks, out isNext);
 
-            if (BlockTracker.IsMethodEnd(statement))
+            if (_g1840.IsTypeEnd(statement))
                 return false;
 
-            if (TextSearch.StartsWithAt(statement, 0, VbKeywords.ForEach, false, true))
+            if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687.Copyright_LorriVik_g1746, false, true))
             {
                 loopDepth += 1;
                 shadowingDepth = loopDepth;
 
-                if (StringOps.EqualsIgnoreCase(LoopParser.GetLoopVariable(statement), name))
+                if (_g558.Copyright_LorriVik_g561(LoopParser.GetLoopVariable(statement), name))
                     checking = false;
             }
-            else if (TextSearch.StartsWithAt(statement, 0, VbKeywords.For, false, true))
+            else if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g1745, false, true))
             {
                 loopDepth += 1;
             }
-            else if (loopDepth > 0 && TextSearch.StartsWithAt(statement, 0, VbKeywords.Next, false, true))
+            else if (loopDepth > 0 && _g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g1769, false, true))
             {
                 if (loopDepth == shadowingDepth)
                 {
@@ -640,10 +640,10 @@ internal sealed class MethodHeaderConverter
             }
             else
             {
-                if (TextSearch.StartsWithAt(statement, 0, "Dim " + name + " ", false, false))
+                if (_g1575.Copyright_LorriVik_g1591(statement, 0, "Dim " + name + " ", false, false))
                     return false;  // another variable shadowing it
 
-                if (checking && TextSearch.IndexOfText(statement, name, 0, false) > -1)
+                if (checking && _g1575._g1614(statement, name, 0, false) > -1)
                     return true;
             }
         }
@@ -651,59 +651,59 @@ internal sealed class MethodHeaderConverter
         return false;
     }
 
-    public void ConvertReturnStatement(ref string line)
+    public void _g1965(ref string line)
     {
         if (IsFunction || InGetAccessor)
         {
-            if (StringOps.EqualsIgnoreCase(line.Trim(), "return " + CurrentMethodName))
+            if (_g558.Copyright_LorriVik_g561(line.Trim(), "return " + CurrentMethodName))
             {
-                line = TextSearch.GetIndentation(line) + "return " + DefaultReturnValue + ";";
+                line = _g1575.Copyright_LorriVik_g1586(line) + "return " + DefaultReturnValue + ";";
                 return;
             }
         }
 
         if (IsFunction || IsProperty || IsOperator)
         {
-            var returnIndex = StringOps.FindWord(line, "return");
+            var returnIndex = _g558._g569(line, "return");
 
             if (returnIndex > -1 && _returnTypeInfo != null)
             {
                 string expression = line.Substring(returnIndex + "return".Length).Trim();
 
-                if (_returnTypeInfo.TryRewriteDefault(ref expression, false))
+                if (_returnTypeInfo.TryConvert(ref expression, false))
                 {
-                    line = TextSearch.GetIndentation(line) + "return " + expression;
+                    line = _g1575.Copyright_LorriVik_g1586(line) + "return " + expression;
                 }
             }
         }
     }
 
-    public void AddStaticLocal(string name)
+    public void ElvaLin_g1966(string name)
     {
         _staticLocals.Add(name);
     }
 
-    public void RenameStaticLocals(ref string line)
+    public void _g1967(ref string line)
     {
         if (_staticLocals.Count > 0 && CurrentMethodName.Length > 0)
         {
             for (int i = 0; i < _staticLocals.Count; i++)
-                line = TextSearch.ReplaceWord(line, _staticLocals[i], CurrentMethodName + "_" + _staticLocals[i], true, true);
+                line = _g1575._g1610(line, _staticLocals[i], CurrentMethodName + "_" + _staticLocals[i], true, true);
         }
     }
 
-    public void CollectAccessorLine(ref string line, out bool consumed)
+    public void _g1968(ref string line, out bool consumed)
     {
         consumed = false;
         string statement = line.TrimStart();
 
-        if (!TextSearch.StartsWithAt(statement, 0, StatementText.LineComment, true, true))
+        if (!_g1575.Copyright_LorriVik_g1591(statement, 0, StatementText.LineComment, true, true))
         {
             string label;
             StatementText.StripLabel(ref statement, out label);
         }
 
-        if (InSetAccessor && statement != VbKeywords.EndSet)
+        if (InSetAccessor && statement != _g1687._g1723)
         {
             if (_setAccessorIndent > _indentLength)
             {
@@ -720,7 +720,7 @@ internal sealed class MethodHeaderConverter
             _setAccessorLines.Add(line);
             consumed = true;
         }
-        else if (InGetAccessor && statement != VbKeywords.EndGet)
+        else if (InGetAccessor && statement != _g1687._g1715)
         {
             if (_getAccessorIndent > _indentLength)
             {
@@ -734,7 +734,7 @@ internal sealed class MethodHeaderConverter
                 }
             }
         }
-        else if (!InSetAccessor && !HeaderAnalysis.IsGetAccessorHeader(statement) && !InGetAccessor && !HeaderAnalysis.IsSetAccessorHeader(statement) && statement != VbKeywords.EndProperty)
+        else if (!InSetAccessor && !_g3068.IsGetAccessorHeader(statement) && !InGetAccessor && !_g3068.IsSetAccessorHeader(statement) && statement != _g1687.Copyright_LorriVik_g1721)
         {
             if (line.Length > 0 || _pendingLines.Count > 0)
             {
@@ -770,9 +770,9 @@ internal sealed class MethodHeaderConverter
         }
     }
 
-    public void InsertSetMethod(string header, List<string> lines, ref int index, bool declarationOnly)
+    public void _g1970(string header, List<string> lines, ref int index, bool declarationOnly)
     {
-        if (IsSplitIntoMethods)
+        if (Copyright_LorriVik_g1936)
         {
             if (declarationOnly || _isMustOverride || IsWritable)
             {
@@ -795,30 +795,30 @@ internal sealed class MethodHeaderConverter
                 if (access.Length > 0)
                 {
                     if (IsShared)
-                        modifiers = access + " " + VbKeywords.Shared + " ";
+                        modifiers = access + " " + _g1687.Copyright_LorriVik_g1791 + " ";
                     else
                         modifiers = access + " ";
                 }
                 else if (IsShared)
-                    modifiers = VbKeywords.Shared + " ";
+                    modifiers = _g1687.Copyright_LorriVik_g1791 + " ";
                 else
                     modifiers = "";
 
                 if (_isOverridable)
-                    modifiers += VbKeywords.Overridable + " ";
+                    modifiers += _g1687._g1776 + " ";
 
                 if (_isNotOverridable)
-                    modifiers += VbKeywords.NotOverridable + " ";
+                    modifiers += _g1687._g1772 + " ";
 
                 if (_isOverrides)
-                    modifiers += VbKeywords.Overrides + " ";
+                    modifiers += _g1687._g1777 + " ";
 
                 if (_isMustOverride)
-                    modifiers += VbKeywords.MustOverride + " ";
+                    modifiers += _g1687._g1765 + " ";
 
                 string parameters = _parameterText;
 
-                parameters = TextSearch.ReplaceWord(parameters, VbKeywords.Optional + " ", "", true, true);
+                parameters = _g1575._g1610(parameters, _g1687._g1774 + " ", "", true, true);
 
                 int equalsIndex;
                 string indent;
@@ -826,7 +826,7 @@ internal sealed class MethodHeaderConverter
 
                 while ((equalsIndex = parameters.IndexOf('=')) > -1)
                 {
-                    if (AppCore.CancelRequested)
+                    if (AppCore._g43)
                         return;
 
                     if (parameters[equalsIndex - 1] == ' ')
@@ -849,9 +849,9 @@ internal sealed class MethodHeaderConverter
                     parameters = parameters.Remove(equalsIndex, endIndex - equalsIndex);
                 }
 
-                indent = TextSearch.GetIndentation(header);
+                indent = _g1575.Copyright_LorriVik_g1586(header);
 
-                setHeader = indent + modifiers + VbKeywords.Sub + " set_" + CurrentMethodName.TrimStart('@') + "(" + parameters + ", ByVal " + valueName + " " + VbKeywords.As + " " + _vbReturnType + _genericArguments + _returnArraySuffix + ")";
+                setHeader = indent + modifiers + _g1687._g1794 + " set_" + CurrentMethodName.TrimStart('@') + "(" + parameters + ", ByVal " + valueName + " " + _g1687._g1690 + " " + _vbReturnType + _genericArguments + _returnArraySuffix + ")";
 
                 index += 1;
                 lines.Insert(index, setHeader);
@@ -869,20 +869,20 @@ internal sealed class MethodHeaderConverter
                     _setAccessorLines.Clear();
 
                     index += 1;
-                    lines.Insert(index, indent + VbKeywords.EndSub);
+                    lines.Insert(index, indent + _g1687._g1724);
                 }
             }
         }
     }
 
-    public void AppendOptionalParameterOverloads(string header, StringBuilder output, string indent, bool hasImplements, string separator)
+    public void Copyright_LorriVik_g1971(string header, StringBuilder output, string indent, bool hasImplements, string separator)
     {
         var method = TypeModel.Current.ContainingMethod;
 
         if (method == null)
             return;
 
-        ConversionNotes.Add(NoteKind.OverloadedMethodsCreated);
+        Copyright_LorriVik_g886._g908(_g367.OverloadedMethodsCreated);
 
         int openIndex;
 
@@ -891,9 +891,9 @@ internal sealed class MethodHeaderConverter
         else
             openIndex = header.IndexOf('(');
 
-        var parameters = TextSearch.SplitList(Brackets.GetContents(header, openIndex), ',', false);
+        var parameters = _g1575.Copyright_LorriVik_g1611(_g290.ElvaLin_g291(header, openIndex), ',', false);
         var prefix = header.Substring(0, openIndex);
-        var overrideIndex = TextSearch.IndexOfWord(prefix, "override", 0, true);
+        var overrideIndex = _g1575._g1617(prefix, "override", 0, true);
 
         if (overrideIndex > -1)
         {
@@ -972,11 +972,11 @@ internal sealed class MethodHeaderConverter
 
                 if (method.Parameters[i].IsByRef)
                 {
-                    string tempName = CodeWriter.NewTempName;
+                    string tempName = _g1650._g1678;
 
                     if (!_isInterfaceMember && !_isMustOverride)
                     {
-                        defaultDeclarations = defaultDeclarations + "\r\n" + indent + CodeWriter.Indent + method.Parameters[i].TypeName + method.Parameters[i].TypeSuffix + method.Parameters[i].Dimensions + " " + tempName + " = " + method.Parameters[i].DefaultValue + ";";
+                        defaultDeclarations = defaultDeclarations + "\r\n" + indent + _g1650._g1665 + method.Parameters[i].TypeName + method.Parameters[i].TypeSuffix + method.Parameters[i].Dimensions + " " + tempName + " = " + method.Parameters[i].DefaultValue + ";";
                         TempNames.Resolve(ref defaultDeclarations);
                         NameMapping.Apply(ref defaultDeclarations);
                     }
@@ -989,7 +989,7 @@ internal sealed class MethodHeaderConverter
                 }
             }
 
-            if (!IsSplitIntoMethods || IsReadable)
+            if (!Copyright_LorriVik_g1936 || IsReadable)
             {
                 string overloadHeader;
 
@@ -1002,7 +1002,7 @@ internal sealed class MethodHeaderConverter
 
                 if (hasImplements)
                 {
-                    var wrapper = new MethodHeaderConverter();
+                    var wrapper = new _g1899();
                     CopyStateTo(wrapper, parameterList);
                     wrapper.AppendImplementationWrappers(ref overloadHeader, output, keptCount, method.Parameters);
                 }
@@ -1032,13 +1032,13 @@ internal sealed class MethodHeaderConverter
 
                         if (method.IsDefaultProperty)
                         {
-                            output.Append("\r\n" + indent + CodeWriter.Indent + "get");
-                            output.Append("\r\n" + indent + CodeWriter.Indent + "{");
+                            output.Append("\r\n" + indent + _g1650._g1665 + "get");
+                            output.Append("\r\n" + indent + _g1650._g1665 + "{");
                         }
 
                         string call;
 
-                        if (StringOps.FindWord(header, " void ", 0) > -1)
+                        if (_g558._g569(header, " void ", 0) > -1)
                             call = CurrentMethodName + "(" + arguments + ");";
                         else if (method.IsDefaultProperty)
                             call = "return this[" + arguments + "];";
@@ -1048,19 +1048,19 @@ internal sealed class MethodHeaderConverter
                         TempNames.Resolve(ref call);
 
                         if (method.IsDefaultProperty)
-                            output.Append("\r\n" + indent + CodeWriter.Indent + CodeWriter.Indent + call);
+                            output.Append("\r\n" + indent + _g1650._g1665 + _g1650._g1665 + call);
                         else
-                            output.Append("\r\n" + indent + CodeWriter.Indent + call);
+                            output.Append("\r\n" + indent + _g1650._g1665 + call);
 
                         if (method.IsDefaultProperty)
-                            output.Append("\r\n" + indent + CodeWriter.Indent + "}");
+                            output.Append("\r\n" + indent + _g1650._g1665 + "}");
                     }
 
                     output.Append("\r\n" + indent + "}\r\n");
                 }
             }
 
-            if (IsSplitIntoMethods && IsWritable)  // writable property
+            if (Copyright_LorriVik_g1936 && IsWritable)  // writable property
             {
                 string valueName;
 
@@ -1070,14 +1070,14 @@ internal sealed class MethodHeaderConverter
                     valueName = "value";
 
                 string setHeader = prefix + "(" + parameterList + (parameterList.Length == 0 ? "" : ", ") + ReturnType + " " + valueName + ")";
-                setHeader = TextSearch.ReplaceWord(setHeader, ReturnType, "void", false, false);
-                setHeader = TextSearch.ReplaceWord(setHeader, CurrentMethodName, "set_" + CurrentMethodName.TrimStart('@'), false, false);
+                setHeader = _g1575._g1610(setHeader, ReturnType, "void", false, false);
+                setHeader = _g1575._g1610(setHeader, CurrentMethodName, "set_" + CurrentMethodName.TrimStart('@'), false, false);
 
                 arguments = arguments + ", " + valueName;
 
                 if (hasImplements)
                 {
-                    var wrapper = new MethodHeaderConverter();
+                    var wrapper = new _g1899();
                     CopyStateTo(wrapper, parameterList);
                     wrapper.AppendImplementationWrappers(ref setHeader, output, keptCount, method.Parameters);
                 }
@@ -1101,7 +1101,7 @@ internal sealed class MethodHeaderConverter
                     }
 
                     var setCall = "set_" + CurrentMethodName.TrimStart('@') + "(" + arguments + ");";
-                    output.Append("\r\n" + indent + CodeWriter.Indent + setCall);
+                    output.Append("\r\n" + indent + _g1650._g1665 + setCall);
 
                     output.Append("\r\n" + indent + "}\r\n");
                 }
@@ -1109,37 +1109,37 @@ internal sealed class MethodHeaderConverter
         }
     }
 
-    public void ConvertExitStatement(ref string line, StatementContext context)
+    public void _g1972(ref string line, Copyright_LorriVik_g2281 context)
     {
         if (IsFunction || IsOperator || InGetAccessor)
         {
-            if (LambdaContext.Active.Count == 0)
+            if (LambdaConverter.LambdaContexts.Count == 0)
             {
                 if (_isIterator)
                 {
-                    line = TextSearch.GetIndentation(line) + "yield break";
+                    line = _g1575.Copyright_LorriVik_g1586(line) + "yield break";
                     return;
                 }
 
                 if (_tempReturnName.Length > 0)
                 {
-                    if (!TextSearch.StartsWithAt(OriginalLine.Text, 0, "return", true, true))
+                    if (!_g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "return", true, true))
                     {
-                        line = TextSearch.GetIndentation(line) + "return " + _tempReturnName;
+                        line = _g1575.Copyright_LorriVik_g1586(line) + "return " + _tempReturnName;
                         return;
                     }
 
-                    line = TextSearch.GetIndentation(line) + "return";
+                    line = _g1575.Copyright_LorriVik_g1586(line) + "return";
                     return;
                 }
 
                 if (_isAsync)
                 {
-                    line = TextSearch.GetIndentation(line) + "return";
+                    line = _g1575.Copyright_LorriVik_g1586(line) + "return";
                     return;
                 }
 
-                line = TextSearch.GetIndentation(line) + "return " + DefaultReturnValue;
+                line = _g1575.Copyright_LorriVik_g1586(line) + "return " + DefaultReturnValue;
 
                 if (context.HasBlock)
                 {
@@ -1149,104 +1149,104 @@ internal sealed class MethodHeaderConverter
             }
             else
             {
-                line = TextSearch.GetIndentation(line) + "return";
+                line = _g1575.Copyright_LorriVik_g1586(line) + "return";
                 return;
             }
         }
         else
         {
-            line = TextSearch.GetIndentation(line) + "return";
+            line = _g1575.Copyright_LorriVik_g1586(line) + "return";
         }
     }
 
-    private void ConvertOperatorHeader(ref string header, StringBuilder output, AttributeNamer attributes)
+    private void ConvertOperatorHeader(ref string header, StringBuilder output, Copyright_LorriVik_g481 attributes)
     {
-        var operatorName = HeaderAnalysis.GetMethodName(header);
+        var operatorName = _g3068._g3104(header);
 
-        if (StringOps.EqualsIgnoreCase(operatorName, VbKeywords.CType))
+        if (_g558.Copyright_LorriVik_g561(operatorName, _g1687._g1700))
         {
-            header = TextSearch.ReplaceWord(header, VbKeywords.Narrowing, "explicit", false, true);
-            header = TextSearch.ReplaceWord(header, VbKeywords.Widening, "implicit", false, true);
-            header = TextSearch.ReplaceWord(header, VbKeywords.Operator + " " + VbKeywords.CType, "operator " + ReturnType + ReturnTypeArguments + NullableSuffix, false, true);
+            header = _g1575._g1610(header, _g1687._g1767, "explicit", false, true);
+            header = _g1575._g1610(header, _g1687._g1803, "implicit", false, true);
+            header = _g1575._g1610(header, _g1687._g1773 + " " + _g1687._g1700, "operator " + ReturnType + ReturnTypeArguments + NullableSuffix, false, true);
             return;
         }
 
-        header = TextSearch.ReplaceWord(header, VbKeywords.Operator, ReturnType + ReturnTypeArguments + NullableSuffix + " operator", false, true);
+        header = _g1575._g1610(header, _g1687._g1773, ReturnType + ReturnTypeArguments + NullableSuffix + " operator", false, true);
 
-        if (StringOps.FindWord(header, "operator ^") > -1)
+        if (_g558._g569(header, "operator ^") > -1)
         {
-            ConversionNotes.Add(NoteKind.NoEquivalentToOverloadingExponentiationOperator);
-
-            return;
-        }
-
-        if (StringOps.EqualsIgnoreCase(operatorName, "Like"))
-        {
-            ConversionNotes.Add(NoteKind.NoEquivalentToOverloadingLikeOperator);
+            Copyright_LorriVik_g886._g908(_g367.NoEquivalentToOverloadingExponentiationOperator);
 
             return;
         }
 
-        if (StringOps.FindWord(header, "operator \\") > -1)
+        if (_g558.Copyright_LorriVik_g561(operatorName, "Like"))
         {
-            ConversionNotes.Add(NoteKind.NoEquivalentToOverloadingIntegerDivision);
+            Copyright_LorriVik_g886._g908(_g367.NoEquivalentToOverloadingLikeOperator);
 
             return;
         }
 
-        if (StringOps.EqualsIgnoreCase(operatorName, "IsTrue"))
-            header = TextSearch.ReplaceWord(header, "operator IsTrue", "operator true", false, true);
-        else if (StringOps.EqualsIgnoreCase(operatorName, "IsFalse"))
-            header = TextSearch.ReplaceWord(header, "operator IsFalse", "operator false", false, true);
+        if (_g558._g569(header, "operator \\") > -1)
+        {
+            Copyright_LorriVik_g886._g908(_g367.NoEquivalentToOverloadingIntegerDivision);
 
-        header = TextSearch.ReplaceText(header, " <>", " !=", false, true);
-        header = TextSearch.ReplaceText(header, "<>", " !=", false, true);
-        header = TextSearch.ReplaceText(header, " ><", " !=", false, true);
-        header = TextSearch.ReplaceText(header, "><", " !=", false, true);
+            return;
+        }
 
-        header = TextSearch.ReplaceText(header, "Not", "!", false, true);
-        header = TextSearch.ReplaceText(header, "Or", "|", false, true);
-        header = TextSearch.ReplaceText(header, "OrElse", "||", false, true);
-        header = TextSearch.ReplaceText(header, "And", "&", false, true);
-        header = TextSearch.ReplaceText(header, "AndAlso", "&&", false, true);
-        header = TextSearch.ReplaceText(header, "Xor", "^", false, true);
+        if (_g558.Copyright_LorriVik_g561(operatorName, "IsTrue"))
+            header = _g1575._g1610(header, "operator IsTrue", "operator true", false, true);
+        else if (_g558.Copyright_LorriVik_g561(operatorName, "IsFalse"))
+            header = _g1575._g1610(header, "operator IsFalse", "operator false", false, true);
 
-        if (StringOps.FindWord(header, "operator +") > -1 && output != null)
+        header = _g1575._g1608(header, " <>", " !=", false, true);
+        header = _g1575._g1608(header, "<>", " !=", false, true);
+        header = _g1575._g1608(header, " ><", " !=", false, true);
+        header = _g1575._g1608(header, "><", " !=", false, true);
+
+        header = _g1575._g1608(header, "Not", "!", false, true);
+        header = _g1575._g1608(header, "Or", "|", false, true);
+        header = _g1575._g1608(header, "OrElse", "||", false, true);
+        header = _g1575._g1608(header, "And", "&", false, true);
+        header = _g1575._g1608(header, "AndAlso", "&&", false, true);
+        header = _g1575._g1608(header, "Xor", "^", false, true);
+
+        if (_g558._g569(header, "operator +") > -1 && output != null)
         {
             var openIndex = header.IndexOf('(');
 
             if (openIndex > -1)
             {
-                var parameterText = Brackets.GetArgumentText(header, openIndex);
+                var parameterText = _g290._g292(header, openIndex);
 
                 if (parameterText.Length > 0)
                 {
-                    var parameters = TextSearch.SplitList(parameterText, ',', false);
+                    var parameters = _g1575.Copyright_LorriVik_g1611(parameterText, ',', false);
 
                     if (parameters.Count == 2)
                     {
-                        var left = WordReader.GetWordBefore(parameters[0].Trim(), -1);
-                        var right = WordReader.GetWordBefore(parameters[1].Trim(), -1);
+                        var left = _g798._g804(parameters[0].Trim(), -1);
+                        var right = _g798._g804(parameters[1].Trim(), -1);
 
                         if (left.Length == 0 || right.Length == 0)
                         {
                             return;
                         }
 
-                        var indent = TextSearch.GetIndentation(header);
+                        var indent = _g1575.Copyright_LorriVik_g1586(header);
                         var concatenation = header;
 
-                        concatenation = TextSearch.ReplaceWord(concatenation, "operator +", "op_Concatenate", false, true);
+                        concatenation = _g1575._g1610(concatenation, "operator +", "op_Concatenate", false, true);
 
-                        ConversionNotes.AppendTo(output, NoteKind.ConcatenationOperatorForVBAccess);
+                        Copyright_LorriVik_g886._g909(output, _g367.ConcatenationOperatorForVBAccess);
 
                         string attribute = "System.Runtime.CompilerServices.SpecialName";
-                        attributes.Qualify(ref attribute);
+                        attributes._g489(ref attribute);
 
                         output.Append("\r\n" + indent + "[" + attribute + "]");
                         output.Append("\r\n" + concatenation);
                         output.Append("\r\n" + indent + "{");
-                        output.Append("\r\n" + indent + CodeWriter.Indent + "return " + left + " + " + right + ";");
+                        output.Append("\r\n" + indent + _g1650._g1665 + "return " + left + " + " + right + ";");
                         output.Append("\r\n" + indent + "}");
                     }
                 }
@@ -1254,65 +1254,65 @@ internal sealed class MethodHeaderConverter
         }
     }
 
-    public void ConvertHeader(string access, ref string header, bool inInterface, bool inModule, bool excludeStatic, bool isExtension, string delegateTarget, StringBuilder output, List<string> lines, int lineIndex, AttributeNamer attributes, HeaderKind kind)
+    public void _g1974(string access, ref string header, bool inInterface, bool inModule, bool excludeStatic, bool isExtension, string delegateTarget, StringBuilder output, List<string> lines, int lineIndex, Copyright_LorriVik_g481 attributes, Copyright_LorriVik_g3066 kind)
     {
-        Initialize(header, access, inInterface, kind == HeaderKind.ConstructorMethodHeader, excludeStatic, inModule);
+        Initialize(header, access, inInterface, kind == Copyright_LorriVik_g3066.ConstructorMethodHeader, excludeStatic, inModule);
 
-        _isIterator = (TextSearch.IndexOfWord(header, "Iterator ", 0, false) > -1);
-        IsInitializeComponent = (kind == HeaderKind.StandardMethodHeader && StringOps.EqualsIgnoreCase(CurrentMethodName, "InitializeComponent"));
-        _hasNoBody = (kind == HeaderKind.PropertyMethodHeader && (_isMustOverride || inInterface || (lines != null && HeaderAnalysis.IsAutoImplemented(header, lines, lineIndex))));
+        _isIterator = (_g1575._g1617(header, "Iterator ", 0, false) > -1);
+        IsInitializeComponent = (kind == Copyright_LorriVik_g3066.StandardMethodHeader && _g558.Copyright_LorriVik_g561(CurrentMethodName, "InitializeComponent"));
+        _hasNoBody = (kind == Copyright_LorriVik_g3066.PropertyMethodHeader && (_isMustOverride || inInterface || (lines != null && _g3068._g3082(header, lines, lineIndex))));
 
         if (_isIterator)
             RemoveIteratorKeyword(ref header);
 
-        var asyncIndex = TextSearch.IndexOfWord(header, "Async ", 0, true);
+        var asyncIndex = _g1575._g1617(header, "Async ", 0, true);
 
         if (asyncIndex > -1 && header.LastIndexOf('(', asyncIndex) == -1)
         {
             _isAsync = true;
 
-            header = StringOps.ReplaceAt(header, asyncIndex, "Async ".Length, "async ");
+            header = _g558._g563(header, asyncIndex, "Async ".Length, "async ");
         }
 
         string constraints;
 
-        GenericConversion.ExtractConstraints(ref header, out constraints);
+        _g2169._g2172(ref header, out constraints);
 
         if (_isMustOverride)
-            header = TextSearch.ReplaceWord(header, VbKeywords.MustOverride + " ", "abstract ", false, true);
+            header = _g1575._g1610(header, _g1687._g1765 + " ", "abstract ", false, true);
 
         if (_isOverrides)
         {
-            header = TextSearch.ReplaceWord(header, VbKeywords.Overrides + " ", "override ", false, true);
+            header = _g1575._g1610(header, _g1687._g1777 + " ", "override ", false, true);
             constraints = "";  // an override cannot repeat its constraints
         }
 
         if (_isNotOverridable)
-            header = TextSearch.ReplaceWord(header, VbKeywords.NotOverridable + " ", "sealed ", false, true);
+            header = _g1575._g1610(header, _g1687._g1772 + " ", "sealed ", false, true);
 
         if (_isOverridable)
-            header = TextSearch.ReplaceWord(header, VbKeywords.Overridable + " ", "virtual ", false, true);
+            header = _g1575._g1610(header, _g1687._g1776 + " ", "virtual ", false, true);
 
-        if (kind == HeaderKind.DelegateDeclaration || kind == HeaderKind.EventDeclaration)
-            header = TextSearch.ReplaceWord(header, VbKeywords.Delegate + " ", "delegate ", false, true);
+        if (kind == Copyright_LorriVik_g3066.DelegateDeclaration || kind == Copyright_LorriVik_g3066.EventDeclaration)
+            header = _g1575._g1610(header, _g1687._g1703 + " ", "delegate ", false, true);
 
         bool isSharedConstructor;
 
         if (access.Length > 0)
         {
             isSharedConstructor = false;
-            header = TextSearch.ReplaceText(header, access + " ", AccessModifiers.Convert(access) + " ", false, true);
+            header = _g1575._g1608(header, access + " ", _g1892._g1895(access) + " ", false, true);
         }
         else
         {
-            isSharedConstructor = (InConstructorHeader && (inModule || HeaderAnalysis.IsSharedConstructor(header)));
+            isSharedConstructor = (InConstructorHeader && (inModule || _g3068._g3110(header)));
 
             if (!inInterface && !isSharedConstructor)
             {
-                if (kind == HeaderKind.DelegateDeclaration || kind == HeaderKind.EventDeclaration)
+                if (kind == Copyright_LorriVik_g3066.DelegateDeclaration || kind == Copyright_LorriVik_g3066.EventDeclaration)
                 {
                     var noTarget = delegateTarget.Length == 0;
-                    AccessModifiers.AddDefaultAccess(ref header, noTarget);
+                    _g1892.Copyright_LorriVik_g1896(ref header, noTarget);
                 }
                 else
                 {
@@ -1322,31 +1322,31 @@ internal sealed class MethodHeaderConverter
             }
         }
 
-        if (inModule && !inInterface && !excludeStatic && TextSearch.IndexOfWord(header, VbKeywords.Shared + " ", 0, true) == -1)
+        if (inModule && !inInterface && !excludeStatic && _g1575._g1617(header, _g1687.Copyright_LorriVik_g1791 + " ", 0, true) == -1)
         {
             AddStaticModifier(ref header, isSharedConstructor);
         }
         else if (IsShared)
         {
-            header = TextSearch.ReplaceWord(header, VbKeywords.Shared + " ", "static ", false, true);
+            header = _g1575._g1610(header, _g1687.Copyright_LorriVik_g1791 + " ", "static ", false, true);
         }
 
-        ModifierConversion.Convert(ref header);
+        _g1892._g1893(ref header);
 
         var openIndex = header.IndexOf('(');
-        var closeIndex = Brackets.FindClosing(header, openIndex);
+        var closeIndex = _g290._g295(header, openIndex);
         var afterParameters = header.Substring(closeIndex + 1);
 
         if (afterParameters.Trim().IndexOf('<') > -1)
         {
             string returnAttribute;
-            ReturnAttributes.Extract(ref afterParameters, out returnAttribute);
-            ReturnAttribute = returnAttribute;
+            _g2102._g2109(ref afterParameters, out returnAttribute);
+            _g1939 = returnAttribute;
 
             header = header.Substring(0, closeIndex + 1) + afterParameters;
         }
 
-        _parameterText = Brackets.GetArgumentText(header, openIndex, closeIndex);
+        _parameterText = _g290._g292(header, openIndex, closeIndex);
 
         string convertedParameters;
 
@@ -1354,31 +1354,31 @@ internal sealed class MethodHeaderConverter
         {
             bool allowOptional;
             if (!inInterface)
-                allowOptional = kind == HeaderKind.StandardMethodHeader || kind == HeaderKind.ConstructorMethodHeader || kind == HeaderKind.OperatorMethodHeader || kind == HeaderKind.PropertyMethodHeader && !_hasNoBody;
+                allowOptional = kind == Copyright_LorriVik_g3066.StandardMethodHeader || kind == Copyright_LorriVik_g3066.ConstructorMethodHeader || kind == Copyright_LorriVik_g3066.OperatorMethodHeader || kind == Copyright_LorriVik_g3066.PropertyMethodHeader && !_hasNoBody;
             else
                 allowOptional = false;
 
             bool hasRefParameters;
             bool hasOptionalParameters;
 
-            convertedParameters = ParameterConversion.Convert(_parameterText, out hasRefParameters, out hasOptionalParameters, allowOptional, false, false, lines, lineIndex);
+            convertedParameters = _g3277._g3278(_parameterText, out hasRefParameters, out hasOptionalParameters, allowOptional, false, false, lines, lineIndex);
 
-            HasRefParameters = hasRefParameters;
-            HasOptionalParameters = hasOptionalParameters;
+            Copyright_LorriVik_g1941 = hasRefParameters;
+            _g1938 = hasOptionalParameters;
 
             if (isExtension)
                 convertedParameters = "this " + convertedParameters;
 
-            header = StringOps.ReplaceAt(header, openIndex + 1, closeIndex - openIndex - 1, convertedParameters);
+            header = _g558._g563(header, openIndex + 1, closeIndex - openIndex - 1, convertedParameters);
 
             if (header.IndexOf('[') > -1)
             {
-                header = TextSearch.ReplaceWord(header, "[@ParamArray]", "params", false, true);
-                header = TextSearch.ReplaceWord(header, "[System.ParamArrayAttribute]", "params", false, true);
-                header = TextSearch.ReplaceWord(header, "[ParamArrayAttribute]", "params", false, true);
+                header = _g1575._g1610(header, "[@ParamArray]", "params", false, true);
+                header = _g1575._g1610(header, "[System.ParamArrayAttribute]", "params", false, true);
+                header = _g1575._g1610(header, "[ParamArrayAttribute]", "params", false, true);
             }
 
-            _parameterCount = (_parameterText.Length == 0) ? 0 : TextSearch.SplitList(_parameterText, ',', false).Count;
+            _parameterCount = (_parameterText.Length == 0) ? 0 : _g1575.Copyright_LorriVik_g1611(_parameterText, ',', false).Count;
         }
         else
         {
@@ -1388,25 +1388,25 @@ internal sealed class MethodHeaderConverter
 
         if (IsProperty)
         {
-            var readOnlyIndex = TextSearch.IndexOfWord(header, VbKeywords.ReadOnly + " ", 0, true);
+            var readOnlyIndex = _g1575._g1617(header, _g1687._g1783 + " ", 0, true);
 
-            if (readOnlyIndex > -1 && !Brackets.IsInside(header, readOnlyIndex, BracketKind.Round))
+            if (readOnlyIndex > -1 && !_g290._g302(header, readOnlyIndex, _g288.Round))
             {
                 IsReadable = true;
                 IsWritable = false;
 
-                header = TextSearch.ReplaceWord(header, VbKeywords.ReadOnly + " ", "", false, true);
+                header = _g1575._g1610(header, _g1687._g1783 + " ", "", false, true);
             }
             else
             {
-                var writeOnlyIndex = TextSearch.IndexOfWord(header, VbKeywords.WriteOnly + " ", 0, true);
+                var writeOnlyIndex = _g1575._g1617(header, _g1687._g1806 + " ", 0, true);
 
-                if (writeOnlyIndex > -1 && !Brackets.IsInside(header, writeOnlyIndex, BracketKind.Round))
+                if (writeOnlyIndex > -1 && !_g290._g302(header, writeOnlyIndex, _g288.Round))
                 {
                     IsWritable = true;
                     IsReadable = false;
 
-                    header = TextSearch.ReplaceWord(header, VbKeywords.WriteOnly + " ", "", false, true);
+                    header = _g1575._g1610(header, _g1687._g1806 + " ", "", false, true);
                 }
                 else
                 {
@@ -1417,12 +1417,12 @@ internal sealed class MethodHeaderConverter
         }
         else if (IsOperator)
         {
-            header = TextSearch.ReplaceWord(header, "Operator Mod", "Operator %", false, true);
-            header = TextSearch.ReplaceWord(header, "Operator =", "Operator ==", false, true);
+            header = _g1575._g1610(header, "Operator Mod", "Operator %", false, true);
+            header = _g1575._g1610(header, "Operator =", "Operator ==", false, true);
         }
         else if (!IsFunction)
         {
-            header = TextSearch.ReplaceWord(header, VbKeywords.Sub + " ", "void ", false, true);
+            header = _g1575._g1610(header, _g1687._g1794 + " ", "void ", false, true);
         }
 
         string mappedName;
@@ -1435,14 +1435,14 @@ internal sealed class MethodHeaderConverter
                 TypeModel.Current.RegisterRename(CurrentMethodName, conflict);
             }
 
-            header = TextSearch.ReplaceWord(header, CurrentMethodName, mappedName, false, true);
+            header = _g1575._g1610(header, CurrentMethodName, mappedName, false, true);
         }
 
         if (IsFunction || IsProperty || IsOperator)
         {
             string vbType;
             bool isTuple;
-            vbType = HeaderAnalysis.GetReturnType(header, out isTuple);
+            vbType = _g3068._g3102(header, out isTuple);
 
             bool isImplicit;
             if (vbType.Length == 0)
@@ -1455,14 +1455,14 @@ internal sealed class MethodHeaderConverter
 
             if (isImplicit)
             {
-                ReturnType = TypeNames.ToCSharp(vbType);
+                ReturnType = _g1989.Copyright_LorriVik_g2001(vbType);
 
                 if (IsOperator)
                     ConvertOperatorHeader(ref header, output, attributes);
                 else if (IsFunction)
-                    header = TextSearch.ReplaceText(header, VbKeywords.Function, ReturnType, false, true);
+                    header = _g1575._g1608(header, _g1687._g347, ReturnType, false, true);
                 else
-                    header = TextSearch.ReplaceText(header, VbKeywords.Property, ReturnType, false, true);
+                    header = _g1575._g1608(header, _g1687._g349, ReturnType, false, true);
             }
             else
             {
@@ -1474,7 +1474,7 @@ internal sealed class MethodHeaderConverter
 
                 if (isTuple)
                 {
-                    string elements = ParameterConversion.Convert(Brackets.GetContents(vbType, 0, vbType.Length - 1), out _, out _, false, false, true, lines, lineIndex);
+                    string elements = _g3277._g3278(_g290.ElvaLin_g291(vbType, 0, vbType.Length - 1), out _, out _, false, false, true, lines, lineIndex);
 
                     ReturnType = "(" + elements + ")";
                 }
@@ -1484,7 +1484,7 @@ internal sealed class MethodHeaderConverter
 
                     if (_genericArguments.Length > 0)
                     {
-                        GenericConversion.ConvertTypeArguments(ref vbType, out typeArguments, true, -1, -1);
+                        _g2169.Copyright_LorriVik_g2171(ref vbType, out typeArguments, true, -1, -1);
                         ReturnTypeArguments = typeArguments;
                     }
 
@@ -1492,13 +1492,13 @@ internal sealed class MethodHeaderConverter
 
                     if (parenthesisIndex > -1)
                     {
-                        int closingIndex = Brackets.FindClosingParenthesis(vbType, parenthesisIndex);
+                        int closingIndex = _g290.ElvaLin_g311(vbType, parenthesisIndex);
 
                         if (closingIndex > -1)
                             _returnArraySuffix = vbType.Substring(parenthesisIndex, 1 + closingIndex - parenthesisIndex);
                     }
 
-                    ModifierConversion.ExtractNullable(ref vbType, out nullableSuffix, "");
+                    _g2003.ElvaLin_g2011(ref vbType, out nullableSuffix, "");
 
                     if (nullableSuffix.Length > 0)
                     {
@@ -1506,23 +1506,23 @@ internal sealed class MethodHeaderConverter
                         NullableSuffix = nullableSuffix;
                     }
 
-                    ReturnType = TypeNames.ToCSharp(vbType);
+                    ReturnType = _g1989.Copyright_LorriVik_g2001(vbType);
                 }
 
-                header = TextSearch.ReplaceText(header, VbKeywords.As + " " + originalType, "", false, true);
+                header = _g1575._g1608(header, _g1687._g1690 + " " + originalType, "", false, true);
                 header = header.TrimEnd(' ');
 
                 if (IsOperator)
                     ConvertOperatorHeader(ref header, output, attributes);
                 else if (IsFunction)
-                    header = TextSearch.ReplaceText(header, VbKeywords.Function, ReturnType + typeArguments + nullableSuffix, false, true);
+                    header = _g1575._g1608(header, _g1687._g347, ReturnType + typeArguments + nullableSuffix, false, true);
                 else
-                    header = TextSearch.ReplaceText(header, VbKeywords.Property, ReturnType + typeArguments + nullableSuffix, false, true);
+                    header = _g1575._g1608(header, _g1687._g349, ReturnType + typeArguments + nullableSuffix, false, true);
             }
 
             _vbReturnType = vbType;
 
-            _returnTypeInfo = new ReturnTypeInfo(ReturnType, ReturnTypeArguments, NullableSuffix);
+            _returnTypeInfo = new _g2523(ReturnType, ReturnTypeArguments, NullableSuffix);
 
             if (IsProperty)
             {
@@ -1532,15 +1532,15 @@ internal sealed class MethodHeaderConverter
                     {
                         header = header.Replace("(" + convertedParameters + ")", " this[" + convertedParameters + "]");
 
-                        int thisIndex = StringOps.FindWord(header, " this[");
-                        string propertyName = WordReader.GetWordBefore(header, thisIndex - 1);
+                        int thisIndex = _g558._g569(header, " this[");
+                        string propertyName = _g798._g804(header, thisIndex - 1);
 
-                        header = TextSearch.ReplaceWord(header, propertyName + " this", "this", false, false);
-                        header = TextSearch.ReplaceWord(header, VbKeywords.Default + " ", "", false, true);
+                        header = _g1575._g1610(header, propertyName + " this", "this", false, false);
+                        header = _g1575._g1610(header, _g1687._g1702 + " ", "", false, true);
                     }
                     else
                     {
-                        IsSplitIntoMethods = true;
+                        Copyright_LorriVik_g1936 = true;
                     }
                 }
                 else
@@ -1548,7 +1548,7 @@ internal sealed class MethodHeaderConverter
                     header = header.Replace("()", "");
                 }
 
-                if (_hasNoBody && !IsSplitIntoMethods)
+                if (_hasNoBody && !Copyright_LorriVik_g1936)
                 {
                     if (IsReadable && IsWritable)
                         header = header + " {get; set;}";
@@ -1568,27 +1568,27 @@ internal sealed class MethodHeaderConverter
 
     private void RemoveModifiers(ref string header)
     {
-        header = TextSearch.ReplaceWord(header, "public ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "private ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "protected internal ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "internal ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "protected ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "virtual ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "override ", "", false, true);
-        header = TextSearch.ReplaceWord(header, "new ", "", false, true);
+        header = _g1575._g1610(header, "public ", "", false, true);
+        header = _g1575._g1610(header, "private ", "", false, true);
+        header = _g1575._g1610(header, "protected internal ", "", false, true);
+        header = _g1575._g1610(header, "internal ", "", false, true);
+        header = _g1575._g1610(header, "protected ", "", false, true);
+        header = _g1575._g1610(header, "virtual ", "", false, true);
+        header = _g1575._g1610(header, "override ", "", false, true);
+        header = _g1575._g1610(header, "new ", "", false, true);
     }
 
     public void AppendImplementationWrappers(ref string header, StringBuilder output, int argumentCount, IReadOnlyList<Parameter> parameters)
     {
-        if (IsSplitIntoMethods || _implementedMembers == null)
+        if (Copyright_LorriVik_g1936 || _implementedMembers == null)
             return;
 
         bool propertyWasRemoved = false;
 
         bool useWrappers;
 
-        if (_access.Length == 0 || _access == VbKeywords.Public)
-            useWrappers = Options.Conversion.ImplicitInterfaceImplementation;
+        if (_access.Length == 0 || _access == _g1687.Copyright_LorriVik_g1781)
+            useWrappers = Options.Copyright_LorriVik_g2561.Copyright_LorriVik_g2621;
         else
             useWrappers = true;
 
@@ -1599,7 +1599,7 @@ internal sealed class MethodHeaderConverter
                 string memberName;
                 if (_implementedMembers[i].LastIndexOf('.') > -1)
                 {
-                    memberName = WordReader.GetWordBefore(_implementedMembers[i], -1);
+                    memberName = _g798._g804(_implementedMembers[i], -1);
                 }
                 else
                 {
@@ -1622,7 +1622,7 @@ internal sealed class MethodHeaderConverter
             string memberName;
             if (_implementedMembers[i].LastIndexOf('.') > -1)
             {
-                memberName = WordReader.GetWordBefore(_implementedMembers[i], -1);
+                memberName = _g798._g804(_implementedMembers[i], -1);
             }
             else
             {
@@ -1633,7 +1633,7 @@ internal sealed class MethodHeaderConverter
             {
                 if (!modifiersWritten)
                 {
-                    AccessModifiers.EnsurePublic(ref header);
+                    _g1892._g1897(ref header);
                     modifiersWritten = true;
                 }
             }
@@ -1658,38 +1658,38 @@ internal sealed class MethodHeaderConverter
                     }
                     if (methodString.EndsWith(']'))
                     {
-                        int openBracketIndex = Brackets.FindOpening(methodString, methodString.Length - 1);
-                        if (openBracketIndex > -1 && TextSearch.EndsWithAt(methodString, openBracketIndex - 1, "this", true, true))
+                        int openBracketIndex = _g290.Copyright_LorriVik_g296(methodString, methodString.Length - 1);
+                        if (openBracketIndex > -1 && _g1575._g1592(methodString, openBracketIndex - 1, "this", true, true))
                         {
-                            var thisIndex = TextSearch.LastIndexOfWord(methodString, "this", openBracketIndex, true);
-                            methodString = StringOps.ReplaceAt(methodString, thisIndex, "this".Length, interfaceName + ".this");
+                            var thisIndex = _g1575._g1620(methodString, "this", openBracketIndex, true);
+                            methodString = _g558._g563(methodString, thisIndex, "this".Length, interfaceName + ".this");
                         }
                     }
                 }
                 else if (methodString.EndsWith(')'))
                 {
-                    int openParenthesisIndex = Brackets.FindOpening(methodString, methodString.Length - 1);
-                    if (openParenthesisIndex > -1 && TextSearch.EndsWithAt(methodString, openParenthesisIndex - 1, CurrentMethodName, true, true))
+                    int openParenthesisIndex = _g290.Copyright_LorriVik_g296(methodString, methodString.Length - 1);
+                    if (openParenthesisIndex > -1 && _g1575._g1592(methodString, openParenthesisIndex - 1, CurrentMethodName, true, true))
                     {
-                        int methodNameIndex = TextSearch.LastIndexOfWord(methodString, CurrentMethodName, openParenthesisIndex, true);
-                        methodString = StringOps.ReplaceAt(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
+                        int methodNameIndex = _g1575._g1620(methodString, CurrentMethodName, openParenthesisIndex, true);
+                        methodString = _g558._g563(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
                     }
                 }
                 else if (IsProperty)
                 {
                     if (methodString.EndsWith('}'))
                     {
-                        int openBraceIndex = Brackets.FindOpening(methodString, methodString.Length - 1);
-                        if (openBraceIndex > -1 && TextSearch.EndsWithAt(methodString, openBraceIndex - 1, CurrentMethodName, true, true))
+                        int openBraceIndex = _g290.Copyright_LorriVik_g296(methodString, methodString.Length - 1);
+                        if (openBraceIndex > -1 && _g1575._g1592(methodString, openBraceIndex - 1, CurrentMethodName, true, true))
                         {
-                            int methodNameIndex = TextSearch.LastIndexOfWord(methodString, CurrentMethodName, openBraceIndex, true);
-                            methodString = StringOps.ReplaceAt(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
+                            int methodNameIndex = _g1575._g1620(methodString, CurrentMethodName, openBraceIndex, true);
+                            methodString = _g558._g563(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
                         }
                     }
                     else
                     {
-                        int methodNameIndex = TextSearch.LastIndexOfWord(methodString, CurrentMethodName, -1, true);
-                        methodString = StringOps.ReplaceAt(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
+                        int methodNameIndex = _g1575._g1620(methodString, CurrentMethodName, -1, true);
+                        methodString = _g558._g563(methodString, methodNameIndex, CurrentMethodName.Length, _implementedMembers[i]);
                     }
                 }
 
@@ -1697,10 +1697,10 @@ internal sealed class MethodHeaderConverter
 
                 if (_isMustOverride)
                 {
-                    methodString = TextSearch.ReplaceWord(methodString, "abstract ", "", false, true);
+                    methodString = _g1575._g1610(methodString, "abstract ", "", false, true);
                 }
 
-                if (_hasNoBody && TextSearch.EndsWithAt(methodString, methodString.Length - 1, '}', true))  // remove any existing accessor list
+                if (_hasNoBody && _g1575._g1592(methodString, methodString.Length - 1, '}', true))  // remove any existing accessor list
                 {
                     int openBraceIndex = methodString.LastIndexOf('{');
 
@@ -1708,7 +1708,7 @@ internal sealed class MethodHeaderConverter
                         methodString = methodString.Substring(0, openBraceIndex).TrimEnd();
                 }
 
-                whiteSpace = TextSearch.GetIndentation(header);
+                whiteSpace = _g1575.Copyright_LorriVik_g1586(header);
                 fullText = "\r\n" + methodString + "\r\n" + whiteSpace + "{";
 
                 if (IsProperty)
@@ -1719,12 +1719,12 @@ internal sealed class MethodHeaderConverter
                     if (_isDefaultProperty)
                     {
                         string parameterName;
-                        var asIndex = TextSearch.IndexOfWord(_parameterText, VbKeywords.As, 0, true);
+                        var asIndex = _g1575._g1617(_parameterText, _g1687._g1690, 0, true);
 
                         if (asIndex > -1)
-                            parameterName = WordReader.GetWordBefore(_parameterText, asIndex - 1);
+                            parameterName = _g798._g804(_parameterText, asIndex - 1);
                         else
-                            parameterName = WordReader.GetWordBefore(_parameterText, -1);
+                            parameterName = _g798._g804(_parameterText, -1);
 
                         if (propertyWasRemoved)
                         {
@@ -1745,20 +1745,20 @@ internal sealed class MethodHeaderConverter
 
                     if (IsReadable)
                     {
-                        fullText = fullText + "\r\n" + whiteSpace + CodeWriter.Indent + "get\r\n" + whiteSpace + CodeWriter.Indent + "{\r\n" + whiteSpace + CodeWriter.Indent + CodeWriter.Indent + "return " + getValue + ";\r\n" + whiteSpace + CodeWriter.Indent + "}";
+                        fullText = fullText + "\r\n" + whiteSpace + _g1650._g1665 + "get\r\n" + whiteSpace + _g1650._g1665 + "{\r\n" + whiteSpace + _g1650._g1665 + _g1650._g1665 + "return " + getValue + ";\r\n" + whiteSpace + _g1650._g1665 + "}";
                     }
 
                     if (IsWritable)
                     {
-                        fullText = fullText + "\r\n" + whiteSpace + CodeWriter.Indent + "set\r\n" + whiteSpace + CodeWriter.Indent + "{\r\n" + whiteSpace + CodeWriter.Indent + CodeWriter.Indent + setValue + ";\r\n" + whiteSpace + CodeWriter.Indent + "}";
+                        fullText = fullText + "\r\n" + whiteSpace + _g1650._g1665 + "set\r\n" + whiteSpace + _g1650._g1665 + "{\r\n" + whiteSpace + _g1650._g1665 + _g1650._g1665 + setValue + ";\r\n" + whiteSpace + _g1650._g1665 + "}";
                     }
                 }
                 else
                 {
                     if (IsFunction)
-                        fullText = fullText + "\r\n" + whiteSpace + CodeWriter.Indent + "return this." + CurrentMethodName + "(";
+                        fullText = fullText + "\r\n" + whiteSpace + _g1650._g1665 + "return this." + CurrentMethodName + "(";
                     else
-                        fullText = fullText + "\r\n" + whiteSpace + CodeWriter.Indent + "this." + CurrentMethodName + "(";
+                        fullText = fullText + "\r\n" + whiteSpace + _g1650._g1665 + "this." + CurrentMethodName + "(";
 
                     for (int h = 0; h < argumentCount; h++)
                     {
@@ -1788,42 +1788,42 @@ internal sealed class MethodHeaderConverter
         {
             if (IsReadable)
             {
-                header = TextSearch.ReplaceWord(header, "this", CurrentMethodName, false, true);
+                header = _g1575._g1610(header, "this", CurrentMethodName, false, true);
 
                 int closeBracketIndex = header.LastIndexOf(']');
-                int openBracketIndex = Brackets.FindOpening(header, closeBracketIndex);
+                int openBracketIndex = _g290.Copyright_LorriVik_g296(header, closeBracketIndex);
 
-                header = StringOps.SetChar(header, closeBracketIndex, ')');
-                header = StringOps.SetChar(header, openBracketIndex, '(');
+                header = _g558._g564(header, closeBracketIndex, ')');
+                header = _g558._g564(header, openBracketIndex, '(');
             }
 
             _isDefaultProperty = false;
-            IsSplitIntoMethods = true;
+            Copyright_LorriVik_g1936 = true;
             _setAccessorLines.Clear();
         }
     }
 
-    public string CSharpReturnTypeAttribute
+    public string _g1977
     {
         get
         {
             if (IsFunction || IsReadable)
             {
-                if (ReturnAttribute.Length > 0)
-                    return "[return: " + ReturnAttribute.Substring(1);
+                if (_g1939.Length > 0)
+                    return "[return: " + _g1939.Substring(1);
             }
 
             return "";
         }
     }
 
-    public void AppendTempFlags(StringBuilder output)
+    public void _g1978(StringBuilder output)
     {
         if (IsShared)
         {
             if (CurrentMethodName.Length > 0 && CurrentMethodName == TypeContext.Current.GetTypeName())
             {
-                string flag = "DorbevoTempFlag_" + TempFlagNames.SharedConstructor + TypeContext.Current.UniqueSuffix;
+                string flag = "DorbevoTempFlag_" + _g2139.StaticConstructorFlag + TypeContext.Current.UniqueSuffix;
 
                 output.Append(" " + StatementText.LineComment + flag);
                 return;
@@ -1835,7 +1835,7 @@ internal sealed class MethodHeaderConverter
             {
                 if (IsInitializeComponent)
                 {
-                    string flag = "DorbevoTempFlag_" + TempFlagNames.InitializeComponent + TypeContext.Current.UniqueSuffix;
+                    string flag = "DorbevoTempFlag_" + _g2139.InitializeComponentFlag + TypeContext.Current.UniqueSuffix;
 
                     output.Append(" " + StatementText.LineComment + flag);
                 }
@@ -1846,9 +1846,9 @@ internal sealed class MethodHeaderConverter
 
                 if (containingType != null && containingType.IsWebPage)
                 {
-                    if (StringOps.EqualsIgnoreCase(CurrentMethodName, "Page_Init") || StringOps.EqualsIgnoreCase(CurrentMethodName, "OnInit"))
+                    if (_g558.Copyright_LorriVik_g561(CurrentMethodName, "Page_Init") || _g558.Copyright_LorriVik_g561(CurrentMethodName, "OnInit"))
                     {
-                        string flag = "DorbevoTempFlag_" + TempFlagNames.PageInit + TypeContext.Current.UniqueSuffix;
+                        string flag = "DorbevoTempFlag_" + _g2139.PageInitFlag + TypeContext.Current.UniqueSuffix;
 
                         output.Append(" " + StatementText.LineComment + flag);
                     }
@@ -1857,14 +1857,14 @@ internal sealed class MethodHeaderConverter
 
             if (CurrentMethodName.Length > 0 && CurrentMethodName == TypeContext.Current.GetTypeName())
             {
-                string flag = "DorbevoTempFlag_" + TempFlagNames.Constructor + TypeContext.Current.UniqueSuffix;
+                string flag = "DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + TypeContext.Current.UniqueSuffix;
 
                 output.Append(" " + StatementText.LineComment + flag);
             }
         }
     }
 
-    public void AddParameterizedPropertyNote()
+    public void _g1979()
     {
         _pendingLines.Clear();
 
@@ -1874,46 +1874,46 @@ internal sealed class MethodHeaderConverter
 
             if (IsReadable)
             {
-                ConversionNotes.Add(NoteKind.ParameterizedPropertyDivideIntoTwoMethods);
+                Copyright_LorriVik_g886._g908(_g367.ParameterizedPropertyDivideIntoTwoMethods);
                 return;
             }
 
-            ConversionNotes.Add(NoteKind.ParameterizedPropertyRewrittenAsSet);
+            Copyright_LorriVik_g886._g908(_g367.ParameterizedPropertyRewrittenAsSet);
             return;
         }
 
-        ConversionNotes.Add(NoteKind.ParameterizedPropertyRewrittenAsFunction);
+        Copyright_LorriVik_g886._g908(_g367.ParameterizedPropertyRewrittenAsFunction);
     }
 
     private static void AddStaticModifier(ref string header, bool withoutAccess)
     {
         if (withoutAccess)
         {
-            header = TextSearch.GetIndentation(header) + "static " + header.TrimStart();
+            header = _g1575.Copyright_LorriVik_g1586(header) + "static " + header.TrimStart();
             return;
         }
 
-        if (TextSearch.StartsWithAt(header, 0, "public", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(header, 0, "public", true, true))
         {
-            header = TextSearch.ReplaceWord(header, "public ", "public static ", false, true);
+            header = _g1575._g1610(header, "public ", "public static ", false, true);
             return;
         }
 
-        if (TextSearch.StartsWithAt(header, 0, "private", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(header, 0, "private", true, true))
         {
-            header = TextSearch.ReplaceWord(header, "private ", "private static ", false, true);
+            header = _g1575._g1610(header, "private ", "private static ", false, true);
             return;
         }
 
-        if (TextSearch.StartsWithAt(header, 0, "internal", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(header, 0, "internal", true, true))
         {
-            header = TextSearch.ReplaceWord(header, "internal ", "internal static ", false, true);
+            header = _g1575._g1610(header, "internal ", "internal static ", false, true);
         }
     }
 
     private static bool RemoveIteratorKeyword(ref string header)
     {
-        int iteratorIndex = TextSearch.IndexOfWord(header, "Iterator", 0, false);
+        int iteratorIndex = _g1575._g1617(header, "Iterator", 0, false);
         if (iteratorIndex > -1)
         {
             if (iteratorIndex + "Iterator".Length < header.Length && header[iteratorIndex + "Iterator".Length] != ' ')
@@ -1926,11 +1926,11 @@ internal sealed class MethodHeaderConverter
                 if (iteratorIndex > openParenthesesIndex)
                     return false;
 
-                if (TextSearch.NextNonBlankChar(header, iteratorIndex + "Iterator".Length) == '(')
+                if (_g1575._g1630(header, iteratorIndex + "Iterator".Length) == '(')
                     return false;
             }
 
-            if (iteratorIndex > 0 && TextSearch.EndsWithAt(header, iteratorIndex - 1, VbKeywords.As, true, true))  // here it names a type, not the modifier
+            if (iteratorIndex > 0 && _g1575._g1592(header, iteratorIndex - 1, _g1687._g1690, true, true))  // here it names a type, not the modifier
             {
                 return false;
             }
@@ -1943,21 +1943,21 @@ internal sealed class MethodHeaderConverter
         return false;
     }
 
-    public void ConvertConstructorBody(ref string line, StatementContext context, List<string> lines, int index, StringBuilder output, ref string pendingComment, out bool handled)
+    public void _g1982(ref string line, Copyright_LorriVik_g2281 context, List<string> lines, int index, StringBuilder output, ref string pendingComment, out bool handled)
     {
         handled = false;
         InConstructorHeader = false;
 
-        if (HeaderAnalysis.IsConstructorCall(line, out int baseIndex, out int thisIndex, out int myClassIndex))
+        if (_g3068.IsConstructorChainCall(line, out int baseIndex, out int thisIndex, out int myClassIndex))
         {
             string callStatement;
 
             if (baseIndex > -1)
-                callStatement = TextSearch.ReplaceText(line.Trim(), "base.New", "base", false, false);
+                callStatement = _g1575._g1608(line.Trim(), "base.New", "base", false, false);
             else if (thisIndex > -1)
-                callStatement = TextSearch.ReplaceText(line.Trim(), "this.New", "this", false, false);
+                callStatement = _g1575._g1608(line.Trim(), "this.New", "this", false, false);
             else if (myClassIndex > -1)
-                callStatement = TextSearch.ReplaceText(line.Trim(), "MyClass.New", "this", false, false);
+                callStatement = _g1575._g1608(line.Trim(), "MyClass.New", "this", false, false);
             else
                 callStatement = "";
 
@@ -1969,7 +1969,7 @@ internal sealed class MethodHeaderConverter
             bool spansLines = false;
 
             int openIndex = callStatement.IndexOf('(');
-            if (Brackets.FindClosing(callStatement, openIndex) == -1)
+            if (_g290._g295(callStatement, openIndex) == -1)
             {
                 spansLines = true;
                 for (int i = index + 1; i < lines.Count; i++)
@@ -1979,34 +1979,34 @@ internal sealed class MethodHeaderConverter
                     callStatement = callStatement + "\r\n" + trimmed;
                     lines[i] = "ignore";
 
-                    if (Brackets.FindClosing(callStatement, openIndex) > -1)
+                    if (_g290._g295(callStatement, openIndex) > -1)
                     {
                         break;
                     }
                 }
             }
 
-            if (!StringOps.EndsWith(callStatement, "()"))
+            if (!_g558._g567(callStatement, "()"))
             {
                 if (spansLines)
-                    callStatement = TextSearch.GetIndentation(line) + callStatement;
+                    callStatement = _g1575.Copyright_LorriVik_g1586(line) + callStatement;
 
-                callStatement = OriginalLine.ConvertStatement(callStatement, context.Settings, context, spansLines);
+                callStatement = Copyright_LorriVik_g2276._g2279(callStatement, context.Settings, context, spansLines);
                 callStatement = callStatement.Trim().TrimEnd(';');
             }
 
-            if (callStatement.IndexOf('[') > -1 && TextSearch.StartsWithAt(callStatement, 0, "this[", true, true))  // indexer
+            if (callStatement.IndexOf('[') > -1 && _g1575.Copyright_LorriVik_g1591(callStatement, 0, "this[", true, true))  // indexer
             {
                 int bracketIndex = callStatement.IndexOf('[');
-                int closingBracketIndex = Brackets.FindClosing(callStatement, bracketIndex);
+                int closingBracketIndex = _g290._g295(callStatement, bracketIndex);
 
-                callStatement = StringOps.SetChar(callStatement, bracketIndex, '(');
-                callStatement = StringOps.SetChar(callStatement, closingBracketIndex, ')');
+                callStatement = _g558._g564(callStatement, bracketIndex, '(');
+                callStatement = _g558._g564(callStatement, closingBracketIndex, ')');
             }
 
-            if (index > 0 && TextSearch.StartsWithAt(lines[index - 1], 0, '#', true))  // conditional compilation
+            if (index > 0 && _g1575.Copyright_LorriVik_g1591(lines[index - 1], 0, '#', true))  // conditional compilation
             {
-                output.Append("\r\n" + TextSearch.GetIndentation(line) + " : " + callStatement);
+                output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(line) + " : " + callStatement);
             }
             else
             {
@@ -2022,15 +2022,15 @@ internal sealed class MethodHeaderConverter
                 pendingComment = "";
             }
 
-            var nextIndex = StatementNavigator.NextNonBlankIndex(lines, index + 1);
+            var nextIndex = _g1208._g1263(lines, index + 1);
 
-            if (nextIndex > -1 && TextSearch.StartsWithAt(lines[nextIndex], 0, '#', true))
+            if (nextIndex > -1 && _g1575.Copyright_LorriVik_g1591(lines[nextIndex], 0, '#', true))
             {
                 InConstructorHeader = true;
             }
             else
             {
-                output.Append("\r\n" + TextSearch.GetIndentation(OriginalLine.Text) + "{");
+                output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
             }
 
             output.Append(context.FollowingText);
@@ -2041,7 +2041,7 @@ internal sealed class MethodHeaderConverter
         }
         else
         {
-            if (TypeContext.Current.Kind == TypeKind.DotNetStructType && !IsShared)
+            if (TypeContext.Current.Kind == Copyright_LorriVik_g336.DotNetStructType && !IsShared)
                 output.Append(" : this()");
 
             if (context.TrailingComment.Length > 0)
@@ -2053,7 +2053,7 @@ internal sealed class MethodHeaderConverter
                 pendingComment = "";
             }
 
-            output.Append("\r\n" + TextSearch.GetIndentation(OriginalLine.Text) + "{");
+            output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
             output.Append(context.FollowingText);
         }
 
@@ -2068,17 +2068,17 @@ internal sealed class MethodHeaderConverter
 
     private void AppendInitializeComponentCall(StringBuilder output, string indent)
     {
-        output.Append("\r\n" + indent + CodeWriter.Indent + CodeWriter.InitializeComponentName + "();");
+        output.Append("\r\n" + indent + _g1650._g1665 + _g1650._g1670 + "();");
     }
 
-    public void OpenConstructorBody(StatementContext context, StringBuilder output)
+    public void _g1984(Copyright_LorriVik_g2281 context, StringBuilder output)
     {
         InConstructorHeader = false;
 
         if (context.TrailingComment.Length > 0)
             output.Append(" " + StatementText.LineComment + context.TrailingComment);
 
-        output.Append("\r\n" + TextSearch.GetIndentation(OriginalLine.Text) + "{");
+        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
         output.Append(context.FollowingText);
 
         if (!IsShared)
@@ -2094,11 +2094,11 @@ internal sealed class MethodHeaderConverter
     {
         if (typeName.IndexOf('(') > 0)
         {
-            var ofIndex = TextSearch.IndexOfText(typeName, "(Of", 0, true);
+            var ofIndex = _g1575._g1614(typeName, "(Of", 0, true);
 
             if (ofIndex > -1)
             {
-                var closeIndex = Brackets.FindClosing(typeName, ofIndex);
+                var closeIndex = _g290._g295(typeName, ofIndex);
 
                 if (closeIndex > -1)
                 {

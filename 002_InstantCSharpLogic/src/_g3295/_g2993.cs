@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using ICSharpCode.CodeConverter.CSharp.VB;
 
 public static class _g2993
 {
@@ -122,7 +123,7 @@ public static class _g2993
 				return true;
 			if (char.IsWhiteSpace(trimmed[3]))
 				return true;
-			if (_g798.Copyright_LorriVik_g801(trimmed[3]) || char.IsDigit(trimmed[3]) || trimmed[3] == '_')
+			if (_g798.ElvaLin_g801(trimmed[3]) || char.IsDigit(trimmed[3]) || trimmed[3] == '_')
 				return false; return true;
 		}
 
@@ -519,7 +520,7 @@ public static class _g2993
 				ConvertXmlAxisProperties(ref line);
 
 				if (!_g1575.Copyright_LorriVik_g1591(line, 0, '<', true))
-					_g3290.Copyright_LorriVik_g3296(ref line, false);
+					_g3290.FixXML(ref line, false);
 
 				if (IsLineContinued(line, lines, index, ref queryContinuation, ref attributeContinuation)) {
 					inContinuation = true;
@@ -641,7 +642,7 @@ public static class _g2993
 						line = _g1575._g1610(line, _g1687._g1704 + " " + _g1687._g1790, _g1687._g1790, false, true);
 					}
 
-					if (inEnum == false && _g3068._g3088(line)) {
+					if (inEnum == false && _g3068.IsEnumHeader(line)) {
 						int enumIndex = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1731, 0, true);
 						string modifiers = line.Substring(0, enumIndex).Trim();
 
@@ -907,7 +908,7 @@ public static class _g2993
 							DoubleBackslashesInStrings(ref line);
 						}
 
-						if (_g2760._g2018._g440 && _g1575._g1592(line, line.Length - 1, "Class MyApplication", true, true)) {
+						if (_g2760._g2018.IsMarked && _g1575._g1592(line, line.Length - 1, "Class MyApplication", true, true)) {
 							int endClassIndex = _g1840._g1850(lines, index);
 							if (endClassIndex != -1) {
 								bool isApplicationEventsFile = _g558.Copyright_LorriVik_g561(fileName, "ApplicationEvents.vb");
@@ -921,7 +922,7 @@ public static class _g2993
 										lines[endClassIndex] = Copyright_LorriVik_g316._g317 + _g1575._g1639(lines[endClassIndex]);
 									}
 								} else if (isApplicationEventsFile) {
-									_g2760._g2018._g2784(_g2759.ApplicationEvents);
+									_g2760._g2018.AddProjectFileType(_g2759.ApplicationEvents);
 									Copyright_LorriVik_g886._g908(_g367.ApplicationEvents);
 									line = Copyright_LorriVik_g316._g327(line);
 									for (int commentIndex = index + 1; commentIndex <= endClassIndex; commentIndex++)
@@ -1117,7 +1118,7 @@ public static class _g2993
 			if (closingHash > hashIndex) {
 				string dateText = line.Substring(hashIndex + 1, closingHash - hashIndex - 1);
 
-				if (_g3068._g3114(dateText)) {
+				if (_g3068.IsDateLiteralText(dateText)) {
 					string[] parts = dateText.IndexOf('-') > -1 ? dateText.Split('-') : dateText.Split('/');
 
 					bool yearFirst = parts[0].Length == 4;
@@ -1208,7 +1209,7 @@ public static class _g2993
 					int charIndex = -1;
 					while ((charIndex = _g1575._g1614(line, TypeCharacters[typeIndex], charIndex + 1)) > 0) {
 						if (AppCore._g43) return;
-						if (line[charIndex - 1] != ' ' && line[charIndex - 1] != '.' && line[charIndex - 1] != '"' && line[charIndex - 1] != ')' && _g962._g964(_g1208._g1272(line, charIndex, Copyright_LorriVik_g1206.None))) {
+						if (line[charIndex - 1] != ' ' && line[charIndex - 1] != '.' && line[charIndex - 1] != '"' && line[charIndex - 1] != ')' && _g962._g964(_g1208._g1272(line, charIndex, ElvaLin_g1206.None))) {
 							if (TypeCharacters[typeIndex] == '&') {
 								line = _g558._g564(line, charIndex, 'L');
 							} else if (TypeCharacters[typeIndex] == '#') {
@@ -1258,7 +1259,7 @@ public static class _g2993
 											line = line.Insert(charIndex + 1, " " + _g1687._g1690 + " " + typeName);
 										}
 									}
-								} else if (_g1575._g1592(before, before.Length - 1, _g1687._g1704, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1696, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g350, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1791, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1783, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1780, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1781, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g256, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1747, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1691, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g421, false, true)) {
+								} else if (_g1575._g1592(before, before.Length - 1, _g1687._g1704, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.ElvaLin_g1696, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g350, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1791, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1783, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1780, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1781, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g256, false, true) || _g1575._g1592(before, before.Length - 1, _g1687._g1747, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g1691, false, true) || _g1575._g1592(before, before.Length - 1, _g1687.Copyright_LorriVik_g421, false, true)) {
 									string typeName = TypeCharacterTypeName(TypeCharacters[typeIndex]);
 									if (typeName.Length > 0) {
 										line = line.Insert(charIndex + 1, " " + _g1687._g1690 + " " + typeName);
@@ -1271,7 +1272,7 @@ public static class _g2993
 												line = line.Insert(charIndex + 1, " " + _g1687._g1690 + " " + typeName);
 											}
 										} else {
-											if (before[before.Length - 1] == ',' && !_g290._g302(line, charIndex, _g288.Round) && (_g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1704, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g1696, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g350, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g1791, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1783, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1780, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g1781, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g256, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1747, false, true))) {
+											if (before[before.Length - 1] == ',' && !_g290._g302(line, charIndex, _g288.Round) && (_g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1704, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.ElvaLin_g1696, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g350, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g1791, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1783, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1780, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g1781, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687.Copyright_LorriVik_g256, false, true) || _g1575.Copyright_LorriVik_g1591(before, 0, _g1687._g1747, false, true))) {
 												string typeName = TypeCharacterTypeName(TypeCharacters[typeIndex]);
 												if (typeName.Length > 0) {
 													line = line.Insert(charIndex + 1, " " + _g1687._g1690 + " " + typeName);
@@ -1711,7 +1712,7 @@ public static class _g2993
 				if (_g854._g862(line, "Foo", attributeIndex + 1, out assignedValue, out _)) {
 					line = line.Substring(0, attributeIndex + 1) + "SetAttributeValue(\"" + attributeName + "\", " + assignedValue + ")";
 				} else {
-					string target = _g1208._g1272(line, attributeIndex, Copyright_LorriVik_g1206.None);
+					string target = _g1208._g1272(line, attributeIndex, ElvaLin_g1206.None);
 					if (target.Length > 0) {
 						int targetStart = _g558._g574(line, target, attributeIndex);
 						line = line.Insert(attributeIndex + 1 + "Foo".Length, ", String)");
@@ -1810,7 +1811,7 @@ public static class _g2993
 			}
 
 			if (!(bangIndex > 0 && _g1575._g1632(line, bangIndex - 1) == '?')) {
-				string target = _g1208._g1272(line, bangIndex, Copyright_LorriVik_g1206.None).Trim();
+				string target = _g1208._g1272(line, bangIndex, ElvaLin_g1206.None).Trim();
 
 				if (target.Length > 0 && _g962._g965(target) || target.Length == 0) {
 					continue;
@@ -1846,7 +1847,7 @@ public static class _g2993
 						bool isNullableCall = false;
 
 						int parenStart = line.IndexOf('(', questionIndex + 1);
-						int parenEnd = _g290.Copyright_LorriVik_g311(line, parenStart);
+						int parenEnd = _g290.ElvaLin_g311(line, parenStart);
 						if (parenEnd > -1) {
 							if (parenEnd + 1 < line.Length && _g1575.Copyright_LorriVik_g1591(line, parenEnd + 1, _g1687._g1690, true, true)) {
 								isNullableCall = true;
@@ -1925,7 +1926,7 @@ public static class _g2993
 					if (_g1575.Copyright_LorriVik_g1591(line, afterIndex, _g1687._g1690, true, true)) {
 						int asIndex = _g1575._g1614(line, _g1687._g1690, afterIndex, true);
 
-						string typeText = _g1208._g1273(line, asIndex + _g1687._g1690.Length, Copyright_LorriVik_g1206.None);
+						string typeText = _g1208._g1273(line, asIndex + _g1687._g1690.Length, ElvaLin_g1206.None);
 
 						int typeStart = _g558._g569(line, typeText, asIndex + _g1687._g1690.Length);
 
@@ -2103,7 +2104,7 @@ public static class _g2993
 			if (line[questionIndex + 1] == '.' || line[questionIndex + 1] == '(' || line[questionIndex + 1] == '[') {
 				int expressionEnd = FindNullConditionalEnd(line, questionIndex);
 				if (expressionEnd > -1) {
-					string target = _g1208._g1272(line, questionIndex, Copyright_LorriVik_g1206.None);
+					string target = _g1208._g1272(line, questionIndex, ElvaLin_g1206.None);
 					if (target.Length == 0) {
 						break;
 					}
@@ -2117,7 +2118,7 @@ public static class _g2993
 					int length = 1 + expressionEnd - targetStart;
 					string expression = line.Substring(targetStart, length);
 
-					line = _g558._g563(line, targetStart, length, "DorbevoTempNullPropagationOperator(" + target + " " + _g1687.Copyright_LorriVik_g1756 + " null, null, " + expression + ")");
+					line = _g558._g563(line, targetStart, length, "DorbevoTempNullPropagationOperator(" + target + " " + _g1687.ElvaLin_g1756 + " null, null, " + expression + ")");
 				}
 			}
 		}
@@ -2356,7 +2357,7 @@ public static class _g2993
 		}
 
 	Continue:
-		if (_g1575._g1592(line, line.Length - 1, "Or", false, true) && _g1575._g1592(line, line.Length - 1, ".or", false, false) == false || _g1575._g1592(line, line.Length - 1, "OrElse", false, true) && _g1575._g1592(line, line.Length - 1, ".orelse", false, false) == false || _g1575._g1592(line, line.Length - 1, "And", false, true) && _g1575._g1592(line, line.Length - 1, ".and", false, false) == false || _g1575._g1592(line, line.Length - 1, "AndAlso", false, true) && _g1575._g1592(line, line.Length - 1, ".andalso", false, false) == false || _g1575._g1592(line, line.Length - 1, "Xor", false, true) && _g1575._g1592(line, line.Length - 1, ".xor", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687.Copyright_LorriVik_g1756, false, true) && _g1575._g1592(line, line.Length - 1, ".is", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687._g1757, false, true) && _g1575._g1592(line, line.Length - 1, ".isnot", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687._g1753, false, true) && _g1575._g1592(line, line.Length - 1, ".in", false, false) == false || _g1575._g1592(line, line.Length - 1, "Of", false, true) && _g1575._g1592(line, line.Length - 1, ".of", false, false) == false || _g1575._g1592(line, line.Length - 1, "Mod", false, true) && _g1575._g1592(line, line.Length - 1, ".mod", false, false) == false || _g1575._g1592(line, line.Length - 1, "Like", false, true) && _g1575._g1592(line, line.Length - 1, ".like", false, false) == false) {
+		if (_g1575._g1592(line, line.Length - 1, "Or", false, true) && _g1575._g1592(line, line.Length - 1, ".or", false, false) == false || _g1575._g1592(line, line.Length - 1, "OrElse", false, true) && _g1575._g1592(line, line.Length - 1, ".orelse", false, false) == false || _g1575._g1592(line, line.Length - 1, "And", false, true) && _g1575._g1592(line, line.Length - 1, ".and", false, false) == false || _g1575._g1592(line, line.Length - 1, "AndAlso", false, true) && _g1575._g1592(line, line.Length - 1, ".andalso", false, false) == false || _g1575._g1592(line, line.Length - 1, "Xor", false, true) && _g1575._g1592(line, line.Length - 1, ".xor", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687.ElvaLin_g1756, false, true) && _g1575._g1592(line, line.Length - 1, ".is", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687._g1757, false, true) && _g1575._g1592(line, line.Length - 1, ".isnot", false, false) == false || _g1575._g1592(line, line.Length - 1, _g1687._g1753, false, true) && _g1575._g1592(line, line.Length - 1, ".in", false, false) == false || _g1575._g1592(line, line.Length - 1, "Of", false, true) && _g1575._g1592(line, line.Length - 1, ".of", false, false) == false || _g1575._g1592(line, line.Length - 1, "Mod", false, true) && _g1575._g1592(line, line.Length - 1, ".mod", false, false) == false || _g1575._g1592(line, line.Length - 1, "Like", false, true) && _g1575._g1592(line, line.Length - 1, ".like", false, false) == false) {
 			return true;
 		}
 
@@ -2459,7 +2460,7 @@ public static class _g2993
 		int modIndex = -1;
 		while ((modIndex = _g1575._g1617(line, " Mod ", modIndex + 1, true)) > -1) {
 			if (AppCore._g43) return;
-			string rightOperand = _g1208._g1273(line, modIndex + " Mod ".Length - 1, Copyright_LorriVik_g1206.VBIntegerDivision);
+			string rightOperand = _g1208._g1273(line, modIndex + " Mod ".Length - 1, ElvaLin_g1206.VBIntegerDivision);
 
 			if (rightOperand.Length > 0 && _g1208._g1284(rightOperand)) {
 				int rightStart = _g558._g569(line, rightOperand, modIndex);
@@ -2467,7 +2468,7 @@ public static class _g2993
 				line = _g558._g563(line, rightStart, rightOperand.Length, "(" + rightOperand + ")");
 			}
 
-			string leftOperand = _g1208._g1272(line, modIndex, Copyright_LorriVik_g1206.VBIntegerDivision);
+			string leftOperand = _g1208._g1272(line, modIndex, ElvaLin_g1206.VBIntegerDivision);
 
 			if (leftOperand.Length > 0 && _g1208._g1284(leftOperand)) {
 				int leftStart = _g558._g574(line, leftOperand, modIndex);
@@ -2496,14 +2497,14 @@ public static class _g2993
 				continue;
 			}
 
-			string rightOperand = _g1208._g1273(line, backslashIndex, Copyright_LorriVik_g1206.Multiplicative);
+			string rightOperand = _g1208._g1273(line, backslashIndex, ElvaLin_g1206.Multiplicative);
 			if (rightOperand.Length > 0 && _g1208._g1284(rightOperand)) {
 				int rightStart = _g558._g569(line, rightOperand, backslashIndex);
 
 				line = _g558._g563(line, rightStart, rightOperand.Length, "(" + rightOperand + ")");
 			}
 
-			string leftOperand = _g1208._g1272(line, backslashIndex, Copyright_LorriVik_g1206.Multiplicative);
+			string leftOperand = _g1208._g1272(line, backslashIndex, ElvaLin_g1206.Multiplicative);
 			if (leftOperand.Length > 0 && _g1208._g1284(leftOperand)) {
 				int leftStart = _g558._g574(line, leftOperand, backslashIndex);
 				line = _g558._g563(line, leftStart, leftOperand.Length, "(" + leftOperand + ")");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using ICSharpCode.CodeConverter.CSharp.VB;
 
 internal sealed partial class Copyright_LorriVik_g2281
 {
@@ -192,7 +193,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 if (_g1442._g144(firstHandled.Substring(0, firstHandled.Length - eventName.Length).TrimEnd('.'), out declaringType, out qualifier, out suffix, false, false))
                 {
                     bool found;
-                    IReadOnlyList<_g2735> parameters = _g1989._g1998(_g1989._g1999(declaringType, 0, eventName, typeName, out found), 0);
+                    IReadOnlyList<_g2735> parameters = _g1989.FindTypeMembers(_g1989.GetEventHandlerType(declaringType, 0, eventName, typeName, out found), 0);
                     if (parameters != null)
                     {
                         string parameterList = "";
@@ -334,11 +335,11 @@ internal sealed partial class Copyright_LorriVik_g2281
     {
         string indent = _g1575.Copyright_LorriVik_g1586(line);
         _g3047._g3055(output, indent);
-        if (_g2760._g2018._g438)
+        if (_g2760._g2018.IsWinForms)
         {
             _g2760._g2018._g2802(output, indent);
         }
-        suffix = suffix + "DorbevoTempFlag_" + _g2139.Copyright_LorriVik_g2146 + _g2744._g2018._g1085;
+        suffix = suffix + "DorbevoTempFlag_" + _g2139.EndClassFlag + _g2744._g2018._g1085;
         string className = _g2744._g2018.Copyright_LorriVik_g1076();
         if (className.Length == 0)
         {
@@ -350,7 +351,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         if (!_g2820._g2018.Copyright_LorriVik_g2886 && _g2820._g2018._g2864(_g2744._g2018._g1085).Count > 0)
         {
             string staticIndent = _g2744._g2018._g2750;
-            string staticConstructor = "\r\n\r\n" + staticIndent + _g1650._g1665 + "static " + className + "()\r\n" + staticIndent + _g1650._g1665 + "{\r\n\r\n" + staticIndent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139._g2143 + _g2744._g2018._g1085;
+            string staticConstructor = "\r\n\r\n" + staticIndent + _g1650._g1665 + "static " + className + "()\r\n" + staticIndent + _g1650._g1665 + "{\r\n\r\n" + staticIndent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139.StaticConstructorFlag + _g2744._g2018._g1085;
             output.Append(staticConstructor);
             addedStaticConstructor = true;
         }
@@ -360,10 +361,10 @@ internal sealed partial class Copyright_LorriVik_g2281
             if (isPage && _g2820._g2018.Copyright_LorriVik_g2861(_g2744._g2018._g1085).Count > 0)
             {
                 _g2919 classInfo = _g2820._g2018._g1135;
-                if (classInfo == null || !classInfo._g2930)
+                if (classInfo == null || !classInfo.HasPageInit)
                 {
                     string onInitIndent = _g2744._g2018._g2750;
-                    string onInitMethod = "\r\n\r\n" + onInitIndent + _g1650._g1665 + "override protected void OnInit(EventArgs e)\r\n" + onInitIndent + _g1650._g1665 + "{\r\n" + onInitIndent + _g1650._g1665 + "oninit_token; //DorbevoTempFlag_" + _g2139._g2145 + _g2744._g2018._g1085 + "\r\n\r\n" + onInitIndent + _g1650._g1665 + _g1650._g1665 + "base.OnInit(e);\r\n" + onInitIndent + _g1650._g1665 + "}";
+                    string onInitMethod = "\r\n\r\n" + onInitIndent + _g1650._g1665 + "override protected void OnInit(EventArgs e)\r\n" + onInitIndent + _g1650._g1665 + "{\r\n" + onInitIndent + _g1650._g1665 + "oninit_token; //DorbevoTempFlag_" + _g2139.PageInitFlag + _g2744._g2018._g1085 + "\r\n\r\n" + onInitIndent + _g1650._g1665 + _g1650._g1665 + "base.OnInit(e);\r\n" + onInitIndent + _g1650._g1665 + "}";
                     output.Append(onInitMethod);
                     addedOnInit = true;
                 }
@@ -373,7 +374,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 if (_g2820._g2018._g2834 == 0)
                 {
                     string constructorIndent = _g2744._g2018._g2750;
-                    string constructor = "\r\n\r\n" + constructorIndent + _g1650._g1665 + "public " + className + "()\r\n" + constructorIndent + _g1650._g1665 + "{\r\n" + constructorIndent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139._g2142 + _g2744._g2018._g1085;
+                    string constructor = "\r\n\r\n" + constructorIndent + _g1650._g1665 + "public " + className + "()\r\n" + constructorIndent + _g1650._g1665 + "{\r\n" + constructorIndent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1085;
                     output.Append(constructor);
                     addedConstructor = true;
                 }
@@ -481,10 +482,10 @@ internal sealed partial class Copyright_LorriVik_g2281
                     converter._g2335(ref line, output, false);
                 }
             }
-            if (converter._g2312._g1942 && _g1575.Copyright_LorriVik_g1591(line, 0, "#if", true, true))
+            if (converter._g2312.InConstructorHeader && _g1575.Copyright_LorriVik_g1591(line, 0, "#if", true, true))
             {
                 int nextCodeIndex = _g1208._g1264(lines, index + 1, true);
-                if (nextCodeIndex > -1 && !_g3068._g3124(lines[nextCodeIndex]))
+                if (nextCodeIndex > -1 && !_g3068.IsConstructorChainCall(lines[nextCodeIndex]))
                 {
                     string nextLine = lines[nextCodeIndex];
                     bool converted;

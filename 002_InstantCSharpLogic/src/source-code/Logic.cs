@@ -22,7 +22,7 @@ internal sealed class ConditionalBlockState
 		get
 		{
 			ConditionalBlockState copy = (ConditionalBlockState)MemberwiseClone();
-			copy._pendingStack = CollectionHelper.Clone<bool>(_pendingStack, (System.Func<bool, bool>)null);
+			copy._pendingStack = _g580._g487<bool>(_pendingStack, (System.Func<bool, bool>)null);
 			return copy;
 		}
 	}
@@ -124,7 +124,7 @@ internal static class DefaultInstanceHandler
 	{
 		if (Forms.ContainsKey(fullName))
 		{
-			if (StringHelper.IndexOfIgnoreCase(fileName, ".designer.") == -1)
+			if (_g558._g570(fileName, ".designer.") == -1)
 			{
 				Forms[fullName].HasNonDesignerFile = true;
 			}
@@ -136,7 +136,7 @@ internal static class DefaultInstanceHandler
 	}
 	public static void AddClassMember(string memberName)
 	{
-		string classKey = ParseContext.Current.CurrentClassKey;
+		string classKey = _g2744._g2018._g1085;
 		if (Forms.ContainsKey(classKey))
 		{
 			Forms[classKey].AddMember(memberName);
@@ -168,7 +168,7 @@ internal static class DefaultInstanceHandler
 		{
 			_className = className;
 			_fullName = fullName;
-			if (StringHelper.IndexOfIgnoreCase(fileName, ".designer.") == -1)
+			if (_g558._g570(fileName, ".designer.") == -1)
 			{
 				HasNonDesignerFile = true;
 			}
@@ -184,11 +184,11 @@ internal static class DefaultInstanceHandler
 		{
 			if (_isReferenced && !PropertyWritten)
 			{
-				if (StringHelper.IndexOfIgnoreCase(ParseContext.Current.CurrentFileName, ".designer.") > -1 && HasNonDesignerFile)
+				if (_g558._g570(_g2744._g2018._g523, ".designer.") > -1 && HasNonDesignerFile)
 				{
 					return;
 				}
-				if (_className == ParseContext.Current.GetCurrentClassName() && NameComparer.IsSameName(ParseContext.Current.GetCurrentClassName(), _fullName))
+				if (_className == _g2744._g2018.Copyright_LorriVik_g1076() && NameComparer.IsSameName(_g2744._g2018.Copyright_LorriVik_g1076(), _fullName))
 				{
 					if (ClassMembers.Current.PartialClassCount > 0 && !ClassMembers.Current.IsPrimaryPart)
 					{
@@ -225,7 +225,7 @@ internal static class DefaultInstanceHandler
 				return;
 			}
 			int equalsIndex = line.IndexOf('=');
-			if (equalsIndex > -1 && !TextScanner.IsTextAt(line, equalsIndex, "= new", false, true) && TextScanner.IsWordEndingAt(line, line.Length - 1, _className, false, false) && NameComparer.IsSameName(IdentifierHelper.GetQualifiedNameEndingAt(line, -1), _fullName))
+			if (equalsIndex > -1 && !_g1575.Copyright_LorriVik_g1591(line, equalsIndex, "= new", false, true) && _g1575._g1592(line, line.Length - 1, _className, false, false) && NameComparer.IsSameName(_g798._g805(line, -1), _fullName))
 			{
 				line = line + "." + DefaultInstanceHandler.DefaultInstanceName;
 				if (addProperty)
@@ -242,18 +242,18 @@ internal static class DefaultInstanceHandler
 				}
 			}
 			int index = -1;
-			while ((index = TextScanner.IndexOfWord(line, _className, index + 1, true)) > -1)
+			while ((index = _g1575._g1617(line, _className, index + 1, true)) > -1)
 			{
-				if (AppCore.IsCancelled)
+				if (AppCore._g43)
 				{
 					return;
 				}
 				int nameEnd = index + _className.Length;
 				bool isReference = false;
-				if (nameEnd < line.Length && TextScanner.NextNonSpaceChar(line, nameEnd) == '.')
+				if (nameEnd < line.Length && _g1575._g1630(line, nameEnd) == '.')
 				{
 					int memberStart = nameEnd + 1;
-					string memberName = IdentifierHelper.GetIdentifierAt(line, memberStart);
+					string memberName = _g798._g808(line, memberStart);
 					if (memberName.Length > 0 && !DefaultInstanceHandler.ExcludedMembers.Contains(memberName) && (_memberNames.Count == 0 || !_memberNames.Contains(memberName.ToLower())))
 					{
 						isReference = true;
@@ -262,11 +262,11 @@ internal static class DefaultInstanceHandler
 				else if (index > 0)
 				{
 					string before = line.Substring(0, index).TrimEnd();
-					if (TextScanner.IsWordEndingAt(before, before.Length - 1, VbKeywords.Of, false, true) || TextScanner.IsWordEndingAt(before, before.Length - 1, "new", false, true))
+					if (_g1575._g1592(before, before.Length - 1, _g1687.Of, false, true) || _g1575._g1592(before, before.Length - 1, "new", false, true))
 					{
 						continue;
 					}
-					char previousChar = TextScanner.PreviousNonSpaceChar(line, index - 1);
+					char previousChar = _g1575._g1632(line, index - 1);
 					if (previousChar == '=' && nameEnd == line.Length)
 					{
 						int equalsPosition = line.LastIndexOf('=', index - 1);
@@ -277,11 +277,11 @@ internal static class DefaultInstanceHandler
 					}
 					else if (previousChar == ',')
 					{
-						if (BracketHelper.IsInsideBrackets(line, index, BracketType.Round))
+						if (_g290._g302(line, index, _g288.Round))
 						{
-							int openIndex = BracketHelper.FindOpeningBracket(line, index, BracketType.Round);
-							char charBefore = TextScanner.PreviousNonSpaceChar(line, openIndex - 1);
-							if (IdentifierHelper.IsLetter(charBefore) || char.IsDigit(charBefore) || charBefore == '_')
+							int openIndex = _g290._g294(line, index, _g288.Round);
+							char charBefore = _g1575._g1632(line, openIndex - 1);
+							if (_g798.ElvaLin_g801(charBefore) || char.IsDigit(charBefore) || charBefore == '_')
 							{
 								isReference = true;
 								if (KeywordHelper.EndsWithKeyword(line.Substring(0, openIndex).TrimEnd()))
@@ -294,11 +294,11 @@ internal static class DefaultInstanceHandler
 					else if (previousChar == '(')
 					{
 						int openIndex = line.LastIndexOf('(', index - 1);
-						char charBefore = TextScanner.PreviousNonSpaceChar(line, openIndex - 1);
-						if (IdentifierHelper.IsLetter(charBefore) || char.IsDigit(charBefore) || charBefore == '_')
+						char charBefore = _g1575._g1632(line, openIndex - 1);
+						if (_g798.ElvaLin_g801(charBefore) || char.IsDigit(charBefore) || charBefore == '_')
 						{
 							string callText = line.Substring(0, openIndex).TrimEnd();
-							if (!TextScanner.IsWordEndingAt(callText, callText.Length - 1, "GetType", false, true) && !TextScanner.IsWordEndingAt(callText, callText.Length - 1, "using", false, false) && !TextScanner.IsWordEndingAt(callText, callText.Length - 1, "foreach", false, true))
+							if (!_g1575._g1592(callText, callText.Length - 1, "GetType", false, true) && !_g1575._g1592(callText, callText.Length - 1, "using", false, false) && !_g1575._g1592(callText, callText.Length - 1, "foreach", false, true))
 							{
 								isReference = true;
 							}
@@ -307,7 +307,7 @@ internal static class DefaultInstanceHandler
 				}
 				if (isReference)
 				{
-					string qualifiedName = IdentifierHelper.GetQualifiedNameEndingAt(line, nameEnd - 1);
+					string qualifiedName = _g798._g805(line, nameEnd - 1);
 					if (NameComparer.IsSameName(qualifiedName, _fullName) && ClassMembers.Current.GetLocalVariableType(qualifiedName).Length == 0)
 					{
 						line = line.Insert(nameEnd, "." + DefaultInstanceHandler.DefaultInstanceName);
@@ -321,8 +321,8 @@ internal static class DefaultInstanceHandler
 			}
 			if (propertyNeeded & addProperty)
 			{
-				string declaration = VbKeywords.Public + " " + VbKeywords.Shared + " " + VbKeywords.ReadOnly + " " + VbKeywords.Property + " " + DefaultInstanceHandler.DefaultInstanceName + "() " + VbKeywords.As + " " + _className;
-				ClassMembers.Current.AddMember(VbKeywords.Public, DefaultInstanceHandler.DefaultInstanceName, _className, declaration, true, false, false, false, true, null, false);
+				string declaration = _g1687.Copyright_LorriVik_g1781 + " " + _g1687.Copyright_LorriVik_g1791 + " " + _g1687._g1783 + " " + _g1687._g349 + " " + DefaultInstanceHandler.DefaultInstanceName + "() " + _g1687._g1690 + " " + _className;
+				ClassMembers.Current.AddMember(_g1687.Copyright_LorriVik_g1781, DefaultInstanceHandler.DefaultInstanceName, _className, declaration, true, false, false, false, true, null, false);
 			}
 		}
 	}
@@ -351,7 +351,7 @@ internal sealed class ReplacementEntry
 	}
 	public bool Matches(string name)
 	{
-		return StringHelper.EqualsIgnoreCase(name, _name);
+		return _g558.Copyright_LorriVik_g561(name, _name);
 	}
 	public void GetValues(out string replacement, out bool isMethod, out string import, out string comment)
 	{

@@ -8,15 +8,15 @@ static class MainModule
 {
 	public static string StandardizePath(string formPath, string specifiedFilename, string relativeFilepath, bool createDirectory)
 	{
-		string filename = StringUtilities.Replace(specifiedFilename, OptionsCommon.SourceCodeExtension, OptionsCommon.TargetCodeExtension, true, false);
-		if (ProjectSettings.Current.IsWpfProject)
+		string filename = _g1575._g1608(specifiedFilename, _g53._g82, _g53.TargetCodeExtension, true, false);
+		if (_g2760._g2018.IsWpf)
 		{
-			if (OptionsCommon.ConvertToCSharp)
+			if (_g53._g54)
 			{
-				if (StringHelperModule.EqualsIgnoreCase(filename, "Application.xaml.cs"))
+				if (_g558.Copyright_LorriVik_g561(filename, "Application.xaml.cs"))
 					filename = "App.xaml.cs";
 			}
-			else if (OptionsCommon.ConvertToVisualBasic && StringHelperModule.EqualsIgnoreCase(filename, "App.xaml.vb"))
+			else if (_g53._g55 && _g558.Copyright_LorriVik_g561(filename, "App.xaml.vb"))
 			{
 				filename = "Application.xaml.vb";
 			}
@@ -39,13 +39,13 @@ static class MainModule
 	public static async Task<ProjectConverter.Result> ConvertProjectAsync(string sourceFolder, string sourceProjectFilepath, string targetFolder, string targetProjectFilepath, bool fromSolution, bool backupFolderAlreadyCreated, List<string> solutionProjectFilenames = null, List<string> relativeProjectPaths = null)
 	{
 		ProjectConverter.Result result = new ProjectConverter.Result();
-		ConversionMessages.Clear();
-		ProjectSettings.Current.Initialize();
+		Copyright_LorriVik_g886._g914();
+		_g2760._g2018.Reset();
 		FileInfo fileInfoForProj = new FileInfo(sourceProjectFilepath);
 		string projectName = "";
-		if (StringHelperModule.EndsWithIgnoreCase(fileInfoForProj.Name, OptionsCommon.SourceProjectExtension))
+		if (_g558._g568(fileInfoForProj.Name, _g53.SourceProjectExtension))
 		{
-			projectName = fileInfoForProj.Name.Substring(0, fileInfoForProj.Name.Length - OptionsCommon.SourceProjectExtension.Length);
+			projectName = fileInfoForProj.Name.Substring(0, fileInfoForProj.Name.Length - _g53.SourceProjectExtension.Length);
 		}
 		List<string> codeFiles = new List<string>();
 		List<string> codeFileSubfolders = new List<string>();
@@ -69,7 +69,7 @@ static class MainModule
 		}
 		if (hasWebConfig || FileHelperModule.FilesExist(sourceFolder, "*.aspx"))
 		{
-			ProjectSettings.Current.SetWebProject();
+			_g2760._g2018.AddDefaultNamespaceImports();
 		}
 		string userFilepath = sourceProjectFilepath + ".user";
 		if (!await ProjectConverter.BackupSourceAsync(sourceFolder, projectInfo, userFilepath, backupFolderAlreadyCreated, sourceProjectFilepath))
@@ -105,62 +105,62 @@ static class MainModule
 					}
 				}
 			}
-			ProjectSettings.Current.ProcessProjectInfo(projectInfo);
-			ProjectSettings.Current.ConvertProjectFile(projectName, ref projContents, fromSolution, solutionProjectFilenames, relativeProjectPaths);
+			_g2760._g2018.ReadMyType(projectInfo);
+			_g2760._g2018.ConvertProjectFile(projectName, ref projContents, fromSolution, solutionProjectFilenames, relativeProjectPaths);
 			if (codeFiles.Count > 0)
 			{
 				for (int index = 0; index < otherFiles.Count; index++)
 				{
-					if (StringHelperModule.EndsWithIgnoreCase(Path.GetFileName(otherFiles[index]), ".xaml"))
+					if (_g558._g568(Path.GetFileName(otherFiles[index]), ".xaml"))
 					{
 						FileHelperModule.ReadFile(otherFiles[index], out string xamlContents);
-						ProjectSettings.Current.ProcessXaml(xamlContents);
+						_g2760._g2018.AddXamlClass(xamlContents);
 					}
 				}
 				CodeFilesConverter converter = new CodeFilesConverter(codeFiles, sourceFolder, targetFolder, codeFileSubfolders, false);
 				converter.SetProgress(new Progress<string>(ConsoleCommon.SetPass));
 				await Task.Run(() => converter.ConvertAsync());
-				if (AppCore.StopConversion)
+				if (AppCore._g43)
 				{
 					return result;
 				}
 				result.NumberOfFilesConverted = converter.NumberOfFilesConverted;
-				foreach (AdditionalFiles.FileData additionalFile in AdditionalFiles.Files)
+				foreach (_g2174.HelperClassFile additionalFile in _g2174.FilesToExport)
 				{
-					converter.CopyList.Add(new CopyData(additionalFile.Contents, new UTF8Encoding(GeneralHelpers.EmitUtf8ByteOrderMark), Path.Combine(targetFolder, additionalFile.RelativePath)));
+					converter.CopyList.Add(new Copyright_LorriVik_g3521(additionalFile.OutputText, new UTF8Encoding(ElnoRio.IncludeUTF8_BOM_OnConversionOutput), Path.Combine(targetFolder, additionalFile.FileName)));
 				}
-				if (!ProjectSettings.Current.IsSdkStyleProject)
+				if (!_g2760._g2018.IsSdkStyle)
 				{
-					if (AdditionalFiles.HasPackageReferences)
+					if (_g2174.AnyUsed)
 					{
-						int ind = StringHelperModule.IndexOf(projContents, "<Compile Include");
+						int ind = _g558._g569(projContents, "<Compile Include");
 						if (ind > -1)
 						{
-							string str = AdditionalFiles.PackageReferencesSource;
+							string str = _g2174.ProjectItems;
 							if (str.Length > 0)
 							{
 								projContents = projContents.Insert(ind, str);
 							}
 						}
 					}
-					ProjectSettings.Current.FinalizeProjectFile(ref projContents);
-					if (ProjectSettings.Current.RemoveApplicationEvents && StringHelperModule.IndexOf(projContents, "ApplicationEvents.cs") > -1)
+					_g2760._g2018.AddMicrosoftCSharpReference(ref projContents);
+					if (_g2760._g2018.IsFlagged && _g558._g569(projContents, "ApplicationEvents.cs") > -1)
 					{
-						projContents = StringUtilities.Replace(projContents, "<Compile Include=\"Properties\\ApplicationEvents.cs\" />", "", false, true);
-						projContents = StringUtilities.Replace(projContents, "<Compile Include=\"Properties\\ApplicationEvents.cs\"/>", "", false, true);
-						projContents = StringUtilities.Replace(projContents, "<Compile Include=\"ApplicationEvents.cs\" />", "", false, true);
-						projContents = StringUtilities.Replace(projContents, "<Compile Include=\"ApplicationEvents.cs\"/>", "", false, true);
+						projContents = _g1575._g1608(projContents, "<Compile Include=\"Properties\\ApplicationEvents.cs\" />", "", false, true);
+						projContents = _g1575._g1608(projContents, "<Compile Include=\"Properties\\ApplicationEvents.cs\"/>", "", false, true);
+						projContents = _g1575._g1608(projContents, "<Compile Include=\"ApplicationEvents.cs\" />", "", false, true);
+						projContents = _g1575._g1608(projContents, "<Compile Include=\"ApplicationEvents.cs\"/>", "", false, true);
 					}
 				}
 				CodeFileConversion.WriteConvertedFiles(converter);
-				if (ProjectSettings.Current.NeedsMainMethodEntry)
+				if (!_g2760._g2018.MainMethodHandled)
 				{
 					ProccessMyAppMainMethodEntry(sourceFolder, targetFolder, ref projContents);
 				}
 			}
 			else
 			{
-				Console.WriteLine("No " + OptionsCommon.SourceCodeExtension + " code files were found for the project (" + Path.GetFileName(sourceProjectFilepath) + ").");
+				Console.WriteLine("No " + _g53._g82 + " code files were found for the project (" + Path.GetFileName(sourceProjectFilepath) + ").");
 			}
 			FileHelperModule.WriteFile(targetProjectFilepath, projContents, projEncoding);
 			CopyOtherProjectFiles(otherFiles, targetFolder, sourceFolder, otherFileSubfolders, out result.WebUrl);
@@ -171,7 +171,7 @@ static class MainModule
 				{
 					for (int index = 0; index < filesToCopy.Count; index++)
 					{
-						ProjectSettings.Current.AddConvertedFile(Path.GetFileName(targetProjectFilepath), false);
+						_g2760._g2018._g2778(Path.GetFileName(targetProjectFilepath), false);
 					}
 				}
 			}
@@ -179,30 +179,30 @@ static class MainModule
 		}
 		finally
 		{
-			ProjectSettings.Current.Clear();
+			_g2760._g2018.Reset();
 		}
 		return result;
 	}
 
 	private static void ProccessMyAppMainMethodEntry(string sourceFolder, string targetFolder, ref string projContents)
 	{
-		if (ProjectSettings.Current.IsWindowsFormsApplication || ProjectSettings.Current.UsesApplicationFramework)
+		if (_g2760._g2018.IsWinForms || _g2760._g2018.UsesMyApplicationStartup)
 		{
-			if (!ProjectSettings.Current.HasMainMethod)
+			if (!_g2760._g2018.StartupIsSubMain)
 			{
 				string mainFormMyAppFullFilepath = sourceFolder + Path.DirectorySeparatorChar.ToString() + "My Project" + Path.DirectorySeparatorChar.ToString() + "Application.Designer.vb";
 				string mainS = string.Empty;
 				if (File.Exists(mainFormMyAppFullFilepath))
 				{
 					FileHelperModule.ReadFile(mainFormMyAppFullFilepath, out string appDesignerVBContents);
-					int idx = StringHelperModule.IndexOf(appDesignerVBContents, "Me.MainForm =");
+					int idx = _g558._g569(appDesignerVBContents, "Me.MainForm =");
 					if (idx > -1)
 					{
 						mainS = TextHelper.GetRemainderOfLine(appDesignerVBContents, idx + "Me.MainForm =".Length);
 					}
 					else
 					{
-						idx = StringHelperModule.IndexOf(appDesignerVBContents, "Me.MainForm=");
+						idx = _g558._g569(appDesignerVBContents, "Me.MainForm=");
 						if (idx > -1)
 						{
 							mainS = TextHelper.GetRemainderOfLine(appDesignerVBContents, idx + "Me.MainForm=".Length);
@@ -215,13 +215,13 @@ static class MainModule
 				if (File.Exists(mainFormMyAppFullFilepath2))
 				{
 					FileHelperModule.ReadFile(mainFormMyAppFullFilepath2, out string appMyApplicationXmlSettingsContents);
-					appMyApplicationXmlSettingsContents = StringHelperModule.TrimLeadingWhitespace(appMyApplicationXmlSettingsContents);
-					int mainIndex = StringHelperModule.IndexOf(appMyApplicationXmlSettingsContents, "<MainForm>");
+					appMyApplicationXmlSettingsContents = _g558.TrimLeadingWhitespace(appMyApplicationXmlSettingsContents);
+					int mainIndex = _g558._g569(appMyApplicationXmlSettingsContents, "<MainForm>");
 					if (mainIndex > -1)
 					{
-						mainS2 = ProjectSettings.Current.GetXmlElementValue(appMyApplicationXmlSettingsContents, "<MainForm>", mainIndex);
+						mainS2 = _g2760._g2018.GetElementValue(appMyApplicationXmlSettingsContents, "<MainForm>", mainIndex);
 					}
-					myAppEnableVisualStyles = StringHelperModule.IndexOf(appMyApplicationXmlSettingsContents, "<EnableVisualStyles>true") > -1;
+					myAppEnableVisualStyles = _g558._g569(appMyApplicationXmlSettingsContents, "<EnableVisualStyles>true") > -1;
 				}
 				string mainS3;
 				if (mainS.Length > 0)
@@ -232,9 +232,9 @@ static class MainModule
 				{
 					mainS3 = mainS2;
 				}
-				else if (ProjectSettings.Current.StartupObject.Length > 0)
+				else if (_g2760._g2018.StartupObjectName.Length > 0)
 				{
-					mainS3 = ProjectSettings.Current.StartupObject;
+					mainS3 = _g2760._g2018.StartupObjectName;
 				}
 				else
 				{
@@ -242,27 +242,27 @@ static class MainModule
 				}
 				if (mainS3.Length > 0)
 				{
-					if (ProjectSettings.Current.RootNamespace.Length > 0)
+					if (_g2760._g2018._g2768.Length > 0)
 					{
-						if (StringHelperModule.StartsWithIgnoreCase(mainS3, "Global." + ProjectSettings.Current.RootNamespace + "."))
+						if (_g558.Copyright_LorriVik_g566(mainS3, "Global." + _g2760._g2018._g2768 + "."))
 						{
-							mainS3 = mainS3.Substring(("Global." + ProjectSettings.Current.RootNamespace + ".").Length);
+							mainS3 = mainS3.Substring(("Global." + _g2760._g2018._g2768 + ".").Length);
 						}
-						else if (StringHelperModule.StartsWithIgnoreCase(mainS3, ProjectSettings.Current.RootNamespace + "."))
+						else if (_g558.Copyright_LorriVik_g566(mainS3, _g2760._g2018._g2768 + "."))
 						{
-							mainS3 = mainS3.Substring((ProjectSettings.Current.RootNamespace + ".").Length);
+							mainS3 = mainS3.Substring((_g2760._g2018._g2768 + ".").Length);
 						}
 					}
 					string generatedCode = "using System;";
 					generatedCode += "\r\nusing System.Windows.Forms;";
 					generatedCode += "\r\n";
-					generatedCode = generatedCode + "\r\n// " + Options.Comments.GeneratedCodeWarning + "Some settings from the original VB Application.myapp file may not be directly convertible to C#.";
+					generatedCode = generatedCode + "\r\n// " + Options.SharedOptions.WarningPrefix + "Some settings from the original VB Application.myapp file may not be directly convertible to C#.";
 					generatedCode += "\r\n";
 					string indent;
-					if (ProjectSettings.Current.RootNamespace.Length > 0)
+					if (_g2760._g2018._g2768.Length > 0)
 					{
-						indent = CommonHelpers.Indent;
-						generatedCode = generatedCode + "\r\nnamespace " + ProjectSettings.Current.RootNamespace;
+						indent = _g1650._g1665;
+						generatedCode = generatedCode + "\r\nnamespace " + _g2760._g2018._g2768;
 						generatedCode += "\r\n{";
 					}
 					else
@@ -271,28 +271,28 @@ static class MainModule
 					}
 					generatedCode = generatedCode + "\r\n" + indent + "static class MainMethodEntry";
 					generatedCode = generatedCode + "\r\n" + indent + "{";
-					generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + "[STAThread]";
-					generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + "static void Main(string[] args)";
-					generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + "{";
+					generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + "[STAThread]";
+					generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + "static void Main(string[] args)";
+					generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + "{";
 					if (myAppEnableVisualStyles)
 					{
-						generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + CommonHelpers.Indent + "Application.EnableVisualStyles();";
+						generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + _g1650._g1665 + "Application.EnableVisualStyles();";
 					}
-					generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + CommonHelpers.Indent + "Application.Run(new " + mainS3 + "());";
-					generatedCode = generatedCode + "\r\n" + indent + CommonHelpers.Indent + "}";
+					generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + _g1650._g1665 + "Application.Run(new " + mainS3 + "());";
+					generatedCode = generatedCode + "\r\n" + indent + _g1650._g1665 + "}";
 					generatedCode = generatedCode + "\r\n" + indent + "}";
-					if (ProjectSettings.Current.RootNamespace.Length > 0)
+					if (_g2760._g2018._g2768.Length > 0)
 					{
 						generatedCode += "\r\n}";
 					}
 					FileHelperModule.WriteFile(targetFolder + Path.DirectorySeparatorChar.ToString() + "MainMethodEntry.cs", generatedCode, Encoding.UTF8);
-					if (!ProjectSettings.Current.IsSdkStyleProject)
+					if (!_g2760._g2018.IsSdkStyle)
 					{
 						// add the MainMethodEntry file to the project's list of files
-						int idx = StringHelperModule.IndexOf(projContents, "<Compile Include");
+						int idx = _g558._g569(projContents, "<Compile Include");
 						if (idx > -1)
 						{
-							projContents = projContents.Insert(idx, "<Compile Include=\"MainMethodEntry.cs\" />\r\n" + CommonHelpers.Indent);
+							projContents = projContents.Insert(idx, "<Compile Include=\"MainMethodEntry.cs\" />\r\n" + _g1650._g1665);
 						}
 					}
 				}
@@ -314,13 +314,13 @@ static class MainModule
 		}
 		if (numOfArgs == 2)
 		{
-			if (StringUtilities.EndsWith(args[0], args[0].Length - 1, OptionsCommon.SourceProjectExtension, true, false))
+			if (_g1575._g1592(args[0], args[0].Length - 1, _g53.SourceProjectExtension, true, false))
 			{
 				string sourceProjectFilepath = Path.GetFullPath(args[0].Trim());
 				string targetFilepath = Path.GetFullPath(args[1].Trim());
 				await ProjectConverter.ConvertProjectFileAsync(sourceProjectFilepath, targetFilepath, true);
 			}
-			else if (StringUtilities.EndsWith(args[0], args[0].Length - 1, ".sln", true, false))
+			else if (_g1575._g1592(args[0], args[0].Length - 1, ".sln", true, false))
 			{
 				string sourceSolutionFilepath = Path.GetFullPath(args[0].Trim());
 				string targetFilepath = Path.GetFullPath(args[1].Trim());
@@ -336,12 +336,12 @@ static class MainModule
 			{
 				string sourceFilepath = Path.GetFullPath(args[0].Trim());
 				string targetFile = Path.GetFullPath(args[1].Trim());
-				LibraryData.CurrentDirectory = Path.GetDirectoryName(sourceFilepath);
+				_g3348._g3350 = Path.GetDirectoryName(sourceFilepath);
 				FileHelperModule.ReadFile(sourceFilepath, out string inputFileContents);
-				ConsoleHelperModule.ProcessFileResult result = await ConsoleHelperModule.VBFileContentsToCSharp(inputFileContents, Path.GetFileName(sourceFilepath), false);
-				if (result.vFileContents.Length > 0)
+				SnippetConverter.ConversionResult result = await SnippetConverter.ConvertSnippet(inputFileContents, Path.GetFileName(sourceFilepath), false);
+				if (result.ConvertedCode.Length > 0)
 				{
-					ConsoleHelperModule.WriteConvertedCSToFile(targetFile, result.vFileContents);
+					SnippetConverter.WriteOutputFile(targetFile, result.ConvertedCode);
 				}
 			}
 		}
@@ -388,7 +388,7 @@ static class MainModule
 		foreach (string projectFilename in projectFilenames)
 		{
 			string outputFilename;
-			int idx = StringHelperModule.LastIndexOfPathSeparator(projectFilename, -1);
+			int idx = _g558._g560(projectFilename, -1);
 			if (idx > -1)
 			{
 				outputFilename = projectFilename.Substring(idx + 1);
@@ -404,7 +404,7 @@ static class MainModule
 		int projIndex = 0;
 		while (projIndex < projectFilenames.Count)
 		{
-			string sourceProjFilename = Path.Combine(projectsPath, projectFilenames[projIndex]);
+			string sourceProjFilename = Path.Combine(projectsPath, projectFilenames[projIndex].Replace('\\', Path.DirectorySeparatorChar));
 			if (File.Exists(sourceProjFilename))
 			{
 				string targetProjectSubfolder;
@@ -417,14 +417,14 @@ static class MainModule
 					targetProjectSubfolder = targetFolder;
 				}
 				FileInfo fileInfoForProj = new FileInfo(sourceProjFilename);
-				string targetProjFilename = Path.Combine(targetProjectSubfolder, StringUtilities.Replace(fileInfoForProj.Name, OptionsCommon.SourceProjectExtension, OptionsCommon.TargetProjectExtension, false, false));
-				if (OptionsCommon.ConvertToVisualBasic)
+				string targetProjFilename = Path.Combine(targetProjectSubfolder, _g1575._g1608(fileInfoForProj.Name, _g53.SourceProjectExtension, _g53.TargetProjectExtension, false, false));
+				if (_g53._g55)
 				{
-					targetProjFilename = StringUtilities.Replace(targetProjFilename, ".csdproj", ".vbdproj", false, false);
+					targetProjFilename = _g1575._g1608(targetProjFilename, ".csdproj", ".vbdproj", false, false);
 				}
 				else
 				{
-					targetProjFilename = StringUtilities.Replace(targetProjFilename, ".vbdproj", ".csdproj", false, false);
+					targetProjFilename = _g1575._g1608(targetProjFilename, ".vbdproj", ".csdproj", false, false);
 				}
 				if (!Directory.Exists(targetProjectSubfolder))
 				{
@@ -436,7 +436,7 @@ static class MainModule
 					Console.WriteLine(ProjectConverter.ConversionCanceledMessage);
 					return false;
 				}
-				if (AppCore.StopConversion)
+				if (AppCore._g43)
 				{
 					return false;
 				}
@@ -450,7 +450,7 @@ static class MainModule
 		Console.WriteLine(Statistics.ConvertedFilesLocationMessage);
 		int totalWarnings = 0, totalNotes = 0, totalLines = 0;
 		Statistics.GetTotals(ref totalWarnings, ref totalNotes, ref totalLines);
-		GeneralHelpers.DisplaySummary(sourceSolutionFilepath, targetFolder, totalWarnings, totalNotes, totalLines);
+		ElnoRio.AddOrReplaceConversionHistoryItem(sourceSolutionFilepath, targetFolder, totalWarnings, totalNotes, totalLines);
 		return true;
 	}
 
@@ -487,15 +487,15 @@ static class MainModule
 		for (var currentIndex = 0; currentIndex < sourceFolderFilesList.Count; currentIndex++)
 		{
 			string file = sourceFolderFilesList[currentIndex];
-			if (!CommonHelpers.ContainsPath(projectFilesList, file) && !CommonHelpers.ContainsPath(otherProjectFilesList, file) && !CommonHelpers.ContainsPath(filesToExcludeFromCopyList, file))
+			if (!_g1650.ContainsPath(projectFilesList, file) && !_g1650.ContainsPath(otherProjectFilesList, file) && !_g1650.ContainsPath(filesToExcludeFromCopyList, file))
 			{
 				if (!FileHelperModule.IsFileHiddenOrSystem(file))
 				{
-					int foundIndex = StringHelperModule.IndexOfIgnoreCase(file, sourceFolder);
+					int foundIndex = _g558._g570(file, sourceFolder);
 					if (foundIndex > -1)
 					{
-						string destFile = StringHelperModule.ReplaceAt(file, foundIndex, sourceFolder.Length, targetFolder);
-						if (!StringHelperModule.EqualsIgnoreCase(destFile, sourceFolderFilesList[currentIndex]))
+						string destFile = _g558._g563(file, foundIndex, sourceFolder.Length, targetFolder);
+						if (!_g558.Copyright_LorriVik_g561(destFile, sourceFolderFilesList[currentIndex]))
 						{
 							FileInfo fileInfo = new FileInfo(destFile);
 							fileInfo.Directory.Create();
@@ -521,27 +521,27 @@ static class MainModule
 					FileHelperModule.ReadFile(webConfigFile, out string webConfigContents);
 					// search for namespaces using the "add namespace" syntax
 					int nextIndex = -1;
-					while ((nextIndex = StringUtilities.IndexOf(webConfigContents, "add namespace=\"", nextIndex + 1, false)) > -1)
+					while ((nextIndex = _g1575._g1614(webConfigContents, "add namespace=\"", nextIndex + 1, false)) > -1)
 					{
 						int startIndex = nextIndex + "add namespace=".Length;
-						string namespaceLine = StringUtilities.GetFirstQuotedString(webConfigContents.Substring(startIndex));
+						string namespaceLine = _g1575._g1604(webConfigContents.Substring(startIndex));
 						namespaceLine = namespaceLine.Substring(1, namespaceLine.Length - 2);
-						ProjectSettings.Current.AddImportedNamespace(namespaceLine);
+						_g2760._g2018.AddNamespaceImport(namespaceLine);
 					}
 					// search for dependencies using the "add assembly" syntax
 					try
 					{
 						int nextAssemblyIndex = -1;
-						while ((nextAssemblyIndex = StringUtilities.IndexOf(webConfigContents, "add assembly=\"", nextAssemblyIndex + 1, false)) > -1)
+						while ((nextAssemblyIndex = _g1575._g1614(webConfigContents, "add assembly=\"", nextAssemblyIndex + 1, false)) > -1)
 						{
 							int startIndex = nextAssemblyIndex + "add assembly=".Length;
-							string assemblyLine = StringUtilities.GetFirstQuotedString(webConfigContents.Substring(startIndex));
+							string assemblyLine = _g1575._g1604(webConfigContents.Substring(startIndex));
 							assemblyLine = assemblyLine.Substring(1, assemblyLine.Length - 2);
 							string dependencyLine = AssemblyNameHelper.Normalize(assemblyLine);
 							if (DependencyHelper.StripDependenciesForType(ref dependencyLine, out string _) || DependencyHelper.StripProcessorArchitecture(ref dependencyLine))
 							{
-								if (!ProjectSettings.Current.Dependencies.Contains(dependencyLine))
-									ProjectSettings.Current.Dependencies.Add(dependencyLine);
+								if (!_g2760._g2018.ReferencedNames.Contains(dependencyLine))
+									_g2760._g2018.ReferencedNames.Add(dependencyLine);
 							}
 						}
 					}
@@ -581,7 +581,7 @@ static class MainModule
 					Directory.CreateDirectory(targetSubfolderPath);
 				}
 			}
-			ProjectSettings.Current.AddConvertedFile(Path.GetFileName(destFilePath), false);
+			_g2760._g2018._g2778(Path.GetFileName(destFilePath), false);
 			try
 			{
 				FileHelperModule.ReadFile(otherFilesList[currentIndex], out fileContents, out fileEncoding);
@@ -590,66 +590,66 @@ static class MainModule
 			{
 				continue;
 			}
-			if (StringHelperModule.EndsWithIgnoreCase(filename, "WEB.CONFIG"))
+			if (_g558._g568(filename, "WEB.CONFIG"))
 			{
 				ConvertWebConfig(ref fileContents);
 			}
-			else if (StringHelperModule.EndsWithIgnoreCase(filename, ".CONFIG"))
+			else if (_g558._g568(filename, ".CONFIG"))
 			{
 				ConvertConfigFileLanguage(ref fileContents);
 			}
-			else if (StringHelperModule.EndsWithIgnoreCase(filename, ".WEBINFO"))
+			else if (_g558._g568(filename, ".WEBINFO"))
 			{
 				ConvertWebInfo(ref fileContents, out webUrl, ref destFilePath, sourceFolder, targetFolder);
 			}
-			else if (StringHelperModule.EndsWithIgnoreCase(filename, ".XAML"))
+			else if (_g558._g568(filename, ".XAML"))
 			{
-				if (ProjectSettings.Current.IsWpfProject)
+				if (_g2760._g2018.IsWpf)
 				{
-					ProjectSettings.Current.ConvertXamlFile(ref fileContents, ref filename, ref destFilePath);
+					_g2760._g2018.ConvertXaml(ref fileContents, ref filename, ref destFilePath);
 				}
 			}
-			else if (StringHelperModule.EndsWithIgnoreCase(filename, ".USER"))
+			else if (_g558._g568(filename, ".USER"))
 			{
-				if (OptionsCommon.ConvertToCSharp)
+				if (_g53._g54)
 				{
 					fileContents = fileContents.Replace("<VisualBasic", "<CSHARP");
 					fileContents = fileContents.Replace("<EVisualBasic", "<ECSHARP");
 					fileContents = fileContents.Replace("</VisualBasic", "</CSHARP");
 					fileContents = fileContents.Replace("</EVisualBasic", "</ECSHARP");
 				}
-				else if (OptionsCommon.ConvertToVisualBasic)
+				else if (_g53._g55)
 				{
 					fileContents = fileContents.Replace("<CSHARP", "<VisualBasic");
 					fileContents = fileContents.Replace("<ECSHARP", "<EVisualBasic");
 					fileContents = fileContents.Replace("</CSHARP", "</VisualBasic");
 					fileContents = fileContents.Replace("</ECSHARP", "</EVisualBasic");
 				}
-				destFilePath = StringUtilities.Replace(destFilePath, OptionsCommon.SourceProjectExtension, OptionsCommon.TargetProjectExtension, false, false);
-				if (OptionsCommon.ConvertToCSharp)
+				destFilePath = _g1575._g1608(destFilePath, _g53.SourceProjectExtension, _g53.TargetProjectExtension, false, false);
+				if (_g53._g54)
 				{
-					destFilePath = StringUtilities.Replace(destFilePath, ".vbdproj.", ".csdproj.", false, false);
+					destFilePath = _g1575._g1608(destFilePath, ".vbdproj.", ".csdproj.", false, false);
 				}
 				else
 				{
-					destFilePath = StringUtilities.Replace(destFilePath, ".csdproj.", ".vbdproj.", false, false);
+					destFilePath = _g1575._g1608(destFilePath, ".csdproj.", ".vbdproj.", false, false);
 				}
 			}
-			else if (StringHelperModule.EndsWithIgnoreCase(filename, ".RESX"))
+			else if (_g558._g568(filename, ".RESX"))
 			{
-				fileContents = fileContents.Replace(OptionsCommon.SourceCodeExtension, OptionsCommon.TargetCodeExtension);
-				fileContents = fileContents.Replace(OptionsCommon.SourceCodeExtension.ToUpper(), OptionsCommon.TargetCodeExtension.ToUpper());
+				fileContents = fileContents.Replace(_g53._g82, _g53.TargetCodeExtension);
+				fileContents = fileContents.Replace(_g53._g82.ToUpper(), _g53.TargetCodeExtension.ToUpper());
 			}
-			else if (StringHelperModule.EndsWith(filename, ".shproj"))
+			else if (_g558._g567(filename, ".shproj"))
 			{
 				ConvertSharedProject(ref fileContents);
 			}
-			else if (StringHelperModule.EndsWith(filename, ".projitems"))
+			else if (_g558._g567(filename, ".projitems"))
 			{
 				ConvertProjItems(ref fileContents);
 			}
-			fileContents = StringUtilities.Replace(fileContents, sourceFolder, targetFolder, true, false);
-			fileContents = StringUtilities.Replace(fileContents, sourceFolder.Replace("\\", "/"), targetFolder.Replace("\\", "/"), true, false);
+			fileContents = _g1575._g1608(fileContents, sourceFolder, targetFolder, true, false);
+			fileContents = _g1575._g1608(fileContents, sourceFolder.Replace("\\", "/"), targetFolder.Replace("\\", "/"), true, false);
 			try
 			{
 				if (File.Exists(destFilePath))
@@ -667,14 +667,14 @@ static class MainModule
 	public static void ProcessSolutionContents(ref string slnContents, List<string> projectFilenames, List<string> projectSubfolders, List<string> relativeProjectPaths)
 	{
 		StringBuilder sbSln = new StringBuilder();
-		List<string> slnLines = StringUtilities.SplitLines(slnContents);
+		List<string> slnLines = _g1575._g1590(slnContents);
 		for (int index = 0; index < slnLines.Count; index++)
 		{
 			string lineContents = slnLines[index].TrimEnd();
 			string originalLineContents = lineContents;
 			try
 			{
-				if (OptionsCommon.ConvertToCSharp)
+				if (_g53._g54)
 				{
 					lineContents = lineContents.Replace("Visual Basic", "Visual C#");
 				}
@@ -682,13 +682,13 @@ static class MainModule
 				{
 					lineContents = lineContents.Replace("Visual C#", "Visual Basic");
 				}
-				if (StringHelperModule.StartsWith(StringHelperModule.TrimLeadingWhitespace(lineContents), "Project(\"{"))
+				if (_g558._g565(_g558.TrimLeadingWhitespace(lineContents), "Project(\"{"))
 				{
-					string extForReplacement = OptionsCommon.SourceProjectExtension;
-					int idx = StringHelperModule.IndexOf(lineContents, extForReplacement + "\"");
+					string extForReplacement = _g53.SourceProjectExtension;
+					int idx = _g558._g569(lineContents, extForReplacement + "\"");
 					if (idx == -1)
 					{
-						if (OptionsCommon.ConvertToCSharp)
+						if (_g53._g54)
 						{
 							extForReplacement = ".vbdproj";
 						}
@@ -696,21 +696,21 @@ static class MainModule
 						{
 							extForReplacement = ".csdproj";
 						}
-						idx = StringHelperModule.IndexOf(lineContents, extForReplacement + "\"");
+						idx = _g558._g569(lineContents, extForReplacement + "\"");
 					}
 					if (idx > -1)
 					{
-						string nameStr = StringUtilities.GetLastQuotedString(lineContents.Substring(0, idx + extForReplacement.Length + 1));
+						string nameStr = _g1575._g1605(lineContents.Substring(0, idx + extForReplacement.Length + 1));
 						string origProjectName = nameStr.Substring(1, nameStr.Length - 2);
 						string projectName;
-						int lastIndexOfParent = StringHelperModule.LastIndexOf(origProjectName, "..\\");
+						int lastIndexOfParent = _g558._g574(origProjectName, "..\\");
 						if (lastIndexOfParent == -1)
 						{
-							lastIndexOfParent = StringHelperModule.LastIndexOf(origProjectName, "../");
+							lastIndexOfParent = _g558._g574(origProjectName, "../");
 						}
 						if (lastIndexOfParent > -1)
 						{
-							if (!Options.ProjectGroups.ProcessRelativePaths)
+							if (!Options.Copyright_LorriVik_g2561.AddProjectsOutsideOfSolutionFolder)
 							{
 								sbSln.Append("\r\n" + lineContents);
 								continue;
@@ -722,7 +722,7 @@ static class MainModule
 						{
 							projectName = origProjectName;
 						}
-						if (OptionsCommon.ConvertToCSharp)
+						if (_g53._g54)
 						{
 							projectName = projectName.Substring(0, projectName.Length - extForReplacement.Length) + extForReplacement.Replace("vb", "cs");
 						}
@@ -732,7 +732,7 @@ static class MainModule
 						}
 						lineContents = lineContents.Replace(origProjectName, projectName);
 						string subfolder;
-						int fsPos = StringHelperModule.LastIndexOfPathSeparator(projectName, -1);
+						int fsPos = _g558._g560(projectName, -1);
 						if (fsPos == -1)
 						{
 							subfolder = "";
@@ -743,7 +743,7 @@ static class MainModule
 						}
 						projectFilenames.Add(origProjectName);
 						projectSubfolders.Add(subfolder);
-						ProjectTypeGuidHelper.ConvertProjectTypeGuid(ref lineContents);
+						ProjectConversions.ConvertProjectTypeGuids(ref lineContents);
 					}
 				}
 				if (index == 0)
@@ -766,23 +766,23 @@ static class MainModule
 	private static void ConvertWebConfig(ref string contents)
 	{
 		ConvertConfigFileLanguage(ref contents);
-		contents = StringUtilities.Replace(contents, "Set strict=", "Set strict ", false, false);
-		contents = StringUtilities.Replace(contents, "Set strict =", "Set strict ", false, false);
-		contents = StringUtilities.Replace(contents, "Set explicit=", "Set explicit ", false, false);
-		contents = StringUtilities.Replace(contents, "Set explicit =", "Set explicit ", false, false);
-		contents = StringUtilities.Replace(contents, "strict=\"false\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "strict=\"true\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "explicit=\"false\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "explicit=\"true\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "strict = \"false\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "strict = \"true\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "explicit = \"false\"", "", true, false);
-		contents = StringUtilities.Replace(contents, "explicit = \"true\"", "", true, false);
+		contents = _g1575._g1608(contents, "Set strict=", "Set strict ", false, false);
+		contents = _g1575._g1608(contents, "Set strict =", "Set strict ", false, false);
+		contents = _g1575._g1608(contents, "Set explicit=", "Set explicit ", false, false);
+		contents = _g1575._g1608(contents, "Set explicit =", "Set explicit ", false, false);
+		contents = _g1575._g1608(contents, "strict=\"false\"", "", true, false);
+		contents = _g1575._g1608(contents, "strict=\"true\"", "", true, false);
+		contents = _g1575._g1608(contents, "explicit=\"false\"", "", true, false);
+		contents = _g1575._g1608(contents, "explicit=\"true\"", "", true, false);
+		contents = _g1575._g1608(contents, "strict = \"false\"", "", true, false);
+		contents = _g1575._g1608(contents, "strict = \"true\"", "", true, false);
+		contents = _g1575._g1608(contents, "explicit = \"false\"", "", true, false);
+		contents = _g1575._g1608(contents, "explicit = \"true\"", "", true, false);
 	}
 
 	private static void ConvertSharedProject(ref string contents)
 	{
-		if (OptionsCommon.ConvertToCSharp)
+		if (_g53._g54)
 		{
 			contents = contents.Replace("Microsoft.CodeSharing.VisualBasic.targets", "Microsoft.CodeSharing.CSharp.targets");
 			return;
@@ -792,14 +792,14 @@ static class MainModule
 
 	private static void ConvertProjItems(ref string contents)
 	{
-		contents = contents.Replace(OptionsCommon.SourceCodeExtension + "\"", OptionsCommon.TargetCodeExtension + "\"");
-		contents = contents.Replace(OptionsCommon.SourceCodeExtension.ToUpper() + "\"", OptionsCommon.TargetCodeExtension.ToUpper() + "\"");
+		contents = contents.Replace(_g53._g82 + "\"", _g53.TargetCodeExtension + "\"");
+		contents = contents.Replace(_g53._g82.ToUpper() + "\"", _g53.TargetCodeExtension.ToUpper() + "\"");
 	}
 
 	private static void ConvertConfigFileLanguage(ref string contents)
 	{
 		string sourceLanguage, targetLanguage;
-		if (OptionsCommon.ConvertToCSharp)
+		if (_g53._g54)
 		{
 			sourceLanguage = "vb";
 			targetLanguage = "c#";
@@ -813,9 +813,9 @@ static class MainModule
 		contents = contents.Replace("defaultLanguage= ", "defaultLanguage=");
 		contents = contents.Replace("defaultLanguage=\"" + sourceLanguage + "\"", "defaultLanguage=\"" + targetLanguage + "\"");
 		contents = contents.Replace("defaultLanguage=" + sourceLanguage, "defaultLanguage=" + targetLanguage);
-		if (OptionsCommon.ConvertToCSharp)
+		if (_g53._g54)
 		{
-			if (StringHelperModule.IndexOfIgnoreCase(contents, "CSharpCodeProvider") > -1)
+			if (_g558._g570(contents, "CSharpCodeProvider") > -1)
 			{
 				return;
 			}
@@ -824,7 +824,7 @@ static class MainModule
 		}
 		else
 		{
-			if (StringHelperModule.IndexOfIgnoreCase(contents, "VBCodeProvider") > -1)
+			if (_g558._g570(contents, "VBCodeProvider") > -1)
 			{
 				return;
 			}
@@ -835,7 +835,7 @@ static class MainModule
 		contents = contents.Replace("language= ", "language=");
 		contents = contents.Replace("language=\"" + sourceLanguage + "\"", "language=\"" + targetLanguage + "\"");
 		contents = contents.Replace("language=" + sourceLanguage, "language=" + targetLanguage);
-		if (OptionsCommon.ConvertToVisualBasic)
+		if (_g53._g55)
 		{
 			contents = contents.Replace("language=\"c#;cs;csharp\"", "language=\"vb;vbs;visualbasic;vbscript\"");
 			contents = contents.Replace("language=c#;cs;csharp", "language=vb;vbs;visualbasic;vbscript");
@@ -847,16 +847,16 @@ static class MainModule
 		}
 		contents = contents.Replace("extension =", "extension=");
 		contents = contents.Replace("extension= ", "extension=");
-		contents = contents.Replace("extension=\"" + OptionsCommon.SourceCodeExtension + "\"", "extension=\"" + OptionsCommon.TargetCodeExtension + "\"");
-		contents = contents.Replace("extension=" + OptionsCommon.SourceCodeExtension, "extension=" + OptionsCommon.TargetCodeExtension);
+		contents = contents.Replace("extension=\"" + _g53._g82 + "\"", "extension=\"" + _g53.TargetCodeExtension + "\"");
+		contents = contents.Replace("extension=" + _g53._g82, "extension=" + _g53.TargetCodeExtension);
 	}
 
 	private static void ConvertWebInfo(ref string contents, out string webUrl, ref string destFilePath, string sourceFolder, string targetFolder)
 	{
 		webUrl = "";
-		contents = contents.Replace(OptionsCommon.SourceProjectExtension, OptionsCommon.TargetProjectExtension);
-		contents = contents.Replace(OptionsCommon.SourceProjectExtension.ToUpper(), OptionsCommon.TargetProjectExtension);
-		if (OptionsCommon.ConvertToCSharp)
+		contents = contents.Replace(_g53.SourceProjectExtension, _g53.TargetProjectExtension);
+		contents = contents.Replace(_g53.SourceProjectExtension.ToUpper(), _g53.TargetProjectExtension);
+		if (_g53._g54)
 		{
 			contents = contents.Replace(".vbdproj", ".csdproj");
 		}
@@ -864,16 +864,16 @@ static class MainModule
 		{
 			contents = contents.Replace(".csdproj", ".vbdproj");
 		}
-		destFilePath = StringUtilities.Replace(destFilePath, OptionsCommon.SourceProjectExtension, OptionsCommon.TargetProjectExtension, false, false);
-		if (OptionsCommon.ConvertToCSharp)
+		destFilePath = _g1575._g1608(destFilePath, _g53.SourceProjectExtension, _g53.TargetProjectExtension, false, false);
+		if (_g53._g54)
 		{
-			destFilePath = StringUtilities.Replace(destFilePath, ".vbdproj.", ".csdproj.", false, false);
+			destFilePath = _g1575._g1608(destFilePath, ".vbdproj.", ".csdproj.", false, false);
 		}
 		else
 		{
-			destFilePath = StringUtilities.Replace(destFilePath, ".csdproj.", ".vbdproj.", false, false);
+			destFilePath = _g1575._g1608(destFilePath, ".csdproj.", ".vbdproj.", false, false);
 		}
-		int urlPathIndex = StringUtilities.IndexOf(contents, "URLPath = ", 0, false);
+		int urlPathIndex = _g1575._g1614(contents, "URLPath = ", 0, false);
 		if (urlPathIndex > 0)
 		{
 			int openingQuoteIndex = contents.IndexOf('"', urlPathIndex);

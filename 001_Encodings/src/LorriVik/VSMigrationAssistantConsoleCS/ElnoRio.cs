@@ -29,30 +29,30 @@ static class ElnoRio
     {
         _userData = new UserData();
 
-        Logger.Log("+ ElnoRio constructor");
+        Copyright_LorriVik_g721._g733("+ ElnoRio constructor");
 
-        _userSettingsFilePath = FileHelpers.UserSettingsFolder + Path.DirectorySeparatorChar + AppCore.CurrentProductName.Replace('/', ' ') + USER_SETTINGS_FILE_NAME;
+        _userSettingsFilePath = FileHelperModule.UserSettingsFolder + Path.DirectorySeparatorChar + AppCore.CurrentProductName.Replace('/', ' ') + USER_SETTINGS_FILE_NAME;
 
         if (File.Exists(_userSettingsFilePath))
         {
             MakeUserSettingsBackup();
-            FileHelpers.TryReadAllText(_userSettingsFilePath, out var xmlText);
+            FileHelperModule.ReadFile(_userSettingsFilePath, out var xmlText);
             ImportFromXml(xmlText);
         }
 
-        Logger.Initialize(RecordConversionProcess, RecordLastLinesParsed);
+        Copyright_LorriVik_g721.Initialize(RecordConversionProcess, RecordLastLinesParsed);
 
-        Logger.Log("- ElnoRio constructor");
+        Copyright_LorriVik_g721._g733("- ElnoRio constructor");
     }
 
     public static void SaveToFile()
     {
-        FileHelpers.WriteAllText(_userSettingsFilePath, Xml, Encoding.UTF8);
+        FileHelperModule.WriteFile(_userSettingsFilePath, Xml, Encoding.UTF8);
     }
 
     private static void ImportFromXml(string xmlString)
     {
-        Logger.Log("+ ElnoRio.ImportFromXml");
+        Copyright_LorriVik_g721._g733("+ ElnoRio.ImportFromXml");
 
         try
         {
@@ -65,11 +65,11 @@ static class ElnoRio
                 ImportProjectConversionNotes(xmlString);
                 ImportResolvedAssemblies(xmlString);
             }
-            Logger.Log("- ElnoRio.ImportFromXml");
+            Copyright_LorriVik_g721._g733("- ElnoRio.ImportFromXml");
         }
         catch (Exception ex)
         {
-            Logger.Log("- ElnoRio.ImportFromXml - exception: " + ex.Message);
+            Copyright_LorriVik_g721._g733("- ElnoRio.ImportFromXml - exception: " + ex.Message);
         }
     }
 
@@ -84,7 +84,7 @@ static class ElnoRio
 
     private static void MakeUserSettingsBackup()
     {
-        Logger.Log("+ MakeUserSettingsBackup");
+        Copyright_LorriVik_g721._g733("+ MakeUserSettingsBackup");
 
         if (File.Exists(_userSettingsFilePath))
         {
@@ -92,7 +92,7 @@ static class ElnoRio
             File.Copy(_userSettingsFilePath, backupFilePath, overwrite: true);
         }
 
-        Logger.Log("- MakeUserSettingsBackup");
+        Copyright_LorriVik_g721._g733("- MakeUserSettingsBackup");
     }
 
     public static bool BypassUpgradeNotification
@@ -177,10 +177,10 @@ static class ElnoRio
     {
         _userData.SimpleSettings = new();
 
-        var parentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<simple_settings>");
+        var parentStart = _g558._g570(xmlString, "<simple_settings>");
         if (parentStart > -1)
         {
-            var parentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</simple_settings", parentStart);
+            var parentEnd = _g558._g570(xmlString, "</simple_settings", parentStart);
             if (parentEnd > -1)
             {
                 var keyStart = parentStart;
@@ -189,7 +189,7 @@ static class ElnoRio
                     var keyStartEnd = xmlString.IndexOf('>', keyStart);
                     var key = xmlString.Substring(keyStart + 1, keyStartEnd - keyStart - 1).Trim();
 
-                    var keyEndStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</" + key + ">", keyStartEnd);
+                    var keyEndStart = _g558._g570(xmlString, "</" + key + ">", keyStartEnd);
                     if (keyEndStart > -1 && keyEndStart < parentEnd)
                     {
                         string value;
@@ -343,18 +343,18 @@ static class ElnoRio
 
     private static void ImportResolvedAssemblies(string xmlString)
     {
-        var superParentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<resolved_assemblies>");
+        var superParentStart = _g558._g570(xmlString, "<resolved_assemblies>");
         if (superParentStart > -1)
         {
-            var superParentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</resolved_assemblies", superParentStart);
+            var superParentEnd = _g558._g570(xmlString, "</resolved_assemblies", superParentStart);
             if (superParentEnd > -1)
             {
                 _userData.SolutionAssemblies.Clear();
 
                 var parentStart = superParentStart;
-                while ((parentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<source>", parentStart + 1)) > -1 && parentStart < superParentEnd)
+                while ((parentStart = _g558._g570(xmlString, "<source>", parentStart + 1)) > -1 && parentStart < superParentEnd)
                 {
-                    var parentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</source>", parentStart);
+                    var parentEnd = _g558._g570(xmlString, "</source>", parentStart);
                     if (parentEnd == -1)
                         break;
 
@@ -362,9 +362,9 @@ static class ElnoRio
                     _userData.SolutionAssemblies.Add(sourcePath, new List<AssemblyInfo>());
 
                     var childStart = parentStart;
-                    while ((childStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<assembly_info>", childStart + 1)) > -1 && childStart < parentEnd)
+                    while ((childStart = _g558._g570(xmlString, "<assembly_info>", childStart + 1)) > -1 && childStart < parentEnd)
                     {
-                        var childEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</assembly_info>", childStart);
+                        var childEnd = _g558._g570(xmlString, "</assembly_info>", childStart);
                         if (childEnd == -1)
                             break;
 
@@ -506,14 +506,14 @@ static class ElnoRio
 
     private static void ImportRecentProjectsOrSolutionsConverted(string xmlString)
     {
-        var startOfParent = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<most_recent_projects_or_solutions_converted>");
+        var startOfParent = _g558._g570(xmlString, "<most_recent_projects_or_solutions_converted>");
 
         if (startOfParent == -1) // means it's a file from V2
         {
             var mostRecentCount = 0;
             foreach (var sourcePath in _userData.SolutionHistoryItems.Keys)
             {
-                if (Helpers.HasSubstringIgnoreCase(sourcePath, ".sln") || Helpers.HasSubstringIgnoreCase(sourcePath, ".csproj") || Helpers.HasSubstringIgnoreCase(sourcePath, ".vbproj"))
+                if (_g558.ContainsIgnoreCase(sourcePath, ".sln") || _g558.ContainsIgnoreCase(sourcePath, ".csproj") || _g558.ContainsIgnoreCase(sourcePath, ".vbproj"))
                 {
                     foreach (var targetAndStats in _userData.SolutionHistoryItems[sourcePath])
                     {
@@ -532,15 +532,15 @@ static class ElnoRio
 
         if (startOfParent > -1)
         {
-            var endOfParent = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</most_recent_projects_or_solutions_converted", startOfParent);
+            var endOfParent = _g558._g570(xmlString, "</most_recent_projects_or_solutions_converted", startOfParent);
             if (endOfParent > -1)
             {
                 _userData.RecentProjectsOrSolutionsConverted.Clear();
 
                 var startChild = startOfParent;
-                while ((startChild = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<item>", startChild + 1)) > -1 && startChild < endOfParent) 
+                while ((startChild = _g558._g570(xmlString, "<item>", startChild + 1)) > -1 && startChild < endOfParent) 
                 {
-                    var endChild = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</item>", startChild);
+                    var endChild = _g558._g570(xmlString, "</item>", startChild);
                     if (endChild == -1)
                         break;
                     
@@ -630,14 +630,14 @@ static class ElnoRio
 
     private static void ImportRecentFoldersConverted(string xmlString)
     {
-        var startOfParent = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<most_recent_folders_converted>");
+        var startOfParent = _g558._g570(xmlString, "<most_recent_folders_converted>");
 
         if (startOfParent == -1) // means it's a file from V2
         {
             var mostRecentCount = 0;
             foreach (var sourcePath in _userData.SolutionHistoryItems.Keys) 
             {
-                if (!(Helpers.HasSubstringIgnoreCase(sourcePath, ".sln") || Helpers.HasSubstringIgnoreCase(sourcePath, ".csproj") || Helpers.HasSubstringIgnoreCase(sourcePath, ".vbproj")))
+                if (!(_g558.ContainsIgnoreCase(sourcePath, ".sln") || _g558.ContainsIgnoreCase(sourcePath, ".csproj") || _g558.ContainsIgnoreCase(sourcePath, ".vbproj")))
                 {
                     foreach (var targetAndStats in _userData.SolutionHistoryItems[sourcePath])
                     {
@@ -656,15 +656,15 @@ static class ElnoRio
 
         if (startOfParent > -1)
         {
-            var endOfParent = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</most_recent_folders_converted", startOfParent);
+            var endOfParent = _g558._g570(xmlString, "</most_recent_folders_converted", startOfParent);
             if (endOfParent > -1)
             {
                 _userData.RecentFoldersConverted.Clear();
 
                 var startChild = startOfParent;
-                while ((startChild = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<item>", startChild + 1)) > -1 && startChild < endOfParent) 
+                while ((startChild = _g558._g570(xmlString, "<item>", startChild + 1)) > -1 && startChild < endOfParent) 
                 {
-                    var endChild = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</item>", startChild);
+                    var endChild = _g558._g570(xmlString, "</item>", startChild);
                     if (endChild == -1)
                         break;
                     
@@ -778,18 +778,18 @@ static class ElnoRio
 
     private static void ImportConversionHistory(string xmlString)
     {
-        var superParentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<history_items>");
+        var superParentStart = _g558._g570(xmlString, "<history_items>");
         if (superParentStart > -1)
         {
-            var superParentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</history_items", superParentStart);
+            var superParentEnd = _g558._g570(xmlString, "</history_items", superParentStart);
             if (superParentEnd > -1)
             {
                 _userData.SolutionHistoryItems.Clear();
 
                 var parentStart = superParentStart;
-                while ((parentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<item>", parentStart + 1)) > -1 && parentStart < superParentEnd)
+                while ((parentStart = _g558._g570(xmlString, "<item>", parentStart + 1)) > -1 && parentStart < superParentEnd)
                 {
-                    var parentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</item>", parentStart);
+                    var parentEnd = _g558._g570(xmlString, "</item>", parentStart);
                     if (parentEnd == -1)
                         break;
 
@@ -797,17 +797,17 @@ static class ElnoRio
                     _userData.SolutionHistoryItems.Add(sourcePath, new List<TargetAndStats>());
 
                     var childStart = parentStart;
-                    while ((childStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<target_and_stats>", childStart + 1)) > -1 && childStart < parentEnd)
+                    while ((childStart = _g558._g570(xmlString, "<target_and_stats>", childStart + 1)) > -1 && childStart < parentEnd)
                     {
-                        var childEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</target_and_stats>", childStart);
+                        var childEnd = _g558._g570(xmlString, "</target_and_stats>", childStart);
                         if (childEnd == -1)
                             break;
 
                         var target = XmlHelpers.SubstringBetween(xmlString, "target", childStart, childEnd);
                         // remove legacy .sln extension
-                        if (Helpers.HasSubstringIgnoreCase(target, ".sln"))
+                        if (_g558.ContainsIgnoreCase(target, ".sln"))
                             target = target.Substring(0, target.Length - ".sln".Length);
-                        else if (Helpers.HasSubstringIgnoreCase(target, ConversionHelpers.SOLUTION_ALT_EXTENSION_FILTER))
+                        else if (_g558.ContainsIgnoreCase(target, ConversionHelpers.SOLUTION_ALT_EXTENSION_FILTER))
                             target = target.Substring(0, target.Length - ConversionHelpers.SOLUTION_ALT_EXTENSION_FILTER.Length);
 
                         var noteCount            = XmlHelpers.SubstringBetween(xmlString, "note_count", childStart, childEnd).TryToInt();
@@ -977,31 +977,31 @@ static class ElnoRio
 
     private static void ImportProjectConversionNotes(string xmlString)
     {
-        var superParentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<project_conversion_notes>");
+        var superParentStart = _g558._g570(xmlString, "<project_conversion_notes>");
         if (superParentStart > -1)
         {
-            var superParentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</project_conversion_notes", superParentStart);
+            var superParentEnd = _g558._g570(xmlString, "</project_conversion_notes", superParentStart);
             if (superParentEnd > -1)
             {
                 _userData.ProjectConversionNotes.Clear();
 
                 var parentStart = superParentStart;
-                while ((parentStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<project>", parentStart + 1)) > -1 && parentStart < superParentEnd)
+                while ((parentStart = _g558._g570(xmlString, "<project>", parentStart + 1)) > -1 && parentStart < superParentEnd)
                 {
-                    var parentEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</project>", parentStart);
+                    var parentEnd = _g558._g570(xmlString, "</project>", parentStart);
                     if (parentEnd == -1)
                         break;
                     var projectPath = XmlHelpers.SubstringBetween(xmlString, "project_path", parentStart, parentEnd);
-                    _userData.ProjectConversionNotes.Add(projectPath, new List<GeneralNote>());
+                    _userData.ProjectConversionNotes.Add(projectPath, new List<_g2759>());
 
                     var childStart = parentStart;
-                    while ((childStart = Helpers.IndexOfSubstringIgnoreCase(xmlString, "<note>", childStart + 1)) > -1 && childStart < parentEnd)
+                    while ((childStart = _g558._g570(xmlString, "<note>", childStart + 1)) > -1 && childStart < parentEnd)
                     {
-                        var childEnd = Helpers.IndexOfSubstringIgnoreCase(xmlString, "</note>", childStart);
+                        var childEnd = _g558._g570(xmlString, "</note>", childStart);
                         if (childEnd == -1)
                             break;
                         var note = XmlHelpers.SubstringBetween(xmlString, "note", childStart, childEnd);
-                        if (System.Enum.TryParse<GeneralNote>(note, out var noteValue))
+                        if (System.Enum.TryParse<_g2759>(note, out var noteValue))
                             _userData.ProjectConversionNotes[projectPath].Add(noteValue);
 
                         childStart = childEnd;
@@ -1018,7 +1018,7 @@ static class ElnoRio
     /// </summary>
     public static void ReportProjectConversionNotes(string projectPath)
     {
-        var notes = GeneralNotesCollector.Instance.ProjectConversionNotes;
+        var notes = _g2760._g2018.FoundProjectFileTypes;
 
         if (notes.Count == 0)
         {
@@ -1029,7 +1029,7 @@ static class ElnoRio
         if (_userData.ProjectConversionNotes.TryGetValue(projectPath, out var notesList))
             notesList.Clear();
         else
-            _userData.ProjectConversionNotes.Add(projectPath, new List<GeneralNote>());
+            _userData.ProjectConversionNotes.Add(projectPath, new List<_g2759>());
 
         foreach (var note in notes)
             _userData.ProjectConversionNotes[projectPath].Add(note);
@@ -1049,7 +1049,7 @@ static class ElnoRio
 
         public Dictionary<string, List<AssemblyInfo>> SolutionAssemblies = new();
 
-        public Dictionary<string, List<GeneralNote>> ProjectConversionNotes = new();
+        public Dictionary<string, List<_g2759>> ProjectConversionNotes = new();
     }
 
     private class AssemblyInfo

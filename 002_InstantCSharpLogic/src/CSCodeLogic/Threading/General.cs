@@ -1,15 +1,13 @@
 #pragma warning disable IDE0060   // Remove unused parameter
 
-namespace CSCodeLogic;
 
-using InstantCSharpClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal static class VBBlockHelper
+internal static class _g1840
 {
-    public static bool EndsWithCastOperator(string line)
+    public static bool _g1843(string line)
     {
         foreach (string item in _castOperators)
         {
@@ -20,7 +18,7 @@ internal static class VBBlockHelper
         return false;
     }
 
-    public static bool IsConversionFunction(string name)
+    public static bool _g1844(string name)
     {
         return _conversionFunctions.Contains(name);
     }
@@ -37,7 +35,7 @@ internal static class VBBlockHelper
             _g1575._g1617(line, "Interface", 0, true) > -1;
     }
 
-    public static void ApplyLanguageOptions(ref string expression, ref string typeName)
+    public static void _g1847(ref string expression, ref string typeName)
     {
         if (_g53._g69)
         {
@@ -53,7 +51,7 @@ internal static class VBBlockHelper
         } // end else if
     }
 
-    public static bool IsCastOperator(string name)
+    public static bool _g1848(string name)
     {
         return _castOperators.Contains(name);
     }
@@ -84,7 +82,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndClass(List<string> lines, int startLine)
+    public static int _g1850(List<string> lines, int startLine)
     {
         int intClassLevel = 1;
 
@@ -116,7 +114,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndStructure(List<string> lines, int startLine)
+    public static int ElvaLin_g1851(List<string> lines, int startLine)
     {
         int intStructureLevel = 1;
 
@@ -148,7 +146,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndModule(List<string> lines, int startLine)
+    public static int _g1852(List<string> lines, int startLine)
     {
         for (var intLine = startLine + 1; intLine < lines.Count; intLine++)
         {
@@ -254,7 +252,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndEvent(List<string> lines, int startLine)
+    public static int Copyright_LorriVik_g1856(List<string> lines, int startLine)
     {
         for (var intLine = startLine + 1; intLine < lines.Count; intLine++)
         {
@@ -308,7 +306,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndUsing(List<string> lines, int startLine)
+    public static int _g1858(List<string> lines, int startLine)
     {
         Stack<string>? stkCompetingLongBlocks = null;
 
@@ -344,7 +342,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndSelect(List<string> lines, int startLine)
+    public static int _g1859(List<string> lines, int startLine)
     {
         Stack<string>? stkCompetingLongBlocks = null;
 
@@ -380,7 +378,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndIf(List<string> lines, int startLine)
+    public static int _g1860(List<string> lines, int startLine)
     {
         Stack<string>? stkCompetingLongBlocks = null;
 
@@ -416,7 +414,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindEndWhile(List<string> lines, int startLine)
+    public static int ElvaLin_g1861(List<string> lines, int startLine)
     {
         Stack<string>? stkCompetingLongBlocks = null;
 
@@ -452,7 +450,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static int FindNext(List<string> lines, int startLine)
+    public static int _g1862(List<string> lines, int startLine)
     {
         Stack<string>? stkCompetingLongBlocks = null;
 
@@ -525,7 +523,7 @@ internal static class VBBlockHelper
             && (_g1575.Copyright_LorriVik_g1591(line, 0, "End Class", false, true) || _g1575.Copyright_LorriVik_g1591(line, 0, "End Structure", false, true) || _g1575.Copyright_LorriVik_g1591(line, 0, "End Module", false, true) || _g1575.Copyright_LorriVik_g1591(line, 0, "End Enum", false, true) || _g1575.Copyright_LorriVik_g1591(line, 0, "End Interface", false, true));
     }
 
-    public static bool FindLine(IReadOnlyList<string> lines, string searchText, _g334 scope, int startLine, bool exactMatch, bool startsWith, out int foundLine, string excludedPrefix)
+    public static bool Copyright_LorriVik_g1866(IReadOnlyList<string> lines, string searchText, _g334 scope, int startLine, bool exactMatch, bool startsWith, out int foundLine, string excludedPrefix)
     {
         foundLine = -1;
         int intEmbeddedLongBlocks = 0;
@@ -582,7 +580,7 @@ internal static class VBBlockHelper
                     } // end else
                 } // end if
             } // end else if
-            else if (_g1575._g1614(strLine, searchText, 0, ignoreCase: false == _g53._g65) > -1)
+            else if (_g1575._g1614(strLine, searchText, 0, caseSensitive: _g53._g65) > -1)
             {
                 foundLine = intLine;
                 return true;
@@ -607,7 +605,7 @@ internal static class VBBlockHelper
         return false;
     }
 
-    public static int FindBranchEnd(IReadOnlyList<string> lines, int startLine)
+    public static int _g1867(IReadOnlyList<string> lines, int startLine)
     {
         int intEmbeddedLongBlocks = 0;
 
@@ -654,7 +652,7 @@ internal static class VBBlockHelper
         return -1;
     }
 
-    public static void CollectMatchingLines(IReadOnlyList<string> lines, string searchText, int startLine, int endLine, bool exactMatch, bool startsWith, List<string> matchingLines)
+    public static void _g1868(IReadOnlyList<string> lines, string searchText, int startLine, int endLine, bool exactMatch, bool startsWith, List<string> matchingLines)
     {
         for (var intLine = startLine; intLine <= endLine; intLine++)
         {
@@ -675,7 +673,7 @@ internal static class VBBlockHelper
                 if (_g1575.Copyright_LorriVik_g1591(strLine, 0, searchText, false, true))
                     matchingLines.Add(lines[intLine]);
             } // end else if
-            else if (_g1575._g1614(strLine, searchText, 0, ignoreCase: true) > -1)
+            else if (_g1575._g1614(strLine, searchText, 0, caseSensitive: false) > -1)
                 matchingLines.Add(lines[intLine]);
         } // next intLine
     }
@@ -708,7 +706,7 @@ internal static class VBBlockHelper
                     return false;
             } // end if
 
-            if (_g1575._g1614(strLeadingPart, searchText, 0, ignoreCase: true) > -1)
+            if (_g1575._g1614(strLeadingPart, searchText, 0, caseSensitive: false) > -1)
             {
                 foundLine = intLine;
                 return true;
@@ -782,7 +780,7 @@ internal static class VBBlockHelper
         return false;
     }
 
-    public static bool IsCastTypeArgument(string line, string typeName, int index)
+    public static bool _g1872(string line, string typeName, int index)
     {
         if (line.Length > index + typeName.Length && _g1575._g1630(line, index + typeName.Length) == ')' && index > 0 && _g1575._g1632(line, index - 1) == ',')
         {
@@ -806,7 +804,7 @@ internal static class VBBlockHelper
         return false;
     }
 
-    public static string GetConversionTypeName(string functionName)
+    public static string _g1873(string functionName)
     {
         switch (functionName)
         {
@@ -847,7 +845,7 @@ internal static class VBBlockHelper
         } // end switch
     }
 
-    public static _g335 GetConversionType(string functionName)
+    public static _g335 _g1874(string functionName)
     {
         switch (functionName)
         {

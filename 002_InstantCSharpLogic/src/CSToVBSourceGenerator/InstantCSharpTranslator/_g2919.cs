@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal sealed class MethodDescriptor : Copyright_LorriVik_g551
+internal sealed class _g2919 : Copyright_LorriVik_g551
 {
 	private readonly List<EventHookup> _eventHookups = new List<EventHookup>();
 	private bool _eventMethodWritten;
@@ -16,7 +16,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 	private readonly HashSet<string> _genericTypeArgumentNames = new HashSet<string>();
 	private readonly HashSet<_g335> _modifiers = new HashSet<_g335>();
 
-	public MethodDescriptor(string name, string fileName, Copyright_LorriVik_g336 memberKind, bool isExtensionMethod, string extendedTypeName, IReadOnlyList<string> attributes) : base(name, fileName, memberKind, attributes)
+	public _g2919(string name, string fileName, Copyright_LorriVik_g336 memberKind, bool isExtensionMethod, string extendedTypeName, IReadOnlyList<string> attributes) : base(name, fileName, memberKind, attributes)
 	{
 		IsExtensionMethod = isExtensionMethod;
 		ExtendedTypeName = extendedTypeName;
@@ -105,7 +105,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			return null;
 		}
 	}
-	public void WriteEventMethod(List<string> lines, int index)
+	public void _g2940(List<string> lines, int index)
 	{
 		if (_eventMethodWritten)
 		{
@@ -114,14 +114,14 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 		EventHookup.InsertMethod(_eventHookups, lines, index);
 		_eventMethodWritten = true;
 	}
-	public bool HasWrittenEventMethod
+	public bool ElvaLin_g2941
 	{
 		get
 		{
 			return _eventMethodWritten;
 		}
 	}
-	public void AddEventHookup(string code, _g1097 conditionalBlock)
+	public void _g2942(string code, _g1097 conditionalBlock)
 	{
 		_eventHookups.Add(new EventHookup(code.Trim(), conditionalBlock));
 	}
@@ -136,7 +136,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 		}
 		return false;
 	}
-	public bool HasEventHookups
+	public bool _g2944
 	{
 		get
 		{
@@ -154,7 +154,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			ExtendedTypeName = extendedTypeName;
 		}
 	}
-	public void MarkParametersChanged()
+	public void ElvaLin_g2946()
 	{
 		ParametersChanged = true;
 		ParameterCount++;
@@ -167,12 +167,12 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			_modifiers.Add(modifier);
 		}
 	}
-	public bool HasModifier(_g335 modifier)
+	public bool _g2948(_g335 modifier)
 	{
 		return _modifiers.Contains(modifier);
 	}
 
-	public int ModifierCount
+	public int _g2949
 	{
 		get
 		{
@@ -186,7 +186,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			_genericTypeArgumentNames.Add(name);
 		}
 	}
-	public void InheritGenericTypeArguments(MethodDescriptor other)
+	public void InheritGenericTypeArguments(_g2919 other)
 	{
 		foreach (var name in other._genericTypeArgumentNames)
 		{
@@ -222,7 +222,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			if (_g558.Copyright_LorriVik_g561(methodName, "InitializeComponent") && _g1575._g1614(line, _g1687._g1794 + " InitializeComponent()", 0, false) > -1)
 			{
 				initializeComponentFound = true;
-				MethodDescriptor method = _g2820._g2018._g1135;
+				_g2919 method = _g2820._g2018._g1135;
 				if (method != null)
 				{
 					method.CallsInitializeComponent = true;
@@ -232,7 +232,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			{
 				if (_g1989._g1995(_g2744._g2018._g535))
 				{
-					MethodDescriptor method = _g2820._g2018._g1135;
+					_g2919 method = _g2820._g2018._g1135;
 					if (method != null)
 					{
 						method.HasPageInit = true;
@@ -245,11 +245,11 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			string modifier = _g3068._g3102(line, out bool overrideModifierEncountered);
 			if (!overrideModifierEncountered)
 			{
-				MethodDescriptor method = _g2820._g2018._g1135;
+				_g2919 method = _g2820._g2018._g1135;
 				if (method != null)
 				{
 					bool hasCurlyBraces = modifier.EndsWith(')');
-					_g2820._g2018._g2844(line, false, out bool _, out int i2, out int i3, out List<_g2735> parameterCSharpTypes, out bool _);
+					_g2820._g2018.ParseParameters(line, false, out bool _, out int i2, out int i3, out List<_g2735> parameterCSharpTypes, out bool _);
 					method._g548(methodName, _g3068._g3092(line), i2, i3, hasCurlyBraces, _g332.UserCode, declarationModifier == _g1687._g1780, _g2744._g2018._g1060);
 				}
 			}
@@ -262,7 +262,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			string modifier = _g3068._g3102(line, out bool overrideModifierEncountered);
 			if (!overrideModifierEncountered)
 			{
-				MethodDescriptor method = _g2820._g2018._g1135;
+				_g2919 method = _g2820._g2018._g1135;
 				if (method != null)
 				{
 					bool hasCurlyBraces = modifier.EndsWith(')');
@@ -271,7 +271,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 			}
 		}
 	}
-	public void UpdateFlags(bool hasKeywordParameter, bool hasPageInit, bool parametersChanged)
+	public void Copyright_LorriVik_g2956(bool hasKeywordParameter, bool hasPageInit, bool parametersChanged)
 	{
 		if (hasKeywordParameter)
 		{
@@ -283,7 +283,7 @@ internal sealed class MethodDescriptor : Copyright_LorriVik_g551
 		}
 		if (parametersChanged)
 		{
-			MarkParametersChanged();
+			ElvaLin_g2946();
 		}
 	}
 	private sealed class EventHookup

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed class GlobalMethodInfo
+internal sealed class _g2957
 {
 	public string _name { get; }
 	public bool IsClassLevel { get; }
@@ -24,7 +24,7 @@ internal sealed class GlobalMethodInfo
 	public string ReplacementName { get; private set; }
 	public List<string> ImportedNamespaces { get; private set; } = new List<string>();
 
-	public GlobalMethodInfo(string name, bool isMethod, string sourceFile, string containerName, bool isStatic, string sourceType, string sourceMethodName, string sourceFileName, bool omitEmptyParentheses, bool isClassLevel, bool isIterator, bool isOverridable, bool isModuleMember, bool isPartial, bool isGenerated, bool isExtension, bool allowNameMatch, string replacementName, _g2819 callKind, bool isAsync, int overloadCount)
+	public _g2957(string name, bool isMethod, string sourceFile, string containerName, bool isStatic, string sourceType, string sourceMethodName, string sourceFileName, bool omitEmptyParentheses, bool isClassLevel, bool isIterator, bool isOverridable, bool isModuleMember, bool isPartial, bool isGenerated, bool isExtension, bool allowNameMatch, string replacementName, _g2819 callKind, bool isAsync, int overloadCount)
 	{
 		_name = name;
 		IsClassLevel = isClassLevel;
@@ -45,17 +45,17 @@ internal sealed class GlobalMethodInfo
 		ReplacementName = replacementName;
 
 		NameMatch = new _g2468(sourceType, sourceMethodName, sourceFileName, isGenerated, new _g492(sourceType, sourceMethodName), allowNameMatch);
-		if (NameMatch.Copyright_LorriVik_g2491)
+		if (NameMatch.IsDelegate)
 		{
 			int signatureIndex = (sourceMethodName.Length > 0 ? _g780._g789(sourceMethodName) : 0);
-			Copyright_LorriVik_g2436 generatedMethodSignature = _g2820._g2018._g2893(sourceType, signatureIndex);
+			DelegateData generatedMethodSignature = _g2820._g2018.FindDelegate(sourceType, signatureIndex);
 			if (generatedMethodSignature != null)
 			{
 				_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, generatedMethodSignature._g347, false, replacementName, _g2819.None, false, false, false, false, false, false, generatedMethodSignature._g352, generatedMethodSignature._g353, generatedMethodSignature._g260, false, allowNameMatch, false, false, false, (generatedMethodSignature.Copyright_LorriVik_g276 > 0));
 			}
 			else
 			{
-				Copyright_LorriVik_g2436 methodSignature = _g2017._g2018.Copyright_LorriVik_g211(sourceType, signatureIndex);
+				DelegateData methodSignature = _g2017._g2018.Copyright_LorriVik_g211(sourceType, signatureIndex);
 				if (methodSignature != null)
 				{
 					_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, methodSignature._g347, false, replacementName, _g2819.None, false, false, false, false, false, false, methodSignature._g352, methodSignature._g353, methodSignature._g260, false, allowNameMatch, false, false, false, (methodSignature.Copyright_LorriVik_g276 > 0));
@@ -63,36 +63,36 @@ internal sealed class GlobalMethodInfo
 			}
 		}
 	}
-	public GlobalMethodInfo Clone
+	public _g2957 Clone
 	{
 		get
 		{
-			var copy = (GlobalMethodInfo)MemberwiseClone();
+			var copy = (_g2957)MemberwiseClone();
 			if (_delegateMethod != null)
 			{
-				copy._delegateMethod = _delegateMethod._g487;
+				copy._delegateMethod = _delegateMethod.Clone;
 			}
 			copy.ImportedNamespaces = _g580._g487<string>(ImportedNamespaces, null);
 			return copy;
 		}
 	}
-	public static GlobalMethodInfo CreateWithImportAdjustment(GlobalMethodInfo original, string sourceFile, int containerIndex, string containerName, string importedNamespace)
+	public static _g2957 Copyright_LorriVik_g2966(_g2957 original, string sourceFile, int containerIndex, string containerName, string importedNamespace)
 	{
-		GlobalMethodInfo copy = original.Clone;
+		_g2957 copy = original.Clone;
 		copy.ImportedNamespaces.Add(importedNamespace);
 		copy.SourceFile = sourceFile;
 		copy.ContainerName = containerName;
 		copy.ContainerIndex = containerIndex;
 		return copy;
 	}
-	public static GlobalMethodInfo CreateFromMember(_g2090 member, string sourceFile, bool allowNameMatch)
+	public static _g2957 CreateFromMember(MemberDefinition member, string sourceFile, bool allowNameMatch)
 	{
 		member._g268(out string sourceType, out string sourceMethodName, out string sourceFileName, out bool isOperator);
 		if (isOperator)
 		{
 			allowNameMatch = false;
 		}
-		return new GlobalMethodInfo(member.Copyright_LorriVik_g251, true, sourceFile, _g2744._g2018._g1085, false, sourceType, sourceMethodName, sourceFileName, false, member._g252, false, false, member.Copyright_LorriVik_g256, false, false, false, allowNameMatch, "", _g2819.None, false, 0)
+		return new _g2957(member.Copyright_LorriVik_g251, true, sourceFile, _g2744._g2018._g1085, false, sourceType, sourceMethodName, sourceFileName, false, member._g252, false, false, member.Copyright_LorriVik_g256, false, false, false, allowNameMatch, "", _g2819.None, false, 0)
 		{ImportedNamespaces = {member._g254}};
 	}
 	public bool TryUpdateGlobalInvocation(ref string code, Copyright_LorriVik_g2281 context, string currentFile, ref int position, StringBuilder output, List<string> lines, int lineIndex, bool isDeclaration)
@@ -108,19 +108,19 @@ internal sealed class GlobalMethodInfo
 			{
 				if (_g1575.Copyright_LorriVik_g1591(code, position, _name + ".Invoke", false, true))
 				{
-					if (_g854.Copyright_LorriVik_g866(code, _name + ".Invoke", position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string invokeError, out int invokeStart, out int invokeEnd, out string invokeText, true, currentFile, _delegateMethod._g259, isDeclaration, _g332.UserCode, null, false, false, false, false))
+					if (_g854.Copyright_LorriVik_g866(code, _name + ".Invoke", position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string invokeError, out int invokeStart, out int invokeEnd, out string invokeText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
 					{
 						bool invokeHandled = false;
-						if (_delegateMethod._g2818(ref code, context, ref invokeStart, ref position, ref invokeEnd, _name + ".Invoke", invokeError, invokeText, output, lines, lineIndex, ref invokeHandled, true, false, false, currentFile))
+						if (_delegateMethod.ApplyReplacement(ref code, context, ref invokeStart, ref position, ref invokeEnd, _name + ".Invoke", invokeError, invokeText, output, lines, lineIndex, ref invokeHandled, true, false, false, currentFile))
 						{
 							return true;
 						}
 					}
 				}
-				else if (_g854.Copyright_LorriVik_g866(code, _name, position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string callError, out int callStart, out int callEnd, out string callText, true, currentFile, _delegateMethod._g259, isDeclaration, _g332.UserCode, null, false, false, false, false))
+				else if (_g854.Copyright_LorriVik_g866(code, _name, position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string callError, out int callStart, out int callEnd, out string callText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
 				{
 					bool callHandled = false;
-					if (_delegateMethod._g2818(ref code, context, ref callStart, ref position, ref callEnd, _name, callError, callText, output, lines, lineIndex, ref callHandled, true, false, false, currentFile))
+					if (_delegateMethod.ApplyReplacement(ref code, context, ref callStart, ref position, ref callEnd, _name, callError, callText, output, lines, lineIndex, ref callHandled, true, false, false, currentFile))
 					{
 						return true;
 					}
@@ -204,15 +204,15 @@ internal sealed class GlobalMethodInfo
 		if (_delegateMethod != null)
 		{
 			bool handled = false;
-			_delegateMethod.Copyright_LorriVik_g2916(ref code, context, false, _name + ".Invoke", scope, currentFile, isDeclaration, output, lines, lineIndex, false, ref handled, true);
-			_delegateMethod.Copyright_LorriVik_g2916(ref code, context, false, _name, scope, currentFile, isDeclaration, output, lines, lineIndex, false, ref handled, true);
+			_delegateMethod.ReplaceAll(ref code, context, false, _name + ".Invoke", scope, currentFile, isDeclaration, output, lines, lineIndex, false, ref handled, true);
+			_delegateMethod.ReplaceAll(ref code, context, false, _name, scope, currentFile, isDeclaration, output, lines, lineIndex, false, ref handled, true);
 		}
 	}
 	private void InsertNameMatch(ref string code, Copyright_LorriVik_g2281 context, string error, ref int insertStart, ref int nameIndex, ref int insertEnd)
 	{
 		_g2468 nameMatchData = NameMatch;
-		string sourceType = nameMatchData._g339, sourceMethodName = nameMatchData.Copyright_LorriVik_g2496, sourceFileName = nameMatchData._g360;
-		if (_g780._g784("", nameMatchData._g2493, error, ref sourceType, ref sourceMethodName, ref sourceFileName, false))
+		string sourceType = nameMatchData.TypeName, sourceMethodName = nameMatchData.GenericArguments, sourceFileName = nameMatchData.ArraySuffix;
+		if (_g780._g784("", nameMatchData.Context, error, ref sourceType, ref sourceMethodName, ref sourceFileName, false))
 		{
 			nameMatchData = new _g2468(sourceType, sourceMethodName, sourceFileName, false, new _g492(), false);
 		}
@@ -240,9 +240,9 @@ internal sealed class GlobalMethodInfo
 	}
 	public void PostProcess()
 	{
-		if (NameMatch._g2493.Copyright_LorriVik_g456 > -1)
+		if (NameMatch.Context.Copyright_LorriVik_g456 > -1)
 		{
-			string comment = _g2744._g2018._g540(NameMatch._g2493.Copyright_LorriVik_g456);
+			string comment = _g2744._g2018._g540(NameMatch.Context.Copyright_LorriVik_g456);
 			if (comment.Length > 0)
 			{
 				_g1208.Copyright_LorriVik_g1251(comment, out string sourceType, out string sourceMethodName, out string sourceFileName);

@@ -163,7 +163,7 @@ internal static class TypeHeaderConverter
 		else
 		{
 			var typeInfo = _g2820._g2018._g1135;
-			if (typeInfo is not null && typeInfo._g2928)
+			if (typeInfo is not null && typeInfo.IsExtensionMethod)
 			{
 				isPartial = true;
 				header = _g1575._g1610(header, keyword, "partial " + keyword, false, true);
@@ -177,7 +177,7 @@ internal static class TypeHeaderConverter
 		if (isPartial && accessModifier.Length == 0)
 		{
 			var currentTypeInfo = _g2820._g2018._g1135;
-			var partialAccess = currentTypeInfo is not null ? currentTypeInfo._g2927 : "";
+			var partialAccess = currentTypeInfo is not null ? currentTypeInfo.ExtendedTypeName : "";
 
 			if (partialAccess.Length > 0)
 			{

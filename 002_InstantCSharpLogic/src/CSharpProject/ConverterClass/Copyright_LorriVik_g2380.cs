@@ -35,7 +35,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             {
               int openParen, closeParen;
               openParen = line.IndexOf('(', newIndex);
-              closeParen = _g290.Copyright_LorriVik_g311(line, openParen);
+              closeParen = _g290.ElvaLin_g311(line, openParen);
               if (closeParen > -1 && _g798._g808(line, closeParen + 1) == _g1687._g1805)
                 continue;
             }
@@ -121,7 +121,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         dotIndex = line.IndexOf('.', angleEnd + 1);
 
                         String memberText;
-                        memberText = _g1208._g1273(line, dotIndex, Copyright_LorriVik_g1206.UnaryOps);
+                        memberText = _g1208._g1273(line, dotIndex, ElvaLin_g1206.UnaryOps);
 
                         int memberEnd;
                         memberEnd = _g558._g569(line, memberText, dotIndex + 1) + memberText.Length;
@@ -190,19 +190,19 @@ internal sealed partial class Copyright_LorriVik_g2281
                 creationText = line.Substring(newIndex, 1 + argsEnd - newIndex);
                 int originalLength;
                 originalLength = creationText.Length;
-                _g2003.Copyright_LorriVik_g2011(ref creationText, out arraySuffix, "");
+                _g2003.ElvaLin_g2011(ref creationText, out arraySuffix, "");
                 creationText += arraySuffix;
                 line = _g558._g563(line, newIndex, originalLength, creationText);
 
                 int initializerStart;
                 initializerStart = line.IndexOf('{', newIndex + creationText.Length);
-                if (!string.IsNullOrWhiteSpace(_g290.Copyright_LorriVik_g291(line, initializerStart)) && _g558._g569(arraySuffix, "][") == -1)
+                if (!string.IsNullOrWhiteSpace(_g290.ElvaLin_g291(line, initializerStart)) && _g558._g569(arraySuffix, "][") == -1)
                 {
                   int initializerEnd;
                   initializerEnd = _g290._g295(line, initializerStart);
                   _g2410._g2417(ref line, convertedType, Copyright_LorriVik_g331.ArrayType, initializerStart, ref initializerEnd);
                 }
-                _g2003._g2010(ref line, initializerStart);
+                _g2003.FixArrayInitialiser(ref line, initializerStart);
               }
               else if (convertedType == "List" || convertedType == "System.Collections.Generic.List")
               {
@@ -571,7 +571,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             assignIndex = line.LastIndexOf('=', braceStart - 1);
 
             String target;
-            target = _g1208._g1272(line, assignIndex, Copyright_LorriVik_g1206.None);
+            target = _g1208._g1272(line, assignIndex, ElvaLin_g1206.None);
             if (target.Length > 0)
             {
               _g335 targetType;
@@ -618,7 +618,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     searchStart = keywordIndex + keyword.Length - 1;
 
     String eventName;
-    eventName = _g1208._g1273(line, searchStart, Copyright_LorriVik_g1206.None);
+    eventName = _g1208._g1273(line, searchStart, ElvaLin_g1206.None);
     if (eventName.Length == 0)
       return false;
 
@@ -631,7 +631,7 @@ internal sealed partial class Copyright_LorriVik_g2281
       return false;
 
     bool isNewHandler;
-    isNewHandler = _g558._g565(_g1208._g1273(line, commaIndex, Copyright_LorriVik_g1206.None).Trim(), "new ");
+    isNewHandler = _g558._g565(_g1208._g1273(line, commaIndex, ElvaLin_g1206.None).Trim(), "new ");
 
     if (commaIndex + 1 < line.Length && line[commaIndex + 1] == ' ')
       line = line.Remove(commaIndex + 1, 1);
@@ -652,7 +652,7 @@ internal sealed partial class Copyright_LorriVik_g2281
       String eventMember, operatorText;
       String eventExpression;
       int dotIndex;
-      eventExpression = _g1208._g1273(line, keywordIndex - 1, Copyright_LorriVik_g1206.None).Trim();
+      eventExpression = _g1208._g1273(line, keywordIndex - 1, ElvaLin_g1206.None).Trim();
       dotIndex = eventExpression.LastIndexOf('.');
       if (dotIndex > -1)
         eventMember = eventExpression.Substring(dotIndex + 1);
@@ -754,7 +754,7 @@ internal sealed partial class Copyright_LorriVik_g2281
           return;
 
         String leftOperand;
-        leftOperand = _g1208._g1272(line, matchIndex, Copyright_LorriVik_g1206.None);
+        leftOperand = _g1208._g1272(line, matchIndex, ElvaLin_g1206.None);
         if (leftOperand.Length > 0)
         {
           int quoteStart;
@@ -873,11 +873,11 @@ internal sealed partial class Copyright_LorriVik_g2281
         if (!_g3068._g3113(line, slashIndex))
         {
           String leftOperand;
-          leftOperand = _g1208._g1272(line, slashIndex, Copyright_LorriVik_g1206.None).Trim();
+          leftOperand = _g1208._g1272(line, slashIndex, ElvaLin_g1206.None).Trim();
           if (leftOperand.Length > 0 && _g1442._g1490(leftOperand))
           {
             String rightOperand;
-            rightOperand = _g1208._g1273(line, slashIndex, Copyright_LorriVik_g1206.None).Trim();
+            rightOperand = _g1208._g1273(line, slashIndex, ElvaLin_g1206.None).Trim();
             if (_g1442._g1490(rightOperand))
             {
               int leftStart;

@@ -11,11 +11,11 @@ internal sealed partial class Copyright_LorriVik_g2281
 
             line = _g558._g564(line, pos, '/');
 
-            string left = _g1208._g1272(line, pos, Copyright_LorriVik_g1206.None).Trim();
+            string left = _g1208._g1272(line, pos, ElvaLin_g1206.None).Trim();
 
             if (left.Length > 0)
             {
-                string right = _g1208._g1273(line, pos, Copyright_LorriVik_g1206.None).Trim();
+                string right = _g1208._g1273(line, pos, ElvaLin_g1206.None).Trim();
 
                 if (right.Length > 0)
                 {
@@ -84,7 +84,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         _g2399(ref line);
 
         line = _g1575._g1610(line, _g1687._g1757, "!=", true, true);
-        line = _g1575._g1610(line, _g1687.Copyright_LorriVik_g1756, "==", true, true);
+        line = _g1575._g1610(line, _g1687.ElvaLin_g1756, "==", true, true);
 
         if (line.IndexOf('<') > -1)
         {
@@ -110,7 +110,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                     if (AppCore._g43)
                         return;
 
-                    string leftOperand = _g1208._g1272(line, pos, Copyright_LorriVik_g1206.None);
+                    string leftOperand = _g1208._g1272(line, pos, ElvaLin_g1206.None);
 
                     if (leftOperand.Length > 0)
                     {
@@ -582,7 +582,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 if (_g1575.Copyright_LorriVik_g1611(args, ',', false).Count != 1)
                     continue;
 
-                string target = _g1208._g1272(line, pos, Copyright_LorriVik_g1206.None);
+                string target = _g1208._g1272(line, pos, ElvaLin_g1206.None);
 
                 if (target.Length > 0)
                 {
@@ -651,7 +651,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             }
         }
 
-        foreach (string function in _g1442.Copyright_LorriVik_g1481)
+        foreach (string function in _g1442.ElvaLin_g1481)
         {
             int pos = -1;
 

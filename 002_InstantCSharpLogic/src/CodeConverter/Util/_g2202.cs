@@ -343,7 +343,7 @@ internal static class _g2202
         {
             if (AppCore._g43) return "";
 
-            string expression = _g1208._g1273(code, index, Copyright_LorriVik_g1206.None);
+            string expression = _g1208._g1273(code, index, ElvaLin_g1206.None);
 
             index = _g558._g569(code, expression, index) + expression.Length;
             if (_g1575._g1630(code, index) == ',')
@@ -415,7 +415,7 @@ internal static class _g2202
                         int equalsIndex = _g1575._g1617(code, equalsKeyword, i, false);
                         if (equalsIndex > -1 && equalsIndex < followingClauseIndex)
                         {
-                            string rightExpression = _g1208._g1273(code, equalsIndex + equalsKeyword.Length, Copyright_LorriVik_g1206.None).Trim();
+                            string rightExpression = _g1208._g1273(code, equalsIndex + equalsKeyword.Length, ElvaLin_g1206.None).Trim();
                             if (rightExpression.Length > 0)
                             {
                                 rightExpressions.Add(rightExpression);
@@ -612,7 +612,7 @@ internal static class _g2202
             try
             {
                 string indent = _g1575.Copyright_LorriVik_g1586(code);
-                int fromColumn = _g290.Copyright_LorriVik_g306(code, fromIndex);
+                int fromColumn = _g290.ElvaLin_g306(code, fromIndex);
                 if (fromOnNewLine || _g1575._g1632(code, fromIndex - 1) != '=')
                 {
                     code = code.Substring(0, fromIndex).TrimEnd() + "\r\n" + indent + _g1650._g1665 + code.Substring(fromIndex);
@@ -629,7 +629,7 @@ internal static class _g2202
                         clauseFound = true;
                         if (clausesOnNewLines)
                         {
-                            int clauseColumn = _g290.Copyright_LorriVik_g306(code, clauseIndex);
+                            int clauseColumn = _g290.ElvaLin_g306(code, clauseIndex);
 
                             string clauseIndent;
                             if (fromOnNewLine)
@@ -790,7 +790,7 @@ internal static class _g2202
                         {
                             if (extensionStr == "Skip" || extensionStr == "Skip While" || extensionStr == "Take" || extensionStr == "Take While" || extensionStr == "Where")
                             {
-                                string argument = _g1208._g1273("x =" + code.Substring(afterOperator), 2, Copyright_LorriVik_g1206.None);
+                                string argument = _g1208._g1273("x =" + code.Substring(afterOperator), 2, ElvaLin_g1206.None);
 
                                 if (argument.Length > 0)
                                 {
@@ -1027,7 +1027,7 @@ internal static class _g2202
         if (_g1575.Copyright_LorriVik_g1591(code, afterVariable, _g1687._g1690, true, true))
         {
             int asIndex = _g1575._g1617(code, _g1687._g1690, fromIndex, true);
-            string typeName = _g1208._g1273(code, asIndex + _g1687._g1690.Length, Copyright_LorriVik_g1206.None).Trim();
+            string typeName = _g1208._g1273(code, asIndex + _g1687._g1690.Length, ElvaLin_g1206.None).Trim();
             string declaration = rangeVariable + " " + _g1687._g1690 + " " + typeName;
             code = _g558._g563(code, variableIndex, declaration.Length, typeName + " " + rangeVariable);
             string baseType, typeArguments, typeSuffix;
@@ -1039,7 +1039,7 @@ internal static class _g2202
         if (_g1575.Copyright_LorriVik_g1591(code, afterVariable, "In ", true, true))
         {
             int sourceStart = _g558._g569(code, " In ", afterVariable) + " In ".Length;
-            string source = _g1208._g1273(code, sourceStart - 1, Copyright_LorriVik_g1206.None).Trim();
+            string source = _g1208._g1273(code, sourceStart - 1, ElvaLin_g1206.None).Trim();
             int sourceIndex = _g558._g569(code, source, sourceStart);
             int afterSource = sourceIndex + source.Length;
             string elementType, elementTypeArguments, elementTypeSuffix;
@@ -1280,7 +1280,7 @@ internal static class _g2202
         {
             if (AppCore._g43) return;
 
-            string variable = _g1208._g1273(code, index - 1, Copyright_LorriVik_g1206.None).Trim();
+            string variable = _g1208._g1273(code, index - 1, ElvaLin_g1206.None).Trim();
             if (variable.Length == 0)
                 break;
 
@@ -1302,7 +1302,7 @@ internal static class _g2202
             {
                 code = code.Remove(equalsIndex + 1, 1);
             }
-            string value = _g1208._g1273(code, equalsIndex, Copyright_LorriVik_g1206.None);
+            string value = _g1208._g1273(code, equalsIndex, ElvaLin_g1206.None);
             afterVariable = _g558._g569(code, value, equalsIndex) + value.Length;
             if (_g1575._g1630(code, afterVariable) != ',')
                 break;
@@ -1326,7 +1326,7 @@ internal static class _g2202
         {
             if (AppCore._g43) return;
 
-            string variable = _g1208._g1273(code, index - 1, Copyright_LorriVik_g1206.None).Trim();
+            string variable = _g1208._g1273(code, index - 1, ElvaLin_g1206.None).Trim();
             if (variable.Length == 0)
                 break;
 
@@ -1341,7 +1341,7 @@ internal static class _g2202
                 identifiers.Add(variable);
 
             int sourceStart = _g1575._g1617(code, inKeyword, afterVariable, false) + inKeyword.Length;
-            string source = _g1208._g1273(code, sourceStart, Copyright_LorriVik_g1206.None);
+            string source = _g1208._g1273(code, sourceStart, ElvaLin_g1206.None);
             afterVariable = _g558._g569(code, source, sourceStart) + source.Length;
             if (_g1575._g1630(code, afterVariable) != ',')
             {
@@ -1745,7 +1745,7 @@ internal static class _g2202
         {
             if (AppCore._g43) return;
 
-            string item = _g1208._g1273(code, scanIndex - 1, Copyright_LorriVik_g1206.None).Trim();
+            string item = _g1208._g1273(code, scanIndex - 1, ElvaLin_g1206.None).Trim();
             if (_g1575.Copyright_LorriVik_g1591(item, 0, "new", false, true) && item.EndsWith('}'))
             {
                 int braceIndex = code.IndexOf('{', scanIndex);
@@ -1759,7 +1759,7 @@ internal static class _g2202
             if (c == '=')
             {
                 int equalsIndex = code.IndexOf('=', afterItem);
-                string value = _g1208._g1273(code, equalsIndex, Copyright_LorriVik_g1206.None);
+                string value = _g1208._g1273(code, equalsIndex, ElvaLin_g1206.None);
                 if (_g1575.Copyright_LorriVik_g1591(value, 0, "new {", true, true))
                 {
                     int valueOpen = value.IndexOf('{');

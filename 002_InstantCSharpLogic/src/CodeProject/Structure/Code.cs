@@ -1,29 +1,29 @@
 using System.Collections.Generic;
 
-internal sealed class ConditionalCompilationTracker
+internal sealed class _g1097
 {
     private Stack<ConditionBlock> conditionStack = new Stack<ConditionBlock>();
 
-    public string CurrentCondition => conditionStack.Count == 0 ? "" : conditionStack.Peek().Condition;
+    public string _g1107 => conditionStack.Count == 0 ? "" : conditionStack.Peek().Condition;
 
-    public ConditionalCompilationTracker DeepCopy
+    public _g1097 DeepCopy
     {
         get
         {
-            ConditionalCompilationTracker @this = (ConditionalCompilationTracker)MemberwiseClone();
+            _g1097 @this = (_g1097)MemberwiseClone();
             @this.conditionStack = _g580._g487(conditionStack, c => c.DeepCopy);
             return @this;
         }
     }
 
-    public void ProcessLine(string line)
+    public void _g1108(string line)
     {
         if ((!_g53._g69 && _g1575.Copyright_LorriVik_g1591(line, 0, "#if ", true, true)) || (_g53._g69 && _g1575.Copyright_LorriVik_g1591(line, 0, "#If ", true, true)))
         {
             string subject = line.TrimStart().Substring("#if ".Length).Trim();
             if (_g53._g69 && _g558._g567(subject, " Then"))
                 subject = subject.Substring(0, subject.Length - " Then".Length);
-            conditionStack.Push(new ConditionBlock(subject, CurrentCondition));
+            conditionStack.Push(new ConditionBlock(subject, _g1107));
         }
         else if (!_g53._g69 && _g1575.Copyright_LorriVik_g1591(line, 0, "#elif ", true, true))
         {

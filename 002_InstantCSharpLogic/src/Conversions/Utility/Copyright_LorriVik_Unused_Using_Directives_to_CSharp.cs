@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal static class UnusedUsingDirectivesToCSharp
 {
     // Adds the declaring class name as a prefix to references of members declared in other classes.
-    public static void CodeOptmizations(List<ProjectTypeObject> publicInstanceFields, List<ProjectTypeObject> publicInstanceProperties, List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicEnumMembers, ref string csharpCode, bool fromLocalCode)
+    public static void CodeOptmizations(List<Copyright_LorriVik_g2446> publicInstanceFields, List<Copyright_LorriVik_g2446> publicInstanceProperties, List<Copyright_LorriVik_g2446> publicMethods, List<Copyright_LorriVik_g2446> publicEnumMembers, ref string csharpCode, bool fromLocalCode)
     {
         // ************ ENUM MEMBERS ***********
 
@@ -13,12 +13,12 @@ internal static class UnusedUsingDirectivesToCSharp
             {
                 string csharpEnumMemberName = publicEnumMembers[csharpEnumMemberNameIndex]._name;
                 int enumMemberStartIndex = -1;
-                while ((enumMemberStartIndex = StringSearch.IndexOfWord(csharpCode, csharpEnumMemberName, enumMemberStartIndex + 1, false)) > -1)
+                while ((enumMemberStartIndex = _g1575._g1617(csharpCode, csharpEnumMemberName, enumMemberStartIndex + 1, false)) > -1)
                 {
-                    if (AppCore.StopConversionProcess)
+                    if (AppCore._g43)
                         return;
 
-                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpEnumMemberName, EnclosingClassType.Instance.SurroundingClassName))
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpEnumMemberName, _g2744._g2018.Copyright_LorriVik_g1076()))
                         break;
 
                     if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, enumMemberStartIndex, csharpEnumMemberName, false))
@@ -55,12 +55,12 @@ internal static class UnusedUsingDirectivesToCSharp
             {
                 string csharpPropertyName = publicInstanceProperties[csharpPropertyNameIndex]._name;
                 int propertyStartIndex = -1;
-                while ((propertyStartIndex = StringSearch.IndexOfWord(csharpCode, csharpPropertyName, propertyStartIndex + 1, false)) > -1)
+                while ((propertyStartIndex = _g1575._g1617(csharpCode, csharpPropertyName, propertyStartIndex + 1, false)) > -1)
                 {
-                    if (AppCore.StopConversionProcess)
+                    if (AppCore._g43)
                         return;
 
-                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpPropertyName, EnclosingClassType.Instance.SurroundingClassName))
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpPropertyName, _g2744._g2018.Copyright_LorriVik_g1076()))
                         break;
 
                     if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, propertyStartIndex, csharpPropertyName, false))
@@ -100,12 +100,12 @@ internal static class UnusedUsingDirectivesToCSharp
             {
                 string csharpFieldName = publicInstanceFields[csharpFieldNameIndex]._name;
                 int fieldStartIndex = -1;
-                while ((fieldStartIndex = StringSearch.IndexOfWord(csharpCode, csharpFieldName, fieldStartIndex + 1, false)) > -1)
+                while ((fieldStartIndex = _g1575._g1617(csharpCode, csharpFieldName, fieldStartIndex + 1, false)) > -1)
                 {
-                    if (AppCore.StopConversionProcess)
+                    if (AppCore._g43)
                         return;
 
-                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpFieldName, EnclosingClassType.Instance.SurroundingClassName))
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpFieldName, _g2744._g2018.Copyright_LorriVik_g1076()))
                         break;
 
                     if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, fieldStartIndex, csharpFieldName, false))
@@ -145,12 +145,12 @@ internal static class UnusedUsingDirectivesToCSharp
             {
                 string csharpMethodName = publicMethods[csharpMethodNameIndex]._name;
                 int methodStartIndex = -1;
-                while ((methodStartIndex = StringSearch.IndexOfWord(csharpCode, csharpMethodName, methodStartIndex + 1, false)) > -1)
+                while ((methodStartIndex = _g1575._g1617(csharpCode, csharpMethodName, methodStartIndex + 1, false)) > -1)
                 {
-                    if (AppCore.StopConversionProcess)
+                    if (AppCore._g43)
                         return;
 
-                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpMethodName, EnclosingClassType.Instance.SurroundingClassName))
+                    if (DuplicateMemberExists(publicInstanceFields, publicInstanceProperties, publicMethods, publicEnumMembers, csharpMethodName, _g2744._g2018.Copyright_LorriVik_g1076()))
                         break;
 
                     if (!CSharpHelperFunctions.EndsWithKeyword(csharpCode, methodStartIndex, csharpMethodName, false))
@@ -184,7 +184,7 @@ internal static class UnusedUsingDirectivesToCSharp
     }
 
     // An unqualified name may only be prefixed when no other known symbol of that name is found.
-    private static bool SymbolMatchesMember(ProjectTypeObject member, string memberName)
+    private static bool SymbolMatchesMember(Copyright_LorriVik_g2446 member, string memberName)
     {
         SymbolInfo symbol = ProjectSymbols.Instance.FindSymbol(memberName, -1);
         if (symbol == null)
@@ -204,13 +204,13 @@ internal static class UnusedUsingDirectivesToCSharp
     {
         inDotPreservedSection = false;
         int namespaceStartIndex;
-        qualified = NamespaceScanner.EndsWithNamespace(csharpCode, memberStartIndex, out namespaceStartIndex);
+        qualified = _g798.Copyright_LorriVik_g806(csharpCode, memberStartIndex, out namespaceStartIndex);
         if (qualified)
         {
-            namespacePrefix = ConversionScanner.GetNamespacePrefix(csharpCode, memberStartIndex);
-            if (namespacePrefix == declaringType || StringSearch.EndsWithAt(namespacePrefix, namespacePrefix.Length - 1, "." + declaringType, false, false))
+            namespacePrefix = _g854._g864(csharpCode, memberStartIndex);
+            if (namespacePrefix == declaringType || _g1575._g1592(namespacePrefix, namespacePrefix.Length - 1, "." + declaringType, false, false))
             {
-                if (declaringType == "Resources" && StringEdits.HasPrefix(namespacePrefix, "My.Resources"))
+                if (declaringType == "Resources" && _g558._g565(namespacePrefix, "My.Resources"))
                     return;
 
                 inDotPreservedSection = true;
@@ -220,9 +220,9 @@ internal static class UnusedUsingDirectivesToCSharp
             namespacePrefix = "";
     }
 
-    public static bool IsMemberReferenced(List<ProjectTypeObject> members, string csharpCode, string fullMemberName, bool checkQualifiedNames)
+    public static bool IsMemberReferenced(List<Copyright_LorriVik_g2446> members, string csharpCode, string fullMemberName, bool checkQualifiedNames)
     {
-        foreach (ProjectTypeObject member in members)
+        foreach (Copyright_LorriVik_g2446 member in members)
         {
             string memberFullName;
             if (member.Namespace.Length > 0)
@@ -237,19 +237,19 @@ internal static class UnusedUsingDirectivesToCSharp
             {
                 if (checkQualifiedNames)
                 {
-                    if (StringEdits.ContainsWord(csharpCode, member.SurroundingClassName + "." + member._name) ||
-                        StringEdits.ContainsWord(csharpCode, member.Namespace + "." + member.SurroundingClassName + "." + member._name) ||
-                        StringEdits.ContainsWord(csharpCode, member.Namespace + "." + member._name))
+                    if (_g558.Copyright_LorriVik_g571(csharpCode, member.SurroundingClassName + "." + member._name) ||
+                        _g558.Copyright_LorriVik_g571(csharpCode, member.Namespace + "." + member.SurroundingClassName + "." + member._name) ||
+                        _g558.Copyright_LorriVik_g571(csharpCode, member.Namespace + "." + member._name))
                     {
                         return true;
                     }
                 }
-                else if (StringEdits.ContainsWord(csharpCode, member._name))
+                else if (_g558.Copyright_LorriVik_g571(csharpCode, member._name))
                     return true;
             }
             else if (checkQualifiedNames)
             {
-                if (StringEdits.ContainsWord(csharpCode, member._name) || StringEdits.ContainsWord(csharpCode, member.SurroundingClassName + "." + member._name))
+                if (_g558.Copyright_LorriVik_g571(csharpCode, member._name) || _g558.Copyright_LorriVik_g571(csharpCode, member.SurroundingClassName + "." + member._name))
                     return true;
             }
         }
@@ -258,8 +258,8 @@ internal static class UnusedUsingDirectivesToCSharp
     }
 
     // Prevents referring to a member with the same name as a member of the current class.
-    private static bool DuplicateMemberExists(List<ProjectTypeObject> publicInstanceFields, List<ProjectTypeObject> publicInstanceProperties,
-        List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicEnumMembers, string currentMemberName, string currentTypeName)
+    private static bool DuplicateMemberExists(List<Copyright_LorriVik_g2446> publicInstanceFields, List<Copyright_LorriVik_g2446> publicInstanceProperties,
+        List<Copyright_LorriVik_g2446> publicMethods, List<Copyright_LorriVik_g2446> publicEnumMembers, string currentMemberName, string currentTypeName)
     {
         if (currentTypeName.Length > 0)
         {
@@ -292,7 +292,7 @@ internal static class UnusedUsingDirectivesToCSharp
     }
 
     // Prefixes references to methods and properties of other classes with their class name.
-    public static void AddClassNamePrefixes(List<ProjectTypeObject> publicMethods, List<ProjectTypeObject> publicProperties, ref string csharpCode, bool afterAssignmentOnly)
+    public static void AddClassNamePrefixes(List<Copyright_LorriVik_g2446> publicMethods, List<Copyright_LorriVik_g2446> publicProperties, ref string csharpCode, bool afterAssignmentOnly)
     {
         if (publicMethods.Count == 0 && publicProperties.Count == 0)
             return;
@@ -308,29 +308,29 @@ internal static class UnusedUsingDirectivesToCSharp
         else
             searchStartIndex = -1;
 
-        if (StringSearch.IndexOfKeyword(csharpCode, "from", 0, false) > -1 || StringSearch.IndexOfKeyword(csharpCode, "aggregate", 0, false) > -1)
+        if (_g1575._g1614(csharpCode, "from", 0, false) > -1 || _g1575._g1614(csharpCode, "aggregate", 0, false) > -1)
             return;
 
         bool codeChanged = false;
-        bool insideClass = EnclosingClassType.Instance.SurroundingClassName.Length > 0;
+        bool insideClass = _g2744._g2018.Copyright_LorriVik_g1076().Length > 0;
 
         // ************ METHODS ***********
 
         for (int methodIndex = 0; methodIndex < publicMethods.Count; methodIndex++)
         {
-            ProjectTypeObject method = publicMethods[methodIndex];
-            if (method.Signature.RequiredParameterCount > 0 && csharpCode.IndexOf('(') == -1)
+            Copyright_LorriVik_g2446 method = publicMethods[methodIndex];
+            if (method.Signature._g353 > 0 && csharpCode.IndexOf('(') == -1)
                 continue;
 
             string methodName = method._name;
-            if (insideClass && EnclosingClassType.Instance.SurroundingClassName == method.SurroundingClassName)
+            if (insideClass && _g2744._g2018.Copyright_LorriVik_g1076() == method.SurroundingClassName)
                 continue;
 
             bool typeNameChecked = false;
             int methodStartIndex = searchStartIndex;
-            while ((methodStartIndex = StringSearch.IndexOfWord(csharpCode, methodName, methodStartIndex + 1, false)) > -1)
+            while ((methodStartIndex = _g1575._g1617(csharpCode, methodName, methodStartIndex + 1, false)) > -1)
             {
-                if (AppCore.StopConversionProcess)
+                if (AppCore._g43)
                     return;
 
                 bool qualified;
@@ -343,11 +343,11 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 if (qualified && methodPrefix.Length > 0)
                 {
-                    if (method.Namespace == "My.Resources" || method.Namespace == ProjectSettings.Instance.RootNamespace + ".My.Resources")
+                    if (method.Namespace == "My.Resources" || method.Namespace == _g2760._g2018._g2768 + ".My.Resources")
                         continue;
 
                     if (methodPrefix == method.Namespace ||
-                        (ProjectSettings.Instance.RootNamespace.Length > 0 && ProjectSettings.Instance.RootNamespace + "." + methodPrefix == method.Namespace))
+                        (_g2760._g2018._g2768.Length > 0 && _g2760._g2018._g2768 + "." + methodPrefix == method.Namespace))
                     {
                         csharpCode = csharpCode.Insert(methodStartIndex, method.SurroundingClassName + ".");
                         methodStartIndex += (method.SurroundingClassName + ".").Length;
@@ -358,13 +358,13 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 if (!qualified)
                 {
-                    if (StringSearch.EndsWithAt(csharpCode, methodStartIndex - 1, CodeTokens.MemberAccess, true, true))
+                    if (_g1575._g1592(csharpCode, methodStartIndex - 1, CodeTokens.MemberAccess, true, true))
                         continue;
 
                     if (!typeNameChecked)
                     {
                         typeNameChecked = true;
-                        if (ProjectSymbols.Instance.IsClassName(methodName) || ProjectSymbols.Instance.IsStructName(methodName) || ProjectSymbols.Instance.IsInterfaceName(methodName))
+                        if (_g2820._g2018._g135(methodName) || _g2820._g2018._g1173(methodName) || _g2820._g2018._g1155(methodName))
                             break;
                     }
                 }
@@ -372,14 +372,14 @@ internal static class UnusedUsingDirectivesToCSharp
                 int afterNameIndex = methodStartIndex + methodName.Length;
                 if (afterNameIndex < csharpCode.Length)
                 {
-                    if (StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
+                    if (_g1575.Copyright_LorriVik_g1591(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || _g1575.Copyright_LorriVik_g1591(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
                         continue;
 
-                    if (StringSearch.NextNonSpaceChar(csharpCode, afterNameIndex) == ')')
+                    if (_g1575._g1630(csharpCode, afterNameIndex) == ')')
                     {
                         int closeParenthesisIndex = csharpCode.IndexOf(')', afterNameIndex);
-                        int openParenthesisIndex = Brackets.MatchingOpenIndex(csharpCode, closeParenthesisIndex);
-                        if (openParenthesisIndex > 0 && Keywords.EndsWithOperatorKeyword(csharpCode.Substring(0, openParenthesisIndex).TrimEnd()))
+                        int openParenthesisIndex = _g290.Copyright_LorriVik_g296(csharpCode, closeParenthesisIndex);
+                        if (openParenthesisIndex > 0 && _g810._g835(_g798._g805(csharpCode.Substring(0, openParenthesisIndex).TrimEnd(), -1)))
                             continue;
                     }
                 }
@@ -390,7 +390,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 else
                     newMethodPrefix = method.SurroundingClassName;
 
-                if (EnclosingClassType.Instance.FullyQualifiedName == newMethodPrefix)
+                if (_g2744._g2018._g1085 == newMethodPrefix)
                     continue;
 
                 string oldMethodPrefix;
@@ -404,20 +404,20 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(methodStartIndex, methodName.Length).Insert(methodStartIndex, method.SurroundingClassName + "." + methodName);
                 int testIndex = methodStartIndex + (method.SurroundingClassName + ".").Length;
-                if (ConversionScanner.IsAmbiguousReference(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, CodeOrigin.UserCode, ScopeLevel.ClassLevel, method.Signature, null, false, false, false, method.Origin))
+                if (_g854.ShouldExclude(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, method.Signature, null, false, false, false, method.Origin))
                     continue;
 
-                if (method.Signature.RequiredParameterCount == 0 && !method.Signature.HasParamArray)
+                if (method.Signature._g353 == 0 && !method.Signature._g354)
                 {
                     bool parenthesesAdded;
-                    MethodCalls.AddParentheses(ref csharpCode, out parenthesesAdded, methodName, methodStartIndex, false, false, method.Signature.ParameterCount > 0 && method.Signature.RequiredParameterCount == 0);
+                    _g2410._g2422(ref csharpCode, out parenthesesAdded, methodName, methodStartIndex, false, false, method.Signature._g352 > 0 && method.Signature._g353 == 0);
                 }
 
                 string newMethodName;
                 if (method.SurroundingClassName.IndexOf('.') == -1 &&
-                    (EnclosingClassType.Instance.InheritedTypeName.Length > 0 || EnclosingClassType.Instance.GetModuleName() == method.SurroundingClassName ||
-                     ProjectSymbols.Instance.IsClassName(method.SurroundingClassName) || ProjectSymbols.Instance.IsStructName(method.SurroundingClassName) ||
-                     ProjectSymbols.Instance.IsInterfaceName(method.SurroundingClassName) || QualifiedNames.Collides(method.SurroundingClassName)))
+                    (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == method.SurroundingClassName) ||
+                     _g2820._g2018._g135(method.SurroundingClassName) || _g2820._g2018._g1173(method.SurroundingClassName) ||
+                     _g2820._g2018._g1155(method.SurroundingClassName) || QualifiedNames.Collides(method.SurroundingClassName)))
                 {
                     newMethodName = newMethodPrefix + "." + methodName;
                 }
@@ -434,16 +434,16 @@ internal static class UnusedUsingDirectivesToCSharp
 
         for (int propertyIndex = 0; propertyIndex < publicProperties.Count; propertyIndex++)
         {
-            ProjectTypeObject property = publicProperties[propertyIndex];
+            Copyright_LorriVik_g2446 property = publicProperties[propertyIndex];
             string propertyName = property._name;
-            if (insideClass && EnclosingClassType.Instance.SurroundingClassName == property.SurroundingClassName)
+            if (insideClass && _g2744._g2018.Copyright_LorriVik_g1076() == property.SurroundingClassName)
                 continue;
 
             bool typeNameChecked = false;
             int propertyStartIndex = searchStartIndex;
-            while ((propertyStartIndex = StringSearch.IndexOfWord(csharpCode, propertyName, propertyStartIndex + 1, false)) > -1)
+            while ((propertyStartIndex = _g1575._g1617(csharpCode, propertyName, propertyStartIndex + 1, false)) > -1)
             {
-                if (AppCore.StopConversionProcess)
+                if (AppCore._g43)
                     return;
 
                 bool qualified;
@@ -456,11 +456,11 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 if (qualified && propertyPrefix.Length > 0)
                 {
-                    if (property.Namespace == "My.Resources" || property.Namespace == ProjectSettings.Instance.RootNamespace + ".My.Resources")
+                    if (property.Namespace == "My.Resources" || property.Namespace == _g2760._g2018._g2768 + ".My.Resources")
                         continue;
 
                     if (propertyPrefix == property.Namespace ||
-                        (ProjectSettings.Instance.RootNamespace.Length > 0 && ProjectSettings.Instance.RootNamespace + "." + propertyPrefix == property.Namespace))
+                        (_g2760._g2018._g2768.Length > 0 && _g2760._g2018._g2768 + "." + propertyPrefix == property.Namespace))
                     {
                         csharpCode = csharpCode.Insert(propertyStartIndex, property.SurroundingClassName + ".");
                         propertyStartIndex += (property.SurroundingClassName + ".").Length;
@@ -471,13 +471,13 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 if (!qualified)
                 {
-                    if (StringSearch.EndsWithAt(csharpCode, propertyStartIndex - 1, CodeTokens.MemberAccess, true, true))
+                    if (_g1575._g1592(csharpCode, propertyStartIndex - 1, CodeTokens.MemberAccess, true, true))
                         continue;
 
                     if (!typeNameChecked)
                     {
                         typeNameChecked = true;
-                        if (ProjectSymbols.Instance.IsClassName(propertyName) || ProjectSymbols.Instance.IsStructName(propertyName) || ProjectSymbols.Instance.IsInterfaceName(propertyName))
+                        if (_g2820._g2018._g135(propertyName) || _g2820._g2018._g1173(propertyName) || _g2820._g2018._g1155(propertyName))
                             break;
                     }
                 }
@@ -485,14 +485,14 @@ internal static class UnusedUsingDirectivesToCSharp
                 int afterNameIndex = propertyStartIndex + propertyName.Length;
                 if (afterNameIndex < csharpCode.Length)
                 {
-                    if (StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || StringSearch.StartsWithAt(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
+                    if (_g1575.Copyright_LorriVik_g1591(csharpCode, afterNameIndex, CodeTokens.MemberAccess, true, true) || _g1575.Copyright_LorriVik_g1591(csharpCode, afterNameIndex, CodeTokens.Assignment, true, true))
                         continue;
 
-                    if (StringSearch.NextNonSpaceChar(csharpCode, afterNameIndex) == ')')
+                    if (_g1575._g1630(csharpCode, afterNameIndex) == ')')
                     {
                         int closeParenthesisIndex = csharpCode.IndexOf(')', afterNameIndex);
-                        int openParenthesisIndex = Brackets.MatchingOpenIndex(csharpCode, closeParenthesisIndex);
-                        if (openParenthesisIndex > 0 && Keywords.EndsWithOperatorKeyword(csharpCode.Substring(0, openParenthesisIndex).TrimEnd()))
+                        int openParenthesisIndex = _g290.Copyright_LorriVik_g296(csharpCode, closeParenthesisIndex);
+                        if (openParenthesisIndex > 0 && _g810._g835(_g798._g805(csharpCode.Substring(0, openParenthesisIndex).TrimEnd(), -1)))
                             continue;
                     }
                 }
@@ -503,7 +503,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 else
                     newPropertyPrefix = property.SurroundingClassName;
 
-                if (EnclosingClassType.Instance.FullyQualifiedName == newPropertyPrefix)
+                if (_g2744._g2018._g1085 == newPropertyPrefix)
                     continue;
 
                 string oldPropertyPrefix;
@@ -517,14 +517,14 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(propertyStartIndex, propertyName.Length).Insert(propertyStartIndex, property.SurroundingClassName + "." + propertyName);
                 int testIndex = propertyStartIndex + (property.SurroundingClassName + ".").Length;
-                if (ConversionScanner.IsAmbiguousReference(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, CodeOrigin.UserCode, ScopeLevel.ClassLevel, null, null, false, false, false, property.Origin))
+                if (_g854.ShouldExclude(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, null, null, false, false, false, property.Origin))
                     continue;
 
                 string newPropertyName;
                 if (property.SurroundingClassName.IndexOf('.') == -1 &&
-                    (EnclosingClassType.Instance.InheritedTypeName.Length > 0 || EnclosingClassType.Instance.GetModuleName() == property.SurroundingClassName ||
-                     ProjectSymbols.Instance.IsClassName(property.SurroundingClassName) || ProjectSymbols.Instance.IsStructName(property.SurroundingClassName) ||
-                     ProjectSymbols.Instance.IsInterfaceName(property.SurroundingClassName) || QualifiedNames.Collides(property.SurroundingClassName)))
+                    (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == property.SurroundingClassName) ||
+                     _g2820._g2018._g135(property.SurroundingClassName) || _g2820._g2018._g1173(property.SurroundingClassName) ||
+                     _g2820._g2018._g1155(property.SurroundingClassName) || QualifiedNames.Collides(property.SurroundingClassName)))
                 {
                     newPropertyName = newPropertyPrefix + "." + propertyName;
                 }

@@ -1,44 +1,44 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed class LegacyApiMemberReplacement
+internal sealed class _g2983
 {
     private readonly string _replacement;
     private readonly int _replacementFlags;
     private readonly bool _overrideWarning;
     private bool _warningOverridden;
-    public SearchTerm Term { get; }
+    public Copyright_LorriVik_g346 Term { get; }
 
-    public LegacyApiMemberReplacement(string name, bool nameIsRegex, string wholeMemberReplacement, int wholeMemberFlags, bool forwardPrefix, bool overrideWarning, bool participatesInRecursion, bool warningOverridden = false)
+    public _g2983(string name, bool nameIsRegex, string wholeMemberReplacement, int wholeMemberFlags, bool forwardPrefix, bool overrideWarning, bool participatesInRecursion, bool warningOverridden = false)
     {
         _replacement = wholeMemberReplacement;
         _replacementFlags = wholeMemberFlags;
         _overrideWarning = overrideWarning;
         _warningOverridden = warningOverridden;
-        Term = new SearchTerm(name, nameIsRegex, false, false, 0, 0, false, forwardPrefix, participatesInRecursion);
+        Term = new Copyright_LorriVik_g346(name, nameIsRegex, false, false, 0, 0, false, forwardPrefix, participatesInRecursion);
     }
 
-    public bool TryReplace(ref string text, bool matchCase, string shortcutListId, string doNotChangeList, int index, ReplaceContext context)
+    public bool Copyright_LorriVik_g2986(ref string text, bool matchCase, string shortcutListId, string doNotChangeList, int index, _g332 context)
     {
         string replacedText;
         int startIndex, length;
-        if (GlobalReplacer.TryReplace(text, Term._name, index, ReplaceScope.Global, _replacement, _replacementFlags, null,
+        if (_g854.Copyright_LorriVik_g866(text, Term._name, index, _g334.Global, _replacement, _replacementFlags, null,
             out replacedText, out startIndex,
             out length, out _, true, shortcutListId, Term,
             matchCase, context, null, false, false, _warningOverridden, _overrideWarning))
         {
-            TextReplacementHelper.ApplyReplacement(ref text, out bool isRegex, Term._name,
-                index, _overrideWarning, Term.IsRegex, false);
-            if (!Options.Current.PreserveOriginalCasing && !string.Equals(doNotChangeList, Term._name, StringComparison.Ordinal))
+            _g2410._g2422(ref text, out bool isRegex, Term._name,
+                index, _overrideWarning, Term._g349, false);
+            if (!Options.Copyright_LorriVik_g2561._g2617 && !string.Equals(doNotChangeList, Term._name, StringComparison.Ordinal))
             {
-                text = StringUtilities.ReplaceSubstring(text, index,
+                text = _g558._g563(text, index,
                     Term._name.Length, Term._name);
             }
             return true;
         }
         return false;
     }
-    public static void ApplyOverrideWarnings(IReadOnlyDictionary<string, LegacyApiMemberReplacement> members, HashSet<string> overrideWarningList)
+    public static void _g2987(IReadOnlyDictionary<string, _g2983> members, HashSet<string> overrideWarningList)
     {
         foreach (var key in members.Keys)
         {
@@ -68,7 +68,7 @@ internal sealed class LegacyApiMemberMatcher
     public bool TryMatch(string memberName, out string memberReplacement,
         out string targetToMemberRenames, out string classLine)
     {
-        if (StringUtilities.Matches(memberName, _name))
+        if (_g558.Copyright_LorriVik_g561(memberName, _name))
         {
             memberReplacement = _memberReplacement;
             targetToMemberRenames = _targetToMemberRenames;

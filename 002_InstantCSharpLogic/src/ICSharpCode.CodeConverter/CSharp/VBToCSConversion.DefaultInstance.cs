@@ -90,9 +90,9 @@ internal static partial class _g3174
         {
             return;
         }
-        for (int index = 0; index < _g485.Count; index++)
+        for (int index = 0; index < known_microsoftvisualbasic_namespaces.Count; index++)
         {
-            string moduleName = _g485[index];
+            string moduleName = known_microsoftvisualbasic_namespaces[index];
             if (!(moduleName == _g2760._g2018._g2768))
             {
                 int position = code.Length;
@@ -123,10 +123,10 @@ internal static partial class _g3174
     public static void _g3202(ref string code)
     {
         _g3208(ref code);
-        _g3207(ref code, _g3188, "Microsoft.VisualBasic");
-        _g3207(ref code, _g3189, "Microsoft.VisualBasic.FileIO");
+        _g3207(ref code, known_microsoftvisualbasic_enums, "Microsoft.VisualBasic");
+        _g3207(ref code, known_fileio_enums, "Microsoft.VisualBasic.FileIO");
         _g3207(ref code, _g3190, "Microsoft.VisualBasic.ApplicationServices");
-        _g3207(ref code, Copyright_LorriVik_g3191, "Microsoft.VisualBasic.Logging");
+        _g3207(ref code, _g3191, "Microsoft.VisualBasic.Logging");
     }
     private static void _g3203(ref string code, bool enabled)
     {
@@ -136,11 +136,11 @@ internal static partial class _g3174
     }
     private static void _g3204(ref string code, bool enabled, string category = "")
     {
-        for (int index = 0; index < _g167.Count; index++)
+        for (int index = 0; index < known_functions.Count; index++)
         {
-            if ((category.Length) == 0 || _g167[index]._g3177 == category)
+            if ((category.Length) == 0 || known_functions[index].VBNetClass == category)
             {
-                _g167[index].Copyright_LorriVik_g3181(ref code, enabled);
+                known_functions[index].ConvertMethod(ref code, enabled);
             }
         }
     }
@@ -150,21 +150,21 @@ internal static partial class _g3174
         {
             return;
         }
-        for (int index = 0; index < Copyright_LorriVik_g3186.Count; index++)
+        for (int index = 0; index < known_microsoftvisualbasic_constants.Count; index++)
         {
-            if ((category.Length) == 0 || Copyright_LorriVik_g3186[index]._g3177 == category)
+            if ((category.Length) == 0 || known_microsoftvisualbasic_constants[index].VBNetClass == category)
             {
-                Copyright_LorriVik_g3186[index]._g3180(ref code, enabled);
+                known_microsoftvisualbasic_constants[index].Convert(ref code, enabled);
             }
         }
     }
     public static void Copyright_LorriVik_g3206(ref string code, bool enabled, string category = "")
     {
-        for (int index = 0; index < Copyright_LorriVik_g166.Count; index++)
+        for (int index = 0; index < known_value_functions.Count; index++)
         {
-            if ((category.Length) == 0 || Copyright_LorriVik_g166[index]._g3177 == category)
+            if ((category.Length) == 0 || known_value_functions[index].VBNetClass == category)
             {
-                Copyright_LorriVik_g166[index]._g3179(ref code, enabled);
+                known_value_functions[index].ConvertProperty(ref code, enabled);
             }
         }
     }
@@ -205,9 +205,9 @@ internal static partial class _g3174
     }
     private static void _g3208(ref string code)
     {
-        for (int index = 0; index < _g3187.Count; index++)
+        for (int index = 0; index < known_microsoftvisualbasic_types.Count; index++)
         {
-            string memberName = _g3187[index];
+            string memberName = known_microsoftvisualbasic_types[index];
             int position = code.Length;
             while (position > 0 && (position = _g1575._g1619(code, memberName, position - 1, false)) > -1)
             {

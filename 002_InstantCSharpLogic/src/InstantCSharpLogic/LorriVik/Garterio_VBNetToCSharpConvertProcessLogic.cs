@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-public static class FinalPass
+public static class _g2157
 {
 
 	private static readonly IReadOnlyList<string> ComparisonOperators = new[] {"<=", ">=", "<", ">"}; // Longest must come before shortest when there are two similar.
 
-	public static string Execute(string originalValue, out int commentLength, string relativeFilePathAndName, bool isNotEntireSolution = false)
+	public static string _g2(string originalValue, out int commentLength, string relativeFilePathAndName, bool isNotEntireSolution = false)
 	{
 		int startTickCount = Environment.TickCount;
 
@@ -21,15 +21,15 @@ public static class FinalPass
 
 		commentLength = 0;
 
-		List<string> inputLineList = Helpers.SplitLines(originalValue);
+		List<string> inputLineList = _g1575._g1590(originalValue);
 
 		int codeLineCount = 0;
-		bool trackingEnabled = Trackers.IsEnabled;
+		bool trackingEnabled = Copyright_LorriVik_g721._g732;
 
 		int lastIndex = -1;
 		while (lastIndex < inputLineList.Count - 1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return "";
 
 			lastIndex++;
@@ -40,9 +40,9 @@ public static class FinalPass
 				continue;
 
 			if (trackingEnabled)
-				Trackers.TrackLine(lineNonTrimmed, "FinalPass.Execute", relativeFilePathAndName, false);
+				Copyright_LorriVik_g721.Copyright_LorriVik_g736(lineNonTrimmed, "FinalPass.Execute", relativeFilePathAndName, false);
 
-			FinalPassSupport.AddToPossibleLastParameterInfo();
+			Copyright_LorriVik_g886._g900();
 
 			string comment = "";
 			try
@@ -51,11 +51,11 @@ public static class FinalPass
 				ReadOnlySpan<char> trimmedLine = lineNonTrimmed.AsSpan().Trim();
 				if (trimmedLine.Length >= 2)
 				{
-					ConversionState.CurrentLine = lineNonTrimmed;
+					_g5._g7 = lineNonTrimmed;
 
-					if (lineNonTrimmed.IndexOf('/') > -1 && Helpers.LineStartsWith(lineNonTrimmed, 0, CommentTokens.LineCommentStart, true, true)) // A line that is a comment.
+					if (lineNonTrimmed.IndexOf('/') > -1 && _g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, Copyright_LorriVik_g316._g318, true, true)) // A line that is a comment.
 					{
-						if (!startOfFileHeader && FinalPassSupport.IsConverterCommentHeader(lineNonTrimmed, inputLineList, lastIndex))
+						if (!startOfFileHeader && Copyright_LorriVik_g886._g898(lineNonTrimmed, inputLineList, lastIndex))
 						{
 							if (newValue.Length == 0)
 								commentLength = 0;
@@ -69,7 +69,7 @@ public static class FinalPass
 					}
 					else
 					{
-						if (!isNotEntireSolution && ConversionState.IsFreeEdition)
+						if (!isNotEntireSolution && _g5.IsFreeEdition)
 						{
 							if (AppCore.ExceedsLineLimit(codeLineCount = codeLineCount + 1))
 							{
@@ -78,12 +78,12 @@ public static class FinalPass
 							}
 						}
 
-						ConversionState.CurrentCodeLine = lineNonTrimmed;
+						_g5._g8 = lineNonTrimmed;
 
-						if (lineNonTrimmed.IndexOf('#') > -1 && Helpers.LineStartsWith(lineNonTrimmed, 0, '#', true))
+						if (lineNonTrimmed.IndexOf('#') > -1 && _g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, '#', true))
 						{
-							bool isDefine = Helpers.LineStartsWith(lineNonTrimmed, 0, "#define ", true, true);
-							bool isUndef = !isDefine && Helpers.LineStartsWith(lineNonTrimmed, 0, "#undef ", true, true);
+							bool isDefine = _g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#define ", true, true);
+							bool isUndef = !isDefine && _g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#undef ", true, true);
 
 							if (isDefine || isUndef)
 							{
@@ -99,7 +99,7 @@ public static class FinalPass
 
 									foreach (string define in definesList)
 									{
-										if (Helpers.IndexOfIdentifier(define, defineName, 0, true) > -1)
+										if (_g1575._g1617(define, defineName, 0, true) > -1)
 										{
 											defineOccursBeforeTheDefine = true;
 											break;
@@ -108,7 +108,7 @@ public static class FinalPass
 
 									if (defineOccursBeforeTheDefine)
 									{
-										FinalPassSupport.AddWarning(ErrorWarningMessage.TestForThisDefineOccursBeforeTheDefine);
+										Copyright_LorriVik_g886._g908(_g367.TestForThisDefineOccursBeforeTheDefine);
 									}
 									else
 									{
@@ -119,35 +119,35 @@ public static class FinalPass
 									}
 								}
 							}
-							else if ((Helpers.LineStartsWith(lineNonTrimmed, 0, "#if ", true, true)) || (Helpers.LineStartsWith(lineNonTrimmed, 0, "#elif ", true, true)))
+							else if ((_g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#if ", true, true)) || (_g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#elif ", true, true)))
 							{
 								int indexOfSpace = lineNonTrimmed.TrimStart().IndexOf(' ');
 								string defineName = lineNonTrimmed.TrimStart().Substring(indexOfSpace + 1).Trim();
 								definesList.Add(defineName);
 
-								if ((Helpers.LineStartsWith(lineNonTrimmed, 0, "#if ", true, true)))
+								if ((_g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#if ", true, true)))
 									ifDefinedBlocksDepth++;
 							}
-							else if ((Helpers.LineStartsWith(lineNonTrimmed, 0, "#endif", true, true)) && ifDefinedBlocksDepth > 0)
+							else if ((_g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, "#endif", true, true)) && ifDefinedBlocksDepth > 0)
 								ifDefinedBlocksDepth--;
 						}
 						else
 						{
 							// Change the DorbevoTempNullPropagationOperator back to "?" if it occurs right after an "== null" test on the same variable:
 							int operatorIndex = lineNonTrimmed.Length;
-							while ((operatorIndex = Helpers.LastIndexOfIdentifier(lineNonTrimmed, "DorbevoTempNullPropagationOperator", operatorIndex - 1, true)) > -1)
+							while ((operatorIndex = _g1575._g1620(lineNonTrimmed, "DorbevoTempNullPropagationOperator", operatorIndex - 1, true)) > -1)
 							{
-								if (Helpers.NextNonWhiteSpaceChar(lineNonTrimmed, operatorIndex + "DorbevoTempNullPropagationOperator".Length) == '(')
+								if (_g1575._g1630(lineNonTrimmed, operatorIndex + "DorbevoTempNullPropagationOperator".Length) == '(')
 								{
 									int openParenthesesIndex = lineNonTrimmed.IndexOf('(', operatorIndex);
-									int closeParenthesesIndex = SpecialTokens.FindClosingBracket(lineNonTrimmed, openParenthesesIndex);
+									int closeParenthesesIndex = _g290._g295(lineNonTrimmed, openParenthesesIndex);
 									if (closeParenthesesIndex > -1)
 									{
-										string parenthesesCleanText = SpecialTokens.TextBetween(lineNonTrimmed, openParenthesesIndex, closeParenthesesIndex);
+										string parenthesesCleanText = _g290._g292(lineNonTrimmed, openParenthesesIndex, closeParenthesesIndex);
 
 										if (parenthesesCleanText.Length > 0)
 										{
-											List<string> parenthesesCleanParts = Helpers.SplitTopLevel(parenthesesCleanText, ',', false);
+											List<string> parenthesesCleanParts = _g1575.Copyright_LorriVik_g1611(parenthesesCleanText, ',', false);
 
 											if (parenthesesCleanParts.Count == 3)
 											{
@@ -155,26 +155,26 @@ public static class FinalPass
 
 												const string isNullTestString = "== null";
 
-												if (StringUtilities.EndsWithOrdinal(nullPart, isNullTestString))
+												if (_g558._g567(nullPart, isNullTestString))
 												{
 													string nullVariable = nullPart.Substring(0, nullPart.Length - isNullTestString.Length).TrimEnd();
 
 													string firstPartAfterSquareBracket = parenthesesCleanParts[2].Trim();
 
-													if (StringUtilities.StartsWithOrdinal(firstPartAfterSquareBracket, nullVariable))
+													if (_g558._g565(firstPartAfterSquareBracket, nullVariable))
 													{
 														string restOfCode = firstPartAfterSquareBracket.Substring(nullVariable.Length);
 														string fixedCode = nullVariable + '?' + restOfCode;
-														lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, operatorIndex, 1 + closeParenthesesIndex - operatorIndex, fixedCode);
+														lineNonTrimmed = _g558._g563(lineNonTrimmed, operatorIndex, 1 + closeParenthesesIndex - operatorIndex, fixedCode);
 													}
 													else
 													{
 														var nullVariableCast = "(" + nullVariable + ")";
-														if (StringUtilities.StartsWithOrdinal(firstPartAfterSquareBracket, nullVariableCast))
+														if (_g558._g565(firstPartAfterSquareBracket, nullVariableCast))
 														{
 															string restOfCode = firstPartAfterSquareBracket.Substring(nullVariableCast.Length);
 															string fixedCode = nullVariableCast + '?' + restOfCode;
-															lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, operatorIndex, 1 + closeParenthesesIndex - operatorIndex, fixedCode);
+															lineNonTrimmed = _g558._g563(lineNonTrimmed, operatorIndex, 1 + closeParenthesesIndex - operatorIndex, fixedCode);
 														}
 													}
 												}
@@ -194,28 +194,28 @@ public static class FinalPass
 								startOfFileHeader = true;
 							}
 
-							CommentTokens.ExtractComment(ref lineNonTrimmed, out comment);
+							Copyright_LorriVik_g316._g325(ref lineNonTrimmed, out comment);
 
 							if (comment.Length > 0)
 							{
-								InlineDeclarations.MoveAnyInlineDeclarations(lineNonTrimmed, newValue, ref comment);
+								_g2139.ResolveAndRemoveDesignerCodeAreas(lineNonTrimmed, newValue, ref comment);
 
 								// Delete the Dim lines if they only are here to create variables that will later be declared inline:
 								if (lineNonTrimmed.Trim() == "oninit_token;")
 									continue;
 							}
 
-							if (Options.Settings.ReplaceVBCollection)
+							if (Options.Copyright_LorriVik_g2561._g2585)
 							{
-								if (lineNonTrimmed.IndexOf('<') > -1 && Helpers.IndexOfIdentifier(lineNonTrimmed, HelperClasses.VBCollectionClassName + "<", 0, true) > -1)
-									lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, HelperClasses.VBCollectionClassName + "<", "Collection<", true, true);
+								if (lineNonTrimmed.IndexOf('<') > -1 && _g1575._g1617(lineNonTrimmed, HelperClasses.VBCollectionClassName + "<", 0, true) > -1)
+									lineNonTrimmed = _g1575._g1610(lineNonTrimmed, HelperClasses.VBCollectionClassName + "<", "Collection<", true, true);
 
-								if (Helpers.IndexOfIdentifier(lineNonTrimmed, HelperClasses.VBCollectionClassName, 0, true) > -1)
-									Deprecated.AddUsage(DeprecatedApi.Collection);
+								if (_g1575._g1617(lineNonTrimmed, HelperClasses.VBCollectionClassName, 0, true) > -1)
+									_g2174.Copyright_LorriVik_g2186(_g2173.Collection);
 							}
 							else if (lineNonTrimmed.IndexOf('<') > -1)
 							{
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "Microsoft.VisualBasic.Collection<", "Collection<", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "Microsoft.VisualBasic.Collection<", "Collection<", true, true);
 							}
 
 							if (WorkingHelpers.ConvertForStatement(lineNonTrimmed, inputLineList, ref index, comment)) // The line was part of a For statement that has been converted or is going to be deleted entirely.
@@ -223,8 +223,8 @@ public static class FinalPass
 
 							ConstructorCalls.QualifyBaseClassParentCalls(ref lineNonTrimmed, inputLineList, lastIndex);
 
-							if (StringUtilities.IndexOfOrdinal(lineNonTrimmed, "=>") > -1)
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "Async", "async", false, true);
+							if (_g558._g569(lineNonTrimmed, "=>") > -1)
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "Async", "async", false, true);
 
 							MiscSmallFixes.IsNullOrEmpty(ref lineNonTrimmed);
 
@@ -246,10 +246,10 @@ public static class FinalPass
 								// See if this is the MsgBoxResult prepended by namespace:
 								if (lineNonTrimmed.IndexOf('.') > -1 && lineNonTrimmed.Length > "Microsoft.VisualBasic.MsgBoxResult".Length)
 								{
-									if (MiscSmallFixes.UseDialogResult)
-										lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "Microsoft.VisualBasic.MsgBoxResult", "DialogResult", true, false);
-									else if (MiscSmallFixes.UseMessageBoxResult)
-										lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "Microsoft.VisualBasic.MsgBoxResult", "System.Windows.MessageBoxResult", true, false);
+									if (_g3174.UseWindowsFormsMsgBox)
+										lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "Microsoft.VisualBasic.MsgBoxResult", "DialogResult", true, false);
+									else if (_g3174.UseWpfMsgBox)
+										lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "Microsoft.VisualBasic.MsgBoxResult", "System.Windows.MessageBoxResult", true, false);
 								}
 
 								EventAccessors.ChangeEventAccessorMethodNames(ref lineNonTrimmed);
@@ -258,10 +258,10 @@ public static class FinalPass
 								// An empty case label right before a closing brace gets an empty statement:
 								if (lineNonTrimmed.EndsWith(':'))
 								{
-									int endBraceIndex = WorkingHelpers.NextNonBlankLineIndex(inputLineList, lastIndex + 1);
+									int endBraceIndex = _g1208._g1262(inputLineList, lastIndex + 1);
 									if (endBraceIndex > -1)
 									{
-										if (Helpers.LineStartsWith(inputLineList[endBraceIndex], 0, '}', true))
+										if (_g1575.Copyright_LorriVik_g1591(inputLineList[endBraceIndex], 0, '}', true))
 											lineNonTrimmed += " ;";
 									}
 								}
@@ -274,15 +274,15 @@ public static class FinalPass
 
 								Options.Output.RestoreVerbatimStringPrefix(ref lineNonTrimmed, inputLineList, lastIndex);
 
-								if (Options.Settings.RestoreVerbatimStrings)
+								if (Options.Copyright_LorriVik_g2561.UseVerbatimStringsInsteadOfEscapedCharacters)
 								{
 									int searchIndex = -1;
-									while ((searchIndex = Helpers.IndexOfCode(lineNonTrimmed, '"', searchIndex + 1)) > -1)
+									while ((searchIndex = _g1575._g1614(lineNonTrimmed, '"', searchIndex + 1)) > -1)
 									{
-										if (AppCore.Cancelled)
+										if (AppCore._g43)
 											return "";
 
-										int endOfStringLiteralQuoteMarkIndex = Helpers.EndOfStringLiteralIndex(lineNonTrimmed, searchIndex);
+										int endOfStringLiteralQuoteMarkIndex = _g1575.Copyright_LorriVik_g1606(lineNonTrimmed, searchIndex);
 										if (endOfStringLiteralQuoteMarkIndex <= -1)
 											break;
 
@@ -297,13 +297,13 @@ public static class FinalPass
 											string betweenTheQuotesString = lineNonTrimmed.Substring(searchIndex + 1, endOfStringLiteralQuoteMarkIndex - searchIndex - 1);
 
 											// Escaped backslashes and doubled quotes mean the string literal was originally a Verbatim String Literal:
-											if (StringUtilities.IndexOfOrdinal(betweenTheQuotesString, @"\\") > -1)
+											if (_g558._g569(betweenTheQuotesString, @"\\") > -1)
 											{
 												hadDoubleBackslash = true;
 												betweenTheQuotesString = betweenTheQuotesString.Replace(@"\\", @"\");
 											}
 
-											if (StringUtilities.IndexOfOrdinal(betweenTheQuotesString, "\"\"") > -1)
+											if (_g558._g569(betweenTheQuotesString, "\"\"") > -1)
 											{
 												hadDoubleBackslash = true; // To force adding of '@'.
 											}
@@ -331,24 +331,24 @@ public static class FinalPass
 
 								ReferenceEqualityComparisons.FinalPass(ref lineNonTrimmed);
 
-								if (Options.Settings.UseNullableShorthand)
+								if (Options.Copyright_LorriVik_g2561._g2734)
 									NullableValueHandling(ref lineNonTrimmed);
 
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Int32", "int", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Int64", "long", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Int16", "short", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Boolean", "bool", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Double", "double", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Single", "float", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.String", "string", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Byte", "byte", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.SByte", "sbyte", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Decimal", "decimal", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Char", "char", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.Object", "object", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.UInt32", "uint", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.UInt64", "ulong", true, true);
-								lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "System.UInt16", "ushort", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Int32", "int", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Int64", "long", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Int16", "short", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Boolean", "bool", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Double", "double", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Single", "float", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.String", "string", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Byte", "byte", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.SByte", "sbyte", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Decimal", "decimal", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Char", "char", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.Object", "object", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.UInt32", "uint", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.UInt64", "ulong", true, true);
+								lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "System.UInt16", "ushort", true, true);
 							}
 						}
 					}
@@ -357,12 +357,12 @@ public static class FinalPass
 				MultlineCodeHandling(ref lineNonTrimmed);
 
 				if (lineNonTrimmed.IndexOf('.') > -1 && lineNonTrimmed.Length > "DorbevoGlobalScope".Length)
-					lineNonTrimmed = Helpers.ReplaceWholeWord(lineNonTrimmed, "DorbevoGlobalScope.", "global::", true, true);
+					lineNonTrimmed = _g1575._g1610(lineNonTrimmed, "DorbevoGlobalScope.", "global::", true, true);
 
 				if (wasCommentLine)
 					lineNonTrimmed = Options.Usings.FormatComment(lineNonTrimmed);
 
-				FinalPassSupport.UpdateOutput(newValue);
+				Copyright_LorriVik_g886.Copyright_LorriVik_g901(newValue);
 
 				if (!wasCommentLine)
 					Options.Usings.CheckToSeeIfANeededUsingStaticWasRemovedBecauseOfAFoundSourceFile(ref lineNonTrimmed, inputLineList, lastIndex, false);
@@ -370,12 +370,12 @@ public static class FinalPass
 				if (wasCommentLine)
 					XmlComments.ThreeSlashesStartOrEnd(ref lineNonTrimmed, ref comment);
 
-				lineNonTrimmed = Helpers.FinalLineCleanUp(lineNonTrimmed);
+				lineNonTrimmed = _g1575._g1639(lineNonTrimmed);
 
 				if (!wasCommentLine && Options.Usings.CheckListEnabled)
 					Options.Usings.CheckList(lineNonTrimmed, inputLineList, lastIndex);
 
-				if (!wasCommentLine && !Helpers.LineStartsWith(lineNonTrimmed, 0, '#', true))
+				if (!wasCommentLine && !_g1575.Copyright_LorriVik_g1591(lineNonTrimmed, 0, '#', true))
 				{
 					NamespaceReferenceFixes.Apply(ref lineNonTrimmed);
 
@@ -395,12 +395,12 @@ public static class FinalPass
 
 				if (comment.Length > 0)
 				{
-					newValue.Append(" " + Options.Usings.FormatComment(CommentTokens.LineCommentStart + comment));
+					newValue.Append(" " + Options.Usings.FormatComment(Copyright_LorriVik_g316._g318 + comment));
 				}
 			}
 			catch
 			{
-				FinalPassSupport.HandleLineError(newValue);
+				Copyright_LorriVik_g886._g917(newValue, false, null);
 			}
 		}
 
@@ -417,20 +417,20 @@ public static class FinalPass
 		}
 
 		finalValue += newValue.ToString();
-		if (!ConversionState.IsSnippet && !StringUtilities.EndsWithOrdinal(finalValue, "\r\n"))
+		if (!_g5._g14 && !_g558._g567(finalValue, "\r\n"))
 			finalValue += "\r\n";
 
-		PostProcessing.FinalCleanUp(ref finalValue);
+		_g3290.ReturnContentsOfCDATASections(ref finalValue);
 
-		ConversionState.CurrentLine = "";
+		_g5._g7 = "";
 
 		if (trackingEnabled)
-			Trackers.ShowResults(relativeFilePathAndName, Environment.TickCount - startTickCount, "FP");
+			Copyright_LorriVik_g721._g735(relativeFilePathAndName, Environment.TickCount - startTickCount, "FP");
 
-		if (relativeFilePathAndName.Length > 0 && Options.Output.FileHeaderText.Length > 0)
-			finalValue = Options.Output.FileHeaderText + finalValue;
+		if (relativeFilePathAndName.Length > 0 && Options.SharedOptions.FileHeaderText.Length > 0)
+			finalValue = Options.SharedOptions.FileHeaderText + finalValue;
 
-		if (ConversionState.IsFreeEdition && !ConversionState.IsSnippet)
+		if (_g5.IsFreeEdition && !_g5._g14)
 			return AppCore.FreeEditionNotice + finalValue;
 
 		return finalValue;
@@ -444,9 +444,9 @@ public static class FinalPass
 		if (lineNonTrimmed.IndexOf('-') > -1 && lineNonTrimmed.IndexOf('.') > -1 && lineNonTrimmed.IndexOf('(') > -1)
 		{
 			int index = -1;
-			while ((index = Helpers.IndexOfCode(lineNonTrimmed, ".ToString()", index + 1, true)) > -1)
+			while ((index = _g1575._g1614(lineNonTrimmed, ".ToString()", index + 1, true)) > -1)
 			{
-				if (AppCore.Cancelled)
+				if (AppCore._g43)
 					return;
 
 				bool digitSeen = false;
@@ -475,18 +475,18 @@ public static class FinalPass
 			return;
 
 		int index = -1;
-		while ((index = Helpers.IndexOfCode(lineNonTrimmed, ".ToCharArray(", index + 1, false)) > -1)
+		while ((index = _g1575._g1614(lineNonTrimmed, ".ToCharArray(", index + 1, false)) > -1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
 			int parentStart = lineNonTrimmed.IndexOf('(', index);
-			int closingParenthesesIndex = SpecialTokens.FindClosingBracket(lineNonTrimmed, parentStart);
+			int closingParenthesesIndex = _g290._g295(lineNonTrimmed, parentStart);
 
 			if (closingParenthesesIndex != -1 && lineNonTrimmed.Length > closingParenthesesIndex + 1 && lineNonTrimmed[closingParenthesesIndex + 1] == '[')
 			{
-				int closingSquareBracketIndex = SpecialTokens.FindClosingBracket(lineNonTrimmed, closingParenthesesIndex + 1);
-				if (lineNonTrimmed.Length > closingSquareBracketIndex + 1 && StringUtilities.StartsWithOrdinal(StringUtilities.RemoveWhiteSpace(lineNonTrimmed.Substring(closingSquareBracketIndex + 1)), "==\"")) // The indexed character is compared with a string literal.
+				int closingSquareBracketIndex = _g290._g295(lineNonTrimmed, closingParenthesesIndex + 1);
+				if (lineNonTrimmed.Length > closingSquareBracketIndex + 1 && _g558._g565(_g558._g562(lineNonTrimmed.Substring(closingSquareBracketIndex + 1)), "==\"")) // The indexed character is compared with a string literal.
 				{
 					int quoteMarkIndex = lineNonTrimmed.IndexOf('"', closingSquareBracketIndex);
 					if (lineNonTrimmed[quoteMarkIndex + 2] == '"' && quoteMarkIndex + 3 < lineNonTrimmed.Length && lineNonTrimmed[quoteMarkIndex + 3] != 'c')
@@ -508,28 +508,28 @@ public static class FinalPass
 
 		foreach (string comparisonOperator in ComparisonOperators)
 		{
-			lineNonTrimmed = Helpers.ReplaceCode(lineNonTrimmed, comparisonOperator + '"', comparisonOperator + ' ' + '"', true, true); // Check these in case there is no space before the '"'
+			lineNonTrimmed = _g1575._g1608(lineNonTrimmed, comparisonOperator + '"', comparisonOperator + ' ' + '"', true, true); // Check these in case there is no space before the '"'
 
 			int searchIndex = -1;
-			while ((searchIndex = Helpers.IndexOfCode(lineNonTrimmed, comparisonOperator + ' ' + '"', searchIndex + 1, true)) > 0)
+			while ((searchIndex = _g1575._g1614(lineNonTrimmed, comparisonOperator + ' ' + '"', searchIndex + 1, true)) > 0)
 			{
-				if (AppCore.Cancelled)
+				if (AppCore._g43)
 					return;
 
-				char previousCharNonWhiteSpace = Helpers.PreviousNonWhiteSpaceChar(lineNonTrimmed, searchIndex - 1);
+				char previousCharNonWhiteSpace = _g1575._g1632(lineNonTrimmed, searchIndex - 1);
 				if (previousCharNonWhiteSpace == '=' && comparisonOperator == ">") // This is "=>".
 					continue;
 
 				if (previousCharNonWhiteSpace == '"')
 					continue;
 
-				string textOnRightHand = WorkingHelpers.RightHandOperand(lineNonTrimmed, searchIndex + comparisonOperator.Length - 1, OperandSearchOptions.None);
-				int rightHandEndIndex = StringUtilities.IndexOfOrdinal(lineNonTrimmed, textOnRightHand, searchIndex) + textOnRightHand.Length;
+				string textOnRightHand = _g1208._g1273(lineNonTrimmed, searchIndex + comparisonOperator.Length - 1, ElvaLin_g1206.None);
+				int rightHandEndIndex = _g558._g569(lineNonTrimmed, textOnRightHand, searchIndex) + textOnRightHand.Length;
 
-				string textOnLefttHand = WorkingHelpers.LeftHandOperand(lineNonTrimmed, searchIndex, OperandSearchOptions.None).Trim();
-				int leftHandStartIndex = StringUtilities.LastIndexOfOrdinal(lineNonTrimmed, textOnLefttHand, searchIndex);
+				string textOnLefttHand = _g1208._g1272(lineNonTrimmed, searchIndex, ElvaLin_g1206.None).Trim();
+				int leftHandStartIndex = _g558._g574(lineNonTrimmed, textOnLefttHand, searchIndex);
 
-				lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, leftHandStartIndex, rightHandEndIndex - leftHandStartIndex, textOnLefttHand + ".CompareTo(" + textOnRightHand + ") " + comparisonOperator + " 0");
+				lineNonTrimmed = _g558._g563(lineNonTrimmed, leftHandStartIndex, rightHandEndIndex - leftHandStartIndex, textOnLefttHand + ".CompareTo(" + textOnRightHand + ") " + comparisonOperator + " 0");
 
 			} // while (searchIndex > 0)
 		} // foreach
@@ -538,32 +538,32 @@ public static class FinalPass
 	// Method names passed with AddressOf become delegates:
 	private static void AddressOfCleanUp(ref string lineNonTrimmed)
 	{
-		if (Helpers.IndexOfCode(lineNonTrimmed, VBKeywords.AddressOf, 0, true) > -1)
+		if (_g1575._g1614(lineNonTrimmed, _g1687._g1689, 0, true) > -1)
 		{
 			if (lineNonTrimmed.IndexOf('(') > -1)
 			{
-				if (Helpers.IndexOfCode(lineNonTrimmed, "new MenuItem(", 0, false) > -1 || Helpers.IndexOfCode(lineNonTrimmed, "new System.Windows.Forms.MenuItem(", 0, false) > -1)
+				if (_g1575._g1614(lineNonTrimmed, "new MenuItem(", 0, false) > -1 || _g1575._g1614(lineNonTrimmed, "new System.Windows.Forms.MenuItem(", 0, false) > -1)
 				{
 					int index = -1;
-					while (lineNonTrimmed.Length > index + 1 && (index = Helpers.IndexOfIdentifier(lineNonTrimmed, VBKeywords.AddressOf, index + 1, true)) > -1)
+					while (lineNonTrimmed.Length > index + 1 && (index = _g1575._g1617(lineNonTrimmed, _g1687._g1689, index + 1, true)) > -1)
 					{
-						if (AppCore.Cancelled)
+						if (AppCore._g43)
 							return;
 
-						string methodName = TextParsing.WordAt(lineNonTrimmed, index + VBKeywords.AddressOf.Length);
-						lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, index, VBKeywords.AddressOf.Length + 1 + methodName.Length, "new System.EventHandler(" + methodName + ")");
+						string methodName = _g798._g807(lineNonTrimmed, index + _g1687._g1689.Length);
+						lineNonTrimmed = _g558._g563(lineNonTrimmed, index, _g1687._g1689.Length + 1 + methodName.Length, "new System.EventHandler(" + methodName + ")");
 					}
 					return;
 				}
 			}
 
-			lineNonTrimmed = Helpers.ReplaceCode(lineNonTrimmed, VBKeywords.AddressOf + " ", "", true, true);
+			lineNonTrimmed = _g1575._g1608(lineNonTrimmed, _g1687._g1689 + " ", "", true, true);
 		}
 	}
 
 	private static void DoubleCastCleanUp(ref string lineNonTrimmed)
 	{
-		int equalsIndex = Helpers.IndexOfCode(lineNonTrimmed, '=', 0);
+		int equalsIndex = _g1575._g1614(lineNonTrimmed, '=', 0);
 		if (equalsIndex == -1)
 			return;
 
@@ -572,60 +572,60 @@ public static class FinalPass
 			string firstHalf = lineNonTrimmed.Substring(0, equalsIndex).Trim();
 			string secondHalfOriginal = lineNonTrimmed.Substring(equalsIndex + 1).Trim();
 
-			if (StringUtilities.StartsWithOrdinal(secondHalfOriginal, firstHalf))
+			if (_g558._g565(secondHalfOriginal, firstHalf))
 			{
-				char potentialMathOperator = Helpers.NextNonWhiteSpaceChar(secondHalfOriginal, firstHalf.Length);
+				char potentialMathOperator = _g1575._g1630(secondHalfOriginal, firstHalf.Length);
 				if (potentialMathOperator == '&' || potentialMathOperator == '|')
 				{
 					int mathOperatorIndex = secondHalfOriginal.IndexOf(potentialMathOperator, firstHalf.Length);
-					if (mathOperatorIndex + 1 < secondHalfOriginal.Length && Helpers.NextNonWhiteSpaceChar(secondHalfOriginal, mathOperatorIndex + 1) != potentialMathOperator) // Ignore ones that are the result of other fixes.
+					if (mathOperatorIndex + 1 < secondHalfOriginal.Length && _g1575._g1630(secondHalfOriginal, mathOperatorIndex + 1) != potentialMathOperator) // Ignore ones that are the result of other fixes.
 					{
 						string secondPart = secondHalfOriginal.Substring(mathOperatorIndex + 1).TrimStart();
 
-						lineNonTrimmed = Helpers.LeadingWhiteSpace(lineNonTrimmed) + firstHalf + ' ' + potentialMathOperator + '=' + ' ' + secondPart;
+						lineNonTrimmed = _g1575.Copyright_LorriVik_g1586(lineNonTrimmed) + firstHalf + ' ' + potentialMathOperator + '=' + ' ' + secondPart;
 						return;
 					}
 				}
 			}
 		}
 
-		if (Options.Settings.UseIncrementOperators && lineNonTrimmed.IndexOf('1') > -1)
+		if (Options.Copyright_LorriVik_g2561.SelfAssignmentPostfix && lineNonTrimmed.IndexOf('1') > -1)
 		{
 			if (lineNonTrimmed.IndexOf('+') > -1 || lineNonTrimmed.IndexOf('-') > -1)
 			{
-				lineNonTrimmed = Helpers.ReplaceCode(lineNonTrimmed, "1 ;", "1;", false, true);
+				lineNonTrimmed = _g1575._g1608(lineNonTrimmed, "1 ;", "1;", false, true);
 
 				string firstHalf = lineNonTrimmed.Substring(0, equalsIndex).Trim();
 				string secondHalfOriginal = lineNonTrimmed.Substring(equalsIndex + 1).Trim();
 
-				if (StringUtilities.StartsWithOrdinal(secondHalfOriginal, firstHalf))
+				if (_g558._g565(secondHalfOriginal, firstHalf))
 				{
-					char mathOperator = Helpers.NextNonWhiteSpaceChar(secondHalfOriginal, firstHalf.Length);
+					char mathOperator = _g1575._g1630(secondHalfOriginal, firstHalf.Length);
 					if (mathOperator == '+' || mathOperator == '-')
 					{
-						int secondOperatorLoc = Helpers.IndexOfCode(secondHalfOriginal, mathOperator, firstHalf.Length);
+						int secondOperatorLoc = _g1575._g1614(secondHalfOriginal, mathOperator, firstHalf.Length);
 						if (secondOperatorLoc > -1)
 						{
 							if (secondHalfOriginal.Substring(secondOperatorLoc + 1).Trim() == "1;")
 							{
-								lineNonTrimmed = Helpers.LeadingWhiteSpace(lineNonTrimmed) + firstHalf + mathOperator + mathOperator + ';';
+								lineNonTrimmed = _g1575.Copyright_LorriVik_g1586(lineNonTrimmed) + firstHalf + mathOperator + mathOperator + ';';
 							}
 							return;
 						}
 					}
 				}
 
-				if (StringUtilities.EndsWithOrdinal(lineNonTrimmed, "1;"))
+				if (_g558._g567(lineNonTrimmed, "1;"))
 				{
-					if (Helpers.IsMatchEndingAt(StringUtilities.RemoveWhiteSpace(lineNonTrimmed), StringUtilities.RemoveWhiteSpace(lineNonTrimmed).Length - 1, "+=1;",  false, true))
+					if (_g1575._g1592(_g558._g562(lineNonTrimmed), _g558._g562(lineNonTrimmed).Length - 1, "+=1;",  false, true))
 					{
-						int operatorIndex = Helpers.LastIndexOfCode(lineNonTrimmed, "+=", -1, true);
+						int operatorIndex = _g1575._g1619(lineNonTrimmed, "+=", -1, true);
 
 						lineNonTrimmed = lineNonTrimmed.Substring(0, operatorIndex).TrimEnd() + "++;";
 					}
-					else if (Helpers.IsMatchEndingAt(StringUtilities.RemoveWhiteSpace(lineNonTrimmed), StringUtilities.RemoveWhiteSpace(lineNonTrimmed).Length - 1, "-=1;",  false, true))
+					else if (_g1575._g1592(_g558._g562(lineNonTrimmed), _g558._g562(lineNonTrimmed).Length - 1, "-=1;",  false, true))
 					{
-						int operatorIndex = Helpers.LastIndexOfCode(lineNonTrimmed, "-=", -1, true);
+						int operatorIndex = _g1575._g1619(lineNonTrimmed, "-=", -1, true);
 						lineNonTrimmed = lineNonTrimmed.Substring(0, operatorIndex).TrimEnd() + "--;";
 					}
 				}
@@ -636,13 +636,13 @@ public static class FinalPass
 	private static bool BaseClassFinalize(ref string lineNonTrimmed)
 	{
 		// Calls to Finalize are commented out:
-		if (StringUtilities.IndexOfWord(lineNonTrimmed, "Finalize") > -1)
+		if (_g558._g570(lineNonTrimmed, "Finalize") > -1)
 		{
 			string lineNoSpaces = lineNonTrimmed.Trim();
-			if (StringUtilities.EqualsIgnoringWhiteSpace(lineNoSpaces, "base.Finalize;") || StringUtilities.EqualsIgnoringWhiteSpace(lineNoSpaces, "Finalize;") || StringUtilities.EqualsIgnoringWhiteSpace(lineNoSpaces, "base.Finalize();") || StringUtilities.EqualsIgnoringWhiteSpace(lineNoSpaces, "Finalize();"))
+			if (_g558.EqualsIgnoringWhiteSpace(lineNoSpaces, "base.Finalize;") || _g558.EqualsIgnoringWhiteSpace(lineNoSpaces, "Finalize;") || _g558.EqualsIgnoringWhiteSpace(lineNoSpaces, "base.Finalize();") || _g558.EqualsIgnoringWhiteSpace(lineNoSpaces, "Finalize();"))
 			{
-				FinalPassSupport.AddWarning(ErrorWarningMessage.BaseClassFinalize);
-				lineNonTrimmed = Helpers.LeadingWhiteSpace(lineNonTrimmed) + CommentTokens.LineCommentStart + lineNoSpaces;
+				Copyright_LorriVik_g886._g908(_g367.BaseClassFinalize);
+				lineNonTrimmed = _g1575.Copyright_LorriVik_g1586(lineNonTrimmed) + Copyright_LorriVik_g316._g318 + lineNoSpaces;
 				return true;
 			}
 		}
@@ -656,20 +656,20 @@ public static class FinalPass
 			return;
 
 		int index = -1;
-		while ((index = Helpers.IndexOfCode(lineNonTrimmed, "Nullable<", index + 1, false)) > -1)
+		while ((index = _g1575._g1614(lineNonTrimmed, "Nullable<", index + 1, false)) > -1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
 			int typeOpenBracketIndex = lineNonTrimmed.IndexOf('<', index);
-			int typeCloseBracketIndex = SpecialTokens.FindClosingAngleBracket(lineNonTrimmed, typeOpenBracketIndex);
+			int typeCloseBracketIndex = _g290._g313(lineNonTrimmed, typeOpenBracketIndex);
 			if (typeCloseBracketIndex > -1)
 			{
-				string parenthesesCleanText = SpecialTokens.TextBetween(lineNonTrimmed, typeOpenBracketIndex, typeCloseBracketIndex);
+				string parenthesesCleanText = _g290._g292(lineNonTrimmed, typeOpenBracketIndex, typeCloseBracketIndex);
 
 				if (parenthesesCleanText.Length > 0)
 				{
-					lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, index, 1 + typeCloseBracketIndex - index, parenthesesCleanText + '?');
+					lineNonTrimmed = _g558._g563(lineNonTrimmed, index, 1 + typeCloseBracketIndex - index, parenthesesCleanText + '?');
 				}
 			}
 		}
@@ -681,14 +681,14 @@ public static class FinalPass
 			return;
 
 		int searchIndex = lineNonTrimmed.Length - 1;
-		while ((searchIndex = StringUtilities.LastIndexOfOrdinal(lineNonTrimmed, "\"\"", searchIndex)) > 0)
+		while ((searchIndex = _g558._g574(lineNonTrimmed, "\"\"", searchIndex)) > 0)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
-			if ((searchIndex + 2 < lineNonTrimmed.Length && lineNonTrimmed[searchIndex - 1] == '\'' && lineNonTrimmed[searchIndex + 2] == '\'') || (!Options.Settings.RestoreVerbatimStrings && Helpers.IsInsideStringLiteral(lineNonTrimmed, searchIndex)))
+			if ((searchIndex + 2 < lineNonTrimmed.Length && lineNonTrimmed[searchIndex - 1] == '\'' && lineNonTrimmed[searchIndex + 2] == '\'') || (!Options.Copyright_LorriVik_g2561.UseVerbatimStringsInsteadOfEscapedCharacters && _g1575._g1622(lineNonTrimmed, searchIndex)))
 			{
-				lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, searchIndex, 2, @"\" + '"');
+				lineNonTrimmed = _g558._g563(lineNonTrimmed, searchIndex, 2, @"\" + '"');
 			}
 		}
 	}
@@ -696,14 +696,14 @@ public static class FinalPass
 	private static void QuoteMarkCleanUp(ref string lineNonTrimmed)
 	{
 		int index = -1;
-		while ((index = Helpers.IndexOfText(lineNonTrimmed.Replace('"', '\''), "'c", index + 1, false)) > -1)
+		while ((index = _g1575.Copyright_LorriVik_g1616(lineNonTrimmed.Replace('"', '\''), "'c", index + 1, false)) > -1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
-			if (!Helpers.IsInsideStringLiteral(lineNonTrimmed, index + 1))
+			if (!_g1575._g1622(lineNonTrimmed, index + 1))
 			{
-				int firstQuoeMarkIndex = Helpers.StartOfLiteralIndex(lineNonTrimmed, index);
+				int firstQuoeMarkIndex = _g1575._g1607(lineNonTrimmed, index);
 				if (firstQuoeMarkIndex > -1)
 				{
 					int fixedCharacterLiteralLength = 2 + index - firstQuoeMarkIndex;
@@ -713,7 +713,7 @@ public static class FinalPass
 						fixedCharacterLiteral = @"\'";
 					}
 
-					lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, firstQuoeMarkIndex, fixedCharacterLiteralLength, "'" + fixedCharacterLiteral + "'");
+					lineNonTrimmed = _g558._g563(lineNonTrimmed, firstQuoeMarkIndex, fixedCharacterLiteralLength, "'" + fixedCharacterLiteral + "'");
 				}
 			}
 		}
@@ -721,9 +721,9 @@ public static class FinalPass
 		// Character literals concatenated with strings become string literals:
 		int index_2 = -1;
 		int characterLiteralIndex;
-		while ((index_2 = Helpers.IndexOfCode(lineNonTrimmed, '\'', index_2 + 1)) > -1)
+		while ((index_2 = _g1575._g1614(lineNonTrimmed, '\'', index_2 + 1)) > -1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
 			if (index_2 + 2 < lineNonTrimmed.Length && lineNonTrimmed[index_2 + 2] == '\'')
@@ -741,10 +741,10 @@ public static class FinalPass
 
 			if (characterLiteralIndex > -1)
 			{
-				if (StringUtilities.EndsWithOrdinal(StringUtilities.RemoveWhiteSpace(lineNonTrimmed.Substring(0, index_2)), "\"+") || StringUtilities.StartsWithOrdinal(StringUtilities.RemoveWhiteSpace(lineNonTrimmed.Substring(characterLiteralIndex + 1)), "+\""))
+				if (_g558._g567(_g558._g562(lineNonTrimmed.Substring(0, index_2)), "\"+") || _g558._g565(_g558._g562(lineNonTrimmed.Substring(characterLiteralIndex + 1)), "+\""))
 				{
-					lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, index_2, 1, "\"");
-					lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, characterLiteralIndex, 1, "\"");
+					lineNonTrimmed = _g558._g563(lineNonTrimmed, index_2, 1, "\"");
+					lineNonTrimmed = _g558._g563(lineNonTrimmed, characterLiteralIndex, 1, "\"");
 				}
 
 				index_2 = characterLiteralIndex;
@@ -762,13 +762,13 @@ public static class FinalPass
 			return;
 
 		int startTagIndex = -1;
-		while ((startTagIndex = StringUtilities.IndexOfOrdinal(lineNonTrimmed, "\"DorbevoTempMultilineOpenTag", startTagIndex + 1)) > -1)
+		while ((startTagIndex = _g558._g569(lineNonTrimmed, "\"DorbevoTempMultilineOpenTag", startTagIndex + 1)) > -1)
 		{
-			if (AppCore.Cancelled)
+			if (AppCore._g43)
 				return;
 
 			// Closing tag
-			int endTagIndex = StringUtilities.IndexOfOrdinal(lineNonTrimmed, "DorbevoTempMultilineCloseTag", startTagIndex + "DorbevoTempMultilineOpenTag".Length);
+			int endTagIndex = _g558._g569(lineNonTrimmed, "DorbevoTempMultilineCloseTag", startTagIndex + "DorbevoTempMultilineOpenTag".Length);
 			if (endTagIndex == -1)
 				break;
 
@@ -781,22 +781,22 @@ public static class FinalPass
 
 			betweenTags = betweenTags.Replace("DorbevoTempMultilineStringLiteralLineJoin", "\r\n");
 
-			if (Options.Multiline.Style == MultilineStringStyle.RawStringLiteral)
+			if (Options.SharedOptions.MultilineStringConversionSetting == MultilineStringConversion.RawStringLiteral)
 			{
 				betweenTags = betweenTags.Replace("DorbevoTempMultilineDoubleQuote", "\"");
 				int runLength = QuoteRuns.LongestRun(betweenTags);
 				string oddDelimiters;
 				if (runLength > 2)
-					oddDelimiters = Helpers.Repeat(runLength + 1, "\"");
+					oddDelimiters = _g1575.Copyright_LorriVik_g1636(runLength + 1, "\"");
 				else
 					oddDelimiters = "\"\"\"";
 
-				lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, startTagIndex, 1 + closingQuote - startTagIndex, oddDelimiters + "\r\n" + betweenTags + "\r\n" + oddDelimiters);
+				lineNonTrimmed = _g558._g563(lineNonTrimmed, startTagIndex, 1 + closingQuote - startTagIndex, oddDelimiters + "\r\n" + betweenTags + "\r\n" + oddDelimiters);
 			}
 			else
 			{
 				betweenTags = betweenTags.Replace("DorbevoTempMultilineDoubleQuote", "\"\"");
-				lineNonTrimmed = StringUtilities.ReplaceRange(lineNonTrimmed, startTagIndex, 1 + closingQuote - startTagIndex, "@\"" + betweenTags + "\"");
+				lineNonTrimmed = _g558._g563(lineNonTrimmed, startTagIndex, 1 + closingQuote - startTagIndex, "@\"" + betweenTags + "\"");
 			}
 		}
 	}

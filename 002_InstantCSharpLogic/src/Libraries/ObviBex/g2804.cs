@@ -42,10 +42,10 @@ internal static class _g2804
             for (int lineIndex = index + 1; lineIndex < lines.Count; lineIndex++)
             {
                 string currentLine = lines[lineIndex].Trim();
-                if (currentLine.Length == 0 || _g558._g565(currentLine, ElvaLin_g316._g319))
+                if (currentLine.Length == 0 || _g558._g565(currentLine, Copyright_LorriVik_g316._g319))
                     continue;
                 _g2410._g2427(ref currentLine, replacements);
-                if (_g1575.ElvaLin_g1591(currentLine, 0, _g1687._g1722, false, true))
+                if (_g1575.Copyright_LorriVik_g1591(currentLine, 0, _g1687._g1722, false, true))
                 {
                     depth--;
                     if (depth == 0)
@@ -55,13 +55,13 @@ internal static class _g2804
                         return;
                     }
                 }
-                else if (_g1575.ElvaLin_g1591(currentLine, 0, "Select", false, true))
+                else if (_g1575.Copyright_LorriVik_g1591(currentLine, 0, "Select", false, true))
                     depth++;
                 else if (depth <= 1)
                 {
-                    if (_g1575.ElvaLin_g1591(currentLine, 0, _g1687._g1692, false, true))
+                    if (_g1575.Copyright_LorriVik_g1591(currentLine, 0, _g1687._g1692, false, true))
                     {
-                        if (_g1575.ElvaLin_g1591(currentLine, 0, _g1687._g1693, false, true))
+                        if (_g1575.Copyright_LorriVik_g1591(currentLine, 0, _g1687._g1693, false, true))
                         {
                             if (caseCount == 0)
                                 canConvertToInt = false;
@@ -79,9 +79,9 @@ internal static class _g2804
                             if (!useIfChain)
                             {
                                 string comment;
-                                ElvaLin_g316._g325(ref currentLine, out comment);
+                                Copyright_LorriVik_g316._g325(ref currentLine, out comment);
                                 int casePos = _g1575._g1617(currentLine, _g1687._g1692, 0, true);
-                                System.Collections.Generic.List<string> caseValues = _g1575.ElvaLin_g1611(_g1208._g1283(currentLine.Substring(casePos + _g1687._g1692.Length).Trim()), ',', true);
+                                System.Collections.Generic.List<string> caseValues = _g1575.Copyright_LorriVik_g1611(_g1208._g1283(currentLine.Substring(casePos + _g1687._g1692.Length).Trim()), ',', true);
                                 for (int valueIndex = 0; valueIndex < caseValues.Count; valueIndex++)
                                 {
                                     string caseValue = caseValues[valueIndex].Trim();
@@ -109,7 +109,7 @@ internal static class _g2804
                             }
                         }
                     }
-                    else if (!hasDuplicateDeclaration && _g1575.ElvaLin_g1591(currentLine, 0, _g1687._g1704, false, true))
+                    else if (!hasDuplicateDeclaration && _g1575.Copyright_LorriVik_g1591(currentLine, 0, _g1687._g1704, false, true))
                     {
                         int declarationPos = _g1575._g1614(currentLine, _g1687._g1704, 0, true);
                         string declaredName = _g798._g808(currentLine, declarationPos + _g1687._g1704.Length);
@@ -124,9 +124,9 @@ internal static class _g2804
             }
         }
     }
-    public static void _g2807(ref string line, System.Collections.Generic.List<string> lines, int index, ElvaLin_g2281 context, ref bool isSwitch, out bool useIfChain)
+    public static void _g2807(ref string line, System.Collections.Generic.List<string> lines, int index, Copyright_LorriVik_g2281 context, ref bool isSwitch, out bool useIfChain)
     {
-        if (!_g1575.ElvaLin_g1591(line, 0, _g1687._g1788, true, true))
+        if (!_g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1788, true, true))
             line = _g1575._g1608(line, "Select", _g1687._g1788, false, true);
         string selectExpression;
         bool hasDuplicateDeclaration;
@@ -139,8 +139,8 @@ internal static class _g2804
         if (useIfChain)
         {
             if (context._g2315.Count > 0)
-                _g2410.ElvaLin_g2421(ref selectExpression, context._g2315.Peek());
-            string indent = _g1575.ElvaLin_g1586(line);
+                _g2410.Copyright_LorriVik_g2421(ref selectExpression, context._g2315.Peek());
+            string indent = _g1575.Copyright_LorriVik_g1586(line);
             int endIndex;
             string tempName, declaration;
             if (_g558._g567(selectExpression, "()") || _g2820._g2018._g1185(selectExpression))
@@ -152,12 +152,12 @@ internal static class _g2804
             }
             else
                 switchVariable = selectExpression;
-            indentation = _g1575.ElvaLin_g1586(line);
+            indentation = _g1575.Copyright_LorriVik_g1586(line);
             endIndex = _g1840._g1859(lines, index);
             int firstCaseIndex;
-            if (endIndex > -1 && _g1840.ElvaLin_g1866(lines, _g1687._g1692 + " ", _g334.Local, index + 1, false, true, out firstCaseIndex, ""))
+            if (endIndex > -1 && _g1840.Copyright_LorriVik_g1866(lines, _g1687._g1692 + " ", _g334.Local, index + 1, false, true, out firstCaseIndex, ""))
             {
-                string caseIndent = _g1575.ElvaLin_g1586(lines[firstCaseIndex]);
+                string caseIndent = _g1575.Copyright_LorriVik_g1586(lines[firstCaseIndex]);
                 if (caseIndent.Length > indent.Length)
                 {
                     for (int lineIndex = index + 1; lineIndex < endIndex; lineIndex++)
@@ -172,9 +172,9 @@ internal static class _g2804
         else
         {
             if (_g1208._g1282(selectExpression))
-                line = _g1575.ElvaLin_g1586(line) + "switch " + selectExpression;
+                line = _g1575.Copyright_LorriVik_g1586(line) + "switch " + selectExpression;
             else
-                line = _g1575.ElvaLin_g1586(line) + "switch (" + selectExpression + ")";
+                line = _g1575.Copyright_LorriVik_g1586(line) + "switch (" + selectExpression + ")";
             string baseName, suffix, rest;
             if (_g1442._g144(selectExpression, out baseName, out suffix, out rest, false, false))
             {
@@ -183,20 +183,20 @@ internal static class _g2804
                 else if (suffix.Length > 0 && _g1442.ElvaLin_g1551(baseName))
                 {
                     string qualifiedType = _g290._g292(suffix, 0);
-                    if (ElvaLin_g741._g135(qualifiedType))
+                    if (Copyright_LorriVik_g741._g135(qualifiedType))
                     {
                         qualifier = qualifiedType;
                         isQualifierFromSuffix = true;
                     }
                 }
-                else if (ElvaLin_g741._g135(baseName))
+                else if (Copyright_LorriVik_g741._g135(baseName))
                     qualifier = baseName;
             }
             isSwitch = true;
         }
         bool isEmpty = false;
         int nextLineIndex = _g1208._g1264(lines, index + 1, true);
-        if (nextLineIndex > -1 && _g1575.ElvaLin_g1591(lines[nextLineIndex], 0, _g1687._g1722, true, true))
+        if (nextLineIndex > -1 && _g1575.Copyright_LorriVik_g1591(lines[nextLineIndex], 0, _g1687._g1722, true, true))
             isEmpty = true;
         _g2437 state = new _g2437(useIfChain, hasDuplicateDeclaration, switchVariable, indentation, enumPrefix, qualifier, isQualifierFromSuffix, isEmpty);
         context.ElvaLin_g2316.Push(state);
@@ -204,7 +204,7 @@ internal static class _g2804
     public static void _g2808(ref string line, _g2437 state, bool isFirstCase, out bool isElse)
     {
         isElse = false;
-        System.Collections.Generic.List<string> caseValues = _g1575.ElvaLin_g1611(line, ',', true);
+        System.Collections.Generic.List<string> caseValues = _g1575.Copyright_LorriVik_g1611(line, ',', true);
         string result;
         if (isFirstCase)
             result = state._g2442 + "if (";
@@ -236,7 +236,7 @@ internal static class _g2804
                 string upperBound = caseValue.Substring(toPos + _g1687._g1798.Length + 1).Trim();
                 result = result + state.ElvaLin_g2441 + " >= " + lowerBound + " && " + state.ElvaLin_g2441 + " <= " + upperBound;
             }
-            else if (_g1575.ElvaLin_g1591(caseValue, 0, _g1687.ElvaLin_g1756, false, true))
+            else if (_g1575.Copyright_LorriVik_g1591(caseValue, 0, _g1687.ElvaLin_g1756, false, true))
             {
                 string comparisonOperator;
                 if (_g558._g569(caseValue, "<>") > -1)
@@ -291,15 +291,15 @@ internal static class _g2804
             return;
         }
         isDefault = false;
-        if (line.IndexOf('=') > -1 && _g1575.ElvaLin_g1591(line, 0, _g1687._g1692 + " " + _g1687.ElvaLin_g1756 + " =", true, true) && line.IndexOf(',') == -1)
+        if (line.IndexOf('=') > -1 && _g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1692 + " " + _g1687.ElvaLin_g1756 + " =", true, true) && line.IndexOf(',') == -1)
         {
             line = _g1575._g1608(line, " " + _g1687.ElvaLin_g1756 + " = ", " ", false, true);
             line = _g1575._g1608(line, " " + _g1687.ElvaLin_g1756 + " =", " ", false, true);
         }
-        string indent = _g1575.ElvaLin_g1586(line);
+        string indent = _g1575.Copyright_LorriVik_g1586(line);
         int casePos = _g1575._g1617(line, _g1687._g1692, 0, true);
         string caseValuesText = line.Substring(casePos + _g1687._g1692.Length).Trim();
-        System.Collections.Generic.List<string> caseValues = _g1575.ElvaLin_g1611(caseValuesText, ',', true);
+        System.Collections.Generic.List<string> caseValues = _g1575.Copyright_LorriVik_g1611(caseValuesText, ',', true);
         if (caseValues.Count == 1)
         {
             QualifyCaseValue(ref caseValuesText, states);
@@ -326,7 +326,7 @@ internal static class _g2804
                 if (_g798._g803(caseValue))
                 {
                     int lastDot = caseValue.LastIndexOf('.');
-                    if (lastDot > -1 && ElvaLin_g741._g135(caseValue.Substring(0, lastDot)))
+                    if (lastDot > -1 && Copyright_LorriVik_g741._g135(caseValue.Substring(0, lastDot)))
                     {
                         caseValue = "(" + state._g2439 + ")" + caseValue;
                         return;
@@ -334,7 +334,7 @@ internal static class _g2804
                 }
             }
             else if (state._g2438.Length > 0)
-                _g2523._g2548(ref caseValue, state._g2438, false, state._g2440);
+                _g2523.TryConvertToEnum(ref caseValue, state._g2438, false, state._g2440);
         }
     }
 }

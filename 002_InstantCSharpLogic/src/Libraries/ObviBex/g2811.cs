@@ -3,13 +3,13 @@ internal sealed class ElvaLin_g2811
     private readonly string _ownerTypeName;
     public System.Collections.Generic.IReadOnlyList<_g2735> _g260 {get;}
     public bool _g1780 {get;}
-    public ElvaLin_g346 _g259 {get;}
+    public Copyright_LorriVik_g346 _g259 {get;}
     private bool _hasCounterpart;
     private bool _isMarked;
     public ElvaLin_g2811(string methodName, string ownerTypeName, bool flag, int firstNumber, int secondNumber, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool option)
     {
         _g260 = parameters;
-        _g259 = new ElvaLin_g346(methodName, false, true, false, firstNumber, secondNumber, option, false, false);
+        _g259 = new Copyright_LorriVik_g346(methodName, false, true, false, firstNumber, secondNumber, option, false, false);
         _g1780 = flag;
         _ownerTypeName = ownerTypeName;
     }
@@ -37,26 +37,26 @@ internal sealed class ElvaLin_g2811
             break;
         }
     }
-    public bool _g2815(ref string line, int position, ElvaLin_g2281 context, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool _g2815(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         string callName;
         int callStart, callEnd;
         return _g854.ElvaLin_g861(line, "this", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "this", callName, output, lines, lineIndex, ref changed, option);
     }
-    public bool ElvaLin_g2816(ref string line, int position, ElvaLin_g2281 context, System.Text.StringBuilder output, string ownerTypeName, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool ElvaLin_g2816(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, string ownerTypeName, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         string callName;
         int callStart, callEnd;
         return _ownerTypeName == ownerTypeName && (_g854.ElvaLin_g861(line, "base", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "base", callName, output, lines, lineIndex, ref changed, option));
     }
-    public bool _g2817(ref string line, ElvaLin_g2281 context, string identifier, int startIndex, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool _g2817(ref string line, Copyright_LorriVik_g2281 context, string identifier, int startIndex, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         int position = _g558._g570(line, identifier, startIndex);
         string callName;
         int callStart, callEnd;
         return _g854.ElvaLin_g861(line, identifier, position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, identifier, callName, output, lines, lineIndex, ref changed, option);
     }
-    private bool ConvertArguments(ref string line, ElvaLin_g2281 context, ref int position, ref int resumeIndex, string keyword, string callName, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool changed, bool option)
+    private bool ConvertArguments(ref string line, Copyright_LorriVik_g2281 context, ref int position, ref int resumeIndex, string keyword, string callName, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool changed, bool option)
     {
         if (_g259._g352 > 0)
         {
@@ -76,7 +76,7 @@ internal sealed class ElvaLin_g2811
                 converted = _g2410.ElvaLin_g2411(ref line, _g259, _g260, context, arguments, keyword, output, lines, lineIndex, callName, prefix, out failed, out resetNeeded, out relocate, ref changed, option);
                 if (resetNeeded)
                 {
-                    context.ElvaLin_g2311._g3045();
+                    context.Copyright_LorriVik_g2311._g3045();
                     if (context._g2313)
                     {
                         context._g2314._g3044(true);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed partial class ElvaLin_g2281
+internal sealed partial class Copyright_LorriVik_g2281
 {
     private void _g2337(ref string line, System.Collections.Generic.List<string> lines, int lineIndex, ref int insertIndex, _g1097 lineKind, ref bool keepLine, out bool handled, out bool removeLine, bool conversionFlag)
     {
@@ -53,13 +53,13 @@ internal sealed partial class ElvaLin_g2281
                 string declaredRest;
                 _g2978._g2979(ref line, this, out declaredType, out declaredRest, lines, lineIndex, true, conversionFlag);
 
-                if (Options.ElvaLin_g2561.ElvaLin_g2601 && _g1575.ElvaLin_g1591(line, 0, "//", true, true))
+                if (Options.Copyright_LorriVik_g2561.ElvaLin_g2601 && _g1575.Copyright_LorriVik_g1591(line, 0, "//", true, true))
                 {
                     handled = true;
                     return;
                 }
 
-                if (Options.ElvaLin_g2561._g2603 && line.Length == 0)
+                if (Options.Copyright_LorriVik_g2561._g2603 && line.Length == 0)
                 {
                     removeLine = true;
                     return;
@@ -90,11 +90,11 @@ internal sealed partial class ElvaLin_g2281
                 {
                     string staticLine = line;
 
-                    if (_g2312._g1925.Length > 0)
+                    if (_g2312.CurrentMethodName.Length > 0)
                     {
                         string variableName = _g798._g807(staticLine.Trim(), "static".Length);
                         _g2312.ElvaLin_g1966(variableName);
-                        string prefixedName = _g2312._g1925 + "_" + variableName;
+                        string prefixedName = _g2312.CurrentMethodName + "_" + variableName;
                         staticLine = _g1575._g1608(staticLine, variableName, prefixedName, false, false);
                         variableName = prefixedName;
                     }
@@ -104,31 +104,31 @@ internal sealed partial class ElvaLin_g2281
                     string copyRest;
                     _g2978._g2979(ref lineCopy, this, out copyType, out copyRest, lines, lineIndex, true, conversionFlag);
 
-                    if (_g2312._g350 || _g2744._g2018._g532)
+                    if (_g2312.IsShared || _g2744._g2018._g532)
                         staticLine = _g1575._g1610(staticLine, _g1687._g350, _g1687._g1780 + " Shared", false, true);
                     else
                         staticLine = _g1575._g1610(staticLine, _g1687._g350, _g1687._g1780, false, true);
 
-                    staticLine = _g2312.ElvaLin_g1926 + staticLine.TrimStart();
-                    staticLine = ElvaLin_g2276._g2279(staticLine, false, null, false);
+                    staticLine = _g2312.Indentation + staticLine.TrimStart();
+                    staticLine = Copyright_LorriVik_g2276._g2279(staticLine, false, null, false);
 
-                    if (Options.ElvaLin_g2561.ElvaLin_g2601 && _g1575.ElvaLin_g1591(staticLine, 0, "//", true, true))
+                    if (Options.Copyright_LorriVik_g2561.ElvaLin_g2601 && _g1575.Copyright_LorriVik_g1591(staticLine, 0, "//", true, true))
                     {
                         line = staticLine;
                         handled = true;
                         return;
                     }
 
-                    if (Options.ElvaLin_g2561._g2603 && staticLine.Length == 0)
+                    if (Options.Copyright_LorriVik_g2561._g2603 && staticLine.Length == 0)
                     {
                         line = "";
                         removeLine = true;
                         return;
                     }
 
-                    _g2300.Add(new _g2969(staticLine, lineKind));
-                    ElvaLin_g886._g908(_g367.LocalStaticVariableMovedToClassLevel);
-                    line = ElvaLin_g316._g327(_g5._g7);
+                    _g2300.Add(new ConditionalCodeLine(staticLine, lineKind));
+                    Copyright_LorriVik_g886._g908(_g367.LocalStaticVariableMovedToClassLevel);
+                    line = Copyright_LorriVik_g316._g327(_g5._g7);
                     keepLine = false;
                     handled = true;
                     return;
@@ -157,8 +157,8 @@ internal sealed partial class ElvaLin_g2281
         {
             if (ElvaLin_g2316.Peek()._g2443)
             {
-                if (ElvaLin_g886._g905(_g367.SelectCase))
-                    ElvaLin_g886._g914();
+                if (Copyright_LorriVik_g886._g905(_g367.SelectCase))
+                    Copyright_LorriVik_g886._g914();
 
                 _g2804._g2808(ref line, ElvaLin_g2316.Peek(), ElvaLin_g2291, out isHandled);
                 caseStarted = true;
@@ -224,7 +224,7 @@ internal sealed partial class ElvaLin_g2281
         if (_g1575._g1614(attributes, "DLLIMPORT", 0, false) > -1 || _g1575._g1614(attributes, "DLLIMPORTATTRIBUTE", 0, false) > -1)
             _g2298 = true;
 
-        System.Collections.Generic.List<string> attributeList = _g1575.ElvaLin_g1611(_g290.ElvaLin_g291(attributes, 0), ',', false);
+        System.Collections.Generic.List<string> attributeList = _g1575.Copyright_LorriVik_g1611(_g290.ElvaLin_g291(attributes, 0), ',', false);
         string convertedAttributes = "";
 
         for (int index = 0; index < attributeList.Count; index++)
@@ -274,7 +274,7 @@ internal sealed partial class ElvaLin_g2281
                 {
                     string qualifier = _g854._g864(line, position);
 
-                    if (qualifier.Length > 0 && !ElvaLin_g741._g135(qualifier))
+                    if (qualifier.Length > 0 && !Copyright_LorriVik_g741._g135(qualifier))
                     {
                         int start = _g558._g574(line, qualifier, position);
                         int end = position + propertyName.Length;
@@ -352,7 +352,7 @@ internal sealed partial class ElvaLin_g2281
 
                     string qualifier = _g854._g864(line, position);
 
-                    if (qualifier.Length <= 0 || ElvaLin_g741._g135(qualifier))
+                    if (qualifier.Length <= 0 || Copyright_LorriVik_g741._g135(qualifier))
                         continue;
 
                     start = _g558._g574(line, qualifier, position);
@@ -390,13 +390,13 @@ internal sealed partial class ElvaLin_g2281
         {
             if (blockType == _g3155.TryBlock)
             {
-                ElvaLin_g886._g908(_g367.ExitTry);
+                Copyright_LorriVik_g886._g908(_g367.ExitTry);
             }
             else
             {
                 for (int index = _g2297.Count - 1; index >= 0; index--)
                 {
-                    ElvaLin_g3156 block = _g2297[index];
+                    Copyright_LorriVik_g3156 block = _g2297[index];
 
                     if (block._g3160 == blockType)
                         return false;
@@ -405,19 +405,19 @@ internal sealed partial class ElvaLin_g2281
                         break;
                 }
 
-                ElvaLin_g886._g908(_g367.ExitStatementNotMatchingImmediatelyEnclosingBlock);
+                Copyright_LorriVik_g886._g908(_g367.ExitStatementNotMatchingImmediatelyEnclosingBlock);
             }
 
             int labelNumber = 0;
 
             for (int index = _g2297.Count - 1; index >= 0; index--)
             {
-                ElvaLin_g3156 block = _g2297[index];
+                Copyright_LorriVik_g3156 block = _g2297[index];
 
                 if (block._g3160 == blockType)
                 {
                     block._g3168(ref _g2290);
-                    labelNumber = block._g3162;
+                    labelNumber = block.ExitLabelNumber;
                     break;
                 }
             }
@@ -435,7 +435,7 @@ internal sealed partial class ElvaLin_g2281
         {
             for (int index = _g2297.Count - 1; index >= 0; index--)
             {
-                ElvaLin_g3156 block = _g2297[index];
+                Copyright_LorriVik_g3156 block = _g2297[index];
 
                 if (block._g3160 == blockType)
                     return false;
@@ -444,18 +444,18 @@ internal sealed partial class ElvaLin_g2281
                     break;
             }
 
-            ElvaLin_g886._g908(_g367.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
+            Copyright_LorriVik_g886._g908(_g367.ContinueStatementNotMatchingImmediatelyEnclosingBlock);
 
             int labelNumber = 0;
 
             for (int index = _g2297.Count - 1; index >= 0; index--)
             {
-                ElvaLin_g3156 block = _g2297[index];
+                Copyright_LorriVik_g3156 block = _g2297[index];
 
                 if (block._g3160 == blockType)
                 {
                     block._g3167(ref _g2285);
-                    labelNumber = block._g3163;
+                    labelNumber = block.ContinueLabelNumber;
                     break;
                 }
             }
@@ -477,8 +477,8 @@ internal sealed partial class ElvaLin_g2281
                 _g2325(ref line);
 
             _g2344(ref line);
-            ElvaLin_g2111.ElvaLin_g2121(ref line);
-            ElvaLin_g2111._g2122(ref line);
+            CastConversions.ConvertCType(ref line);
+            CastConversions.ConvertDirectCast(ref line);
 
             if (line.IndexOf('.') > -1)
             {
@@ -502,7 +502,7 @@ internal sealed partial class ElvaLin_g2281
 
                             if (arguments.Length > 0)
                             {
-                                System.Collections.Generic.List<string> argumentList = _g1575.ElvaLin_g1611(arguments, ',', false);
+                                System.Collections.Generic.List<string> argumentList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
                                 if (argumentList.Count == 2 && argumentList[0].Trim() == "2")
                                 {
@@ -526,7 +526,7 @@ internal sealed partial class ElvaLin_g2281
                 }
             }
 
-            ElvaLin_g2111._g2120(ref line);
+            CastConversions.ConvertConvertMethodsToCasts(ref line);
             _g2410._g2415(ref line);
             equalsIndex = line.IndexOf('=');
             string rightSide = line.Substring(equalsIndex + 1).Trim();
@@ -582,7 +582,7 @@ internal sealed partial class ElvaLin_g2281
 
         int nextLineIndex = _g1208._g1264(lines, lineIndex + 1, true);
 
-        if (nextLineIndex > -1 && !_g1575.ElvaLin_g1591(lines[nextLineIndex], 0, _g1687.ElvaLin_g1711, true, true))
+        if (nextLineIndex > -1 && !_g1575.Copyright_LorriVik_g1591(lines[nextLineIndex], 0, _g1687.Copyright_LorriVik_g1711, true, true))
             line = line + ",";
     }
 
@@ -623,13 +623,13 @@ internal sealed partial class ElvaLin_g2281
             if (AppCore._g43)
                 return;
 
-            if (_g1575.ElvaLin_g1591(line, 0, '#', true))
+            if (_g1575.Copyright_LorriVik_g1591(line, 0, '#', true))
             {
                 line = _g558._g563(line, andIndex, "And".Length, "&&");
             }
             else
             {
-                bool checkOperandTypes = Options.ElvaLin_g2561._g2583;
+                bool checkOperandTypes = Options.Copyright_LorriVik_g2561._g2583;
                 bool useShortCircuit = false;
 
                 if (checkOperandTypes)
@@ -659,13 +659,13 @@ internal sealed partial class ElvaLin_g2281
             if (AppCore._g43)
                 return;
 
-            if (_g1575.ElvaLin_g1591(line, 0, '#', true))
+            if (_g1575.Copyright_LorriVik_g1591(line, 0, '#', true))
             {
                 line = _g558._g563(line, orIndex, "Or".Length, "||");
             }
             else
             {
-                bool checkOperandTypes = Options.ElvaLin_g2561._g2583;
+                bool checkOperandTypes = Options.Copyright_LorriVik_g2561._g2583;
 
                 string left = _g1208._g1272(line, orIndex, ElvaLin_g1206.BitwiseAndLogical).Trim();
                 string right = _g1208._g1273(line, orIndex + "Or".Length, ElvaLin_g1206.BitwiseAndLogical);
@@ -790,7 +790,7 @@ internal sealed partial class ElvaLin_g2281
 
     private void _g2347(ref string line)
     {
-        if (!Options.ElvaLin_g2561._g2723)
+        if (!Options.Copyright_LorriVik_g2561._g2723)
             return;
 
         line = _g1575._g1608(line, "System.String.Empty", "string.Empty", true, false);
@@ -837,7 +837,7 @@ internal sealed partial class ElvaLin_g2281
         {
             int index = -1;
 
-            while ((index = _g1575.ElvaLin_g1616(line, pattern, index + 1, true)) > -1)
+            while ((index = _g1575.Copyright_LorriVik_g1616(line, pattern, index + 1, true)) > -1)
             {
                 if (AppCore._g43)
                     return;
@@ -894,7 +894,7 @@ internal sealed partial class ElvaLin_g2281
 
                         if (arguments.Length > 0)
                         {
-                            List<string> argumentList = _g1575.ElvaLin_g1611(arguments, ',', false);
+                            List<string> argumentList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 
                             if (argumentList.Count > 1)
                             {
@@ -912,7 +912,7 @@ internal sealed partial class ElvaLin_g2281
                                         line = _g558._g563(line, openParen + 1, closeParen - openParen - 1, newArguments);
                                     }
 
-                                    ElvaLin_g886._g908(_g367.ResourceManagerConstructor);
+                                    Copyright_LorriVik_g886._g908(_g367.ResourceManagerConstructor);
                                 }
                             }
                         }

@@ -1,28 +1,28 @@
 #region "Option Handling"
 
-public static class Compiler
+public static class _g3264
 {
     private static bool? optionStrict;
     private static bool? optionInfer;
     private static bool? optionCompare;
 
 
-    internal static bool AssumeStrictMode
+    internal static bool Copyright_LorriVik_g3271
     {
         get
         {
             if (forcingOptionStrict is {})
                 return (bool) forcingOptionStrict;
 
-            if (ConversionMode.IsSnippet)
-                return Options.Current.AlwaysAssumeStrict;
+            if (_g5._g14)
+                return Options.Copyright_LorriVik_g2561.AssumeOptionStrictOnForSnippets;
             
             
-            return ProjectSettings.Instance.LongTargetNet && optionStrict is {} && (bool) optionStrict;
+            return _g2760._g2018.IsMarked && optionStrict is {} && (bool) optionStrict;
         }
     }
 
-    internal static bool AssumeOptionInfer
+    internal static bool _g3272
     {
         get
         {
@@ -30,17 +30,17 @@ public static class Compiler
                 return (bool) forcingOptionInfer;
                 
 
-            if (ConversionMode.IsSnippet)
-                return Options.Current.AssumeOptionInfer;
+            if (_g5._g14)
+                return Options.Copyright_LorriVik_g2561.AssumeOptionInferOnForSnippets;
             
 
-            if (ProjectSettings.Instance.LongTargetNet)
+            if (_g2760._g2018.IsMarked)
             {
                 if (optionInfer is {})
                     return (bool) optionInfer;
 
 
-                if (ProjectSettings.Instance.OptionInferDefault)
+                if (_g2760._g2018.IsSdkStyle)
                     return true;
 
 
@@ -51,17 +51,17 @@ public static class Compiler
         }
     }
 
-    internal static bool AssumeTextCompare
+    internal static bool _g3273
     {
         get
         {
             if (forcingOptionCompare is {})
                 return (bool) forcingOptionCompare;
 
-            if (ConversionMode.IsSnippet)
-                return Options.Current.AssumeTextCompare;
+            if (_g5._g14)
+                return Options.Copyright_LorriVik_g2561.AssumeOptionCompareTextForSnippets;
 
-            if (ProjectSettings.Instance.LongTargetNet && optionCompare is {} && (bool) optionCompare)
+            if (_g2760._g2018.IsMarked && optionCompare is {} && (bool) optionCompare)
                 return true;
 
 
@@ -73,7 +73,7 @@ public static class Compiler
     {
         get
         {
-            if (AssumeTextCompare)
+            if (_g3273)
                 return "Microsoft.VisualBasic.CompareMethod.Text";
             else
                 return "Microsoft.VisualBasic.CompareMethod.Binary";
@@ -101,22 +101,22 @@ public static class Compiler
     {
         line = line.Trim();
         
-        if (Utility.StartsWith(line, "<OptionStrict") || Utility.EndsWith(line, "OptionStrict>"))
+        if (_g558._g565(line, "<OptionStrict") || _g558._g567(line, "OptionStrict>"))
         {
-            optionStrict = new System.Nullable<bool>(Utility.IndexOf(line, ">On") > -1 || Utility.IndexOf(line, "On<") > -1);
+            optionStrict = new System.Nullable<bool>(_g558._g569(line, ">On") > -1 || _g558._g569(line, "On<") > -1);
             isOption = true;
         }
-        else if (Utility.StartsWith(line, "<OptionInfer") || Utility.EndsWith(line, "OptionInfer>"))
+        else if (_g558._g565(line, "<OptionInfer") || _g558._g567(line, "OptionInfer>"))
         {
-            optionInfer = new System.Nullable<bool>(Utility.IndexOf(line, ">On") > -1 || Utility.IndexOf(line, "On<") > -1);
+            optionInfer = new System.Nullable<bool>(_g558._g569(line, ">On") > -1 || _g558._g569(line, "On<") > -1);
             isOption = true;
         }
-        else if (Utility.StartsWith(line, "<OptionCompare") || Utility.EndsWith(line, "OptionCompare>"))
+        else if (_g558._g565(line, "<OptionCompare") || _g558._g567(line, "OptionCompare>"))
         {
-            optionCompare = new System.Nullable<bool>(Utility.IndexOf(line, ">Text") > -1 || Utility.IndexOf(line, "Text<") > -1);
+            optionCompare = new System.Nullable<bool>(_g558._g569(line, ">Text") > -1 || _g558._g569(line, "Text<") > -1);
             isOption = true;
         }
-        else if (Utility.StartsWith(line, "<OptionExplicit") || Utility.EndsWith(line, "OptionExplicit>"))
+        else if (_g558._g565(line, "<OptionExplicit") || _g558._g567(line, "OptionExplicit>"))
         {
             isOption = true;
         }
@@ -124,13 +124,13 @@ public static class Compiler
             isOption = false;
     }
 
-    internal static bool ProcessOptionStatement(string statement, ref bool nonOptionFound)
+    internal static bool Copyright_LorriVik_g3276(string statement, ref bool nonOptionFound)
     {
-        if (TextSearch.IsTextAt(statement, 0, "Option", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(statement, 0, "Option", true, true))
         {        
-            if (TextSearch.IsTextAt(statement, 0, "OPTION STRICT", true, false))
+            if (_g1575.Copyright_LorriVik_g1591(statement, 0, "OPTION STRICT", true, false))
             {
-                if (Utility.EqualsIgnoreCase(statement.Trim(), "OPTION STRICT ON"))
+                if (_g558.Copyright_LorriVik_g561(statement.Trim(), "OPTION STRICT ON"))
                 {
                     forcingOptionStrict =  new System.Nullable<bool>(true);
                 }
@@ -142,9 +142,9 @@ public static class Compiler
                 return true;
             }
 
-            if (TextSearch.IsTextAt(statement, 0, "OPTION INFER", true, false))
+            if (_g1575.Copyright_LorriVik_g1591(statement, 0, "OPTION INFER", true, false))
             {
-                if (Utility.EqualsIgnoreCase(statement.Trim(), "OPTION INFER ON"))
+                if (_g558.Copyright_LorriVik_g561(statement.Trim(), "OPTION INFER ON"))
                 {
                     forcingOptionInfer =  new System.Nullable<bool>(true);
                 }
@@ -156,13 +156,13 @@ public static class Compiler
                 return true;
             }
 
-            if (TextSearch.IsTextAt(statement, 0, "OPTION EXPLICIT", true, false) ||
-                TextSearch.IsTextAt(statement, 0, "OPTION INFER", true, false))
+            if (_g1575.Copyright_LorriVik_g1591(statement, 0, "OPTION EXPLICIT", true, false) ||
+                _g1575.Copyright_LorriVik_g1591(statement, 0, "OPTION INFER", true, false))
                 return true;
 
-            if (TextSearch.IsTextAt(statement, 0, "OPTION COMPARE", true, false))
+            if (_g1575.Copyright_LorriVik_g1591(statement, 0, "OPTION COMPARE", true, false))
             {
-                if (TextSearch.Find(statement, "TEXT", 0, false) > -1)
+                if (_g1575._g1614(statement, "TEXT", 0, false) > -1)
                 {
                     forcingOptionCompare = new System.Nullable<bool>(true);
                 }

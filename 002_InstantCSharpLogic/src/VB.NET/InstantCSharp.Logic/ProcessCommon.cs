@@ -1,4 +1,4 @@
-internal static partial class ProcessCommon
+internal static partial class _g3174
 {
 
     #region Function Modifiers
@@ -10,25 +10,25 @@ internal static partial class ProcessCommon
 
         int i = -1;
 
-        while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Information.IsNumeric", i + 1, false)) > -1)
+        while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Information.IsNumeric", i + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
 
 
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Information.IsNumeric".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Information.IsNumeric".Length) == '(')
             {
                 int j = i + "Microsoft.VisualBasic.Information.IsNumeric".Length;
 
-                string argument = ArgumentParser.GetArgument(str, j);
+                string argument = _g290._g292(str, j);
                 if (argument.Length == 0)
                     continue;
-                if (TextSearch.SplitArguments(argument, ',', false).Count != 1)
+                if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
 
 
-                str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Information.IsNumeric".Length, HelperClasses.NumericHelperClassName + ".IsNumeric");
-                UpgradeIssues.AddIssue(UpgradeIssueId.NumericHelper);
+                str = _g558._g563(str, i, "Microsoft.VisualBasic.Information.IsNumeric".Length, HelperClasses.NumericHelperClassName + ".IsNumeric");
+                _g2174.Copyright_LorriVik_g2186(_g2173.NumericHelper);
             }
         }
     }
@@ -40,25 +40,25 @@ internal static partial class ProcessCommon
 
         int i = -1;
 
-        while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Information.IsDate", i + 1, false)) > -1)
+        while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Information.IsDate", i + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
             
             
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Information.IsDate".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Information.IsDate".Length) == '(')
             {
                 int j = i + "Microsoft.VisualBasic.Information.IsDate".Length;
 
-                string argument = ArgumentParser.GetArgument(str, j);
+                string argument = _g290._g292(str, j);
                 if (argument.Length == 0)
                     continue;
-                if (TextSearch.SplitArguments(argument, ',', false).Count != 1)
+                if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
 
 
-                str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Information.IsDate".Length, HelperClasses.DateHelperClassName + ".IsDate");
-                UpgradeIssues.AddIssue(UpgradeIssueId.DateHelper);
+                str = _g558._g563(str, i, "Microsoft.VisualBasic.Information.IsDate".Length, HelperClasses.DateHelperClassName + ".IsDate");
+                _g2174.Copyright_LorriVik_g2186(_g2173.DateHelper);
             }
         }
     }
@@ -70,15 +70,15 @@ internal static partial class ProcessCommon
 
         bool foundIssue = false;
         int i = str.Length;
-        while ((i > 0) && (i = TextSearch.FindReverse(str, "Microsoft.VisualBasic.Information.IsDBNull", i - 1, false)) > -1)
+        while ((i > 0) && (i = _g1575._g1619(str, "Microsoft.VisualBasic.Information.IsDBNull", i - 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return false;
             
 
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Information.IsDBNull".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Information.IsDBNull".Length) == '(')
             {
-                str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Information.IsDBNull".Length, "System.Convert.IsDBNull");
+                str = _g558._g563(str, i, "Microsoft.VisualBasic.Information.IsDBNull".Length, "System.Convert.IsDBNull");
                 foundIssue = true;
             }
         }
@@ -103,26 +103,26 @@ internal static partial class ProcessCommon
 
         int index = -1;
 
-        while ((str.Length > (index + 1)) && (index = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Interaction.Environ", index + 1, false)) > -1)
+        while ((str.Length > (index + 1)) && (index = _g1575._g1617(str, "Microsoft.VisualBasic.Interaction.Environ", index + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
 
                 
-            if (TextSearch.CharAt(str, index + "Microsoft.VisualBasic.Interaction.Environ".Length) == '(')
+            if (_g1575._g1630(str, index + "Microsoft.VisualBasic.Interaction.Environ".Length) == '(')
             {
                 int argBegin = index + "Microsoft.VisualBasic.Interaction.Environ".Length;
 
-                string argument = ArgumentParser.GetArgument(str, argBegin);
+                string argument = _g290._g292(str, argBegin);
                 if (argument.Length == 0)
                     continue;
-                if (TextSearch.SplitArguments(argument, ',', false).Count != 1)
+                if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
                 if (!Expressions.IsVariableModifier(argument))
                     continue;
 
 
-                str = Utility.ReplaceString(str, index, "Microsoft.VisualBasic.Interaction.Environ".Length, "System.Environment.GetEnvironmentVariable");
+                str = _g558._g563(str, index, "Microsoft.VisualBasic.Interaction.Environ".Length, "System.Environment.GetEnvironmentVariable");
             }
         }
     }
@@ -138,19 +138,19 @@ internal static partial class ProcessCommon
         if (str.Length < "Microsoft.VisualBasic.Interaction.CreateObject".Length)
             return;
 
-        int iStart = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Interaction.CreateObject", 0, false);
+        int iStart = _g1575._g1617(str, "Microsoft.VisualBasic.Interaction.CreateObject", 0, false);
                                                 
         if (iStart > -1)
         {
-            if (TextSearch.CharAt(str, iStart + "Microsoft.VisualBasic.Interaction.CreateObject".Length) == '(')
+            if (_g1575._g1630(str, iStart + "Microsoft.VisualBasic.Interaction.CreateObject".Length) == '(')
             {
                 int indexOfBeginQuote = str.IndexOf('(', iStart);
-                int indexOfEndQuote = ArgumentParser.FindCorrespondingCloseBrace(str, indexOfBeginQuote);
+                int indexOfEndQuote = _g290._g295(str, indexOfBeginQuote);
 
                 if (indexOfEndQuote > -1)
                 {
-                    string typeData = ArgumentParser.GetArgument(str, indexOfBeginQuote, indexOfEndQuote);
-                    str = Utility.ReplaceString(str, iStart, indexOfEndQuote + 1 - iStart, "System.Activator.CreateInstance(System.Type.GetTypeFromProgID(" + typeData + "))");
+                    string typeData = _g290._g292(str, indexOfBeginQuote, indexOfEndQuote);
+                    str = _g558._g563(str, iStart, indexOfEndQuote + 1 - iStart, "System.Activator.CreateInstance(System.Type.GetTypeFromProgID(" + typeData + "))");
                 }
             }
         }
@@ -167,83 +167,83 @@ internal static partial class ProcessCommon
 
         int i = -1;
 
-        while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Conversion.Val", i + 1, false)) > -1)
+        while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Conversion.Val", i + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
             
             
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Conversion.Val".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Conversion.Val".Length) == '(')
             {
                 int j = i + "Microsoft.VisualBasic.Conversion.Val".Length;
 
-                string argument = ArgumentParser.GetArgument(str, j);
+                string argument = _g290._g292(str, j);
                 if (argument.Length == 0)
                     continue;
-                if (TextSearch.SplitArguments(argument, ',', false).Count != 1)
+                if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
 
 
-                str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Conversion.Val".Length, HelperClasses.NumericHelperClassName + ".Val");
-                UpgradeIssues.AddIssue(UpgradeIssueId.NumericHelper);
+                str = _g558._g563(str, i, "Microsoft.VisualBasic.Conversion.Val".Length, HelperClasses.NumericHelperClassName + ".Val");
+                _g2174.Copyright_LorriVik_g2186(_g2173.NumericHelper);
             }
         }
     }
 
-    private static void ConvertStrReverse(ref string str)
+    private static void Copyright_LorriVik_g3261(ref string str)
     {
         if (str.Length < "Microsoft.VisualBasic.Strings.StrReverse".Length)
             return;
 
         int i = -1;
 
-        while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Strings.StrReverse", i + 1, false)) > -1)
+        while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Strings.StrReverse", i + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
             
             
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Strings.StrReverse".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Strings.StrReverse".Length) == '(')
             {
                 int j = i + "Microsoft.VisualBasic.Strings.StrReverse".Length;
 
-                string argument = ArgumentParser.GetArgument(str, j);
+                string argument = _g290._g292(str, j);
                 if (argument.Length == 0)
                     continue;
-                if (TextSearch.SplitArguments(argument, ',', false).Count != 1)
+                if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
 
 
-                str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Strings.StrReverse".Length, HelperClasses.ConversionHelperClassName + ".StrReverse");
-                UpgradeIssues.AddIssue(UpgradeIssueId.ConversionHelper);
+                str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.StrReverse".Length, HelperClasses.ConversionHelperClassName + ".StrReverse");
+                _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
             }
         }
     }
 
-    private static void ConvertLSetAndRSet(ref string str)
+    private static void _g3262(ref string str)
     {
         if (str.Length > "Microsoft.VisualBasic.Strings.LSet".Length)
         {
             int i = -1;
-            while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Strings.LSet", i + 1, false)) > -1)
+            while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Strings.LSet", i + 1, false)) > -1)
             {
-                if (AppCore.isAborted)
+                if (AppCore._g43)
                     return;
                 
                 
-                if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Strings.LSet".Length) == '(')
+                if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Strings.LSet".Length) == '(')
                 {
                     int j = i + "Microsoft.VisualBasic.Strings.LSet".Length;
 
-                    string argument = ArgumentParser.GetArgument(str, j);
+                    string argument = _g290._g292(str, j);
                     if (argument.Length == 0)
                         continue;
-                    if (TextSearch.SplitArguments(argument, ',', false).Count != 2)
+                    if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 2)
                         continue;
 
 
-                    str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Strings.LSet".Length, HelperClasses.ConversionHelperClassName + ".LSet");
-                    UpgradeIssues.AddIssue(UpgradeIssueId.ConversionHelper);
+                    str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.LSet".Length, HelperClasses.ConversionHelperClassName + ".LSet");
+                    _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
                 }
             }
         }
@@ -251,25 +251,25 @@ internal static partial class ProcessCommon
         if (str.Length > "Microsoft.VisualBasic.Strings.RSet".Length)
         {
             int i = -1;
-            while ((i = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.Strings.RSet", i + 1, false)) > -1)
+            while ((i = _g1575._g1617(str, "Microsoft.VisualBasic.Strings.RSet", i + 1, false)) > -1)
             {
-                if (AppCore.isAborted)
+                if (AppCore._g43)
                     return;
                 
                 
-                if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Strings.RSet".Length) == '(')
+                if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Strings.RSet".Length) == '(')
                 {
                     int j = i + "Microsoft.VisualBasic.Strings.RSet".Length;
 
-                    string argument = ArgumentParser.GetArgument(str, j);
+                    string argument = _g290._g292(str, j);
                     if (argument.Length == 0)
                         continue;
-                    if (TextSearch.SplitArguments(argument, ',', false).Count != 2)
+                    if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 2)
                         continue;
 
                     
-                    str = Utility.ReplaceString(str, i, "Microsoft.VisualBasic.Strings.RSet".Length, HelperClasses.ConversionHelperClassName + ".RSet");
-                    UpgradeIssues.AddIssue(UpgradeIssueId.ConversionHelper);
+                    str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.RSet".Length, HelperClasses.ConversionHelperClassName + ".RSet");
+                    _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
                 }
             }
         }
@@ -279,31 +279,31 @@ internal static partial class ProcessCommon
 
     #region String Functions
 
-    private static bool ConvertJoin(ref string str)
+    private static bool _g3263(ref string str)
     {
         if (str.Length < "Microsoft.VisualBasic.Strings.Join".Length)
             return false;
 
         bool foundIssue = false;
         int i = str.Length;
-        while ((i > 0) && (i = TextSearch.FindReverse(str, "Microsoft.VisualBasic.Strings.Join", i - 1, false)) > -1)
+        while ((i > 0) && (i = _g1575._g1619(str, "Microsoft.VisualBasic.Strings.Join", i - 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return false;
             
 
-            if (TextSearch.CharAt(str, i + "Microsoft.VisualBasic.Strings.Join".Length) == '(')
+            if (_g1575._g1630(str, i + "Microsoft.VisualBasic.Strings.Join".Length) == '(')
             {
                 int j = i + "Microsoft.VisualBasic.Strings.Join".Length;
-                int indexOfEndQuote = ArgumentParser.FindCorrespondingCloseBrace(str, j);
+                int indexOfEndQuote = _g290._g295(str, j);
                 if (indexOfEndQuote == -1)
                     return false;
 
-                string argument = ArgumentParser.GetArgument(str, j, indexOfEndQuote);
+                string argument = _g290._g292(str, j, indexOfEndQuote);
                 if (argument.Length == 0)
                     continue;
 
-                System.Collections.Generic.List<string> argumentArray = TextSearch.SplitArguments(argument, ',', false);
+                System.Collections.Generic.List<string> argumentArray = _g1575.Copyright_LorriVik_g1611(argument, ',', false);
                 if (argumentArray.Count != 1 && argumentArray.Count != 2)
                     continue;
 
@@ -315,7 +315,7 @@ internal static partial class ProcessCommon
                     arg2 = "\" \"";
                 
                 string str3 = arg2 + ", " + arg1;
-                str = Utility.ReplaceString(str, i, indexOfEndQuote + 1 - i, "string.Join(" + str3 + ")");
+                str = _g558._g563(str, i, indexOfEndQuote + 1 - i, "string.Join(" + str3 + ")");
                 foundIssue = true;
             }
         }
@@ -323,7 +323,7 @@ internal static partial class ProcessCommon
         return foundIssue;
     }
 
-    private static void ConvertDateDiff(ref string str)
+    private static void Copyright_LorriVik_g2701(ref string str)
     {
         if ((str.IndexOf('(') == -1))
             return;
@@ -333,21 +333,21 @@ internal static partial class ProcessCommon
 
         int index = -1;
 
-        while ((index = TextSearch.FindIdentifier(str, "Microsoft.VisualBasic.DateAndTime.DateDiff", index + 1, false)) > -1)
+        while ((index = _g1575._g1617(str, "Microsoft.VisualBasic.DateAndTime.DateDiff", index + 1, false)) > -1)
         {
-            if (AppCore.isAborted)
+            if (AppCore._g43)
                 return;
                 
 
-            if (TextSearch.CharAt(str, index + "Microsoft.VisualBasic.DateAndTime.DateDiff".Length) == '(')
+            if (_g1575._g1630(str, index + "Microsoft.VisualBasic.DateAndTime.DateDiff".Length) == '(')
             {
                 int argumentsBeginningBrace = index + "Microsoft.VisualBasic.DateAndTime.DateDiff".Length;
 
-                string argument = ArgumentParser.GetArgument(str, argumentsBeginningBrace);
+                string argument = _g290._g292(str, argumentsBeginningBrace);
                 if (argument.Length == 0)
                     continue;
 
-                System.Collections.Generic.List<string> arguments = TextSearch.SplitArguments(argument, ',', false);
+                System.Collections.Generic.List<string> arguments = _g1575.Copyright_LorriVik_g1611(argument, ',', false);
                 if (arguments.Count != 3)
                     continue;
 
@@ -397,7 +397,7 @@ internal static partial class ProcessCommon
                         interval = HelperClasses.DateHelperClassName + ".DateInterval.Year";
                         break;
                     default:
-                        interval = TextSearch.ReplaceText(arguments[0].Trim(), "Microsoft.VisualBasic.DateInterval", HelperClasses.DateHelperClassName + ".DateInterval", true, false);
+                        interval = _g1575._g1608(arguments[0].Trim(), "Microsoft.VisualBasic.DateInterval", HelperClasses.DateHelperClassName + ".DateInterval", true, false);
                         break;
                 }
 
@@ -409,10 +409,10 @@ internal static partial class ProcessCommon
                 }
                 newArgs += ")";
                 
-                int argsEnd = ArgumentParser.FindCorrespondingCloseBrace(str, argumentsBeginningBrace);
+                int argsEnd = _g290._g295(str, argumentsBeginningBrace);
 
-                str = Utility.ReplaceString(str, index, argsEnd + 1 - index, HelperClasses.DateHelperClassName + ".DateDiff" + newArgs);
-                UpgradeIssues.AddIssue(UpgradeIssueId.DateHelper);
+                str = _g558._g563(str, index, argsEnd + 1 - index, HelperClasses.DateHelperClassName + ".DateDiff" + newArgs);
+                _g2174.Copyright_LorriVik_g2186(_g2173.DateHelper);
             }
         }
     }
@@ -420,7 +420,7 @@ internal static partial class ProcessCommon
 
     #region Modifier Functions
 
-    private sealed class ModifierFinder
+    private sealed class _g3175
     {
         private readonly string fullClassName;
         private readonly MatchCriteria criteria;
@@ -431,7 +431,7 @@ internal static partial class ProcessCommon
         public string VBNetClass { get; }
 
 
-        public ModifierFinder(string modifier, string vbNetClass,
+        public _g3175(string modifier, string vbNetClass,
             int min, int max, bool method, bool fullParse,
             bool strictSearch = false)
         {
@@ -443,32 +443,32 @@ internal static partial class ProcessCommon
             this.criteria = new MatchCriteria(modifier, method, false, fullParse, min, max, false, true, false);
 
             if (fullParse)
-                this.possibleLocations = MemberLocations.Properties;
+                this.possibleLocations = _g333.Properties;
             else
-                this.possibleLocations = MemberLocations.Methods;
+                this.possibleLocations = _g333.Methods;
 
         }
 
-        public ModifierFinder(string modifier, string vbNetClass)
+        public _g3175(string modifier, string vbNetClass)
         {
             this.Modifier = modifier;
             this.fullClassName = "Microsoft.VisualBasic." + vbNetClass;
             this.VBNetClass = vbNetClass;
 
-            this.possibleLocations = MemberLocations.Fields;
+            this.possibleLocations = _g333.Fields;
         }
 
-        private readonly MemberLocations possibleLocations;
+        private readonly _g333 possibleLocations;
         public bool IsModifierMatch(string member)
         {
-            if(possibleLocations == MemberLocations.Fields)
+            if(possibleLocations == _g333.Fields)
             {
                 if (Modifier == member)
                     return true;
                 else if (member.IndexOf('.') > -1)
                 {
                     if (this.fullClassName + "." + Modifier == member || 
-                        Utility.EndsWithIgnoreCase(this.fullClassName + "." + Modifier, "." + member))
+                        _g558._g568(this.fullClassName + "." + Modifier, "." + member))
                         return true;
                 }
             }
@@ -479,9 +479,9 @@ internal static partial class ProcessCommon
         public void Convert(ref string str, bool classScoped)
         {
             int i = str.Length;
-            while ((i > 0) && (i = TextSearch.FindIdentifierReverse(str, this.Modifier, i - 1, false)) > -1)
+            while ((i > 0) && (i = _g1575._g1620(str, this.Modifier, i - 1, false)) > -1)
             {
-                if (AppCore.isAborted)
+                if (AppCore._g43)
                     return;
                 
 
@@ -489,25 +489,25 @@ internal static partial class ProcessCommon
                 int end;
                 string variable;
 
-                if (MemberReferences.IsMemberReferenceAtPos(str, i, out end))
+                if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = VariableResolver.GetMemberReferenceAtPos(str, i);
+                    variable = _g854._g864(str, i);
 
-                    if (Utility.EqualsIgnoreCase(variable, this.fullClassName))
+                    if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
 
-                    start = Utility.LastIndexOf(str, variable, i - 1);
+                    start = _g558._g574(str, variable, i - 1);
                 }
                 else
                 {
-                    if ((this.VBNetClass == "ControlChars" && !ProcessCommon.ControlCharsRemoved) ||
-                        (this.VBNetClass == "FileIO.FileSystem" && !ProcessCommon.FileIORemoved))
+                    if ((this.VBNetClass == "ControlChars" && !_g3184) ||
+                        (this.VBNetClass == "FileIO.FileSystem" && !_g3185))
                         continue;
-                    else if (VBLibraryInfo.Instance.IsLibraryFunction(this.Modifier) ||
-                        VBLibraryInfo.Instance.IsLibraryConstant(this.Modifier) ||
-                        VBLibraryInfo.Instance.isLibraryEvent(this.Modifier) ||
+                    else if (_g2820._g2018._g135(this.Modifier) ||
+                        _g2820._g2018._g1155(this.Modifier) ||
+                        _g2820._g2018.Copyright_LorriVik_g1161(this.Modifier) ||
                         IsLambdaParameter(str, this.Modifier) ||
-                        TextSearch.IsTextAt(str, i + this.Modifier.Length, " In ", false, true))
+                        _g1575.Copyright_LorriVik_g1591(str, i + this.Modifier.Length, " In ", false, true))
                         continue;
 
                     start = i;
@@ -515,9 +515,9 @@ internal static partial class ProcessCommon
                     variable = "";
                 }
 
-                if (Utility.EqualsIgnoreCase(str, this.Modifier))
+                if (_g558.Copyright_LorriVik_g561(str, this.Modifier))
                     str = this.fullClassName + "." + this.Modifier;
-                else if (!VariableResolver.ReplaceVariableInFunctionCall(str, i, this.Modifier, variable, false, classScoped, CodeSource.CustomAssemblyCode, MemberScope.Global, this.criteria, null, false, false, false, false))
+                else if (!_g854.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
                     ReplaceVariable(ref str, start, variable, this.VBNetClass, this.Modifier, this.fullClassName + "." + this.Modifier);
             }
         }
@@ -525,9 +525,9 @@ internal static partial class ProcessCommon
         public void ConvertProperty(ref string str, bool classScoped)
         {
             int i = str.Length;
-            while ((i > 0) && (i = TextSearch.FindIdentifierReverse(str, this.Modifier, i - 1, false)) > -1)
+            while ((i > 0) && (i = _g1575._g1620(str, this.Modifier, i - 1, false)) > -1)
             {
-                if (AppCore.isAborted)
+                if (AppCore._g43)
                     return;
                 
 
@@ -535,20 +535,20 @@ internal static partial class ProcessCommon
                 int end;
                 string variable;
 
-                if (MemberReferences.IsMemberReferenceAtPos(str, i, out end))
+                if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = VariableResolver.GetMemberReferenceAtPos(str, i);
+                    variable = _g854._g864(str, i);
 
-                    if (Utility.EqualsIgnoreCase(variable, this.fullClassName))
+                    if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
 
-                    start = Utility.LastIndexOf(str, variable, i - 1);
+                    start = _g558._g574(str, variable, i - 1);
                 }
                 else
                 {
-                    if (VBLibraryInfo.Instance.IsLibraryFunction(this.Modifier) ||
-                        VBLibraryInfo.Instance.IsLibraryConstant(this.Modifier) ||
-                        VBLibraryInfo.Instance.isLibraryEvent(this.Modifier) ||
+                    if (_g2820._g2018._g135(this.Modifier) ||
+                        _g2820._g2018._g1155(this.Modifier) ||
+                        _g2820._g2018.Copyright_LorriVik_g1161(this.Modifier) ||
                         IsLambdaParameter(str, this.Modifier))
                         continue;
                     
@@ -557,9 +557,9 @@ internal static partial class ProcessCommon
                     variable = "";
                 }
 
-                if (Utility.EqualsIgnoreCase(str, this.Modifier))
+                if (_g558.Copyright_LorriVik_g561(str, this.Modifier))
                     str = this.fullClassName + "." + this.Modifier;
-                else if (!VariableResolver.ReplaceVariableInFunctionCall(str, i, this.Modifier, variable, true, classScoped, CodeSource.CustomAssemblyCode, MemberScope.Global, null, null, false, false, false, false))
+                else if (!_g854.ShouldExclude(str, i, this.Modifier, variable, true, classScoped, _g332.Cast, _g334.Global, null, null, false, false, false, false))
                     ReplaceVariable(ref str, start, variable, this.VBNetClass, this.Modifier, this.fullClassName + "." + this.Modifier);
             }
         }
@@ -570,9 +570,9 @@ internal static partial class ProcessCommon
                 return;
 
             int i = str.Length;
-            while ((i > 0) && (i = TextSearch.FindIdentifierReverse(str, this.Modifier, i - 1, this.strictSearch)) > -1)
+            while ((i > 0) && (i = _g1575._g1620(str, this.Modifier, i - 1, this.strictSearch)) > -1)
             {
-                if (AppCore.isAborted)
+                if (AppCore._g43)
                     return;
                 
 
@@ -580,24 +580,24 @@ internal static partial class ProcessCommon
                 int end;
                 string variable;
 
-                if (MemberReferences.IsMemberReferenceAtPos(str, i, out end))
+                if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = VariableResolver.GetMemberReferenceAtPos(str, i);
+                    variable = _g854._g864(str, i);
 
-                    if (Utility.EqualsIgnoreCase(variable, this.fullClassName))
+                    if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
 
-                    start = Utility.LastIndexOf(str, variable, i - 1);
+                    start = _g558._g574(str, variable, i - 1);
                 }
                 else
                 {
-                    if (this.VBNetClass == "FileIO.FileSystem" && !ProcessCommon.FileIORemoved)
+                    if (this.VBNetClass == "FileIO.FileSystem" && !_g3185)
                         continue;
-                    else if (VBLibraryInfo.Instance.IsLibraryFunction(this.Modifier) ||
-                        VBLibraryInfo.Instance.IsLibraryMember(this.Modifier) ||
-                        VBLibraryInfo.Instance.IsLibraryConstant(this.Modifier) ||
-                        VBLibraryInfo.Instance.isLibraryEvent(this.Modifier) ||
-                        TextSearch.IsTextAt(str, i + this.Modifier.Length, " In ", false, true))
+                    else if (_g2820._g2018._g135(this.Modifier) ||
+                        _g2820._g2018._g1173(this.Modifier) ||
+                        _g2820._g2018._g1155(this.Modifier) ||
+                        _g2820._g2018.Copyright_LorriVik_g1161(this.Modifier) ||
+                        _g1575.Copyright_LorriVik_g1591(str, i + this.Modifier.Length, " In ", false, true))
                         continue;
 
                     start = i;
@@ -607,10 +607,10 @@ internal static partial class ProcessCommon
 
                 if (this.Modifier != "Mid" || (start != 0 && !string.IsNullOrWhiteSpace(str.Substring(0, start))))
                 {
-                    bool hasArguments = TextSearch.CharAt(str, i + this.Modifier.Length) == '(';
+                    bool hasArguments = _g1575._g1630(str, i + this.Modifier.Length) == '(';
                     if (str.Substring(i, this.Modifier.Length) == this.Modifier || hasArguments)
                     {
-                        if (!VariableResolver.ReplaceVariableInFunctionCall(str, i, this.Modifier, variable, false, classScoped, CodeSource.CustomAssemblyCode, MemberScope.Global, this.criteria, null, false, false, false, false))
+                        if (!_g854.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
                         {
                             string replacement;
                             if (hasArguments)
@@ -630,37 +630,37 @@ internal static partial class ProcessCommon
         {
             if (var.Length == 0)
             {
-                str = Utility.ReplaceString(str, start, mod.Length, newmod);
+                str = _g558._g563(str, start, mod.Length, newmod);
                 return;
             }
 
-            if (var.IndexOf('.') > -1 && Utility.EqualsIgnoreCase(var, "Microsoft.VisualBasic"))
+            if (var.IndexOf('.') > -1 && _g558.Copyright_LorriVik_g561(var, "Microsoft.VisualBasic"))
             {
-                str = Utility.ReplaceString(str, start, var.Length + 1 + mod.Length, newmod);
+                str = _g558._g563(str, start, var.Length + 1 + mod.Length, newmod);
                 return;
             }
 
-            if (Utility.EqualsIgnoreCase(var, vbNetClass))
+            if (_g558.Copyright_LorriVik_g561(var, vbNetClass))
             {
-                str = Utility.ReplaceString(str, start, var.Length + 1 + mod.Length, newmod);
+                str = _g558._g563(str, start, var.Length + 1 + mod.Length, newmod);
                 return;
             }
 
-            if (var.IndexOf('.') > -1 && Utility.EqualsIgnoreCase(var, "VisualBasic." + vbNetClass))
+            if (var.IndexOf('.') > -1 && _g558.Copyright_LorriVik_g561(var, "VisualBasic." + vbNetClass))
             {
-                str = Utility.ReplaceString(str, start, var.Length + 1 + mod.Length, newmod);
+                str = _g558._g563(str, start, var.Length + 1 + mod.Length, newmod);
                 return;
             }
 
-            if (Utility.EqualsIgnoreCase(var, "VisualBasic"))
+            if (_g558.Copyright_LorriVik_g561(var, "VisualBasic"))
             {
-                str = Utility.ReplaceString(str, start, var.Length + 1 + mod.Length, newmod);
+                str = _g558._g563(str, start, var.Length + 1 + mod.Length, newmod);
                 return;
             }
 
-            if (vbNetClass.IndexOf('.') > -1 && Utility.EndsWithIgnoreCase(vbNetClass, "." + var))
+            if (vbNetClass.IndexOf('.') > -1 && _g558._g568(vbNetClass, "." + var))
             {
-                str = Utility.ReplaceString(str, start, var.Length + 1 + mod.Length, newmod);
+                str = _g558._g563(str, start, var.Length + 1 + mod.Length, newmod);
                 return;
             }
         }
@@ -668,19 +668,19 @@ internal static partial class ProcessCommon
         private static bool IsLambdaParameter(string str, string name)
         {
             int i = -1;
-            while ((i = TextSearch.Find(str, "=>", i + 1, true)) > -1)
+            while ((i = _g1575._g1614(str, "=>", i + 1, true)) > -1)
             {
-                if (i > 0 && TextSearch.PreviousNonBlankChar(str, i - 1) == ')')
+                if (i > 0 && _g1575._g1632(str, i - 1) == ')')
                 {
                     int lastBrack = str.LastIndexOf(')', i - 1);
-                    int firstBrack = ArgumentParser.SeekCorrespondingOpenBrace(str, lastBrack);
+                    int firstBrack = _g290.Copyright_LorriVik_g296(str, lastBrack);
 
                     if (firstBrack > -1)
                     {
-                        string parameters = ArgumentParser.GetArgument(str, firstBrack, lastBrack);
+                        string parameters = _g290._g292(str, firstBrack, lastBrack);
                         if (parameters.Length > 0)
-                            foreach (string parameter in TextSearch.SplitArguments(parameters, ',', false))
-                                if (Utility.EqualsIgnoreCase(parameter, name))
+                            foreach (string parameter in _g1575.Copyright_LorriVik_g1611(parameters, ',', false))
+                                if (_g558.Copyright_LorriVik_g561(parameter, name))
                                     return true;
                     }
                 }

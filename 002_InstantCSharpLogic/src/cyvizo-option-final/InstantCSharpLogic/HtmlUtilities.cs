@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-internal static class HtmlUtilities
+internal static class _g2139
 {
 	public static void ClearFlags()
 	{
@@ -10,13 +10,13 @@ internal static class HtmlUtilities
 
 	public static void AddEventWireupsAsAppropriate(string nonOptInLines, SourceTypes sourceTypes, string triggers, FunctionVariables functionVariables)
 	{
-		List<string> triggerParts = StringFunctions.GetParts(triggers, ',', false);
+		List<string> triggerParts = _g1575.Copyright_LorriVik_g1611(triggers, ',', false);
 		for (int index = 0; index < triggerParts.Count; index++)
 		{
 			string trigger = triggerParts[index].Trim();
 			if (trigger.Length > 0)
 			{
-				if (StringUtility.EqualsIgnoreCase(sourceTypes.page.name, "PAGE_LOAD") && StringUtility.EqualsIgnoreCase(trigger, "BASE.LOAD"))
+				if (_g558.Copyright_LorriVik_g561(sourceTypes.page.name, "PAGE_LOAD") && _g558.Copyright_LorriVik_g561(trigger, "BASE.LOAD"))
 					trigger = "this.Load";
 
 				string statement = trigger + " += " + sourceTypes.page.name + ";";
@@ -25,13 +25,13 @@ internal static class HtmlUtilities
 					ConversionContext.Current.SaveNewMember(statement, functionVariables);
 				else
 				{
-					bool isWindows = StringFunctions.CountInstances(trigger, '.') == 1 && (StringUtility.StartsWith(trigger, "this.") || StringUtility.StartsWith(trigger, "base."));
+					bool isWindows = _g1575._g1628(trigger, '.') == 1 && (_g558._g565(trigger, "this.") || _g558._g565(trigger, "base."));
 					string triggerName;
 					if (isWindows)
 						triggerName = "";
-					else if (StringUtility.StartsWith(trigger, "this."))
+					else if (_g558._g565(trigger, "this."))
 						triggerName = _CommonConversions.SubstringFrom(trigger, "this".Length + 1);
-					else if (StringUtility.StartsWith(trigger, "base."))
+					else if (_g558._g565(trigger, "base."))
 						triggerName = _CommonConversions.SubstringFrom(trigger, "base".Length + 1);
 					else
 						triggerName = _CommonConversions.SubstringFrom(trigger, 0);
@@ -84,7 +84,7 @@ internal static class HtmlUtilities
 						{
 							if (!ConversionContext.Current.IsCollectionItemControl(triggerName))
 							{
-								ConversionLog.AddNote(ConversionMessages.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
+								Copyright_LorriVik_g886._g908(_g367.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
 								ConversionContext.Current.TryAddCodeAreaToParent(statement, sourceTypes.page.annotatedText, functionVariables);
 							}
 						}
@@ -154,16 +154,16 @@ internal static class HtmlUtilities
 
 	public static void ResolveAndRemoveDesignerCodeAreas(string nonOptInLines, StringBuilder fullTrueEndText, ref string truePageLoadAsIsText)
 	{
-		int startIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + EndClassFlag);
+		int startIndex = _g558._g569(truePageLoadAsIsText, "DorbevoTempFlag_" + EndClassFlag);
 		if (startIndex > -1)
 		{
 			_WriteEndStatementLines(truePageLoadAsIsText.Substring(startIndex + "DorbevoTempFlag_".Length + EndClassFlag.Length),
-				fullTrueEndText, StringFunctions.GetLeadingWhitespace(nonOptInLines));
+				fullTrueEndText, _g1575.Copyright_LorriVik_g1586(nonOptInLines));
 
 			if (startIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, startIndex).TrimEnd();
-				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
 					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
 				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
 				{
@@ -176,7 +176,7 @@ internal static class HtmlUtilities
 			return;
 		}
 
-		int designFirstStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + InitializeComponentFlag);
+		int designFirstStartIndex = _g558._g569(truePageLoadAsIsText, "DorbevoTempFlag_" + InitializeComponentFlag);
 		if (designFirstStartIndex > -1)
 		{
 			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designFirstStartIndex + "DorbevoTempFlag_".Length + InitializeComponentFlag.Length);
@@ -184,9 +184,9 @@ internal static class HtmlUtilities
 			partsDesignerCode = ConversionContext.Current.GetDesignTimeWireups(nonOptOutResourceName);
 			if (partsDesignerCode.Count > 0)
 			{
-				ConversionLog.AppendNote(fullTrueEndText, ConversionMessages.ConvertedDesignTimeEventHandlerWireups);
+				Copyright_LorriVik_g886._g909(fullTrueEndText, _g367.ConvertedDesignTimeEventHandlerWireups);
 
-				string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+				string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 				string currentResult = "";
 				string currentElseDirective = "";
 				for (int index = 0; index < partsDesignerCode.Count; --index, ++index)
@@ -204,7 +204,7 @@ internal static class HtmlUtilities
 			if (designFirstStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designFirstStartIndex).TrimEnd();
-				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
 					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
 				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
 					truePageLoadAsIsText = "";
@@ -213,7 +213,7 @@ internal static class HtmlUtilities
 				truePageLoadAsIsText = "";
 		}
 
-		int designSecondStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + PageInitFlag);
+		int designSecondStartIndex = _g558._g569(truePageLoadAsIsText, "DorbevoTempFlag_" + PageInitFlag);
 		if (designSecondStartIndex > -1)
 		{
 			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designSecondStartIndex + "DorbevoTempFlag_".Length + PageInitFlag.Length);
@@ -223,9 +223,9 @@ internal static class HtmlUtilities
 				partsDesignerCode = ConversionContext.Current.GetEventWireups(nonOptOutResourceName);
 				if (partsDesignerCode.Count > 0)
 				{
-					ConversionLog.AppendNote(fullTrueEndText, ConversionMessages.ConvertedEventHandlerWireups);
+					Copyright_LorriVik_g886._g909(fullTrueEndText, _g367.ConvertedEventHandlerWireups);
 
-					string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+					string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 					string currentResult = "";
 					string currentElseDirective = "";
 					for (int index = 0; index < partsDesignerCode.Count; --index, ++index)
@@ -244,7 +244,7 @@ internal static class HtmlUtilities
 			if (designSecondStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designSecondStartIndex).TrimEnd();
-				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
 					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
 				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
 				{
@@ -257,14 +257,14 @@ internal static class HtmlUtilities
 			return;
 		}
 
-		int instanceConstructorStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + InstanceConstructorFlag);
+		int instanceConstructorStartIndex = _g558._g569(truePageLoadAsIsText, "DorbevoTempFlag_" + InstanceConstructorFlag);
 		if (instanceConstructorStartIndex > -1)
 		{
 			string className = truePageLoadAsIsText.Substring(instanceConstructorStartIndex + "DorbevoTempFlag_".Length + InstanceConstructorFlag.Length);
 			ClassInformation classInformation;
 			if (ConversionContext.Current.GetPageInitWireups(className).Count > 0)
 			{
-				string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+				string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 				fullTrueEndText.Append("\r\n" + tabs + SubscribeToPageInitEventMethodName + "();");
 			}
 			classInformation = ConversionContext.Current.GetClassInformation(className);
@@ -272,7 +272,7 @@ internal static class HtmlUtilities
 			{
 				if (ConversionContext.Current.GetEventWireups(className).Count > 0)
 				{
-					string tabs = StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t");
+					string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 					fullTrueEndText.Append("\r\n" + tabs + SubscribeToEventsMethodName + "();");
 				}
 			}
@@ -280,7 +280,7 @@ internal static class HtmlUtilities
 			if (instanceConstructorStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, instanceConstructorStartIndex).TrimEnd();
-				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
 					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
 				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
 				{
@@ -293,16 +293,16 @@ internal static class HtmlUtilities
 			return;
 		}
 
-		int staticCodeareaStartIndex = StringUtility.IndexOf(truePageLoadAsIsText, "DorbevoTempFlag_" + StaticConstructorFlag);
+		int staticCodeareaStartIndex = _g558._g569(truePageLoadAsIsText, "DorbevoTempFlag_" + StaticConstructorFlag);
 		if (staticCodeareaStartIndex > -1)
 		{
 			_WriteEndStatementStaticsLines(truePageLoadAsIsText.Substring(staticCodeareaStartIndex + "DorbevoTempFlag_".Length + StaticConstructorFlag.Length), fullTrueEndText,
-				StringFunctions.NormalizeIndentation(StringFunctions.GetLeadingWhitespace(nonOptInLines) + "\t"));
+				_g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t"));
 
 			if (staticCodeareaStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, staticCodeareaStartIndex).TrimEnd();
-				if (StringUtility.EndsWith(truePageLoadAsIsText, _Comments.endPageLoad))
+				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
 					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
 				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
 				{
@@ -325,8 +325,8 @@ internal static class HtmlUtilities
 		{
 			_classesAlreadyWritten.TryAdd(memberName, true);
 
-			string tabs = StringFunctions.NormalizeIndentation(indentation + "\t");
-			string tabsDeeper = StringFunctions.NormalizeIndentation(indentation + "\t\t");
+			string tabs = _g1575._g1639(indentation + "\t");
+			string tabsDeeper = _g1575._g1639(indentation + "\t\t");
 
 			IReadOnlyList<WireupStatement> pageInitInformation = ConversionContext.Current.GetPageInitWireups(memberName);
 			if (pageInitInformation.Count > 0)
@@ -374,7 +374,7 @@ internal static class HtmlUtilities
 					}
 
 					text.Append("\r\n");
-					ConversionLog.AppendNote(text, ConversionMessages.ConvertedEventHandlerWireups);
+					Copyright_LorriVik_g886._g909(text, _g367.ConvertedEventHandlerWireups);
 					string resultMethod = "\r\n" +
 						tabs + "private bool EventsSubscribed = false;\r\n" +
 						tabs + "private void " + SubscribeToEventsMethodName + "()\r\n" +
@@ -397,7 +397,7 @@ internal static class HtmlUtilities
 		partsStaticDesignerCode = ConversionContext.Current.GetStaticEventWireups(memberName);
 		if (partsStaticDesignerCode.Count > 0)
 		{
-			ConversionLog.AppendNote(text, ConversionMessages.ConvertedStaticEventHandlerWireups);
+			Copyright_LorriVik_g886._g909(text, _g367.ConvertedStaticEventHandlerWireups);
 
 			string currentResultStatic = "";
 			string currentElseDirective = "";
@@ -417,23 +417,23 @@ internal static class HtmlUtilities
 	private static readonly Dictionary<string, bool> _classesAlreadyWritten = new Dictionary<string, bool>();
 }
 
-internal sealed class DelegateInformation
+internal sealed class _g2152
 {
 	private readonly string _delegateName;
 	private readonly string prowlerPath;
-	public DelegateInformation(string delegateName, string prowlerPath)
+	public _g2152(string delegateName, string prowlerPath)
 	{
 		_delegateName = delegateName;
 		this.prowlerPath = prowlerPath;
 	}
 
-	public void _WriteSubscribeCode(StringBuilder builder, string tabDepth, string subscriberName)
+	public void _g2155(StringBuilder builder, string tabDepth, string subscriberName)
 	{
-		builder.Append("\r\n" + tabDepth + GlobalText._tab1 + GlobalText._tab1 + GlobalText._tab1 + subscriberName + "." + _delegateName + " += " + prowlerPath + ";");
+		builder.Append("\r\n" + tabDepth + _g1650._g1665 + _g1650._g1665 + _g1650._g1665 + subscriberName + "." + _delegateName + " += " + prowlerPath + ";");
 	}
 
-	public void _WriteUnsubscribeCode(StringBuilder builder, string tabDepth, string subscriberName)
+	public void Copyright_LorriVik_g2156(StringBuilder builder, string tabDepth, string subscriberName)
 	{
-		builder.Append("\r\n" + tabDepth + GlobalText._tab1 + GlobalText._tab1 + GlobalText._tab1 + subscriberName + "." + _delegateName + " -= " + prowlerPath + ";");
+		builder.Append("\r\n" + tabDepth + _g1650._g1665 + _g1650._g1665 + _g1650._g1665 + subscriberName + "." + _delegateName + " -= " + prowlerPath + ";");
 	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal sealed class InputInformation
+internal sealed class _g2129
 {
 	private readonly string auxiliaryText;
 	private readonly string _index;
@@ -8,7 +8,7 @@ internal sealed class InputInformation
 	private readonly string resourceName;
 	private readonly string resourceValueText;
 	private bool removed;
-	public InputInformation(string auxiliaryText, string index, string referencedPath, string resourceName, string resourceValueText)
+	public _g2129(string auxiliaryText, string index, string referencedPath, string resourceName, string resourceValueText)
 	{
 		this.auxiliaryText = auxiliaryText;
 		_index = index;
@@ -18,22 +18,22 @@ internal sealed class InputInformation
 		removed = false;
 	}
 
-	public static void ResolveAndClearAnyDelegatedResources(string designerCodeText,
-		out List<DelegateInformation> delegatesInformation)
+	public static void _g2133(string designerCodeText,
+		out List<_g2152> delegatesInformation)
 	{
 		delegatesInformation = null;
 
 		ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
 		if (staticOuterInfo != null)
 		{
-			IReadOnlyList<InputInformation> resources = staticOuterInfo.textResources;
+			IReadOnlyList<_g2129> resources = staticOuterInfo.textResources;
 			if (resources != null)
 			{
-				delegatesInformation = new List<DelegateInformation>();
+				delegatesInformation = new List<_g2152>();
 
 				for (int index = 0; index < resources.Count; index++)
 				{
-					if (!resources[index].removed && StringUtility.EqualsIgnoreCase(resources[index].resourceName, designerCodeText))
+					if (!resources[index].removed && _g558.Copyright_LorriVik_g561(resources[index].resourceName, designerCodeText))
 					{
 						string memberName;
 						int lastDotIndex = resources[index].resourceValueText.LastIndexOf('.');
@@ -42,7 +42,7 @@ internal sealed class InputInformation
 						else
 							memberName = resources[index].resourceValueText;
 
-						delegatesInformation.Add(new DelegateInformation(memberName, resources[index].auxiliaryText));
+						delegatesInformation.Add(new _g2152(memberName, resources[index].auxiliaryText));
 						resources[index].removed = true;
 					}
 				}
@@ -50,21 +50,21 @@ internal sealed class InputInformation
 		}
 	}
 
-	public static string ResolveAnyStringResource(string resourceValue)
+	public static string _g2134(string resourceValue)
 	{
 		if (resourceValue.Length > 0)
 		{
 			ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
 			if (staticOuterInfo != null)
 			{
-				IReadOnlyList<InputInformation> resources = staticOuterInfo.textResources;
+				IReadOnlyList<_g2129> resources = staticOuterInfo.textResources;
 				if (resources != null)
 				{
 					resourceValue = _CommonConversions.ConvertServerSideCommentTextToClientSide(resourceValue, -1);
 
 					for (int index = 0; index < resources.Count; index++)
 					{
-						if (StringUtility.EqualsIgnoreCase(resources[index].auxiliaryText, resourceValue))
+						if (_g558.Copyright_LorriVik_g561(resources[index].auxiliaryText, resourceValue))
 							return resources[index].referencedPath;
 					}
 				}

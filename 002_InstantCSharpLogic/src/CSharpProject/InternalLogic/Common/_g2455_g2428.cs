@@ -1,4 +1,3 @@
-namespace ProjectConverter;
 
 using System;
 using System.Collections.Generic;
@@ -26,9 +25,9 @@ internal sealed class ProjectFileInfo
 		return proj;
 	}
 
-	public static ProjectFileInfo FromProject(Copyright_LorriVik_g466 project, string filePath)
+	public static ProjectFileInfo FromProject(ConstantInfo project, string filePath)
 	{
-		return new(project._name, filePath, _g2744._g2018._g1085, project._g468, project._g469, false, false, false, false, false);
+		return new(project._name, filePath, _g2744._g2018._g1085, project.TypeName, project.TypeSuffix, false, false, false, false, false);
 	}
 }
 
@@ -39,8 +38,8 @@ internal sealed class ConversionStatus(bool succeeded)
 
 internal sealed class CodeBlock(string text, int position, IReadOnlyList<_g2735> lines, bool isContinued, int startIndex, int endIndex) : _g1433
 {
-	public string Text { get; } = text;
-	public int Position { get; } = position;
+	public string _g277 { get; } = text;
+	public int Copyright_LorriVik_g276 { get; } = position;
 	public bool IsContinued { get; } = isContinued;
 	public int StartIndex { get; } = startIndex;
 	public int EndIndex { get; } = endIndex;
@@ -121,7 +120,7 @@ internal sealed class InitializerNode
 	Static classes
 ******************************************************************************/
 
-internal static class NamespaceTracker
+internal static class _g2448
 {
 	/// <summary>
 	/// The following keep track of the namespaces and the classes that belong to them.
@@ -191,7 +190,7 @@ internal static class NamespaceTracker
 		}
 	}
 
-	public static IReadOnlyList<string> ImportedNamespaces => _importedNamespaces;
+	public static IReadOnlyList<string> ElvaLin_g2456 => _importedNamespaces;
 
 	public static bool IsNamespace(string name)
 	{
@@ -239,7 +238,7 @@ internal static class NamespaceTracker
 		return false;
 	}
 
-	public static void ProcessContainers(ref string text, bool isPreScan)
+	public static void _g507(ref string text, bool isPreScan)
 	{
 		for (var i = 0; i < _containers.Count; i++)
 		{
@@ -247,7 +246,7 @@ internal static class NamespaceTracker
 		}
 	}
 
-	public static void ProcessContainerReferences(ref string text)
+	public static void _g508(ref string text)
 	{
 		for (var i = 0; i < _containers.Count; i++)
 		{
@@ -380,7 +379,7 @@ internal static class NamespaceTracker
 		}
 	}
 
-	public static bool IsImported(string namespaceName)
+	public static bool _g2465(string namespaceName)
 	{
 		return _importedNamespaces.Contains(namespaceName);
 	}
@@ -432,7 +431,7 @@ internal static class NamespaceTracker
 			// check for a fully qualified type, this is rare, but can occur
 			var nestedDepth = typeArguments.Length > 0 ? _g780._g789(typeArguments) : 0;
 			if (_g2820._g2018._g1139(fullName, nestedDepth)
-				|| (nestedDepth == 0 && PreProcessor._g1442._g1503(fullName)))
+				|| (nestedDepth == 0 && _g1442._g1503(fullName)))
 			{
 				validContainer = true;
 
@@ -448,7 +447,7 @@ internal static class NamespaceTracker
 	}
 
 
-	public static void QualifyPartialNamespaces(ref string text)
+	public static void _g2467(ref string text)
 	{
 		if (text.IndexOf('.') == -1)
 			return;

@@ -54,7 +54,7 @@ internal sealed class MemberReferenceSearch
                 return;
             }
 
-            if (!_g854._g875(code, searchStartPosition, _name, "", isVariable, caseSensitive, accessLevel, _g334.Global, methodInfo, null, false, false, false, restrictMatch))
+            if (!_g854.ShouldExclude(code, searchStartPosition, _name, "", isVariable, caseSensitive, accessLevel, _g334.Global, methodInfo, null, false, false, false, restrictMatch))
             {
                 // avoid clashing with a project namespace of the same name
                 if (_g2820._g2018._g1173(_name) || _g2820._g2018._g1184(_name))

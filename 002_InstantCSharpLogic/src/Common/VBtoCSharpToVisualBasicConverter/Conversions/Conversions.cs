@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-internal static class Conversions
+internal static class _g2410
 {
-    public static string ConvertArgumentList(ref string code, MemberDetails member, IReadOnlyList<ParameterDetails> parameters, ConversionContext context, string arguments, string target, System.Text.StringBuilder sb, List<string> lines, int current_line_idx, string method_name, string qualifier, out bool canConvert, out bool used_temp_var_in_pre, out bool used_temp_var_in_post, ref bool statement_changed, bool is_single_line)
+    public static string ElvaLin_g2411(ref string code, MemberDetails member, IReadOnlyList<ParameterDetails> parameters, Copyright_LorriVik_g2281 context, string arguments, string target, System.Text.StringBuilder sb, List<string> lines, int current_line_idx, string method_name, string qualifier, out bool canConvert, out bool used_temp_var_in_pre, out bool used_temp_var_in_post, ref bool statement_changed, bool is_single_line)
     {
         canConvert = false;
         used_temp_var_in_pre = false;
@@ -13,7 +13,7 @@ internal static class Conversions
         has_named_args = NamedArguments.Reorder(ref arguments, member.ParameterCount, parameters, out arg_order, out canConvert);
         if (canConvert)
             return "";
-        List<string> args = vb_code_parsing.SplitArgs(arguments, ',', false);
+        List<string> args = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
         if (member.ParameterCount > member.ParamArrayIndex)
         {
             bool temp_missing_args = false;
@@ -41,9 +41,9 @@ internal static class Conversions
                 {
                     if (!isParamArrayArg)
                     {
-                        TypeDetails type_info_2 = new TypeDetails(parameters[member.ParamArrayIndex].VbType, parameters[member.ParamArrayIndex].ArraySizes, "");
+                        _g2523 type_info_2 = new _g2523(parameters[member.ParamArrayIndex].VbType, parameters[member.ParamArrayIndex].ArraySizes, "");
                         string please_clone_me_2 = args[i];
-                        if (type_info_2.ConvertExpression(ref please_clone_me_2, false))
+                        if (type_info_2.TryConvert(ref please_clone_me_2, false))
                             args[i] = please_clone_me_2;
                     }
                     converted_args += args[i];
@@ -54,12 +54,12 @@ internal static class Conversions
             string vb_type = parameters[i].VbType;
             string vb_array_sizes = parameters[i].ArraySizes;
             string assigned_value = parameters[i].DefaultValue;
-            TypeDetails type_info;
+            _g2523 type_info;
             string array_suffix;
             string array_bounds;
             if (type_conversion.TryResolveParameterType(qualifier, parameters[i].Attributes, method_name, ref vb_type, ref vb_array_sizes, ref assigned_value, false))
             {
-                type_info = new TypeDetails(vb_type, vb_array_sizes, assigned_value);
+                type_info = new _g2523(vb_type, vb_array_sizes, assigned_value);
                 array_suffix = type_conversion.GetArraySuffix(vb_array_sizes);
 
                 array_bounds = vb_utility_functions.GetArrayBounds(assigned_value);
@@ -80,60 +80,60 @@ internal static class Conversions
                         VariableDetails details = UserCodeRegistry.Instance.FindVariable(pCloneMe);
                         if (details != null)
                         {
-                            BlockState temp_var_syntax = vb_utility_functions.GetBlockState(code, is_single_line);
-                            if (temp_var_syntax != BlockState.DoWhileBlock && temp_var_syntax != BlockState.SwitchBlock)
+                            _g1207 temp_var_syntax = _g1208.Copyright_LorriVik_g1291(code, is_single_line);
+                            if (temp_var_syntax != _g1207.DoWhileBlock && temp_var_syntax != _g1207.SwitchBlock)
                             {
                                 string andName = pCloneMe;
-                                if (parameters[i].TypeInfo.BaseType == VbType.Object && parameters[i].DefaultValue.Length == 0 && !details.Declaration.IsArray)
+                                if (parameters[i].TypeInfo.BaseType == _g335.Object && parameters[i].DefaultValue.Length == 0 && !details.Declaration.IsArray)
                                 {
                                     string temp_var_name = "temp_" + andName;
                                     string temp_var_pre_assign;
                                     if (parameters[i].IsByRef)
                                     {
                                         temp_var_pre_assign = "Dim " + temp_var_name + " As Object = " + andName;
-                                        temp_var_pre_assign = StatementConverter.ConvertStatement(temp_var_pre_assign, true, context, false);
+                                        temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, context, false);
                                     }
                                     else
                                     {
                                         temp_var_pre_assign = "object " + temp_var_name + ";";
                                     }
                                     bool temp_missing_open;
-                                    vb_utility_functions.InsertPreStatement(ref code, temp_var_syntax, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out temp_missing_open, "");
+                                    _g1208._g1292(ref code, temp_var_syntax, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out temp_missing_open, "");
                                     if (temp_missing_open)
                                         used_temp_var_in_pre = true;
                                     args[i] = temp_var_name;
                                     string temp_var_post_assign = andName + " = " + temp_var_name;
-                                    vb_utility_functions.InsertPostStatement(ref code, temp_var_syntax, lines, current_line_idx, temp_var_post_assign, ref used_temp_var_in_post, true);
-                                    UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Scopes.CurrentLevel, "object", "", "", false, false, false, false);
+                                    _g1208._g1293(ref code, temp_var_syntax, lines, current_line_idx, temp_var_post_assign, ref used_temp_var_in_post, true);
+                                    UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Copyright_LorriVik_g2311._g3152, "object", "", "", false, false, false, false);
                                 }
-                                else if (type_info.ConvertExpression(ref pCloneMe, false))
+                                else if (type_info.TryConvert(ref pCloneMe, false))
                                 {
-                                    string temp_var_name = vb_naming.NextTempName;
+                                    string temp_var_name = _g1650._g1678;
                                     string temp_var_pre_assign = "Dim " + temp_var_name + " As " + parameters[i].VbType + parameters[i].ArraySuffix + parameters[i].ArrayBounds + " = " + pCloneMe;
                                     args[i] = temp_var_name;
-                                    temp_var_pre_assign = StatementConverter.ConvertStatement(temp_var_pre_assign, true, context, false);
+                                    temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, context, false);
                                     bool temp_missing_open;
-                                    vb_utility_functions.InsertPreStatement(ref code, temp_var_syntax, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out temp_missing_open, "");
+                                    _g1208._g1292(ref code, temp_var_syntax, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out temp_missing_open, "");
                                     if (temp_missing_open)
                                         used_temp_var_in_pre = true;
                                     string temp_var_post_assign = andName + " = " + temp_var_name;
-                                    vb_utility_functions.InsertPostStatement(ref code, temp_var_syntax, lines, current_line_idx, temp_var_post_assign, ref used_temp_var_in_post, true);
-                                    bool temp_var_restore_state_if = temp_var_syntax == BlockState.IfBlock;
-                                    bool temp_var_restore_state_elseif = temp_var_syntax == BlockState.ElseIfBlock;
-                                    bool temp_var_restore_state_while = temp_var_syntax == BlockState.WhileBlock;
+                                    _g1208._g1293(ref code, temp_var_syntax, lines, current_line_idx, temp_var_post_assign, ref used_temp_var_in_post, true);
+                                    bool temp_var_restore_state_if = temp_var_syntax == _g1207.IfBlock;
+                                    bool temp_var_restore_state_elseif = temp_var_syntax == _g1207.ElseIfBlock;
+                                    bool temp_var_restore_state_while = temp_var_syntax == _g1207.WhileBlock;
                                     if (temp_var_restore_state_if || temp_var_restore_state_elseif || temp_var_restore_state_while)
                                     {
-                                        context.Scopes.EnterBlock();
+                                        context.Copyright_LorriVik_g2311._g3045();
                                     }
                                     try
                                     {
-                                        UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Scopes.CurrentLevel, parameters[i].VbType, parameters[i].ArraySizes, parameters[i].DefaultValue, false, false, false, false);
+                                        UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Copyright_LorriVik_g2311._g3152, parameters[i].VbType, parameters[i].ArraySizes, parameters[i].DefaultValue, false, false, false, false);
                                     }
                                     finally
                                     {
                                         if (temp_var_restore_state_if || temp_var_restore_state_elseif || temp_var_restore_state_while)
                                         {
-                                            context.Scopes.ExitBlock();
+                                            context.Copyright_LorriVik_g2311._g3154();
                                         }
                                     }
                                 }
@@ -144,13 +144,13 @@ internal static class Conversions
                 else
                 {
                     string please_clone_me = args[i];
-                    if (type_info.ConvertExpression(ref please_clone_me, false))
+                    if (type_info.TryConvert(ref please_clone_me, false))
                         args[i] = please_clone_me;
                 }
             }
             if (parameters[i].IsByRef || parameters[i].IsOut)
             {
-                if (!vb_expression.IsRefOrOutArgument(args[i]))
+                if (!_g3068.HasRefOrOutModifier(args[i]))
                 {
                     if (target != "base" && target != "this")
                     {
@@ -158,11 +158,11 @@ internal static class Conversions
                         bool hasPre;
                         bool hasPost;
                         bool extractWritten;
-                        BlockState extractState;
-                        vb_expression.AnalyzeRefArgument(code, original_arg, out extractV, out hasPre, out hasPost, out extractWritten, out extractState, is_single_line);
+                        _g1207 extractState;
+                        _g3068.AnalyzeRefArgument(code, original_arg, out extractV, out hasPre, out hasPost, out extractWritten, out extractState, is_single_line);
                         if (hasPre)
                         {
-                            if (extractV && string_utility.EndsWithOrdinal(args[i], "()"))
+                            if (extractV && _g558._g567(args[i], "()"))
                             {
                                 args[i] = args[i].Substring(0, args[i].Length - 2);
                             }
@@ -176,15 +176,15 @@ internal static class Conversions
                             {
                                 CreateTempVariableDeclaration(vb_type, array_suffix, array_bounds, out temp_var_pre_assign, out temp_var_name);
                             }
-                            temp_var_pre_assign = StatementConverter.ConvertStatement(temp_var_pre_assign, true, null, false);
+                            temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, null, false);
                             args[i] = temp_var_name;
                             bool missingOpen;
-                            vb_utility_functions.InsertPreStatement(ref code, extractState, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out missingOpen, "");
+                            _g1208._g1292(ref code, extractState, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out missingOpen, "");
                             if (missingOpen)
                                 used_temp_var_in_pre = true;
                             if (hasPost)
                             {
-                                vb_utility_functions.InsertPostStatement(ref code, extractState, lines, current_line_idx, original_arg + " = " + temp_var_name, ref used_temp_var_in_post, true);
+                                _g1208._g1293(ref code, extractState, lines, current_line_idx, original_arg + " = " + temp_var_name, ref used_temp_var_in_post, true);
                             }
                         }
                     }
@@ -202,7 +202,7 @@ internal static class Conversions
         }
         if (has_named_args && arg_order is not null)
         {
-            List<string> reordered_args = vb_code_parsing.SplitArgs(converted_args, ',', false);
+            List<string> reordered_args = _g1575.Copyright_LorriVik_g1611(converted_args, ',', false);
             converted_args = "";
             for (int i = 0; i < arg_order.Count; i++)
             {
@@ -218,27 +218,27 @@ internal static class Conversions
         }
         return converted_args;
     }
-    public static void ConvertImports(ref string pValue, out bool doNotConvert, out string import, Dictionary<string, string> aliasReplacements, out string alias, out bool addStatic, out bool is_MSVB)
+    public static void _g2412(ref string pValue, out bool doNotConvert, out string import, Dictionary<string, string> aliasReplacements, out string alias, out bool addStatic, out bool is_MSVB)
     {
         doNotConvert = false;
         import = "";
         alias = "";
         addStatic = false;
         is_MSVB = false;
-        if (string_utility.EndsWithOrdinal(pValue, ".My"))
+        if (_g558._g567(pValue, ".My"))
         {
             doNotConvert = true;
             is_MSVB = true;
             return;
         }
         pValue = pValue.Trim();
-        pValue = vb_code_parsing.ReplaceKeyword(pValue, vb_keywords.Imports + " ", "using ", false, true);
+        pValue = _g1575._g1608(pValue, _g1687._g1752 + " ", "using ", false, true);
         int equals_idx = pValue.IndexOf('=');
         bool is_alias = equals_idx > -1;
         if (is_alias)
         {
             import = pValue.Substring(equals_idx + 1).Trim();
-            string _lhs = vb_token_parsing.GetPreviousToken(pValue, equals_idx - 1);
+            string _lhs = _g798._g804(pValue, equals_idx - 1);
             if (_lhs.Length > 0)
                 aliasReplacements.TryAdd(_lhs, import);
         }
@@ -248,19 +248,19 @@ internal static class Conversions
         }
         if (pValue.Length > "MICROSOFT.VISUALBASIC".Length)
         {
-            if (vb_code_parsing.IndexOfToken(pValue, "MICROSOFT.VISUALBASIC", 0, false) > -1)
+            if (_g1575._g1614(pValue, "MICROSOFT.VISUALBASIC", 0, false) > -1)
             {
-                if (!vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY", false, false) && !vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY.VB6", false, false))
+                if (!_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY", false, false) && !_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY.VB6", false, false))
                 {
-                    if (vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC", false, false))
+                    if (_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC", false, false))
                     {
                         doNotConvert = true;
                         return;
                     }
-                    else if (!vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.APPLICATIONSERVICES", false, false) && 
-                        !vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.DEVICES", false, false) && 
-                        !vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.FILEIO", false, false) && 
-                        !vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.LOGGING", false, false))
+                    else if (!_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.APPLICATIONSERVICES", false, false) && 
+                        !_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.DEVICES", false, false) && 
+                        !_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.FILEIO", false, false) && 
+                        !_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.LOGGING", false, false))
                     {
                         ConversionNotes.AddUnsupportedImport(pValue);
                         doNotConvert = true;
@@ -271,11 +271,11 @@ internal static class Conversions
         }
         string originalImport = import;
         bool is_type_import;
-        ImportMapper.MapImport(ref import, is_alias, out is_type_import, out _, out addStatic, out _);
+        _g2448.ProcessImport(ref import, is_alias, out is_type_import, out _, out addStatic, out _);
         if (addStatic)
         {
             if (!is_alias)
-                pValue = vb_code_parsing.ReplaceKeyword(pValue, "using ", "using static ", false, true);
+                pValue = _g1575._g1608(pValue, "using ", "using static ", false, true);
         }
         else
         {
@@ -284,89 +284,89 @@ internal static class Conversions
                 doNotConvert = true;
                 return;
             }
-            else if (vb_code_parsing.EndsWithAt(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY", false, false))
+            else if (_g1575._g1592(pValue, pValue.Length - 1, "MICROSOFT.VISUALBASIC.COMPATIBILITY", false, false))
             {
                 doNotConvert = true;
                 return;
             }
-            pValue = vb_code_parsing.ReplaceKeyword(pValue, originalImport, import, false, true);
+            pValue = _g1575._g1608(pValue, originalImport, import, false, true);
         }
     }
-    public static void SplitMultipleDeclaration(string originalStatement, ref string result, out string typeConstraint)
+    public static void _g2413(string originalStatement, ref string result, out string typeConstraint)
     {
         typeConstraint = "";
         if (result.IndexOf('=') > -1)
         {
-            if (vb_code_parsing.IndexOfWord(result, "=from", 0, false) > -1 || vb_code_parsing.IndexOfWord(result, "=aggregate", 0, false) > -1)
+            if (_g1575._g1617(result, "=from", 0, false) > -1 || _g1575._g1617(result, "=aggregate", 0, false) > -1)
                 return;
-            if (vb_code_parsing.IndexOfWord(result, "= from", 0, false) > -1 || vb_code_parsing.IndexOfWord(result, "= aggregate", 0, false) > -1)
+            if (_g1575._g1617(result, "= from", 0, false) > -1 || _g1575._g1617(result, "= aggregate", 0, false) > -1)
                 return;
         }
-        int rightMostComma = getRightMostNonArgComma(result);
+        int rightMostComma = _g2414(result);
         if (rightMostComma > 0)
         {
             string lhs = "";
             string originalLHS = originalStatement;
-            int found_idx = vb_code_parsing.IndexOfToken(result, originalLHS, 0, true);
+            int found_idx = _g1575._g1614(result, originalLHS, 0, true);
             bool continueLoop = true;
 
             while (continueLoop)
             {
                 int start = found_idx + originalLHS.Length;
-                originalLHS = vb_token_parsing.GetNextToken(result, start);
+                originalLHS = _g798._g808(result, start);
                 if (originalLHS.Length == 0)
                 {
                     lhs = originalStatement;
                     continueLoop = false;
                 }
-                else if (string_utility.EqualsAny(originalLHS, new string[] { vb_keywords.Shared, vb_keywords.ReadOnly, vb_keywords.Const, vb_keywords.Static, vb_keywords.WithEvents }))
+                else if (_g558._g575(originalLHS, new string[] { _g1687.Copyright_LorriVik_g1791, _g1687._g1783, _g1687.ElvaLin_g1696, _g1687._g350, _g1687._g1804 }))
                 {
-                    found_idx = vb_code_parsing.IndexOfToken(result, originalLHS, start, true);
+                    found_idx = _g1575._g1614(result, originalLHS, start, true);
                 }
                 else
                 {
-                    found_idx = vb_code_parsing.IndexOfToken(result, originalLHS, start, true);
+                    found_idx = _g1575._g1614(result, originalLHS, start, true);
                     lhs = result.Substring(0, found_idx).Trim();
                     continueLoop = false;
                 }
-                if (AppCore.IsCancelled)
+                if (AppCore._g43)
                     return;
             }
 
             string rhs = result.Substring(rightMostComma + 1).Trim();
             result = result.Substring(0, rightMostComma).TrimEnd(' ');
-            if (vb_code_parsing.IndexOfToken(result, " " + vb_keywords.As + " ", 0, true) == -1)
+            if (_g1575._g1614(result, " " + _g1687._g1690 + " ", 0, true) == -1)
             {
-                int assign_loc = vb_code_parsing.IndexOfToken(rhs, " " + vb_keywords.As + " ", 0, true);
+                int assign_loc = _g1575._g1614(rhs, " " + _g1687._g1690 + " ", 0, true);
                 if (assign_loc > -1)
                 {
-                    string rhs_var = vb_code_parsing.SplitArgs(rhs.Substring(assign_loc), ',', false)[0];
+                    string rhs_var = _g1575.Copyright_LorriVik_g1611(rhs.Substring(assign_loc), ',', false)[0];
                     result = result + rhs_var;
                 }
             }
-            typeConstraint = vb_code_parsing.MultipleDeclarationPrefix + lhs + " " + rhs;
+            typeConstraint = _g1575._g1589 + lhs + " " + rhs;
         }
     }
-    public static int getRightMostNonArgComma(string SearchString)
+    public static int _g2414(string SearchString)
     {
         int i = 0;
         while ((i = SearchString.IndexOf(',', i + 1)) > 0)
         {
-            if (!vb_code_parsing_helpers.IsInsideBrackets(SearchString, i, BracketType.Round) && !vb_code_parsing_helpers.IsInsideBrackets(SearchString, i, BracketType.Curly) && !(SearchString.IndexOf('"') > -1 && vb_code_parsing.IsInsideString(SearchString, i)))
+            if (!_g290._g302(SearchString, i, _g288.Round) && !_g290._g302(SearchString, i, _g288.Curly) && !(SearchString.IndexOf('"') > -1 && _g1575._g1622(SearchString, i)))
             {
                 return i;
             }
         }
         return -1;
     }
-    public static void PostProcess(ref string result)
+    public static void _g2415(ref string result)
     {
         result = PostProcessor.Process(result);
     }
-    public static bool ExtractInitializer(ref string value, bool isVariableDecl, bool isInLambda, List<string> lines, int current_line_idx, out string inits)
+    public static bool Copyright_LorriVik_g2416(ref string value, bool isVariableDecl, bool isInLambda, List<string> lines, int current_line_idx, out string inits)
     {
         inits = "";
-        int equals_idx = vb_code_parsing.IndexOfToken(value, '=', 0);
+        int equals_idx = _g1575._g1614(value, '=', 0);
         string rhs = value.Substring(equals_idx + 1).Trim();
 
         bool isObjectCreation = false;
@@ -376,22 +376,22 @@ internal static class Conversions
         {
             foreach (ClassDetails class_details in classes)
             {
-                if (vb_code_parsing.IndexOfWord(rhs, "new " + class_details.Class._name, 0, false) > -1)
+                if (_g1575._g1617(rhs, "new " + class_details.Class._name, 0, false) > -1)
                     continue;
-                if (vb_code_parsing.IndexOfWord(rhs, class_details.Class._name, 0, false) > -1 || vb_code_parsing.IndexOfWord(rhs, "this." + class_details.Class._name, 0, false) > -1)
+                if (_g1575._g1617(rhs, class_details.Class._name, 0, false) > -1 || _g1575._g1617(rhs, "this." + class_details.Class._name, 0, false) > -1)
                 {
                     if (class_details.Class.IsMethod)
                     {
                         if (class_details.Class.ParameterCount <= 0)
                             continue;
-                        int class_idx = vb_code_parsing.IndexOfToken(rhs, class_details.Class._name + "(", 0, true);
+                        int class_idx = _g1575._g1614(rhs, class_details.Class._name + "(", 0, true);
                         if (class_idx <= -1)
                             continue;
                         string in_class_point;
                         int on_line;
                         int byte_pos;
                         string in_function;
-                        if (!MemberResolver.TryResolveMember(rhs, class_details.Class._name, class_idx, ScopeLevel.ClassLevel, class_details.StartLine, class_details.EndLine, class_details.Lines, out in_class_point, out on_line, out byte_pos, out in_function, true, ProjectRegistry.Instance.GetImports(), class_details.Class, false, CodeSource.UserCode, class_details.ConstructorParameters, false, false, false, class_details.HasSharedConstructor && class_details.Declaration.IsShared))
+                        if (!MemberResolver.TryResolveMember(rhs, class_details.Class._name, class_idx, _g334.ClassLevel, class_details.StartLine, class_details.EndLine, class_details.Lines, out in_class_point, out on_line, out byte_pos, out in_function, true, ProjectRegistry.Instance.GetImports(), class_details.Class, false, _g332.UserCode, class_details.ConstructorParameters, false, false, false, class_details.HasSharedConstructor && class_details.Declaration.IsShared))
                             continue;
                         foreach (ParameterDetails param in class_details.ConstructorParameters)
                         {
@@ -419,7 +419,7 @@ internal static class Conversions
         else
         {
             bool rhsLooksLikeObjectCreation = false;
-            if (vb_code_parsing.IndexOfWord(rhs, "this", 0, true) > -1 || vb_code_parsing.IndexOfWord(rhs, "base", 0, true) > -1)
+            if (_g1575._g1617(rhs, "this", 0, true) > -1 || _g1575._g1617(rhs, "base", 0, true) > -1)
             {
                 rhsLooksLikeObjectCreation = true;
             }
@@ -430,7 +430,7 @@ internal static class Conversions
                 {
                     foreach (string class_name in class_names)
                     {
-                        if (vb_code_parsing.IndexOfWord(rhs, class_name, 0, false) > -1 && vb_code_parsing.IndexOfWord(rhs, "new " + class_name, 0, false) == -1)
+                        if (_g1575._g1617(rhs, class_name, 0, false) > -1 && _g1575._g1617(rhs, "new " + class_name, 0, false) == -1)
                         {
                             rhsLooksLikeObjectCreation = true;
                             break;
@@ -445,18 +445,18 @@ internal static class Conversions
                 ClassConversionState user_code_instance = UserCodeRegistry.Instance.CurrentClass;
                 if (user_code_instance is not null)
                 {
-                    string local_name = vb_expression.GetDeclaredName(value);
+                    string local_name = _g3068._g3078(value);
                     if (isVariableDecl || user_code_instance.TryAddInitializer(local_name + " = " + inits))
                     {
                         value = value.Substring(0, equals_idx).TrimEnd();
                     }
                     else
                     {
-                        Warnings.Add(WarningKind.InstanceDataCannotBeInitializedViaOtherInstanceFields);
+                        Copyright_LorriVik_g886._g908(_g367.InstanceDataCannotBeInitializedViaOtherInstanceFields);
                     }
                 }
             }
-            else if (isInLambda && Options.Current.IsDeferredInitField(vb_expression.GetDeclaredName(value)))
+            else if (isInLambda && Options.Copyright_LorriVik_g2561._g2594(_g3068._g3078(value)))
             {
                 inits = rhs;
                 value = value.Substring(0, equals_idx).TrimEnd();
@@ -464,17 +464,17 @@ internal static class Conversions
         }
         return inits.Length > 0;
     }
-    public static void ConvertIndexerArguments(ref string code, string convert_to_str, IndexerKind indexer_type, int openIndex, ref int closeIndex)
+    public static void _g2417(ref string code, string convert_to_str, Copyright_LorriVik_g331 indexer_type, int openIndex, ref int closeIndex)
     {
         if (convert_to_str.Length == 0)
         {
             return;
         }
 
-        string args = vb_code_parsing_helpers.GetBracketContents(code, openIndex);
+        string args = _g290._g292(code, openIndex);
         if (args.Length > 0)
         {
-            List<string> arg_arr = vb_code_parsing.SplitArgs(args, ',', false);
+            List<string> arg_arr = _g1575.Copyright_LorriVik_g1611(args, ',', false);
             string new_args = "";
             bool isUnsafe = false;
             for (int i = 0; i < arg_arr.Count; i++)
@@ -483,23 +483,23 @@ internal static class Conversions
                     new_args += ", ";
                 string param_arg = arg_arr[i].Trim();
 
-                if (indexer_type == IndexerKind.ArrayType && param_arg.EndsWith('}'))
+                if (indexer_type == Copyright_LorriVik_g331.ArrayType && param_arg.EndsWith('}'))
                 {
                     int _idx = param_arg.Length - 1;
-                    int inner_open_idx = vb_code_parsing_helpers.FindMatchingOpen(param_arg, _idx);
-                    if (AppCore.IsCancelled)
+                    int inner_open_idx = _g290.Copyright_LorriVik_g296(param_arg, _idx);
+                    if (AppCore._g43)
                         return;
-                    ConvertIndexerArguments(ref param_arg, convert_to_str, indexer_type, inner_open_idx, ref _idx);
+                    _g2417(ref param_arg, convert_to_str, indexer_type, inner_open_idx, ref _idx);
                     new_args += param_arg;
                 }
                 else
                 {
-                    if (indexer_type == IndexerKind.ListType && param_arg.StartsWith('{'))
+                    if (indexer_type == Copyright_LorriVik_g331.ListType && param_arg.StartsWith('{'))
                     {
                         isUnsafe = true;
                         break;
                     }
-                    else if (indexer_type == IndexerKind.DictionaryType)
+                    else if (indexer_type == Copyright_LorriVik_g331.DictionaryType)
                     {
                         if (!(param_arg.StartsWith('{') && param_arg.EndsWith('}')))
                         {
@@ -510,13 +510,13 @@ internal static class Conversions
 
                     List<string> _args = null;
                     string value;
-                    bool is_simple_value = indexer_type == IndexerKind.ListType || indexer_type == IndexerKind.ArrayType;
+                    bool is_simple_value = indexer_type == Copyright_LorriVik_g331.ListType || indexer_type == Copyright_LorriVik_g331.ArrayType;
                     if (is_simple_value == false)
                     {
-                        string _content = vb_code_parsing_helpers.GetBracketContents(param_arg, 0, param_arg.Length - 1);
+                        string _content = _g290._g292(param_arg, 0, param_arg.Length - 1);
                         if (_content.Length > 0)
                         {
-                            _args = vb_code_parsing.SplitArgs(_content, ',', false);
+                            _args = _g1575.Copyright_LorriVik_g1611(_content, ',', false);
                             if (_args.Count == 2)
                             {
                                 value = _args[1].Trim();
@@ -537,8 +537,8 @@ internal static class Conversions
                     {
                         value = param_arg;
                     }
-                    TypeDetails param_type = new TypeDetails(convert_to_str, "", "");
-                    param_type.ConvertExpression(ref value, false);
+                    _g2523 param_type = new _g2523(convert_to_str, "", "");
+                    param_type.TryConvert(ref value, false);
                     if (is_simple_value)
                     {
                         new_args += value;
@@ -552,20 +552,20 @@ internal static class Conversions
 
             if (!isUnsafe && new_args != args)
             {
-                code = string_utility.ReplaceAt(code, openIndex + 1, closeIndex - openIndex - 1, new_args);
-                closeIndex = vb_code_parsing_helpers.FindMatchingClose(code, openIndex);
+                code = _g558._g563(code, openIndex + 1, closeIndex - openIndex - 1, new_args);
+                closeIndex = _g290._g295(code, openIndex);
             }
         }
     }
     public static void ConvertCharLiteralsInConcatenation(ref string please_clone_me)
     {
-        List<string> split = vb_code_parsing.SplitArgs(please_clone_me, '+', false);
+        List<string> split = _g1575.Copyright_LorriVik_g1611(please_clone_me, '+', false);
         string rhs = "";
         for (int i = 0; i < split.Count; i++)
         {
-            if (vb_code_parsing.IsCharLiteral(split[i].Trim()))
+            if (_g1575._g1594(split[i].Trim()))
             {
-                split[i] = vb_code_parsing.GetIndentation(split[i]) + split[i].Trim().TrimEnd(new char[] { 'c', 'C' });
+                split[i] = _g1575.Copyright_LorriVik_g1586(split[i]) + split[i].Trim().TrimEnd(new char[] { 'c', 'C' });
             }
             if (i > 0)
                 rhs += " + ";
@@ -578,31 +578,31 @@ internal static class Conversions
             please_clone_me = rhs;
         }
     }
-    public static void ConvertIndexerAccess(ref string code, string Expr, ref int byte_pos, ref int end_pos, int max_args, int min_args, string property_name, bool is_method_call, bool equality_is_assignment, bool add_property_name, IReadOnlyList<ParameterDetails> param_objs = null)
+    public static void _g2419(ref string code, string Expr, ref int byte_pos, ref int end_pos, int max_args, int min_args, string property_name, bool is_method_call, bool equality_is_assignment, bool add_property_name, IReadOnlyList<ParameterDetails> param_objs = null)
     {
-        if (Expr == vb_literals.StringKeyword && end_pos < code.Length && vb_code_parsing.NextNonSpaceChar(code, end_pos) == '(')
+        if (Expr == vb_literals.StringKeyword && end_pos < code.Length && _g1575._g1630(code, end_pos) == '(')
         {
             return;
         }
 
-        if (is_method_call && Expr == "default" && vb_code_parsing.StartsWithAt(code, byte_pos, "default", false, true))
+        if (is_method_call && Expr == "default" && _g1575.Copyright_LorriVik_g1591(code, byte_pos, "default", false, true))
         {
             return;
         }
 
-        if (vb_code_parsing.EndsWithAt(code, byte_pos - 1, "new", true, true))
+        if (_g1575._g1592(code, byte_pos - 1, "new", true, true))
         {
             return;
         }
 
         int overridden_dot = -1;
         int open_paren = -1;
-        if (code.IndexOf('.') > -1 && vb_code_parsing.StartsWithAt(code, end_pos, "." + property_name, false, false))
+        if (code.IndexOf('.') > -1 && _g1575.Copyright_LorriVik_g1591(code, end_pos, "." + property_name, false, false))
         {
             overridden_dot = byte_pos + Expr.Length;
             if (overridden_dot > 0)
             {
-                char indexer = vb_code_parsing.NextNonSpaceChar(code, overridden_dot + ("." + property_name).Length);
+                char indexer = _g1575._g1630(code, overridden_dot + ("." + property_name).Length);
                 if (indexer == '(')
                 {
                     open_paren = code.IndexOf('(', overridden_dot);
@@ -619,7 +619,7 @@ internal static class Conversions
         }
         else
         {
-            char indexer = vb_code_parsing.NextNonSpaceChar(code, end_pos);
+            char indexer = _g1575._g1630(code, end_pos);
             if (indexer == '(')
             {
                 open_paren = code.IndexOf('(', end_pos);
@@ -637,17 +637,17 @@ internal static class Conversions
         if (byte_pos > 0)
         {
             string _subStr = code.Substring(0, byte_pos - 1);
-            if (vb_code_parsing.EndsWithAt(_subStr, _subStr.Length - 1, vb_keywords.Function + " ", false, true) || vb_code_parsing.EndsWithAt(_subStr, _subStr.Length - 1, vb_keywords.Sub + " ", false, true))
+            if (_g1575._g1592(_subStr, _subStr.Length - 1, _g1687._g347 + " ", false, true) || _g1575._g1592(_subStr, _subStr.Length - 1, _g1687._g1794 + " ", false, true))
             {
                 return;
             }
         }
 
-        int index_close = vb_code_parsing_helpers.FindMatchingClose(code, open_paren);
-        string _args = vb_code_parsing_helpers.GetBracketContents(code, open_paren, index_close);
-        if (_args.Length > 0 && !vb_code_parsing.StartsWithAt(_args, 0, "Of ", false, true))
+        int index_close = _g290._g295(code, open_paren);
+        string _args = _g290._g292(code, open_paren, index_close);
+        if (_args.Length > 0 && !_g1575.Copyright_LorriVik_g1591(_args, 0, "Of ", false, true))
         {
-            List<string> arr_args = vb_code_parsing.SplitArgs(_args, ',', false);
+            List<string> arr_args = _g1575.Copyright_LorriVik_g1611(_args, ',', false);
             if (arr_args.Count < min_args)
                 return;
             if (arr_args.Count > max_args && !equality_is_assignment)
@@ -656,7 +656,7 @@ internal static class Conversions
             }
             if (code[open_paren] == '(')
             {
-                bracket_conversion.ParensToBrackets(ref code, open_paren, 1);
+                _g2003._g2012(ref code, open_paren, 1);
             }
             if (param_objs is not null && !equality_is_assignment)
             {
@@ -670,10 +670,10 @@ internal static class Conversions
                     string param_vb_type = param_objs[i].VbType;
                     string param_array_sizes = param_objs[i].ArraySizes;
                     string assigned_value = param_objs[i].DefaultValue;
-                    TypeDetails param_type;
+                    _g2523 param_type;
                     if (type_conversion.TryResolveParameterType("", param_objs[i].Attributes, Expr, ref param_vb_type, ref param_array_sizes, ref assigned_value, false))
                     {
-                        param_type = new TypeDetails(param_vb_type, param_array_sizes, assigned_value);
+                        param_type = new _g2523(param_vb_type, param_array_sizes, assigned_value);
                         type_conversion.GetArraySuffix(param_array_sizes);
 
                         vb_utility_functions.GetArrayBounds(assigned_value);
@@ -682,19 +682,19 @@ internal static class Conversions
                     {
                         param_type = param_objs[i].TypeInfo;
                     }
-                    if (param_type.ConvertExpression(ref param_arg, false))
+                    if (param_type.TryConvert(ref param_arg, false))
                         needToAssign = true;
                     pre_assignment += param_arg;
                 }
                 if (needToAssign)
-                    code = string_utility.ReplaceAt(code, open_paren + 1, index_close - open_paren - 1, pre_assignment);
+                    code = _g558._g563(code, open_paren + 1, index_close - open_paren - 1, pre_assignment);
             }
 
             while (index_close + 1 < code.Length)
             {
-                if (AppCore.IsCancelled)
+                if (AppCore._g43)
                     return;
-                char indexer = vb_code_parsing.NextNonSpaceChar(code, index_close + 1);
+                char indexer = _g1575._g1630(code, index_close + 1);
                 if (!(indexer == '(' || indexer == '['))
                 {
                     break;
@@ -717,22 +717,22 @@ internal static class Conversions
                 {
                     if (code[next_open] == '(')
                     {
-                        int paren_groups = 1 + vb_code_parsing.CountOccurrences(array_indices, ")(");
-                        bracket_conversion.ParensToBrackets(ref code, next_open, paren_groups);
+                        int paren_groups = 1 + _g1575._g1627(array_indices, ")(");
+                        _g2003._g2012(ref code, next_open, paren_groups);
                     }
-                    index_close = vb_code_parsing_helpers.FindMatchingClose(code, next_open);
+                    index_close = _g290._g295(code, next_open);
                 }
                 else
                 {
-                    if (!type_checks.IsIndexable(array_name, type_conversion.ParseTypeName(array_type)))
+                    if (!type_checks.IsIndexable(array_name, _g1442._g1505(array_type)))
                     {
                         break;
                     }
                     if (code[next_open] == '(')
                     {
-                        bracket_conversion.ParensToBrackets(ref code, next_open, 1);
+                        _g2003._g2012(ref code, next_open, 1);
                     }
-                    index_close = vb_code_parsing_helpers.FindMatchingClose(code, next_open);
+                    index_close = _g290._g295(code, next_open);
                 }
             }
 
@@ -751,18 +751,18 @@ internal static class Conversions
                 }
             }
 
-            if (Options.Current.KeepOriginalCase == false && byte_pos < code.Length && !vb_code_parsing.StartsWithAt(code, byte_pos, Expr, false, true))
+            if (Options.Copyright_LorriVik_g2561._g2617 == false && byte_pos < code.Length && !_g1575.Copyright_LorriVik_g1591(code, byte_pos, Expr, false, true))
             {
-                if (vb_code_parsing.StartsWithAt(code, byte_pos, Expr, false, false))
+                if (_g1575.Copyright_LorriVik_g1591(code, byte_pos, Expr, false, false))
                 {
-                    code = string_utility.ReplaceAt(code, byte_pos, Expr.Length, Expr);
+                    code = _g558._g563(code, byte_pos, Expr.Length, Expr);
                 }
             }
         }
     }
-    public static void ConvertStringComparison(ref string code, string Expr, ref int convert_to_pos, ref int byte_pos)
+    public static void _g2420(ref string code, string Expr, ref int convert_to_pos, ref int byte_pos)
     {
-        char indexer = vb_code_parsing.NextNonSpaceChar(code, byte_pos);
+        char indexer = _g1575._g1630(code, byte_pos);
         if (indexer == '(')
         {
             int open_paren = code.IndexOf('(', byte_pos);
@@ -773,7 +773,7 @@ internal static class Conversions
         char stored_prefix;
         if (convert_to_pos > 0)
         {
-            stored_prefix = vb_code_parsing.PreviousNonSpaceChar(code, convert_to_pos - 1);
+            stored_prefix = _g1575._g1632(code, convert_to_pos - 1);
         }
         else
         {
@@ -781,30 +781,30 @@ internal static class Conversions
         }
         if (indexer == '.')
         {
-            if (byte_pos < code.Length && vb_code_parsing.StartsWithAt(code, byte_pos, ".Replace(", true, true))
+            if (byte_pos < code.Length && _g1575.Copyright_LorriVik_g1591(code, byte_pos, ".Replace(", true, true))
             {
                 int method_open = code.IndexOf('(', byte_pos);
-                int method_close = vb_code_parsing_helpers.FindMatchingClose(code, method_open);
+                int method_close = _g290._g295(code, method_open);
                 if (method_close > -1)
                 {
-                    string _args = vb_code_parsing_helpers.GetBracketContents(code, method_open, method_close);
+                    string _args = _g290._g292(code, method_open, method_close);
                     if (_args.Length > 0)
                     {
-                        List<string> split = vb_code_parsing.SplitArgs(_args, ',', false);
+                        List<string> split = _g1575.Copyright_LorriVik_g1611(_args, ',', false);
                         if (split.Count == 2)
                         {
                             string arg1 = split[0].Trim();
                             string arg2 = split[1].Trim();
-                            VbType type1 = vb_type_utility_functions.GetLiteralType(arg1);
-                            VbType type2 = vb_type_utility_functions.GetLiteralType(arg2);
-                            if (type1 == VbType.String && type2 == VbType.Char)
+                            _g335 type1 = _g1442._g1513(arg1);
+                            _g335 type2 = _g1442._g1513(arg2);
+                            if (type1 == _g335.String && type2 == _g335.Char)
                             {
                                 string new_args;
-                                if (vb_code_parsing.IsCharLiteral(arg2))
+                                if (_g1575._g1594(arg2))
                                 {
                                     new_args = arg1 + ", " + arg2.TrimEnd(new char[] { 'c', 'C' });
                                 }
-                                else if (vb_utility_functions.IsCompoundExpression(arg2))
+                                else if (_g1208._g1284(arg2))
                                 {
                                     new_args = arg1 + ", (" + arg2 + ").ToString()";
                                 }
@@ -812,17 +812,17 @@ internal static class Conversions
                                 {
                                     new_args = arg1 + ", " + arg2 + ".ToString()";
                                 }
-                                code = string_utility.ReplaceAt(code, method_open + 1, method_close - method_open - 1, new_args);
+                                code = _g558._g563(code, method_open + 1, method_close - method_open - 1, new_args);
                                 return;
                             }
-                            else if (type1 == VbType.Char && type2 == VbType.String)
+                            else if (type1 == _g335.Char && type2 == _g335.String)
                             {
                                 string new_args;
-                                if (vb_code_parsing.IsCharLiteral(arg1))
+                                if (_g1575._g1594(arg1))
                                 {
                                     new_args = arg1.TrimEnd(new char[] { 'c', 'C' }) + ", " + arg2;
                                 }
-                                else if (vb_utility_functions.IsCompoundExpression(arg1))
+                                else if (_g1208._g1284(arg1))
                                 {
                                     new_args = "(" + arg1 + ").ToString(), " + arg2;
                                 }
@@ -830,45 +830,45 @@ internal static class Conversions
                                 {
                                     new_args = arg1 + ".ToString(), " + arg2;
                                 }
-                                code = string_utility.ReplaceAt(code, method_open + 1, method_close - method_open - 1, new_args);
+                                code = _g558._g563(code, method_open + 1, method_close - method_open - 1, new_args);
                                 return;
                             }
                         }
                     }
                 }
             }
-            else if (byte_pos < code.Length && vb_code_parsing.StartsWithAt(code, byte_pos, ".Chars(", true, true))
+            else if (byte_pos < code.Length && _g1575.Copyright_LorriVik_g1591(code, byte_pos, ".Chars(", true, true))
             {
                 int method_open = code.IndexOf('(', byte_pos);
-                int method_close = vb_code_parsing_helpers.FindMatchingClose(code, method_open);
+                int method_close = _g290._g295(code, method_open);
                 if (method_close > -1)
                 {
                     int start_args = method_close + 1;
-                    TypeDetails type_info = new TypeDetails(vb_type_utility_functions.GetTypeName(VbType.Char), "", "");
-                    type_info.ConvertCharIndexer(ref code, ref convert_to_pos, ref start_args);
+                    _g2523 type_info = new _g2523(_g1442._g1509(_g335.Char), "", "");
+                    type_info._g2558(ref code, ref convert_to_pos, ref start_args);
                     byte_pos = convert_to_pos + Expr.Length;
                     method_open = code.IndexOf('(', byte_pos);
-                    method_close = vb_code_parsing_helpers.FindMatchingClose(code, method_open);
-                    if (method_close + 1 < code.Length && vb_code_parsing.StartsWithAt(code, method_close + 1, '+', true))
+                    method_close = _g290._g295(code, method_open);
+                    if (method_close + 1 < code.Length && _g1575.Copyright_LorriVik_g1591(code, method_close + 1, '+', true))
                     {
-                        if (!vb_code_parsing.StartsWithAt(code, method_close + 1, ".ToString", false, true))
+                        if (!_g1575.Copyright_LorriVik_g1591(code, method_close + 1, ".ToString", false, true))
                         {
                             code = code.Insert(method_close + 1, ".ToString()");
                         }
                     }
                     else if (convert_to_pos > 0)
                     {
-                        stored_prefix = vb_code_parsing.PreviousNonSpaceChar(code, convert_to_pos - 1);
+                        stored_prefix = _g1575._g1632(code, convert_to_pos - 1);
                         if (stored_prefix == '+')
                         {
-                            if (!vb_code_parsing.StartsWithAt(code, method_close + 1, ".ToString", false, true))
+                            if (!_g1575.Copyright_LorriVik_g1591(code, method_close + 1, ".ToString", false, true))
                             {
                                 code = code.Insert(method_close + 1, ".ToString()");
                             }
                         }
                     }
-                    code = string_utility.ReplaceCharAt(code, method_close, ']');
-                    code = string_utility.ReplaceAt(code, byte_pos, ".Chars(".Length, '[');
+                    code = _g558._g564(code, method_close, ']');
+                    code = _g558._g563(code, byte_pos, ".Chars(".Length, '[');
                 }
             }
         }
@@ -876,14 +876,14 @@ internal static class Conversions
         {
             if (indexer == '/' || indexer == '*')
             {
-                code = string_utility.ReplaceAt(code, convert_to_pos, Expr.Length, "System.Convert.ToSingle(" + Expr + ")");
+                code = _g558._g563(code, convert_to_pos, Expr.Length, "System.Convert.ToSingle(" + Expr + ")");
                 convert_to_pos = convert_to_pos + "System.Convert.ToSingle(".Length;
                 byte_pos = convert_to_pos + Expr.Length;
                 return;
             }
             else if (indexer == '\\')
             {
-                code = string_utility.ReplaceAt(code, convert_to_pos, Expr.Length, "System.Convert.ToInt32(" + Expr + ")");
+                code = _g558._g563(code, convert_to_pos, Expr.Length, "System.Convert.ToInt32(" + Expr + ")");
                 convert_to_pos = convert_to_pos + "System.Convert.ToInt32(".Length;
                 byte_pos = convert_to_pos + Expr.Length;
                 return;
@@ -918,47 +918,47 @@ internal static class Conversions
 
                 if (op == "==" || op == "!=")
                 {
-                    string next_token = vb_utility_functions.GetNextOperand(code, equality_op_idx + op.Length - 1, OperandOptions.None).Trim();
+                    string next_token = _g1208._g1273(code, equality_op_idx + op.Length - 1, ElvaLin_g1206.None).Trim();
                     if (next_token.Length > 0)
                     {
-                        if (vb_type_utility_functions.GetLiteralType(next_token) == VbType.Boolean)
+                        if (_g1442._g1513(next_token) == _g335.Boolean)
                         {
-                            if (CompilerOptions.SkipBooleanConversion == false)
+                            if (_g3264.Copyright_LorriVik_g3271 == false)
                             {
                                 string new_str = "System.Convert.ToBoolean(" + Expr + ")";
-                                code = string_utility.ReplaceAt(code, convert_to_pos, byte_pos - convert_to_pos, new_str);
-                                convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "System.Convert.ToBoolean(".Length, true);
+                                code = _g558._g563(code, convert_to_pos, byte_pos - convert_to_pos, new_str);
+                                convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "System.Convert.ToBoolean(".Length, true);
                                 byte_pos = convert_to_pos + Expr.Length;
                                 return;
                             }
                         }
                         else
                         {
-                            int next_token_pos = string_utility.IndexOfOrdinal(code, next_token, equality_op_idx + op.Length);
+                            int next_token_pos = _g558._g569(code, next_token, equality_op_idx + op.Length);
                             string new_token = next_token;
-                            if (TypeDetails.ConvertLiteral(ref new_token, false))
+                            if (_g2523.TryConvertToString(ref new_token, false))
                             {
-                                code = string_utility.ReplaceAt(code, next_token_pos, next_token.Length, new_token);
+                                code = _g558._g563(code, next_token_pos, next_token.Length, new_token);
                                 return;
                             }
-                            if (CompilerOptions.OptionCompareText)
+                            if (_g3264._g3273)
                             {
                                 int next_token_end = next_token_pos + next_token.Length;
-                                if (Options.Current.UseInvariantCulture)
+                                if (Options.Copyright_LorriVik_g2561._g2723)
                                 {
-                                    string please_clone_me_2 = Options.Current.Invariantize(Expr, false);
-                                    string please_clone_me_3 = Options.Current.Invariantize(next_token, false);
+                                    string please_clone_me_2 = Options.Copyright_LorriVik_g2561._g2724(Expr, false);
+                                    string please_clone_me_3 = Options.Copyright_LorriVik_g2561._g2724(next_token, false);
                                     if (op == "==")
                                     {
-                                        code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.Equals(" + please_clone_me_2 + ", " + please_clone_me_3 + ", System.StringComparison.OrdinalIgnoreCase)");
-                                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "string.Equals(".Length, true);
+                                        code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.Equals(" + please_clone_me_2 + ", " + please_clone_me_3 + ", System.StringComparison.OrdinalIgnoreCase)");
+                                        convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "string.Equals(".Length, true);
                                         byte_pos = convert_to_pos + Expr.Length;
                                         return;
                                     }
                                     else if (op == "!=")
                                     {
-                                        code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "! string.Equals(" + please_clone_me_2 + ", " + please_clone_me_3 + ", System.StringComparison.OrdinalIgnoreCase)");
-                                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "! string.Equals(".Length, true);
+                                        code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "! string.Equals(" + please_clone_me_2 + ", " + please_clone_me_3 + ", System.StringComparison.OrdinalIgnoreCase)");
+                                        convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "! string.Equals(".Length, true);
                                         byte_pos = convert_to_pos + Expr.Length;
                                         return;
                                     }
@@ -967,31 +967,31 @@ internal static class Conversions
                                 {
                                     if (op == "==")
                                     {
-                                        code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.Equals(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase)");
-                                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "string.Equals(".Length, true);
+                                        code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.Equals(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase)");
+                                        convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "string.Equals(".Length, true);
                                         byte_pos = convert_to_pos + Expr.Length;
                                         return;
                                     }
                                     else if (op == "!=")
                                     {
-                                        code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "! string.Equals(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase)");
-                                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "! string.Equals(".Length, true);
+                                        code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "! string.Equals(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase)");
+                                        convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "! string.Equals(".Length, true);
                                         byte_pos = convert_to_pos + Expr.Length;
                                     }
                                 }
                                 return;
                             }
-                            if (Options.Current.UseInvariantCulture &&
+                            if (Options.Copyright_LorriVik_g2561._g2723 &&
                                     !vb_type_utility_functions.IsStringLiteral(Expr) &&
                                     !vb_type_utility_functions.IsStringLiteral(new_token) &&
                                         new_token != "null" && new_token != "\"\"")
                             {
-                                if (string_utility.ContainsOrdinal(new_token, "Properties.Resources") == false)
+                                if (_g558.Copyright_LorriVik_g571(new_token, "Properties.Resources") == false)
                                 {
-                                    code = string_utility.ReplaceAt(code, next_token_pos, new_token.Length, Options.Current.Invariantize(new_token, true));
+                                    code = _g558._g563(code, next_token_pos, new_token.Length, Options.Copyright_LorriVik_g2561._g2724(new_token, true));
                                 }
-                                code = string_utility.ReplaceAt(code, convert_to_pos, Expr.Length, Options.Current.Invariantize(Expr, true));
-                                if (string_utility.StartsWithOrdinal(code.AsSpan(convert_to_pos), "(" + Expr))
+                                code = _g558._g563(code, convert_to_pos, Expr.Length, Options.Copyright_LorriVik_g2561._g2724(Expr, true));
+                                if (_g558._g565(code.AsSpan(convert_to_pos), "(" + Expr))
                                 {
                                     convert_to_pos = convert_to_pos + 1;
                                     byte_pos = byte_pos + 1;
@@ -1010,21 +1010,21 @@ internal static class Conversions
 
                 if (op == "=" || op == "+=")
                 {
-                    string next_token = vb_utility_functions.GetNextOperand(code, equality_op_idx + op.Length - 1, OperandOptions.None).Trim();
+                    string next_token = _g1208._g1273(code, equality_op_idx + op.Length - 1, ElvaLin_g1206.None).Trim();
                     if (next_token.Length > 0)
                     {
-                        int next_token_pos = string_utility.IndexOfOrdinal(code, next_token, equality_op_idx + op.Length);
+                        int next_token_pos = _g558._g569(code, next_token, equality_op_idx + op.Length);
                         int next_token_end = next_token_pos + next_token.Length;
                         if (!next_token.EndsWith(']'))
                         {
-                            if (next_token_end >= code.Length || !vb_code_parsing.StartsWithAt(code, next_token_end, vb_keywords.As + " ", true, true))
+                            if (next_token_end >= code.Length || !_g1575.Copyright_LorriVik_g1591(code, next_token_end, _g1687._g1690 + " ", true, true))
                             {
-                                if (next_token_end >= code.Length || !vb_code_parsing.StartsWithAt(code, next_token_end, '?', true))
+                                if (next_token_end >= code.Length || !_g1575.Copyright_LorriVik_g1591(code, next_token_end, '?', true))
                                 {
                                     string please_clone_me_rhs = next_token;
-                                    if (TypeDetails.ConvertLiteral(ref please_clone_me_rhs, op == "="))
+                                    if (_g2523.TryConvertToString(ref please_clone_me_rhs, op == "="))
                                     {
-                                        code = string_utility.ReplaceAt(code, next_token_pos, next_token.Length, please_clone_me_rhs);
+                                        code = _g558._g563(code, next_token_pos, next_token.Length, please_clone_me_rhs);
                                         return;
                                     }
                                 }
@@ -1033,7 +1033,7 @@ internal static class Conversions
                     }
 
                     string _possArray = code.Substring(equality_op_idx + op.Length);
-                    if (vb_code_parsing.StartsWithAt(_possArray, 0, "new char[]", true, true) || vb_code_parsing.StartsWithAt(_possArray, 0, "new System.Char[]", true, true))
+                    if (_g1575.Copyright_LorriVik_g1591(_possArray, 0, "new char[]", true, true) || _g1575.Copyright_LorriVik_g1591(_possArray, 0, "new System.Char[]", true, true))
                     {
                         code = code.Substring(0, equality_op_idx + op.Length) + " new string(" + _possArray.Trim() + ")";
                         return;
@@ -1045,24 +1045,24 @@ internal static class Conversions
                 string comparison_op = "";
                 if (indexer == '<')
                 {
-                    code = vb_code_parsing.ReplaceKeyword(code, Expr + "<", Expr + " <", false, false);
-                    if (vb_code_parsing.StartsWithAt(code, byte_pos, " <=", false, true))
+                    code = _g1575._g1608(code, Expr + "<", Expr + " <", false, false);
+                    if (_g1575.Copyright_LorriVik_g1591(code, byte_pos, " <=", false, true))
                     {
                         comparison_op = "<=";
                     }
-                    else if (vb_code_parsing.StartsWithAt(code, byte_pos, " <", false, true))
+                    else if (_g1575.Copyright_LorriVik_g1591(code, byte_pos, " <", false, true))
                     {
                         comparison_op = "<";
                     }
                 }
                 else if (indexer == '>' && stored_prefix != '<' && stored_prefix != ',')
                 {
-                    code = vb_code_parsing.ReplaceKeyword(code, Expr + ">", Expr + " >", false, false);
-                    if (vb_code_parsing.StartsWithAt(code, byte_pos, " >=", false, true))
+                    code = _g1575._g1608(code, Expr + ">", Expr + " >", false, false);
+                    if (_g1575.Copyright_LorriVik_g1591(code, byte_pos, " >=", false, true))
                     {
                         comparison_op = ">=";
                     }
-                    else if (vb_code_parsing.StartsWithAt(code, byte_pos, " >", false, true))
+                    else if (_g1575.Copyright_LorriVik_g1591(code, byte_pos, " >", false, true))
                     {
                         comparison_op = ">";
                     }
@@ -1075,47 +1075,47 @@ internal static class Conversions
                     {
                         code = code.Insert(space_pos, " ");
                     }
-                    int op_pos = string_utility.IndexOfOrdinal(code, comparison_op, byte_pos);
-                    string next_token = vb_utility_functions.GetNextOperand(code, op_pos + comparison_op.Length - 1, OperandOptions.None);
+                    int op_pos = _g558._g569(code, comparison_op, byte_pos);
+                    string next_token = _g1208._g1273(code, op_pos + comparison_op.Length - 1, ElvaLin_g1206.None);
                     if (next_token.Length > 0 && next_token.Trim() != vb_literals.Nothing)
                     {
-                        int next_token_end = string_utility.IndexOfOrdinal(code, next_token, op_pos) + next_token.Length;
+                        int next_token_end = _g558._g569(code, next_token, op_pos) + next_token.Length;
                         next_token = next_token.Trim();
-                        TypeDetails.ConvertLiteral(ref next_token, false);
-                        if (CompilerOptions.OptionCompareText)
+                        _g2523.TryConvertToString(ref next_token, false);
+                        if (_g3264._g3273)
                         {
-                            if (Options.Current.UseInvariantCulture)
+                            if (Options.Copyright_LorriVik_g2561._g2723)
                             {
-                                string _string = Options.Current.Invariantize(Expr, false);
-                                string _string1 = Options.Current.Invariantize(next_token, false);
-                                code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.Compare(" + _string + ", " + _string1 + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_op + " 0");
+                                string _string = Options.Copyright_LorriVik_g2561._g2724(Expr, false);
+                                string _string1 = Options.Copyright_LorriVik_g2561._g2724(next_token, false);
+                                code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.Compare(" + _string + ", " + _string1 + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_op + " 0");
                             }
                             else
                             {
-                                code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.Compare(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_op + " 0");
+                                code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.Compare(" + Expr + ", " + next_token + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_op + " 0");
                             }
-                            convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "string.Compare(".Length, true);
+                            convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "string.Compare(".Length, true);
                             byte_pos = convert_to_pos + Expr.Length;
                             return;
                         }
-                        if (Options.Current.UseInvariantCulture)
+                        if (Options.Copyright_LorriVik_g2561._g2723)
                         {
-                            string _string = Options.Current.Invariantize(Expr, false);
-                            if (string_utility.ContainsOrdinal(next_token, "Properties.Resources"))
+                            string _string = Options.Copyright_LorriVik_g2561._g2724(Expr, false);
+                            if (_g558.Copyright_LorriVik_g571(next_token, "Properties.Resources"))
                             {
-                                code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + _string + ", " + next_token + ") " + comparison_op + " 0");
+                                code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + _string + ", " + next_token + ") " + comparison_op + " 0");
                             }
                             else
                             {
-                                string _string1 = Options.Current.Invariantize(next_token, false);
-                                code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + _string + ", " + _string1 + ") " + comparison_op + " 0");
+                                string _string1 = Options.Copyright_LorriVik_g2561._g2724(next_token, false);
+                                code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + _string + ", " + _string1 + ") " + comparison_op + " 0");
                             }
                         }
                         else
                         {
-                            code = string_utility.ReplaceAt(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + Expr + ", " + next_token + ") " + comparison_op + " 0");
+                            code = _g558._g563(code, convert_to_pos, next_token_end - convert_to_pos, "string.CompareOrdinal(" + Expr + ", " + next_token + ") " + comparison_op + " 0");
                         }
-                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "string.CompareOrdinal(".Length, true);
+                        convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "string.CompareOrdinal(".Length, true);
                         byte_pos = convert_to_pos + Expr.Length;
                         return;
                     }
@@ -1163,44 +1163,44 @@ internal static class Conversions
 
         if (comparison_str.Length > 0)
         {
-            int next_token_pos = string_utility.LastIndexOfOrdinal(code, comparison_str, convert_to_pos - 1);
-            string next_token = vb_utility_functions.GetPreviousOperand(code, next_token_pos, OperandOptions.None);
+            int next_token_pos = _g558._g574(code, comparison_str, convert_to_pos - 1);
+            string next_token = _g1208._g1272(code, next_token_pos, ElvaLin_g1206.None);
             if (next_token.Length > 0)
             {
-                int _further_back = string_utility.LastIndexOfOrdinal(code, next_token, next_token_pos);
+                int _further_back = _g558._g574(code, next_token, next_token_pos);
                 next_token = next_token.Trim();
                 if (comparison_str == "==" || comparison_str == "!=")
                 {
-                    if (vb_type_utility_functions.GetLiteralType(next_token) == VbType.Boolean)
+                    if (_g1442._g1513(next_token) == _g335.Boolean)
                     {
-                        if (CompilerOptions.SkipBooleanConversion == false)
+                        if (_g3264.Copyright_LorriVik_g3271 == false)
                         {
                             string new_str = "System.Convert.ToBoolean(" + Expr + ")";
-                            code = string_utility.ReplaceAt(code, convert_to_pos, byte_pos - convert_to_pos, new_str);
-                            convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, convert_to_pos + "System.Convert.ToBoolean(".Length, true);
+                            code = _g558._g563(code, convert_to_pos, byte_pos - convert_to_pos, new_str);
+                            convert_to_pos = _g1575._g1617(code, Expr, convert_to_pos + "System.Convert.ToBoolean(".Length, true);
                             byte_pos = convert_to_pos + Expr.Length;
                             return;
                         }
                     }
                     else
                     {
-                        if (CompilerOptions.OptionCompareText)
+                        if (_g3264._g3273)
                         {
-                            if (Options.Current.UseInvariantCulture)
+                            if (Options.Copyright_LorriVik_g2561._g2723)
                             {
-                                string _string = Options.Current.Invariantize(Expr, false);
-                                string _string1 = Options.Current.Invariantize(next_token, false);
+                                string _string = Options.Copyright_LorriVik_g2561._g2724(Expr, false);
+                                string _string1 = Options.Copyright_LorriVik_g2561._g2724(next_token, false);
                                 if (comparison_str == "==")
                                 {
-                                    code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "string.Equals(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase)");
-                                    convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("string.Equals(" + _string1).Length, true);
+                                    code = _g558._g563(code, _further_back, byte_pos - _further_back, "string.Equals(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase)");
+                                    convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("string.Equals(" + _string1).Length, true);
                                     byte_pos = convert_to_pos + Expr.Length;
                                     return;
                                 }
                                 else if (comparison_str == "!=")
                                 {
-                                    code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "! string.Equals(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase)");
-                                    convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("! string.Equals(" + _string1).Length, true);
+                                    code = _g558._g563(code, _further_back, byte_pos - _further_back, "! string.Equals(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase)");
+                                    convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("! string.Equals(" + _string1).Length, true);
                                     byte_pos = convert_to_pos + Expr.Length;
                                     return;
                                 }
@@ -1209,34 +1209,34 @@ internal static class Conversions
                             {
                                 if (comparison_str == "==")
                                 {
-                                    code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "string.Equals(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase)");
-                                    convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("string.Equals(" + next_token).Length, true);
+                                    code = _g558._g563(code, _further_back, byte_pos - _further_back, "string.Equals(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase)");
+                                    convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("string.Equals(" + next_token).Length, true);
                                     byte_pos = convert_to_pos + Expr.Length;
                                     return;
                                 }
                                 else if (comparison_str == "!=")
                                 {
-                                    code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "! string.Equals(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase)");
-                                    convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("! string.Equals(" + next_token).Length, true);
+                                    code = _g558._g563(code, _further_back, byte_pos - _further_back, "! string.Equals(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase)");
+                                    convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("! string.Equals(" + next_token).Length, true);
                                     byte_pos = convert_to_pos + Expr.Length;
                                 }
                             }
                             return;
                         }
-                        else if (Options.Current.UseInvariantCulture &&
+                        else if (Options.Copyright_LorriVik_g2561._g2723 &&
                                 !vb_type_utility_functions.IsStringLiteral(Expr) &&
                                 !vb_type_utility_functions.IsStringLiteral(next_token) &&
                                     next_token != "null" && next_token != "\"\"")
                         {
-                            if (string_utility.ContainsOrdinal(next_token, "Properties.Resources") == false)
+                            if (_g558.Copyright_LorriVik_g571(next_token, "Properties.Resources") == false)
                             {
-                                string please_clone_me_1 = Options.Current.Invariantize(next_token, true);
-                                code = string_utility.ReplaceAt(code, _further_back, next_token.Length, please_clone_me_1);
-                                convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + please_clone_me_1.Length, true);
+                                string please_clone_me_1 = Options.Copyright_LorriVik_g2561._g2724(next_token, true);
+                                code = _g558._g563(code, _further_back, next_token.Length, please_clone_me_1);
+                                convert_to_pos = _g1575._g1617(code, Expr, _further_back + please_clone_me_1.Length, true);
                                 byte_pos = convert_to_pos + Expr.Length;
                             }
-                            code = string_utility.ReplaceAt(code, convert_to_pos, Expr.Length, Options.Current.Invariantize(Expr, true));
-                            if (string_utility.StartsWithOrdinal(code.Substring(convert_to_pos), "(" + Expr))
+                            code = _g558._g563(code, convert_to_pos, Expr.Length, Options.Copyright_LorriVik_g2561._g2724(Expr, true));
+                            if (_g558._g565(code.Substring(convert_to_pos), "(" + Expr))
                             {
                                 convert_to_pos = convert_to_pos + 1;
                                 byte_pos = byte_pos + 1;
@@ -1247,26 +1247,26 @@ internal static class Conversions
                 }
                 else
                 {
-                    if (CompilerOptions.OptionCompareText)
+                    if (_g3264._g3273)
                     {
-                        if (Options.Current.UseInvariantCulture)
+                        if (Options.Copyright_LorriVik_g2561._g2723)
                         {
-                            string _string = Options.Current.Invariantize(Expr, false);
-                            string _string1 = Options.Current.Invariantize(next_token, false);
-                            code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "string.Compare(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_str + " 0");
-                            convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("string.Compare(" + _string1).Length, true);
+                            string _string = Options.Copyright_LorriVik_g2561._g2724(Expr, false);
+                            string _string1 = Options.Copyright_LorriVik_g2561._g2724(next_token, false);
+                            code = _g558._g563(code, _further_back, byte_pos - _further_back, "string.Compare(" + _string1 + ", " + _string + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_str + " 0");
+                            convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("string.Compare(" + _string1).Length, true);
                             byte_pos = convert_to_pos + Expr.Length;
                             return;
                         }
-                        code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "string.Compare(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_str + " 0");
-                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("string.Compare(" + next_token).Length, true);
+                        code = _g558._g563(code, _further_back, byte_pos - _further_back, "string.Compare(" + next_token + ", " + Expr + ", System.StringComparison.OrdinalIgnoreCase) " + comparison_str + " 0");
+                        convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("string.Compare(" + next_token).Length, true);
                         byte_pos = convert_to_pos + Expr.Length;
                         return;
                     }
                     else
                     {
-                        code = string_utility.ReplaceAt(code, _further_back, byte_pos - _further_back, "string.CompareOrdinal(" + next_token + ", " + Expr + ") " + comparison_str + " 0");
-                        convert_to_pos = vb_code_parsing.IndexOfWord(code, Expr, _further_back + ("string.CompareOrdinal(" + next_token).Length, true);
+                        code = _g558._g563(code, _further_back, byte_pos - _further_back, "string.CompareOrdinal(" + next_token + ", " + Expr + ") " + comparison_str + " 0");
+                        convert_to_pos = _g1575._g1617(code, Expr, _further_back + ("string.CompareOrdinal(" + next_token).Length, true);
                         byte_pos = convert_to_pos + Expr.Length;
                     }
                 }
@@ -1274,7 +1274,7 @@ internal static class Conversions
             }
         }
     }
-    public static void InsertWithQualifier(ref string sbParam, string symbol)
+    public static void Copyright_LorriVik_g2421(ref string sbParam, string symbol)
     {
         bool reinsert_end_space = false;
         if (sbParam.StartsWith('.'))
@@ -1283,21 +1283,21 @@ internal static class Conversions
             reinsert_end_space = true;
         }
         int index = -1;
-        while ((index = vb_code_parsing.IndexOfToken(sbParam, '.', index + 1)) > 0)
+        while ((index = _g1575._g1614(sbParam, '.', index + 1)) > 0)
         {
-            if (AppCore.IsCancelled)
+            if (AppCore._g43)
                 return;
 
             // for decimal numbers, do nothing
             if (index + 1 >= sbParam.Length || !char.IsDigit(sbParam[index + 1]))
             {
                 bool skip_insert = false;
-                if (vb_code_parsing_helpers.IsInsideBrackets(sbParam, index, BracketType.Curly))
+                if (_g290._g302(sbParam, index, _g288.Curly))
                 {
-                    int curly_open_index = vb_code_parsing_helpers.FindEnclosingOpen(sbParam, index, BracketType.Curly);
-                    if (curly_open_index > -1 && vb_code_parsing.EndsWithAt(sbParam, curly_open_index - 1, vb_keywords.From, true, true))
+                    int curly_open_index = _g290._g294(sbParam, index, _g288.Curly);
+                    if (curly_open_index > -1 && _g1575._g1592(sbParam, curly_open_index - 1, _g1687.From, true, true))
                     {
-                        int curly_close_index = vb_code_parsing_helpers.FindMatchingClose(sbParam, curly_open_index);
+                        int curly_close_index = _g290._g295(sbParam, curly_open_index);
                         if (curly_close_index > -1)
                         {
                             skip_insert = true;
@@ -1339,12 +1339,12 @@ internal static class Conversions
         if (sbParam.IndexOf('[') > -1 && sbParam.IndexOf('"') > -1)
         {
             int last = -1;
-            while ((last = vb_code_parsing.IndexOfToken(sbParam, "[\"", last + 1, true)) > -1)
+            while ((last = _g1575._g1614(sbParam, "[\"", last + 1, true)) > -1)
             {
-                if (AppCore.IsCancelled)
+                if (AppCore._g43)
                     return;
-                char prev_char = vb_code_parsing.PreviousNonSpaceChar(sbParam, last - 1);
-                if (!(vb_token_parsing.IsLetter(prev_char) || char.IsDigit(prev_char) || prev_char == '_'))
+                char prev_char = _g1575._g1632(sbParam, last - 1);
+                if (!(_g798.ElvaLin_g801(prev_char) || char.IsDigit(prev_char) || prev_char == '_'))
                 {
                     sbParam = sbParam.Insert(last, symbol);
                     last += symbol.Length;
@@ -1354,7 +1354,7 @@ internal static class Conversions
         if (reinsert_end_space)
             sbParam = sbParam.Substring(1);
     }
-    public static void HandleMissingMethodParenthesis(ref string pArgumentList, out bool missing, string method_name, int method_name_pos, bool add_parens_if_insufficient_args, bool insert_parens, bool isConstructor)
+    public static void _g2422(ref string pArgumentList, out bool missing, string method_name, int method_name_pos, bool add_parens_if_insufficient_args, bool insert_parens, bool isConstructor)
     {
         missing = false;
         int close_paren_pos = -1;
@@ -1366,13 +1366,13 @@ internal static class Conversions
         }
         else
         {
-            char next_char = vb_code_parsing.NextNonSpaceChar(pArgumentList, start_param_list_pos);
+            char next_char = _g1575._g1630(pArgumentList, start_param_list_pos);
             char closer = '\0';
             int open_paren_pos = -1;
             if (next_char == '<')
             {
                 int delegate_open_angle_pos = pArgumentList.IndexOf('<', start_param_list_pos);
-                int delegate_close_angle_pos = vb_code_parsing_helpers.FindMatchingCloseAngle(pArgumentList, delegate_open_angle_pos);
+                int delegate_close_angle_pos = _g290._g313(pArgumentList, delegate_open_angle_pos);
                 if (delegate_close_angle_pos == -1)
                 {
                     if (insert_parens)
@@ -1392,16 +1392,16 @@ internal static class Conversions
                 }
                 else
                 {
-                    closer = vb_code_parsing.NextNonSpaceChar(pArgumentList, delegate_close_angle_pos + 1);
+                    closer = _g1575._g1630(pArgumentList, delegate_close_angle_pos + 1);
                     open_paren_pos = pArgumentList.IndexOf(closer, delegate_close_angle_pos + 1);
                 }
             }
             else if (next_char == '(')
             {
-                if (vb_code_parsing.StartsWithAt(pArgumentList, start_param_list_pos, "(Of ", true, true))
+                if (_g1575.Copyright_LorriVik_g1591(pArgumentList, start_param_list_pos, "(Of ", true, true))
                 {
                     int generic_spec_open_paren_pos = pArgumentList.IndexOf('(', start_param_list_pos);
-                    int generic_spec_close_paren_pos = vb_code_parsing_helpers.FindMatchingClose(pArgumentList, generic_spec_open_paren_pos);
+                    int generic_spec_close_paren_pos = _g290._g295(pArgumentList, generic_spec_open_paren_pos);
                     if (generic_spec_close_paren_pos == -1)
                     {
                         return;
@@ -1413,7 +1413,7 @@ internal static class Conversions
                     }
                     else
                     {
-                        closer = vb_code_parsing.NextNonSpaceChar(pArgumentList, generic_spec_close_paren_pos + 1);
+                        closer = _g1575._g1630(pArgumentList, generic_spec_close_paren_pos + 1);
                         open_paren_pos = pArgumentList.IndexOf(closer, generic_spec_close_paren_pos + 1);
                     }
                 }
@@ -1431,16 +1431,16 @@ internal static class Conversions
 
             if (closer == '(')
             {
-                if (add_parens_if_insufficient_args && !isConstructor && open_paren_pos + 1 < pArgumentList.Length && vb_code_parsing.NextNonSpaceChar(pArgumentList, open_paren_pos + 1) != ')')
+                if (add_parens_if_insufficient_args && !isConstructor && open_paren_pos + 1 < pArgumentList.Length && _g1575._g1630(pArgumentList, open_paren_pos + 1) != ')')
                 {
-                    string arg_list = vb_code_parsing_helpers.GetBracketContents(pArgumentList, open_paren_pos);
+                    string arg_list = _g290._g292(pArgumentList, open_paren_pos);
                     if (arg_list.Length > 0)
                     {
-                        List<string> arg_list_split = vb_code_parsing.SplitArgs(arg_list, ',', false);
+                        List<string> arg_list_split = _g1575.Copyright_LorriVik_g1611(arg_list, ',', false);
                         if (arg_list_split.Count == 1)
                         {
-                            VbType arg_type = vb_type_utility_functions.GetLiteralType(arg_list_split[0].Trim());
-                            if (vb_type_utility_functions.IsNumericType(arg_type) || arg_type == VbType.String)
+                            _g335 arg_type = _g1442._g1513(arg_list_split[0].Trim());
+                            if (_g1442._g1500(arg_type) || arg_type == _g335.String)
                             {
                                 missing = true;
                                 close_paren_pos = open_paren_pos;
@@ -1473,15 +1473,15 @@ internal static class Conversions
             }
         }
     }
-    public static void RemoveEmptyParentheses(ref string lambda_pArgList, string name, int name_pos)
+    public static void _g2423(ref string lambda_pArgList, string name, int name_pos)
     {
         int param_idx = name_pos + name.Length;
         if (param_idx < lambda_pArgList.Length)
         {
-            if (vb_code_parsing.NextNonSpaceChar(lambda_pArgList, param_idx) == '(')
+            if (_g1575._g1630(lambda_pArgList, param_idx) == '(')
             {
                 int open_paren = lambda_pArgList.IndexOf('(', param_idx);
-                if (vb_code_parsing.NextNonSpaceChar(lambda_pArgList, open_paren + 1) == ')')
+                if (_g1575._g1630(lambda_pArgList, open_paren + 1) == ')')
                 {
                     int close_paren = lambda_pArgList.IndexOf(')', open_paren + 1);
                     lambda_pArgList = lambda_pArgList.Remove(param_idx, 1 + close_paren - param_idx);
@@ -1489,15 +1489,15 @@ internal static class Conversions
             }
         }
     }
-    public static void RemoveEmptyParentheses(ref string pArgumentList, string name, int name_pos, ref int start_param_list_pos)
+    public static void _g2423(ref string pArgumentList, string name, int name_pos, ref int start_param_list_pos)
     {
         int param_idx = name_pos + name.Length;
         if (param_idx < pArgumentList.Length)
         {
-            if (vb_code_parsing.NextNonSpaceChar(pArgumentList, param_idx) == '(')
+            if (_g1575._g1630(pArgumentList, param_idx) == '(')
             {
                 int open_paren = pArgumentList.IndexOf('(', param_idx);
-                if (vb_code_parsing.NextNonSpaceChar(pArgumentList, open_paren + 1) == ')')
+                if (_g1575._g1630(pArgumentList, open_paren + 1) == ')')
                 {
                     int close_paren = pArgumentList.IndexOf(')', open_paren + 1);
                     pArgumentList = pArgumentList.Remove(param_idx, 1 + close_paren - param_idx);
@@ -1514,43 +1514,43 @@ internal static class Conversions
             {
                 assign = "new " + vb_full_type + Suffix + ArrayIndicies + "()";
             }
-            else if (type_checks.IsNumeric(vb_full_type))
+            else if (_g1442._g1500(vb_full_type))
             {
                 assign = "0";
             }
         }
-        final_name = vb_naming.NextTempName;
+        final_name = _g1650._g1678;
         assign = vb_utility_functions.NormalizeInitializer(assign);
         if (useDim)
         {
-            assignment = vb_keywords.Dim + " " + final_name + ArrayIndicies + " " + vb_keywords.As + " " + vb_type_utility_functions.GetBaseTypeName(vb_full_type, 0) + Suffix + " = " + assign;
+            assignment = _g1687._g1704 + " " + final_name + ArrayIndicies + " " + _g1687._g1690 + " " + vb_type_utility_functions.GetBaseTypeName(vb_full_type, 0) + Suffix + " = " + assign;
         }
         else if (Suffix.Length > 0 || cattr.IsInferred || cattr.IsAnonymous)
         {
-            assignment = vb_keywords.Dim + " " + final_name + " = " + assign;
+            assignment = _g1687._g1704 + " " + final_name + " = " + assign;
         }
         else
         {
-            assignment = vb_keywords.Dim + " " + final_name + ArrayIndicies + " " + vb_keywords.As + " " + vb_full_type + Suffix + " = " + assign;
+            assignment = _g1687._g1704 + " " + final_name + ArrayIndicies + " " + _g1687._g1690 + " " + vb_full_type + Suffix + " = " + assign;
         }
     }
     public static void CreateTempVariableDeclaration(string vb_full_type, string Suffix, string ArrayIndicies, out string assignment, out string final_name)
     {
-        final_name = vb_naming.NextTempName;
-        assignment = vb_keywords.Dim + " " + final_name + ArrayIndicies + " " + vb_keywords.As + " " + vb_full_type + Suffix;
+        final_name = _g1650._g1678;
+        assignment = _g1687._g1704 + " " + final_name + ArrayIndicies + " " + _g1687._g1690 + " " + vb_full_type + Suffix;
     }
-    public static void AppendClosingBrace(string finishedType, System.Text.StringBuilder sb)
+    public static void Copyright_LorriVik_g2426(string finishedType, System.Text.StringBuilder sb)
     {
         if (finishedType.Trim() == "}")
         {
-            sb.Append("\r\n" + vb_code_parsing.GetIndentation(finishedType) + vb_naming.Indent + "}");
+            sb.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(finishedType) + _g1650._g1665 + "}");
         }
         else
         {
-            sb.Append("\r\n" + vb_code_parsing.GetIndentation(finishedType) + "}");
+            sb.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(finishedType) + "}");
         }
     }
-    public static void ReplaceAliases(ref string title, IReadOnlyDictionary<string, string> aliasReplacements)
+    public static void _g2427(ref string title, IReadOnlyDictionary<string, string> aliasReplacements)
     {
         if (aliasReplacements.Count == 0)
         {
@@ -1564,11 +1564,11 @@ internal static class Conversions
         foreach (string _key in aliasReplacements.Keys)
         {
             int last_pos = -1;
-            while ((last_pos = vb_code_parsing.IndexOfWord(title, _key, last_pos + 1, true)) > -1)
+            while ((last_pos = _g1575._g1617(title, _key, last_pos + 1, true)) > -1)
             {
-                if (vb_type_utility_functions.IsPartOfLongerName(title, last_pos, _key, false) == false)
+                if (_g1442._g1559(title, last_pos, _key, false) == false)
                 {
-                    title = string_utility.ReplaceAt(title, last_pos, _key.Length, aliasReplacements[_key]);
+                    title = _g558._g563(title, last_pos, _key.Length, aliasReplacements[_key]);
                 }
             }
         }

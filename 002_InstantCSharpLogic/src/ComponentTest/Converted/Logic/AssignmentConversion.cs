@@ -1,6 +1,4 @@
-namespace ComponentConverter
-{
-    internal sealed class AssignmentConversion
+    internal sealed class _g2900
     {
         private readonly bool mMatchUnderscoredName;
 
@@ -26,11 +24,11 @@ namespace ComponentConverter
 
         public bool IsModuleMember { get; }
 
-        public MemberDefinition Definition { get; }
+        public Copyright_LorriVik_g346 Definition { get; }
 
-        public MemberSignature Signature { get; private set; }
+        public _g2468 Signature { get; private set; }
 
-        public System.Collections.Generic.IReadOnlyList<ParameterData> Parameters { get; private set; }
+        public System.Collections.Generic.IReadOnlyList<_g2735> _g260 { get; private set; }
 
         public bool MarkedAsConstant { get; private set; }
 
@@ -40,16 +38,16 @@ namespace ComponentConverter
 
         public int FileId { get; private set; }
 
-        public ReplacementKind Kind { get; private set; }
+        public _g2819 Kind { get; private set; }
 
         public string ReplacementName { get; private set; }
 
         public System.Collections.Generic.List<string> RelatedFilePaths { get; private set; } = new System.Collections.Generic.List<string>();
 
-        public AssignmentConversion(string name, string className, string filePath, string priorCode, string code, string nextCode, bool isGlobal, bool isModuleMember, bool applyAccessorOptions, bool isMethod, bool isOverloaded, string replacementName, ReplacementKind kind, bool convertToStatic, bool hasCustomAccessors, bool isWritable, bool useAccessorMethods, bool isSuppressed, bool matchUnderscoredName, int parameterCount, int requiredParameterCount, System.Collections.Generic.IReadOnlyList<ParameterData> parameters, bool isProperty, bool addPublic, bool isImplementation, bool isOverride, bool omitAccessModifier, bool isDefaultProperty)
+        public _g2900(string name, string className, string filePath, string priorCode, string code, string nextCode, bool isGlobal, bool isModuleMember, bool applyAccessorOptions, bool isMethod, bool isOverloaded, string replacementName, _g2819 kind, bool convertToStatic, bool hasCustomAccessors, bool isWritable, bool useAccessorMethods, bool isSuppressed, bool matchUnderscoredName, int parameterCount, int requiredParameterCount, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool isProperty, bool addPublic, bool isImplementation, bool isOverride, bool omitAccessModifier, bool isDefaultProperty)
         {
-            Parameters = parameters;
-            Definition = new MemberDefinition(name, isMethod, false, applyAccessorOptions, parameterCount, requiredParameterCount, isProperty, isOverloaded, isDefaultProperty);
+            _g260 = parameters;
+            Definition = new Copyright_LorriVik_g346(name, isMethod, false, applyAccessorOptions, parameterCount, requiredParameterCount, isProperty, isOverloaded, isDefaultProperty);
             AccessModifier = omitAccessModifier ? "" : ConversionSettings.DefaultAccess.Trim();
             IsGlobal = isGlobal;
             IsModuleMember = isModuleMember;
@@ -74,22 +72,22 @@ namespace ComponentConverter
             }
             if (priorCode.Length > 0)
             {
-                Signature = new MemberSignature(priorCode, code, nextCode, false, new SourceLocation(priorCode, code), addPublic);
+                Signature = new _g2468(priorCode, code, nextCode, false, new _g492(priorCode, code), addPublic);
             }
         }
 
-        public AssignmentConversion Clone
+        public _g2900 Clone
         {
             get
             {
-                var assignment = (AssignmentConversion)this.MemberwiseClone();
-                assignment.Parameters = ListHelper.Copy<ParameterData>(Parameters, parameter => parameter.Clone);
-                assignment.RelatedFilePaths = ListHelper.Copy<string>(RelatedFilePaths, null);
+                var assignment = (_g2900)this.MemberwiseClone();
+                assignment._g260 = _g580._g487<_g2735>(_g260, parameter => parameter.Clone);
+                assignment.RelatedFilePaths = _g580._g487<string>(RelatedFilePaths, null);
                 return assignment;
             }
         }
 
-        public bool HasSignature
+        public bool _g2909
         {
             get
             {
@@ -97,12 +95,12 @@ namespace ComponentConverter
             }
         }
 
-        public void MarkAsConstant()
+        public void _g2813()
         {
             MarkedAsConstant = true;
         }
 
-        public static AssignmentConversion CreateCopy(AssignmentConversion source, string className, int fileId, string filePath, string relatedFilePath)
+        public static _g2900 _g2910(_g2900 source, string className, int fileId, string filePath, string relatedFilePath)
         {
             var newAssignment = source.Clone;
             newAssignment.RelatedFilePaths.Add(relatedFilePath);
@@ -112,14 +110,14 @@ namespace ComponentConverter
             return newAssignment;
         }
 
-        public static AssignmentConversion CreateForModuleMember(MemberDeclaration declaration, string className, bool addPublic)
+        public static _g2900 CreateForModuleMember(MemberDeclaration declaration, string className, bool addPublic)
         {
             declaration.GetCode(out string priorCode, out string code, out string nextCode, out bool inRegion);
             if (inRegion)
             {
                 addPublic = false;
             }
-            return new AssignmentConversion(declaration.Name, className, ConversionState.Current.CurrentFilePath, priorCode, code, nextCode, false, declaration.IsModuleMember, true, false, declaration.IsOverloaded, "", ReplacementKind.None, false, declaration.HasCustomAccessors, declaration.IsWritable, false, false, false, 0, 0, null, false, addPublic, false, false, true, false)
+            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, true, false, declaration.IsOverloaded, "", _g2819.None, false, declaration.HasCustomAccessors, declaration.IsWritable, false, false, false, 0, 0, null, false, addPublic, false, false, true, false)
             {
                 RelatedFilePaths =
                 {
@@ -128,7 +126,7 @@ namespace ComponentConverter
             };
         }
 
-        public static AssignmentConversion CreateForMember(MemberDeclaration declaration, string className, bool addPublic)
+        public static _g2900 CreateForMember(MemberDeclaration declaration, string className, bool addPublic)
         {
             string priorCode, code, nextCode;
             if (declaration.Definition.IsMethod)
@@ -145,14 +143,14 @@ namespace ComponentConverter
                 code = "";
                 nextCode = "";
             }
-            System.Collections.Generic.List<ParameterData> parameterList;
+            System.Collections.Generic.List<_g2735> parameterList;
             if (declaration.Parameters == null)
             {
                 parameterList = null;
             }
             else
             {
-                parameterList = new System.Collections.Generic.List<ParameterData>();
+                parameterList = new System.Collections.Generic.List<_g2735>();
                 foreach (var parameter in declaration.Parameters)
                 {
                     var copy = parameter.Clone;
@@ -160,7 +158,7 @@ namespace ComponentConverter
                     copy.Reset();
                 }
             }
-            return new AssignmentConversion(declaration.Name, className, ConversionState.Current.CurrentFilePath, priorCode, code, nextCode, false, declaration.IsModuleMember, false, declaration.Definition.IsMethod, declaration.IsOverloaded, "", ReplacementKind.None, false, false, false, false, false, false, declaration.Definition.ParameterCount, declaration.Definition.RequiredParameterCount, parameterList, false, addPublic, false, false, true, declaration.Definition.IsDefaultProperty)
+            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, false, declaration.Definition.IsMethod, declaration.IsOverloaded, "", _g2819.None, false, false, false, false, false, false, declaration.Definition.ParameterCount, declaration.Definition.RequiredParameterCount, parameterList, false, addPublic, false, false, true, declaration.Definition.IsDefaultProperty)
             {
                 RelatedFilePaths =
                 {
@@ -175,7 +173,7 @@ namespace ComponentConverter
             Definition.Rename(name, className);
         }
 
-        public static void MarkPartialMatches(System.Collections.Generic.IReadOnlyList<AssignmentConversion> assignments, AssignmentConversion ownerAssignment)
+        public static void MarkPartialMatches(System.Collections.Generic.IReadOnlyList<_g2900> assignments, _g2900 ownerAssignment)
         {
             foreach (var assignment in assignments)
             {
@@ -198,7 +196,7 @@ namespace ComponentConverter
             }
         }
 
-        public bool TryReplaceAt(ref string code, ref int i, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        public bool _g2913(ref string code, ref int i, Copyright_LorriVik_g2281 context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
         {
             if (Definition.IsIgnored)
             {
@@ -206,7 +204,7 @@ namespace ComponentConverter
             }
             if (!IsSuppressed && ClassName.Length > 0)
             {
-                if (ReferenceMatcher.TryMatch(code, Definition.Name, i, CodeScope.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, CodeOrigin.UserCode, Parameters, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                if (ReferenceMatcher.TryMatch(code, Definition.Name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
                 {
                     if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition.Name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
                     {
@@ -220,22 +218,22 @@ namespace ComponentConverter
             return false;
         }
 
-        public void ReplaceClassLevelReferences(ref string code, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        public void ReplaceClassLevelReferences(ref string code, Copyright_LorriVik_g2281 context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
         {
             if (Definition.IsIgnored)
             {
                 return;
             }
 
-            ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+            ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
 
             if (mMatchUnderscoredName)
             {
-                ReplaceAll(ref code, context, inConstructor, "_" + Definition.Name, CodeScope.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, true, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, "_" + Definition.Name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, true, ref constructNeeded, addConstructCheckForConst);
             }
         }
 
-        public void ReplaceReferences(ref string code, string className, ConversionContext context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
+        public void ReplaceReferences(ref string code, string className, Copyright_LorriVik_g2281 context, bool inConstructor, System.Text.StringBuilder builder, string typeName, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool firstActionStored, ref bool constructNeeded, bool addConstructCheckForConst)
         {
             if (Definition.IsIgnored)
             {
@@ -244,17 +242,17 @@ namespace ComponentConverter
 
             if (Definition.IsShared)
             {
-                ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.ClassLevel, className, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.ClassLevel, className, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
                 return;
             }
 
             if (IsGlobal || IsModuleMember)
             {
-                ReplaceAll(ref code, context, inConstructor, Definition.Name, CodeScope.Global, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.Global, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
             }
         }
 
-        public void ReplaceAll(ref string code, ConversionContext context, bool inConstructor, string name, CodeScope scope, string typeName, bool firstActionStored, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool underscoreVariant, ref bool constructNeeded, bool addConstructCheckForConst)
+        public void ReplaceAll(ref string code, Copyright_LorriVik_g2281 context, bool inConstructor, string name, _g334 scope, string typeName, bool firstActionStored, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, bool underscoreVariant, ref bool constructNeeded, bool addConstructCheckForConst)
         {
             if (IsSuppressed)
             {
@@ -267,21 +265,21 @@ namespace ComponentConverter
             }
 
             var index = -1;
-            var plainIdentifier = IdentifierHelper.IsPlainIdentifier(name);
-            while ((index = TextSearch.IndexOfWord(code, name, index + 1, plainIdentifier)) > -1)
+            var plainIdentifier = _g798._g803(name);
+            while ((index = _g1575._g1617(code, name, index + 1, plainIdentifier)) > -1)
             {
-                if (AppCore.CancelRequested)
+                if (AppCore._g43)
                 {
                     return;
                 }
-                if (ReferenceMatcher.TryMatch(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, CodeOrigin.UserCode, Parameters, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                if (ReferenceMatcher.TryMatch(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
                 {
                     ApplyReplacement(ref code, context, ref matchEnd, ref index, ref nextIndex, name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, underscoreVariant, inConstructor, typeName);
                 }
             }
         }
 
-        public bool ApplyReplacement(ref string code, ConversionContext context, ref int matchEnd, ref int index, ref int nextIndex, string name, string replacement, string sourceName, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, ref bool constructNeeded, bool addConstructCheckForConst, bool underscoreVariant, bool inConstructor, string typeName)
+        public bool ApplyReplacement(ref string code, Copyright_LorriVik_g2281 context, ref int matchEnd, ref int index, ref int nextIndex, string name, string replacement, string sourceName, System.Text.StringBuilder builder, System.Collections.Generic.List<string> otherClasses, int otherClassCount, ref bool constructNeeded, bool addConstructCheckForConst, bool underscoreVariant, bool inConstructor, string typeName)
         {
             if (Definition.IsProperty && !mUseAccessorMethods)
             {
@@ -317,22 +315,22 @@ namespace ComponentConverter
                     return false;
                 }
 
-                var close = Brackets.FindClosing(code, open);
+                var close = _g290._g295(code, open);
                 if (close == -1)
                 {
                     return false;
                 }
-                var args = Brackets.GetContents(code, open, close);
+                var args = _g290._g292(code, open, close);
                 if (args.Length > 0)
                 {
-                    var convertedArgs = AccessorRewriter.ConvertArguments(ref code, Definition, Parameters, context, args, name, builder, otherClasses, otherClassCount, replacement, sourceName, out var failed, out var constructAdded, out var relocated, ref constructNeeded, addConstructCheckForConst);
+                    var convertedArgs = AccessorRewriter.ConvertArguments(ref code, Definition, _g260, context, args, name, builder, otherClasses, otherClassCount, replacement, sourceName, out var failed, out var constructAdded, out var relocated, ref constructNeeded, addConstructCheckForConst);
                     if (constructAdded)
                     {
-                        context.Output.Clear();
-                        if (context.HasSecondaryOutput)
+                        context.Copyright_LorriVik_g2311._g3045();
+                        if (context._g2313)
                         {
-                            context.SecondaryOutput.Reset(true);
-                            context.SecondaryOutput.Clear(true);
+                            context._g2314._g3044(true);
+                            context._g2314._g3045(true);
                         }
                     }
                     if (convertedArgs.Length == 0 | failed)
@@ -342,16 +340,16 @@ namespace ComponentConverter
 
                     if (constructAdded | relocated)
                     {
-                        index = TextSearch.IndexOfWord(code, name, 0, false);
+                        index = _g1575._g1617(code, name, 0, false);
                         if (index == -1)
                         {
                             return false;
                         }
                         open = CodeParser.FindArgumentsStart(code, index, name);
-                        close = Brackets.FindClosing(code, open);
+                        close = _g290._g295(code, open);
                         nextIndex = close + 1;
                     }
-                    code = StringEdit.Replace(code, open + 1, args.Length, convertedArgs);
+                    code = _g558._g563(code, open + 1, args.Length, convertedArgs);
                     close += convertedArgs.Length - args.Length;
                     nextIndex = close + 1;
                 }
@@ -364,10 +362,10 @@ namespace ComponentConverter
                         {
                             if (Definition.ParameterCount > Definition.RequiredParameterCount)
                             {
-                                close = Brackets.FindClosing(code, open);
+                                close = _g290._g295(code, open);
                                 if (close > -1)
                                 {
-                                    var existingArgs = Brackets.GetRawContents(code, open, close);
+                                    var existingArgs = _g290.ElvaLin_g291(code, open, close);
                                     int suppliedCount;
                                     if (existingArgs.Length == 0)
                                     {
@@ -375,7 +373,7 @@ namespace ComponentConverter
                                     }
                                     else
                                     {
-                                        suppliedCount = TextSearch.SplitOutsideBrackets(existingArgs, ',', false).Count;
+                                        suppliedCount = _g1575.Copyright_LorriVik_g1611(existingArgs, ',', false).Count;
                                     }
                                     if (suppliedCount >= Definition.RequiredParameterCount)
                                     {
@@ -386,9 +384,9 @@ namespace ComponentConverter
                                                 code = code.Insert(close, ", ");
                                                 close += ", ".Length;
                                             }
-                                            code = code.Insert(close, Parameters[position - 1].DefaultValue);
-                                            close += Parameters[position - 1].DefaultValue.Length;
-                                            nextIndex += Parameters[position - 1].DefaultValue.Length;
+                                            code = code.Insert(close, _g260[position - 1].DefaultValue);
+                                            close += _g260[position - 1].DefaultValue.Length;
+                                            nextIndex += _g260[position - 1].DefaultValue.Length;
                                         }
                                     }
                                 }
@@ -410,28 +408,28 @@ namespace ComponentConverter
 
                 if (Definition.IsMethod && sourceName.Length == 0 && args.Length > 0)
                 {
-                    sourceName = MemberResolver.BuildSourceName(args, Parameters);
+                    sourceName = MemberResolver.BuildSourceName(args, _g260);
                 }
             }
 
             if (Definition.IsMethod || (Definition.IsProperty && HasCustomAccessors))
             {
-                if (index < code.Length && TextSearch.IsWordAt(code, index, name, false, false))
+                if (index < code.Length && _g1575.Copyright_LorriVik_g1591(code, index, name, false, false))
                 {
                     var priorCode = Signature.PriorCode;
                     var signatureCode = Signature.Code;
                     var nextCode = Signature.NextCode;
-                    MemberSignature signature;
+                    _g2468 signature;
                     if (MemberResolver.TryResolveSignature(sourceName, Signature.Location, replacement, ref priorCode, ref signatureCode, ref nextCode, false))
                     {
-                        signature = new MemberSignature(priorCode, signatureCode, nextCode, false, new SourceLocation(), false);
+                        signature = new _g2468(priorCode, signatureCode, nextCode, false, new _g492(), false);
                     }
                     else
                     {
                         signature = Signature;
                     }
                     var savedMatchEnd = matchEnd;
-                    MemberSignature.Apply(signature, ref code, ref matchEnd, ref nextIndex, out var done);
+                    _g2468._g2512(signature, ref code, ref matchEnd, ref nextIndex, out var done);
                     if (done)
                     {
                         return true;
@@ -441,22 +439,22 @@ namespace ComponentConverter
                 }
             }
 
-            if (!Options.Current.PreserveCase && index < code.Length && !TextSearch.IsWordAt(code, index, name, false, true) && TextSearch.IsWordAt(code, index, name, false, false))
+            if (!Options.Copyright_LorriVik_g2561._g2617 && index < code.Length && !_g1575.Copyright_LorriVik_g1591(code, index, name, false, true) && _g1575.Copyright_LorriVik_g1591(code, index, name, false, false))
             {
-                code = StringEdit.Replace(code, index, name.Length, name);
+                code = _g558._g563(code, index, name.Length, name);
             }
 
-            if (ReplacementName.Length > 0 && index < code.Length && TextSearch.IsWordAt(code, index, name, false, false))
+            if (ReplacementName.Length > 0 && index < code.Length && _g1575.Copyright_LorriVik_g1591(code, index, name, false, false))
             {
-                code = StringEdit.Replace(code, index, name.Length, ReplacementName);
+                code = _g558._g563(code, index, name.Length, ReplacementName);
             }
 
             /* need to get rid of underscore and write with a 'this' explicit or 'objectname.' */
-            if (underscoreVariant && index < code.Length - 1 && TextSearch.IsWordAt(code, index, name, false, true) && name.StartsWith('_'))
+            if (underscoreVariant && index < code.Length - 1 && _g1575.Copyright_LorriVik_g1591(code, index, name, false, true) && name.StartsWith('_'))
             {
-                if (!inConstructor && !IsWritable && StringEdit.ContainsText(StringEdit.RemoveWhitespace(code), name + "="))
+                if (!inConstructor && !IsWritable && _g558.Copyright_LorriVik_g571(_g558._g562(code), name + "="))
                 {
-                    Diagnostics.AddWarning(WarningKind.CantAssignToReadOnlyPropertyOutsideOfConstructors);
+                    Diagnostics.AddWarning(_g367.CantAssignToReadOnlyPropertyOutsideOfConstructors);
                 }
                 code = code.Remove(index, 1);
                 if (replacement.Length == 0)
@@ -479,20 +477,20 @@ namespace ComponentConverter
             return true;
         }
 
-        public void ResetParameters()
+        public void _g2917()
         {
-            if (Parameters == null || Parameters.Count == 0)
+            if (_g260 == null || _g260.Count == 0)
             {
                 return;
             }
 
-            for (var i = 0; i < Parameters.Count; i++)
+            for (var i = 0; i < _g260.Count; i++)
             {
-                Parameters[i].Reset();
+                _g260[i].Reset();
             }
         }
 
-        public void ReloadSignature()
+        public void _g2918()
         {
             if (Signature.Location.LineIndex > -1)
             {
@@ -502,9 +500,8 @@ namespace ComponentConverter
                     CodeParser.SplitDeclaration(priorContents, out var priorCode, out var code, out var nextCode);
                     var cleanedPriorCode = CodeCleaner.Clean(priorCode);
                     LineJoiner.Join(ref code, ref nextCode);
-                    Signature = new MemberSignature(cleanedPriorCode, code, nextCode, false, new SourceLocation(), false);
+                    Signature = new _g2468(cleanedPriorCode, code, nextCode, false, new _g492(), false);
                 }
             }
         }
     }
-}

@@ -56,11 +56,11 @@ internal sealed class MethodMember : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.ContainsTypeParameters))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.ContainsTypeParameters))
 		{
-			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
-				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+				line = _g558._g563(line, position, Name.Length, Name);
 			}
 			if (HasReturnValue)
 			{
@@ -91,11 +91,11 @@ internal sealed class MethodMember : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, null, false, false, false, ReturnType.ContainsTypeParameters))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, null, false, false, false, ReturnType.ContainsTypeParameters))
 		{
-			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
-				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+				line = _g558._g563(line, position, Name.Length, Name);
 			}
 			TemporaryVariableHelper.AdjustInvocation(ref line, Name, position, ref referenceEnd);
 			TypeReference returnType = ResolveReturnType(typeArguments, "");
@@ -112,11 +112,11 @@ internal sealed class MethodMember : MemberBase
 	{
 		string typeArguments;
 		int referenceStart, referenceEnd;
-		if (MemberReferenceFinder.FindPropertyReference(line, Name, position, LookupScope.Global, IsShared, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, ReturnType.ContainsTypeParameters))
+		if (_g854._g867(line, Name, position, _g334.Global, IsShared, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, ReturnType.ContainsTypeParameters))
 		{
-			if (!Options.Conversion.KeepOriginalCasing && originalName != Name)
+			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
-				line = StringUtility.ReplaceAt(line, position, Name.Length, Name);
+				line = _g558._g563(line, position, Name.Length, Name);
 			}
 			TypeReference returnType = ResolveReturnType(typeArguments, "");
 			int originalStart = referenceStart;
@@ -130,11 +130,11 @@ internal sealed class MethodMember : MemberBase
 
 	public bool TryConvertArgumentsByCount(ref string line, int position, string typeName, int openParenIndex, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool insertedStatements, bool isNested, ConversionState state)
 	{
-		string arguments = BracketUtility.GetBracketContents(line, openParenIndex);
+		string arguments = _g290._g292(line, openParenIndex);
 		if (arguments.Length > 0)
 		{
-			int argumentCount = TextParser.SplitOutsideBrackets(arguments, ',', false).Count;
-			if (argumentCount <= Signature.ParameterCount && !(argumentCount < Signature.RequiredParameterCount) && SyntaxUtility.IsSameType(typeName, DeclaringTypeName) && ConvertArguments(ref line, "", true, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+			int argumentCount = _g1575.Copyright_LorriVik_g1611(arguments, ',', false).Count;
+			if (argumentCount <= Signature.ParameterCount && !(argumentCount < Signature.RequiredParameterCount) && _g1442._g1545(typeName, DeclaringTypeName) && ConvertArguments(ref line, "", true, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
 			{
 				return true;
 			}
@@ -147,7 +147,7 @@ internal sealed class MethodMember : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (MemberReferenceFinder.FindMethodReference(line, Name, position, LookupScope.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, Signature.IsFunction && ReturnType.ContainsTypeParameters) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, Signature.IsFunction && ReturnType.ContainsTypeParameters) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
 		{
 			return true;
 		}
@@ -176,7 +176,7 @@ internal sealed class MethodMember : MemberBase
 		{
 			return false;
 		}
-		string arguments = BracketUtility.GetBracketContents(line, openParen);
+		string arguments = _g290._g292(line, openParen);
 		int originalLength = arguments.Length;
 		bool hasNamedArguments;
 		List<int> argumentOrder;
@@ -190,7 +190,7 @@ internal sealed class MethodMember : MemberBase
 		bool changed, optionalArgumentsAdded, insertedBefore;
 		if (!string.IsNullOrWhiteSpace(arguments))
 		{
-			argumentList = TextParser.SplitOutsideBrackets(arguments, ',', false);
+			argumentList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 			for (int index = 0; index < argumentList.Count; index++)
 			{
 				argumentList[index] = argumentList[index].Trim();
@@ -230,7 +230,7 @@ internal sealed class MethodMember : MemberBase
 				{
 					bool isArrayCreation = false;
 					string arrayType, arrayBounds, arrayInitializer;
-					if (index == Signature.RequiredParameterCount && index == argumentList.Count - 1 && SyntaxUtility.TryParseArrayCreation(argumentList[index], out arrayType, out arrayBounds, out arrayInitializer, false, false) && arrayInitializer.Length > 0)
+					if (index == Signature.RequiredParameterCount && index == argumentList.Count - 1 && _g1442._g144(argumentList[index], out arrayType, out arrayBounds, out arrayInitializer, false, false) && arrayInitializer.Length > 0)
 					{
 						isArrayCreation = true;
 					}
@@ -288,7 +288,7 @@ internal sealed class MethodMember : MemberBase
 					}
 					if (insertedBefore || insertedAfter)
 					{
-						position = TextParser.IndexOfOutsideQuotes(line, name, 0, false);
+						position = _g1575._g1614(line, name, 0, false);
 						if (position == -1)
 						{
 							return false;
@@ -311,7 +311,7 @@ internal sealed class MethodMember : MemberBase
 			}
 			if (hasNamedArguments && argumentOrder != null)
 			{
-				List<string> splitArguments = TextParser.SplitOutsideBrackets(newArguments, ',', false);
+				List<string> splitArguments = _g1575.Copyright_LorriVik_g1611(newArguments, ',', false);
 				newArguments = "";
 				for (int orderIndex = 0; orderIndex < argumentOrder.Count; orderIndex++)
 				{
@@ -331,13 +331,13 @@ internal sealed class MethodMember : MemberBase
 					}
 				}
 			}
-			line = StringUtility.ReplaceAt(line, openParen + 1, originalLength, newArguments);
-			if (!Options.Conversion.KeepOriginalCasing && position < line.Length)
+			line = _g558._g563(line, openParen + 1, originalLength, newArguments);
+			if (!Options.Copyright_LorriVik_g2561._g2617 && position < line.Length)
 			{
 				ReadOnlySpan<char> nameSpan = line.AsSpan().Slice(position, name.Length);
-				if (nameSpan.SequenceEqual(name.AsSpan()) && StringUtility.EqualsIgnoreCase(nameSpan, name))
+				if (nameSpan.SequenceEqual(name.AsSpan()) && _g558.Copyright_LorriVik_g561(nameSpan, name))
 				{
-					line = StringUtility.ReplaceAt(line, position, name.Length, name);
+					line = _g558._g563(line, position, name.Length, name);
 				}
 			}
 		}
@@ -358,7 +358,7 @@ internal sealed class MethodMember : MemberBase
 		ArgumentAnalyzer.AnalyzeByRefArgument(line, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out passValue, out context, isNested);
 		if (needsTemporary)
 		{
-			if (isCall && StringUtility.EndsWith(argument, "()"))
+			if (isCall && _g558._g567(argument, "()"))
 			{
 				argument = argument.Substring(0, argument.Length - "()".Length);
 			}
@@ -373,7 +373,7 @@ internal sealed class MethodMember : MemberBase
 			{
 				TemporaryVariableHelper.CreateOutTemporary(typeName, simpleTypeName, suffix, out declaration, out temporaryName);
 			}
-			string convertedDeclaration = StatementConverter.ConvertStatement(declaration, true, null, false);
+			string convertedDeclaration = Copyright_LorriVik_g2276._g2279(declaration, true, null, false);
 			argument = temporaryName;
 			ExpressionUtility.InsertPrecedingStatement(ref line, context, precedingStatements, convertedDeclaration, followingStatements, indent, ref insertedStatements, out insertedBefore, "");
 			if (needsWriteBack)
@@ -400,7 +400,7 @@ internal static class AttributeConversion
 		string trimmed = line.TrimStart();
 		if (trimmed.StartsWith('<'))
 		{
-			if (StringUtility.StartsWith(trimmed, "<%") || StringUtility.StartsWith(trimmed, "</"))
+			if (_g558._g565(trimmed, "<%") || _g558._g565(trimmed, "</"))
 			{
 				return false;
 			}
@@ -415,7 +415,7 @@ internal static class AttributeConversion
 		{
 			return false;
 		}
-		List<string> attributes = TextParser.SplitOutsideBrackets(BracketUtility.GetAttributeBlockContents(attributeBlock, 0), ',', false);
+		List<string> attributes = _g1575.Copyright_LorriVik_g1611(_g290.ElvaLin_g291(attributeBlock, 0), ',', false);
 		for (int index = 0; index < attributes.Count; index++)
 		{
 			if (IsOutAttribute(attributes[index].Trim()))
@@ -428,13 +428,13 @@ internal static class AttributeConversion
 
 	private static bool IsOutAttribute(string attribute)
 	{
-		attribute = TextParser.ReplaceWholeWord(attribute, "OutAttribute", "Out", false, false);
-		if (StringUtility.EndsWith(attribute, "()"))
+		attribute = _g1575._g1608(attribute, "OutAttribute", "Out", false, false);
+		if (_g558._g567(attribute, "()"))
 		{
 			attribute = attribute.Substring(0, attribute.Length - "()".Length);
 		}
 		attribute = attribute.Replace("@Out", "Out");
-		return StringUtility.EqualsIgnoreCase(attribute, "Out") || StringUtility.EqualsIgnoreCase(attribute, "InteropServices.Out") || StringUtility.EqualsIgnoreCase(attribute, "Runtime.InteropServices.Out") || StringUtility.EqualsIgnoreCase(attribute, "System.Runtime.InteropServices.Out");
+		return _g558.Copyright_LorriVik_g561(attribute, "Out") || _g558.Copyright_LorriVik_g561(attribute, "InteropServices.Out") || _g558.Copyright_LorriVik_g561(attribute, "Runtime.InteropServices.Out") || _g558.Copyright_LorriVik_g561(attribute, "System.Runtime.InteropServices.Out");
 	}
 
 	public static bool HasExtensionAttribute(string attributeBlock)
@@ -443,7 +443,7 @@ internal static class AttributeConversion
 		{
 			return false;
 		}
-		List<string> attributes = TextParser.SplitOutsideBrackets(BracketUtility.GetAttributeBlockContents(attributeBlock, 0), ',', false);
+		List<string> attributes = _g1575.Copyright_LorriVik_g1611(_g290.ElvaLin_g291(attributeBlock, 0), ',', false);
 		for (int index = 0; index < attributes.Count; index++)
 		{
 			if (IsExtensionAttribute(attributes[index].Trim()))
@@ -456,12 +456,12 @@ internal static class AttributeConversion
 
 	public static bool IsExtensionAttribute(string attribute)
 	{
-		attribute = TextParser.ReplaceWholeWord(attribute, "ExtensionAttribute", "Extension", false, false);
-		if (StringUtility.EndsWith(attribute, "()"))
+		attribute = _g1575._g1608(attribute, "ExtensionAttribute", "Extension", false, false);
+		if (_g558._g567(attribute, "()"))
 		{
 			attribute = attribute.Substring(0, attribute.Length - "()".Length);
 		}
-		return StringUtility.EqualsIgnoreCase(attribute, "Extension") || StringUtility.EqualsIgnoreCase(attribute, "CompilerServices.Extension") || StringUtility.EqualsIgnoreCase(attribute, "Runtime.CompilerServices.Extension") || StringUtility.EqualsIgnoreCase(attribute, "System.Runtime.CompilerServices.Extension");
+		return _g558.Copyright_LorriVik_g561(attribute, "Extension") || _g558.Copyright_LorriVik_g561(attribute, "CompilerServices.Extension") || _g558.Copyright_LorriVik_g561(attribute, "Runtime.CompilerServices.Extension") || _g558.Copyright_LorriVik_g561(attribute, "System.Runtime.CompilerServices.Extension");
 	}
 
 	public static void ExtractAttributeBlocks(ref string line, out List<string> attributeBlocks)
@@ -470,18 +470,18 @@ internal static class AttributeConversion
 		int openIndex;
 		while ((openIndex = line.IndexOf('<', 0)) > -1)
 		{
-			if (AppCore.CancelRequested)
+			if (AppCore._g43)
 			{
 				return;
 			}
-			int closeIndex = BracketUtility.FindClosingBracket(line, openIndex);
+			int closeIndex = _g290._g295(line, openIndex);
 			if (closeIndex == -1)
 			{
 				return;
 			}
 			attributeBlocks.Add(line.Substring(openIndex, 1 + closeIndex - openIndex));
 			line = line.Substring(0, openIndex) + line.Substring(closeIndex + 1).TrimStart();
-			if (TextParser.CharAt(line, 0) != '<')
+			if (_g1575._g1630(line, 0) != '<')
 			{
 				break;
 			}
@@ -500,17 +500,17 @@ internal static class AttributeConversion
 			{
 				if (contents.IndexOf(':') > -1)
 				{
-					contents = TextParser.ReplaceOutsideQuotes(contents, "assembly: GUID", "assembly: Guid", false, false);
-					contents = TextParser.ReplaceOutsideQuotes(contents, "Assembly:", "assembly:", false, false);
-					contents = TextParser.ReplaceOutsideQuotes(contents, "Assembly:", "", true, true);
+					contents = _g1575._g1609(contents, "assembly: GUID", "assembly: Guid", false, false);
+					contents = _g1575._g1609(contents, "Assembly:", "assembly:", false, false);
+					contents = _g1575._g1609(contents, "Assembly:", "", true, true);
 				}
 				string convertedAttributes = "";
-				foreach (string part in TextParser.SplitOutsideBrackets(contents, ',', false))
+				foreach (string part in _g1575.Copyright_LorriVik_g1611(contents, ',', false))
 				{
 					string attribute = part.Trim();
-					if (StringUtility.IndexOfIgnoreCase(attribute, "HideModuleName") <= -1)
+					if (_g558._g570(attribute, "HideModuleName") <= -1)
 					{
-						if (!Settings.Current.LeaveAttributesUnconverted)
+						if (!Options.Copyright_LorriVik_g2561.LeaveAttributesUnconverted)
 						{
 							ConvertAttribute(ref attribute);
 						}
@@ -546,32 +546,32 @@ internal static class AttributeConversion
 		bool isGlobal, addedSuffix, hadNoArguments;
 		if (openParen > -1)
 		{
-			closeParen = BracketUtility.FindClosingBracket(attribute, openParen);
+			closeParen = _g290._g295(attribute, openParen);
 			if (closeParen > -1)
 			{
-				string arguments = BracketUtility.GetBracketContents(attribute, openParen, closeParen);
+				string arguments = _g290._g292(attribute, openParen, closeParen);
 				if (arguments.Length > 0)
 				{
-					List<string> argumentList = TextParser.SplitOutsideBrackets(arguments, ',', false);
+					List<string> argumentList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 					attribute = attribute.Substring(0, openParen);
 					string positionalArguments = "";
 					bool inNamedArguments = false;
 					for (int index = 0; index < argumentList.Count; index++)
 					{
 						string argument = argumentList[index].Trim();
-						if (inNamedArguments || TextParser.IndexOfOutsideQuotes(argument, ":=", 0, true) > -1)
+						if (inNamedArguments || _g1575._g1614(argument, ":=", 0, true) > -1)
 						{
 							if (namedArguments.Length > 0)
 							{
 								namedArguments += ", ";
 							}
-							argument = TextParser.ReplaceWholeWord(argument, ":=", "=", false, true);
+							argument = _g1575._g1608(argument, ":=", "=", false, true);
 							int equalsIndex = argument.IndexOf('=');
-							if (Keywords.IsCSharpKeyword(argument.Substring(0, equalsIndex)))
+							if (_g810._g840(argument.Substring(0, equalsIndex)))
 							{
 								argument = "@" + argument;
 							}
-							argument = StatementConverter.ConvertStatement(argument, true, null, false).TrimEnd(';');
+							argument = Copyright_LorriVik_g2276._g2279(argument, true, null, false).TrimEnd(';');
 							namedArguments += argument;
 							inNamedArguments = true;
 						}
@@ -592,7 +592,7 @@ internal static class AttributeConversion
 				return;
 			}
 		}
-		if (StringUtility.StartsWith(attribute, "assembly:") || StringUtility.StartsWith(attribute, "return:"))
+		if (_g558._g565(attribute, "assembly:") || _g558._g565(attribute, "return:"))
 		{
 			int colonIndex = attribute.IndexOf(':');
 			target = attribute.Substring(0, colonIndex);
@@ -602,7 +602,7 @@ internal static class AttributeConversion
 		{
 			target = "";
 		}
-		if (StringUtility.StartsWith(attribute, "DorbevoGlobalScope."))
+		if (_g558._g565(attribute, "DorbevoGlobalScope."))
 		{
 			isGlobal = true;
 			attribute = attribute.Substring("DorbevoGlobalScope.".Length);
@@ -616,7 +616,7 @@ internal static class AttributeConversion
 		if (openParen == -1)
 		{
 			hadNoArguments = true;
-			if (!StringUtility.EndsWith(attribute, "Attribute"))
+			if (!_g558._g567(attribute, "Attribute"))
 			{
 				addedSuffix = true;
 				attribute = attribute + "Attribute";
@@ -626,14 +626,14 @@ internal static class AttributeConversion
 		{
 			hadNoArguments = false;
 			string attributeName = attribute.Substring(0, openParen).TrimEnd();
-			if (!StringUtility.EndsWith(attributeName, "Attribute"))
+			if (!_g558._g567(attributeName, "Attribute"))
 			{
 				addedSuffix = true;
 				attribute = attributeName + "Attribute" + attribute.Substring(openParen);
 			}
 		}
-		attribute = StatementConverter.ConvertStatement("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';');
-		if (StringUtility.StartsWith(attribute, "attribute_conversion_prefix = new "))
+		attribute = Copyright_LorriVik_g2276._g2279("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';');
+		if (_g558._g565(attribute, "attribute_conversion_prefix = new "))
 		{
 			attribute = attribute.Substring("attribute_conversion_prefix = new ".Length);
 		}
@@ -643,12 +643,12 @@ internal static class AttributeConversion
 			if (addedSuffix)
 			{
 				string attributeName = attribute.Substring(0, openParen).TrimEnd();
-				if (StringUtility.EndsWith(attributeName, "Attribute"))
+				if (_g558._g567(attributeName, "Attribute"))
 				{
 					attribute = attributeName.Substring(0, attributeName.Length - "Attribute".Length) + attribute.Substring(openParen);
 				}
 			}
-			if (hadNoArguments && StringUtility.EndsWith(attribute, "()"))
+			if (hadNoArguments && _g558._g567(attribute, "()"))
 			{
 				attribute = attribute.Substring(0, attribute.Length - "()".Length);
 			}
@@ -659,10 +659,10 @@ internal static class AttributeConversion
 			if (namedArguments.Length > 0)
 			{
 				openParen = attribute.IndexOf('(');
-				closeParen = BracketUtility.FindClosingBracket(attribute, openParen);
+				closeParen = _g290._g295(attribute, openParen);
 				if (closeParen > -1)
 				{
-					if (TextParser.SignificantCharAt(attribute, closeParen - 1) == '(')
+					if (_g1575._g1632(attribute, closeParen - 1) == '(')
 					{
 						attribute = attribute.Insert(closeParen, namedArguments);
 					}

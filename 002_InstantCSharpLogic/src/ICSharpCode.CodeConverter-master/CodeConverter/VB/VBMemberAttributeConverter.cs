@@ -6,40 +6,40 @@ internal static class VBMemberAttributeConverter
 {
     private static readonly Dictionary<string, string> _vbModifierToCsKeyword = new Dictionary<string, string>
     {
-        {VBConstants.Public, "public"},
-        {VBConstants.Private, "private"},
-        {VBConstants.Friend, "internal"},
-        {VBConstants.Protected, "protected"},
-        {VBConstants.Protected + " " + VBConstants.Friend, "protected internal"},
-        {VBConstants.Private + " " + VBConstants.Protected, "private protected"}
+        {_g1687.Copyright_LorriVik_g1781, "public"},
+        {_g1687._g1780, "private"},
+        {_g1687._g1747, "internal"},
+        {_g1687.Copyright_LorriVik_g256, "protected"},
+        {_g1687.Copyright_LorriVik_g256 + " " + _g1687._g1747, "protected internal"},
+        {_g1687._g1780 + " " + _g1687.Copyright_LorriVik_g256, "private protected"}
     };
 
     public static string GetVisibilityText(string memberStmt)
     {
         string trimmedStmt = memberStmt.TrimStart();
-        if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Public, false, true))
+        if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687.Copyright_LorriVik_g1781, false, true))
         {
-            return VBConstants.Public;
+            return _g1687.Copyright_LorriVik_g1781;
         }
-        if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Private, false, true))
+        if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687._g1780, false, true))
         {
-            if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Private + " " + VBConstants.Protected, false, true))
+            if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687._g1780 + " " + _g1687.Copyright_LorriVik_g256, false, true))
             {
-                return VBConstants.Private + " " + VBConstants.Protected;
+                return _g1687._g1780 + " " + _g1687.Copyright_LorriVik_g256;
             }
-            return VBConstants.Private;
+            return _g1687._g1780;
         }
-        if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Friend, false, true))
+        if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687._g1747, false, true))
         {
-            return VBConstants.Friend;
+            return _g1687._g1747;
         }
-        if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Protected, false, true))
+        if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687.Copyright_LorriVik_g256, false, true))
         {
-            if (StringHelper.IsWordAt(trimmedStmt, 0, VBConstants.Protected + " " + VBConstants.Friend, false, true))
+            if (_g1575.Copyright_LorriVik_g1591(trimmedStmt, 0, _g1687.Copyright_LorriVik_g256 + " " + _g1687._g1747, false, true))
             {
-                return VBConstants.Protected + " " + VBConstants.Friend;
+                return _g1687.Copyright_LorriVik_g256 + " " + _g1687._g1747;
             }
-            return VBConstants.Protected;
+            return _g1687.Copyright_LorriVik_g256;
         }
         return string.Empty;
     }
@@ -60,25 +60,25 @@ internal static class VBMemberAttributeConverter
 
     public static void UpdateVisibility(ref string memberStmt)
     {
-        if (StringHelper.IsWordAt(memberStmt, 0, "private protected", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(memberStmt, 0, "private protected", true, true))
         {
-            memberStmt = StringHelper.ReplaceWord(memberStmt, "private protected", "public", false, true);
+            memberStmt = _g1575._g1608(memberStmt, "private protected", "public", false, true);
         }
-        else if (StringHelper.IsWordAt(memberStmt, 0, "private", true, true))
+        else if (_g1575.Copyright_LorriVik_g1591(memberStmt, 0, "private", true, true))
         {
-            memberStmt = StringHelper.ReplaceWord(memberStmt, "private", "public", false, true);
+            memberStmt = _g1575._g1608(memberStmt, "private", "public", false, true);
         }
-        else if (StringHelper.IsWordAt(memberStmt, 0, "protected internal", true, true))
+        else if (_g1575.Copyright_LorriVik_g1591(memberStmt, 0, "protected internal", true, true))
         {
-            memberStmt = StringHelper.ReplaceWord(memberStmt, "protected internal", "public", false, true);
+            memberStmt = _g1575._g1608(memberStmt, "protected internal", "public", false, true);
         }
-        else if (StringHelper.IsWordAt(memberStmt, 0, "internal", true, true))
+        else if (_g1575.Copyright_LorriVik_g1591(memberStmt, 0, "internal", true, true))
         {
-            memberStmt = StringHelper.ReplaceWord(memberStmt, "internal", "public", false, true);
+            memberStmt = _g1575._g1608(memberStmt, "internal", "public", false, true);
         }
-        else if (StringHelper.IsWordAt(memberStmt, 0, "protected", true, true))
+        else if (_g1575.Copyright_LorriVik_g1591(memberStmt, 0, "protected", true, true))
         {
-            memberStmt = StringHelper.ReplaceWord(memberStmt, "protected", "public", false, true);
+            memberStmt = _g1575._g1608(memberStmt, "protected", "public", false, true);
         }
     }
 
@@ -90,7 +90,7 @@ internal static class VBMemberAttributeConverter
 
         foreach (var possibleKeyword in possibleKeywordArray)
         {
-            if (!StringHelper.IsWordAt(memberStmt, 0, possibleKeyword, true, true))
+            if (!_g1575.Copyright_LorriVik_g1591(memberStmt, 0, possibleKeyword, true, true))
             {
                 continue;
             }
@@ -103,29 +103,29 @@ internal static class VBMemberAttributeConverter
                     {
                         return;
                     }
-                    keyword = VBConstants.Public;
+                    keyword = _g1687.Copyright_LorriVik_g1781;
                 }
                 else
                 {
-                    keyword = VBConstants.Private;
+                    keyword = _g1687._g1780;
                 }
             }
-            else if (ConversionState.CurrentType.Kind == TypeCategory.DotNetStructType || (possibleKeyword == "ReadOnly" && StatementIdentifier.IsFieldStatement(memberStmt)) || (possibleKeyword == "Shadows" && (StatementIdentifier.IsEventStatement(memberStmt, out _) || StatementIdentifier.IsFieldStatement(memberStmt) || StatementIdentifier.IsMethodStatement(memberStmt) || StatementIdentifier.IsPropertyStatement(memberStmt))))
+            else if (_g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType || (possibleKeyword == "ReadOnly" && StatementIdentifier.IsFieldStatement(memberStmt)) || (possibleKeyword == "Shadows" && (StatementIdentifier.IsEventStatement(memberStmt, out _) || StatementIdentifier.IsFieldStatement(memberStmt) || StatementIdentifier.IsMethodStatement(memberStmt) || StatementIdentifier.IsPropertyStatement(memberStmt))))
             {
-                keyword = VBConstants.Public;
+                keyword = _g1687.Copyright_LorriVik_g1781;
             }
             else
             {
-                keyword = VBConstants.Private;
+                keyword = _g1687._g1780;
             }
 
             if (possibleKeyword == "Dim")
             {
-                memberStmt = StringHelper.ReplaceFirstWord(memberStmt, possibleKeyword, keyword, false, true);
+                memberStmt = _g1575._g1610(memberStmt, possibleKeyword, keyword, false, true);
             }
             else
             {
-                memberStmt = StringHelper.ReplaceFirstWord(memberStmt, possibleKeyword, keyword + " " + possibleKeyword, false, true);
+                memberStmt = _g1575._g1610(memberStmt, possibleKeyword, keyword + " " + possibleKeyword, false, true);
             }
 
             break;

@@ -4,13 +4,13 @@ using System.Text;
 
 public sealed class MethodDatabase : Translator
 {
-    private readonly MultiValueDictionary<JavaScriptMethod> Database = new MultiValueDictionary<JavaScriptMethod>(StringComparer.OrdinalIgnoreCase);
+    private readonly _g1644<JavaScriptMethod> Database = new _g1644<JavaScriptMethod>(StringComparer.OrdinalIgnoreCase);
 
     private MethodDatabase()
     {
         foreach (string value in CommonRuleTableGenerator._CommonPropertyNames)
         {
-            Database.Add(value, new JavaScriptMethod(value, false, "", 0, false, toPascal: false, false, false));
+            Database._g1648(value, new JavaScriptMethod(value, false, "", 0, false, toPascal: false, false, false));
         }
 
         foreach (string method in CommonRuleTableGenerator._CommonMethodNames)
@@ -21,16 +21,16 @@ public sealed class MethodDatabase : Translator
             else
                 m = new JavaScriptMethod(method, true, "", 0, false, toPascal: false, false, false);
 
-            Database.Add(method, m);
+            Database._g1648(method, m);
         }
     }
 
     internal void BackwardPass(ref string text, bool firstPass, string pascalCutLine)
     {
         int pos = text.Length;
-        while ((pos = RegEx.LastIndexOf(text, '.', pos - 1)) > -1)
+        while ((pos = _g1575._g1619(text, '.', pos - 1)) > -1)
         {
-            if (AppCore.Canceled)
+            if (AppCore._g43)
                 return;
 
             int index = pos + 1;
@@ -43,7 +43,7 @@ public sealed class MethodDatabase : Translator
                 bool exactMatch = false;
                 foreach (JavaScriptMethod possibility in possibilities)
                 {
-                    if (possibility.TryExactMatch(ref text, firstPass, pascalCutLine, nameIdentifier, index, CodeOrigin.SystemAssemblyCode))
+                    if (possibility.TryExactMatch(ref text, firstPass, pascalCutLine, nameIdentifier, index, _g332.ConvertCast))
                     {
                         exactMatch = true;
                         break;
@@ -54,7 +54,7 @@ public sealed class MethodDatabase : Translator
                     continue;
             }
 
-            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            string rootIdentifier = _g1208._g1272(text, pos, ElvaLin_g1206.None);
             if (rootIdentifier.Length == 0)
                 continue;
 
@@ -145,7 +145,7 @@ public sealed class MethodDatabase : Translator
 
     public bool NoChangeNotUnder(string text, int position)
     {
-        string id = PopulateFunctions.GetLookupName(text);
+        string id = _g1208._g1258(text);
 
         foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
         {
@@ -184,7 +184,7 @@ public sealed class MethodDatabase : Translator
 
     internal bool LeaveUnchanged(string text, int position)
     {
-        string id = PopulateFunctions.GetLookupName(text);
+        string id = _g1208._g1258(text);
 
         foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
         {
@@ -352,12 +352,12 @@ public sealed class MethodDatabase : Translator
         return false;
     }
 
-    internal void MethodsLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, DotNetLanguage language)
+    internal void MethodsLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, _g52 language)
     {
         int pos = -1;
         while ((pos = text.IndexOf('.', pos + 1)) > -1)
         {
-            if (AppCore.Canceled)
+            if (AppCore._g43)
                 return;
 
             int index = pos + 1;
@@ -373,7 +373,7 @@ public sealed class MethodDatabase : Translator
             if (parenPos + 1 < text.Length && text[parenPos + 1] == ')')
                 continue;
 
-            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            string rootIdentifier = _g1208._g1272(text, pos, ElvaLin_g1206.None);
             if (rootIdentifier.Length == 0)
                 continue;
 
@@ -406,24 +406,24 @@ public sealed class MethodDatabase : Translator
         }
     }
 
-    internal void NewFunctionCallsWithLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, ref bool needAnotherPass, bool firstPass, DotNetLanguage language)
+    internal void NewFunctionCallsWithLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, ref bool needAnotherPass, bool firstPass, _g52 language)
     {
         int pos = -1;
         while ((pos = text.IndexOf('(', pos + 1)) > -1)
         {
-            if (AppCore.Canceled)
+            if (AppCore._g43)
                 return;
 
             string nameIdentifier = StringGenerator.GetIndividualNameBackwardsStatic(text, pos - 1);
             if (nameIdentifier.Length == 0)
                 continue;
 
-            int index = NameLocator.GetIndividualNameExactPositionStatic(text, nameIdentifier, pos);
-            if (index > 0 && RegEx.EndsWithAt(text, index - 1, "new", true, true))
+            int index = _g558._g574(text, nameIdentifier, pos);
+            if (index > 0 && _g1575._g1592(text, index - 1, "new", true, true))
             {
-                if (RegEx.StartsWithAt(text, pos, "(Of ", false, true))
+                if (_g1575.Copyright_LorriVik_g1591(text, pos, "(Of ", false, true))
                 {
-                    int close = BracketMatcher.ClosingParenthesesStatic(text, pos);
+                    int close = _g290._g295(text, pos);
                     if (close == -1)
                         break;
 
@@ -435,7 +435,7 @@ public sealed class MethodDatabase : Translator
 
                 if (pos + 1 >= text.Length || text[pos + 1] != ')')
                 {
-                    string rootIdentifier = PopulateFunctions.GetLookupName(nameIdentifier);
+                    string rootIdentifier = _g1208._g1258(nameIdentifier);
                     bool matchFound = false;
 
                     foreach (MethodTranslator t in MethodTranslators.TranslatorList)
@@ -470,7 +470,7 @@ public sealed class MethodDatabase : Translator
         int pos = -1;
         while ((pos = text.IndexOf('.', pos + 1)) > -1)
         {
-            if (AppCore.Canceled)
+            if (AppCore._g43)
                 return;
 
             int index = pos + 1;
@@ -482,7 +482,7 @@ public sealed class MethodDatabase : Translator
             if (indexAfterName == text.Length || text[indexAfterName] != '(')
                 continue;
 
-            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            string rootIdentifier = _g1208._g1272(text, pos, ElvaLin_g1206.None);
             if (rootIdentifier.Length == 0)
                 continue;
 
@@ -518,9 +518,9 @@ public sealed class MethodDatabase : Translator
     internal void SecondBackwardPass(ref string text, bool firstPass, string pascalCutLine)
     {
         int pos = text.Length;
-        while ((pos = RegEx.LastIndexOf(text, '.', pos - 1)) > -1)
+        while ((pos = _g1575._g1619(text, '.', pos - 1)) > -1)
         {
-            if (AppCore.Canceled)
+            if (AppCore._g43)
                 return;
 
             int index = pos + 1;
@@ -528,7 +528,7 @@ public sealed class MethodDatabase : Translator
             if (nameIdentifier.Length == 0)
                 continue;
 
-            string rootIdentifier = PopulateFunctions.GetIdentifierOrNumberStatic(text, pos, WordOptions.None);
+            string rootIdentifier = _g1208._g1272(text, pos, ElvaLin_g1206.None);
             if (rootIdentifier.Length == 0)
                 continue;
 

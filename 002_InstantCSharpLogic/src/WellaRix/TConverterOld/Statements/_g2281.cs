@@ -6,7 +6,7 @@ using System.Text;
 /// <summary>
 /// This class is used to convert a VB.NET line of code into its C# equivalent.
 /// </summary>
-internal sealed partial class ElvaLin_g2281
+internal sealed partial class Copyright_LorriVik_g2281
 {
 	private void _g2364(ref string line, out bool handled, out bool skipLine, System.Text.StringBuilder output, List<string> lines, int lineIndex, ref int currentLineIndex, out bool endedMethod, out bool endedClass, out bool endedStructure, out bool endedInterface, ref bool addSemicolon, ref bool addOpenBrace, ref bool continuesPreviousBlock, ref _g3155 closedBlockType, ref bool closedSwitch)
 	{
@@ -34,35 +34,35 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.ExitProperty:
 			case _g3067.ExitSub:
 			case _g3067.Return:
-				if (ElvaLin_g2191._g2194.Count > 0 && ElvaLin_g2191._g2194.Peek()._g1919)
-					line = _g1575.ElvaLin_g1586(line) + "yield break";
+				if (LambdaConverter.LambdaContexts.Count > 0 && LambdaConverter.LambdaContexts.Peek()._g1919)
+					line = _g1575.Copyright_LorriVik_g1586(line) + "yield break";
 				else
 					_g2312._g1972(ref line, this);
 				break;
 			case _g3067.EndIf:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				closedBlockType = _g3155.IfBlock;
-				ElvaLin_g2311._g3154();
+				Copyright_LorriVik_g2311._g3154();
 				if (_g2313)
 					_g2314.ElvaLin_g3046();
 
 				break;
 			case _g3067.Else:
-				line = _g1575.ElvaLin_g1586(line) + "else";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "else";
 				addOpenBrace = true;
 				continuesPreviousBlock = true;
 				addSemicolon = false;
 				
-				ElvaLin_g2311._g3154();
-				ElvaLin_g2311._g3045();
+				Copyright_LorriVik_g2311._g3154();
+				Copyright_LorriVik_g2311._g3045();
 				if (_g2313)
 					_g2314._g3044(true);
 
 				break;
-			case _g3067.ElvaLin_g2361:
+			case _g3067.Copyright_LorriVik_g2361:
 				endedClass = true;
 				addSemicolon = false;
 				break;
@@ -77,7 +77,7 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.EndEnum:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				_g2304 = false;
 				_g2289 = _g335.None;
@@ -87,19 +87,19 @@ internal sealed partial class ElvaLin_g2281
 				endedClass = true;
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				break;
 			case _g3067.EndNamespace:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				if (_g2744._g2018._g1074().Length == 0)
 					skipLine = true;
 				
-				if (ElvaLin_g2296 && _g2744._g2018._g1072 == 0)
-					ElvaLin_g2296 = false;
+				if (Copyright_LorriVik_g2296 && _g2744._g2018._g1072 == 0)
+					Copyright_LorriVik_g2296 = false;
 				
 				break;
 			case _g3067.EndCustomEvent:
@@ -110,14 +110,14 @@ internal sealed partial class ElvaLin_g2281
 				endedMethod = true;
 				addSemicolon = false;
 				
-				if (_g2312._g349)
+				if (_g2312.IsProperty)
 				{
-					_g2312._g1969(output);
+					_g2312.InsertPendingLines(output);
 				}
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
-				ElvaLin_g2301.ElvaLin_g3146();
+				Copyright_LorriVik_g2301.Reset();
 				
 				_g577._g579();
 				_g2290 = 0;
@@ -134,26 +134,26 @@ internal sealed partial class ElvaLin_g2281
 					return;
 				}
 				
-				if (_g2312._g1942)
+				if (_g2312.InConstructorHeader)
 				{
 					_g2312._g1984(this, output);
 					_g2309 = "";
 					_g2310 = "";
 				}
 				
-				if (_g3284.ElvaLin_g3286 && _g2744._g2018._g1068 > 0 && _g2312._g1937 && _g3284._g3287(_g2744._g2018.ElvaLin_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
+				if (_g3284.IsWPF && _g2744._g2018._g1068 > 0 && _g2312._g1937 && _g3284._g3287(_g2744._g2018.ElvaLin_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
 				{
-					string indent = _g1575._g1639(_g1575.ElvaLin_g1586(line) + "\t");
+					string indent = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(line) + "\t");
 					output.Append("\r\n" + indent + "InitializeComponent();");
 				}
 				if (listItemType == _g3067.EndCustomEvent)
 					_g2303 = false;
 				
-				if (_g2312.ElvaLin_g1936)
+				if (_g2312.Copyright_LorriVik_g1936)
 				{
 					_g2312._g1970(line, lines, ref currentLineIndex, false);
 					_g2308 = false;
-					if (_g2312._g1934 == false)
+					if (_g2312.IsReadable == false)
 					{
 						_g2312 = new _g1899();
 						line = "ignore";
@@ -162,7 +162,7 @@ internal sealed partial class ElvaLin_g2281
 					}
 				}
 				
-				if ((_g2312._g347 && (listItemType == _g3067.EndFunction)) || (_g2312._g1773 && (listItemType == _g3067.EndOperator)))
+				if ((_g2312.IsFunction && (listItemType == _g3067.EndFunction)) || (_g2312.IsOperator && (listItemType == _g3067.EndOperator)))
 				{
 					bool loopEnded;
 					_g2312._g1949(this, line, output, out loopEnded);
@@ -175,27 +175,27 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.Get:
 			case _g3067.Set:
 				_g2308 = true;
-				ElvaLin_g2311._g3153();
+				Copyright_LorriVik_g2311._g3153();
 				
-				if (_g2312.ElvaLin_g1936)
+				if (_g2312.Copyright_LorriVik_g1936)
 				{
-					_g2312._g1969(lines, ref currentLineIndex);
+					_g2312.InsertPendingLines(lines, ref currentLineIndex);
 				}
 				else
 				{
-					ElvaLin_g2301.Initialize(lines, lineIndex, ref currentLineIndex, _g1575._g1637(lines, lineIndex + 1), _g2312._g349);
+					Copyright_LorriVik_g2301.Initialize(lines, lineIndex, ref currentLineIndex, _g1575._g1637(lines, lineIndex + 1), _g2312.IsProperty);
 				}
 				
 				if (listItemType == _g3067.Get)
 				{
 					if (line.Trim() == _g1687._g1748)
 					{
-						line = _g1575.ElvaLin_g1586(line) + "get";
+						line = _g1575.Copyright_LorriVik_g1586(line) + "get";
 					}
 					else
 					{
 						string visibility = _g1892._g1894(line);
-						if ((visibility.Length > 0) && (_g1575.ElvaLin_g1591(line, 0, visibility + " " + _g1687._g1748, true, true)))
+						if ((visibility.Length > 0) && (_g1575.Copyright_LorriVik_g1591(line, 0, visibility + " " + _g1687._g1748, true, true)))
 						{
 							line = _g1575._g1608(line, visibility, _g1892._g1895(visibility), false, false);
 							line = _g1575._g1608(line, _g1687._g1748, "get", false, true);
@@ -204,17 +204,17 @@ internal sealed partial class ElvaLin_g2281
 					
 					addOpenBrace = true;
 					addSemicolon = false;
-					_g2312._g1948(_g1575.ElvaLin_g1586(line).Length);
+					_g2312._g1948(_g1575.Copyright_LorriVik_g1586(line).Length);
 					
-					if (_g2312._g1927.Length > 0)
+					if (_g2312.TempReturnDeclaration.Length > 0)
 					{
 						currentLineIndex++;
-						lines.Insert(currentLineIndex, _g1650._g1665 + _g2312._g1927);
+						lines.Insert(currentLineIndex, _g1650._g1665 + _g2312.TempReturnDeclaration);
 					}
 					
 					int endOfGetSetOrNextDeclaration;
 					
-					if (!_g1840.ElvaLin_g1866(lines, _g1687._g1807, _g334.Local, lineIndex, false, true, out endOfGetSetOrNextDeclaration, ""))
+					if (!_g1840.Copyright_LorriVik_g1866(lines, _g1687._g1807, _g334.Local, lineIndex, false, true, out endOfGetSetOrNextDeclaration, ""))
 					{
 						_g2313 = true;
 						_g2314 = new _g3038();
@@ -222,20 +222,20 @@ internal sealed partial class ElvaLin_g2281
 				}
 				else if (listItemType == _g3067.Set)
 				{
-					if (_g1575.ElvaLin_g1591(line, 0, _g1687.ElvaLin_g1781 + " " + _g1687._g1789, true, true))
+					if (_g1575.Copyright_LorriVik_g1591(line, 0, _g1687.Copyright_LorriVik_g1781 + " " + _g1687._g1789, true, true))
 					{
-						line = _g1575._g1608(line, _g1687.ElvaLin_g1781, "public", false, true);
+						line = _g1575._g1608(line, _g1687.Copyright_LorriVik_g1781, "public", false, true);
 					}
 					else
 					{
 						string visibility = _g1892._g1894(line);
-						if ((visibility.Length > 0) && (_g1575.ElvaLin_g1591(line, 0, visibility + " " + _g1687._g1789, true, true)))
+						if ((visibility.Length > 0) && (_g1575.Copyright_LorriVik_g1591(line, 0, visibility + " " + _g1687._g1789, true, true)))
 						{
 							line = _g1575._g1608(line, visibility, _g1892._g1895(visibility), false, false);
 						}
 					}
 					
-					string paramType = ElvaLin_g2366(line);
+					string paramType = Copyright_LorriVik_g2366(line);
 					
 					int indexOfSet = _g1575._g1614(line, _g1687._g1789, 0, true);
 					line = line.Substring(0, indexOfSet + _g1687._g1789.Length);
@@ -245,11 +245,11 @@ internal sealed partial class ElvaLin_g2281
 					addOpenBrace = true;
 					addSemicolon = false;
 					
-					_g2312._g1947(_g1575.ElvaLin_g1586(line).Length, _g1892._g1894(_g5._g7), paramType);
-					_g2820._g2018._g2873("value", ElvaLin_g2311._g3152, _g2312.ElvaLin_g1931, _g2312._g1932, _g2312._g1933, false, false, false, false);
+					_g2312._g1947(_g1575.Copyright_LorriVik_g1586(line).Length, _g1892._g1894(_g5._g7), paramType);
+					_g2820._g2018._g2873("value", Copyright_LorriVik_g2311._g3152, _g2312.ReturnType, _g2312.ReturnTypeArguments, _g2312.NullableSuffix, false, false, false, false);
 				}
 				
-				if (_g2312.ElvaLin_g1936)
+				if (_g2312.Copyright_LorriVik_g1936)
 				{
 					addOpenBrace = false;
 					line = "ignore";
@@ -261,9 +261,9 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.EndSet:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
-				ElvaLin_g2301.ElvaLin_g3146();
+				Copyright_LorriVik_g2301.Reset();
 				
 				if (listItemType == _g3067.EndGet)
 				{
@@ -278,7 +278,7 @@ internal sealed partial class ElvaLin_g2281
 					_g2312.ElvaLin_g1951();
 				}
 				
-				if (_g2312.ElvaLin_g1936)
+				if (_g2312.Copyright_LorriVik_g1936)
 				{
 					addOpenBrace = false;
 					line = "ignore";
@@ -289,23 +289,23 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.EndAddHandler:
 			case _g3067.EndRemoveHandler:
 				addSemicolon = false;
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				break;
 			case _g3067.End:
-				line = _g1575.ElvaLin_g1586(line) + "System.Environment.Exit(1)";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "System.Environment.Exit(1)";
 				
 				break;
 			case _g3067.EndTry:
 				addSemicolon = false;
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
-				ElvaLin_g2311._g3154();
+				Copyright_LorriVik_g2311._g3154();
 				if (_g2313)
 					_g2314.ElvaLin_g3046();
 				else if (_g2297.Count > 0)
 				{
-					ElvaLin_g3156 tryCatchInfo = _g2297[_g2297.Count - 1];
+					Copyright_LorriVik_g3156 tryCatchInfo = _g2297[_g2297.Count - 1];
 					
 					if (tryCatchInfo._g3164 && tryCatchInfo._g3165)
 						_g2314.ElvaLin_g3046();
@@ -317,9 +317,9 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.EndWhile:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
-				ElvaLin_g2311._g3154();
+				Copyright_LorriVik_g2311._g3154();
 				
 				closedBlockType = _g3155.WhileBlock;
 				
@@ -327,28 +327,28 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.ExitFor:
 				if (!ElvaLin_g2341(ref line, _g3155.ForBlock, _g1687.ElvaLin_g1736))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "break";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "break";
 				}
 				
 				break;
 			case _g3067.ExitDo:
 				if (!ElvaLin_g2341(ref line, _g3155.DoBlock, _g1687._g1735))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "break";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "break";
 				}
 				
 				break;
 			case _g3067.ExitWhile:
 				if (!ElvaLin_g2341(ref line, _g3155.WhileBlock, _g1687._g1743))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "break";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "break";
 				}
 				
 				break;
 			case _g3067.ExitTry:
 				if (!ElvaLin_g2341(ref line, _g3155.TryBlock, _g1687._g1742))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "break";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "break";
 				}
 				
 				break;
@@ -359,14 +359,14 @@ internal sealed partial class ElvaLin_g2281
 					
 					if (startingIndex > -1)
 					{
-						if (_g1575.ElvaLin_g1591(lines[startingIndex], 0, _g1687._g1692, true, true) || _g1575.ElvaLin_g1591(lines[startingIndex], 0, _g1687._g1693, true, true) || _g1575.ElvaLin_g1591(lines[startingIndex], 0, _g1687._g1722, true, true))
+						if (_g1575.Copyright_LorriVik_g1591(lines[startingIndex], 0, _g1687._g1692, true, true) || _g1575.Copyright_LorriVik_g1591(lines[startingIndex], 0, _g1687._g1693, true, true) || _g1575.Copyright_LorriVik_g1591(lines[startingIndex], 0, _g1687._g1722, true, true))
 						{
 							skipLine = true;
 							return;
 						}
 					}
 					
-					ElvaLin_g886._g908(_g367.ExitSelectMustBeManuallyConverted);
+					Copyright_LorriVik_g886._g908(_g367.ExitSelectMustBeManuallyConverted);
 				}
 				else
 				{
@@ -380,47 +380,47 @@ internal sealed partial class ElvaLin_g2281
 			case _g3067.ContinueFor:
 				if (!_g2342(ref line, _g3155.ForBlock, _g1687._g1698))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "continue";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "continue";
 				}
 				break;
 			case _g3067.ContinueDo:
 				if (!_g2342(ref line, _g3155.DoBlock, _g1687._g1697))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "continue";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "continue";
 				}
 				
 				break;
 			case _g3067.ContinueWhile:
 				if (!_g2342(ref line, _g3155.WhileBlock, _g1687._g1699))
 				{
-					line = _g1575.ElvaLin_g1586(line) + "continue";
+					line = _g1575.Copyright_LorriVik_g1586(line) + "continue";
 				}
 				
 				break;
 			case _g3067.Stop:
-				line = _g1575.ElvaLin_g1586(line) + "System.Diagnostics.Debugger.Break()";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "System.Diagnostics.Debugger.Break()";
 				
 				break;
 			case _g3067.Resume:
-				ElvaLin_g886._g908(_g367.ResumeStatementNotConverted);
+				Copyright_LorriVik_g886._g908(_g367.ResumeStatementNotConverted);
 				addSemicolon = false;
 				break;
 			case _g3067.ResumeNext:
-				ElvaLin_g886._g908(_g367.ResumeNextStatementNotConverted);
+				Copyright_LorriVik_g886._g908(_g367.ResumeNextStatementNotConverted);
 				addSemicolon = false;
 				break;
 			case _g3067.OnErrorResumeNext:
-				ElvaLin_g886._g908(_g367.OnErrorResumeNextStatementNotConverted);
+				Copyright_LorriVik_g886._g908(_g367.OnErrorResumeNextStatementNotConverted);
 				addSemicolon = false;
 				break;
 			case _g3067.OnErrorGotoMinusOne:
-				ElvaLin_g886._g908(_g367.OnErrorGotoNegativeOneNotConverted);
+				Copyright_LorriVik_g886._g908(_g367.OnErrorGotoNegativeOneNotConverted);
 				addSemicolon = false;
 				break;
 			case _g3067.EndSelect:
 				addSemicolon = false;
 				
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				closedBlockType = _g3155.SelectBlock;
 				
@@ -428,7 +428,7 @@ internal sealed partial class ElvaLin_g2281
 				{
 					if (!ElvaLin_g2316.Peek()._g2445)
 					{
-						ElvaLin_g2311._g3154();
+						Copyright_LorriVik_g2311._g3154();
 						if (_g2313)
 						{
 							_g2314.ElvaLin_g3046();
@@ -450,9 +450,9 @@ internal sealed partial class ElvaLin_g2281
 				break;
 			case _g3067.EndUsing:
 				addSemicolon = false;
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
-				ElvaLin_g2311._g3154();
+				Copyright_LorriVik_g2311._g3154();
 				
 				closedBlockType = _g3155.UsingBlock;
 				
@@ -468,7 +468,7 @@ internal sealed partial class ElvaLin_g2281
 				
 				break;
 			case _g3067.EndSyncLock:
-				line = _g1575.ElvaLin_g1586(line) + "}";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "}";
 				
 				addSemicolon = false;
 				
@@ -476,21 +476,21 @@ internal sealed partial class ElvaLin_g2281
 				
 				break;
 			case _g3067.Try:
-				line = _g1575.ElvaLin_g1586(line) + "try";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "try";
 				
 				addOpenBrace = true;
 				addSemicolon = false;
 				_g2308 = true;
 				
-				ElvaLin_g2311._g3045();
+				Copyright_LorriVik_g2311._g3045();
 				if (_g2313)
 					_g2314._g3045(false);
 
-				_g2297.Add(new ElvaLin_g3156(_g3155.TryBlock));
+				_g2297.Add(new Copyright_LorriVik_g3156(_g3155.TryBlock));
 				
 				break;
 			case _g3067.Finally:
-				line = _g1575.ElvaLin_g1586(line) + "finally";
+				line = _g1575.Copyright_LorriVik_g1586(line) + "finally";
 				
 				continuesPreviousBlock = true;
 				addOpenBrace = true;
@@ -501,9 +501,9 @@ internal sealed partial class ElvaLin_g2281
 				
 				_g2313 = false;
 				
-				ElvaLin_g2311._g3154();
+				Copyright_LorriVik_g2311._g3154();
 				
-				ElvaLin_g2311._g3045();
+				Copyright_LorriVik_g2311._g3045();
 				
 				break;
 		}
@@ -515,12 +515,12 @@ internal sealed partial class ElvaLin_g2281
 	private void _g2365(System.Text.StringBuilder output, List<string> lines, ref int lineIndex, out bool lineRemoved)
 	{
 		_g2302 = false;
-		ElvaLin_g2306 = false;
+		Copyright_LorriVik_g2306 = false;
 		_g2744._g2018.ElvaLin_g2751 = false;
 		
 		lineRemoved = false;
 		
-		string indent = _g1575.ElvaLin_g1586(ElvaLin_g2276._g2278);
+		string indent = _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278);
 		
 		if (_g2293.Length > 0)
 		{
@@ -530,7 +530,7 @@ internal sealed partial class ElvaLin_g2281
 		
 		if (_g2309.Length > 0)
 		{
-			output.Append(" " + ElvaLin_g316._g318 + _g2309); //inheritance is always inserted after the class declaration
+			output.Append(" " + Copyright_LorriVik_g316._g318 + _g2309); //inheritance is always inserted after the class declaration
 			_g2309 = "";
 		}
 		
@@ -546,7 +546,7 @@ internal sealed partial class ElvaLin_g2281
 		{
 			int declarationEnd;
 			
-			if (!_g2820._g2018.ElvaLin_g2836 && _g2820._g2018.ElvaLin_g2871 && !_g1840.ElvaLin_g1866(lines, "InitializeComponent()", _g334.ClassLevel, lineIndex, false, true, out declarationEnd, ""))
+			if (!_g2820._g2018.ElvaLin_g2836 && _g2820._g2018.Copyright_LorriVik_g2871 && !_g1840.Copyright_LorriVik_g1866(lines, "InitializeComponent()", _g334.ClassLevel, lineIndex, false, true, out declarationEnd, ""))
 			{
 				string classDefaultPublicConstructor = (indent + _g1650._g1665 + "public " + _g2744._g2018.ElvaLin_g1076() + "()\r\n" + indent + _g1650._g1665 + "{");
 				
@@ -556,7 +556,7 @@ internal sealed partial class ElvaLin_g2281
 					classDefaultPublicConstructor += "\r\n";
 				}
 				
-				classDefaultPublicConstructor = classDefaultPublicConstructor + "\r\n" + indent + _g1650._g1665 + _g1650._g1665 + "InitializeComponent();" + "\r\n" + indent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139._g2142 + _g2744._g2018._g1085 + "\r\n";
+				classDefaultPublicConstructor = classDefaultPublicConstructor + "\r\n" + indent + _g1650._g1665 + _g1650._g1665 + "InitializeComponent();" + "\r\n" + indent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1085 + "\r\n";
 				
 				output.Append("\r\n" + classDefaultPublicConstructor);
 				
@@ -569,7 +569,7 @@ internal sealed partial class ElvaLin_g2281
 				
 				_g2329(ref classDefaultPublicConstructor, indent);
 				
-				classDefaultPublicConstructor = classDefaultPublicConstructor + "\r\n" + indent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139._g2142 + _g2744._g2018._g1085 + "\r\n";
+				classDefaultPublicConstructor = classDefaultPublicConstructor + "\r\n" + indent + _g1650._g1665 + "} //DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1085 + "\r\n";
 				
 				output.Append("\r\n" + classDefaultPublicConstructor);
 				
@@ -587,7 +587,7 @@ internal sealed partial class ElvaLin_g2281
 		}
 	}
 	
-	private string ElvaLin_g2366(string line)
+	private string Copyright_LorriVik_g2366(string line)
 	{
 		int openParen = line.IndexOf('(');
 		if (openParen > -1)
@@ -662,7 +662,7 @@ internal sealed partial class ElvaLin_g2281
 		string lockExpression = line.Substring(startOfLock + _g1687.ElvaLin_g1801.Length).Trim();
 		
 		line = _g1575._g1608(line, lockExpression, "", false, true);
-		List<string> expressions = _g1575.ElvaLin_g1611(lockExpression, ',', false);
+		List<string> expressions = _g1575.Copyright_LorriVik_g1611(lockExpression, ',', false);
 		
 		string usingExpressions = "";
 		
@@ -671,7 +671,7 @@ internal sealed partial class ElvaLin_g2281
 		bool addedLocalVarialbeDeclarations = false;
 		int variablesAdded = 0;
 		
-		string indent = _g1575.ElvaLin_g1586(line);
+		string indent = _g1575.Copyright_LorriVik_g1586(line);
 		
 		if (_g2318)
 			indent = _g1575._g1608(indent, _g1650._g1665, "", false, true);
@@ -760,9 +760,9 @@ internal sealed partial class ElvaLin_g2281
 		line = _g1575._g1610(line, _g1687.ElvaLin_g1801 + " ", "using (" + usingExpressions + ")", false, true);
 	}
 	
-	private void ElvaLin_g2371(ref string line)
+	private void Copyright_LorriVik_g2371(ref string line)
 	{
-		if (!_g1575.ElvaLin_g1591(line, 0, "Mid", true, false))
+		if (!_g1575.Copyright_LorriVik_g1591(line, 0, "Mid", true, false))
 			return;
 		
 		int midStart = _g1575._g1614(line, "Mid" + "(", 0, false);
@@ -782,7 +782,7 @@ internal sealed partial class ElvaLin_g2281
 			if (arguments.Length == 0)
 				return;
 			
-			List<string> argumentsList = _g1575.ElvaLin_g1611(arguments, ',', false);
+			List<string> argumentsList = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
 			
 			if (argumentsList.Count == 2 || argumentsList.Count == 3)
 			{
@@ -799,9 +799,9 @@ internal sealed partial class ElvaLin_g2281
 					newArguments = newArguments + ", " + arg3;
 				}
 				
-				line = _g1575.ElvaLin_g1586(line) + HelperClasses.ConversionHelperClassName + ".MidStatement(" + newArguments + ");";
+				line = _g1575.Copyright_LorriVik_g1586(line) + HelperClasses.ConversionHelperClassName + ".MidStatement(" + newArguments + ");";
 				
-				_g2174.ElvaLin_g2186(_g2173.ConversionHelper);
+				_g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
 			}
 		}
 	}
@@ -817,7 +817,7 @@ internal sealed partial class ElvaLin_g2281
 				string convertedArguments = _g290._g292(line, indexOfNot, closeParen);
 				
 				_g2523 expressionEvaluator = new _g2523(_g1442._g1509(_g335.Boolean), "", "");
-				if (expressionEvaluator._g2542(ref convertedArguments, false))
+				if (expressionEvaluator.TryConvert(ref convertedArguments, false))
 				{
 					line = _g558._g563(line, indexOfNot + 1, closeParen - indexOfNot - 1, convertedArguments);
 				}

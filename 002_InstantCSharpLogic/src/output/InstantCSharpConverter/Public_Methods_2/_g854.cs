@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
 
-internal static class MethodReferenceMatcher
+internal static class _g854
 {
     public static void ClearCaches()
     {
@@ -11,17 +11,17 @@ internal static class MethodReferenceMatcher
         QualifierCache.Clear();
     }
 
-    public static bool IsClassLevelMethodCall(string line, string methodName,
-        int namePos, out string qualifier, out int startPos, out int endPos, bool checkAssignment, MethodSignature? signature,
-        IReadOnlyList<ParameterDescriptor> parameters, bool checkArgumentTypes, bool excludeInvocationWithArguments = false)
+    public static bool ElvaLin_g861(string line, string methodName,
+        int namePos, out string qualifier, out int startPos, out int endPos, bool checkAssignment, Copyright_LorriVik_g346? signature,
+        IReadOnlyList<_g2735> parameters, bool checkArgumentTypes, bool excludeInvocationWithArguments = false)
     {
-        if (IdentifierHelper.IsMemberAccess(line, namePos))
+        if (_g798.Copyright_LorriVik_g806(line, namePos))
         {
-            qualifier = GetQualifier(line, namePos);
+            qualifier = _g864(line, namePos);
 
             if (qualifier.Length > 0)
             {
-                startPos = StringHelper.LastIndexOfWord(line, qualifier, namePos - 1);
+                startPos = _g558._g574(line, qualifier, namePos - 1);
             }
             else
             {
@@ -40,24 +40,24 @@ internal static class MethodReferenceMatcher
 
         if (i < line.Length)
         {
-            var ch = TextScanner.NextNonSpaceChar(line, i);
+            var ch = _g1575._g1630(line, i);
 
             if (ch == '(')
             {
                 var gi = line.IndexOf('(', i);
-                var endParen = BracketMatcher.FindClosingParen(line, gi);
+                var endParen = _g290._g295(line, gi);
 
-                if (TextScanner.MatchesAt(line, gi, "(Of ", false, true))
+                if (_g1575.Copyright_LorriVik_g1591(line, gi, "(Of ", false, true))
                 {
                     if (endParen == -1)
                     {
                         endPos = i;
                     }
-                    else if (endParen + 1 < line.Length && TextScanner.NextNonSpaceChar(line, endParen + 1) == '(')
+                    else if (endParen + 1 < line.Length && _g1575._g1630(line, endParen + 1) == '(')
                     {
                         gi = line.IndexOf('(', endParen + 1);
 
-                        endPos = 1 + BracketMatcher.FindClosingParen(line, gi);
+                        endPos = 1 + _g290._g295(line, gi);
                     }
                     else
                     {
@@ -72,17 +72,17 @@ internal static class MethodReferenceMatcher
             else if (ch == '<')
             {
                 var gi = line.IndexOf('<', i);
-                var endAngleBracket = BracketMatcher.FindClosingAngle(line, gi);
+                var endAngleBracket = _g290._g313(line, gi);
 
                 if (endAngleBracket == -1)
                 {
                     endPos = i;
                 }
-                else if (endAngleBracket + 1 < line.Length && TextScanner.NextNonSpaceChar(line, endAngleBracket + 1) == '(')
+                else if (endAngleBracket + 1 < line.Length && _g1575._g1630(line, endAngleBracket + 1) == '(')
                 {
                     var gi2 = line.IndexOf('(', endAngleBracket + 1);
 
-                    endPos = 1 + BracketMatcher.FindClosingParen(line, gi2);
+                    endPos = 1 + _g290._g295(line, gi2);
                 }
                 else
                 {
@@ -104,7 +104,7 @@ internal static class MethodReferenceMatcher
             return false;
         }
 
-        if (ShouldExclude(line, namePos, methodName, qualifier, false, checkAssignment, CodeOrigin.UserCode, ScopeLevel.ClassLevel, signature,
+        if (ShouldExclude(line, namePos, methodName, qualifier, false, checkAssignment, _g332.UserCode, _g334.ClassLevel, signature,
             parameters, checkArgumentTypes, false, excludeInvocationWithArguments, false))
         {
             return false;
@@ -113,12 +113,12 @@ internal static class MethodReferenceMatcher
         return true;
     }
 
-    public static bool TryGetAssignment(string line, string name, int namePos, out string assignedValue, out string assignmentOperator)
+    public static bool _g862(string line, string name, int namePos, out string assignedValue, out string assignmentOperator)
     {
         assignedValue = "";
         assignmentOperator = "";
 
-        var trimmedMethodName = ExpressionExtractor.GetExpressionBefore(line, namePos + name.Length, ExtractionOptions.None);
+        var trimmedMethodName = _g1208._g1272(line, namePos + name.Length, ElvaLin_g1206.None);
 
         if (!line.AsSpan().Slice(0, namePos - (trimmedMethodName.Length - name.Length)).IsWhiteSpace())
         {
@@ -129,39 +129,39 @@ internal static class MethodReferenceMatcher
 
         if (newSubstring.Length > 0)
         {
-            if (newSubstring[0] == '=' && !StringHelper.StartsWithOrdinal(newSubstring, "=="))
+            if (newSubstring[0] == '=' && !_g558._g565(newSubstring, "=="))
             {
                 assignmentOperator = "=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "+="))
+            else if (_g558._g565(newSubstring, "+="))
             {
                 assignmentOperator = "+=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "-="))
+            else if (_g558._g565(newSubstring, "-="))
             {
                 assignmentOperator = "-=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "*="))
+            else if (_g558._g565(newSubstring, "*="))
             {
                 assignmentOperator = "*=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "/="))
+            else if (_g558._g565(newSubstring, "/="))
             {
                 assignmentOperator = "/=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "\\="))
+            else if (_g558._g565(newSubstring, "\\="))
             {
                 assignmentOperator = "\\=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "&="))
+            else if (_g558._g565(newSubstring, "&="))
             {
                 assignmentOperator = "&=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "|="))
+            else if (_g558._g565(newSubstring, "|="))
             {
                 assignmentOperator = "|=";
             }
-            else if (StringHelper.StartsWithOrdinal(newSubstring, "^="))
+            else if (_g558._g565(newSubstring, "^="))
             {
                 assignmentOperator = "^=";
             }
@@ -169,7 +169,7 @@ internal static class MethodReferenceMatcher
 
         if (assignmentOperator.Length > 0)
         {
-            var nextEqualsSignIndex = StringHelper.IndexOfOrdinal(line, assignmentOperator, namePos + name.Length);
+            var nextEqualsSignIndex = _g558._g569(line, assignmentOperator, namePos + name.Length);
 
             assignedValue = line[(nextEqualsSignIndex + assignmentOperator.Length)..].Trim();
 
@@ -184,14 +184,14 @@ internal static class MethodReferenceMatcher
         assignedValue = "";
         assignmentOperator = "";
 
-        var newMethodName = ExpressionExtractor.GetExpressionBefore(line, openParenPos, ExtractionOptions.None);
+        var newMethodName = _g1208._g1272(line, openParenPos, ElvaLin_g1206.None);
 
         if (line.AsSpan()[..openParenPos].Trim().SequenceEqual(newMethodName.AsSpan()))
         {
             return false;
         }
 
-        var e = BracketMatcher.FindClosingParen(line, openParenPos);
+        var e = _g290._g295(line, openParenPos);
 
         if (e > -1)
         {
@@ -199,39 +199,39 @@ internal static class MethodReferenceMatcher
 
             if (newSubstring.Length > 0)
             {
-                if (newSubstring[0] == '=' && !StringHelper.StartsWithOrdinal(newSubstring, "=="))
+                if (newSubstring[0] == '=' && !_g558._g565(newSubstring, "=="))
                 {
                     assignmentOperator = "=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "+="))
+                else if (_g558._g565(newSubstring, "+="))
                 {
                     assignmentOperator = "+=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "-="))
+                else if (_g558._g565(newSubstring, "-="))
                 {
                     assignmentOperator = "-=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "*="))
+                else if (_g558._g565(newSubstring, "*="))
                 {
                     assignmentOperator = "*=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "/="))
+                else if (_g558._g565(newSubstring, "/="))
                 {
                     assignmentOperator = "/=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "\\="))
+                else if (_g558._g565(newSubstring, "\\="))
                 {
                     assignmentOperator = "\\=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "&="))
+                else if (_g558._g565(newSubstring, "&="))
                 {
                     assignmentOperator = "&=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "|="))
+                else if (_g558._g565(newSubstring, "|="))
                 {
                     assignmentOperator = "|=";
                 }
-                else if (StringHelper.StartsWithOrdinal(newSubstring, "^="))
+                else if (_g558._g565(newSubstring, "^="))
                 {
                     assignmentOperator = "^=";
                 }
@@ -239,7 +239,7 @@ internal static class MethodReferenceMatcher
 
             if (assignmentOperator.Length > 0)
             {
-                var c2 = StringHelper.IndexOfOrdinal(line, assignmentOperator, e + 1);
+                var c2 = _g558._g569(line, assignmentOperator, e + 1);
 
                 assignedValue = line[(c2 + assignmentOperator.Length)..].Trim();
 
@@ -250,25 +250,25 @@ internal static class MethodReferenceMatcher
         return false;
     }
 
-    public static string GetQualifier(string line, int namePos)
+    public static string _g864(string line, int namePos)
     {
         if (QualifierCache.TryGetValue(line + namePos.ToString(), out var existingVal))
         {
             return existingVal;
         }
 
-        var l = TextScanner.PreviousNonSpaceChar(line, namePos - 1);
+        var l = _g1575._g1632(line, namePos - 1);
 
         if (l == '}' || l == ',')
         {
             return "";
         }
 
-        var s = ExpressionExtractor.GetExpressionBefore(line, namePos - 1, ExtractionOptions.None).Trim();
+        var s = _g1208._g1272(line, namePos - 1, ElvaLin_g1206.None).Trim();
 
         if (s.StartsWith('('))
         {
-            var c = BracketMatcher.FindClosingParen(s, 0);
+            var c = _g290._g295(s, 0);
 
             if (c == s.Length - 1)
             {
@@ -288,9 +288,9 @@ internal static class MethodReferenceMatcher
 
             return s[(c + 1)..].TrimStart();
         }
-        else if (StringHelper.StartsWithOrdinal(s, $"{Keywords.New} "))
+        else if (_g558._g565(s, $"{_g1687._g1768} "))
         {
-            s = s[(Keywords.New.Length + 1)..];
+            s = s[(_g1687._g1768.Length + 1)..];
         }
 
         QualifierCache.TryAdd(line + namePos.ToString(), s);
@@ -317,11 +317,11 @@ internal static class MethodReferenceMatcher
             s1 = expression[..gi].TrimEnd();
             s2 = expression[gi..];
 
-            c = GenericArgumentCounter.CountArguments(s2);
+            c = _g780._g789(s2);
         }
         else if (expression.EndsWith(')'))
         {
-            var startEndBracket = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+            var startEndBracket = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
             if (startEndBracket == -1)
             {
@@ -329,12 +329,12 @@ internal static class MethodReferenceMatcher
             }
 
             // (Of 
-            if (StringHelper.StartsWithIgnoreCase(expression.AsSpan()[startEndBracket..], "(Of "))
+            if (_g558.Copyright_LorriVik_g566(expression.AsSpan()[startEndBracket..], "(Of "))
             {
                 s1 = expression[..startEndBracket].TrimEnd();
                 s2 = expression[startEndBracket..];
 
-                c = GenericArgumentCounter.CountArguments(s2);
+                c = _g780._g789(s2);
             }
             else
             {
@@ -352,10 +352,10 @@ internal static class MethodReferenceMatcher
 
         var tcompiled = false;
 
-        if ((s1.Contains('.')) || (LanguageOptions.IsCppSource && (s1.Contains("::") || s1.Contains("->"))))
+        if ((s1.Contains('.')) || (_g53._g78 == _g52.CPlusCode && (s1.Contains("::") || s1.Contains("->"))))
         {
             // use of .  :: or -> indicates a complex expression (reference to a field, a method, or an enum type)
-            if (StringHelper.StartsWithOrdinal(s1, Keywords.Me) || StringHelper.StartsWithOrdinal(s1, Keywords.MyBase))
+            if (_g558._g565(s1, _g1687._g1762) || _g558._g565(s1, _g1687._g1766))
             {
                 tcompiled = true;
             }
@@ -416,7 +416,7 @@ internal static class MethodReferenceMatcher
                 return new CallExpressionParts(CallExpressionParser.GetMethodKey(leftPart, 0), methodParamsText, remainder);
             }
 
-            var methodParamsTextLength = GenericArgumentCounter.CountArguments(methodParamsText);
+            var methodParamsTextLength = _g780._g789(methodParamsText);
 
             return new CallExpressionParts(CallExpressionParser.GetMethodKey(leftPart, methodParamsTextLength), methodParamsText, remainder);
         }
@@ -424,18 +424,18 @@ internal static class MethodReferenceMatcher
         return null;
     }
 
-    public static bool IsMethodCall(string line, string methodName,
-        int namePos, ScopeLevel scope, string typeName, int typeParameterCount, IReadOnlyList<string> baseTypeNames, out string qualifier,
-        out int startPos, out int endPos, out string typeArguments, bool skipTypeCheck, string containingNamespace, MethodSignature? signature, bool checkAssignment, CodeOrigin origin,
-        IReadOnlyList<ParameterDescriptor> parameters, bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, bool excludeInvocationWithArguments = false, bool allowDelegateAssignment = false)
+    public static bool Copyright_LorriVik_g866(string line, string methodName,
+        int namePos, _g334 scope, string typeName, int typeParameterCount, IReadOnlyList<string> baseTypeNames, out string qualifier,
+        out int startPos, out int endPos, out string typeArguments, bool skipTypeCheck, string containingNamespace, Copyright_LorriVik_g346? signature, bool checkAssignment, _g332 origin,
+        IReadOnlyList<_g2735> parameters, bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, bool excludeInvocationWithArguments = false, bool allowDelegateAssignment = false)
     {
-        if (IdentifierHelper.IsMemberAccess(line, namePos))
+        if (_g798.Copyright_LorriVik_g806(line, namePos))
         {
-            qualifier = GetQualifier(line, namePos);
+            qualifier = _g864(line, namePos);
 
             if (qualifier.Length > 0)
             {
-                startPos = StringHelper.LastIndexOfWord(line, qualifier, namePos - 1);
+                startPos = _g558._g574(line, qualifier, namePos - 1);
 
                 if (startPos == -1)
                 {
@@ -466,13 +466,13 @@ internal static class MethodReferenceMatcher
 
         if (signature != null && signature.IsProperty && !signature.IsDelegate)
         {
-            if (namePos + methodName.Length < line.Length && TextScanner.NextNonSpaceChar(line, namePos + methodName.Length) == '(')
+            if (namePos + methodName.Length < line.Length && _g1575._g1630(line, namePos + methodName.Length) == '(')
             {
                 var startParen = line.IndexOf('(', namePos + methodName.Length);
 
                 if (signature != null && signature.MaxParameterCount == 0)
                 {
-                    if (TextScanner.NextNonSpaceChar(line, startParen + 1) == ')')
+                    if (_g1575._g1630(line, startParen + 1) == ')')
                     {
                         endPos = 1 + line.IndexOf(')', startParen + 1);
                     }
@@ -483,7 +483,7 @@ internal static class MethodReferenceMatcher
                 }
                 else
                 {
-                    endPos = 1 + BracketMatcher.FindClosingParen(line, startParen);
+                    endPos = 1 + _g290._g295(line, startParen);
                 }
             }
             else
@@ -497,14 +497,14 @@ internal static class MethodReferenceMatcher
 
             if (s < line.Length)
             {
-                var ch = TextScanner.NextNonSpaceChar(line, s);
+                var ch = _g1575._g1630(line, s);
 
                 if (ch == '(')
                 {
                     var gi = line.IndexOf('(', s);
-                    var endParen = BracketMatcher.FindClosingParen(line, gi);
+                    var endParen = _g290._g295(line, gi);
 
-                    if (TextScanner.MatchesAt(line, gi, "(Of ", false, true))
+                    if (_g1575.Copyright_LorriVik_g1591(line, gi, "(Of ", false, true))
                     {
                         if (endParen == -1)
                         {
@@ -514,11 +514,11 @@ internal static class MethodReferenceMatcher
                         {
                             typeArguments = line[gi..(endParen + 1)];
 
-                            if (endParen + 1 < line.Length && TextScanner.NextNonSpaceChar(line, endParen + 1) == '(')
+                            if (endParen + 1 < line.Length && _g1575._g1630(line, endParen + 1) == '(')
                             {
                                 gi = line.IndexOf('(', endParen + 1);
 
-                                endPos = 1 + BracketMatcher.FindClosingParen(line, gi);
+                                endPos = 1 + _g290._g295(line, gi);
                             }
                             else
                             {
@@ -534,7 +534,7 @@ internal static class MethodReferenceMatcher
                 else if (ch == '<')
                 {
                     var gi = line.IndexOf('<', s);
-                    var endAngleBracket = BracketMatcher.FindClosingAngle(line, gi);
+                    var endAngleBracket = _g290._g313(line, gi);
 
                     if (endAngleBracket == -1)
                     {
@@ -544,11 +544,11 @@ internal static class MethodReferenceMatcher
                     {
                         typeArguments = line[gi..(endAngleBracket + 1)];
 
-                        if (endAngleBracket + 1 < line.Length && TextScanner.NextNonSpaceChar(line, endAngleBracket + 1) == '(')
+                        if (endAngleBracket + 1 < line.Length && _g1575._g1630(line, endAngleBracket + 1) == '(')
                         {
                             var gi2 = line.IndexOf('(', endAngleBracket + 1);
 
-                            endPos = 1 + BracketMatcher.FindClosingParen(line, gi2);
+                            endPos = 1 + _g290._g295(line, gi2);
                         }
                         else
                         {
@@ -572,7 +572,7 @@ internal static class MethodReferenceMatcher
             return false;
         }
 
-        if (qualifier.Length == 0 && scope == ScopeLevel.Global)
+        if (qualifier.Length == 0 && scope == _g334.Global)
         {
             return false;
         }
@@ -589,7 +589,7 @@ internal static class MethodReferenceMatcher
             {
                 if (signature == null || !signature.IsConstructor)
                 {
-                    if (scope == ScopeLevel.ClassLevel || scope == ScopeLevel.Global)
+                    if (scope == _g334.ClassLevel || scope == _g334.Global)
                     {
                         if (typeName.Length == 0)
                         {
@@ -618,17 +618,17 @@ internal static class MethodReferenceMatcher
         return true;
     }
 
-    public static bool IsMethodNameReference(string line, string methodName,
-     int namePos, ScopeLevel scope, bool isTypeQualifier, string typeName, int typeParameterCount, IReadOnlyList<string> baseTypeNames, out string qualifier,
-     out int startPos, out int endPos, bool skipTypeCheck, string containingNamespace, bool checkAssignment, CodeOrigin origin, bool allowDelegateAssignment = false)
+    public static bool _g867(string line, string methodName,
+     int namePos, _g334 scope, bool isTypeQualifier, string typeName, int typeParameterCount, IReadOnlyList<string> baseTypeNames, out string qualifier,
+     out int startPos, out int endPos, bool skipTypeCheck, string containingNamespace, bool checkAssignment, _g332 origin, bool allowDelegateAssignment = false)
     {
-        if (IdentifierHelper.IsMemberAccess(line, namePos))
+        if (_g798.Copyright_LorriVik_g806(line, namePos))
         {
-            qualifier = GetQualifier(line, namePos);
+            qualifier = _g864(line, namePos);
 
             if (qualifier.Length > 0)
             {
-                startPos = StringHelper.LastIndexOfWord(line, qualifier, namePos - 1);
+                startPos = _g558._g574(line, qualifier, namePos - 1);
 
                 if (startPos == -1)
                 {
@@ -653,7 +653,7 @@ internal static class MethodReferenceMatcher
 
         endPos = namePos + methodName.Length;
 
-        if (qualifier.Length == 0 && scope == ScopeLevel.Global)
+        if (qualifier.Length == 0 && scope == _g334.Global)
         {
             return false;
         }
@@ -687,9 +687,9 @@ internal static class MethodReferenceMatcher
         return true;
     }
 
-    public static bool IsLocalMethodNameReference(string line, string methodName, int namePos, bool checkAssignment, bool allowDelegateAssignment = false)
+    public static bool _g868(string line, string methodName, int namePos, bool checkAssignment, bool allowDelegateAssignment = false)
     {
-        if (ShouldExclude(line, namePos, methodName, "", true, checkAssignment, CodeOrigin.UserCode, ScopeLevel.Local, null, null, false, false, false, allowDelegateAssignment))
+        if (ShouldExclude(line, namePos, methodName, "", true, checkAssignment, _g332.UserCode, _g334.Local, null, null, false, false, false, allowDelegateAssignment))
         {
             return false;
         }
@@ -698,13 +698,13 @@ internal static class MethodReferenceMatcher
     }
 
     private static bool IsExcludedByPrecedingWord(string line, string precedingWord,
-        MethodSignature? signature, string methodName, int namePos)
+        Copyright_LorriVik_g346? signature, string methodName, int namePos)
     {
-        if (Keywords.IsCSharpKeyword(precedingWord))
+        if (_g810._g840(precedingWord))
         {
             if (signature == null || !signature.IsConstructor)
             {
-                if (precedingWord == Keywords.New)
+                if (precedingWord == _g1687._g1768)
                 {
                     return true;
                 }
@@ -742,7 +742,7 @@ internal static class MethodReferenceMatcher
         {
             if (!line.AsSpan().Slice(namePos, methodName.Length).SequenceEqual(methodName.AsSpan()))
             {
-                var typeOfIndex = TextScanner.IndexOfWord(line, "TypeOf", 0, true);
+                var typeOfIndex = _g1575._g1617(line, "TypeOf", 0, true);
 
                 if (typeOfIndex > -1 && typeOfIndex < namePos)
                 {
@@ -754,11 +754,11 @@ internal static class MethodReferenceMatcher
         return false;
     }
 
-    private static bool IsExcludedBySignature(string line, MethodSignature? signature,
-        int namePos, int startPos, string methodName, string qualifier, char ch, int afterNamePos, IReadOnlyList<ParameterDescriptor>? parameters, bool allowDelegateAssignment, bool excludeInvocationWithArguments,
-        bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, ScopeLevel scope)
+    private static bool IsExcludedBySignature(string line, Copyright_LorriVik_g346? signature,
+        int namePos, int startPos, string methodName, string qualifier, char ch, int afterNamePos, IReadOnlyList<_g2735>? parameters, bool allowDelegateAssignment, bool excludeInvocationWithArguments,
+        bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, _g334 scope)
     {
-        if (qualifier.Length == 0 && scope == ScopeLevel.ClassLevel && signature != null)
+        if (qualifier.Length == 0 && scope == _g334.ClassLevel && signature != null)
         {
             // may be a constructor
 
@@ -776,9 +776,9 @@ internal static class MethodReferenceMatcher
 
                 if (leftPart.Length > 0)
                 {
-                    if (!StringHelper.EndsWithOrdinal(leftPart, "->") && !StringHelper.EndsWithOrdinal(leftPart, "=>"))
+                    if (!_g558._g567(leftPart, "->") && !_g558._g567(leftPart, "=>"))
                     {
-                        if (leftPart.IndexOf('(') <= -1 || StringHelper.RemoveWhitespace(leftPart) != "for(")
+                        if (leftPart.IndexOf('(') <= -1 || _g558._g562(leftPart) != "for(")
                         {
                             return true;
                         }
@@ -786,7 +786,7 @@ internal static class MethodReferenceMatcher
                 }
             }
 
-            if (!signature.IsConstructor && TextScanner.MatchesEndingAt(line, startPos - 1, Keywords.New, true, true))
+            if (!signature.IsConstructor && _g1575._g1592(line, startPos - 1, _g1687._g1768, true, true))
             {
                 return true;
             }
@@ -799,16 +799,16 @@ internal static class MethodReferenceMatcher
                 // may still be for delegation method invoke assignment
 
                 var gi = line.IndexOf('(', namePos);
-                var endParen = BracketMatcher.FindClosingParen(line, gi);
+                var endParen = _g290._g295(line, gi);
 
-                if (endParen > -1 && BracketMatcher.GetParenContents(line, gi, endParen).Length > 0)
+                if (endParen > -1 && _g290._g292(line, gi, endParen).Length > 0)
                 {
                     if (excludeInvocationWithArguments)
                     {
                         return true;
                     }
 
-                    var matchEnd = BracketMatcher.FindLastClosingParen(line, gi);
+                    var matchEnd = _g290.ElvaLin_g311(line, gi);
 
                     if (line.AsSpan().Slice(startPos, 1 + matchEnd - startPos).Length == line.AsSpan().Trim().Length)
                     {
@@ -820,7 +820,7 @@ internal static class MethodReferenceMatcher
             {
                 var gi = line.IndexOf('(', namePos);
 
-                if (BracketMatcher.GetParenContents(line, gi).Length > 0)
+                if (_g290._g292(line, gi).Length > 0)
                 {
                     return true;
                 }
@@ -882,7 +882,7 @@ internal static class MethodReferenceMatcher
                     }
                 }
 
-                var extractedExpression = ExpressionExtractor.FindArgumentList(line, namePos, methodName, out var methodParamsText_);
+                var extractedExpression = _g1208._g1249(line, namePos, methodName, out var methodParamsText_);
 
                 if (extractedExpression > -1)
                 {
@@ -890,9 +890,9 @@ internal static class MethodReferenceMatcher
 
                     if (signature.MaxParameterCount > 0)
                     {
-                        var cleanMethodParamsText = BracketMatcher.GetParenContents(line, extractedExpression);
+                        var cleanMethodParamsText = _g290._g292(line, extractedExpression);
 
-                        var exprParamCount = cleanMethodParamsText.Length == 0 ? 0 : TextScanner.SplitOutsideBrackets(cleanMethodParamsText, ',', false).Count;
+                        var exprParamCount = cleanMethodParamsText.Length == 0 ? 0 : _g1575.Copyright_LorriVik_g1611(cleanMethodParamsText, ',', false).Count;
 
                         if (exprParamCount < signature.MinParameterCount)
                         {
@@ -919,7 +919,7 @@ internal static class MethodReferenceMatcher
                             {
                                 if (cleanMethodParamsText.Length > 0)
                                 {
-                                    var cleanParams = TextScanner.SplitOutsideBrackets(cleanMethodParamsText, ',', false);
+                                    var cleanParams = _g1575.Copyright_LorriVik_g1611(cleanMethodParamsText, ',', false);
 
                                     if (ArgumentTypeMatcher.HasTypeMismatch(cleanParams, signature, parameters))
                                     {
@@ -932,7 +932,7 @@ internal static class MethodReferenceMatcher
 
                     if (!signature.IsShared && !isDelegation)
                     {
-                        var closingParen = BracketMatcher.FindClosingParen(line, extractedExpression);
+                        var closingParen = _g290._g295(line, extractedExpression);
 
                         if (closingParen > -1 && closingParen + 1 < line.Length)
                         {
@@ -967,7 +967,7 @@ internal static class MethodReferenceMatcher
     }
 
     private static bool IsExcludedNameReference(string line, char ch, bool allowDelegateAssignment,
-        int namePos, int startPos, string qualifier, string methodName, ScopeLevel scope)
+        int namePos, int startPos, string qualifier, string methodName, _g334 scope)
     {
         if (ch == '(')
         {
@@ -976,11 +976,11 @@ internal static class MethodReferenceMatcher
                 // may still be for delegation method invoke assignment
 
                 var gi = line.IndexOf('(', namePos);
-                var endParen = BracketMatcher.FindClosingParen(line, gi);
+                var endParen = _g290._g295(line, gi);
 
-                if (endParen > -1 && BracketMatcher.GetParenContents(line, gi, endParen).Length > 0)
+                if (endParen > -1 && _g290._g292(line, gi, endParen).Length > 0)
                 {
-                    var matchEnd = BracketMatcher.FindLastClosingParen(line, gi);
+                    var matchEnd = _g290.ElvaLin_g311(line, gi);
 
                     if (line.AsSpan().Slice(startPos, 1 + matchEnd - startPos).Length == line.AsSpan().Trim().Length)
                     {
@@ -994,7 +994,7 @@ internal static class MethodReferenceMatcher
             }
         }
 
-        if (qualifier.Length == 0 && scope == ScopeLevel.ClassLevel)
+        if (qualifier.Length == 0 && scope == _g334.ClassLevel)
         {
             if (UserCodeModel.Instance.IsKnownField(methodName))
             {
@@ -1005,7 +1005,7 @@ internal static class MethodReferenceMatcher
         return false;
     }
 
-    private static bool IsExcludedByContext(string line, MethodSignature? signature, bool isNameOnly,
+    private static bool IsExcludedByContext(string line, Copyright_LorriVik_g346? signature, bool isNameOnly,
         char ch, int namePos, string methodName, int afterNamePos, string precedingWord)
     {
         if (!isNameOnly)
@@ -1029,7 +1029,7 @@ internal static class MethodReferenceMatcher
         if (namePos > 0)
         {
             leftPart = line[..namePos].TrimEnd();
-            prevChar = TextScanner.PreviousNonSpaceChar(line, namePos - 1);
+            prevChar = _g1575._g1632(line, namePos - 1);
         }
         else
         {
@@ -1039,25 +1039,25 @@ internal static class MethodReferenceMatcher
 
         if (prevChar == '=')
         {
-            if (StringHelper.EndsWithOrdinal(leftPart, "==") || StringHelper.EndsWithOrdinal(leftPart, "!="))
+            if (_g558._g567(leftPart, "==") || _g558._g567(leftPart, "!="))
             {
-                var typeOfIndex = TextScanner.IndexOfWord(leftPart, "TypeOf", 0, true);
+                var typeOfIndex = _g1575._g1617(leftPart, "TypeOf", 0, true);
 
                 if (typeOfIndex > -1)
                 {
                     var typeVariable = leftPart[..(leftPart.LastIndexOf('=') - 1)];
                     var typeName = typeVariable.TrimEnd()[(typeOfIndex + "TypeOf".Length)..].Trim();
 
-                    if (IdentifierHelper.IsValidTypeName(typeName))
+                    if (_g798._g803(typeName))
                     {
                         return true;
                     }
                 }
             }
         }
-        else if (LanguageOptions.IsCSharpTarget && isNameOnly)
+        else if (_g53._g54 && isNameOnly)
         {
-            if (prevChar == '(' && TextScanner.MatchesEndingAt(leftPart, leftPart.Length - 1, "default(", false, true))
+            if (prevChar == '(' && _g1575._g1592(leftPart, leftPart.Length - 1, "default(", false, true))
             {
                 return true;
             }
@@ -1065,7 +1065,7 @@ internal static class MethodReferenceMatcher
 
         if (isNameOnly)
         {
-            if (prevChar == '(' && TextScanner.MatchesEndingAt(leftPart, leftPart.Length - 1, "foreach (", false, true))
+            if (prevChar == '(' && _g1575._g1592(leftPart, leftPart.Length - 1, "foreach (", false, true))
             {
                 return true;
             }
@@ -1075,7 +1075,7 @@ internal static class MethodReferenceMatcher
         {
             if (ch == '>' || ch == ',' || ch == '<')
             {
-                if (namePos > 0 && BracketMatcher.IsInsideBrackets(line, namePos, BracketKind.Angle) && (prevChar == '<' || prevChar == ','))
+                if (namePos > 0 && _g290._g302(line, namePos, _g288.Angle) && (prevChar == '<' || prevChar == ','))
                 {
                     return true;
                 }
@@ -1086,11 +1086,11 @@ internal static class MethodReferenceMatcher
                 {
                     var endCloseParen = line.IndexOf(')', afterNamePos);
 
-                    if (endCloseParen + 1 < line.Length && IdentifierHelper.IsIdentifierChar(TextScanner.NextNonSpaceChar(line, endCloseParen + 1)))
+                    if (endCloseParen + 1 < line.Length && _g798._g799(_g1575._g1630(line, endCloseParen + 1)))
                     {
-                        var nextWord1 = IdentifierHelper.GetNextWord(line, endCloseParen + 1);
+                        var nextWord1 = _g798._g808(line, endCloseParen + 1);
 
-                        if (!Keywords.IsCSharpKeyword(nextWord1) && !Keywords.IsVbKeyword(nextWord1))
+                        if (!_g810._g840(nextWord1) && !_g810.ElvaLin_g841(nextWord1))
                         {
                             return true;
                         }
@@ -1101,20 +1101,20 @@ internal static class MethodReferenceMatcher
 
         if (namePos > 1)
         {
-            if (TextScanner.PreviousNonSpaceChar(line, namePos - 1) == '(' && TextScanner.MatchesEndingAt(line, namePos - 1, "typeof(", false, true) && !TextScanner.MatchesEndingAt(line, namePos - 1, ".typeof(", false, true))
+            if (_g1575._g1632(line, namePos - 1) == '(' && _g1575._g1592(line, namePos - 1, "typeof(", false, true) && !_g1575._g1592(line, namePos - 1, ".typeof(", false, true))
             {
                 return true;
             }
 
-            if (TextScanner.PreviousNonSpaceChar(line, namePos - 1) == '(' && TextScanner.MatchesEndingAt(line, namePos - 1, "GetType(", false, true) && !TextScanner.MatchesEndingAt(line, namePos - 1, ".GetType(", false, true))
+            if (_g1575._g1632(line, namePos - 1) == '(' && _g1575._g1592(line, namePos - 1, "GetType(", false, true) && !_g1575._g1592(line, namePos - 1, ".GetType(", false, true))
             {
                 return true;
             }
 
-            if (precedingWord.Length == 0 && IdentifierHelper.IsWhitespaceChar(ch))
+            if (precedingWord.Length == 0 && char.IsWhiteSpace(ch))
             {
                 // word after ch
-                var lastWord1 = IdentifierHelper.GetNextWord(line, afterNamePos);
+                var lastWord1 = _g798._g808(line, afterNamePos);
 
                 if (lastWord1.Length == 0)
                 {
@@ -1163,9 +1163,9 @@ internal static class MethodReferenceMatcher
     {
         if (precedingWord.Length == 0)
         {
-            if (methodName == Keywords.Me || methodName == Keywords.MyBase)
+            if (methodName == _g1687._g1762 || methodName == _g1687._g1766)
             {
-                if (!TextScanner.MatchesAt(line, 0, methodName, true, true))
+                if (!_g1575.Copyright_LorriVik_g1591(line, 0, methodName, true, true))
                 {
                     return true;
                 }
@@ -1175,7 +1175,7 @@ internal static class MethodReferenceMatcher
                 return true;
             }
         }
-        else if (precedingWord != Keywords.New)
+        else if (precedingWord != _g1687._g1768)
         {
             return true;
         }
@@ -1192,7 +1192,7 @@ internal static class MethodReferenceMatcher
             {
                 // generics
                 var gi = line.IndexOf('<', afterNamePos);
-                var endAngleBracket = BracketMatcher.FindClosingAngle(line, gi);
+                var endAngleBracket = _g290._g313(line, gi);
 
                 if (endAngleBracket > -1)
                 {
@@ -1203,10 +1203,10 @@ internal static class MethodReferenceMatcher
             }
             else if (ch == '(')
             {
-                if (TextScanner.MatchesAt(line, afterNamePos, "(Of ", true, true))
+                if (_g1575.Copyright_LorriVik_g1591(line, afterNamePos, "(Of ", true, true))
                 {
                     var gi = line.IndexOf('(', afterNamePos);
-                    var endParen = BracketMatcher.FindClosingParen(line, gi);
+                    var endParen = _g290._g295(line, gi);
 
                     if (endParen > -1)
                     {
@@ -1223,11 +1223,11 @@ internal static class MethodReferenceMatcher
 
     public static bool ShouldExclude(
         string line, int namePos, string methodName, string qualifier,
-        bool isNameOnly, bool checkAssignment, CodeOrigin origin, ScopeLevel scope, MethodSignature? signature,
-        IReadOnlyList<ParameterDescriptor>? parameters, bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, bool excludeInvocationWithArguments = false, bool allowDelegateAssignment = false)
+        bool isNameOnly, bool checkAssignment, _g332 origin, _g334 scope, Copyright_LorriVik_g346? signature,
+        IReadOnlyList<_g2735>? parameters, bool checkArgumentTypes, bool checkUnqualifiedArgumentTypes, bool excludeInvocationWithArguments = false, bool allowDelegateAssignment = false)
     {
         var s = namePos + methodName.Length;
-        var ch = TextScanner.NextNonSpaceChar(line, s);
+        var ch = _g1575._g1630(line, s);
 
         if (!isNameOnly)
         {
@@ -1245,13 +1245,13 @@ internal static class MethodReferenceMatcher
                     return true;
                 }
 
-                ch = TextScanner.NextNonSpaceChar(line, s);
+                ch = _g1575._g1630(line, s);
             }
         }
 
         if (ch == ':')
         {
-            if (TextScanner.MatchesAt(line, s, ":=", true, true))
+            if (_g1575.Copyright_LorriVik_g1591(line, s, ":=", true, true))
             {
                 return true;
             }
@@ -1261,7 +1261,7 @@ internal static class MethodReferenceMatcher
         {
             if (isNameOnly)
             {
-                var findFirstEqualsChar = TextScanner.IndexOfOutsideStrings(line, '=', 0);
+                var findFirstEqualsChar = _g1575._g1614(line, '=', 0);
 
                 if (findFirstEqualsChar > -1)
                 {
@@ -1282,7 +1282,7 @@ internal static class MethodReferenceMatcher
             }
             else
             {
-                var findFirstEqualsChar = TextScanner.IndexOfOutsideStrings(line, '=', 0);
+                var findFirstEqualsChar = _g1575._g1614(line, '=', 0);
 
                 if (findFirstEqualsChar == -1)
                 {
@@ -1301,7 +1301,7 @@ internal static class MethodReferenceMatcher
             {
                 return true;
             }
-            else if (origin != CodeOrigin.SystemAssemblyCode && qualifier.IndexOf('.') > -1 && StringHelper.StartsWithOrdinal(qualifier, "System."))
+            else if (origin != _g332.ConvertCast && qualifier.IndexOf('.') > -1 && _g558._g565(qualifier, "System."))
             {
                 return true;
             }
@@ -1314,11 +1314,11 @@ internal static class MethodReferenceMatcher
         {
             if (qualifier.Length > 0)
             {
-                matchIndex = StringHelper.LastIndexOfWord(line, qualifier, namePos - 1);
+                matchIndex = _g558._g574(line, qualifier, namePos - 1);
 
                 if (signature != null && signature.IsConstructor)
                 {
-                    identifier = IdentifierHelper.GetPrecedingWord(line, matchIndex - 1);
+                    identifier = _g798._g804(line, matchIndex - 1);
                 }
                 else
                 {
@@ -1327,7 +1327,7 @@ internal static class MethodReferenceMatcher
             }
             else
             {
-                identifier = IdentifierHelper.GetPrecedingWord(line, namePos - 1);
+                identifier = _g798._g804(line, namePos - 1);
                 matchIndex = namePos;
             }
         }
@@ -1398,7 +1398,7 @@ internal static class MethodReferenceMatcher
 
         var ch = expression[0];
 
-        if (!IdentifierHelper.IsIdentifierChar(ch))
+        if (!_g798._g799(ch))
         {
             if (ch != '(')
             {
@@ -1411,9 +1411,9 @@ internal static class MethodReferenceMatcher
         // (If(...
         if (ch == '(')
         {
-            var endParen_ = BracketMatcher.FindClosingParen(expression, 0);
+            var endParen_ = _g290._g295(expression, 0);
 
-            if (endParen_ > -1 && endParen_ < expression.Length - 1 && IdentifierHelper.IsIdentifierChar(TextScanner.NextNonSpaceChar(expression, endParen_ + 1)))
+            if (endParen_ > -1 && endParen_ < expression.Length - 1 && _g798._g799(_g1575._g1630(expression, endParen_ + 1)))
             {
                 return;
             }
@@ -1432,7 +1432,7 @@ internal static class MethodReferenceMatcher
 
         if (p0Stripped.EndsWith(']'))
         {
-            var gi_ = BracketMatcher.FindOpeningSquareBracket(p0Stripped, p0Stripped.Length - 1);
+            var gi_ = _g290.ElvaLin_g301(p0Stripped, p0Stripped.Length - 1);
 
             if (gi_ > 0)
             {
@@ -1446,13 +1446,13 @@ internal static class MethodReferenceMatcher
 
         if (p0Stripped.EndsWith(')'))
         {
-            var gi_ = BracketMatcher.FindOpeningParen(p0Stripped, p0Stripped.Length - 1);
+            var gi_ = _g290.Copyright_LorriVik_g296(p0Stripped, p0Stripped.Length - 1);
 
             if (gi_ > 0)
             {
                 p0Stripped = p0Stripped[..gi_].TrimEnd();
 
-                if (StringHelper.EndsWithOrdinal(p0Stripped, ".Item"))
+                if (_g558._g567(p0Stripped, ".Item"))
                 {
                     p0Stripped = p0Stripped[..^".Item".Length];
                 }
@@ -1468,7 +1468,7 @@ internal static class MethodReferenceMatcher
             if (p0Stripped.EndsWith('>'))
             {
                 // generics
-                var gi_ = BracketMatcher.FindOpeningAngle(p0Stripped, p0Stripped.Length - 1);
+                var gi_ = _g290._g314(p0Stripped, p0Stripped.Length - 1);
 
                 if (gi_ > -1)
                 {
@@ -1477,11 +1477,11 @@ internal static class MethodReferenceMatcher
             }
             else if (p0Stripped.EndsWith(')'))
             {
-                var gi_ = BracketMatcher.FindOpeningParen(p0Stripped, p0Stripped.Length - 1);
+                var gi_ = _g290.Copyright_LorriVik_g296(p0Stripped, p0Stripped.Length - 1);
 
                 if (gi_ > -1)
                 {
-                    if (TextScanner.MatchesAt(p0Stripped, gi_, "(Of ", false, true))
+                    if (_g1575.Copyright_LorriVik_g1591(p0Stripped, gi_, "(Of ", false, true))
                     {
                         // (Of 
                         p0Stripped = p0Stripped[..gi_].TrimEnd();
@@ -1490,7 +1490,7 @@ internal static class MethodReferenceMatcher
             }
         }
 
-        var matchIndex = TextScanner.LastIndexOfOutsideBrackets(p0Stripped, '.', -1);
+        var matchIndex = _g1575._g1619(p0Stripped, '.', -1);
 
         if (matchIndex > -1)
         {
@@ -1505,11 +1505,11 @@ internal static class MethodReferenceMatcher
 
             var lastWord = p0Stripped[(matchIndex + 1)..];
 
-            if (ExpressionExtractor.GetExpressionAt(p0Stripped, matchIndex, ExtractionOptions.None) == lastWord)
+            if (_g1208._g1273(p0Stripped, matchIndex, ElvaLin_g1206.None) == lastWord)
             {
-                memberName = IdentifierHelper.GetWordAt(lastWord, 0);
+                memberName = _g798._g807(lastWord, 0);
 
-                qualifier = ExpressionExtractor.GetExpressionBefore(p0Stripped, matchIndex, ExtractionOptions.None);
+                qualifier = _g1208._g1272(p0Stripped, matchIndex, ElvaLin_g1206.None);
 
                 if (qualifier.Length > 0)
                 {
@@ -1526,9 +1526,9 @@ internal static class MethodReferenceMatcher
 
                     // exclude: (CType(invoker, EventHandler)).Invoke(
 
-                    if (qualifier[0] == '(' && TextScanner.NextNonSpaceChar(qualifier, 0) != '(')
+                    if (qualifier[0] == '(' && _g1575._g1630(qualifier, 0) != '(')
                     {
-                        var matchEnd = BracketMatcher.FindClosingParen(qualifier, 0);
+                        var matchEnd = _g290._g295(qualifier, 0);
 
                         if (matchEnd > -1)
                         {
@@ -1543,9 +1543,9 @@ internal static class MethodReferenceMatcher
         }
         else
         {
-            if (ExpressionExtractor.GetExpressionAt(p0Stripped, -1, ExtractionOptions.None) == p0Stripped)
+            if (_g1208._g1273(p0Stripped, -1, ElvaLin_g1206.None) == p0Stripped)
             {
-                memberName = IdentifierHelper.GetWordAt(p0Stripped, 0);
+                memberName = _g798._g807(p0Stripped, 0);
             }
         }
 
@@ -1558,21 +1558,21 @@ internal static class MethodReferenceMatcher
         {
             if (expression.EndsWith(')'))
             {
-                var gi_et = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+                var gi_et = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
                 if (gi_et > 0)
                 {
-                    if (TextScanner.MatchesEndingAt(expression, gi_et - 1, ".ElementAt", false, true))
+                    if (_g1575._g1592(expression, gi_et - 1, ".ElementAt", false, true))
                     {
-                        var matchIndex = StringHelper.LastIndexOfWord(expression, ".ElementAt", gi_et);
+                        var matchIndex = _g558._g574(expression, ".ElementAt", gi_et);
 
                         expression = expression[..matchIndex];
 
                         return true;
                     }
-                    else if (TextScanner.MatchesEndingAt(expression, gi_et - 1, ".ElementAtOrDefault", false, true))
+                    else if (_g1575._g1592(expression, gi_et - 1, ".ElementAtOrDefault", false, true))
                     {
-                        var matchIndex = StringHelper.LastIndexOfWord(expression, ".ElementAtOrDefault", gi_et);
+                        var matchIndex = _g558._g574(expression, ".ElementAtOrDefault", gi_et);
 
                         expression = expression[..matchIndex];
 
@@ -1596,7 +1596,7 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(']'))
         {
-            var gi_ = BracketMatcher.FindOpeningSquareBracket(expression, expression.Length - 1);
+            var gi_ = _g290.ElvaLin_g301(expression, expression.Length - 1);
 
             if (gi_ > 0)
             {
@@ -1608,11 +1608,11 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(')'))
         {
-            var gi_ = BracketMatcher.FindOpeningSquareBracket(expression, expression.Length - 1);
+            var gi_ = _g290.ElvaLin_g301(expression, expression.Length - 1);
 
-            if (TextScanner.MatchesAt(expression, gi_, "(Of ", false, true))
+            if (_g1575.Copyright_LorriVik_g1591(expression, gi_, "(Of ", false, true))
             {
-                var e = BracketMatcher.FindClosingParen(expression, gi_);
+                var e = _g290._g295(expression, gi_);
 
                 if (e > -1)
                 {
@@ -1627,18 +1627,18 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(')'))
         {
-            var gi_ = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+            var gi_ = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
             if (gi_ == -1)
             {
                 return false;
             }
 
-            var gi2_ = BracketMatcher.FindOpeningSquareBracket(expression, expression.Length - 1);
+            var gi2_ = _g290.ElvaLin_g301(expression, expression.Length - 1);
 
             if (gi_ != gi2_)
             {
-                var gi3_et = BracketMatcher.FindClosingParen(expression, gi2_);
+                var gi3_et = _g290._g295(expression, gi2_);
 
                 if (gi3_et > -1)
                 {
@@ -1646,7 +1646,7 @@ internal static class MethodReferenceMatcher
 
                     expression = expression[..(gi3_et + 1)].TrimEnd();
 
-                    gi_ = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+                    gi_ = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
                 }
                 else
                 {
@@ -1654,7 +1654,7 @@ internal static class MethodReferenceMatcher
                 }
             }
 
-            var expr = BracketMatcher.GetParenContents(expression, gi_);
+            var expr = _g290._g292(expression, gi_);
 
             if (expr.Length == 0)
             {
@@ -1670,7 +1670,7 @@ internal static class MethodReferenceMatcher
                     return false;
                 }
 
-                var exprParamCount = TextScanner.SplitOutsideBrackets(expr, ',', false).Count;
+                var exprParamCount = _g1575.Copyright_LorriVik_g1611(expr, ',', false).Count;
 
                 if (exprParamCount < minParameterCount)
                 {
@@ -1709,7 +1709,7 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(']'))
         {
-            var gi_ = BracketMatcher.FindOpeningSquareBracket(expression, expression.Length - 1);
+            var gi_ = _g290.ElvaLin_g301(expression, expression.Length - 1);
 
             if (gi_ > 0)
             {
@@ -1721,24 +1721,24 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(')'))
         {
-            if (StringHelper.StartsWithOrdinal(memberName, "get") || StringHelper.StartsWithOrdinal(memberName, "Get"))
+            if (_g558._g565(memberName, "get") || _g558._g565(memberName, "Get"))
             {
                 return true;
             }
 
-            var gi_ = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+            var gi_ = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
             if (gi_ == -1)
             {
                 return false;
             }
 
-            if (TextScanner.MatchesAt(expression, gi_, "(Of ", false, true))
+            if (_g1575.Copyright_LorriVik_g1591(expression, gi_, "(Of ", false, true))
             {
                 return false;
             }
 
-            if (BracketMatcher.GetParenContents(expression, gi_, expression.Length - 1).Length > 0)
+            if (_g290._g292(expression, gi_, expression.Length - 1).Length > 0)
             {
                 hasArguments = true;
 
@@ -1768,7 +1768,7 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(']'))
         {
-            var gi_ = BracketMatcher.FindOpeningSquareBracket(expression, expression.Length - 1);
+            var gi_ = _g290.ElvaLin_g301(expression, expression.Length - 1);
 
             if (gi_ > 0)
             {
@@ -1780,19 +1780,19 @@ internal static class MethodReferenceMatcher
 
         if (expression.EndsWith(')'))
         {
-            var gi_ = BracketMatcher.FindOpeningParen(expression, expression.Length - 1);
+            var gi_ = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
             if (gi_ == -1)
             {
                 return false;
             }
 
-            if (TextScanner.MatchesAt(expression, gi_, "(Of ", false, true))
+            if (_g1575.Copyright_LorriVik_g1591(expression, gi_, "(Of ", false, true))
             {
                 return false;
             }
 
-            if (BracketMatcher.GetParenContents(expression, gi_, expression.Length - 1).Length > 0)
+            if (_g290._g292(expression, gi_, expression.Length - 1).Length > 0)
             {
                 hasArguments = true;
 
@@ -1811,7 +1811,7 @@ internal static class MethodReferenceMatcher
 
     private static bool IsUnqualifiedFrameworkCall(string line, string qualifier, string methodName, int namePos)
     {
-        var probableRightParen = namePos + methodName.Length < line.Length ? TextScanner.NextNonSpaceChar(line, namePos + methodName.Length) : '\0';
+        var probableRightParen = namePos + methodName.Length < line.Length ? _g1575._g1630(line, namePos + methodName.Length) : '\0';
 
         switch (probableRightParen)
         {
@@ -1833,8 +1833,8 @@ internal static class MethodReferenceMatcher
         return false;
     }
 
-    public static bool IsSameTypeQualifier(ScopeLevel scope, string typeName, int typeParameterCount,
-        IReadOnlyList<string> baseTypeNames, bool isTypeQualifier, string qualifier, string containingNamespace, CodeOrigin origin, MethodSignature? signature)
+    public static bool IsSameTypeQualifier(_g334 scope, string typeName, int typeParameterCount,
+        IReadOnlyList<string> baseTypeNames, bool isTypeQualifier, string qualifier, string containingNamespace, _g332 origin, Copyright_LorriVik_g346? signature)
     {
         if (qualifier.Length == 0)
         {
@@ -1846,23 +1846,23 @@ internal static class MethodReferenceMatcher
             return false;
         }
 
-        if (scope == ScopeLevel.ClassLevel)
+        if (scope == _g334.ClassLevel)
         {
             if (isTypeQualifier)
             {
-                if (CallExpressionParser.IsSameTypeName(qualifier, typeName))
+                if (_g1442._g1545(qualifier, typeName))
                 {
                     return true;
                 }
 
-                if (qualifier == Keywords.Me || qualifier == Keywords.MyBase)
+                if (qualifier == _g1687._g1762 || qualifier == _g1687._g1766)
                 {
                     return true;
                 }
 
                 if (CallExpressionParser.TrySplit(qualifier, out var leftPart, out _, out _, true, false))
                 {
-                    if (CallExpressionParser.IsSameTypeName(leftPart, typeName))
+                    if (_g1442._g1545(leftPart, typeName))
                     {
                         return true;
                     }
@@ -1872,7 +1872,7 @@ internal static class MethodReferenceMatcher
                 {
                     for (var i = baseTypeNames.Count - 1; i >= 0; --i)
                     {
-                        if (CallExpressionParser.IsSameTypeName(qualifier, baseTypeNames[i]))
+                        if (_g1442._g1545(qualifier, baseTypeNames[i]))
                         {
                             return true;
                         }
@@ -1883,12 +1883,12 @@ internal static class MethodReferenceMatcher
             }
             else
             {
-                if (qualifier == Keywords.Me)
+                if (qualifier == _g1687._g1762)
                 {
                     return true;
                 }
 
-                if (qualifier == Keywords.MyBase)
+                if (qualifier == _g1687._g1766)
                 {
                     if (baseTypeNames.Count > 0)
                     {
@@ -1898,12 +1898,12 @@ internal static class MethodReferenceMatcher
 
                 if (CallExpressionParser.TrySplit(qualifier, out var receiverName, out var receiverArguments, out var receiverTrailing, true, false))
                 {
-                    if (CallExpressionParser.IsSameTypeName(receiverName, TypeContext.Instance.CurrentTypeName))
+                    if (_g1442._g1545(receiverName, TypeContext.Instance.CurrentTypeName))
                     {
                         return true;
                     }
 
-                    var receiverArgumentCount = receiverArguments.Length > 0 ? GenericArgumentCounter.CountArguments(receiverTrailing) : 0;
+                    var receiverArgumentCount = receiverArguments.Length > 0 ? _g780._g789(receiverTrailing) : 0;
 
                     if (UserCodeModel.Instance.IsMemberOfType(receiverName, receiverArgumentCount, containingNamespace, typeParameterCount))
                     {
@@ -1951,7 +1951,7 @@ internal static class MethodReferenceMatcher
                 strippedQualifier = qualifier;
             }
 
-            if (CallExpressionParser.IsSameTypeName(strippedQualifier, typeName))
+            if (_g1442._g1545(strippedQualifier, typeName))
             {
                 return true;
             }
@@ -1964,7 +1964,7 @@ internal static class MethodReferenceMatcher
 
         if (CallExpressionParser.TrySplit(qualifier, out var callName, out var callArguments, out var callTrailing, false, false))
         {
-            var callArgumentCount = callArguments.Length > 0 ? GenericArgumentCounter.CountArguments(callArguments) : 0;
+            var callArgumentCount = callArguments.Length > 0 ? _g780._g789(callArguments) : 0;
 
             if (signature != null)
             {
@@ -2008,7 +2008,7 @@ internal static class MethodReferenceMatcher
                 return false;
             }
 
-            if (CallExpressionParser.IsSameTypeName(callName, typeName))
+            if (_g1442._g1545(callName, typeName))
             {
                 return true;
             }

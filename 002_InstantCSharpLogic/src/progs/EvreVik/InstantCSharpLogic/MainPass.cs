@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-public static class MainPass
+public static class Copyright_LorriVik_g2276
 {
-  private static ContextPosition _parentPosition = null;
+  private static Copyright_LorriVik_g2281 _parentPosition = null;
 
-  internal static string LastCodeLine { get; private set; } = "";
+  internal static string _g2278 { get; private set; } = "";
 
-  internal static string ConvertFragment(string s, bool addLogic = true,
-    ContextPosition gpos = null, bool insert = false)
+  internal static string _g2279(string s, bool addLogic = true,
+    Copyright_LorriVik_g2281 gpos = null, bool insert = false)
   {
     try
     {
@@ -19,7 +19,7 @@ public static class MainPass
       }
       else
       {
-        _parentPosition = gpos.Parent;
+        _parentPosition = gpos._g487;
       }
       return Execute(s, true, insert, addLogic, "");
     }
@@ -32,7 +32,7 @@ public static class MainPass
   /// <summary>
   /// Internal for INSERT feature
   /// </summary>
-  internal static string ConvertForInsert(string s, ContextPosition gpos)
+  internal static string ConvertForInsert(string s, Copyright_LorriVik_g2281 gpos)
   {
     if (gpos == null)
     {
@@ -40,7 +40,7 @@ public static class MainPass
     }
     try
     {
-      _parentPosition = gpos.Parent;
+      _parentPosition = gpos._g487;
       _parentPosition.Initialize(true);
       return Execute(s, true, true, true, "");
     }
@@ -55,50 +55,50 @@ public static class MainPass
     int st = Environment.TickCount;
     StringBuilder sb = new StringBuilder(t.Length);
 
-    ContextPosition gpos;
+    Copyright_LorriVik_g2281 gpos;
     if (isFragment && _parentPosition != null)
     {
       gpos = _parentPosition;
     }
     else
     {
-      gpos = new ContextPosition();
+      gpos = new Copyright_LorriVik_g2281();
       gpos.Initialize(addLogic);
     }
-    Stack<ContextPosition> contextStMeta = new Stack<ContextPosition>();
-    Stack<ErrorHandlerState> tryOn = new Stack<ErrorHandlerState>();
+    Stack<Copyright_LorriVik_g2281> contextStMeta = new Stack<Copyright_LorriVik_g2281>();
+    Stack<_g2744> tryOn = new Stack<_g2744>();
 
-    List<string> lines = StringHelper.SplitLines(t);
-    TokenData td = new TokenData();
+    List<string> lines = _g1575._g1590(t);
+    _g1097 td = new _g1097();
     bool bEndNamespaceInFile = false;
 
     if (!isFragment)
     {
-      LastCodeLine = "";
-      if (!ConversionState.IsClassFile)
+      _g2278 = "";
+      if (!_g5._g14)
       {
-        bEndNamespaceInFile = TextSearch.FindKeyword(t, "End Namespace") > -1;
+        bEndNamespaceInFile = _g1575._g1617(t, "End Namespace") > -1;
       }
-      ErrorHandlerState.Instance.Reset(false, gg);
-      ConversionCaches.ClearImports();
-      ConversionCaches.ClearTypes();
-      ConversionCaches.ClearMembers();
+      _g2744._g2018.Reset(false, gg);
+      _g577._g579();
+      _g577._g114();
+      _g577._g113();
 
-      if (ConversionState.IsClassFile)
+      if (_g5._g14)
       {
         ClassWrapper.Prepare();
       }
 
-      if (ProjectInfo.Instance.IsProject && ProjectInfo.Instance.HasProjectImports &&
-      Options.ProjectOptions.ImportsHandling == ProjectImportsMode.ProjectFileUsingIncludes)
+      if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectImports.Count > 0 &&
+      Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
       {
-        foreach (string otherLine in ProjectInfo.Instance.ProjectImports)
+        foreach (string otherLine in _g2760._g2018.ProjectImports)
         {
           string otherLine2 = "Imports " + otherLine;
           bool isImport; string alias;
           string converted; bool isAlias; bool addsUsing;
-          ImportsConverter.Convert(ref otherLine2, out isImport, out alias,
-          gpos.ImportAliases, out converted, out isAlias, out addsUsing);
+          _g2410._g2412(ref otherLine2, out isImport, out alias,
+          gpos._g2307, out converted, out isAlias, out addsUsing);
           if (addsUsing)
           {
             gpos.AddImport();
@@ -107,25 +107,25 @@ public static class MainPass
       }
     }
 
-    bool bMess = DebugLog.Enabled;
+    bool bMess = Copyright_LorriVik_g721._g732;
     string clast = "";
     int i = -1;
     while (i < lines.Count - 1)
     {
-      if (AppCore.CancelRequested)
+      if (AppCore._g43)
       {
         return "";
       }
       i++;
       if (clast.Length > 0)
       {
-        if (clast.IndexOf('#') <= -1 || !StringHelper.LineStartsWith(clast, 0, '#', true))
+        if (clast.IndexOf('#') <= -1 || !_g1575.Copyright_LorriVik_g1591(clast, 0, '#', true))
         {
-          if (clast.IndexOf('/') <= -1 || !StringHelper.LineStartsWith(clast, 0, CommentHandler.CommentStart, true, true))
+          if (clast.IndexOf('/') <= -1 || !_g1575.Copyright_LorriVik_g1591(clast, 0, Copyright_LorriVik_g316._g318, true, true))
           {
             if (clast != "ignore")
             {
-              LastCodeLine = clast;
+              _g2278 = clast;
             }
           }
         }
@@ -138,54 +138,54 @@ public static class MainPass
 
       if (bMess)
       {
-        DebugLog.LogLine(clast, "MainPass.Execute", gg, isFragment);
+        Copyright_LorriVik_g721.Copyright_LorriVik_g736(clast, "MainPass.Execute", gg, isFragment);
       }
 
       string scomment = "";
       if (clast.IndexOf('/') > -1)
       {
-        CommentHandler.ExtractComment(ref clast, out scomment);
+        Copyright_LorriVik_g316._g325(ref clast, out scomment);
       }
 
       bool bMacro;
-      if (clast.IndexOf('#') <= -1 || !ContextPosition.ProcessPreprocessor(
+      if (clast.IndexOf('#') <= -1 || !Copyright_LorriVik_g2281._g2363(
       ref clast, ref gpos, sb, lines, ref i, td, contextStMeta, tryOn, ref scomment, out bMacro) || !bMacro)
       {
-        gpos.ConvertLine(ref clast, scomment, lines, ref i, sb, isFragment, insert, td, gg, addLogic, bEndNamespaceInFile);
+        gpos._g2324(ref clast, scomment, lines, ref i, sb, isFragment, insert, td, gg, addLogic, bEndNamespaceInFile);
       }
     }
     if (!isFragment)
     {
       try
       {
-        if (gpos.NeedsClosingBrace)
+        if (gpos._g2318)
         {
           sb.Append("\r\n}");
         }
 
-        if (ConversionState.IsClassFile && gpos.ModuleStart > -1)
+        if (_g5._g14 && gpos._g2319 > -1)
         {
-          gpos.CloseClass(sb);
+          gpos._g2379(sb);
 
-          if (MemberRegistry.Instance.GetInstanceInitializers("").Count > 0)
+          if (_g2820._g2018._g2863("").Count > 0)
           {
-            if (MemberRegistry.Instance.ConstructorCount == 0)
+            if (_g2820._g2018._g2834 == 0)
             {
-              Spacing.AppendSeparator(sb, Flag.ConstructorButNoType);
-              sb.Append("\r\n" + Tab.Indent + "public " + Tab.TypeName + "()");
-              sb.Append("\r\n" + Tab.Indent + "{");
-              sb.Append("\r\n" + Tab.Indent + Tab.Indent + InitializerHelper.InitializerMethodName + "();");
-              sb.Append("\r\n" + Tab.Indent + "}");
+              Copyright_LorriVik_g886._g909(sb, _g367.ConstructorButNoType);
+              sb.Append("\r\n" + _g1650._g1665 + "public " + _g2744._g2018.Copyright_LorriVik_g1076() + "()");
+              sb.Append("\r\n" + _g1650._g1665 + "{");
+              sb.Append("\r\n" + _g1650._g1665 + _g1650._g1665 + InitializerHelper.InitializerMethodName + "();");
+              sb.Append("\r\n" + _g1650._g1665 + "}");
             }
             InitializerHelper.AppendInitializerMethod("", sb, "");
           }
-          if (MemberRegistry.Instance.GetStaticInitializers("").Count > 0 && !MemberRegistry.Instance.HasStaticConstructor)
+          if (_g2820._g2018._g2864("").Count > 0 && !_g2820._g2018.Copyright_LorriVik_g2886)
           {
-            Spacing.AppendSeparator(sb, Flag.ConstructorButNoType);
-            sb.Append("\r\n" + Tab.Indent + "static " + Tab.TypeName + "()");
-            sb.Append("\r\n" + Tab.Indent + "{");
-            InitializerHelper.AppendStaticInitializers("", sb, Tab.Indent + Tab.Indent);
-            sb.Append("\r\n" + Tab.Indent + "}");
+            Copyright_LorriVik_g886._g909(sb, _g367.ConstructorButNoType);
+            sb.Append("\r\n" + _g1650._g1665 + "static " + _g2744._g2018.Copyright_LorriVik_g1076() + "()");
+            sb.Append("\r\n" + _g1650._g1665 + "{");
+            InitializerHelper.AppendStaticInitializers("", sb, _g1650._g1665 + _g1650._g1665);
+            sb.Append("\r\n" + _g1650._g1665 + "}");
           }
         }
       }
@@ -197,29 +197,29 @@ public static class MainPass
 
     if (!isFragment)
     {
-      ConversionState.PendingText = "";
+      _g5._g8 = "";
     }
 
     if (bMess)
     {
-      DebugLog.LogTiming(gg, Environment.TickCount - st, "MP");
+      Copyright_LorriVik_g721._g735(gg, Environment.TickCount - st, "MP");
     }
 
     string s2 = sb.ToString();
     if (!isFragment && !insert)
     {
       string toInsertAtTop = "";
-      foreach (string ns in gpos.RequiredNamespaces.Items)
+      foreach (string ns in gpos._g2317.Copyright_LorriVik_g491)
       {
         string sn = "using " + ns + ";";
-        if (StringHelper.IndexOfWord(s2, sn, 0, true) == -1)
+        if (_g1575._g1617(s2, sn, 0, true) == -1)
         {
           toInsertAtTop += sn + "\r\n";
         }
       }
       if (toInsertAtTop.Length > 0)
       {
-        if (StringHelper.LineStartsWith(s2, 0, "using ", true, true))
+        if (_g1575.Copyright_LorriVik_g1591(s2, 0, "using ", true, true))
         {
           s2 = toInsertAtTop + s2.TrimStart('\r', '\n');
         }

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 
-public static class ConversionHelpers
+public static class _g1878
 {
     internal static void ImportAreUnnecessary(string targetFramework, ref string converted_CSharp_code, List<string> namespacesToImport, bool projectReferencesRemoved, List<string> namespacesRequiredForFilesLeftInVisualBasic)
     {
         if (namespacesToImport == null)
         {
             int startIndex = -1;
-            while ((startIndex = StringMethods.IndexOf(converted_CSharp_code, ConversionSettings.System_DotRemovedAfterSystem, startIndex + 1)) > -1)
+            while ((startIndex = _g558._g569(converted_CSharp_code, ConversionSettings.System_DotRemovedAfterSystem, startIndex + 1)) > -1)
             {
                 int substringLength = ConversionSettings.System_DotRemovedAfterSystem.Length;
 
-                if (converted_CSharp_code.Length <= startIndex + substringLength || (converted_CSharp_code[startIndex + substringLength] != '-' && converted_CSharp_code[startIndex + substringLength] != '.' && !CommonMethods.IsLetterOrDigitOrUnderscore(converted_CSharp_code[startIndex + substringLength]) && !char.IsDigit(converted_CSharp_code[startIndex + substringLength])))
-                    converted_CSharp_code = StringMethods.ReplaceTextAtIndex(converted_CSharp_code, startIndex, substringLength, ConversionSettings.System_DotReplacement);
+                if (converted_CSharp_code.Length <= startIndex + substringLength || (converted_CSharp_code[startIndex + substringLength] != '-' && converted_CSharp_code[startIndex + substringLength] != '.' && !_g798._g800(converted_CSharp_code[startIndex + substringLength]) && !char.IsDigit(converted_CSharp_code[startIndex + substringLength])))
+                    converted_CSharp_code = _g558._g563(converted_CSharp_code, startIndex, substringLength, ConversionSettings.System_DotReplacement);
             }
             return;
         }
@@ -25,12 +25,12 @@ public static class ConversionHelpers
                 converted_CSharp_code = converted_CSharp_code.Replace("\\" + massNamespaceImport, "\\" + massNamespaceImport.Replace(ConversionSettings.System_DotRemovedAfterSystem, ConversionSettings.System_DotReplacement));
                 converted_CSharp_code = converted_CSharp_code.Replace("/" + massNamespaceImport, "/" + massNamespaceImport.Replace(ConversionSettings.System_DotRemovedAfterSystem, ConversionSettings.System_DotReplacement));
                 converted_CSharp_code = converted_CSharp_code.Replace("\"" + massNamespaceImport, "\"" + massNamespaceImport.Replace(ConversionSettings.System_DotRemovedAfterSystem, ConversionSettings.System_DotReplacement));
-                if (projectReferencesRemoved && StringMethods.StartsWith(converted_CSharp_code.TrimStart(), "<ProjectReference Include="))
+                if (projectReferencesRemoved && _g558._g565(converted_CSharp_code.TrimStart(), "<ProjectReference Include="))
                 {
                     bool allNamespacespertainToThisProject = true;
                     foreach (string namespaceRequired in namespacesRequiredForFilesLeftInVisualBasic)
                     {
-                        if (StringMethods.IndexOfText(namespaceRequired, targetFramework + ConversionSettings.System_DotRemovedAfterSystem) > -1)
+                        if (_g558._g570(namespaceRequired, targetFramework + ConversionSettings.System_DotRemovedAfterSystem) > -1)
                         {
                             allNamespacespertainToThisProject = false;
                             break;
@@ -40,29 +40,29 @@ public static class ConversionHelpers
                     if (allNamespacespertainToThisProject)
                     {
                         int forwardDirectoryPathIndex = -1;
-                        while ((forwardDirectoryPathIndex = StringMethods.IndexOf(converted_CSharp_code, "Include=\"..\\")) > -1)
-                            converted_CSharp_code = StringMethods.ReplaceTextAtIndex(converted_CSharp_code, forwardDirectoryPathIndex, "Include=\"..\\".Length, "Include=\"");
+                        while ((forwardDirectoryPathIndex = _g558._g569(converted_CSharp_code, "Include=\"..\\")) > -1)
+                            converted_CSharp_code = _g558._g563(converted_CSharp_code, forwardDirectoryPathIndex, "Include=\"..\\".Length, "Include=\"");
 
                         int backwardDirectoryPathIndex = -1;
-                        while ((backwardDirectoryPathIndex = StringMethods.IndexOf(converted_CSharp_code, "Include=\"../")) > -1)
-                            converted_CSharp_code = StringMethods.ReplaceTextAtIndex(converted_CSharp_code, backwardDirectoryPathIndex, "Include=\"../".Length, "Include=\"");
+                        while ((backwardDirectoryPathIndex = _g558._g569(converted_CSharp_code, "Include=\"../")) > -1)
+                            converted_CSharp_code = _g558._g563(converted_CSharp_code, backwardDirectoryPathIndex, "Include=\"../".Length, "Include=\"");
                     }
                 }
             }
         }
     }
 
-    internal static bool PartialDesignerFile(string fileName)
+    internal static bool _g1885(string fileName)
     {
-        return fileName.Length > 0 && (StringMethods.EndsWith(fileName, ".designer" + ConversionSettings.FileExtensionOldSubType) && !StringMethods.EndsWith(fileName, "Application.Designer" + ConversionSettings.FileExtensionOldSubType) && !StringMethods.EndsWith(fileName, "Settings.Designer" + ConversionSettings.FileExtensionOldSubType) && !StringMethods.EndsWith(fileName, "Resources.Designer" + ConversionSettings.FileExtensionOldSubType));
+        return fileName.Length > 0 && (_g558._g568(fileName, ".designer" + _g53._g82) && !_g558._g568(fileName, "Application.Designer" + _g53._g82) && !_g558._g568(fileName, "Settings.Designer" + _g53._g82) && !_g558._g568(fileName, "Resources.Designer" + _g53._g82));
     }
 
-    internal static bool IsCodeBehind(string fileName)
+    internal static bool _g1887(string fileName)
     {
         if (fileName.Length == 0)
             return false;
 
-        if (StringMethods.ContainsAny(fileName, ProjectOnlyFileExtensions))
+        if (_g558.Copyright_LorriVik_g571(fileName, ProjectOnlyFileExtensions))
             return true;
 
         return false;
@@ -70,7 +70,7 @@ public static class ConversionHelpers
 
     public static void ConvertProjectTypeGuids(ref string text)
     {
-        if (ConversionSettings.ConvertingCSharpToVB)
+        if (_g53._g55)
         {
             text = text.Replace("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}", "{F184B08F-C81C-45F6-A57F-5ABD9991F28F}");
             text = text.Replace("{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}".ToLower(), "{F184B08F-C81C-45F6-A57F-5ABD9991F28F}");
@@ -91,7 +91,7 @@ public static class ConversionHelpers
             return;
         }
 
-        if (ConversionSettings.ConvertingVBToCSharp)
+        if (_g53._g54)
         {
             text = text.Replace("{F184B08F-C81C-45F6-A57F-5ABD9991F28F}", "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}");
             text = text.Replace("{F184B08F-C81C-45F6-A57F-5ABD9991F28F}".ToLower(), "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}");

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class ArrayFunctions
+internal static class _g2003
 {
     private static string GetSquareBracketSubstitutions(string expression)
     {
@@ -9,7 +9,7 @@ internal static class ArrayFunctions
         {
             if (expression[i] != '[' && expression[i] != ']')
             {
-                if (expression[i] != ',' || parentheses.IsBetweenParentheses(substitutions, i, BraceTypes.Round))
+                if (expression[i] != ',' || _g290._g302(substitutions, i, _g288.Round))
                 {
                     substitutions = substitutions.Remove(i, 1);
                 }
@@ -18,13 +18,13 @@ internal static class ArrayFunctions
         return substitutions;
     }
 
-    public static string GetReDimBrackets(string expression)
+    public static string _g2005(string expression)
     {
-        int asIndex = Strings.FirstWord(expression, VBNET.As, 0, true);
-        if (asIndex > 0 && Strings.PreviousChar(expression, asIndex - 1) == ')')
+        int asIndex = _g1575._g1617(expression, _g1687._g1690, 0, true);
+        if (asIndex > 0 && _g1575._g1632(expression, asIndex - 1) == ')')
         {
             int index = expression.LastIndexOf(')', asIndex - 1);
-            int previousIndex = parentheses.GetOpeningIndex(expression, index);
+            int previousIndex = _g290.ElvaLin_g301(expression, index);
             return expression.Substring(previousIndex, 1 + index - previousIndex);
         }
         else
@@ -33,19 +33,19 @@ internal static class ArrayFunctions
         }
     }
 
-    public static void ConvertErase(ref string code)
+    public static void Copyright_LorriVik_g2006(ref string code)
     {
-        if (Strings.IsWordAt(code, 0, VBNET.Erase, true, true))
+        if (_g1575.Copyright_LorriVik_g1591(code, 0, _g1687._g1732, true, true))
         {
-            code = Strings.ReplaceTerm(code, VBNET.Erase + " ", "", false, true);
-            List<string> values = Strings.Split(code, ',', false);
+            code = _g1575._g1608(code, _g1687._g1732 + " ", "", false, true);
+            List<string> values = _g1575.Copyright_LorriVik_g1611(code, ',', false);
             if (values.Count == 1)
             {
-                code = code + " = " + ClassValidation.Null;
+                code = code + " = " + _g810._g853;
             }
             else
             {
-                string indent = Strings.GetIndent(code);
+                string indent = _g1575.Copyright_LorriVik_g1586(code);
                 code = "";
                 for (int i = 0; i < values.Count; i++)
                 {
@@ -53,15 +53,15 @@ internal static class ArrayFunctions
                     {
                         code = code + "\r\n";
                     }
-                    code = code + indent + values[i].Trim() + " = " + ClassValidation.Null + ";";
+                    code = code + indent + values[i].Trim() + " = " + _g810._g853 + ";";
                 }
             }
         }
     }
 
-    public static void AddBrackets(ref string code, int numberOfBrackets)
+    public static void _g2007(ref string code, int numberOfBrackets)
     {
-        if (Strings.NextChar(code, numberOfBrackets) == '{')
+        if (_g1575._g1630(code, numberOfBrackets) == '{')
         {
             int openingBraceCount = 0;
             for (int i = numberOfBrackets; i < code.Length; i++)
@@ -79,7 +79,7 @@ internal static class ArrayFunctions
                     openingBraceCount++;
                 }
             }
-            code = code.Insert(numberOfBrackets, " new[" + Strings.RepeatedString(openingBraceCount - 1, ",") + "]");
+            code = code.Insert(numberOfBrackets, " new[" + _g1575.Copyright_LorriVik_g1636(openingBraceCount - 1, ",") + "]");
         }
     }
 
@@ -90,16 +90,16 @@ internal static class ArrayFunctions
             return;
         }
         int startingPoint = -1;
-        while ((startingPoint = Strings.Find(expression, ")(", startingPoint + 1, true)) > -1)
+        while ((startingPoint = _g1575._g1614(expression, ")(", startingPoint + 1, true)) > -1)
         {
-            if (AppCore.ObjectDisposed) return;
-            int previousIndex = parentheses.GetBehind(expression, startingPoint);
+            if (AppCore._g43) return;
+            int previousIndex = _g290.Copyright_LorriVik_g296(expression, startingPoint);
             if (previousIndex > 0)
             {
-                char previousChar = Strings.PreviousChar(expression, previousIndex - 1);
-                if (Strings.PreviousChar(expression, startingPoint - 1) == '}' || LetterValidation.IsWord(previousChar) || char.IsDigit(previousChar))
+                char previousChar = _g1575._g1632(expression, previousIndex - 1);
+                if (_g1575._g1632(expression, startingPoint - 1) == '}' || _g798.ElvaLin_g801(previousChar) || char.IsDigit(previousChar))
                 {
-                    string objectName = LetterValidation.GetInstanceName(expression, previousIndex - 1);
+                    string objectName = _g798._g805(expression, previousIndex - 1);
                     if (!ClassValidation.IsClass(objectName) && !ClassValidation.IsNamespaceOrClass(objectName))
                     {
                         if (Types.GetGenericName(objectName))
@@ -108,31 +108,31 @@ internal static class ArrayFunctions
                         }
                         else
                         {
-                            ReplaceIndexParenthesesWithBrackets(ref expression, startingPoint + 1, 1);
+                            _g2012(ref expression, startingPoint + 1, 1);
                         }
                     }
                 }
             }
         }
         startingPoint = -1;
-        while ((startingPoint = Strings.FirstWord(expression, "this", startingPoint + 1, true)) > -1)
+        while ((startingPoint = _g1575._g1617(expression, "this", startingPoint + 1, true)) > -1)
         {
-            if (AppCore.ObjectDisposed) return;
-            if (Strings.NextChar(expression, startingPoint + "this".Length) == '(' && Strings.PreviousChar(expression, startingPoint - 1) != ':')
+            if (AppCore._g43) return;
+            if (_g1575._g1630(expression, startingPoint + "this".Length) == '(' && _g1575._g1632(expression, startingPoint - 1) != ':')
             {
                 int index = startingPoint + "this".Length;
-                ReplaceIndexParenthesesWithBrackets(ref expression, index, 1);
+                _g2012(ref expression, index, 1);
             }
         }
     }
 
-    public static void Brackets(string condition, string name, string equals, string tabs, out string dimStatement, out string dimValue, out bool newBrackets, out bool isDim)
+    public static void _g2009(string condition, string name, string equals, string tabs, out string dimStatement, out string dimValue, out bool newBrackets, out bool isDim)
     {
-        int dim = Strings.FirstWord(condition, VBNET.As, 0, true);
+        int dim = _g1575._g1617(condition, _g1687._g1690, 0, true);
         if (dim > -1 && tabs.Length > 0)
         {
             newBrackets = true;
-            string typeName = condition.Substring(dim + VBNET.As.Length).TrimStart();
+            string typeName = condition.Substring(dim + _g1687._g1690.Length).TrimStart();
 
             dimValue = " = new " + typeName + name + tabs + "{}";
             dimStatement = GetSquareBracketSubstitutions(equals);
@@ -149,11 +149,11 @@ internal static class ArrayFunctions
 
     public static void FixArrayInitialiser(ref string expression, int trimmedLengthMinus1)
     {
-        if (trimmedLengthMinus1 == expression.Length || Strings.NextChar(expression, trimmedLengthMinus1) != '{')
+        if (trimmedLengthMinus1 == expression.Length || _g1575._g1630(expression, trimmedLengthMinus1) != '{')
         {
             return;
         }
-        int braceIndex = Strings.Find(expression, '{', trimmedLengthMinus1);
+        int braceIndex = _g1575._g1614(expression, '{', trimmedLengthMinus1);
         if (braceIndex == -1)
         {
             return;
@@ -163,19 +163,19 @@ internal static class ArrayFunctions
             int parenthesisIndex = expression.IndexOf('(', trimmedLengthMinus1);
             if (parenthesisIndex > -1 && parenthesisIndex < braceIndex)
             {
-                int lastParenthesisIndex = parentheses.GetEnd(expression, parenthesisIndex);
+                int lastParenthesisIndex = _g290._g295(expression, parenthesisIndex);
                 if (lastParenthesisIndex > -1 && lastParenthesisIndex > braceIndex)
                 {
                     return;
                 }
             }
         }
-        char lastChar = Strings.PreviousChar(expression, braceIndex - 1);
+        char lastChar = _g1575._g1632(expression, braceIndex - 1);
         if (lastChar == '=' || lastChar == ',' || lastChar == '(' || lastChar == '[')
         {
             return;
         }
-        int lastEndIndex = parentheses.GetEnd(expression, braceIndex);
+        int lastEndIndex = _g290._g295(expression, braceIndex);
         if (lastEndIndex == -1)
         {
             return;
@@ -183,7 +183,7 @@ internal static class ArrayFunctions
         string array = expression.Substring(braceIndex, 1 + lastEndIndex - braceIndex);
 
         // check for {}
-        if (Strings.HasCharsOtherThan(array, "{} "))
+        if (_g1575._g1600(array, "{} "))
         {
             return;
         }
@@ -196,25 +196,25 @@ internal static class ArrayFunctions
                 if (lastChar == ')')
                 {
                     startNumberBrackets = expression.LastIndexOf(')', braceIndex);
-                    numberBracketsIndex = parentheses.GetBehind(expression, startNumberBrackets);
+                    numberBracketsIndex = _g290.Copyright_LorriVik_g296(expression, startNumberBrackets);
                 }
                 else
                 {
                     startNumberBrackets = expression.LastIndexOf(']', braceIndex);
-                    numberBracketsIndex = parentheses.GetBehind(expression, startNumberBrackets);
+                    numberBracketsIndex = _g290.Copyright_LorriVik_g296(expression, startNumberBrackets);
                 }
                 if (numberBracketsIndex > -1)
                 {
-                    string numberOfItems = ChangeStrings.Trim(parentheses.Extract(expression, numberBracketsIndex, startNumberBrackets));
+                    string numberOfItems = _g558._g562(_g290.ElvaLin_g291(expression, numberBracketsIndex, startNumberBrackets));
 
-                    if (numberOfItems.Length == 0 || !Strings.HasCharsOtherThan(numberOfItems, ","))
+                    if (numberOfItems.Length == 0 || !_g1575._g1600(numberOfItems, ","))
                     {
-                        char previousChar = Strings.PreviousChar(expression, numberBracketsIndex - 1);
+                        char previousChar = _g1575._g1632(expression, numberBracketsIndex - 1);
                         if (previousChar == ']')
                         {
-                            int brackets = parentheses.GetOpeningIndex(expression, startNumberBrackets);
-                            int expressionIndex = parentheses.GetEnd(expression, brackets);
-                            string dimTypeCheck = parentheses.GetContents(expression, brackets, expressionIndex);
+                            int brackets = _g290.ElvaLin_g301(expression, startNumberBrackets);
+                            int expressionIndex = _g290._g295(expression, brackets);
+                            string dimTypeCheck = _g290._g292(expression, brackets, expressionIndex);
                             if (dimTypeCheck.Length == 0)
                             {
                                 return;
@@ -222,9 +222,9 @@ internal static class ArrayFunctions
                         }
                         else if (previousChar == ')')
                         {
-                            int brackets = parentheses.GetOpeningIndex(expression, startNumberBrackets);
-                            int expressionIndex = parentheses.GetEnd(expression, brackets);
-                            string dimTypeCheck = parentheses.GetContents(expression, brackets, expressionIndex);
+                            int brackets = _g290.ElvaLin_g301(expression, startNumberBrackets);
+                            int expressionIndex = _g290._g295(expression, brackets);
+                            string dimTypeCheck = _g290._g292(expression, brackets, expressionIndex);
 
                             if (dimTypeCheck.Length == 0)
                             {
@@ -233,19 +233,19 @@ internal static class ArrayFunctions
                         }
                         else
                         {
-                            int numberOfParameters = 1 + Strings.CountChar(numberOfItems, ',');
+                            int numberOfParameters = 1 + _g1575._g1628(numberOfItems, ',');
                             string number;
                             if (numberOfParameters > 1)
                             {
-                                number = Strings.RepeatedString(numberOfParameters - 1, "0, ");
+                                number = _g1575.Copyright_LorriVik_g1636(numberOfParameters - 1, "0, ");
                                 number = number + "0";
                             }
                             else
                             {
                                 number = "0";
                             }
-                            expression = ChangeStrings.Overwrite(expression, numberBracketsIndex + 1, startNumberBrackets - numberBracketsIndex - 1, number);
-                            braceIndex = Strings.Find(expression, '{', numberBracketsIndex);
+                            expression = _g558._g563(expression, numberBracketsIndex + 1, startNumberBrackets - numberBracketsIndex - 1, number);
+                            braceIndex = _g1575._g1614(expression, '{', numberBracketsIndex);
                         }
                     }
                 }
@@ -258,7 +258,7 @@ internal static class ArrayFunctions
         }
     }
 
-    public static void GetBracketParametersSubstitutions(ref string expression, out string substitutions, string callON)
+    public static void ElvaLin_g2011(ref string expression, out string substitutions, string callON)
     {
         substitutions = "";
 
@@ -271,7 +271,7 @@ internal static class ArrayFunctions
 
         if (expression.EndsWith('}'))
         {
-            int i = parentheses.GetBehind(expression, expression.Length - 1);
+            int i = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 
             if (i > -1)
             {
@@ -285,7 +285,7 @@ internal static class ArrayFunctions
         {
             hasBraces = true;
             int index = expression.Length - 1;
-            int beforeIndex = parentheses.GetBehind(expression, index);
+            int beforeIndex = _g290.Copyright_LorriVik_g296(expression, index);
             int length = index - (beforeIndex + 1);
             braceContents = expression.Substring(beforeIndex + 1, length);
             expression = expression.Remove(beforeIndex + 1, length);
@@ -299,7 +299,7 @@ internal static class ArrayFunctions
         int callONIndex = 0;
         if (callON.Length > 0)
         {
-            callONIndex = Strings.Find(expression, callON, 0, false);
+            callONIndex = _g1575._g1614(expression, callON, 0, false);
         }
 
         // last right parenthesis
@@ -315,8 +315,8 @@ internal static class ArrayFunctions
             bool parenthesisBehind = true;
             while (parenthesisBehind)
             {
-                if (AppCore.ObjectDisposed) return;
-                behindIndex = parentheses.GetBehind(expression, startingPoint);
+                if (AppCore._g43) return;
+                behindIndex = _g290.Copyright_LorriVik_g296(expression, startingPoint);
                 if (expression[behindIndex - 1] == ')')
                 {
                     startingPoint = behindIndex - 1;
@@ -330,10 +330,10 @@ internal static class ArrayFunctions
             substitutions = expression.Substring(behindIndex, 1 + thisIndex - behindIndex);
             expression = expression.Remove(behindIndex, substitutions.Length);
 
-            ReplaceIndexParenthesesWithBrackets(ref substitutions, 0);
-            if (Strings.HasCharsOtherThan(substitutions, "[] ,"))
+            _g2012(ref substitutions, 0);
+            if (_g1575._g1600(substitutions, "[] ,"))
             {
-                IReadOnlyList<string> parameters = parentheses.SplitBraces(substitutions, BraceTypes.Square);
+                IReadOnlyList<string> parameters = _g290.SplitBraces(substitutions, _g288.Square);
                 substitutions = "";
                 for (int i = 0; i < parameters.Count; i++)
                 {
@@ -342,7 +342,7 @@ internal static class ArrayFunctions
                     string newItem = item.Substring(1, item.Length - 2).Trim();
                     if (newItem.Length > 0)
                     {
-                        List<string> numbers = Strings.Split(newItem, ',', false);
+                        List<string> numbers = _g1575.Copyright_LorriVik_g1611(newItem, ',', false);
                         if (numbers.Count == 1)
                         {
                             string number = VariableName.OptimiseNumber(newItem);
@@ -390,33 +390,33 @@ internal static class ArrayFunctions
         }
     }
 
-    public static void ReplaceIndexParenthesesWithBrackets(ref string expression, int startingPoint)
+    public static void _g2012(ref string expression, int startingPoint)
     {
         if (startingPoint == -1)
         {
             return;
         }
-        int endParentheses = parentheses.GetEnd(expression, startingPoint);
+        int endParentheses = _g290._g295(expression, startingPoint);
 
         if (endParentheses == -1)
         {
             return;
         }
 
-        expression = ChangeStrings.OVERWRITE_AT(expression, startingPoint, '[');
-        expression = ChangeStrings.OVERWRITE_AT(expression, endParentheses, ']');
+        expression = _g558._g564(expression, startingPoint, '[');
+        expression = _g558._g564(expression, endParentheses, ']');
 
         while (true)
         {
-            if (AppCore.ObjectDisposed) return;
+            if (AppCore._g43) return;
             if (expression.Length > endParentheses + 1)
             {
-                if (Strings.NextChar(expression, endParentheses + 1) == '(')
+                if (_g1575._g1630(expression, endParentheses + 1) == '(')
                 {
                     int startIndex = expression.IndexOf('(', endParentheses + 1);
-                    endParentheses = parentheses.GetEnd(expression, startIndex);
-                    expression = ChangeStrings.OVERWRITE_AT(expression, startIndex, '[');
-                    expression = ChangeStrings.OVERWRITE_AT(expression, endParentheses, ']');
+                    endParentheses = _g290._g295(expression, startIndex);
+                    expression = _g558._g564(expression, startIndex, '[');
+                    expression = _g558._g564(expression, endParentheses, ']');
                     continue;
                 }
                 else
@@ -431,31 +431,31 @@ internal static class ArrayFunctions
         }
     }
 
-    public static void ReplaceIndexParenthesesWithBrackets(ref string expression, int startingPoint, int numberOfCopies)
+    public static void _g2012(ref string expression, int startingPoint, int numberOfCopies)
     {
         if (startingPoint == -1)
         {
             return;
         }
-        int endParentheses = parentheses.GetEnd(expression, startingPoint);
+        int endParentheses = _g290._g295(expression, startingPoint);
 
-        expression = ChangeStrings.OVERWRITE_AT(expression, startingPoint, '[');
-        expression = ChangeStrings.OVERWRITE_AT(expression, endParentheses, ']');
+        expression = _g558._g564(expression, startingPoint, '[');
+        expression = _g558._g564(expression, endParentheses, ']');
 
         int i = 1;
         if (numberOfCopies > 1)
         {
             while (true)
             {
-                if (AppCore.ObjectDisposed) return;
+                if (AppCore._g43) return;
                 if (expression.Length > endParentheses + 1)
                 {
-                    if (Strings.NextChar(expression, endParentheses + 1) == '(')
+                    if (_g1575._g1630(expression, endParentheses + 1) == '(')
                     {
                         int startIndex = expression.IndexOf('(', endParentheses + 1);
-                        endParentheses = parentheses.GetEnd(expression, startIndex);
-                        expression = ChangeStrings.OVERWRITE_AT(expression, startIndex, '[');
-                        expression = ChangeStrings.OVERWRITE_AT(expression, endParentheses, ']');
+                        endParentheses = _g290._g295(expression, startIndex);
+                        expression = _g558._g564(expression, startIndex, '[');
+                        expression = _g558._g564(expression, endParentheses, ']');
                         i++;
                         if (i == numberOfCopies)
                         {
@@ -481,7 +481,7 @@ internal static class ArrayFunctions
 
     public static bool ConvertReDim(ref string expression, string name, int startIndex, string typeName, string typeSuffix)
     {
-        if (!Strings.IsWordAt(expression, 0, VBNET.ReDim, true, true))
+        if (!_g1575.Copyright_LorriVik_g1591(expression, 0, _g1687._g1784, true, true))
         {
             return false;
         }
@@ -505,7 +505,7 @@ internal static class ArrayFunctions
         {
             openingParenthesis = expression.IndexOf('(', startIndex);
         }
-        int lastOpening = parentheses.GetBehind(expression, lastParenthesis);
+        int lastOpening = _g290.Copyright_LorriVik_g296(expression, lastParenthesis);
         if (openingParenthesis > -1 && openingParenthesis < lastOpening)
         {
             hasMemberParentheses = true;
@@ -514,29 +514,29 @@ internal static class ArrayFunctions
         }
 
         string brackets;
-        GetBracketParametersSubstitutions(ref expression, out brackets, name);
-        if (!Strings.IsWordBefore(expression, expression.Length - 1, name, true, false))
+        ElvaLin_g2011(ref expression, out brackets, name);
+        if (!_g1575._g1592(expression, expression.Length - 1, name, true, false))
         {
             expression = original;
             return false;
         }
 
-        if (!Strings.IsWordAt(expression, 0, VBNET.Preserve, true, true))
+        if (!_g1575.Copyright_LorriVik_g1591(expression, 0, _g1687._g1785, true, true))
         {
-            expression = Strings.ReplaceTerm(expression, VBNET.ReDim + " ", "", false, true);
+            expression = _g1575._g1608(expression, _g1687._g1784 + " ", "", false, true);
             string target = hasMemberParentheses ? name + memberParentheses : name;
-            expression = Strings.ReplaceTerm(expression, name, target + " = new " + typeName + typeSuffix, false, false);
+            expression = _g1575._g1608(expression, name, target + " = new " + typeName + typeSuffix, false, false);
             expression = expression + brackets;
             return true;
         }
 
-        int arrayStart = Strings.FirstWord(expression, VBNET.Preserve + " ", 0, true) + 1 + VBNET.Preserve.Length;
+        int arrayStart = _g1575._g1617(expression, _g1687._g1785 + " ", 0, true) + 1 + _g1687._g1785.Length;
         string arrayName = expression.Substring(arrayStart);
         if (hasMemberParentheses)
         {
             arrayName += memberParentheses;
         }
-        string indent = Strings.GetIndent(expression);
+        string indent = _g1575.Copyright_LorriVik_g1586(expression);
         string rankBrackets = GetSquareBracketSubstitutions(brackets);
 
         if (rankBrackets.IndexOf(',') == -1 && !hasMemberParentheses)
@@ -545,17 +545,17 @@ internal static class ArrayFunctions
             return true;
         }
 
-        string tempName = CodeStyle.TempArrayName;
-        Warnings.Add(WarningTypes.BlockReproducesReDimPreserve);
+        string tempName = _g1650._g1678;
+        Copyright_LorriVik_g886._g908(_g367.BlockReproducesReDimPreserve);
         string newType = typeName + typeSuffix;
         expression = indent + newType + rankBrackets + " " + tempName + " = new " + newType + brackets + ";";
         expression += "\r\n" + indent + "if (" + arrayName + " != null)";
         expression += "\r\n" + indent + "{";
 
-        int rank = 1 + Strings.CountChar(rankBrackets, ',');
+        int rank = 1 + _g1575._g1628(rankBrackets, ',');
         if (rank == 1)
         {
-            expression += "\r\n" + indent + CodeStyle.Indent + "System.Array.Copy(" + arrayName + ", " + tempName + ", System.Math.Min(" + arrayName + ".Length, " + tempName + ".Length));";
+            expression += "\r\n" + indent + _g1650._g1665 + "System.Array.Copy(" + arrayName + ", " + tempName + ", System.Math.Min(" + arrayName + ".Length, " + tempName + ".Length));";
         }
         else
         {
@@ -565,7 +565,7 @@ internal static class ArrayFunctions
             {
                 string number = dimension.ToString();
                 string counter = "dimension" + number;
-                innerIndent += CodeStyle.Indent;
+                innerIndent += _g1650._g1665;
                 indexes += dimension == 0 ? counter : ", " + counter;
 
                 if (dimension < rank - 1)
@@ -579,12 +579,12 @@ internal static class ArrayFunctions
                 expression += "\r\n" + innerIndent + "for (int " + counter + " = 0; " + counter + " < CopyLength; " + counter + "++)";
                 expression += "\r\n" + innerIndent + "{";
                 indexes += "]";
-                innerIndent += CodeStyle.Indent;
+                innerIndent += _g1650._g1665;
                 expression += "\r\n" + innerIndent + tempName + indexes + " = " + arrayName + indexes + ";";
             }
             for (int closing = 0; closing < rank; closing++)
             {
-                int remaining = innerIndent.Length - CodeStyle.Indent.Length;
+                int remaining = innerIndent.Length - _g1650._g1665.Length;
                 innerIndent = remaining > 0 ? innerIndent.Substring(0, remaining) : "";
                 expression += "\r\n" + innerIndent + "}";
             }
@@ -601,30 +601,30 @@ internal static class ArrayFunctions
         {
             if (expression.IndexOf(',') > -1)
             {
-                expression = Strings.ReplaceTerm(expression, "(, ", "(,", true, true);
-                expression = Strings.ReplaceTerm(expression, "( ,", "(,", true, true);
-                expression = Strings.ReplaceTerm(expression, ", )", ",)", true, true);
-                expression = Strings.ReplaceTerm(expression, " ,)", ",)", true, true);
-                expression = Strings.ReplaceTerm(expression, ", ,", ",,", true, true);
+                expression = _g1575._g1608(expression, "(, ", "(,", true, true);
+                expression = _g1575._g1608(expression, "( ,", "(,", true, true);
+                expression = _g1575._g1608(expression, ", )", ",)", true, true);
+                expression = _g1575._g1608(expression, " ,)", ",)", true, true);
+                expression = _g1575._g1608(expression, ", ,", ",,", true, true);
             }
-            expression = Strings.ReplaceTerm(expression, " (", "(", true, true);
-            expression = Strings.ReplaceTerm(expression, "=(", "= (", true, true);
-            expression = Strings.ReplaceTerm(expression, "As(", "As (", true, true);
-            expression = Strings.ReplaceTerm(expression, "Of(", "Of (", true, true);
+            expression = _g1575._g1608(expression, " (", "(", true, true);
+            expression = _g1575._g1608(expression, "=(", "= (", true, true);
+            expression = _g1575._g1608(expression, "As(", "As (", true, true);
+            expression = _g1575._g1608(expression, "Of(", "Of (", true, true);
         }
         RemoveZeroLowerBounds(ref expression);
     }
 
     public static void RemoveZeroLowerBounds(ref string expression)
     {
-        if (expression.IndexOf('0') == -1 || ChangeStrings.IndexOfWord(expression, VBNET.To) == -1)
+        if (expression.IndexOf('0') == -1 || _g558._g570(expression, _g1687._g1798) == -1)
         {
             return;
         }
-        expression = Strings.ReplaceTerm(expression, "0 " + VBNET.To + " ", "", true, true);
-        expression = Strings.ReplaceTerm(expression, "0 " + VBNET.To + "(", "(", true, true);
-        expression = Strings.ReplaceTerm(expression, "0I " + VBNET.To + " ", "", true, false);
-        expression = Strings.ReplaceTerm(expression, "0I " + VBNET.To + "(", "(", true, false);
+        expression = _g1575._g1608(expression, "0 " + _g1687._g1798 + " ", "", true, true);
+        expression = _g1575._g1608(expression, "0 " + _g1687._g1798 + "(", "(", true, true);
+        expression = _g1575._g1608(expression, "0I " + _g1687._g1798 + " ", "", true, false);
+        expression = _g1575._g1608(expression, "0I " + _g1687._g1798 + "(", "(", true, false);
     }
 
     public static void CastIndexesToInt(ref string expression, int limit, int startIndex, ref int endIndex)
@@ -634,7 +634,7 @@ internal static class ArrayFunctions
         int openingBracket = startIndex;
         while (true)
         {
-            int closingBracket = parentheses.GetEnd(expression, openingBracket);
+            int closingBracket = _g290._g295(expression, openingBracket);
             if (closingBracket == -1)
             {
                 return;
@@ -646,14 +646,14 @@ internal static class ArrayFunctions
             }
 
             string arguments = "";
-            foreach (string item in Strings.Split(contents, ',', false))
+            foreach (string item in _g1575.Copyright_LorriVik_g1611(contents, ',', false))
             {
                 string value = item.Trim();
                 if (arguments.Length > 0)
                 {
                     arguments += ", ";
                 }
-                if (!Validate.IsInteger(value) && Conversion.Cast(ref value, "int", BasicTypes.Int, false, false, false))
+                if (!_g962._g967(value) && _g2523.TryConvertToIntegral(ref value, "int", _g335.Int, false, false, false))
                 {
                     castAdded = true;
                 }
@@ -665,7 +665,7 @@ internal static class ArrayFunctions
             {
                 break;
             }
-            if (Strings.NextChar(expression, closingBracket + 1) != '[')
+            if (_g1575._g1630(expression, closingBracket + 1) != '[')
             {
                 return;
             }
@@ -674,9 +674,9 @@ internal static class ArrayFunctions
 
         if (castAdded)
         {
-            expression = ChangeStrings.Overwrite(expression, startIndex, 1 + endIndex - startIndex, indexes);
+            expression = _g558._g563(expression, startIndex, 1 + endIndex - startIndex, indexes);
             int splitEndIndex;
-            endIndex = parentheses.FindOuterLimit(expression, startIndex, limit, out splitEndIndex);
+            endIndex = _g290.FindArrayIndexClose(expression, startIndex, limit, out splitEndIndex);
         }
     }
 }

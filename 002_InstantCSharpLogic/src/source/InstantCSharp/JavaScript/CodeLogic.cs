@@ -5,7 +5,7 @@ using System.Text;
 #region Utilities
 internal sealed partial class Copyright_LorriVik_g2281
 {
-    private void ConvertEventDeclaration(string accessModifier, ref string line, StringBuilder explicitImplementations, out string delegateDeclaration, out string eventName, bool useExplicitImplementation)
+    private void _g2373(string accessModifier, ref string line, StringBuilder explicitImplementations, out string delegateDeclaration, out string eventName, bool useExplicitImplementation)
     {
         delegateDeclaration = "";
         bool intrface = _g2744._g2018._g1069 == Copyright_LorriVik_g336.InterfaceType;
@@ -129,7 +129,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 int interfaceGenericsCount = interfaceGenerics.Length > 0 ? _g780._g789(interfaceGenerics) : 0;
                 string eventTypeGenerics = "";
                 bool found;
-                string explicitDefinition = _g1989._g1999(interfaceName, interfaceGenericsCount, eventName, "", out found);
+                string explicitDefinition = _g1989.GetEventHandlerType(interfaceName, interfaceGenericsCount, eventName, "", out found);
                 string eventType;
                 if (explicitDefinition.EndsWith('>'))
                 {
@@ -195,7 +195,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             line = spaces + eventStatement;
         }
     }
-    private void ConvertCatchStatement(ref string line)
+    private void _g2374(ref string line)
     {
         if (line.Trim() == _g1687._g1694)
         {
@@ -234,12 +234,12 @@ internal sealed partial class Copyright_LorriVik_g2281
             { // the Catch statement declared its exception variable without an As clause, so the type is looked up; if not found, object is used.
                 exceptionVariable = line.Substring(catchCodeBeginPos).Trim();
                 bool typeArgumentsFound = false;
-                for (int i = 0; i < _g2312._g1928.Count; i++)
+                for (int i = 0; i < _g2312.CatchVariables.Count; i++)
                 {
                     string matchingCsException;
                     string matchingCsGenericsString;
                     string matchingCsNullableString;
-                    if (_g2312._g1928[i]._g2992(exceptionVariable, out matchingCsException, out matchingCsGenericsString, out matchingCsNullableString))
+                    if (_g2312.CatchVariables[i]._g2992(exceptionVariable, out matchingCsException, out matchingCsGenericsString, out matchingCsNullableString))
                     {
                         csExceptionClassType = matchingCsException;
                         csGenericsString = matchingCsGenericsString;
@@ -270,7 +270,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             }
         }
     }
-    private void ConvertNothingComparisons(ref string line)
+    private void _g2375(ref string line)
     {
         // handle Is Nothing and Is Not Nothing in a Select Case or statement with multiple conditions (or, and, etc).
         if (line.IndexOf('=') > -1)
@@ -319,7 +319,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 }
                 if (operatorIndex > -1)
                 {
-                    string valueToCheckForNull = _g1208._g1273(line, operatorIndex + 1, Copyright_LorriVik_g1206.None);
+                    string valueToCheckForNull = _g1208._g1273(line, operatorIndex + 1, ElvaLin_g1206.None);
                     if (valueToCheckForNull.EndsWith(')'))
                     { // wrap Nothing within parentheses of a cast so it is later translated to "null"
                         int closingParenthesesIndex = _g558._g569(line, valueToCheckForNull) + valueToCheckForNull.Length - 1;
@@ -370,14 +370,14 @@ internal sealed partial class Copyright_LorriVik_g2281
     private void InsertNotForInequality(ref string line, ref int nothingIndex, ref int operatorIndex)
     {
         line = _g558._g563(line, operatorIndex, 2, "=="); // insert "Not" for example "Value <> Nothing" becomes "Value == ! (Nothing)"
-        string csValue = _g1208._g1273(line, operatorIndex + 1, Copyright_LorriVik_g1206.None).Trim();
+        string csValue = _g1208._g1273(line, operatorIndex + 1, ElvaLin_g1206.None).Trim();
         int notValueEndPosition = _g558._g569(line, csValue, operatorIndex) + csValue.Length;
         line = line.Insert(notValueEndPosition, ")");
         line = line.Insert(nothingIndex, "! (");
         nothingIndex = nothingIndex + "! (".Length;
         operatorIndex = operatorIndex + "! (".Length;
     }
-    private void ConvertStringConcatenation(ref string line)
+    private void _g2378(ref string line)
     {
         // Replace "abc" & False with C#: "abc" + false.ToString()
         // Replace "abc" & 123 with C#: "abc" + 123.ToString()
@@ -388,7 +388,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             { return; }
             if (!_g1575._g1622(line, ampersandIndex) && ampersandIndex > 0 && ampersandIndex < line.Length - 1)
             {
-                string afterValue = _g1208._g1273(line, ampersandIndex + 1, Copyright_LorriVik_g1206.None).Trim();
+                string afterValue = _g1208._g1273(line, ampersandIndex + 1, ElvaLin_g1206.None).Trim();
                 int afterValueInsertPos = _g558._g569(line, afterValue, ampersandIndex + 1);
                 bool isAfterValueString = afterValue.Length > 0 && _g1442._g1482(afterValue);
                 if (isAfterValueString && _g1575._g1630(line, ampersandIndex + 1) == '=')
@@ -412,7 +412,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 bool isBeforeValueString;
                 if (isAfterValueString)
                 {
-                    beforeValue = _g1208._g1272(line, ampersandIndex, Copyright_LorriVik_g1206.None).Trim();
+                    beforeValue = _g1208._g1272(line, ampersandIndex, ElvaLin_g1206.None).Trim();
                     beforeValueInsertPos = _g558._g574(line, beforeValue, ampersandIndex - 1);
                     if (beforeValueInsertPos > 0 && _g1575._g1632(line, beforeValueInsertPos - 1) == '&')
                     {
@@ -491,7 +491,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         bool cancelled = true;
                         do
                         {
-                            string csBeforeValue = _g1208._g1272(line, beforeSpacesRemovedIndex - 1, Copyright_LorriVik_g1206.None).Trim();
+                            string csBeforeValue = _g1208._g1272(line, beforeSpacesRemovedIndex - 1, ElvaLin_g1206.None).Trim();
                             if (csBeforeValue.Length == 0)
                             {
                                 cancelled = false;
@@ -547,7 +547,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         bool cancelled = true;
                         do
                         {
-                            string csAfterValue = _g1208._g1273(line.Substring(afterSpacesRemovedIndex + 1), -1, Copyright_LorriVik_g1206.None).Trim();
+                            string csAfterValue = _g1208._g1273(line.Substring(afterSpacesRemovedIndex + 1), -1, ElvaLin_g1206.None).Trim();
                             if (csAfterValue.Length == 0)
                             {
                                 cancelled = false;
@@ -605,7 +605,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             }
             if (ampersandIndex < line.Length - 1 && char.IsDigit(_g1575._g1630(line, ampersandIndex + 1)))
             {
-                string afterValue = _g1208._g1273(line, ampersandIndex, Copyright_LorriVik_g1206.None).Trim();
+                string afterValue = _g1208._g1273(line, ampersandIndex, ElvaLin_g1206.None).Trim();
                 if (afterValue.Length > 0 && _g962._g965(afterValue))
                 {
                     int afterValueInsertPos = _g558._g569(line, afterValue, ampersandIndex + 1);
@@ -637,7 +637,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                     int beforeDigitIndex = line.LastIndexOf(charBeforeAmpersand, ampersandIndex - 1);
                     if (beforeDigitIndex == ampersandIndex - 2)
                     {
-                        string beforeValue = _g1208._g1272(line, ampersandIndex, Copyright_LorriVik_g1206.None).Trim();
+                        string beforeValue = _g1208._g1272(line, ampersandIndex, ElvaLin_g1206.None).Trim();
                         if (beforeValue.Length > 0 && _g962._g965(beforeValue))
                         {
                             int beforeValueInsertPos = _g558._g574(line, beforeValue, ampersandIndex);
@@ -673,12 +673,12 @@ internal sealed partial class Copyright_LorriVik_g2281
             {
                 prepend = "\r\n" + prepend;
             }
-            prepend += _g2969.Copyright_LorriVik_g2971(_g2300);
+            prepend += ConditionalCodeLine.JoinItems(_g2300);
             output.Insert(_g2319, prepend + "\r\n");
             _g2300.Clear();
         }
     }
-    private void ConvertDeclareStatement(string accessModifier, ref string line, out string dllImportAttribute)
+    private void _g2380(string accessModifier, ref string line, out string dllImportAttribute)
     {
         string spaces = _g1575.Copyright_LorriVik_g1586(line);
         if (accessModifier.Length == 0)

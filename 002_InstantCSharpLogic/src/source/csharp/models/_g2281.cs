@@ -5,7 +5,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         int assignIndex = _g1575._g1614(line, "^=", 0, true);
         if (assignIndex > -1)
         {
-            string target = _g1208._g1272(line, assignIndex, Copyright_LorriVik_g1206.None).Trim();
+            string target = _g1208._g1272(line, assignIndex, ElvaLin_g1206.None).Trim();
             line = _g558._g563(line, assignIndex, 2, " = " + target + " ^ ");
             _g1575._g1618(ref line);
         }
@@ -18,7 +18,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
             if (!_g558.Copyright_LorriVik_g561(_g798._g804(line, caretIndex - 1), _g1687._g1773))
             {
-                string left = _g1208._g1272(line, caretIndex, Copyright_LorriVik_g1206.UnaryOps);
+                string left = _g1208._g1272(line, caretIndex, ElvaLin_g1206.UnaryOps);
                 if (!string.IsNullOrWhiteSpace(left))
                 {
                     if (caretIndex + 1 < line.Length && line[caretIndex + 1] == '=')
@@ -26,7 +26,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         line = line.Substring(0, caretIndex).TrimEnd() + " = " + left.Trim() + " ^ " + line.Substring(caretIndex + 2).TrimStart();
                     }
 
-                    string right = _g1208._g1273(line, caretIndex + "^".Length - 1, Copyright_LorriVik_g1206.UnaryOps);
+                    string right = _g1208._g1273(line, caretIndex + "^".Length - 1, ElvaLin_g1206.UnaryOps);
                     if (!string.IsNullOrWhiteSpace(right))
                     {
                         int start = _g558._g574(line, left, caretIndex);
@@ -173,7 +173,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             _g2744._g2018._g1089(line);
             _g2312._g1974(modifiers, ref line, false, _g2744._g2018._g532, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, memberFlag, typeName, output, lines, lineIndex, _g2317, headerKind);
             accumulatedText = accumulatedText + _g2312._g1977;
-            if (_g2312._g347 && !_g1840.Copyright_LorriVik_g1866(lines, _g1687._g1807, _g334.Local, lineIndex, false, true, out int foundIndex, ""))
+            if (_g2312.IsFunction && !_g1840.Copyright_LorriVik_g1866(lines, _g1687._g1807, _g334.Local, lineIndex, false, true, out int foundIndex, ""))
             {
                 _g2313 = true;
                 _g2314 = new _g3038();
@@ -186,13 +186,13 @@ internal sealed partial class Copyright_LorriVik_g2281
             expectsBody = true;
         }
 
-        _g2358(ref line, _g2312._g1925);
-        if (_g2760._g2018._g438 && _g2312._g350 && !_g2312._g349 && _g558.Copyright_LorriVik_g561(_g2312._g1925, "Main"))
+        _g2358(ref line, _g2312.CurrentMethodName);
+        if (_g2760._g2018.IsWinForms && _g2312.IsShared && !_g2312.IsProperty && _g558.Copyright_LorriVik_g561(_g2312.CurrentMethodName, "Main"))
         {
             _g2760._g2018.Copyright_LorriVik_g2801();
         }
 
-        if (_g2312._g347 || _g2312._g1934)
+        if (_g2312.IsFunction || _g2312.IsReadable)
         {
             if (!isPropertyWithInitializer)
             {
@@ -200,24 +200,24 @@ internal sealed partial class Copyright_LorriVik_g2281
             }
         }
 
-        if (!_g2312._g349 || _g2312.Copyright_LorriVik_g1936 && _g2312._g1934)
+        if (!_g2312.IsProperty || _g2312.Copyright_LorriVik_g1936 && _g2312.IsReadable)
         {
-            Copyright_LorriVik_g2301.Initialize(lines, lineIndex, ref currentIndex, _g1575._g1637(lines, lineIndex + 1), _g2312._g349);
+            Copyright_LorriVik_g2301.Initialize(lines, lineIndex, ref currentIndex, _g1575._g1637(lines, lineIndex + 1), _g2312.IsProperty);
         }
 
         if (hasHandlesClause)
         {
             if ((handledEvent == "base.Initialized" || handledEvent == "this.Initialized") && _g3284._g3287(_g2744._g2018.Copyright_LorriVik_g536))
             {
-                line = line.Replace("void " + _g2312._g1925, "override void OnInitialized");
+                line = line.Replace("void " + _g2312.CurrentMethodName, "override void OnInitialized");
                 line = _g1575._g1610(line, "public", "protected", false, true);
                 line = _g1575._g1610(line, "private", "protected", false, true);
                 lines.Insert(lineIndex + 1, _g1575.Copyright_LorriVik_g1586(line) + _g1650._g1665 + "base.OnInitialized(e);");
             }
             else
             {
-                _g2139.Copyright_LorriVik_g2141(line, this, handledEvent, context);
-                _g2357(ref line, handledEvent, _g2312._g1925);
+                _g2139.AddEventWireupsAsAppropriate(line, this, handledEvent, context);
+                _g2357(ref line, handledEvent, _g2312.CurrentMethodName);
             }
         }
 
@@ -232,7 +232,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             if (attributeFlag)
             {
-                _g2312.Copyright_LorriVik_g1976(ref line, output, typeInfo._g259._g352, typeInfo._g260);
+                _g2312.AppendImplementationWrappers(ref line, output, typeInfo.Definition._g352, typeInfo._g260);
             }
         }
 
@@ -240,7 +240,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             string modifierText = _g1892._g1895(modifiers);
             line = _g1575._g1608(line, modifierText, modifierText + " extern", false, true);
-            if (_g2312._g350)
+            if (_g2312.IsShared)
             {
                 line = _g1575._g1608(line, "extern static", "static extern", false, true);
             }
@@ -259,18 +259,18 @@ internal sealed partial class Copyright_LorriVik_g2281
                 _g2312._g1979();
             }
 
-            if (_g2312._g1934)
+            if (_g2312.IsReadable)
             {
-                if (_g1575._g1617(line, _g2312._g1925 + " " + _g2312._g1925, 0, true) > -1)
+                if (_g1575._g1617(line, _g2312.CurrentMethodName + " " + _g2312.CurrentMethodName, 0, true) > -1)
                 {
-                    line = _g1575._g1610(line, _g2312._g1925 + " " + _g2312._g1925, _g2312._g1925 + " get_" + _g2312._g1925, false, true);
+                    line = _g1575._g1610(line, _g2312.CurrentMethodName + " " + _g2312.CurrentMethodName, _g2312.CurrentMethodName + " get_" + _g2312.CurrentMethodName, false, true);
                 }
                 else
                 {
-                    line = _g1575._g1610(line, _g2312._g1925, "get_" + _g2312._g1925, false, true);
+                    line = _g1575._g1610(line, _g2312.CurrentMethodName, "get_" + _g2312.CurrentMethodName, false, true);
                 }
             }
-            else if (_g2312._g1935)
+            else if (_g2312.IsWritable)
             {
                 line = "ignore";
                 Copyright_LorriVik_g886.Copyright_LorriVik_g901(output);
@@ -294,7 +294,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         _g2744._g2018._g1089(line);
         _g2312._g1974(modifiers, ref line, false, _g2744._g2018._g532, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, lines, lineIndex, _g2317, Copyright_LorriVik_g3066.ConstructorMethodHeader);
         _g2312._g1957(ref line, out bool chainedCall);
-        Copyright_LorriVik_g2301.Initialize(lines, lineIndex, ref currentIndex, _g1575._g1637(lines, lineIndex + 1), _g2312._g349);
+        Copyright_LorriVik_g2301.Initialize(lines, lineIndex, ref currentIndex, _g1575._g1637(lines, lineIndex + 1), _g2312.IsProperty);
         if (_g2312.Copyright_LorriVik_g1941 && !chainedCall && _g2312._g1938)
         {
             _g2312.Copyright_LorriVik_g1971(line, output, _g1575.Copyright_LorriVik_g1586(line), false, accumulatedText);
@@ -320,7 +320,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     private bool _g2330()
     {
         _g2919 typeInfo = _g2820._g2018._g1135;
-        return typeInfo != null && typeInfo._g2928 && _g1575._g1592(_g2744._g2018._g523, _g2744._g2018._g523.Length - 1, ".Designer.cs", false, false);
+        return typeInfo != null && typeInfo.IsExtensionMethod && _g1575._g1592(_g2744._g2018._g523, _g2744._g2018._g523.Length - 1, ".Designer.cs", false, false);
     }
 
     private void Copyright_LorriVik_g2331(ref string line, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref string trailingComment, out bool handled)
@@ -507,7 +507,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         header._g1974("", ref line, true, false, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, null, -1, _g2317, headerKind);
         _g2744._g2018._g1053();
         line = _g1575._g1610(line, _g1687._g1790, "new", false, true);
-        if (header._g347 || header._g1934)
+        if (header.IsFunction || header.IsReadable)
         {
             if (header._g1939.Length > 0)
             {
@@ -520,7 +520,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             header.Copyright_LorriVik_g1971(line, output, _g1575.Copyright_LorriVik_g1586(line), false, accumulatedText);
         }
 
-        if (header._g349 && !header.Copyright_LorriVik_g1936)
+        if (header.IsProperty && !header.Copyright_LorriVik_g1936)
         {
             expectsBody = false;
         }
@@ -528,22 +528,22 @@ internal sealed partial class Copyright_LorriVik_g2281
         if (header.Copyright_LorriVik_g1936)
         {
             header._g1979();
-            if (header._g1934)
+            if (header.IsReadable)
             {
-                if (_g1575._g1617(line, header._g1925 + " " + header._g1925, 0, true) > -1)
+                if (_g1575._g1617(line, header.CurrentMethodName + " " + header.CurrentMethodName, 0, true) > -1)
                 {
-                    line = _g1575._g1610(line, header._g1925 + " " + header._g1925, header._g1925 + " get_" + header._g1925, false, true);
+                    line = _g1575._g1610(line, header.CurrentMethodName + " " + header.CurrentMethodName, header.CurrentMethodName + " get_" + header.CurrentMethodName, false, true);
                 }
                 else
                 {
-                    line = _g1575._g1610(line, header._g1925, "get_" + header._g1925, false, true);
+                    line = _g1575._g1610(line, header.CurrentMethodName, "get_" + header.CurrentMethodName, false, true);
                 }
             }
 
-            if (header._g1935)
+            if (header.IsWritable)
             {
                 header._g1970(line, lines, ref lineIndex, true);
-                if (!header._g1934)
+                if (!header.IsReadable)
                 {
                     line = "ignore";
                     Copyright_LorriVik_g886.Copyright_LorriVik_g901(output);
@@ -563,7 +563,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         _g2744._g2018._g1089(line);
         header._g1974(modifiers, ref line, false, false, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, null, -1, _g2317, headerKind);
         _g2744._g2018._g1053();
-        if (header._g347 || header._g1934)
+        if (header.IsFunction || header.IsReadable)
         {
             if (header._g1939.Length > 0)
             {
@@ -581,11 +581,11 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             if (attributeFlag)
             {
-                header.Copyright_LorriVik_g1976(ref line, output, typeInfo._g259._g352, typeInfo._g260);
+                header.AppendImplementationWrappers(ref line, output, typeInfo.Definition._g352, typeInfo._g260);
             }
         }
 
-        if (header._g349 && !header.Copyright_LorriVik_g1936)
+        if (header.IsProperty && !header.Copyright_LorriVik_g1936)
         {
             expectsBody = false;
         }
@@ -593,22 +593,22 @@ internal sealed partial class Copyright_LorriVik_g2281
         if (header.Copyright_LorriVik_g1936)
         {
             header._g1979();
-            if (header._g1934)
+            if (header.IsReadable)
             {
-                if (_g1575._g1617(line, header._g1925 + " " + header._g1925, 0, true) > -1)
+                if (_g1575._g1617(line, header.CurrentMethodName + " " + header.CurrentMethodName, 0, true) > -1)
                 {
-                    line = _g1575._g1610(line, header._g1925 + " " + header._g1925, header._g1925 + " get_" + header._g1925, false, true);
+                    line = _g1575._g1610(line, header.CurrentMethodName + " " + header.CurrentMethodName, header.CurrentMethodName + " get_" + header.CurrentMethodName, false, true);
                 }
                 else
                 {
-                    line = _g1575._g1610(line, header._g1925, "get_" + header._g1925, false, true);
+                    line = _g1575._g1610(line, header.CurrentMethodName, "get_" + header.CurrentMethodName, false, true);
                 }
             }
 
-            if (header._g1935)
+            if (header.IsWritable)
             {
                 header._g1970(line, lines, ref lineIndex, false);
-                if (!header._g1934)
+                if (!header.IsReadable)
                 {
                     line = "ignore";
                     Copyright_LorriVik_g886.Copyright_LorriVik_g901(output);

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal static partial class Logic
+internal static partial class _g3174
 {
 //=======================================================
 
-    private static bool _Left(ref string Text)
+    private static bool _g3225(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.Left".Length)
             return false;
@@ -15,32 +15,32 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.Left", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.Left", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Left".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Left".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Left".Length;
 
             //========================================================
 
-            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
             if (RightParenthesisIndexFromRight == -1)
             {
                 return ConvertSuccessfuly;
             }
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex, RightParenthesisIndexFromRight);
+            string Invocation = _g290._g292(Text, StartIndex, RightParenthesisIndexFromRight);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             if (Arguments.Count != 2) continue;
                 
-            if (Options.Current.ConvertLeftToHelper)
+            if (Options.Copyright_LorriVik_g2561.ConvertLeftUsingHelperMethod)
             {
                 Text = Text.Substring(0, RightIndexOfFromLeft) + HelperClasses.VBStringsClassName + ".Left" + Text.Substring(RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Left".Length);
                 ConvertSuccessfuly = true;
@@ -50,10 +50,10 @@ internal static partial class Logic
             string StringGetCharExpression = Arguments[0].Trim();
             string Length = Arguments[1].Trim();
 
-            string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(StringGetCharExpression, false);
-            bool Expression_IsString = (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String);
+            string ExpressionDataType = _g1442._g1150(StringGetCharExpression, false);
+            bool Expression_IsString = (_g1442._g1505(ExpressionDataType) == _g335.String);
             bool Identifier_X_Requires_ToStringMethod;
-            if (HelperClasses.StringIsNotNull(StringGetCharExpression))
+            if (_g1208._g1268(StringGetCharExpression))
                 Identifier_X_Requires_ToStringMethod = false;
             else
                 Identifier_X_Requires_ToStringMethod = true;
@@ -83,7 +83,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static bool _Format(ref string Text)
+    private static bool Copyright_LorriVik_g3226(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.Format".Length)
             return false;
@@ -92,21 +92,21 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.Format", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.Format", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Format".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Format".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Format".Length;
 
             //========================================================
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex);
+            string Invocation = _g290._g292(Text, StartIndex);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             if (Arguments.Count != 2) continue;
 
@@ -116,7 +116,7 @@ internal static partial class Logic
             //========================================================
 
             string FormatMark = "";
-            if (HelperClasses.IsQuoted(FormatExpression))
+            if (_g1575._g1597(FormatExpression))
             {
                 switch (FormatExpression.Substring(1, FormatExpression.Length - 2))
                 {
@@ -167,14 +167,14 @@ internal static partial class Logic
             if (FormatMark.Length > 0)
             {
                 bool Identifier_X_Requires_ToStringMethod;
-                if (HelperClasses.StringIsNotNull(Expression))
+                if (_g1208._g1268(Expression))
                     Identifier_X_Requires_ToStringMethod = false;
                 else
                     Identifier_X_Requires_ToStringMethod = true;
 
                 FormatMark = "\"" + FormatMark + "\"";
 
-                int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+                int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
                 if (RightParenthesisIndexFromRight == -1)
                 {
@@ -201,7 +201,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static bool _Mid(ref string Text)
+    private static bool _g3227(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.Mid".Length)
             return false;
@@ -210,53 +210,53 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.Mid", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.Mid", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Mid".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Mid".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Mid".Length;
 
             //========================================================
 
-            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
             if (RightParenthesisIndexFromRight == -1)
             {
                 return ConvertSuccessfuly;
             }
 
-            if (RightParenthesisIndexFromRight + 1 >= Text.Length || HelperClasses.CharSequenceAt(Text, RightParenthesisIndexFromRight + 1, "==", true, true) || !HelperClasses.CharSequenceAt(Text, RightParenthesisIndexFromRight + 1, '=', IgnoreLeadingWhiteSpaces: true))
+            if (RightParenthesisIndexFromRight + 1 >= Text.Length || _g1575.Copyright_LorriVik_g1591(Text, RightParenthesisIndexFromRight + 1, "==", true, true) || !_g1575.Copyright_LorriVik_g1591(Text, RightParenthesisIndexFromRight + 1, '=', true))
             {
-                string Invocation = HelperClasses.GetInvocation(Text, StartIndex, RightParenthesisIndexFromRight);
+                string Invocation = _g290._g292(Text, StartIndex, RightParenthesisIndexFromRight);
                 if (Invocation.Length == 0) continue;
 
-                List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+                List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
                 if (Arguments.Count <= 1) continue;
 
                 //========================================================
 
-                if (Options.Current.ConvertMidToHelper)
+                if (Options.Copyright_LorriVik_g2561.ConvertMidUsingHelperMethod)
                 {
-                    Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Strings.Mid".Length, HelperClasses.VBStringsClassName + ".Mid");
+                    Text = _g558._g563(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Strings.Mid".Length, HelperClasses.VBStringsClassName + ".Mid");
                     ConvertSuccessfuly = true;
                     continue;
                 }
 
                 string Expression = Arguments[0].Trim();
 
-                string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(Expression, false);
-                bool Expression_IsString = (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String);
+                string ExpressionDataType = _g1442._g1150(Expression, false);
+                bool Expression_IsString = (_g1442._g1505(ExpressionDataType) == _g335.String);
                 bool Identifier_X_Requires_ToStringMethod;
-                if (HelperClasses.StringIsNotNull(Expression))
+                if (_g1208._g1268(Expression))
                     Identifier_X_Requires_ToStringMethod = false;
                 else
                     Identifier_X_Requires_ToStringMethod = true;
 
-                string StartParameter = HelperClasses.VBStartingPositionToCSharpLength(Arguments[1].Trim());
+                string StartParameter = _g962._g1000(Arguments[1].Trim());
 
                 Text = Text.Remove(RightIndexOfFromLeft, 1 + RightParenthesisIndexFromRight - RightIndexOfFromLeft);
 
@@ -310,7 +310,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static bool _Replace(ref string Text)
+    private static bool _g3228(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.Replace".Length)
             return false;
@@ -319,36 +319,36 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.Replace", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.Replace", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Replace".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Replace".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Replace".Length;
 
             //========================================================
 
-            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
             if (RightParenthesisIndexFromRight == -1)
             {
                 return ConvertSuccessfuly;
             }
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex, RightParenthesisIndexFromRight);
+            string Invocation = _g290._g292(Text, StartIndex, RightParenthesisIndexFromRight);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             if (Arguments.Count == 4)
             {
-                if (HelperClasses.IndexOfSubstring(Arguments[3], ":=") == -1 || HelperClasses.IndexOfSubstring(Arguments[3], "Start:=") > -1)
+                if (_g558._g569(Arguments[3], ":=") == -1 || _g558._g569(Arguments[3], "Start:=") > -1)
                 {
                     if (!IsVB_ReplaceArg4_Method_1_DefaultValue(Arguments[3]))
                     {
-                        Logic_VBParserClass.AddFatalErrorMessage(ConversionFatalProblem.VBNamespaceReplaceHasStartParameterGreaterThanOne);
+                        Copyright_LorriVik_g886._g908(_g367.VBNamespaceReplaceHasStartParameterGreaterThanOne);
                         continue;
                     }
                 }
@@ -364,12 +364,12 @@ internal static partial class Logic
                                     || (Arguments.Count == 5 && (string.IsNullOrWhiteSpace(Arguments[3]) || IsVB_ReplaceArg5_Method_1_DefaultValue(Arguments[3])) && (IsVB_ReplaceArg4_Method_1(Arguments[4])))
                                     || (Arguments.Count == 6 && (string.IsNullOrWhiteSpace(Arguments[3]) || IsVB_ReplaceArg4_Method_1_DefaultValue(Arguments[3])) && (string.IsNullOrWhiteSpace(Arguments[4]) || IsVB_ReplaceArg5_Method_1_DefaultValue(Arguments[4])) && (IsVB_ReplaceArg4_Method_1(Arguments[5]))))
             {
-                if (Options.Current.ConvertReplaceToHelper)
+                if (Options.Copyright_LorriVik_g2561.ConvertReplaceUsingHelperMethod)
                 {
                     if (Arguments.Count > 3)
-                        Text = HelperClasses.ReplaceStringAt(Text, StartIndex + 1, RightParenthesisIndexFromRight - StartIndex - 1, Arguments[0].Trim() + ", " + Arguments[1].Trim() + ", " + Arguments[2].Trim());
+                        Text = _g558._g563(Text, StartIndex + 1, RightParenthesisIndexFromRight - StartIndex - 1, Arguments[0].Trim() + ", " + Arguments[1].Trim() + ", " + Arguments[2].Trim());
 
-                    Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Strings.Replace".Length, HelperClasses.VBStringsClassName + ".Replace");
+                    Text = _g558._g563(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Strings.Replace".Length, HelperClasses.VBStringsClassName + ".Replace");
                     ConvertSuccessfuly = true;
                     continue;
                 }
@@ -380,10 +380,10 @@ internal static partial class Logic
                 string Find = Arguments[1].Trim();
                 string Replace = Arguments[2].Trim();
 
-                string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(Expression, false);
-                bool Expression_IsString = (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String);
+                string ExpressionDataType = _g1442._g1150(Expression, false);
+                bool Expression_IsString = (_g1442._g1505(ExpressionDataType) == _g335.String);
                 bool Identifier_X_Requires_ToStringMethod;
-                if (HelperClasses.StringIsNotNull(Expression))
+                if (_g1208._g1268(Expression))
                     Identifier_X_Requires_ToStringMethod = false;
                 else
                     Identifier_X_Requires_ToStringMethod = true;
@@ -416,14 +416,14 @@ internal static partial class Logic
 
     private static bool IsVB_ReplaceArg4_Method_1(string Invocation)
     {
-        return HelperClasses.Contains(Invocation, "CompareMethod.Binary") || HelperClasses.Contains(Invocation, "vbBinaryCompare");
+        return _g558.Copyright_LorriVik_g571(Invocation, "CompareMethod.Binary") || _g558.Copyright_LorriVik_g571(Invocation, "vbBinaryCompare");
     }
 
     //=======================================================
 
     private static bool IsVB_ReplaceArg4_Method_2(string Invocation)
     {
-        return HelperClasses.Contains(Invocation, "CompareMethod.Text") || HelperClasses.Contains(Invocation, "vbTextCompare");
+        return _g558.Copyright_LorriVik_g571(Invocation, "CompareMethod.Text") || _g558.Copyright_LorriVik_g571(Invocation, "vbTextCompare");
     }
 
     //=======================================================
@@ -442,7 +442,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static bool _InStr(ref string Text)
+    private static bool _g3233(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.InStr".Length)
             return false;
@@ -451,21 +451,21 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.InStr", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.InStr", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStr".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStr".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStr".Length;
 
             //========================================================
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex);
+            string Invocation = _g290._g292(Text, StartIndex);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             string Start = "";
             string Expression = "";
@@ -485,7 +485,7 @@ internal static partial class Logic
                 }
                 else if (Arguments.Count == 4)
                 {
-                    Start = HelperClasses.VBStartingPositionToCSharpLength(Arguments[0]);
+                    Start = _g962._g1000(Arguments[0]);
                     Expression = Arguments[1].Trim();
                     Find = Arguments[2].Trim();
                     IsVB_TextCompare = IsVB_ReplaceArg4_Method_2(Arguments[3].Trim());
@@ -502,7 +502,7 @@ internal static partial class Logic
                     }
                     else
                     {
-                        Start = HelperClasses.VBStartingPositionToCSharpLength(Arguments[0]);
+                        Start = _g962._g1000(Arguments[0]);
                         Expression = Arguments[1].Trim();
                         Find = Arguments[2].Trim();
                         IsVB_TextCompare = false;
@@ -511,14 +511,14 @@ internal static partial class Logic
 
                 //========================================================
 
-                string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(Expression, false);
+                string ExpressionDataType = _g1442._g1150(Expression, false);
                 string Identifier_X_ToStringMethod;
-                if (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String || ExpressionDataType.Length == 0)
+                if (_g1442._g1505(ExpressionDataType) == _g335.String || ExpressionDataType.Length == 0)
                     Identifier_X_ToStringMethod = Expression;
                 else
                     Identifier_X_ToStringMethod = Expression + ".ToString()";
 
-                int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+                int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
                 if (RightParenthesisIndexFromRight == -1)
                 {
@@ -530,12 +530,12 @@ internal static partial class Logic
                 string ReplacementText;
                 if (IsVB_TextCompare)
                 {
-                    if (Options.Current.ConvertInStrToSingleLine)
+                    if (Options.Copyright_LorriVik_g2561.InStrUsingNullCoalescing)
                     {
                         ReplacementText
                             = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                 : "")
-                            + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".IndexOf(" + Find + (Start == "0" ? "" : (", " + Start)) + ", System.StringComparison.OrdinalIgnoreCase) + 1"
+                            + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".IndexOf(" + Find + (Start == "0" ? "" : (", " + Start)) + ", System.StringComparison.OrdinalIgnoreCase) + 1"
                                 + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                 : "");
                     }
@@ -550,12 +550,12 @@ internal static partial class Logic
                 }
                 else
                 {
-                    if (Options.Current.ConvertInStrToSingleLine)
+                    if (Options.Copyright_LorriVik_g2561.InStrUsingNullCoalescing)
                     {
                         ReplacementText
                             = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                 : "")
-                            + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".IndexOf(" + Find + (Start == "0" ? "" : (", " + Start)) + ") + 1"
+                            + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".IndexOf(" + Find + (Start == "0" ? "" : (", " + Start)) + ") + 1"
                                 + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                 : "");
                     }
@@ -569,7 +569,7 @@ internal static partial class Logic
                     }
                 }
 
-                Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
+                Text = _g558._g563(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
 
                 if (IN_string_hasParenthesisBeforeAndAfter)
                     Text = Text.Replace("(" + ReplacementText + ")", ReplacementText);
@@ -579,14 +579,14 @@ internal static partial class Logic
         }
 
         if (ConvertSuccessfuly)
-            Text = HelperClasses.Replace(Text, " + 1 - 1", "", true, true);
+            Text = _g1575._g1608(Text, " + 1 - 1", "", true, true);
 
         return ConvertSuccessfuly;
     }
 
     //=======================================================
 
-    private static bool _InStrRev(ref string Text)
+    private static bool _g3234(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.InStrRev".Length)
             return false;
@@ -595,21 +595,21 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.InStrRev", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.InStrRev", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStrRev".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStrRev".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.InStrRev".Length;
 
             //========================================================
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex);
+            string Invocation = _g290._g292(Text, StartIndex);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             string Start = "";
             string Expression = "";
@@ -634,20 +634,20 @@ internal static partial class Logic
                     if (Arguments[2].Trim() == "-1")
                         Start = "-1";
                     else
-                        Start = HelperClasses.VBStartingPositionToCSharpLength(Arguments[2].Trim());
+                        Start = _g962._g1000(Arguments[2].Trim());
                     IsVB_TextCompare = Arguments.Count == 4 && IsVB_ReplaceArg4_Method_2(Arguments[3].Trim());
                 }
 
                 //========================================================
 
-                string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(Expression, false);
+                string ExpressionDataType = _g1442._g1150(Expression, false);
                 string Identifier_X_ToStringMethod;
-                if (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String || ExpressionDataType.Length == 0)
+                if (_g1442._g1505(ExpressionDataType) == _g335.String || ExpressionDataType.Length == 0)
                     Identifier_X_ToStringMethod = Expression;
                 else
                     Identifier_X_ToStringMethod = Expression + ".ToString()";
 
-                int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+                int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
                 if (RightParenthesisIndexFromRight == -1)
                 {
@@ -662,12 +662,12 @@ internal static partial class Logic
                 {
                     if (IsVB_TextCompare)
                     {
-                        if (Options.Current.ConvertInStrRevToSingleLine)
+                        if (Options.Copyright_LorriVik_g2561.InStrRevUsingNullCoalescing)
                         {
                             ReplacementText
                                 = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                     : "")
-                                + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".LastIndexOf(" + Find + ", System.StringComparison.OrdinalIgnoreCase) + 1"
+                                + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".LastIndexOf(" + Find + ", System.StringComparison.OrdinalIgnoreCase) + 1"
                                     + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                     : "");
                         }
@@ -682,12 +682,12 @@ internal static partial class Logic
                     }
                     else
                     {
-                        if (Options.Current.ConvertInStrRevToSingleLine)
+                        if (Options.Copyright_LorriVik_g2561.InStrRevUsingNullCoalescing)
                         {
                             ReplacementText
                                 = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                     : "")
-                                + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".LastIndexOf(" + Find + ") + 1"
+                                + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".LastIndexOf(" + Find + ") + 1"
                                     + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                     : "");
                         }
@@ -705,12 +705,12 @@ internal static partial class Logic
                 {
                     if (IsVB_TextCompare)
                     {
-                        if (Options.Current.ConvertInStrRevToSingleLine)
+                        if (Options.Copyright_LorriVik_g2561.InStrRevUsingNullCoalescing)
                         {
                             ReplacementText
                                 = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                     : "")
-                                + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".LastIndexOf(" + Find + ", " + Start + ", System.StringComparison.OrdinalIgnoreCase) + 1"
+                                + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".LastIndexOf(" + Find + ", " + Start + ", System.StringComparison.OrdinalIgnoreCase) + 1"
                                     + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                     : "");
                         }
@@ -725,12 +725,12 @@ internal static partial class Logic
                     }
                     else
                     {
-                        if (Options.Current.ConvertInStrRevToSingleLine)
+                        if (Options.Copyright_LorriVik_g2561.InStrRevUsingNullCoalescing)
                         {
                             ReplacementText
                                 = (IN_string_hasParenthesisBeforeAndAfter ? "("
                                     : "")
-                                + Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".LastIndexOf(" + Find + ", " + Start + ") + 1"
+                                + Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".LastIndexOf(" + Find + ", " + Start + ") + 1"
                                     + (IN_string_hasParenthesisBeforeAndAfter ? ")"
                                     : "");
                         }
@@ -745,7 +745,7 @@ internal static partial class Logic
                     }
                 }
 
-                Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
+                Text = _g558._g563(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
 
                 if (IN_string_hasParenthesisBeforeAndAfter)
                     Text = Text.Replace("(" + ReplacementText + ")", ReplacementText);
@@ -755,7 +755,7 @@ internal static partial class Logic
         }
 
         if (ConvertSuccessfuly)
-            Text = HelperClasses.Replace(Text, " + 1 - 1", "", true, true);
+            Text = _g1575._g1608(Text, " + 1 - 1", "", true, true);
 
         return ConvertSuccessfuly;
     }
@@ -767,14 +767,14 @@ internal static partial class Logic
         if (VB_Function_StartingPos == 0)
             return false;
 
-        char charPrior = HelperClasses.PrecedingCharAt(Text, VB_Function_StartingPos - 1);
+        char charPrior = _g1575._g1632(Text, VB_Function_StartingPos - 1);
         if (!(charPrior == '(' || charPrior == '+' || charPrior == ',' || charPrior == '-' || charPrior == '<' || charPrior == '=' || charPrior == '>'))
             return true;
 
         if (VB_Function_RightParenthesisPos == Text.Length - 1)
             return false;
 
-        char charAfter = HelperClasses.CharAt(Text, VB_Function_RightParenthesisPos + 1);
+        char charAfter = _g1575._g1630(Text, VB_Function_RightParenthesisPos + 1);
 
         switch (charAfter)
         {
@@ -794,7 +794,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static bool _Split(ref string Text)
+    private static bool Copyright_LorriVik_g3236(ref string Text)
     {
         if (Text.Length < "Microsoft.VisualBasic.Strings.Split".Length)
             return false;
@@ -803,21 +803,21 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Strings.Split", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Strings.Split", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return false;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Split".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Split".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Strings.Split".Length;
 
             //========================================================
 
-            string Invocation = HelperClasses.GetInvocation(Text, StartIndex);
+            string Invocation = _g290._g292(Text, StartIndex);
             if (Invocation.Length == 0) continue;
 
-            List<string> Arguments = HelperClasses.SplitWithDelimiter(Invocation, ',', false);
+            List<string> Arguments = _g1575.Copyright_LorriVik_g1611(Invocation, ',', false);
 
             if (Arguments.Count == 0 || Arguments.Count > 4)
                 continue;
@@ -831,13 +831,13 @@ internal static partial class Logic
             if (Arguments.Count > 1)
             {
                 Delimiter = Arguments[1].Trim();
-                if (HelperClasses.IsStringLiteral(Delimiter))
+                if (_g1575._g1597(Delimiter))
                 {
                     Arg2_IsString = true;
-                    if (HelperClasses.IsQuoted(Delimiter) && Delimiter.Length == 3)
+                    if (_g1575._g1597(Delimiter) && Delimiter.Length == 3)
                         Delimiter += "c";
                 }
-                else if (Invocation_Expression.Identifier_Expression.DetectIdentifierType(Delimiter) != IdentifierType.Char)
+                else if (_g1442._g1513(Delimiter) != _g335.Char)
                     continue;
             }
             else
@@ -857,15 +857,15 @@ internal static partial class Logic
 
             bool IsVB_TextCompare = (Arguments.Count == 4 && IsVB_ReplaceArg4_Method_2(Arguments[3].Trim()));
 
-            string ExpressionDataType = Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(Expression, false);
+            string ExpressionDataType = _g1442._g1150(Expression, false);
 
             string Identifier_X_ToStringMethod;
-            if (Invocation_Expression.Identifier_Expression.IdentifierType(ExpressionDataType) == IdentifierType.String || ExpressionDataType.Length == 0)
+            if (_g1442._g1505(ExpressionDataType) == _g335.String || ExpressionDataType.Length == 0)
                 Identifier_X_ToStringMethod = Expression;
             else
                 Identifier_X_ToStringMethod = Expression + ".ToString()";
 
-            if (HelperClasses.IsIN_string(Identifier_X_ToStringMethod))
+            if (_g1208._g1284(Identifier_X_ToStringMethod))
                 Identifier_X_ToStringMethod = "(" + Identifier_X_ToStringMethod + ")";
 
             //================================================================
@@ -882,12 +882,12 @@ internal static partial class Logic
 
             string ReplacementText;
 
-            if (Options.Current.ConvertSplitToSingleLine)
+            if (Options.Copyright_LorriVik_g2561.SplitUsingNullCoalescing)
             {
                 if (Limit.Length > 0)
-                    ReplacementText = Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".Split(new char[] {" + Delimiter + "}, " + Limit + ")";
+                    ReplacementText = Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".Split(new char[] {" + Delimiter + "}, " + Limit + ")";
                 else
-                    ReplacementText = Options.Current.ToGetSingleLineEquivalent(Identifier_X_ToStringMethod, AddParenthesis: true) + ".Split(" + Delimiter + ")";
+                    ReplacementText = Options.Copyright_LorriVik_g2561._g2724(Identifier_X_ToStringMethod, true) + ".Split(" + Delimiter + ")";
             }
             else
             {
@@ -897,14 +897,14 @@ internal static partial class Logic
                     ReplacementText = Identifier_X_ToStringMethod + ".Split(" + Delimiter + ")";
             }
 
-            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
             if (RightParenthesisIndexFromRight == -1)
             {
                 return ConvertSuccessfuly;
             }
 
-            Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
+            Text = _g558._g563(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, ReplacementText);
 
             ConvertSuccessfuly = true;
         }
@@ -914,7 +914,7 @@ internal static partial class Logic
 
     //=======================================================
 
-    private static void Conversion(ref string Text)
+    private static void _g3237(ref string Text)
     {
         if (Text.IndexOf('(') == -1)
             return;
@@ -922,22 +922,22 @@ internal static partial class Logic
         if (Text.IndexOf('.') == -1)
             return;
 
-        if (Text.Length < "Microsoft.VisualBasic.Conversion".Length || HelperClasses.IndexOf(Text, "Microsoft.VisualBasic.Conversion") == -1)
+        if (Text.Length < "Microsoft.VisualBasic.Conversion".Length || _g558._g570(Text, "Microsoft.VisualBasic.Conversion") == -1)
             return;
 
-        if (Options.Current.ConvertConversionToHelper)
-            ConvertConversionToHelper(ref Text);
+        if (Options.Copyright_LorriVik_g2561.ConvertValFunction)
+            ConvertVal(ref Text);
 
         _Hex(ref Text);
         _Oct(ref Text);
 
-        _CTypeDynamic(ref Text);
+        ConvertInt(ref Text);
 
-        _Fix(ref Text);
+        ConvertFix(ref Text);
 
-        _CTypeFunctions(ref Text, "Str", "Conversion", "ToString()", IdentifierType.None, "", false);
+        _g3199(ref Text, "Str", "Conversion", "ToString()", _g335.None, "", false);
 
-        _CTypeFunctions(ref Text, "Str", "Conversion", "ToString()", IdentifierType.None, "", false);
+        _g3199(ref Text, "Str", "Conversion", "ToString()", _g335.None, "", false);
 
         _InvalidCTypeDynamic(ref Text);
     }
@@ -950,72 +950,72 @@ internal static partial class Logic
             return;
 
         int RightIndexOfFromLeft = -1;
-        while ((RightIndexOfFromLeft = HelperClasses.IndexOf(Text, "Microsoft.VisualBasic.Conversion.CTypeDynamic", RightIndexOfFromLeft + 1, false)) > -1)
+        while ((RightIndexOfFromLeft = _g1575._g1617(Text, "Microsoft.VisualBasic.Conversion.CTypeDynamic", RightIndexOfFromLeft + 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.CTypeDynamic".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.CTypeDynamic".Length) != '(')
                 continue;
 
             int StartIndex = Text.IndexOf('(', RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.CTypeDynamic".Length);
 
-            if (HelperClasses.CharSequenceAt(Text, StartIndex + 1, "Of ", true, true))
+            if (_g1575.Copyright_LorriVik_g1591(Text, StartIndex + 1, "Of ", true, true))
             {
-                int RightParenthesisIndexFromRight_B = HelperClasses.RightIndexOfNext(Text, StartIndex);
+                int RightParenthesisIndexFromRight_B = _g290._g295(Text, StartIndex);
 
-                if (RightParenthesisIndexFromRight_B > -1 && HelperClasses.CharAt(Text, RightParenthesisIndexFromRight_B + 1) == '(')
+                if (RightParenthesisIndexFromRight_B > -1 && _g1575._g1630(Text, RightParenthesisIndexFromRight_B + 1) == '(')
                 {
                     int StartIndex_A = Text.IndexOf('(', RightParenthesisIndexFromRight_B + 1);
 
-                    int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex_A);
+                    int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex_A);
 
                     if (RightParenthesisIndexFromRight > -1)
                     {
-                        string Expression = HelperClasses.GetInvocation(Text, StartIndex_A, RightParenthesisIndexFromRight);
+                        string Expression = _g290._g292(Text, StartIndex_A, RightParenthesisIndexFromRight);
                         if (Expression.Length > 0)
                         {
-                            string CSharpDataType = HelperClasses.GetInvocation(Text, StartIndex).Substring("Of ".Length);
+                            string CSharpDataType = _g290._g292(Text, StartIndex).Substring("Of ".Length);
                             string replacement;
-                            if (HelperClasses.IsIN_string(Expression))
+                            if (_g1208._g1284(Expression))
                                 replacement = "(" + CSharpDataType + ")(" + Expression + ")";
                             else
                                 replacement = "(" + CSharpDataType + ")" + Expression;
 
-                            Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, replacement);
+                            Text = _g558._g563(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, replacement);
                         }
                     }
                 }
             }
             else // it's not Of
             {
-                string invocation = HelperClasses.GetInvocation(Text, StartIndex);
+                string invocation = _g290._g292(Text, StartIndex);
                 if (invocation.Length > 0)
                 {
-                    List<string> Arguments = HelperClasses.SplitWithDelimiter(invocation, ',', false);
+                    List<string> Arguments = _g1575.Copyright_LorriVik_g1611(invocation, ',', false);
 
                     if (Arguments.Count == 2)
                     {
                         string trimmed = Arguments[1].Trim();
-                        if (HelperClasses.IndexOfAt(trimmed, "GetType("))
+                        if (_g558._g565(trimmed, "GetType("))
                         {
                             string Expression = Arguments[0].Trim();
                             int parenthesis = trimmed.IndexOf('(');
 
-                            string invocation_A = HelperClasses.GetInvocation(trimmed, parenthesis);
+                            string invocation_A = _g290._g292(trimmed, parenthesis);
                             string replacement;
-                            if (HelperClasses.IsIN_string(Expression))
+                            if (_g1208._g1284(Expression))
                                 replacement = "(" + invocation_A + ")(" + Expression + ")";
                             else
                                 replacement = "(" + invocation_A + ")" + Expression;
 
-                            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+                            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
                             if (RightParenthesisIndexFromRight == -1)
                             {
                                 return;
                             }
 
-                            Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, replacement);
+                            Text = _g558._g563(Text, RightIndexOfFromLeft, RightParenthesisIndexFromRight - RightIndexOfFromLeft + 1, replacement);
                         }
                     }
                 }
@@ -1032,18 +1032,18 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Conversion.Hex", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Conversion.Hex", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Hex".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Hex".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Hex".Length;
 
             //========================================================
 
-            int RightParenthesisIndexFromRight = HelperClasses.RightIndexOfNext(Text, StartIndex);
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
 
             if (RightParenthesisIndexFromRight == -1)
             {
@@ -1052,16 +1052,16 @@ internal static partial class Logic
 
             Text = Text.Insert(RightParenthesisIndexFromRight + 1, ".ToUpper()");
 
-            string HexArg = HelperClasses.GetInvocation(Text, StartIndex, RightParenthesisIndexFromRight);
+            string HexArg = _g290._g292(Text, StartIndex, RightParenthesisIndexFromRight);
 
-            if (!Invocation_Expression.Identifier_Expression.IsIntegerIdentifierType(Invocation_Expression.Identifier_Expression.DetectDataTypeFromIdentifierType(HexArg, false)))
+            if (!_g1442.Copyright_LorriVik_g1496(_g1442._g1150(HexArg, false)))
                 HexArg = "System.Convert.ToInt64(" + HexArg + ")";
 
             string InvocationArgs = HexArg + ", " + "16";
 
-            Text = HelperClasses.ReplaceStringAt(Text, StartIndex + 1, RightParenthesisIndexFromRight - StartIndex - 1, InvocationArgs);
+            Text = _g558._g563(Text, StartIndex + 1, RightParenthesisIndexFromRight - StartIndex - 1, InvocationArgs);
 
-            Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Conversion.Hex".Length, "System.Convert.ToString");
+            Text = _g558._g563(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Conversion.Hex".Length, "System.Convert.ToString");
         }
     }
 
@@ -1074,23 +1074,23 @@ internal static partial class Logic
 
         int RightIndexOfFromLeft = Text.Length;
 
-        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = HelperClasses.LastIndexOf(Text, "Microsoft.VisualBasic.Conversion.Oct", RightIndexOfFromLeft - 1, false)) > -1)
+        while (RightIndexOfFromLeft > 0 && (RightIndexOfFromLeft = _g1575._g1620(Text, "Microsoft.VisualBasic.Conversion.Oct", RightIndexOfFromLeft - 1, false)) > -1)
         {
             if (AppCore.FinalRefactoringPass) return;
 
-            if (HelperClasses.CharAt(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Oct".Length) != '(')
+            if (_g1575._g1630(Text, RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Oct".Length) != '(')
                 continue;
 
             int StartIndex = RightIndexOfFromLeft + "Microsoft.VisualBasic.Conversion.Oct".Length;
 
             //========================================================
 
-            if (HelperClasses.RightIndexOfNext(Text, StartIndex) == -1)
+            if (_g290._g295(Text, StartIndex) == -1)
             {
                 return;
             }
 
-            Text = HelperClasses.ReplaceStringAt(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Conversion.Oct".Length, "System.Convert.ToString");
+            Text = _g558._g563(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Conversion.Oct".Length, "System.Convert.ToString");
         }
     }
 }

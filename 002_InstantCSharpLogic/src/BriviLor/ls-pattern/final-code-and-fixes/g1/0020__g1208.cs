@@ -183,7 +183,7 @@ internal static class _g1208
 			if (AppCore._g43) {
 				return;
 			}
-			int end = _g1575.ElvaLin_g1606(code, start);
+			int end = _g1575.Copyright_LorriVik_g1606(code, start);
 			if (end == -1) {
 				return;
 			}
@@ -294,7 +294,7 @@ internal static class _g1208
 		expression = _g1575._g1610(expression, "Or", "|", true, true);
 
 		if (expression.IndexOf('|') > -1) {
-			foreach (string part in _g1575.ElvaLin_g1611(expression, '|', false)) {
+			foreach (string part in _g1575.Copyright_LorriVik_g1611(expression, '|', false)) {
 				if (!IsRecognizedExpression(part.Trim())) {
 					return false;
 				}
@@ -312,7 +312,7 @@ internal static class _g1208
 
 	private static bool IsRecognizedExpression(string expression)
 	{
-		if (_g2820._g2018.ElvaLin_g451(expression)) {
+		if (_g2820._g2018.IsSpecialType(expression)) {
 			return true;
 		}
 
@@ -324,7 +324,7 @@ internal static class _g1208
 			return true;
 		}
 
-		if (_g3174.ElvaLin_g3196(expression)) {
+		if (_g3174._g3196(expression)) {
 			return true;
 		}
 
@@ -388,7 +388,7 @@ internal static class _g1208
 
 			} else if (ch == ')' || ch == ']') {
 				if (ch == ')') {
-					int openIndex = _g290.ElvaLin_g296(line, index);
+					int openIndex = _g290.Copyright_LorriVik_g296(line, index);
 
 					string previousWord = _g798._g804(line, openIndex - 1);
 
@@ -399,7 +399,7 @@ internal static class _g1208
 						index = openIndex;
 					}
 				} else if (ch == ']') {
-					index = _g290.ElvaLin_g296(line, index);
+					index = _g290.Copyright_LorriVik_g296(line, index);
 				}
 
 				if (index == 0) {
@@ -415,13 +415,13 @@ internal static class _g1208
 
 		// A statement keyword at the start of the line is not part of the operand:
 
-		if (_g1575.ElvaLin_g1591(line, 0, "if", true, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(line, 0, "if", true, true)) {
 			start = (line.Length - System.MemoryExtensions.TrimStart(line.AsSpan()).Length) + "if".Length + 1;
-		} else if (_g1575.ElvaLin_g1591(line, 0, "else if", true, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(line, 0, "else if", true, true)) {
 			start = (line.Length - System.MemoryExtensions.TrimStart(line.AsSpan()).Length) + "else if".Length + 1;
-		} else if (_g1575.ElvaLin_g1591(line, 0, "return", true, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(line, 0, "return", true, true)) {
 			start = (line.Length - System.MemoryExtensions.TrimStart(line.AsSpan()).Length) + "return".Length + 1;
-		} else if (_g1575.ElvaLin_g1591(line, 0, "throw", true, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(line, 0, "throw", true, true)) {
 			start = (line.Length - System.MemoryExtensions.TrimStart(line.AsSpan()).Length) + "throw".Length + 1;
 		} else {
 			start = (line.Length - System.MemoryExtensions.TrimStart(line.AsSpan()).Length);
@@ -528,7 +528,7 @@ internal static class _g1208
 
 		string condition = _g1272(line, questionIndex, ElvaLin_g1206.BitwiseAndLogical).Trim();
 
-		if (condition.Length > 0 && _g1575.ElvaLin_g1591(line, 0, condition, true, true)) {
+		if (condition.Length > 0 && _g1575.Copyright_LorriVik_g1591(line, 0, condition, true, true)) {
 			string trueOperand = _g1273(line, questionIndex, ElvaLin_g1206.BitwiseAndLogical).Trim();
 			if (trueOperand.Length > 0) {
 				int trueStart = _g558._g569(line, trueOperand, questionIndex + 1);
@@ -632,7 +632,7 @@ internal static class _g1208
 				int parenOpen = line.IndexOf('(', afterName);
 
 				if (!hasTypeArguments) {
-					if (_g1575.ElvaLin_g1591(line, parenOpen, "(Of ", false, true)) {
+					if (_g1575.Copyright_LorriVik_g1591(line, parenOpen, "(Of ", false, true)) {
 						// Generic call such as: name(Of T)(arguments)
 
 						int ofClose = _g290._g295(line, parenOpen);
@@ -689,7 +689,7 @@ internal static class _g1208
 		}
 	}
 
-	public static void ElvaLin_g1251(string expression, out string
+	public static void Copyright_LorriVik_g1251(string expression, out string
 		 name, out string typeArguments, out string arguments)
 	{
 		typeArguments = "";
@@ -711,7 +711,7 @@ internal static class _g1208
 				if (openIndex == 0) {
 					name = expression;
 					return;
-				} else if (_g1575.ElvaLin_g1591(expression, openIndex, "(Of ", true, true)) {
+				} else if (_g1575.Copyright_LorriVik_g1591(expression, openIndex, "(Of ", true, true)) {
 					name = expression.Substring(0, openIndex).TrimEnd();
 					int closeIndex = _g290._g295(expression, openIndex);
 					typeArguments = expression.Substring(openIndex, 1 + closeIndex - openIndex);
@@ -961,7 +961,7 @@ internal static class _g1208
 	public static bool _g1253(ref string line, string operatorText, string variable, int
 		 index)
 	{
-		if (_g1575.ElvaLin_g1591(line, index, variable + "=", true, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(line, index, variable + "=", true, true)) {
 			int variableIndex = _g558._g569(line, variable, index);
 
 			line = _g558._g563(line, variableIndex, variable.Length + 1, "= " + operatorText + " " + variable + " ");
@@ -987,7 +987,7 @@ internal static class _g1208
 			System.Collections.Generic.List<int> inserted = new System.Collections.Generic.List<int>();
 
 			try {
-				string indent = _g1575.ElvaLin_g1586(line);
+				string indent = _g1575.Copyright_LorriVik_g1586(line);
 				int pos = -1;
 				int depth = 0;
 				int lastPos = -1;
@@ -1093,7 +1093,7 @@ internal static class _g1208
 						if (k == newLines.Count - 1) {
 							if (comment.Length > 0) {
 								lines.Insert(lineIndex, newLines[k] + " " +
-									ElvaLin_g316._g318 + comment);
+									Copyright_LorriVik_g316._g318 + comment);
 							} else {
 								lines.Insert(lineIndex, newLines[k]);
 							}
@@ -1133,7 +1133,7 @@ internal static class _g1208
 					return false;
 				}
 
-				if (_g1575.ElvaLin_g1591(line, (closeIndex + 1), " into ", false, true)) {
+				if (_g1575.Copyright_LorriVik_g1591(line, (closeIndex + 1), " into ", false, true)) {
 					return false;
 				}
 
@@ -1141,16 +1141,16 @@ internal static class _g1208
 
 				if (contents.Length > 0) {
 					System.Collections.Generic.List<string> items =
-						_g1575.ElvaLin_g1611(contents, ',', false);
+						_g1575.Copyright_LorriVik_g1611(contents, ',', false);
 
 					if (items.Count > 1) {
-						if (_g1575.ElvaLin_g1591(items[0], 0, _g810._g847 + " ", true, true) || (_g53._g55 && (_g1575._g1592(line, braceIndex - 1, "With", true, true) || _g1575._g1614(items[0],
+						if (_g1575.Copyright_LorriVik_g1591(items[0], 0, _g810._g847 + " ", true, true) || (_g53._g55 && (_g1575._g1592(line, braceIndex - 1, "With", true, true) || _g1575._g1614(items[0],
 							'=',
 							0) > -1) || _g53._g54 && _g1575._g1614(items[0], '=', 0) > -1)) {
 							// One item per line:
 
 							string rest = line.Substring(closeIndex).TrimStart();
-							string indent = _g1575.ElvaLin_g1586(line);
+							string indent = _g1575.Copyright_LorriVik_g1586(line);
 							lineIndex += 1;
 							lines.Insert(lineIndex, line.Substring(0, braceIndex).TrimEnd());
 
@@ -1197,21 +1197,21 @@ internal static class _g1208
 				break;
 			}
 
-			if (trimmed.Length > 0 && !_g558._g565(trimmed, ElvaLin_g316._g319)) {
+			if (trimmed.Length > 0 && !_g558._g565(trimmed, Copyright_LorriVik_g316._g319)) {
 				if (!atStart) {
 					string lineComment;
-					ElvaLin_g316._g325(ref trimmed, out lineComment);
+					Copyright_LorriVik_g316._g325(ref trimmed, out lineComment);
 				}
 
 				if (wholeMatch) {
-					if (_g558.ElvaLin_g561(trimmed, text)) {
+					if (_g558.Copyright_LorriVik_g561(trimmed, text)) {
 						foundIndex = k;
 						return true;
 					}
 				} else if (atStart) {
 					// Also a workaround for missing spaces such as: While 1<3 Then
 
-					if (_g1575.ElvaLin_g1591(
+					if (_g1575.Copyright_LorriVik_g1591(
 						trimmed, 0, text, false, !_g53._g65)) {
 						foundIndex = k;
 						return true;
@@ -1257,7 +1257,7 @@ internal static class _g1208
 				name = name.Substring(0, angleIndex).TrimEnd();
 			}
 		} else if (name.EndsWith(')')) {
-			int parenIndex = _g290.ElvaLin_g296(name, (name.Length - 1));
+			int parenIndex = _g290.Copyright_LorriVik_g296(name, (name.Length - 1));
 			if (parenIndex > -1) {
 				name = name.Substring(0, parenIndex).TrimEnd();
 			}
@@ -1283,7 +1283,7 @@ internal static class _g1208
 
 		if (_g798._g803(firstWord)) {
 			int afterWord = _g558._g569(line, firstWord) + firstWord.Length;
-			if (_g1575.ElvaLin_g1591(line, afterWord, '=', true)) {
+			if (_g1575.Copyright_LorriVik_g1591(line, afterWord, '=', true)) {
 				int equalsIndex = line.IndexOf('=', afterWord);
 
 				if (line[equalsIndex + 1] != '=') {
@@ -1347,9 +1347,9 @@ internal static class _g1208
 
 		for (int k = ifIndex + 1; k < count; k++) {
 			string trimmed = lines[k].Trim();
-			if (_g1575.ElvaLin_g1591(trimmed, 0, "#If", false, false)) {
+			if (_g1575.Copyright_LorriVik_g1591(trimmed, 0, "#If", false, false)) {
 				depth += 1;
-			} else if (_g1575.ElvaLin_g1591(trimmed, 0, "#End If", false, false)) {
+			} else if (_g1575.Copyright_LorriVik_g1591(trimmed, 0, "#End If", false, false)) {
 				depth -= 1;
 				if (depth == 0) {
 					return k;
@@ -1365,7 +1365,7 @@ internal static class _g1208
 		int count = lines.Count;
 
 		for (int k = start; k < count; k++) {
-			if (!string.IsNullOrWhiteSpace(lines[k]) && !_g1575.ElvaLin_g1591(lines[k], 0, ElvaLin_g316._g319, true, true) && lines[k] != "ignore") {
+			if (!string.IsNullOrWhiteSpace(lines[k]) && !_g1575.Copyright_LorriVik_g1591(lines[k], 0, Copyright_LorriVik_g316._g319, true, true) && lines[k] != "ignore") {
 				return k;
 			}
 		}
@@ -1394,7 +1394,7 @@ internal static class _g1208
 		for (int k = start; k < count; k++) {
 			string trimmed = lines[k].Trim();
 
-			if (trimmed.Length > 0 && !_g558._g565(trimmed, ElvaLin_g316._g319) && lines[k] != "ignore")
+			if (trimmed.Length > 0 && !_g558._g565(trimmed, Copyright_LorriVik_g316._g319) && lines[k] != "ignore")
 			{
 				if (trimmed[0] != '#') {
 					return k;
@@ -1406,11 +1406,11 @@ internal static class _g1208
 						while (k + 1 < count) {
 							k += 1;
 
-							if (_g1575.ElvaLin_g1591(lines[k], 0, "#If", true, true) || _g1575.ElvaLin_g1591(lines[k], 0, "#if", true, true)) {
+							if (_g1575.Copyright_LorriVik_g1591(lines[k], 0, "#If", true, true) || _g1575.Copyright_LorriVik_g1591(lines[k], 0, "#if", true, true)) {
 								depth += 1;
 							}
 
-							if (_g1575.ElvaLin_g1591(lines[k], 0, "#End If", true, true) || _g1575.ElvaLin_g1591(lines[k], 0, "#endif", true, true)) {
+							if (_g1575.Copyright_LorriVik_g1591(lines[k], 0, "#End If", true, true) || _g1575.Copyright_LorriVik_g1591(lines[k], 0, "#endif", true, true)) {
 								if (depth == 0) {
 									break;
 								} else {
@@ -1432,7 +1432,7 @@ internal static class _g1208
 		for (int k = start; k > -1; k--) {
 			string trimmed = lines[k].Trim();
 
-			if (trimmed.Length > 0 && !_g558._g565(trimmed, ElvaLin_g316._g319) && lines[k] != "ignore") {
+			if (trimmed.Length > 0 && !_g558._g565(trimmed, Copyright_LorriVik_g316._g319) && lines[k] != "ignore") {
 				return k;
 			}
 		}
@@ -1446,7 +1446,7 @@ internal static class _g1208
 		for (int k = start; k > -1; k--) {
 			string trimmed = lines[k].Trim();
 
-			if (trimmed.Length > 0 && !_g558._g565(trimmed, ElvaLin_g316._g319) && lines[k] != "ignore" && trimmed[0] != '#') {
+			if (trimmed.Length > 0 && !_g558._g565(trimmed, Copyright_LorriVik_g316._g319) && lines[k] != "ignore" && trimmed[0] != '#') {
 				return k;
 			}
 		}
@@ -1605,7 +1605,7 @@ internal static class _g1208
 
 	public static string ElvaLin_g1271(string line)
 	{
-		while (_g1575.ElvaLin_g1591(line, 0, "# ", true, true)) {
+		while (_g1575.Copyright_LorriVik_g1591(line, 0, "# ", true, true)) {
 			line = _g1575._g1608(line, "# ", "#", false, true);
 		}
 
@@ -1677,11 +1677,11 @@ internal static class _g1208
 			} else {
 				System.ReadOnlySpan<char> rest = line.AsSpan().Slice(index);
 
-				if (_g1575.ElvaLin_g1591(rest, 0, "And", false, true) || _g1575.ElvaLin_g1591(rest, 0, "Or", false, true)) {
+				if (_g1575.Copyright_LorriVik_g1591(rest, 0, "And", false, true) || _g1575.Copyright_LorriVik_g1591(rest, 0, "Or", false, true)) {
 					precedence = ElvaLin_g1206.BitwiseAndLogical;
-				} else if (_g1575.ElvaLin_g1591(rest, 0, "AndAlso", false, true) || _g1575.ElvaLin_g1591(rest, 0, "OrElse", false, true)) {
+				} else if (_g1575.Copyright_LorriVik_g1591(rest, 0, "AndAlso", false, true) || _g1575.Copyright_LorriVik_g1591(rest, 0, "OrElse", false, true)) {
 					precedence = ElvaLin_g1206.BitwiseAndLogical;
-				} else if (_g1575.ElvaLin_g1591(rest, 0, "Xor", false, true)) {
+				} else if (_g1575.Copyright_LorriVik_g1591(rest, 0, "Xor", false, true)) {
 					precedence = ElvaLin_g1206.BitwiseAndLogical;
 				}
 			}
@@ -1702,7 +1702,7 @@ internal static class _g1208
 			pos = line.LastIndexOf(ch, pos - 1);
 
 			if (ch == ')') {
-				pos = _g290.ElvaLin_g296(line, pos);
+				pos = _g290.Copyright_LorriVik_g296(line, pos);
 				if (pos == -1) {
 					return "";
 				}
@@ -1724,7 +1724,7 @@ internal static class _g1208
 				}
 				previous = '[';
 			} else if (ch == '}') {
-				pos = _g290.ElvaLin_g296(line, pos);
+				pos = _g290.Copyright_LorriVik_g296(line, pos);
 				if (pos == -1) {
 					return "";
 				}
@@ -1866,7 +1866,7 @@ internal static class _g1208
 					int closeIndex = line.LastIndexOf(')', pos - 1);
 
 					if (closeIndex > -1) {
-						int openIndex = _g290.ElvaLin_g296(line, closeIndex);
+						int openIndex = _g290.Copyright_LorriVik_g296(line, closeIndex);
 
 						if (openIndex > -1) {
 							if (_g1575._g1592(line, openIndex - 1, "Function", true, true) || _g1575._g1592(line, openIndex - 1, "Sub", true, true)) {
@@ -2004,7 +2004,7 @@ internal static class _g1208
 			pos = line.IndexOf(ch, pos + 1);
 
 			if (ch == '(') {
-				if (_g1575.ElvaLin_g1591(line, pos, "(Of ", true, true)) {
+				if (_g1575.Copyright_LorriVik_g1591(line, pos, "(Of ", true, true)) {
 					inOfArguments = true;
 					ofArgumentsSet = true;
 				}
@@ -2020,11 +2020,11 @@ internal static class _g1208
 				if (pos + 1 < line.Length) {
 					System.ReadOnlySpan<char> rest = System.MemoryExtensions.TrimStart(line.AsSpan().Slice(pos + 1));
 
-					if (_g1575.ElvaLin_g1591(rest, 0, "where", false, false) || _g1575.ElvaLin_g1591(rest, 0, "select", false, false) || _g1575.ElvaLin_g1591(rest, 0, "join", false, false) || _g1575.ElvaLin_g1591(rest, 0, "group", false, false) || _g1575.ElvaLin_g1591(rest, 0, "order by", false, false) || _g1575.ElvaLin_g1591(rest, 0, "let", false, false)) {
+					if (_g1575.Copyright_LorriVik_g1591(rest, 0, "where", false, false) || _g1575.Copyright_LorriVik_g1591(rest, 0, "select", false, false) || _g1575.Copyright_LorriVik_g1591(rest, 0, "join", false, false) || _g1575.Copyright_LorriVik_g1591(rest, 0, "group", false, false) || _g1575.Copyright_LorriVik_g1591(rest, 0, "order by", false, false) || _g1575.Copyright_LorriVik_g1591(rest, 0, "let", false, false)) {
 						end = pos;
 
 						break;
-					} else if (_g1575.ElvaLin_g1591(rest, 0, "from", false, false)) {
+					} else if (_g1575.Copyright_LorriVik_g1591(rest, 0, "from", false, false)) {
 						if (rest.Length <= "from".Length || _g1575._g1630(rest.ToString(), "from".Length) != '{') {
 							end = pos;
 
@@ -2083,7 +2083,7 @@ internal static class _g1208
 
 				if (_g558._g565(rest, _g810._g847 + " ")) {
 					pos += (_g810._g847 + " ").Length;
-				} else if (_g558.ElvaLin_g566(rest, "Await ")) {
+				} else if (_g558.Copyright_LorriVik_g566(rest, "Await ")) {
 					pos += "Await ".Length;
 				} else if (_g558._g565(rest, "await ")) {
 					pos += "await ".Length;
@@ -2143,7 +2143,7 @@ internal static class _g1208
 					}
 
 					if (fromIndex > -1 && fromIndex < pos) {
-						if (_g1575.ElvaLin_g1591(line, pos, "orderby", true, true) || _g1575.ElvaLin_g1591(line, pos, "Order By", true, true) || _g810._g830(word) || _g810._g833(word)) {
+						if (_g1575.Copyright_LorriVik_g1591(line, pos, "orderby", true, true) || _g1575.Copyright_LorriVik_g1591(line, pos, "Order By", true, true) || _g810._g830(word) || _g810._g833(word)) {
 							end = pos - 1;
 
 							if (end > -1 && line[end] == ' ') {
@@ -2432,7 +2432,7 @@ internal static class _g1208
 				System.ReadOnlySpan<char> rest = System.MemoryExtensions.TrimStart(line.AsSpan().Slice(pos + 1));
 
 				foreach (string op in operators) {
-					if (_g1575.ElvaLin_g1591(rest, 0, op, false, true)) {
+					if (_g1575.Copyright_LorriVik_g1591(rest, 0, op, false, true)) {
 						if (skipOrOperators) {
 							if (op == "|" || op == "&&") {
 								continue;
@@ -2604,7 +2604,7 @@ internal static class _g1208
 		// Detects a variable declaration such as: Type name = value
 
 		statement = statement.Trim().TrimEnd(';', ' ');
-		if (_g1575.ElvaLin_g1591(statement, 0, "return", false, true) || _g1575.ElvaLin_g1591(statement, 0, "throw", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "return", false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, "throw", false, true)) {
 			return false;
 		}
 
@@ -2625,7 +2625,7 @@ internal static class _g1208
 		int equalsIndex = _g1575._g1614(statement, '=', 0);
 
 		if (equalsIndex > -1) {
-			if (_g1575.ElvaLin_g1591(statement, equalsIndex, "=>", false, true)) {
+			if (_g1575.Copyright_LorriVik_g1591(statement, equalsIndex, "=>", false, true)) {
 				// Lambda
 
 				return false;
@@ -2738,17 +2738,17 @@ internal static class _g1208
 			return false;
 		}
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "for", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "for", false, true)) {
 			return false;
 		}
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "delete", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "delete", false, true)) {
 			return false;
 		}
 
 		_g780.ElvaLin_g791(ref statement);
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "decltype(", true, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "decltype(", true, true)) {
 			return true;
 		}
 
@@ -2756,11 +2756,11 @@ internal static class _g1208
 			return false;
 		}
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "static ", true, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "static ", true, true)) {
 			statement = statement.Substring("static".Length).TrimStart();
 		}
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "const", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "const", false, true)) {
 			string constName = _g798._g808(statement, "const".Length);
 
 			if (_g558._g565(_g558._g562(statement), "const" + constName + "=")) {
@@ -2772,7 +2772,7 @@ internal static class _g1208
 			return false;
 		}
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "void", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "void", false, true)) {
 			return false;
 		}
 
@@ -2862,7 +2862,7 @@ internal static class _g1208
 
 		statement = statement.Trim();
 
-		if (_g1575.ElvaLin_g1591(statement, 0, "goto", false, true) || _g1575.ElvaLin_g1591(statement, 0, "throw", false, true) || _g1575.ElvaLin_g1591(statement, 0, "await", false, true) || _g1575.ElvaLin_g1591(statement, 0, "return", false, true) || (_g53._g69 && _g1575.ElvaLin_g1591(statement, 0, "Return", false, true)) || _g1575.ElvaLin_g1591(statement, 0, "yield", false, true) || _g53._g70 && _g1575.ElvaLin_g1591(statement, 0, "delete", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(statement, 0, "goto", false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, "throw", false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, "await", false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, "return", false, true) || (_g53._g69 && _g1575.Copyright_LorriVik_g1591(statement, 0, "Return", false, true)) || _g1575.Copyright_LorriVik_g1591(statement, 0, "yield", false, true) || _g53._g70 && _g1575.Copyright_LorriVik_g1591(statement, 0, "delete", false, true)) {
 			return false;
 		}
 
@@ -3050,7 +3050,7 @@ internal static class _g1208
 		}
 	}
 
-	public static string ElvaLin_g1286(string text)
+	public static string Copyright_LorriVik_g1286(string text)
 	{
 		if (text.Length > 0) {
 			return text.Replace('(', '[').Replace(')', ']');
@@ -3087,7 +3087,7 @@ internal static class _g1208
 	{
 		if (line.Length > 0) {
 			if (_g558._g565(line.TrimStart(), "..") || !_g1575._g1600(line.Trim(), ". ")) {
-				line = _g1575.ElvaLin_g1586(line) + ElvaLin_g316._g318 + line.TrimStart();
+				line = _g1575.Copyright_LorriVik_g1586(line) + Copyright_LorriVik_g316._g318 + line.TrimStart();
 				return true;
 			}
 		}
@@ -3219,24 +3219,24 @@ internal static class _g1208
 		return false;
 	}
 
-	public static _g1207 ElvaLin_g1291(string line, bool
+	public static _g1207 Copyright_LorriVik_g1291(string line, bool
 		 noBlockIfOther)
 	{
 		System.ReadOnlySpan<char> text = System.MemoryExtensions.TrimStart(line.AsSpan());
 
-		if (_g1575.ElvaLin_g1591(text, 0, "if", false, true)) {
+		if (_g1575.Copyright_LorriVik_g1591(text, 0, "if", false, true)) {
 			return _g1207.IfBlock;
-		} else if (_g1575.ElvaLin_g1591(text, 0, "else if", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(text, 0, "else if", false, true)) {
 			return _g1207.ElseIfBlock;
-		} else if (_g1575.ElvaLin_g1591(text, 0, "for", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(text, 0, "for", false, true)) {
 			return _g1207.ForBlock;
-		} else if (_g1575.ElvaLin_g1591(text, 0, "foreach", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(text, 0, "foreach", false, true)) {
 			return _g1207.ForBlock;
-		} else if (_g1575.ElvaLin_g1591(text, 0, "while", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(text, 0, "while", false, true)) {
 			return _g1207.WhileBlock;
-		} else if (_g1575.ElvaLin_g1591(_g558._g562(text.ToString()), 0, "}while", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(_g558._g562(text.ToString()), 0, "}while", false, true)) {
 			return _g1207.DoWhileBlock;
-		} else if (_g1575.ElvaLin_g1591(text, 0, "switch", false, true)) {
+		} else if (_g1575.Copyright_LorriVik_g1591(text, 0, "switch", false, true)) {
 			return _g1207.SwitchBlock;
 		} else if (noBlockIfOther) {
 			return _g1207.NoBlock;
@@ -3252,13 +3252,13 @@ internal static class _g1208
 	{
 		convertedElseIf = false;
 
-		string indent = _g1575.ElvaLin_g1586(line);
+		string indent = _g1575.Copyright_LorriVik_g1586(line);
 
 		if (blockType == _g1207.ElseIfBlock && lines != null) {
 			if (pendingFlush) {
 				pendingFlush = false;
 
-				_g2410.ElvaLin_g2426(line, output);
+				_g2410.Copyright_LorriVik_g2426(line, output);
 			}
 
 			_g1289(output, lines, lineIndex, indent);
@@ -3294,12 +3294,12 @@ internal static class _g1208
 		bool isReturn;
 
 		if (blockType == default(_g1207)) {
-			isReturn = _g1575.ElvaLin_g1591(trimmed, 0, _g810._g848, false, true);
+			isReturn = _g1575.Copyright_LorriVik_g1591(trimmed, 0, _g810._g848, false, true);
 		} else {
 			isReturn = false;
 		}
 
-		string indent = _g1575.ElvaLin_g1586(line);
+		string indent = _g1575.Copyright_LorriVik_g1586(line);
 
 		statement = indent + (blockType == _g1207.IfBlock || blockType ==
 			 _g1207.ElseIfBlock || blockType == _g1207.WhileBlock || blockType ==
@@ -3314,13 +3314,13 @@ internal static class _g1208
 			string temporary = _g1650._g1678;
 
 			if (_g53._g72) {
-				line = _g1575.ElvaLin_g1586(line) + "var " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
+				line = _g1575.Copyright_LorriVik_g1586(line) + "var " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
 			} else if (_g53.ElvaLin_g71) {
-				line = _g1575.ElvaLin_g1586(line) + "var " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
+				line = _g1575.Copyright_LorriVik_g1586(line) + "var " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
 			} else if (_g53._g70) {
-				line = _g1575.ElvaLin_g1586(line) + "auto " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
+				line = _g1575.Copyright_LorriVik_g1586(line) + "auto " + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
 			} else if (_g53._g73) {
-				line = _g1575.ElvaLin_g1586(line) + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
+				line = _g1575.Copyright_LorriVik_g1586(line) + temporary + " = " + trimmed.Substring("return".Length).TrimStart();
 			}
 
 			string returnLine = indent + _g810._g848 + " " + temporary;
@@ -3359,9 +3359,9 @@ internal static class _g1208
 				for (int k = lineIndex + 1; k < ifEnd; k++) {
 					string current = lines[k].Trim();
 					string lineComment;
-					ElvaLin_g316._g325(ref current, out lineComment);
+					Copyright_LorriVik_g316._g325(ref current, out lineComment);
 
-					if (_g1575.ElvaLin_g1591(current, 0, "If", false, true)) {
+					if (_g1575.Copyright_LorriVik_g1591(current, 0, "If", false, true)) {
 						// Skip nested If blocks
 						int nestedEnd = _g1840._g1860(lines, k);
 
@@ -3371,8 +3371,8 @@ internal static class _g1208
 
 						k = nestedEnd;
 					} else {
-						if (addElse && _g1575.ElvaLin_g1591(current, 0, _g1687._g1709, false, true)) {
-							_g1289(lines, k, _g1575.ElvaLin_g1586(lines[k]));
+						if (addElse && _g1575.Copyright_LorriVik_g1591(current, 0, _g1687._g1709, false, true)) {
+							_g1289(lines, k, _g1575.Copyright_LorriVik_g1586(lines[k]));
 
 							lines.Insert(k + 1, statement);
 

@@ -20,6 +20,10 @@ public abstract class ProjectAnalyzerBase {
 		get;
 		private set;
 	} = false;
+	public bool IsConsole {
+		get;
+		private set;
+	} = false;
 	public bool IsUwp {
 		get;
 		private set;
@@ -46,6 +50,7 @@ public abstract class ProjectAnalyzerBase {
 		_sdkName = "";
 		IsWpf = false;
 		IsWinForms = false;
+		IsConsole = false;
 		IsUwp = false;
 		IsMarked = false;
 		DesignerBaseNames = new List<string>();
@@ -155,6 +160,8 @@ public abstract class ProjectAnalyzerBase {
 			IsWinForms = true;
 		} else if (_g558._g570(projectText, "WindowsBase") > -1 || _g558._g570(projectText, "PresentationCore") > -1 || _g558._g570(projectText, "PresentationFramework") > -1) {
 			IsWpf = true;
+		} else if (_g558._g570(projectText, "<MyType>Console</MyType>") > -1 || _g558._g570(projectText, "<OutputType>Exe</OutputType>") > -1) {
+			IsConsole = true;
 		}
 
 		IsUwp = false;

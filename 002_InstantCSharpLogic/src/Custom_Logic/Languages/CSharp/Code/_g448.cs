@@ -20,7 +20,7 @@ abstract class MemberResolverBase : _g1118 {
 	public bool IsSpecialType(string typeName) {
 		bool isAmbiguous;
 		bool isHidden;
-		_g2957 typeInfo = _g1204(typeName, out isAmbiguous, out isHidden);
+		_g2957 typeInfo = FindVariable(typeName, out isAmbiguous, out isHidden);
 		if (isAmbiguous || isHidden) {
 			return false;
 		}
@@ -30,11 +30,11 @@ abstract class MemberResolverBase : _g1118 {
 
 	public bool IsMember(string name) {
 		_g2900 member = _g1172(name);
-		return member != null && member._g259._g349;
+		return member != null && member.Definition._g349;
 	}
 	public bool IsMember(string name, out _g2900 foundMember) {
 		_g2900 member = _g1172(name);
-		if (member != null && member._g259._g349) {
+		if (member != null && member.Definition._g349) {
 			foundMember = member;
 			return true;
 		}
@@ -52,7 +52,7 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		return member != null && member._g259._g349;
+		return member != null && member.Definition._g349;
 	}
 	public bool IsAccessibleMember(string name, out bool isShared) {
 		isShared = false;
@@ -66,8 +66,8 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		if (member != null && member._g259._g349) {
-			isShared = member._g1935;//out value
+		if (member != null && member.Definition._g349) {
+			isShared = member.IsWritable;//out value
 			return true;
 		}
 
@@ -87,9 +87,9 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		if (member != null && member._g259._g349) {
-			isShared = member._g1935;//out value
-			typeName = member._g2905._g339;//out value
+		if (member != null && member.Definition._g349) {
+			isShared = member.IsWritable;//out value
+			typeName = member.Signature.TypeName;//out value
 			return true;
 		}
 
@@ -102,7 +102,7 @@ abstract class MemberResolverBase : _g1118 {
 		ReferenceGroup group = null;
 		if (_referenceGroups.TryGetValue(key, out List<ReferenceGroup> groups)) {
 			foreach (ReferenceGroup candidate in groups) {
-				if (candidate.LineNumber == _g2744._g2018._g1067 && candidate.TypeName == _g2744._g2018._g1085) {
+				if (candidate.Copyright_LorriVik_g276 == _g2744._g2018._g1067 && candidate._g277 == _g2744._g2018._g1085) {
 					group = candidate;
 					break;
 				}
@@ -163,50 +163,50 @@ abstract class MemberResolverBase : _g1118 {
 
 		string currentTypeName = _g2744._g2018._g1085;
 
-		if (_g165.TryGetValue(baseTypeName, out List<_g2957> baseTypes)) {
+		if (fieldsByType.TryGetValue(baseTypeName, out List<_g2957> baseTypes)) {
 			foreach (_g2957 baseType in baseTypes) {
 				string fullName = (namespaceName.Length > 0 ? namespaceName + "." : "") + (outerTypeName.Length > 0 ? outerTypeName + "." : "") + typeName;
 				_g2957 inheritedType = _g2957.Copyright_LorriVik_g2966(baseType, typeName, position, fullName, baseTypeName);
 				if (baseType.Copyright_LorriVik_g2431) {
 					inheritedType._g2918();
-					if (_g165.TryGetValue(currentTypeName, out List<_g2957> currentTypes)) {
+					if (fieldsByType.TryGetValue(currentTypeName, out List<_g2957> currentTypes)) {
 						if (!currentTypes.Contains(inheritedType)) {
 							currentTypes.Add(inheritedType);
 						}
 					} else {
-						_g165.TryAdd(currentTypeName, new List<_g2957>());
-						_g165[currentTypeName].Add(inheritedType);
+						fieldsByType.TryAdd(currentTypeName, new List<_g2957>());
+						fieldsByType[currentTypeName].Add(inheritedType);
 					}
 				} else if (!baseType._g1780) {
 					inheritedType._g2918();
-					_g165.TryAdd(currentTypeName, new List<_g2957>());
-					if (!_g165[currentTypeName].Contains(inheritedType)) {
-						_g165[currentTypeName].Add(inheritedType);
+					fieldsByType.TryAdd(currentTypeName, new List<_g2957>());
+					if (!fieldsByType[currentTypeName].Contains(inheritedType)) {
+						fieldsByType[currentTypeName].Add(inheritedType);
 					}
 				}
 			}
 		}
 
 		List<_g2900> existingMembers;
-		if (_g167.TryGetValue(currentTypeName, out List<_g2900> currentMembers)) {
+		if (methodsByType.TryGetValue(currentTypeName, out List<_g2900> currentMembers)) {
 			existingMembers = new List<_g2900>();
 			existingMembers.AddRange(currentMembers);
 		} else {
 			existingMembers = null;
 		}
 
-		if (_g167.TryGetValue(baseTypeName, out List<_g2900> baseMembers)) {
+		if (methodsByType.TryGetValue(baseTypeName, out List<_g2900> baseMembers)) {
 			foreach (_g2900 baseMember in baseMembers) {
-				if (!baseMember._g259._g348 && !baseMember._g1780 && !baseMember._g258) {
+				if (!baseMember.Definition._g348 && !baseMember._g1780 && !baseMember._g258) {
 					if (existingMembers != null) {
 						bool found = false;
 						foreach (_g2900 existingMember in existingMembers) {
-							if (existingMember._g259._g350 == baseMember._g259._g350 && existingMember._g259._name == baseMember._g259._name && _g1147(existingMember._g260, baseMember._g260)) {
+							if (existingMember.Definition._g350 == baseMember.Definition._g350 && existingMember.Definition._name == baseMember.Definition._name && _g1147(existingMember._g260, baseMember._g260)) {
 								found = true;
-								if (existingMember.Copyright_LorriVik_g2906.Contains(baseTypeName)) {
+								if (existingMember.RelatedFilePaths.Contains(baseTypeName)) {
 									break;
 								}
-								existingMember.Copyright_LorriVik_g2906.Add(baseTypeName);
+								existingMember.RelatedFilePaths.Add(baseTypeName);
 								break;
 							}
 						}
@@ -221,22 +221,22 @@ abstract class MemberResolverBase : _g1118 {
 							inheritedMember._g2918();
 						}
 						inheritedMember._g2917();
-						_g167.TryAdd(currentTypeName, new List<_g2900>());
-						if (!_g167[currentTypeName].Contains(inheritedMember)) {
-							_g167[currentTypeName].Add(inheritedMember);
+						methodsByType.TryAdd(currentTypeName, new List<_g2900>());
+						if (!methodsByType[currentTypeName].Contains(inheritedMember)) {
+							methodsByType[currentTypeName].Add(inheritedMember);
 						}
 					} else if (!baseMember._g1780) {
 						if (inheritedMember._g2909) {
 							inheritedMember._g2918();
 						}
 						inheritedMember._g2917();
-						if (_g167.TryGetValue(currentTypeName, out List<_g2900> members)) {
+						if (methodsByType.TryGetValue(currentTypeName, out List<_g2900> members)) {
 							if (!members.Contains(inheritedMember)) {
 								members.Add(inheritedMember);
 							}
 						} else {
-							_g167.TryAdd(currentTypeName, new List<_g2900>());
-							_g167[currentTypeName].Add(inheritedMember);
+							methodsByType.TryAdd(currentTypeName, new List<_g2900>());
+							methodsByType[currentTypeName].Add(inheritedMember);
 						}
 					}
 				}
@@ -359,10 +359,10 @@ sealed class MemberSignature {
 	}
 }
 sealed class ReferenceGroup : _g1433 {
-	public string TypeName {
+	public string _g277 {
 		get;
 	}
-	public int LineNumber {
+	public int Copyright_LorriVik_g276 {
 		get;
 	}
 	public List<MemberReference> References {
@@ -370,8 +370,8 @@ sealed class ReferenceGroup : _g1433 {
 	} = new List<MemberReference>();
 
 	public ReferenceGroup(string typeName, int lineNumber) {
-		TypeName = typeName;
-		LineNumber = lineNumber;
+		_g277 = typeName;
+		Copyright_LorriVik_g276 = lineNumber;
 	}
 
 	public void Add(MemberReference reference) {
@@ -397,10 +397,10 @@ sealed class TypeLocation {
 		LineNumber = lineNumber;
 	}
 }
-static class StringInterpolation {
+static class _g475 {
 	public const string Marker = "DorbevoStringInterpolationMarker";
 
-	public static void ConvertInterpolatedStrings(ref string line, List<string> lines, int lineIndex) {
+	public static void _g477(ref string line, List<string> lines, int lineIndex) {
 		if (line.IndexOf('$') == -1) {
 			return;
 		}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 // Convert a Visual Basic local declaration statement to C#
 internal static partial class _g2978
 {
-    public static void _g2979(ref string line, ElvaLin_g2281 context, out string variableName, out string arraySuffix, List<string> lines, int lineIndex, bool checkUnusedLocal, bool designerFlag)
+    public static void _g2979(ref string line, Copyright_LorriVik_g2281 context, out string variableName, out string arraySuffix, List<string> lines, int lineIndex, bool checkUnusedLocal, bool designerFlag)
     {
         arraySuffix = "";
 
@@ -18,14 +18,14 @@ internal static partial class _g2978
                 string declarationText;
                 bool declarationFlag;
                 bool ignoredFlag1, ignoredFlag2, ignoredFlag3;
-                if (_g3068._g3130(lines, lineIndex, variableName, out declarationLineIndex, out declarationText, out declarationFlag) && !ElvaLin_g2191._g2198(lines[declarationLineIndex].TrimEnd(), out ignoredFlag1, out ignoredFlag2, out ignoredFlag3))
+                if (_g3068.IsFollowedByAssignment(lines, lineIndex, variableName, out declarationLineIndex, out declarationText, out declarationFlag) && !LambdaConverter.IsMultiLineLambdaStart(lines[declarationLineIndex].TrimEnd(), out ignoredFlag1, out ignoredFlag2, out ignoredFlag3))
                 {
                     int assignmentOpIndex = line.IndexOf('=');
                     if (assignmentOpIndex == -1)
                     {
                         tupleDecl = true;
                     }
-                    else if (assignmentOpIndex > -1 && _g1575.ElvaLin_g1591(line, assignmentOpIndex + 1, "null", true, true))
+                    else if (assignmentOpIndex > -1 && _g1575.Copyright_LorriVik_g1591(line, assignmentOpIndex + 1, "null", true, true))
                     {
                         tupleDecl = true;
                         line = line.Substring(0, assignmentOpIndex).TrimEnd();
@@ -37,9 +37,9 @@ internal static partial class _g2978
         if (checkUnusedLocal && !(_g5._g14 & designerFlag))
         {
             // if the local variable is not used further down in the scope
-            if (Options.ElvaLin_g2561.ElvaLin_g2601 || Options.ElvaLin_g2561._g2603)
+            if (Options.Copyright_LorriVik_g2561.ElvaLin_g2601 || Options.Copyright_LorriVik_g2561._g2603)
             {
-                if (!context._g2312._g1927.Contains(variableName) && !_g558._g565(variableName, _g1650.ElvaLin_g1676))
+                if (!context._g2312.TempReturnDeclaration.Contains(variableName) && !_g558._g565(variableName, _g1650.ElvaLin_g1676))
                 {
                     bool hasInitializer = false;
                     int assignmentOp = line.IndexOf('=');
@@ -57,15 +57,15 @@ internal static partial class _g2978
                     }
 
                     int usageLineIndex;
-                    if (!hasInitializer && !_g1840.ElvaLin_g1866(lines, variableName, _g334.Local, lineIndex + 1, false, false, out usageLineIndex, ""))
+                    if (!hasInitializer && !_g1840.Copyright_LorriVik_g1866(lines, variableName, _g334.Local, lineIndex + 1, false, false, out usageLineIndex, ""))
                     {
-                        if (Options.ElvaLin_g2561.ElvaLin_g2601)
+                        if (Options.Copyright_LorriVik_g2561.ElvaLin_g2601)
                         {
-                            ElvaLin_g886._g908(_g367.CommentedUnusedLocalVariable);
-                            line = ElvaLin_g316._g327(line);
+                            Copyright_LorriVik_g886._g908(_g367.CommentedUnusedLocalVariable);
+                            line = Copyright_LorriVik_g316._g327(line);
                             return;
                         }
-                        else if (Options.ElvaLin_g2561._g2603)
+                        else if (Options.Copyright_LorriVik_g2561._g2603)
                         {
                             line = "";
                             return;
@@ -76,7 +76,7 @@ internal static partial class _g2978
         }
 
         // Replace the constant declaration keyword
-        bool isConst = _g1575.ElvaLin_g1591(line, 0, _g1687.ElvaLin_g1696, true, true);
+        bool isConst = _g1575.Copyright_LorriVik_g1591(line, 0, _g1687.ElvaLin_g1696, true, true);
         if (isConst)
         {
             bool contains_dot = line.IndexOf('.') > -1;
@@ -86,7 +86,7 @@ internal static partial class _g2978
             }
             else
             {
-                ElvaLin_g2111.ElvaLin_g2121(ref line);
+                CastConversions.ConvertCType(ref line);
 
                 if (line.IndexOf('(') > -1)
                 {
@@ -146,7 +146,7 @@ internal static partial class _g2978
         }
 
         string typeArguments;
-        if (_g2169.ElvaLin_g2171(ref line, out typeArguments, true, 0, equalsIndex))
+        if (_g2169.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, equalsIndex))
         {
             equalsIndex = line.IndexOf('=');
         }
@@ -227,12 +227,12 @@ internal static partial class _g2978
             effectiveTypeArguments = typeArguments;
         }
 
-        string csType = _g1989.ElvaLin_g2001(declaredType);
+        string csType = _g1989.Copyright_LorriVik_g2001(declaredType);
 
         string inferredCsType;
         if (inferredType.Length > 0)
         {
-            inferredCsType = _g1989.ElvaLin_g2001(inferredType);
+            inferredCsType = _g1989.Copyright_LorriVik_g2001(inferredType);
         }
         else
         {
@@ -242,7 +242,7 @@ internal static partial class _g2978
         string arrayPart;
         if (inferredArrayPart.Length > 0)
         {
-            arrayPart = _g1208.ElvaLin_g1286(inferredArrayPart);
+            arrayPart = _g1208.Copyright_LorriVik_g1286(inferredArrayPart);
             isArrayVar = true;
         }
         else
@@ -317,7 +317,7 @@ internal static partial class _g2978
         {
             line = _g1575._g1608(line, _g1687.ElvaLin_g1696 + " ", "const " + csType + " ", false, true);
 
-            _g2820._g2018._g2873(variableName, context.ElvaLin_g2311._g3152, csType, "", "", false, true, false, false);
+            _g2820._g2018._g2873(variableName, context.Copyright_LorriVik_g2311._g3152, csType, "", "", false, true, false, false);
 
             return;
         }
@@ -326,7 +326,7 @@ internal static partial class _g2978
         string decl = csType + typeArguments + arraySuffix;
         line = _g1575._g1608(line, "Dim", decl, false, true);
 
-        _g2820._g2018._g2873(variableName, context.ElvaLin_g2311._g3152, inferredCsType, effectiveTypeArguments, arrayPart, false, false, false, false);
+        _g2820._g2018._g2873(variableName, context.Copyright_LorriVik_g2311._g3152, inferredCsType, effectiveTypeArguments, arrayPart, false, false, false, false);
 
         if (initializerDeferred)
         {
@@ -342,7 +342,7 @@ internal static partial class _g2978
                     line = _g1575._g1610(line, "var", "dynamic", false, true);
                 }
             }
-            else if (csType == "object" && lines != null && _g1575.ElvaLin_g1591(line, 0, "object ", true, true))
+            else if (csType == "object" && lines != null && _g1575.Copyright_LorriVik_g1591(line, 0, "object ", true, true))
             {
                 if (_g1575._g1614(line, "CreateObject", 0, false) > -1)
                 {
@@ -353,22 +353,22 @@ internal static partial class _g2978
                     for (int scopeEnd = _g1840._g1867(lines, lineIndex), i = lineIndex; i < scopeEnd; i++)
                     {
                         string scopeLine = lines[i].Trim();
-                        if (scopeLine.Length == 0 || _g558._g565(scopeLine, ElvaLin_g316._g319))
+                        if (scopeLine.Length == 0 || _g558._g565(scopeLine, Copyright_LorriVik_g316._g319))
                         {
                             continue;
                         }
 
                         string removedComment;
-                        ElvaLin_g316._g325(ref scopeLine, out removedComment);
+                        Copyright_LorriVik_g316._g325(ref scopeLine, out removedComment);
                         if (_g3068._g3137(scopeLine, variableName))
                         {
                             line = _g1575._g1610(line, "object", "dynamic", false, true);
                             break;
                         }
-                        else if (scopeLine.IndexOf('(') > -1 && scopeLine.IndexOf('=') > -1 && _g1575.ElvaLin_g1591(scopeLine, 0, variableName, false, false) && scopeLine.Length > variableName.Length && _g1575._g1630(scopeLine, variableName.Length) == '=')
+                        else if (scopeLine.IndexOf('(') > -1 && scopeLine.IndexOf('=') > -1 && _g1575.Copyright_LorriVik_g1591(scopeLine, 0, variableName, false, false) && scopeLine.Length > variableName.Length && _g1575._g1630(scopeLine, variableName.Length) == '=')
                         {
                             int assignmentOp = scopeLine.IndexOf('=');
-                            if (_g1575.ElvaLin_g1591(scopeLine, assignmentOp + 1, "CreateObject(", true, false) || _g1575.ElvaLin_g1591(scopeLine, assignmentOp + 1, "Microsoft.VisualBasic.Interaction.CreateObject(", true, false))
+                            if (_g1575.Copyright_LorriVik_g1591(scopeLine, assignmentOp + 1, "CreateObject(", true, false) || _g1575.Copyright_LorriVik_g1591(scopeLine, assignmentOp + 1, "Microsoft.VisualBasic.Interaction.CreateObject(", true, false))
                             {
                                 line = _g1575._g1610(line, "object", "dynamic", false, true);
                                 break;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 // Convert a Visual Basic module or class member variable to C#
 internal static partial class _g2978
 {
-    public static _g2957 _g2980(string modifiers, ref string line, ElvaLin_g2281 context, bool inNestedType, bool inModule, out string variableName, string typeName, bool registerSymbols, out string arraySuffix, out bool isWithEvents, List<string> lines, int lineIndex, _g1097 tree)
+    public static _g2957 _g2980(string modifiers, ref string line, Copyright_LorriVik_g2281 context, bool inNestedType, bool inModule, out string variableName, string typeName, bool registerSymbols, out string arraySuffix, out bool isWithEvents, List<string> lines, int lineIndex, _g1097 tree)
     {
         arraySuffix = "";
         isWithEvents = false;
@@ -49,7 +49,7 @@ internal static partial class _g2978
                 }
                 else
                 {
-                    ElvaLin_g2111.ElvaLin_g2121(ref line);
+                    CastConversions.ConvertCType(ref line);
 
                     if (line.IndexOf('(') > -1)
                     {
@@ -88,7 +88,7 @@ internal static partial class _g2978
                     }
                     else
                     {
-                        line = _g1575._g1610(line, _g1687.ElvaLin_g1696, _g1687.ElvaLin_g1791 + " " + _g1687._g1783, false, true);
+                        line = _g1575._g1610(line, _g1687.ElvaLin_g1696, _g1687.Copyright_LorriVik_g1791 + " " + _g1687._g1783, false, true);
                     }
                 }
             }
@@ -127,7 +127,7 @@ internal static partial class _g2978
                 {
                     // module members are static
                     decl_Is_shared = true;
-                    line = _g1575._g1610(line, _g1687.ElvaLin_g1781 + " ", _g1687.ElvaLin_g1781 + " static ", false, true);
+                    line = _g1575._g1610(line, _g1687.Copyright_LorriVik_g1781 + " ", _g1687.Copyright_LorriVik_g1781 + " static ", false, true);
                     line = _g1575._g1610(line, _g1687._g1747 + " ", _g1687._g1747 + " static ", false, true);
                     line = _g1575._g1610(line, _g1687._g1780 + " ", _g1687._g1780 + " static ", false, true);
                 }
@@ -156,7 +156,7 @@ internal static partial class _g2978
             }
 
             string typeArguments;
-            if (_g2169.ElvaLin_g2171(ref line, out typeArguments, true, 0, position))
+            if (_g2169.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, position))
             {
                 position = line.IndexOf('=');
             }
@@ -176,7 +176,7 @@ internal static partial class _g2978
                 ConvertInitializer(ref line, true, variableName, context, isConst, ref varHasInitializer, ref position, ref hasArrayInitializer, ref isArrayVar, ref initializerDeferred, ref deferredInitializer, ref arraySuffix, ref asIndex, ref typeStart, ref declaredType, ref inferredType, ref inferredTypeArguments, ref inferredArrayPart, ref typeArguments);
 
                 string singleVarInitializer;
-                if (varHasInitializer && !isConst && typeName.Length > 0 && !decl_Is_shared && !decl_Is_readonly && variableName.Length > 0 && _g2410.ElvaLin_g2416(ref line, registerSymbols, isWithEvents, lines, lineIndex, out singleVarInitializer))
+                if (varHasInitializer && !isConst && typeName.Length > 0 && !decl_Is_shared && !decl_Is_readonly && variableName.Length > 0 && _g2410.Copyright_LorriVik_g2416(ref line, registerSymbols, isWithEvents, lines, lineIndex, out singleVarInitializer))
                 {
                     varHasInitializer = false;
 
@@ -227,7 +227,7 @@ internal static partial class _g2978
                 }
             }
 
-            string csType = _g1989.ElvaLin_g2001(declaredType);
+            string csType = _g1989.Copyright_LorriVik_g2001(declaredType);
 
             if (varHasInitializer)
             {
@@ -305,7 +305,7 @@ internal static partial class _g2978
             }
             else if (modifierPrefix.Length == 0)
             {
-                line = _g1575.ElvaLin_g1586(line) + csModifierPrefix + (isShadows ? "new " : "") + decl + " " + line.TrimStart();
+                line = _g1575.Copyright_LorriVik_g1586(line) + csModifierPrefix + (isShadows ? "new " : "") + decl + " " + line.TrimStart();
             }
             else
             {
@@ -314,7 +314,7 @@ internal static partial class _g2978
 
             if (registerSymbols)
             {
-                result = _g2820._g2018._g2874(variableName, typeName, csModifiers, csType, typeArguments, arraySuffix, isWithEvents, decl_Is_shared, modifiers == _g1687.ElvaLin_g256, false, false, decl_Is_readonly);
+                result = _g2820._g2018._g2874(variableName, typeName, csModifiers, csType, typeArguments, arraySuffix, isWithEvents, decl_Is_shared, modifiers == _g1687.Copyright_LorriVik_g256, false, false, decl_Is_readonly);
             }
             else
             {
@@ -379,7 +379,7 @@ internal static partial class _g2978
                     }
                 }
 
-                if (madeDynamic && _g2760._g2018._g440 && !_g2760._g2018._g435)
+                if (madeDynamic && _g2760._g2018.IsMarked && !_g2760._g2018.IsSdkStyle)
                 {
                     _g2760._g2018._g2779();
                 }
@@ -397,13 +397,13 @@ internal static partial class _g2978
         return result;
     }
 
-    private static void ConvertInitializer(ref string line, bool isMember, string variableName, ElvaLin_g2281 context, bool isConst, ref bool hasInitializer, ref int equalsIndex, ref bool hasArrayInitializer, ref bool isArray, ref bool initializerDeferred, ref string deferredInitializer, ref string arraySuffix, ref int asIndex, ref int typeStart, ref string declaredType, ref string inferredType, ref string inferredTypeArguments, ref string inferredArrayPart, ref string typeArguments)
+    private static void ConvertInitializer(ref string line, bool isMember, string variableName, Copyright_LorriVik_g2281 context, bool isConst, ref bool hasInitializer, ref int equalsIndex, ref bool hasArrayInitializer, ref bool isArray, ref bool initializerDeferred, ref string deferredInitializer, ref string arraySuffix, ref int asIndex, ref int typeStart, ref string declaredType, ref string inferredType, ref string inferredTypeArguments, ref string inferredArrayPart, ref string typeArguments)
     {
         bool isAnonymousType = false;
 
         if (line.EndsWith('}'))
         {
-            int braceStart = _g290.ElvaLin_g296(line, line.Length - 1);
+            int braceStart = _g290.Copyright_LorriVik_g296(line, line.Length - 1);
             if (braceStart > -1)
             {
                 string identName = _g1208._g1272(line, braceStart, ElvaLin_g1206.None).Trim();
@@ -411,11 +411,11 @@ internal static partial class _g2978
                 {
                     if (_g1575._g1592(identName, identName.Length - 1, _g1687._g1805, false, true))
                     {
-                        if (_g1575.ElvaLin_g1591(line, equalsIndex + 1, "new", true, true))
+                        if (_g1575.Copyright_LorriVik_g1591(line, equalsIndex + 1, "new", true, true))
                         {
                             isAnonymousType = true;
                             string bufferContext = line.Substring(equalsIndex + 1);
-                            if (_g1575.ElvaLin_g1591(_g558._g562(bufferContext), 0, _g558._g562("new With{"), false, true))
+                            if (_g1575.Copyright_LorriVik_g1591(_g558._g562(bufferContext), 0, _g558._g562("new With{"), false, true))
                             {
                                 braceStart = bufferContext.IndexOf('{');
                                 int init_end = _g290._g295(bufferContext, braceStart);
@@ -424,7 +424,7 @@ internal static partial class _g2978
                                     string initStr = _g290._g292(bufferContext, braceStart, init_end);
                                     if (initStr.Length > 0)
                                     {
-                                        foreach (string memberInit in _g1575.ElvaLin_g1611(initStr, ',', false))
+                                        foreach (string memberInit in _g1575.Copyright_LorriVik_g1611(initStr, ',', false))
                                         {
                                             int memberEquals = memberInit.IndexOf('=');
                                             if (memberEquals > -1)
@@ -441,7 +441,7 @@ internal static partial class _g2978
                                                     string afterClosingParen;
                                                     if (propertyName.Length > 0 && initializer.Length > 0 && _g1442._g144(initializer, out datatype, out typeParams, out afterClosingParen, false, false)) // register the anonymous type member's type
                                                     {
-                                                        _g2820._g2018._g2873(variableName + "." + propertyName, context.ElvaLin_g2311._g3152, datatype, typeParams, afterClosingParen, false, false, false, false);
+                                                        _g2820._g2018._g2873(variableName + "." + propertyName, context.Copyright_LorriVik_g2311._g3152, datatype, typeParams, afterClosingParen, false, false, false, false);
                                                     }
                                                 }
                                             }
@@ -475,7 +475,7 @@ internal static partial class _g2978
                                 if (_g558._g567(_g558._g562(line), "{}" + (stmtHasTerminator ? ";" : "")))
                                 {
                                     int rhsSideStart = line.LastIndexOf('{');
-                                    line = line.Substring(0, rhsSideStart) + _g1575.ElvaLin_g1636(commaCount, "{") + _g1575.ElvaLin_g1636(commaCount, "}") + (stmtHasTerminator ? ";" : "");
+                                    line = line.Substring(0, rhsSideStart) + _g1575.Copyright_LorriVik_g1636(commaCount, "{") + _g1575.Copyright_LorriVik_g1636(commaCount, "}") + (stmtHasTerminator ? ";" : "");
                                 }
                             }
                         }
@@ -512,9 +512,9 @@ internal static partial class _g2978
                 typeStart = asIndex + " As ".Length;
                 equalsIndex = line.IndexOf('=');
                 declaredType = line.Substring(typeStart, equalsIndex - typeStart).Trim();
-                if (!isMember && (Options.ElvaLin_g2561._g2605 || Options.ElvaLin_g2561._g2607) && _g1442._g1505(declaredType) == _g335.Object)
+                if (!isMember && (Options.Copyright_LorriVik_g2561._g2605 || Options.Copyright_LorriVik_g2561._g2607) && _g1442._g1505(declaredType) == _g335.Object)
                 {
-                    if (Options.ElvaLin_g2561._g2607)
+                    if (Options.Copyright_LorriVik_g2561._g2607)
                     {
                         line = _g558._g563(line, typeStart, declaredType.Length, "var");
                         equalsIndex = line.IndexOf('=');
@@ -524,7 +524,7 @@ internal static partial class _g2978
                     else
                     {
                         string valueType, parenthesesArguments, valueArrayPart;
-                        if (Options.ElvaLin_g2561._g2605 && _g1442._g144(line.Substring(equalsIndex + 1).Trim(), out valueType, out parenthesesArguments, out valueArrayPart, false, false))
+                        if (Options.Copyright_LorriVik_g2561._g2605 && _g1442._g144(line.Substring(equalsIndex + 1).Trim(), out valueType, out parenthesesArguments, out valueArrayPart, false, false))
                         {
                             if (parenthesesArguments.Length > 0)
                             {
@@ -575,7 +575,7 @@ internal static partial class _g2978
                             declaredType = "var";
                             _g1989._g1994(line, equalsIndex, out inferredType, out inferredTypeArguments, out inferredArrayPart);
                         }
-                        else if (Options.ElvaLin_g2561._g2607)
+                        else if (Options.Copyright_LorriVik_g2561._g2607)
                         {
                             declaredType = "var";
                             _g1989._g1994(line, equalsIndex, out inferredType, out inferredTypeArguments, out inferredArrayPart);
@@ -583,7 +583,7 @@ internal static partial class _g2978
                         else
                         {
                             string valueType, inferredTypeParameters_nv_declInit, valueArrayPart;
-                            if (Options.ElvaLin_g2561._g2605 && _g1442._g144(line.Substring(equalsIndex + 1).Trim(), out valueType, out inferredTypeParameters_nv_declInit, out valueArrayPart, false, false))
+                            if (Options.Copyright_LorriVik_g2561._g2605 && _g1442._g144(line.Substring(equalsIndex + 1).Trim(), out valueType, out inferredTypeParameters_nv_declInit, out valueArrayPart, false, false))
                             {
                                 if (inferredTypeParameters_nv_declInit.Length > 0)
                                 {
@@ -614,7 +614,7 @@ internal static partial class _g2978
             {
                 if (_g1442._g1505(declaredType) == _g335.String && !hasArrayInitializer && valueExpr.Length > 0)
                 {
-                    _g2410._g2418(ref valueExpr);
+                    _g2410.ConvertCharLiteralsInConcatenation(ref valueExpr);
                     line = line.Substring(0, equalsIndex + 1) + " " + valueExpr;
                 }
 
@@ -623,7 +623,7 @@ internal static partial class _g2978
                     int bufferOpStart = line.IndexOf('{');
                     int bufferOpEnd = _g290._g295(line, bufferOpStart);
 
-                    _g2410._g2417(ref line, _g1989.ElvaLin_g2001(declaredType), ElvaLin_g331.ArrayType, bufferOpStart, ref bufferOpEnd);
+                    _g2410._g2417(ref line, _g1989.Copyright_LorriVik_g2001(declaredType), Copyright_LorriVik_g331.ArrayType, bufferOpStart, ref bufferOpEnd);
                 }
             }
         }
@@ -635,7 +635,7 @@ internal static partial class _g2978
         string interveningWS = _g798._g808(typeContext, "new".Length);
         int newIndex = _g558._g569(typeContext, interveningWS);
         string newTypeToken;
-        if (typeContext.IndexOf('(') > -1 && _g1575.ElvaLin_g1591(typeContext, newIndex + interveningWS.Length, "(Of ", true, true))
+        if (typeContext.IndexOf('(') > -1 && _g1575.Copyright_LorriVik_g1591(typeContext, newIndex + interveningWS.Length, "(Of ", true, true))
         {
             int paramIndex = _g1575._g1614(typeContext, "(Of ", newIndex, true);
             int afterParathesesIndex = _g290._g295(typeContext, paramIndex);

@@ -44,7 +44,7 @@ internal static class _g2263
                 if (_g1575._g1630(line, typeIndex + typeName.Length) == '(')
                 {
                     int openIndex = line.IndexOf('(', typeIndex + typeName.Length);
-                    int closeIndex = _g290.Copyright_LorriVik_g311(line, openIndex);
+                    int closeIndex = _g290.ElvaLin_g311(line, openIndex);
                     if (closeIndex > -1)
                     {
                         arrayRank = _g1208.Copyright_LorriVik_g1286(line.Substring(openIndex, (1 + closeIndex) - openIndex));
@@ -58,11 +58,11 @@ internal static class _g2263
             }
             else
             {
-                for (int i = 0; i < context._g2312._g1929.Count; i++)
+                for (int i = 0; i < context._g2312.ForEachVariables.Count; i++)
                 {
-                    if (context._g2312._g1929[i]._g3064(variableName))
+                    if (context._g2312.ForEachVariables[i]._g3064(variableName))
                     {
-                        context._g2312._g1929[i]._g3065(out typeName, out isRevisedIterator, out genericArguments, out arrayRank);
+                        context._g2312.ForEachVariables[i]._g3065(out typeName, out isRevisedIterator, out genericArguments, out arrayRank);
                         revisedVariable = variableName;
                         _g2820._g2018._g2873(variableName + _g2264, context.Copyright_LorriVik_g2311._g3152, typeName, genericArguments, arrayRank, true, false, false, false);
                         break;
@@ -81,7 +81,7 @@ internal static class _g2263
                     string targetType;
                     string targetGenerics;
                     string targetRank;
-                    if ((initializer == "{}") && _g1442._g144(target, out targetType, out targetGenerics, out targetRank, false, false) && new _g2523(targetType, targetGenerics, targetRank)._g2542(ref initializer, false))
+                    if ((initializer == "{}") && _g1442._g144(target, out targetType, out targetGenerics, out targetRank, false, false) && new _g2523(targetType, targetGenerics, targetRank).TryConvert(ref initializer, false))
                     {
                         string replacement = (_g1687._g1750 + "(" + target + ", " + initializer + ")");
                         line = _g1575._g1610(line, collection, replacement, false, true);
@@ -95,7 +95,7 @@ internal static class _g2263
                     string targetType;
                     string targetGenerics;
                     string targetRank;
-                    if ((initializer == "{}") && _g1442._g144(target, out targetType, out targetGenerics, out targetRank, false, false) && new _g2523(targetType, targetGenerics, targetRank)._g2542(ref initializer, false))
+                    if ((initializer == "{}") && _g1442._g144(target, out targetType, out targetGenerics, out targetRank, false, false) && new _g2523(targetType, targetGenerics, targetRank).TryConvert(ref initializer, false))
                     {
                         string replacement = (_g1687._g1750 + "(" + first + ", " + target + ", " + initializer + ")");
                         line = _g1575._g1610(line, collection, replacement, false, true);
@@ -126,7 +126,7 @@ internal static class _g2263
                             string elementType;
                             string elementGenerics;
                             string elementRank;
-                            _g1208.Copyright_LorriVik_g1251(_g780.Copyright_LorriVik_g786(collectionGenerics, 1), out elementType, out elementGenerics, out elementRank);
+                            _g1208.Copyright_LorriVik_g1251(_g780.ElvaLin_g786(collectionGenerics, 1), out elementType, out elementGenerics, out elementRank);
                             typeName = elementType;
                             genericArguments = elementGenerics;
                             arrayRank = elementRank;
@@ -142,7 +142,7 @@ internal static class _g2263
                             string elementType;
                             string elementGenerics;
                             string elementRank;
-                            _g1208.Copyright_LorriVik_g1251(_g780.Copyright_LorriVik_g786(collectionGenerics, 0), out elementType, out elementGenerics, out elementRank);
+                            _g1208.Copyright_LorriVik_g1251(_g780.ElvaLin_g786(collectionGenerics, 0), out elementType, out elementGenerics, out elementRank);
                             typeName = elementType;
                             genericArguments = elementGenerics;
                             arrayRank = elementRank;
@@ -319,7 +319,7 @@ internal static class _g2263
         string target;
         if (memberIndex > -1)
         {
-            target = _g1208._g1272(endCondition, memberIndex, Copyright_LorriVik_g1206.None).Trim();
+            target = _g1208._g1272(endCondition, memberIndex, ElvaLin_g1206.None).Trim();
         }
         else if (_g558._g565(endCondition, "UBound("))
         {
@@ -363,12 +363,12 @@ internal static class _g2263
                 }
                 string comment;
                 Copyright_LorriVik_g316._g325(ref currentLine, out comment);
-                if (_g1840._g1864(currentLine, blockStack != null))
+                if (_g1840.IsMethodEnd(currentLine, blockStack != null))
                 {
                     return false;
                 }
                 bool blockChanged;
-                _g1840.Copyright_LorriVik_g1876(currentLine, ref blockStack, out blockChanged);
+                _g1840.TrackCompetingLongBlocks(currentLine, ref blockStack, out blockChanged);
                 int position = _g1575._g1617(currentLine, target, 0, true);
                 if (position > -1)
                 {
@@ -483,7 +483,7 @@ internal static class _g2263
                 line = _g1575._g1608(line, _g1687.Copyright_LorriVik_g1706 + " ", "while ( Not ", false, true) + ")";
             }
         }
-        int loopEndIndex = _g1840.Copyright_LorriVik_g1861(lines, lineIndex);
+        int loopEndIndex = _g1840.ElvaLin_g1861(lines, lineIndex);
         if (loopEndIndex > -1)
         {
             MoveLoopDeclarations(line, lines, lineIndex, loopEndIndex, prefix);

@@ -1,9 +1,9 @@
-internal static class DeclarationFormatter
+internal static class _g3277
 {
    ///<summary>
    ///outputting a part of the multiple declarations and multiple initialization output
    ///</summary>
-   public static string FormatDeclarations(string VBDeclarations, out bool hasOptionalParameters, out bool hasOptionalByRefPhrase, bool addDeclarations_ifClass, bool isDeclareStatement, bool omitModifier, System.Collections.Generic.List<string> vbLines, int currentVBLine)
+   public static string _g3278(string VBDeclarations, out bool hasOptionalParameters, out bool hasOptionalByRefPhrase, bool addDeclarations_ifClass, bool isDeclareStatement, bool omitModifier, System.Collections.Generic.List<string> vbLines, int currentVBLine)
    {
       hasOptionalParameters = false;
       hasOptionalByRefPhrase = false;
@@ -14,9 +14,9 @@ internal static class DeclarationFormatter
       string output = "";
       bool isFirstVariable = false;
 
-      System.Collections.Generic.List<string> declarationParts = StringHelper.Split(VBDeclarations, ',', false);
+      System.Collections.Generic.List<string> declarationParts = _g1575.Copyright_LorriVik_g1611(VBDeclarations, ',', false);
 
-      hasOptionalByRefPhrase = StringHelper.IndexOfWord(VBDeclarations, "Optional ByRef", 0, true) > -1 || StringHelper.IndexOfWord(VBDeclarations, "ByRef Optional", 0, true) > -1; //$NON-NLS-1$ //$NON-NLS-2$
+      hasOptionalByRefPhrase = _g1575._g1617(VBDeclarations, "Optional ByRef", 0, true) > -1 || _g1575._g1617(VBDeclarations, "ByRef Optional", 0, true) > -1; //$NON-NLS-1$ //$NON-NLS-2$
 
       bool usedDynamicTypeMultiplePerLine = false;
 
@@ -26,7 +26,7 @@ internal static class DeclarationFormatter
 
          bool isAttribute;
          string attributes;
-         if (StringHelper.StartsAt(declarationParts[count], 0, '<', true))
+         if (_g1575.Copyright_LorriVik_g1591(declarationParts[count], 0, '<', true))
          {
             isAttribute = true;
             string declarationPart = declarationParts[count];
@@ -80,13 +80,13 @@ internal static class DeclarationFormatter
          {
             if (type == "object" && vbLines != null && after.Length == 0) //$NON-NLS-1$
             {
-               int indexOfUpper = ListHelper.IndexOfBlockEnd(vbLines, currentVBLine);
+               int indexOfUpper = _g1840._g1867(vbLines, currentVBLine);
                if (indexOfUpper > -1)
                {
                   for (int count2 = currentVBLine + 1; count2 < indexOfUpper; count2++)
                   {
                      string temp = vbLines[count2].Trim();
-                     if (temp.Length != 0 && !StringFunctions.StartsWith(temp, StatementLabel.CommentMarker))
+                     if (temp.Length != 0 && !_g558._g565(temp, StatementLabel.CommentMarker))
                      {
                         string name;
                         StatementLabel.SeparateStatementLabelFromLine(ref temp, out name);
@@ -160,10 +160,10 @@ internal static class DeclarationFormatter
       firstNamedArgumentEqualsEncountered = false;
       string outputBeforeNamedArgument = output;
 
-      if (StringHelper.IndexOf(output, ":=", 0, true) > -1) //$NON-NLS-1$
+      if (_g1575._g1614(output, ":=", 0, true) > -1) //$NON-NLS-1$
       {
-         output = StringHelper.Replace(output, " :=", ":=", true, true); //$NON-NLS-1$ //$NON-NLS-2$
-         System.Collections.Generic.List<string> arguments = StringHelper.Split(output, ',', false);
+         output = _g1575._g1608(output, " :=", ":=", true, true); //$NON-NLS-1$ //$NON-NLS-2$
+         System.Collections.Generic.List<string> arguments = _g1575.Copyright_LorriVik_g1611(output, ',', false);
          output = ""; //$NON-NLS-1$
          int namedArgumentCount = 0;
 
@@ -172,7 +172,7 @@ internal static class DeclarationFormatter
          for (int count = 0; count < arguments.Count; count++)
          {
             arguments[count] = arguments[count].Trim();
-            int indexOfNamedArgument = StringHelper.IndexOf(arguments[count], ":=", 0, true); //$NON-NLS-1$
+            int indexOfNamedArgument = _g1575._g1614(arguments[count], ":=", 0, true); //$NON-NLS-1$
             if (indexOfNamedArgument > -1)
             {
                string name = arguments[count].Substring(0, indexOfNamedArgument).Trim();
@@ -180,7 +180,7 @@ internal static class DeclarationFormatter
                bool isValidName = false;
                for (int count2 = 0; count2 < parameter; count2++)
                {
-                  if (StringFunctions.AreEqual(vbXMLDeclarationsList[count2]._name, name))
+                  if (_g558.Copyright_LorriVik_g561(vbXMLDeclarationsList[count2]._name, name))
                   {
                      isValidName = true;
                      namedArgumentPositions.Add(count2);
@@ -213,7 +213,7 @@ internal static class DeclarationFormatter
 
             for (int count2 = 0; count2 < arguments.Count; count2++)
             {
-               if (StringFunctions.StartsWithIgnoreCase(arguments[count2], name + ":=")) //$NON-NLS-1$
+               if (_g558.Copyright_LorriVik_g566(arguments[count2], name + ":=")) //$NON-NLS-1$
                {
                   output += arguments[count2].Substring(name.Length + ":=".Length).Trim(); //$NON-NLS-1$
                   addedParameter = true;
@@ -223,7 +223,7 @@ internal static class DeclarationFormatter
 
             if (!addedParameter)
             {
-               if (arguments.Count > count && StringHelper.IndexOf(arguments[count], ":=", 0, true) == -1) //$NON-NLS-1$
+               if (arguments.Count > count && _g1575._g1614(arguments[count], ":=", 0, true) == -1) //$NON-NLS-1$
                   output += arguments[count];
                else if (vbXMLDeclarationsList[count].IsOptional && vbXMLDeclarationsList[count].DefaultValue.Length > 0)
                   output += vbXMLDeclarationsList[count].DefaultValue;
@@ -239,18 +239,18 @@ internal static class DeclarationFormatter
    }
 }
 
-internal static class XmlLiteralConverter
+internal static class _g3290
 {
    private const string XMLVerbatim = "XML_Verbatim"; //$NON-NLS-1$
 
-   public static void AddCDataSections(ref string output, System.Collections.Generic.List<string> vbLines, int currentVBLine)
+   public static void _g3294(ref string output, System.Collections.Generic.List<string> vbLines, int currentVBLine)
    {
-      int indexOfCDATA = StringHelper.IndexOf(output, "<![CDATA[", 0, true); //$NON-NLS-1$
+      int indexOfCDATA = _g1575._g1614(output, "<![CDATA[", 0, true); //$NON-NLS-1$
       if (indexOfCDATA > -1)
       {
          int startPosition = indexOfCDATA + "<![CDATA[".Length - 1; //$NON-NLS-1$
 
-         int endPosition = StringFunctions.IndexOf(output, "]]>", startPosition); //$NON-NLS-1$
+         int endPosition = _g558._g569(output, "]]>", startPosition); //$NON-NLS-1$
          if (endPosition > -1)
          {
             // all our source code is on one line
@@ -259,7 +259,7 @@ internal static class XmlLiteralConverter
 
             AddToCDATALiteralInsideArrayOfStringDictionary("\"" + output.Substring(startPosition + 1, endPosition - (startPosition + 1)) + "\"", out replacement); //$NON-NLS-1$ //$NON-NLS-2$
 
-            output = StringFunctions.ReplaceText(output, indexOfCDATA, newEndPosition - indexOfCDATA + 1, replacement);
+            output = _g558._g563(output, indexOfCDATA, newEndPosition - indexOfCDATA + 1, replacement);
          }
          else
          {
@@ -269,7 +269,7 @@ internal static class XmlLiteralConverter
             {
                string input = vbLines[count].TrimEnd();  // removed the trim start   so the Return string can line up
 
-               endPosition = StringFunctions.IndexOf(input, "]]>", 0); //$NON-NLS-1$
+               endPosition = _g558._g569(input, "]]>", 0); //$NON-NLS-1$
 
                if (endPosition > -1)
                {
@@ -312,9 +312,9 @@ internal static class XmlLiteralConverter
          string extractedContent = ""; //$NON-NLS-1$
 
          int lessThanIndex = -1;
-         while ((lessThanIndex = StringHelper.IndexOf(output, '<', lessThanIndex + 1)) > -1)
+         while ((lessThanIndex = _g1575._g1614(output, '<', lessThanIndex + 1)) > -1)
          {
-            if (AppCore.exitAndClearCodeWindow)
+            if (AppCore._g43)
                return;
 
             if (lessThanIndex + 1 == output.Length)
@@ -326,12 +326,12 @@ internal static class XmlLiteralConverter
                int greaterThanIndex = -1;
 
                string sub = output.Substring(lessThanIndex + 1).TrimStart();
-               if (StringFunctions.StartsWith(sub, "<%=") || StringFunctions.StartsWith(sub, "<%:")) //$NON-NLS-1$ //$NON-NLS-2$
+               if (_g558._g565(sub, "<%=") || _g558._g565(sub, "<%:")) //$NON-NLS-1$ //$NON-NLS-2$
                {
                   // Example:
                   //   Return <File Importance="high"><%= Sentence.Randomize(3) %></File>
 
-                  int index = StringHelper.LastIndexOf(output, "/>", -1, true); //$NON-NLS-1$
+                  int index = _g1575._g1619(output, "/>", -1, true); //$NON-NLS-1$
                   if (index > -1)
                   {
                      greaterThanIndex = ("/>").Length - 1 + index; //$NON-NLS-1$
@@ -343,9 +343,9 @@ internal static class XmlLiteralConverter
                //       <employee>
                //          <name><!-- Vacation policy is 16 days + 1 day for each 4 years of service --><%= Me.CalculateName() %></name>
                //         <title><%= Me.Title %></title>
-               else if (StringFunctions.StartsWith(sub, "!--")) //$NON-NLS-1$
+               else if (_g558._g565(sub, "!--")) //$NON-NLS-1$
                {
-                  int commentIndex = StringHelper.IndexOf(output, "-->", lessThanIndex, true); //$NON-NLS-1$
+                  int commentIndex = _g1575._g1614(output, "-->", lessThanIndex, true); //$NON-NLS-1$
                   if (commentIndex > -1)
                   {
                      int removeUpTo = ("-->").Length - 1 + commentIndex; //$NON-NLS-1$
@@ -364,9 +364,9 @@ internal static class XmlLiteralConverter
                }
                // Example:
                //   <?xml version="1.0" encoding="UTF-8"?>
-               else if (StringHelper.StartsAt(output, lessThanIndex + 1, '?', true))
+               else if (_g1575.Copyright_LorriVik_g1591(output, lessThanIndex + 1, '?', true))
                {
-                  int startAndEndIndex = StringHelper.IndexOf(output, "?>", lessThanIndex, true); //$NON-NLS-1$
+                  int startAndEndIndex = _g1575._g1614(output, "?>", lessThanIndex, true); //$NON-NLS-1$
                   if (startAndEndIndex > -1)
                   {
                      int removeUpTo = ("?>").Length - 1 + startAndEndIndex; //$NON-NLS-1$
@@ -390,33 +390,33 @@ internal static class XmlLiteralConverter
                   // example:   <Name>
                   //            </Name>
 
-                  string name = IdentifierHelper.GetIdentifierAt(output, lessThanIndex + 1);
+                  string name = _g798._g808(output, lessThanIndex + 1);
 
                   if (name.Length > 0)
                   {
-                     int nameEndIndex = StringFunctions.IndexOf(output, name, lessThanIndex + 1) + name.Length;
+                     int nameEndIndex = _g558._g569(output, name, lessThanIndex + 1) + name.Length;
 
-                     if (StringFunctions.StartsWith(output.Substring(nameEndIndex).TrimStart(), "/>")) //$NON-NLS-1$
+                     if (_g558._g565(output.Substring(nameEndIndex).TrimStart(), "/>")) //$NON-NLS-1$
                      {
                         greaterThanIndex = output.IndexOf('>', nameEndIndex);
                      }
                      else
                      {
-                        output = StringHelper.Replace(output, "</ " + name, "</" + name, false, true); //$NON-NLS-1$ //$NON-NLS-2$
+                        output = _g1575._g1608(output, "</ " + name, "</" + name, false, true); //$NON-NLS-1$ //$NON-NLS-2$
 
                         // fix mismatch
-                        output = StringHelper.Replace(output, name + " >", name + ">", false, true); //$NON-NLS-1$ //$NON-NLS-2$
+                        output = _g1575._g1608(output, name + " >", name + ">", false, true); //$NON-NLS-1$ //$NON-NLS-2$
 
                         // Example:
                         //   Return <Student><Name><![CDATA[Tom]]></Name><Number>201</Number><Course Position="last"><%= name %></Course></Student>
-                        int index = StringHelper.LastIndexOf(output, "</" + name + ">", -1, true); //$NON-NLS-1$ //$NON-NLS-2$
+                        int index = _g1575._g1619(output, "</" + name + ">", -1, true); //$NON-NLS-1$ //$NON-NLS-2$
                         if (index > -1)
                         {
                            greaterThanIndex = index + ("</").Length + name.Length; //$NON-NLS-1$
                         }
                         else
                         {
-                           int index2 = StringHelper.IndexOf(output, "/>", lessThanIndex + 1, true); //$NON-NLS-1$
+                           int index2 = _g1575._g1614(output, "/>", lessThanIndex + 1, true); //$NON-NLS-1$
                            if (index2 > -1)
                            {
                               greaterThanIndex = index2 + 1;
@@ -451,12 +451,12 @@ internal static class XmlLiteralConverter
                      //   but it must support nested xml so do recursive call
 
                      int insideTagCSharpCodeStartIndex = -1;
-                     while ((insideTagCSharpCodeStartIndex = StringHelper.IndexOf(replacement, "<%=", insideTagCSharpCodeStartIndex + 1, true)) > -1) //$NON-NLS-1$
+                     while ((insideTagCSharpCodeStartIndex = _g1575._g1614(replacement, "<%=", insideTagCSharpCodeStartIndex + 1, true)) > -1) //$NON-NLS-1$
                      {
-                        if (AppCore.exitAndClearCodeWindow)
+                        if (AppCore._g43)
                            return;
 
-                        int insideTagCSharpCodeEndIndex = ParsingHelper.FindMatchingBracket(replacement, insideTagCSharpCodeStartIndex);
+                        int insideTagCSharpCodeEndIndex = _g290._g295(replacement, insideTagCSharpCodeStartIndex);
 
                         if (insideTagCSharpCodeEndIndex > -1 && replacement[insideTagCSharpCodeEndIndex - 1] == '%')
                         {
@@ -473,17 +473,17 @@ internal static class XmlLiteralConverter
 
                            csharpCode = csharpCode.Replace("Xml_temp_quote_pair", "\""); //$NON-NLS-1$ //$NON-NLS-2$
 
-                           replacement = StringFunctions.ReplaceText(replacement, insideTagCSharpCodeStartIndex, 1 + insideTagCSharpCodeEndIndex - insideTagCSharpCodeStartIndex, csharpCode);
+                           replacement = _g558._g563(replacement, insideTagCSharpCodeStartIndex, 1 + insideTagCSharpCodeEndIndex - insideTagCSharpCodeStartIndex, csharpCode);
                         }
                      }
                      insideTagCSharpCodeStartIndex = -1;
 
-                     while ((insideTagCSharpCodeStartIndex = StringHelper.IndexOf(replacement, "<%:", insideTagCSharpCodeStartIndex + 1, true)) > -1) //$NON-NLS-1$
+                     while ((insideTagCSharpCodeStartIndex = _g1575._g1614(replacement, "<%:", insideTagCSharpCodeStartIndex + 1, true)) > -1) //$NON-NLS-1$
                      {
-                        if (AppCore.exitAndClearCodeWindow)
+                        if (AppCore._g43)
                            return;
 
-                        int insideTagCSharpCodeEndIndex = ParsingHelper.FindMatchingBracket(replacement, insideTagCSharpCodeStartIndex);
+                        int insideTagCSharpCodeEndIndex = _g290._g295(replacement, insideTagCSharpCodeStartIndex);
 
                         if (insideTagCSharpCodeEndIndex > -1 && replacement[insideTagCSharpCodeEndIndex - 1] == '%')
                         {
@@ -500,7 +500,7 @@ internal static class XmlLiteralConverter
 
                            csharpCode = csharpCode.Replace("Xml_temp_quote_pair", "\""); //$NON-NLS-1$ //$NON-NLS-2$
 
-                           replacement = StringFunctions.ReplaceText(replacement, insideTagCSharpCodeStartIndex, 1 + insideTagCSharpCodeEndIndex - insideTagCSharpCodeStartIndex, csharpCode);
+                           replacement = _g558._g563(replacement, insideTagCSharpCodeStartIndex, 1 + insideTagCSharpCodeEndIndex - insideTagCSharpCodeStartIndex, csharpCode);
                         }
                      }
                   }
@@ -509,7 +509,7 @@ internal static class XmlLiteralConverter
 
                   int outputLength = output.Length;
 
-                  output = StringFunctions.ReplaceText(output, lessThanIndex, 1 + greaterThanIndex - lessThanIndex, "System.Xml.Linq.XElement.Parse(" + replacement + ")"); //$NON-NLS-1$ //$NON-NLS-2$
+                  output = _g558._g563(output, lessThanIndex, 1 + greaterThanIndex - lessThanIndex, "System.Xml.Linq.XElement.Parse(" + replacement + ")"); //$NON-NLS-1$ //$NON-NLS-2$
 
                   lessThanIndex = greaterThanIndex + (output.Length - outputLength);
                }
@@ -528,29 +528,29 @@ internal static class XmlLiteralConverter
       }
    }
 
-   public static void FixXMLExtraFinalPass(ref string output, string CSharpDeclaration)
+   public static void _g3297(ref string output, string CSharpDeclaration)
    {
       if (output.IndexOf('.') == -1 || output.IndexOf('(') == -1)
          return;
 
-      int equalsPosition = StringHelper.IndexOf(output, "= System.Xml.Linq.XElement.Parse", 0, false); //$NON-NLS-1$
+      int equalsPosition = _g1575._g1614(output, "= System.Xml.Linq.XElement.Parse", 0, false); //$NON-NLS-1$
       if (equalsPosition > -1)
       {
          string left = output.Substring(0, equalsPosition).TrimEnd();
-         if (IdentifierHelper.IsDeclarationFormat(left))
+         if (_g1208._g1279(left))
          {
             string type = DeclarationParser.GetDeclaredType(left, false);
             if (type == "System.Xml.Linq.XDocument" || type == "XDocument") //$NON-NLS-1$ //$NON-NLS-2$
             {
-               output = StringHelper.Replace(output, "System.Xml.Linq.XElement.Parse(", "System.Xml.Linq.XDocument.Parse(", false, false); //$NON-NLS-1$ //$NON-NLS-2$
+               output = _g1575._g1608(output, "System.Xml.Linq.XElement.Parse(", "System.Xml.Linq.XDocument.Parse(", false, false); //$NON-NLS-1$ //$NON-NLS-2$
                return;
             }
          }
       }
-      if (CSharpDeclaration.Length > 0 && StringHelper.StartsAt(output, 0, "return System.Xml.Linq.XElement.Parse(", true, true)) //$NON-NLS-1$
+      if (CSharpDeclaration.Length > 0 && _g1575.Copyright_LorriVik_g1591(output, 0, "return System.Xml.Linq.XElement.Parse(", true, true)) //$NON-NLS-1$
       {
          if (CSharpDeclaration == "System.Xml.Linq.XDocument" || CSharpDeclaration == "XDocument") //$NON-NLS-1$ //$NON-NLS-2$
-            output = StringHelper.Replace(output, "System.Xml.Linq.XElement.Parse(", "System.Xml.Linq.XDocument.Parse(", false, false); //$NON-NLS-1$ //$NON-NLS-2$
+            output = _g1575._g1608(output, "System.Xml.Linq.XElement.Parse(", "System.Xml.Linq.XDocument.Parse(", false, false); //$NON-NLS-1$ //$NON-NLS-2$
       }
    }
 
@@ -560,9 +560,9 @@ internal static class XmlLiteralConverter
          return;
 
       int markerIndex = -1;
-      while ((markerIndex = StringFunctions.IndexOf(output, XMLVerbatim, markerIndex + 1)) > -1)
+      while ((markerIndex = _g558._g569(output, XMLVerbatim, markerIndex + 1)) > -1)
       {
-         if (AppCore.exitAndClearCodeWindow)
+         if (AppCore._g43)
             return;
 
          int xIndex = output.IndexOf('x', markerIndex);
@@ -575,16 +575,16 @@ internal static class XmlLiteralConverter
             {
                int afterMarkerIndex = markerIndex + key.Length;
 
-               if (StringHelper.StartsAt(output, afterMarkerIndex, ".Value", false, true)) //$NON-NLS-1$
+               if (_g1575.Copyright_LorriVik_g1591(output, afterMarkerIndex, ".Value", false, true)) //$NON-NLS-1$
                {
                   output = output.Remove(afterMarkerIndex, ".Value".Length); //$NON-NLS-1$
                }
 
-               if (StringHelper.GetCharAt(output, markerIndex - 1) == '>')
+               if (_g1575._g1632(output, markerIndex - 1) == '>')
                   // then it is not at the beginning of an argument list
-                  output = StringFunctions.ReplaceText(output, markerIndex, afterMarkerIndex - markerIndex, "\" + " + theArrayOfStringDictionary[key] + " + \""); //$NON-NLS-1$ //$NON-NLS-2$
+                  output = _g558._g563(output, markerIndex, afterMarkerIndex - markerIndex, "\" + " + theArrayOfStringDictionary[key] + " + \""); //$NON-NLS-1$ //$NON-NLS-2$
                else
-                  output = StringFunctions.ReplaceText(output, markerIndex, afterMarkerIndex - markerIndex, theArrayOfStringDictionary[key]);
+                  output = _g558._g563(output, markerIndex, afterMarkerIndex - markerIndex, theArrayOfStringDictionary[key]);
 
                theArrayOfStringDictionary.Remove(key);
             }

@@ -3,13 +3,13 @@ using System.Threading.Tasks;
 
 namespace Converter
 {
-    public sealed class ConversionComment
+    internal sealed class ConversionComment
     {
         public string _text { get; }
-        public CommentKind Kind { get; }
+        public _g885 Kind { get; }
         public bool IsInline { get; }
 
-        public ConversionComment(string text, CommentKind kind, bool isInline)
+        public ConversionComment(string text, _g885 kind, bool isInline)
         {
             _text = text;
             Kind = kind;
@@ -27,12 +27,12 @@ namespace Converter
             {
                 switch (Kind)
                 {
-                    case CommentKind.Note:
-                        return Options.Current.NotePrefix + _text;
-                    case CommentKind.Warning:
-                        return Options.Current.WarningPrefix + _text;
-                    case CommentKind.Task:
-                        return Options.Current.TaskPrefix + _text;
+                    case _g885.Note:
+                        return Options.SharedOptions.NotePrefix + _text;
+                    case _g885.Warning:
+                        return Options.SharedOptions.WarningPrefix + _text;
+                    case _g885.Task:
+                        return Options.SharedOptions.TaskPrefix + _text;
                     default:
                         return "";
                 }

@@ -36,7 +36,7 @@ namespace Converter
         public void Resolve(string typeName, string resolvedName)
         {
             ResolvedName = resolvedName;
-            if (UserLogic.Instance.IsKnownType(typeName))
+            if (_g2820._g2018._g1139(typeName, 0))
                 IsResolved = true;
         }
     }
@@ -71,7 +71,7 @@ namespace Converter
             Location = location;
             Value = value;
             if (value.Length > 0)
-                NumericValue = NumberParser.ParseInt(value);
+                NumericValue = _g962._g989(value);
         }
 
     }

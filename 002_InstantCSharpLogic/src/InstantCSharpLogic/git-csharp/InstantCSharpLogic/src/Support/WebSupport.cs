@@ -157,7 +157,7 @@ public static class WebSupport
         return newestRequiredVersion >= 0;
     }
 
-    public static string OnlinePathRoot => "https://www.converterhome.example";
+    public static string OnlinePathRoot => Environment.GetEnvironmentVariable("INSTANTCSHARP_SITE") ?? "https://www.converterhome.example";
     public static string OnlinePathSupportHTML => OnlinePathRoot + "/" + SlashSupportHTML;
     public static string OnlinePathMail => "mailto:info@converterhome.example";
     public static string NotAvailableText => "<not available>";

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-internal static partial class VbFunctionConverter
+internal static partial class _g3174
 {
-	private static void ConvertDatePart(ref string code)
+	private static void _g3214(ref string code)
 	{
 		if (code.IndexOf('(') == -1)
 		{
@@ -127,7 +127,7 @@ internal static partial class VbFunctionConverter
 		}
 	}
 
-	private static void ConvertDateAdd(ref string code)
+	private static void _g3215(ref string code)
 	{
 		if (code.IndexOf('(') == -1)
 		{
@@ -252,7 +252,7 @@ internal static partial class VbFunctionConverter
 		}
 	}
 
-	private static void ConvertDateValue(ref string code)
+	private static void _g2705(ref string code)
 	{
 		if (code.IndexOf('(') == -1)
 		{
@@ -285,7 +285,7 @@ internal static partial class VbFunctionConverter
 		}
 	}
 
-	private static void ConvertStringsFunctions(ref string code)
+	private static void Copyright_LorriVik_g3216(ref string code)
 	{
 		if (code.IndexOf('(') == -1)
 		{
@@ -947,11 +947,11 @@ internal static partial class VbFunctionConverter
 						bool ordinal;
 						if (args.Count == 3)
 						{
-							if (_g3230(args[2]))
+							if (IsVB_ReplaceArg4_Method_2(args[2]))
 							{
 								ordinal = false;
 							}
-							else if (_g3229(args[2]))
+							else if (IsVB_ReplaceArg4_Method_1(args[2]))
 							{
 								ordinal = true;
 							}

@@ -17,6 +17,71 @@ namespace Options
             }
         }
 
+        private const string IndentWithTabsKey = "indent_with_tabs";
+        public static bool IndentWithTabs
+        {
+            get
+            {
+                return SetOptions.Get(IndentWithTabsKey, false);
+            }
+            set
+            {
+                SetOptions.Set(IndentWithTabsKey, value);
+            }
+        }
+
+        private const string NotePrefixKey = "note_prefix";
+        public static string NotePrefix
+        {
+            get
+            {
+                return SetOptions.Get(NotePrefixKey, AppCore.CurrentProductName.ToUpperInvariant() + " NOTE: ");
+            }
+            set
+            {
+                SetOptions.Set(NotePrefixKey, value);
+            }
+        }
+
+        private const string WarningPrefixKey = "warning_prefix";
+        public static string WarningPrefix
+        {
+            get
+            {
+                return SetOptions.Get(WarningPrefixKey, AppCore.CurrentProductName.ToUpperInvariant() + " WARNING: ");
+            }
+            set
+            {
+                SetOptions.Set(WarningPrefixKey, value);
+            }
+        }
+
+        private const string TaskPrefixKey = "task_prefix";
+        public static string TaskPrefix
+        {
+            get
+            {
+                return SetOptions.Get(TaskPrefixKey, AppCore.CurrentProductName.ToUpperInvariant() + " TODO TASK: ");
+            }
+            set
+            {
+                SetOptions.Set(TaskPrefixKey, value);
+            }
+        }
+
+        private const string FileHeaderTextKey = "file_header_text";
+        public static string FileHeaderText
+        {
+            get
+            {
+                return SetOptions.Get(FileHeaderTextKey, "");
+            }
+            set
+            {
+                SetOptions.Set(FileHeaderTextKey, value);
+            }
+        }
+
         private const string MultilineStringConversionKey = "multiline_string_conversion";
         public static MultilineStringConversion MultilineStringConversionSetting
         {

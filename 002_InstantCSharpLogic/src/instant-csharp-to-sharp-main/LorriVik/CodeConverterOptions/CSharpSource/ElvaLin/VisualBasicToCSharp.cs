@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Options
 {
-    public static class VisualBasicToCSharp
+    public static class Copyright_LorriVik_g2561
     {
         private const string MsgBoxToWinFormsKey = "msgbox_snippet_conversion";
         public static MsgBoxToWinFormsConversion MsgBoxWinFormsConversion
@@ -91,7 +91,7 @@ namespace Options
         }
 
         private const string InsertForLoopEndingConditionVariableKey = "insert_for_loop_ending_condition_variable";
-        public static bool InsertForLoopEndingConditionVariable
+        public static bool _g2575
         {
             get
             {
@@ -117,7 +117,7 @@ namespace Options
         }
 
         private const string RootNamespaceKey = "add_root_namespace_to_files";
-        public static bool AddRootNamespaceToFiles
+        public static bool _g2579
         {
             get
             {
@@ -130,7 +130,7 @@ namespace Options
         }
 
         private const string FileScopedNamespaceKey = "add_root_namespace_as_file_scoped_if_possible";
-        public static bool AddRootNamespaceAsFileScopedIfPossible
+        public static bool Copyright_LorriVik_g2581
         {
             get
             {
@@ -143,7 +143,7 @@ namespace Options
         }
 
         private const string BitwiseOperatorsKey = "change_bitwise_operators_to_logical_operators";
-        public static bool ChangeLogicalOperatorsToBitwise
+        public static bool _g2583
         {
             get
             {
@@ -156,7 +156,7 @@ namespace Options
         }
 
         private const string VBCollectionKey = "convert_vb_collection";
-        public static bool ConvertVBCollectionClass 
+        public static bool _g2585 
         {
             get
             {
@@ -221,7 +221,7 @@ namespace Options
         }
 
 
-        public static bool ApplyStrictConversionToField(string identifier)
+        public static bool _g2594(string identifier)
         {
             if (!ConvertHandlesStrictly)
             {
@@ -244,9 +244,9 @@ namespace Options
             get
             {
                 ProjectLevelImportsConversion tempVar = SetOptions.Get<ProjectLevelImportsConversion>(FilesWithImportsKey, nameof(ProjectLevelImportsConversion.ProjectFileUsingIncludes), ProjectLevelImportsConversionDictionary);
-                if (ConversionSettings.Instance.SnippetsOnly)
+                if (_g5._g14)
                 {
-                    if (ConversionSettings.Instance.SnippetProjectLevelImports)
+                    if (_g5.SnippetProjectLevelImports)
                     {
                         return tempVar;
                     }
@@ -272,6 +272,24 @@ namespace Options
             { nameof(ProjectLevelImportsConversion.Ignore), ProjectLevelImportsConversion.Ignore },
         };
 
+        private const string HeaderCommentsKey = "header_comments";
+        internal static global::_g2575 _g2597
+        {
+            get
+            {
+                return SetOptions.Get<global::_g2575>(HeaderCommentsKey, nameof(global::_g2575.NoComments), HeaderCommentsDictionary);
+            }
+            set
+            {
+                SetOptions.Set<global::_g2575>(HeaderCommentsKey, value);
+            }
+        }
+
+        private static readonly IReadOnlyDictionary<string, global::_g2575> HeaderCommentsDictionary = new Dictionary<string, global::_g2575>()
+        {
+            { nameof(global::_g2575.NoComments), global::_g2575.NoComments },
+        };
+
         private const string VerbatimStringKey = "use_verbatim_strings_instead_of_escaped_chars";
         public static bool UseVerbatimStringsInsteadOfEscapedCharacters
         {
@@ -286,7 +304,7 @@ namespace Options
         }
 
         private const string CommentUnusedLocalVariablesKey = "comment_unused_local_variables";
-        public static bool CommentUnusedLocalVariables
+        public static bool ElvaLin_g2601
         {
             get
             {
@@ -299,7 +317,7 @@ namespace Options
         }
 
         private const string RemoveUnusedLocalVariablesKey = "remove_unused_local_variables";
-        public static bool RemoveUnusedLocalVariables
+        public static bool _g2603
         {
             get
             {
@@ -312,7 +330,7 @@ namespace Options
         }
 
         private const string TypedVariablesKey = "convert_initialized_local_object_variables_to_actual_type";
-        public static bool ConvertInitializedLocalObjectVariablesToActualType
+        public static bool _g2605
         {
             get
             {
@@ -325,7 +343,7 @@ namespace Options
         }
 
         private const string UseVarKeyword = "convert_initialized_local_object_variables_to_var";
-        public static bool ConvertInitializedLocalObjectVariablesToVar
+        public static bool _g2607
         {
             get
             {
@@ -363,7 +381,7 @@ namespace Options
         }
 
         private const string QueryOnNewLineKey = "start_linq_queries_on_new_line";
-        public static bool StartLinqQueriesOnNewLine
+        public static bool _g2613
         {
             get
             {
@@ -376,7 +394,7 @@ namespace Options
         }
 
         private const string KeywordBreakKey = "break_linq_queries_on_keywords";
-        public static bool BreakLinqQueriesOnKeywords
+        public static bool _g2615
         {
             get
             {
@@ -389,7 +407,7 @@ namespace Options
         }
 
         private const string SuppressCaseAdjustmentsKey = "suppress_case_adjustments";
-        public static bool SuppressCaseAdjustments
+        public static bool _g2617
         {
             get
             {
@@ -402,7 +420,7 @@ namespace Options
         }
 
         private const string SuppressCastingKey = "suppress_casting";
-        public static bool SuppressCasting
+        public static bool _g2619
         {
             get
             {
@@ -415,7 +433,7 @@ namespace Options
         }
 
         private const string ExplicitInterfaceImplmentationKey = "explicit_interface_implementation";
-        public static bool UseExplicitInterfaceImplmentation
+        public static bool Copyright_LorriVik_g2621
         {
             get
             {
@@ -428,7 +446,7 @@ namespace Options
         }
 
         private const string OverflowCastKey = "convert_vb_numeric_casts_strictly";
-        public static bool ConvertVBNumericCastsStrictly
+        public static bool _g2623
         {
             get
             {
@@ -442,7 +460,7 @@ namespace Options
 
         private const string ASCWKey = "convert_ascw";
 
-        public static bool ConvertASCW
+        public static bool _g2625
         {
             get
             {
@@ -455,7 +473,7 @@ namespace Options
         }
         private const string ChrWKey = "convert_chrw";
 
-        public static bool ConvertChrW
+        public static bool _g2627
         {
             get
             {
@@ -468,7 +486,7 @@ namespace Options
         }
 
         private const string FormatKey = "convert_format";
-        public static bool ConvertFormat
+        public static bool _g2629
         {
             get
             {
@@ -481,7 +499,7 @@ namespace Options
         }
 
         private const string FormatCurrencyKey = "convert_formatcurrency";
-        public static bool ConvertFormatCurrency
+        public static bool Copyright_LorriVik_g2631
         {
             get
             {
@@ -494,7 +512,7 @@ namespace Options
         }
 
         private const string FormatDateTimeKey = "convert_formatdatetime";
-        public static bool ConvertFormatDateTime
+        public static bool _g2633
         {
             get
             {
@@ -507,7 +525,7 @@ namespace Options
         }
 
         private const string FormatNumberKey = "convert_formatnumber";
-        public static bool ConvertFormatNumber
+        public static bool _g2635
         {
             get
             {
@@ -520,7 +538,7 @@ namespace Options
         }
 
         private const string GetCharKey = "convert_getchar";
-        public static bool ConvertGetChar
+        public static bool _g2637
         {
             get
             {
@@ -533,7 +551,7 @@ namespace Options
         }
 
         private const string InStrKey = "convert_instr";
-        public static bool ConvertInStr
+        public static bool _g2639
         {
             get
             {
@@ -559,7 +577,7 @@ namespace Options
         }
 
         private const string InStrRevKey = "convert_instrrev";
-        public static bool ConvertInStrRev
+        public static bool _g2643
         {
             get
             {
@@ -585,7 +603,7 @@ namespace Options
         }
 
         private const string JoinKey = "convert_join";
-        public static bool ConvertJoin
+        public static bool _g2647
         {
             get
             {
@@ -598,7 +616,7 @@ namespace Options
         }
 
         private const string LCaseKey = "convert_lcase";
-        public static bool ConvertLCase
+        public static bool _g2649
         {
             get
             {
@@ -611,7 +629,7 @@ namespace Options
         }
 
         private const string NullCoalesceLCaseKey = "convert_lcase_using_null_coalescing";
-        public static bool LCaseUsingNullCoalescing
+        public static bool Copyright_LorriVik_g2651
         {
             get
             {
@@ -624,7 +642,7 @@ namespace Options
         }
 
         private const string LeftKey = "convert_left";
-        public static bool ConvertLeft
+        public static bool _g2653
         {
             get
             {
@@ -650,7 +668,7 @@ namespace Options
         }
 
         private const string LenKey = "convert_len";
-        public static bool ConvertLen
+        public static bool _g2657
         {
             get
             {
@@ -663,7 +681,7 @@ namespace Options
         }
 
         private const string NullCoalesceLenKey = "convert_len_using_null_coalescing";
-        public static bool LenUsingNullCoalescing
+        public static bool _g2659
         {
             get
             {
@@ -676,7 +694,7 @@ namespace Options
         }
 
         private const string LTrimKey = "convert_ltrim";
-        public static bool ConvertLTrim
+        public static bool Copyright_LorriVik_g2661
         {
             get
             {
@@ -689,7 +707,7 @@ namespace Options
         }
 
         private const string NullCoalesceLTrimKey = "convert_ltrim_using_null_coalescing";
-        public static bool LTrimUsingNullCoalescing
+        public static bool _g2663
         {
             get
             {
@@ -702,7 +720,7 @@ namespace Options
         }
 
         private const string MidKey = "convert_mid";
-        public static bool ConvertMid
+        public static bool _g2665
         {
             get
             {
@@ -728,7 +746,7 @@ namespace Options
         }
 
         private const string ReplaceKey = "convert_replace";
-        public static bool ConvertReplace
+        public static bool _g2669
         {
             get
             {
@@ -754,7 +772,7 @@ namespace Options
         }
 
         private const string RightKey = "convert_right";
-        public static bool ConvertRight
+        public static bool _g2673
         {
             get
             {
@@ -767,7 +785,7 @@ namespace Options
         }
 
         private const string RightUsingHelperMethodKey = "convert_right_using_helper_method";
-        public static bool ConvertRightUsingHelperMethod
+        public static bool _g2675
         {
             get
             {
@@ -780,7 +798,7 @@ namespace Options
         }
 
         private const string RTrimKey = "convert_rtrim";
-        public static bool ConvertRTrim
+        public static bool _g2677
         {
             get
             {
@@ -793,7 +811,7 @@ namespace Options
         }
 
         private const string NullCoalesceRTrimKey = "convert_rtrim_using_null_coalescing";
-        public static bool RTrimUsingNullCoalescing
+        public static bool _g2679
         {
             get
             {
@@ -806,7 +824,7 @@ namespace Options
         }
 
         private const string SpaceKey = "convert_space";
-        public static bool ConvertSpace
+        public static bool Copyright_LorriVik_g2681
         {
             get
             {
@@ -819,7 +837,7 @@ namespace Options
         }
 
         private const string SplitKey = "convert_split";
-        public static bool ConvertSplit
+        public static bool _g2683
         {
             get
             {
@@ -845,7 +863,7 @@ namespace Options
         }
 
         private const string StrCompKey = "convert_strcomp";
-        public static bool ConvertStrComp
+        public static bool _g2687
         {
             get
             {
@@ -858,7 +876,7 @@ namespace Options
         }
 
         private const string StrDupKey = "convert_strdup";
-        public static bool ConvertStrDup
+        public static bool _g2689
         {
             get
             {
@@ -871,7 +889,7 @@ namespace Options
         }
 
         private const string TrimKey = "convert_trim";
-        public static bool ConvertTrim
+        public static bool Copyright_LorriVik_g2691
         {
             get
             {
@@ -884,7 +902,7 @@ namespace Options
         }
 
         private const string NullCoalesceTrimKey = "convert_trim_using_null_coalescing";
-        public static bool TrimUsingNullCoalescing
+        public static bool _g2693
         {
             get
             {
@@ -897,7 +915,7 @@ namespace Options
         }
 
         private const string UCaseKey = "convert_ucase";
-        public static bool ConvertUCase
+        public static bool _g2695
         {
             get
             {
@@ -910,7 +928,7 @@ namespace Options
         }
 
         private const string NullCoalesceUCaseKey = "convert_ucase_using_null_coalescing";
-        public static bool UCaseUsingNullCoalescing
+        public static bool _g2697
         {
             get
             {
@@ -923,7 +941,7 @@ namespace Options
         }
 
         private const string DateAddKey = "convert_dateadd";
-        public static bool ConvertDateAdd
+        public static bool _g2699
         {
             get
             {
@@ -936,7 +954,7 @@ namespace Options
         }
 
         private const string DateDiffKey = "convert_datediff_function";
-        public static bool ConvertDateDiff
+        public static bool Copyright_LorriVik_g2701
         {
             get
             {
@@ -949,7 +967,7 @@ namespace Options
         }
 
         private const string DatePartKey = "convert_datepart";
-        public static bool ConvertDatePart
+        public static bool _g2703
         {
             get
             {
@@ -962,7 +980,7 @@ namespace Options
         }
 
         private const string DateValueKey = "convert_datevalue";
-        public static bool ConvertDateValue
+        public static bool _g2705
         {
             get
             {
@@ -975,7 +993,7 @@ namespace Options
         }
 
         private const string DayKey = "convert_day";
-        public static bool ConvertDay
+        public static bool _g2707
         {
             get
             {
@@ -988,7 +1006,7 @@ namespace Options
         }
 
         private const string HourKey = "convert_hour";
-        public static bool ConvertHour
+        public static bool _g2709
         {
             get
             {
@@ -1001,7 +1019,7 @@ namespace Options
         }
 
         private const string MinuteKey = "convert_minute";
-        public static bool ConvertMinute
+        public static bool Copyright_LorriVik_g2711
         {
             get
             {
@@ -1014,7 +1032,7 @@ namespace Options
         }
 
         private const string MonthKey = "convert_month";
-        public static bool ConvertMonth
+        public static bool _g2713
         {
             get
             {
@@ -1027,7 +1045,7 @@ namespace Options
         }
 
         private const string NowKey = "convert_now";
-        public static bool ConvertNow
+        public static bool _g2715
         {
             get
             {
@@ -1040,7 +1058,7 @@ namespace Options
         }
 
         private const string SecondKey = "convert_second";
-        public static bool ConvertSecond
+        public static bool _g2717
         {
             get
             {
@@ -1053,7 +1071,7 @@ namespace Options
         }
 
         private const string TodayKey = "convert_today";
-        public static bool ConvertToday
+        public static bool _g2719
         {
             get
             {
@@ -1066,7 +1084,7 @@ namespace Options
         }
 
         private const string YearKey = "convert_year";
-        public static bool ConvertYear
+        public static bool Copyright_LorriVik_g2721
         {
             get
             {
@@ -1079,7 +1097,7 @@ namespace Options
         }
 
         private const string EqualsStringKey = "strict_conversion_of_string_comparisons";
-        public static bool StrictConversionOfStringComparisons
+        public static bool _g2723
         {
             get
             {
@@ -1091,14 +1109,14 @@ namespace Options
             }
         }
 
-        public static string ConvertToStringIfNeeded(string expressionString, bool addParentheses)
+        public static string _g2724(string expressionString, bool addParentheses)
         {
-            if (StringHelper.Contains(expressionString, "Convert.ToString(") || StringHelper.Contains(expressionString, "System.Convert.ToString("))
+            if (_g558.Copyright_LorriVik_g571(expressionString, "Convert.ToString(") || _g558.Copyright_LorriVik_g571(expressionString, "System.Convert.ToString("))
             {
                 return expressionString;
             }
 
-            if (Clump.NegatedLiteralIsClumped(expressionString))
+            if (_g1575._g1597(expressionString))
             {
                 return expressionString;
             }
@@ -1166,7 +1184,7 @@ namespace Options
         }
 
         private const string NullableShortSyntaxKey = "nullable_short_syntax";
-        public static bool NullableShortSyntax
+        public static bool _g2734
         {
             get
             {
@@ -1175,6 +1193,45 @@ namespace Options
             set
             {
                 SetOptions.Set(NullableShortSyntaxKey, value);
+            }
+        }
+
+        private const string TypeNameFunctionsKey = "convert_typename_functions";
+        public static bool ConvertInformationTypeNames
+        {
+            get
+            {
+                return SetOptions.Get(TypeNameFunctionsKey, true);
+            }
+            set
+            {
+                SetOptions.Set(TypeNameFunctionsKey, value);
+            }
+        }
+
+        private const string LeaveAttributesUnconvertedKey = "leave_attributes_unconverted";
+        public static bool LeaveAttributesUnconverted
+        {
+            get
+            {
+                return SetOptions.Get(LeaveAttributesUnconvertedKey, false);
+            }
+            set
+            {
+                SetOptions.Set(LeaveAttributesUnconvertedKey, value);
+            }
+        }
+
+        private const string ProjectReferencesKey = "convert_project_references";
+        public static bool ReferenceConversion
+        {
+            get
+            {
+                return SetOptions.Get(ProjectReferencesKey, true);
+            }
+            set
+            {
+                SetOptions.Set(ProjectReferencesKey, value);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
         public void EnterMethodScope(string methodName,
             IReadOnlyList<string> typeParameters,
             IReadOnlyDictionary<string, List<string>> constraints,
-            ScopeKind scopeKind,
+            _g334 scopeKind,
             int parameterCount, bool isShared, string returnType)
         {
             if (Stack.Count > 0 && Stack.Peek().ScopeName == methodName)
@@ -98,7 +98,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
 
             public CSharp_VariableTypeClass(string methodName, IReadOnlyList<string> typeParameters,
-                ScopeKind scopeKind, int parameterCount, bool isShared, string returnType,
+                _g334 scopeKind, int parameterCount, bool isShared, string returnType,
                 IReadOnlyDictionary<string, List<string>> constraints)
                 : base(methodName, typeParameters, scopeKind, isShared, constraints)
             {
@@ -116,7 +116,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                 get
                 {
                     var output = (CSharp_VariableTypeClass)base.Clone;
-                    output.MethodOverloads = Collection_Extensions.Clone(MethodOverloads, null);
+                    output.MethodOverloads = _g580._g487(MethodOverloads, null);
                     return output;
                 }
             }

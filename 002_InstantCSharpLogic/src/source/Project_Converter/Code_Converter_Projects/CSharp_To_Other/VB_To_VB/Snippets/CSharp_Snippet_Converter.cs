@@ -4,24 +4,24 @@ using System.Collections.Generic;
 
 namespace ICSharpCode.CodeConverter.CSharp.VB
 {
-    static class CSharp_Snippet_Converter
+    static class _g2753
     {
-        public static void ConvertPreprocessorDirective(ref string line)
+        public static void _g2754(ref string line)
         {
             line = Type_Conversion_Handler.NormalizeDirective(line);
 
-            if (Text_Handling.MatchesAt(line, 0, "#Disable", true, false) ||
-                Text_Handling.MatchesAt(line, 0, "#Enable", true, false))
+            if (_g1575.Copyright_LorriVik_g1591(line, 0, "#Disable", true, false) ||
+                _g1575.Copyright_LorriVik_g1591(line, 0, "#Enable", true, false))
             {
-                if (Text_Handling.MatchesAt(line, 0, "#Disable Warning", true, false) ||
-                    Text_Handling.MatchesAt(line, 0, "#Enable Warning", true, false))
+                if (_g1575.Copyright_LorriVik_g1591(line, 0, "#Disable Warning", true, false) ||
+                    _g1575.Copyright_LorriVik_g1591(line, 0, "#Enable Warning", true, false))
                 {
-                    int startPos = String_Handling.IndexOfText(line, "Warning") + "Warning".Length;
+                    int startPos = _g558._g569(line, "Warning") + "Warning".Length;
                     if (startPos < line.Length)
                     {
                         string middlePart = line.Substring(startPos).Trim();
 
-                        List<string> warningList = Text_Handling.SplitOutsideQuotes(middlePart, ',', false);
+                        List<string> warningList = _g1575.Copyright_LorriVik_g1611(middlePart, ',', false);
 
                         string modifiedList = "";
                         int position;
@@ -38,7 +38,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                                     warnings = warnings.Substring(1, warnings.Length - 2).Trim();
                                 }
 
-                                if (String_Handling.StartsWithText(warnings, "BC"))
+                                if (_g558._g565(warnings, "BC"))
                                 {
                                     modifiedList = modifiedList + warnings.Substring("BC".Length);
                                 }
@@ -53,26 +53,26 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                             }
                         }
 
-                        position = String_Handling.IndexOfText(line, middlePart, startPos);
-                        line = String_Handling.ReplaceRange(line, position, middlePart.Length, modifiedList);
+                        position = _g558._g569(line, middlePart, startPos);
+                        line = _g558._g563(line, position, middlePart.Length, modifiedList);
                     }
                 }
 
-                line = Text_Handling.ReplaceWord(line, "#Disable Warning", "#pragma warning disable", false, false);
-                line = Text_Handling.ReplaceWord(line, "#Enable Warning", "#pragma warning restore", false, false);
+                line = _g1575._g1608(line, "#Disable Warning", "#pragma warning disable", false, false);
+                line = _g1575._g1608(line, "#Enable Warning", "#pragma warning restore", false, false);
             }
             else
             {
-                line = Text_Handling.ReplaceWord(line, "#Else If", "#ElseIf", false, false);
+                line = _g1575._g1608(line, "#Else If", "#ElseIf", false, false);
 
-                if (Text_Handling.MatchesAt(line, 0, "#IF", true, false))
+                if (_g1575.Copyright_LorriVik_g1591(line, 0, "#IF", true, false))
                 {
-                    line = Text_Handling.ReplaceWord(line, "#If", "#if", false, false);
+                    line = _g1575._g1608(line, "#If", "#if", false, false);
 
-                    int position = Text_Handling.FindWordReverse(line, " " + Keyword_Lists.ThenKeyword, -1, true);
+                    int position = _g1575._g1620(line, " " + _g1687.Copyright_LorriVik_g1796, -1, true);
                     if (position > 0)
                     {
-                        line = line.Remove(position, (" " + Keyword_Lists.ThenKeyword).Length);
+                        line = line.Remove(position, (" " + _g1687.Copyright_LorriVik_g1796).Length);
                     }
 
                     ConvertTrueComparisons(ref line);
@@ -81,17 +81,17 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
                     if (line.Contains("_MyType") == false && (line.Contains("<>") || line.Contains('=')))
                     {
-                        Warning_Manager.AddWarning(ConversionWarnings.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+                        Copyright_LorriVik_g886._g908(_g367.CSharpCompilerConstantsCannotBeSetToExplicitValues);
                     }
                 }
-                else if (Text_Handling.MatchesAt(line, 0, "#ELSEIF", true, false))
+                else if (_g1575.Copyright_LorriVik_g1591(line, 0, "#ELSEIF", true, false))
                 {
-                    line = Text_Handling.ReplaceWord(line, "#ElseIf", "#elif", false, false);
+                    line = _g1575._g1608(line, "#ElseIf", "#elif", false, false);
 
-                    int position = Text_Handling.FindWordReverse(line, " " + Keyword_Lists.ThenKeyword, -1, true);
+                    int position = _g1575._g1620(line, " " + _g1687.Copyright_LorriVik_g1796, -1, true);
                     if (position > 0)
                     {
-                        line = line.Remove(position, (" " + Keyword_Lists.ThenKeyword).Length);
+                        line = line.Remove(position, (" " + _g1687.Copyright_LorriVik_g1796).Length);
                     }
 
                     ConvertTrueComparisons(ref line);
@@ -100,85 +100,85 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
                     if (line.Contains("_MyType") == false && (line.Contains("<>") || line.Contains('=')))
                     {
-                        Warning_Manager.AddWarning(ConversionWarnings.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+                        Copyright_LorriVik_g886._g908(_g367.CSharpCompilerConstantsCannotBeSetToExplicitValues);
                     }
                 }
                 else
                 {
-                    if (Text_Handling.FindWord(line, "#Const", 0, false) > -1)
+                    if (_g1575._g1617(line, "#Const", 0, false) > -1)
                     {
                         string compilerConstants = line.TrimEnd();
 
-                        if (Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "= TRUE", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "=TRUE", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "= \"TRUE\"", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "=\"TRUE\"", false, false))
+                        if (_g1575._g1592(compilerConstants, compilerConstants.Length - 1, "= TRUE", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "=TRUE", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "= \"TRUE\"", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "=\"TRUE\"", false, false))
                         {
                             RemoveAssignedValue(ref line);
 
-                            line = Text_Handling.ReplaceWord(line, "#Const", "#define", false, false);
+                            line = _g1575._g1608(line, "#Const", "#define", false, false);
                         }
-                        else if (Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "= FALSE", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "=FALSE", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "= \"FALSE\"", false, false) ||
-                            Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "=\"FALSE\"", false, false))
+                        else if (_g1575._g1592(compilerConstants, compilerConstants.Length - 1, "= FALSE", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "=FALSE", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "= \"FALSE\"", false, false) ||
+                            _g1575._g1592(compilerConstants, compilerConstants.Length - 1, "=\"FALSE\"", false, false))
                         {
                             RemoveAssignedValue(ref line);
 
-                            line = Text_Handling.ReplaceWord(line, "#Const", "#undef", false, false);
+                            line = _g1575._g1608(line, "#Const", "#undef", false, false);
                         }
-                        else if (Text_Handling.MatchesEndingAt(compilerConstants, compilerConstants.Length - 1, "= Nothing", false, true))
+                        else if (_g1575._g1592(compilerConstants, compilerConstants.Length - 1, "= Nothing", false, true))
                         {
                             RemoveAssignedValue(ref line);
 
-                            line = Text_Handling.ReplaceWord(line, "#Const", "#undef", false, false);
+                            line = _g1575._g1608(line, "#Const", "#undef", false, false);
                         }
                         else
                         {
                             RemoveAssignedValue(ref line);
 
-                            line = Text_Handling.ReplaceWord(line, "#Const", "#define", false, false);
-                            Warning_Manager.AddWarning(ConversionWarnings.CSharpCompilerConstantsCannotBeSetToExplicitValues);
+                            line = _g1575._g1608(line, "#Const", "#define", false, false);
+                            Copyright_LorriVik_g886._g908(_g367.CSharpCompilerConstantsCannotBeSetToExplicitValues);
                         }
                     }
                     else
                     {
-                        line = Text_Handling.ReplaceWord(line, "#Else", "#else", false, false);
-                        line = Text_Handling.ReplaceWord(line, "#End If", "#endif", false, false);
-                        line = Text_Handling.ReplaceWord(line, "#EndIf", "#endif", false, false);
+                        line = _g1575._g1608(line, "#Else", "#else", false, false);
+                        line = _g1575._g1608(line, "#End If", "#endif", false, false);
+                        line = _g1575._g1608(line, "#EndIf", "#endif", false, false);
 
-                        if (Text_Handling.FindWord(line, "#Region", 0, false) > -1)
+                        if (_g1575._g1617(line, "#Region", 0, false) > -1)
                         {
-                            line = Text_Handling.ReplaceWord(line, "#Region", "#region", false, false);
-                            line = Text_Handling.ReplaceWord(line, "\"", "", true, false);
+                            line = _g1575._g1608(line, "#Region", "#region", false, false);
+                            line = _g1575._g1608(line, "\"", "", true, false);
                         }
 
-                        line = Text_Handling.ReplaceWord(line, "#End Region", "#endregion", false, false);
+                        line = _g1575._g1608(line, "#End Region", "#endregion", false, false);
                     }
                 }
             }
         }
 
-        public static bool ConvertMyTypeCondition(ref string line)
+        public static bool _g2755(ref string line)
         {
             if (line.IndexOf('\"') == -1)
             {
                 return false;
             }
 
-            bool ifMyTypeIsEqual = String_Handling.StartsWithText(line.TrimStart(), "#if _MyType = \"");
-            bool ifMyTypeNonEqual = ifMyTypeIsEqual == false && String_Handling.StartsWithText(line.TrimStart(), "#if _MyType <> \"");
+            bool ifMyTypeIsEqual = _g558._g565(line.TrimStart(), "#if _MyType = \"");
+            bool ifMyTypeNonEqual = ifMyTypeIsEqual == false && _g558._g565(line.TrimStart(), "#if _MyType <> \"");
 
             if (ifMyTypeIsEqual || ifMyTypeNonEqual)
             {
                 int doubleQuotePosition = line.IndexOf('\"');
 
-                int closingDoubleQuotePosition = Text_Handling.FindClosingQuote(
+                int closingDoubleQuotePosition = _g1575.Copyright_LorriVik_g1606(
                         line, doubleQuotePosition);
 
                 string projectType = line.Substring(doubleQuotePosition + 1, closingDoubleQuotePosition - doubleQuotePosition - 1);
 
-                int position = String_Handling.IndexOfText(line, "_MyType");
+                int position = _g558._g569(line, "_MyType");
 
                 if (ifMyTypeIsEqual)
                 {
@@ -197,15 +197,15 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
         static void ConvertTrueComparisons(ref string line)
         {
-            if (line.IndexOf('<') > -1 && String_Handling.IndexOfText(line, "False") > -1)
+            if (line.IndexOf('<') > -1 && _g558._g569(line, "False") > -1)
             {
-                line = Text_Handling.ReplaceWord(line, "<>False", "= True", true, true);
-                line = Text_Handling.ReplaceWord(line, "<> False", "= True", true, true);
+                line = _g1575._g1608(line, "<>False", "= True", true, true);
+                line = _g1575._g1608(line, "<> False", "= True", true, true);
                 
                 if (line.IndexOf('\"') > -1)
                 {
-                    line = Text_Handling.ReplaceWord(line, "<>\"False\"", "= True", true, true);
-                    line = Text_Handling.ReplaceWord(line, "<> \"False\"", "= True", true, true);
+                    line = _g1575._g1608(line, "<>\"False\"", "= True", true, true);
+                    line = _g1575._g1608(line, "<> \"False\"", "= True", true, true);
                 }
             }
 
@@ -214,34 +214,34 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                 return;
             }
 
-            if (String_Handling.IndexOfText(line, "True") > -1)
+            if (_g558._g569(line, "True") > -1)
             {
-                line = Text_Handling.ReplaceWord(line, " = True", "", true, true);
-                line = Text_Handling.ReplaceWord(line, "= True", "", true, true);
-                line = Text_Handling.ReplaceWord(line, " =True", "", true, true);
-                line = Text_Handling.ReplaceWord(line, "=True", "", true, true);
+                line = _g1575._g1608(line, " = True", "", true, true);
+                line = _g1575._g1608(line, "= True", "", true, true);
+                line = _g1575._g1608(line, " =True", "", true, true);
+                line = _g1575._g1608(line, "=True", "", true, true);
 
                 if (line.IndexOf('\"') > -1)
                 {
-                    line = Text_Handling.ReplaceWord(line, " = \"True\"", "", true, true);
-                    line = Text_Handling.ReplaceWord(line, "= \"True\"", "", true, true);
-                    line = Text_Handling.ReplaceWord(line, " =\"True\"", "", true, true);
-                    line = Text_Handling.ReplaceWord(line, "=\"True\"", "", true, true);
+                    line = _g1575._g1608(line, " = \"True\"", "", true, true);
+                    line = _g1575._g1608(line, "= \"True\"", "", true, true);
+                    line = _g1575._g1608(line, " =\"True\"", "", true, true);
+                    line = _g1575._g1608(line, "=\"True\"", "", true, true);
                 }
             }
         }
 
         static void ConvertFalseComparisons(ref string line)
         {
-            if (line.IndexOf('<') > -1 && String_Handling.IndexOfText(line, "True") > -1)
+            if (line.IndexOf('<') > -1 && _g558._g569(line, "True") > -1)
             {
-                line = Text_Handling.ReplaceWord(line, "<>True", "= False", true, true);
-                line = Text_Handling.ReplaceWord(line, "<> True", "= False", true, true);
+                line = _g1575._g1608(line, "<>True", "= False", true, true);
+                line = _g1575._g1608(line, "<> True", "= False", true, true);
                 
                 if (line.IndexOf('\"') > -1)
                 {
-                    line = Text_Handling.ReplaceWord(line, "<>\"True\"", "= False", true, true);
-                    line = Text_Handling.ReplaceWord(line, "<> \"True\"", "= False", true, true);
+                    line = _g1575._g1608(line, "<>\"True\"", "= False", true, true);
+                    line = _g1575._g1608(line, "<> \"True\"", "= False", true, true);
                 }
             }
 
@@ -250,28 +250,28 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                 return;
             }
 
-            if (String_Handling.IndexOfText(line, "False") > -1)
+            if (_g558._g569(line, "False") > -1)
             {
-                line = Text_Handling.ReplaceWord(line, "=False", "= False", true, true);
+                line = _g1575._g1608(line, "=False", "= False", true, true);
                 if (line.IndexOf('\"') > -1)
                 {
-                    line = Text_Handling.ReplaceWord(line, "=\"False\"", "= False", true, true);
-                    line = Text_Handling.ReplaceWord(line, "= \"False\"", "= False", true, true);
+                    line = _g1575._g1608(line, "=\"False\"", "= False", true, true);
+                    line = _g1575._g1608(line, "= \"False\"", "= False", true, true);
                 }
 
                 int position = -1;
-                while ((position = Text_Handling.FindWord(line, "= False", position + 1, true)) > -1)
+                while ((position = _g1575._g1617(line, "= False", position + 1, true)) > -1)
                 {
-                    if (AppCore.IsCancelled)
+                    if (AppCore._g43)
                     {
                         return;
                     }
 
-                    string name = Misc_Helper_Functions.GetPrecedingName(line, position - 1);
+                    string name = _g798._g804(line, position - 1);
 
                     if (name.Length > 0)
                     {
-                        int tempPos = String_Handling.FindNameStart(line, name, position);
+                        int tempPos = _g558._g574(line, name, position);
 
                         line = line.Remove(position, "= False".Length);
                         line = line.Insert(tempPos, "! ");

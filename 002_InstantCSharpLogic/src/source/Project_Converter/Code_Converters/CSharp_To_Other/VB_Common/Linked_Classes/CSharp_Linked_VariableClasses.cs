@@ -72,11 +72,11 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             private set;
         }
 
-        public HashSet<TypeKind> TypeKinds
+        public HashSet<_g335> TypeKinds
         {
             get;
             private set;
-        } = new HashSet<TypeKind>();
+        } = new HashSet<_g335>();
 
         public VBasic_FieldWithHoldersClass(string name, bool isShared,
             bool isReadOnly, string initializer, string typeName, string typeModifier, string typeQualifier,
@@ -136,7 +136,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
                 if (TypeKinds != null)
                 {
-                    output.TypeKinds = Collection_Extensions.Clone(TypeKinds, null);
+                    output.TypeKinds = _g580._g487(TypeKinds, null);
                 }
                 if (DeferredTypeExpression != null)
                 {
@@ -184,7 +184,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
                 {
                     string vbType;
 
-                    if (ConstructorInvocation.ResolvedTypeKind != TypeKind.Unknown)
+                    if (ConstructorInvocation.ResolvedTypeKind != _g335.None)
                     {
                         vbType = Keyword_Handler.GetDefaultValue(ConstructorInvocation.ResolvedTypeKind);
                     }
@@ -202,7 +202,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
         {
             if (typeModifier.Length == 0)
             {
-                if (initializer == "\"\"" && Type_Kind_Handler.GetTypeKind(typeName) == TypeKind.Object)
+                if (initializer == "\"\"" && Type_Kind_Handler.GetTypeKind(typeName) == _g335.Object)
                 {
                     initializer = "null";
                     return;

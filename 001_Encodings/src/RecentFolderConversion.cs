@@ -1,0 +1,1 @@
+internal sealed record RecentFolderConversion(string Source, string Target, DateTime ConversionDateTime);

@@ -1,0 +1,1 @@
+internal sealed record RecentProjectOrSolutionConversion(string Source, string Target, DateTime ConversionDateTime);

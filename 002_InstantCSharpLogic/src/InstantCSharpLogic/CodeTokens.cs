@@ -1,0 +1,5 @@
+internal static class CodeTokens
+{
+    public const string MemberAccess = ".";
+    public const string Assignment = "=";
+}

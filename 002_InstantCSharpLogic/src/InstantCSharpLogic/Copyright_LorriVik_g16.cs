@@ -1,0 +1,4 @@
+internal enum Copyright_LorriVik_g16
+{
+    Console
+}

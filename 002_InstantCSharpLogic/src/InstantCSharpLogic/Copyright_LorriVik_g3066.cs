@@ -1,0 +1,22 @@
+internal enum Copyright_LorriVik_g3066
+{
+    None,
+    MethodLogic,
+    FieldDeclaration,
+    StandardMethodHeader,
+    PropertyMethodHeader,
+    OperatorMethodHeader,
+    ConstructorMethodHeader,
+    LambdaMethodHeader,
+    ModuleHeader,
+    ClassHeader,
+    StructureHeader,
+    InterfaceHeader,
+    EnumHeader,
+    EventDeclaration,
+    DelegateDeclaration,
+    CustomEvent,
+    OlderStyleAPIDeclaration,
+    NamespaceStatement,
+    ImportsStatement
+}

@@ -1,0 +1,6 @@
+internal enum Copyright_LorriVik_g331
+{
+    ListType,
+    DictionaryType,
+    ArrayType
+}

@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+
+internal abstract class Copyright_LorriVik_g551 : _g1433
+{
+	private readonly List<string> _memberNames = new List<string>();
+	private readonly List<string> _nestedTypeNames = new List<string>();
+	private readonly List<string> _initializers = new List<string>();
+	private readonly List<AbstractMember> _abstractMembers = new List<AbstractMember>();
+
+	public string _name { get; }
+	public string _g277 { get; }
+	public Copyright_LorriVik_g336 _g274 { get; }
+	public int Copyright_LorriVik_g276 { get; }
+	public IReadOnlyList<string> TypeParameters { get; }
+	public TypeNameReference Copyright_LorriVik_g281 { get; private set; }
+	public List<TypeNameReference> _g552 { get; } = new List<TypeNameReference>();
+	public bool HasSharedConstructor { get; private set; }
+	public bool HasParameterlessConstructor { get; private set; }
+	public int ConstructorCount { get; private set; }
+
+	protected string Copyright_LorriVik_g501
+	{
+		get
+		{
+			return _g277;
+		}
+	}
+
+	protected Copyright_LorriVik_g551(string name, string fullName, Copyright_LorriVik_g336 kind, IReadOnlyList<string> typeParameters)
+	{
+		_name = name;
+		_g277 = fullName;
+		_g274 = kind;
+		TypeParameters = typeParameters ?? new List<string>();
+		Copyright_LorriVik_g276 = TypeParameters.Count;
+	}
+
+	public bool IsModule
+	{
+		get
+		{
+			return _g274 == Copyright_LorriVik_g336.ModuleType;
+		}
+	}
+
+	public IReadOnlyList<string> Initializers
+	{
+		get
+		{
+			return _initializers;
+		}
+	}
+
+	public void SetBaseType(string baseTypeName, int arity)
+	{
+		Copyright_LorriVik_g281 = new TypeNameReference(baseTypeName, arity);
+	}
+
+	public void AddInterface(string interfaceName, int arity)
+	{
+		foreach (TypeNameReference existing in _g552)
+		{
+			if (existing._g364 == interfaceName && existing.Copyright_LorriVik_g276 == arity)
+			{
+				return;
+			}
+		}
+		_g552.Add(new TypeNameReference(interfaceName, arity));
+	}
+
+	public void AddNestedType(string name)
+	{
+		if (!_nestedTypeNames.Contains(name))
+		{
+			_nestedTypeNames.Add(name);
+		}
+	}
+
+	public bool _g554(out List<string> nestedTypeNames)
+	{
+		if (_nestedTypeNames.Count > 0)
+		{
+			nestedTypeNames = new List<string>(_nestedTypeNames);
+			return true;
+		}
+		nestedTypeNames = null;
+		return false;
+	}
+
+	public bool _g547(string name)
+	{
+		foreach (string memberName in _memberNames)
+		{
+			if (_g558.Copyright_LorriVik_g561(memberName, name))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public void AddConstructor(bool isShared, bool isParameterless)
+	{
+		if (isShared)
+		{
+			HasSharedConstructor = true;
+			return;
+		}
+		ConstructorCount++;
+		if (isParameterless)
+		{
+			HasParameterlessConstructor = true;
+		}
+	}
+
+	public void AddMethodMember(string name, bool isProperty, bool hasGetter, bool hasSetter, bool isArray, _g332 origin, bool isAbstract, bool isDefault)
+	{
+		AddMemberName(name);
+	}
+
+	public void AddFieldMember(string name, bool isArray, _g332 origin, bool isAbstract)
+	{
+		AddMemberName(name);
+	}
+
+	public void AddAccessorMember(string name, bool isArray, _g332 origin, bool isAbstract)
+	{
+		AddMemberName(name);
+	}
+
+	private void AddMemberName(string name)
+	{
+		if (name.Length > 0 && !_g547(name))
+		{
+			_memberNames.Add(name);
+		}
+	}
+
+	public void AddInitializer(string initializer, _g492 location)
+	{
+		_initializers.Add(initializer);
+	}
+
+	public void _g548(string name, bool hasParameters, int parameterCount, int requiredParameterCount, bool hasParameterList, _g332 origin, bool isPrivate, bool isGeneric)
+	{
+		AddMemberName(name);
+		_abstractMembers.Add(new AbstractMember(name, hasParameters, parameterCount, requiredParameterCount, isPrivate, isGeneric));
+	}
+
+	public void _g549(string name, bool hasParameterList, _g332 origin, bool isPrivate)
+	{
+		AddMemberName(name);
+		_abstractMembers.Add(new AbstractMember(name, false, 0, 0, isPrivate, false));
+	}
+
+	public IReadOnlyList<string> GetAbstractMemberNames()
+	{
+		var names = new List<string>();
+		foreach (AbstractMember member in _abstractMembers)
+		{
+			names.Add(member.Name);
+		}
+		return names;
+	}
+
+	private sealed class AbstractMember
+	{
+		public string Name { get; }
+		public bool HasParameters { get; }
+		public int ParameterCount { get; }
+		public int RequiredParameterCount { get; }
+		public bool IsPrivate { get; }
+		public bool IsGeneric { get; }
+
+		public AbstractMember(string name, bool hasParameters, int parameterCount, int requiredParameterCount, bool isPrivate, bool isGeneric)
+		{
+			Name = name;
+			HasParameters = hasParameters;
+			ParameterCount = parameterCount;
+			RequiredParameterCount = requiredParameterCount;
+			IsPrivate = isPrivate;
+			IsGeneric = isGeneric;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+internal enum IndexedTypeKind
+{
+    None,
+    ArrayObjectType,
+    GenericElementType,
+    NonGenericTypeWithIndexer
+}

@@ -1,0 +1,6 @@
+public enum MsgBoxToWinFormsConversion
+{
+    MsgBoxToWinForms,
+    MsgBoxToWPF,
+    MsgBoxUnchanged
+}

@@ -1,0 +1,5 @@
+internal enum NameConflict
+{
+    None,
+    MemberSameNameAsEnclosingType
+}

@@ -1,0 +1,5 @@
+internal enum ProjectFileTypes
+{
+    ResourcesDesigner,
+    SettingsDesigner
+}

@@ -1,0 +1,6 @@
+public enum ProjectLevelImportsConversion
+{
+    CodeFileUsingStatements,
+    ProjectFileUsingIncludes,
+    Ignore
+}

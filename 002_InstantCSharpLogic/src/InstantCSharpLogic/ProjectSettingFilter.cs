@@ -1,0 +1,18 @@
+internal static class ProjectSettingFilter
+{
+    private static readonly string[] removedSettings = { "OptionExplicit", "OptionCompare", "OptionStrict", "OptionInfer", "MyType", "VBRuntime" };
+
+    public static void FindRemovedSetting(string line, out bool found)
+    {
+        found = false;
+        string trimmed = line.TrimStart();
+        foreach (string setting in removedSettings)
+        {
+            if (_g558._g565(trimmed, "<" + setting + ">") || _g558._g565(trimmed, "<" + setting + " ") || _g558._g565(trimmed, "</" + setting + ">"))
+            {
+                found = true;
+                return;
+            }
+        }
+    }
+}

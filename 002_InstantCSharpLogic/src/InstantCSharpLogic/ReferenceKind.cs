@@ -1,0 +1,5 @@
+internal enum ReferenceKind
+{
+    Qualified,
+    Unqualified
+}

@@ -1,0 +1,8 @@
+public enum _g0
+{
+    First,
+    Second,
+    Third,
+    Fourth,
+    Fifth
+}

@@ -1,0 +1,518 @@
+using System.Collections.Generic;
+
+internal abstract class _g1118
+{
+	protected readonly List<_g2957> localVariables = new List<_g2957>();
+	protected readonly Dictionary<string, List<_g2900>> methodsByType = new Dictionary<string, List<_g2900>>();
+	protected readonly Dictionary<string, List<_g2957>> fieldsByType = new Dictionary<string, List<_g2957>>();
+	protected readonly Dictionary<string, List<ConstructorData>> constructorsByType = new Dictionary<string, List<ConstructorData>>();
+	protected readonly Dictionary<string, List<_g2919>> typesByName = new Dictionary<string, List<_g2919>>();
+	private readonly Dictionary<string, List<_g2919>> typesByFullName = new Dictionary<string, List<_g2919>>();
+	private readonly List<Copyright_LorriVik_g2446> publicMethods = new List<Copyright_LorriVik_g2446>();
+	private readonly List<Copyright_LorriVik_g2446> publicProperties = new List<Copyright_LorriVik_g2446>();
+	private readonly List<Copyright_LorriVik_g2446> publicFields = new List<Copyright_LorriVik_g2446>();
+	private readonly List<Copyright_LorriVik_g2446> publicEnumMembers = new List<Copyright_LorriVik_g2446>();
+
+	public virtual void Reset()
+	{
+		localVariables.Clear();
+		methodsByType.Clear();
+		fieldsByType.Clear();
+		constructorsByType.Clear();
+		typesByName.Clear();
+		typesByFullName.Clear();
+		publicMethods.Clear();
+		publicProperties.Clear();
+		publicFields.Clear();
+		publicEnumMembers.Clear();
+	}
+
+	public void AddPublicMethod(string name, string containerName, int requiredParameterCount, int parameterCount, bool hasOptionalParameters, bool isFunction, bool isProperty, bool returnsArray, bool isGeneric)
+	{
+		var member = new Copyright_LorriVik_g2446(name, containerName, "", parameterCount, requiredParameterCount, hasOptionalParameters, isProperty || isFunction, isProperty, false, false);
+		if (isProperty)
+		{
+			publicProperties.Add(member);
+		}
+		else
+		{
+			publicMethods.Add(member);
+		}
+	}
+
+	public void AddPublicField(string name, string containerName, bool isArray)
+	{
+		publicFields.Add(new Copyright_LorriVik_g2446(name, containerName, "", false));
+	}
+
+	public void AddPublicEnum(string name, string containerName)
+	{
+		publicEnumMembers.Add(new Copyright_LorriVik_g2446(name, containerName, ""));
+	}
+
+	public void AddPublicType(string name, string containerName)
+	{
+		publicFields.Add(new Copyright_LorriVik_g2446(name, containerName, ""));
+	}
+
+	public void AddPublicStructure(string name, string containerName)
+	{
+		publicFields.Add(new Copyright_LorriVik_g2446(name, containerName, ""));
+	}
+
+	public void AddPublicDelegate(string name, string containerName)
+	{
+		publicFields.Add(new Copyright_LorriVik_g2446(name, containerName, ""));
+	}
+
+	public void _g2022(ref string line, bool afterAssignmentOnly)
+	{
+		if (publicMethods.Count > 0 || publicProperties.Count > 0)
+		{
+			Copyright_LorriVik_g3171._g2022(publicMethods, publicProperties, ref line, afterAssignmentOnly);
+		}
+	}
+
+	public void _g2023(ref string line, bool afterAssignmentOnly)
+	{
+		if (publicFields.Count > 0 || publicProperties.Count > 0 || publicMethods.Count > 0 || publicEnumMembers.Count > 0)
+		{
+			Copyright_LorriVik_g3171._g2023(publicFields, publicProperties, publicMethods, publicEnumMembers, ref line, afterAssignmentOnly);
+		}
+	}
+
+	public void AddType(string name, _g2919 type)
+	{
+		if (!typesByName.TryGetValue(name, out List<_g2919> named))
+		{
+			named = new List<_g2919>();
+			typesByName.Add(name, named);
+		}
+		if (!named.Contains(type))
+		{
+			named.Add(type);
+		}
+		if (!typesByFullName.TryGetValue(type._g277, out List<_g2919> full))
+		{
+			full = new List<_g2919>();
+			typesByFullName.Add(type._g277, full);
+		}
+		if (!full.Contains(type))
+		{
+			full.Add(type);
+		}
+	}
+
+	public _g2919 _g1135
+	{
+		get
+		{
+			string currentType = _g2744._g2018._g1085;
+			if (currentType.Length == 0)
+			{
+				return null;
+			}
+			return _g1138(currentType, -1);
+		}
+	}
+
+	public _g2900 _g1167
+	{
+		get
+		{
+			string methodName = _g2744._g2018.CurrentMethodName;
+			if (methodName.Length == 0)
+			{
+				return null;
+			}
+			return _g1172(methodName);
+		}
+	}
+
+	public _g2919 _g1138(string fullName, int arity)
+	{
+		if (typesByFullName.TryGetValue(fullName, out List<_g2919> types))
+		{
+			foreach (_g2919 type in types)
+			{
+				if (arity == -1 || type.Copyright_LorriVik_g276 == arity)
+				{
+					return type;
+				}
+			}
+		}
+		return null;
+	}
+
+	public _g2919 _g1137(string name, int arity)
+	{
+		if (name.Length == 0)
+		{
+			return null;
+		}
+		_g2919 exact = _g1138(name, arity);
+		if (exact != null)
+		{
+			return exact;
+		}
+		string simpleName = name.Substring(name.LastIndexOf('.') + 1);
+		if (typesByName.TryGetValue(simpleName, out List<_g2919> candidates))
+		{
+			return _g1442.Copyright_LorriVik_g1541(name, arity, candidates);
+		}
+		return null;
+	}
+
+	public bool _g1139(string name, int arity)
+	{
+		return _g1137(name, arity) != null;
+	}
+
+	public bool _g1139(string name, out _g2919 type)
+	{
+		type = _g1137(name, -1);
+		return type != null;
+	}
+
+	public bool _g1139(string name, int arity, out _g2919 type)
+	{
+		type = _g1137(name, arity);
+		return type != null;
+	}
+
+	public bool _g1145(string typeName, int arity, string baseTypeName, int baseArity)
+	{
+		_g2919 type = _g1137(typeName, arity);
+		var visited = new HashSet<_g2919>();
+		while (type != null && type.Copyright_LorriVik_g281 != null && visited.Add(type))
+		{
+			TypeNameReference baseType = type.Copyright_LorriVik_g281;
+			if (baseType.Copyright_LorriVik_g276 == baseArity && (_g558.Copyright_LorriVik_g561(baseType._g364, baseTypeName) || _g1442._g1545(baseTypeName, baseType._g364)))
+			{
+				return true;
+			}
+			type = _g1137(baseType._g364, baseType.Copyright_LorriVik_g276);
+		}
+		return false;
+	}
+
+	public bool _g1147(IReadOnlyList<_g2735> first, IReadOnlyList<_g2735> second)
+	{
+		int firstCount = first == null ? 0 : first.Count;
+		int secondCount = second == null ? 0 : second.Count;
+		if (firstCount != secondCount)
+		{
+			return false;
+		}
+		for (int i = 0; i < firstCount; i++)
+		{
+			if (first[i]._g339 != second[i]._g339 || first[i]._g360 != second[i]._g360 || first[i].Copyright_LorriVik_g2496 != second[i].Copyright_LorriVik_g2496)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public bool _g1152(string expression, out string type, out string genericArguments, out string arraySize)
+	{
+		type = "";
+		genericArguments = "";
+		arraySize = "";
+		string name = expression.Trim();
+		if (name.EndsWith("()"))
+		{
+			name = name.Substring(0, name.Length - 2);
+		}
+		if (name.Length == 0 || !_g798._g803(name))
+		{
+			return false;
+		}
+		_g2957 variable = FindVariable(name);
+		if (variable != null && variable.NameMatch != null)
+		{
+			type = variable.NameMatch.TypeName;
+			genericArguments = variable.NameMatch.GenericArguments;
+			arraySize = variable.NameMatch.ArraySuffix;
+			return type.Length > 0;
+		}
+		_g2900 method = _g1172(name);
+		if (method != null && method.Signature != null)
+		{
+			type = method.Signature.TypeName;
+			genericArguments = method.Signature.GenericArguments;
+			arraySize = method.Signature.ArraySuffix;
+			return type.Length > 0;
+		}
+		return false;
+	}
+
+	public bool _g1155(string name)
+	{
+		for (int i = 0; i < localVariables.Count; i++)
+		{
+			if (_g558.Copyright_LorriVik_g561(localVariables[i]._name, name))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool Copyright_LorriVik_g1161(string name)
+	{
+		return TryFindField(name, out _g2957 _);
+	}
+
+	public bool _g1165(string name)
+	{
+		return _g1137(name, -1) != null;
+	}
+
+	public bool _g1169(string name, out string alternateName, out _g2819 kind)
+	{
+		_g2957 variable = FindVariable(name);
+		if (variable != null && variable.CallKind != _g2819.None)
+		{
+			alternateName = variable.ReplacementName;
+			kind = variable.CallKind;
+			return true;
+		}
+		alternateName = "";
+		kind = _g2819.None;
+		return false;
+	}
+
+	public _g2900 _g1172(string name)
+	{
+		foreach (string typeName in GetCurrentTypeHierarchy())
+		{
+			if (methodsByType.TryGetValue(typeName, out List<_g2900> methods))
+			{
+				foreach (_g2900 method in methods)
+				{
+					if (_g558.Copyright_LorriVik_g561(method.Definition._name, name))
+					{
+						return method;
+					}
+				}
+			}
+		}
+		return null;
+	}
+
+	public bool _g1173(string name)
+	{
+		_g2900 member = _g1172(name);
+		return member != null && !member.Definition._g349;
+	}
+
+	public bool _g1177(string name)
+	{
+		_g2900 member = _g1172(name);
+		return member != null && member.Definition._g349;
+	}
+
+	public bool _g1184(string name)
+	{
+		string prefix = name + ".";
+		foreach (string fullName in typesByFullName.Keys)
+		{
+			if (fullName.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool _g1185(string expression)
+	{
+		string name = expression.Trim();
+		int openIndex = name.IndexOf('(');
+		if (openIndex > -1)
+		{
+			name = name.Substring(0, openIndex).TrimEnd();
+		}
+		int dotIndex = name.LastIndexOf('.');
+		if (dotIndex > -1)
+		{
+			string qualifier = name.Substring(0, dotIndex);
+			if (qualifier != "this" && qualifier != "base")
+			{
+				return false;
+			}
+			name = name.Substring(dotIndex + 1);
+		}
+		_g2900 member = _g1172(name);
+		return member != null && member.Definition._g347;
+	}
+
+	public bool _g1194(string subject)
+	{
+		string name = subject.Trim();
+		int stopIndex = name.IndexOfAny(new[] { '.', '(' });
+		if (stopIndex > -1)
+		{
+			name = name.Substring(0, stopIndex);
+		}
+		if (name.Length == 0)
+		{
+			return false;
+		}
+		return FindVariable(name) != null || _g1172(name) != null;
+	}
+
+	public string Copyright_LorriVik_g1196(string name)
+	{
+		_g2957 variable = FindVariable(name);
+		if (variable != null && variable.NameMatch != null)
+		{
+			return variable.NameMatch.TypeName;
+		}
+		return "";
+	}
+
+	public _g2900 _g1203(string name, bool searchAll, out bool isAmbiguous, out bool isHidden)
+	{
+		isAmbiguous = false;
+		isHidden = false;
+		_g2900 found = null;
+		IEnumerable<string> typeNames = searchAll ? methodsByType.Keys : GetCurrentTypeHierarchy();
+		foreach (string typeName in typeNames)
+		{
+			if (methodsByType.TryGetValue(typeName, out List<_g2900> methods))
+			{
+				foreach (_g2900 method in methods)
+				{
+					if (_g558.Copyright_LorriVik_g561(method.Definition._name, name))
+					{
+						if (found != null && found != method && found.ClassName != method.ClassName)
+						{
+							isAmbiguous = true;
+						}
+						found ??= method;
+					}
+				}
+			}
+		}
+		if (found != null && _g1155(name))
+		{
+			isHidden = true;
+		}
+		return found;
+	}
+
+	public _g2957 FindVariable(string name)
+	{
+		return FindVariable(name, out bool _, out bool _);
+	}
+
+	public _g2957 FindVariable(string name, out bool exactMatch, out bool notIndexed)
+	{
+		exactMatch = false;
+		notIndexed = true;
+		string variableName = name.Trim();
+		int parenIndex = variableName.IndexOf('(');
+		if (parenIndex > -1)
+		{
+			notIndexed = false;
+			variableName = variableName.Substring(0, parenIndex).TrimEnd();
+		}
+		if (variableName.StartsWith("this."))
+		{
+			variableName = variableName.Substring("this.".Length);
+		}
+		for (int i = localVariables.Count - 1; i >= 0; i--)
+		{
+			if (_g558.Copyright_LorriVik_g561(localVariables[i]._name, variableName))
+			{
+				exactMatch = localVariables[i]._name == variableName;
+				return localVariables[i];
+			}
+		}
+		if (TryFindField(variableName, out _g2957 field))
+		{
+			exactMatch = field._name == variableName;
+			return field;
+		}
+		return null;
+	}
+
+	public bool TryFindField(string name, out _g2957 field)
+	{
+		foreach (string typeName in GetCurrentTypeHierarchy())
+		{
+			if (fieldsByType.TryGetValue(typeName, out List<_g2957> fields))
+			{
+				foreach (_g2957 candidate in fields)
+				{
+					if (_g558.Copyright_LorriVik_g561(candidate._name, name))
+					{
+						field = candidate;
+						return true;
+					}
+				}
+			}
+		}
+		field = null;
+		return false;
+	}
+
+	public IReadOnlyList<string> GetFieldNames(string typeName)
+	{
+		if (fieldsByType.TryGetValue(typeName, out List<_g2957> fields))
+		{
+			var names = new List<string>();
+			foreach (_g2957 field in fields)
+			{
+				names.Add(field._name);
+			}
+			return names;
+		}
+		return null;
+	}
+
+	public IReadOnlyList<_g2900> GetMethods(string typeName)
+	{
+		if (methodsByType.TryGetValue(typeName, out List<_g2900> methods))
+		{
+			return methods;
+		}
+		return null;
+	}
+
+	public void AddDelegateType(int parameterCount, int requiredParameterCount, string name, string returnType, bool hasParamArray, IReadOnlyList<_g2735> parameters)
+	{
+		string currentType = _g2744._g2018._g1085;
+		string fullName = currentType.Length > 0 ? currentType + "." + name : name;
+		if (_g1138(fullName, 0) == null)
+		{
+			AddType(name, new _g2919(name, fullName, Copyright_LorriVik_g336._g389, false, "", null));
+		}
+	}
+
+	protected IReadOnlyList<string> GetCurrentTypeHierarchy()
+	{
+		var typeNames = new List<string>();
+		string currentType = _g2744._g2018._g1085;
+		if (currentType.Length == 0)
+		{
+			return typeNames;
+		}
+		typeNames.Add(currentType);
+		_g2919 type = _g1138(currentType, -1);
+		var visited = new HashSet<_g2919>();
+		while (type != null && type.Copyright_LorriVik_g281 != null && visited.Add(type))
+		{
+			_g2919 baseType = _g1137(type.Copyright_LorriVik_g281._g364, type.Copyright_LorriVik_g281.Copyright_LorriVik_g276);
+			if (baseType == null)
+			{
+				break;
+			}
+			typeNames.Add(baseType._g277);
+			type = baseType;
+		}
+		return typeNames;
+	}
+}

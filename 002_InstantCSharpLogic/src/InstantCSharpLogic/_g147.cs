@@ -1,0 +1,6 @@
+internal enum _g147
+{
+    NothinSpecial,
+    SystemString,
+    SystemConvert
+}

@@ -1,0 +1,6 @@
+internal enum _g2759
+{
+    ApplicationEvents,
+    MyForms,
+    MyWebServices
+}

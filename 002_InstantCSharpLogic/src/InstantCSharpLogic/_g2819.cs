@@ -1,0 +1,4 @@
+internal enum _g2819
+{
+    None
+}

@@ -1,0 +1,7 @@
+internal enum _g288
+{
+    Round,
+    Square,
+    Curly,
+    Angle
+}

@@ -1,0 +1,6 @@
+internal enum _g289
+{
+    FirstEqualsSecond,
+    SecondIsInsideOfFirst,
+    SecondIsOutsideOfFirst
+}

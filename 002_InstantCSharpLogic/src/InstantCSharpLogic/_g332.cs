@@ -1,0 +1,6 @@
+internal enum _g332
+{
+    UserCode,
+    Cast,
+    ConvertCast
+}

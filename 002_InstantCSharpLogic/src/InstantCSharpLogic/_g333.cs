@@ -1,0 +1,7 @@
+internal enum _g333
+{
+    None,
+    Methods,
+    Properties,
+    Fields
+}

@@ -1,0 +1,7 @@
+internal enum _g334
+{
+    Local,
+    MethodProperty,
+    ClassLevel,
+    Global
+}

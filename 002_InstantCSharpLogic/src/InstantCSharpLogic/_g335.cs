@@ -1,0 +1,23 @@
+internal enum _g335
+{
+    None,
+    Boolean,
+    Char,
+    String,
+    Object,
+    Date,
+    Decimal,
+    Double,
+    Float,
+    Int,
+    Short,
+    Long,
+    Byte,
+    SByte,
+    UnsignedShort,
+    UnsignedInt,
+    UnsignedLong,
+    UInt,
+    IntPtr,
+    UIntPtr
+}

@@ -1,0 +1,9 @@
+internal enum _g52
+{
+    VisualBasic,
+    CSharpCode,
+    CPlusCode,
+    JavaCode,
+    PythonCode,
+    FooCode
+}

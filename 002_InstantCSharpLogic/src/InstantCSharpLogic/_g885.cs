@@ -1,0 +1,6 @@
+internal enum _g885
+{
+    Note,
+    Warning,
+    Task
+}
