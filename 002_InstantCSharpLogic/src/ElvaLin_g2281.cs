@@ -26,6 +26,16 @@ internal sealed partial class Copyright_LorriVik_g2281
 
     public bool _g2320 { get; private set; }
 
+    public bool Settings => _g2308;
+
+    public string TrailingComment => _g2309;
+
+    public string FollowingText => _g2310;
+
+    public bool HasBlock => _g2313;
+
+    public _g3038 Block => _g2314;
+
     public void Initialize(bool value)
     {
         _g2308 = value;

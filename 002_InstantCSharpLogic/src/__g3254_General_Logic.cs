@@ -20,7 +20,7 @@ internal sealed class _g2038 : _g148
         {
             foreach (var type in typesList)
             {
-                if (!requireExtension || type.Term._g350)
+                if (!requireExtension || type.Term.IsShared)
                 {
                     if (_g558.Copyright_LorriVik_g561(type.Term._name, exprName))
                     {
@@ -140,7 +140,7 @@ internal sealed class _g2038 : _g148
                 isWriteOnlyProp = member._g262;
             }
 
-            isEvent = extended && (!member._g250 || !(member._g264._g360.Length > 0));
+            isEvent = extended && (!member._g250 || !(member.ReturnType._g360.Length > 0));
 
             return true;
         }
@@ -273,7 +273,7 @@ internal sealed class _g2038 : _g148
                 if (trans._g274 == Copyright_LorriVik_g336.OtherType)
                 {
                     // Record the extension methods.
-                    Copyright_LorriVik_g766.Copyright_LorriVik_g776(this, trans._g279, Copyright_LorriVik_g156);
+                    ExtensionMethodCache.RegisterExtensionMethods(this, trans._g279, Copyright_LorriVik_g156);
 
                     var nestedTypes = trans._g279.GetNestedTypes(BindingFlags.Public);
                     if (nestedTypes is not null)

@@ -1455,9 +1455,9 @@ internal sealed class _g2820 : MemberResolverBase
             {
                 foreach (DelegateData delegateData in delegatesByName[key])
                 {
-                    if (_g1442._g1545(name, delegateData._g277))
+                    if (_g1442._g1545(name, delegateData.FullName))
                     {
-                        return delegateData._g277;
+                        return delegateData.FullName;
                     }
                 }
                 break;
@@ -1490,7 +1490,7 @@ internal sealed class _g2820 : MemberResolverBase
         DelegateData delegateData = FindDelegate(name, position);
         if (delegateData != null)
         {
-            fullName = delegateData._g277;
+            fullName = delegateData.FullName;
             return true;
         }
         fullName = "";

@@ -1,25 +1,78 @@
 internal sealed class Copyright_LorriVik_g346
 {
-    public string _name { get; }
+    public string _name { get; private set; }
     public bool _g347 { get; }
-    public bool _g348 { get; }
-    public bool _g349 { get; }
-    public bool _g350 { get; }
-    public bool _g351 { get; }
+    public bool IsConstructor { get; }
+    public bool IsProperty { get; }
+    public bool IsShared { get; }
+    public bool IsDelegate { get; }
     public int _g352 { get; }
     public int _g353 { get; }
     public bool _g354 { get; }
 
-    public Copyright_LorriVik_g346(string name, bool isProperty, bool isDeclaration, bool isFunction, int parameterCount, int requiredParameterCount, bool isOptionalAccessor, bool isStatic, bool hasParamArray)
+    public Copyright_LorriVik_g346(string name, bool isProperty, bool isConstructor, bool isFunction, int parameterCount, int requiredParameterCount, bool isDelegate, bool isStatic, bool hasParamArray)
     {
         _name = name;
-        _g349 = isProperty;
-        _g348 = isDeclaration;
+        IsProperty = isProperty;
+        IsConstructor = isConstructor;
         _g347 = isFunction;
         _g352 = parameterCount;
         _g353 = requiredParameterCount;
-        _g351 = isOptionalAccessor;
-        _g350 = isStatic;
+        IsDelegate = isDelegate;
+        IsShared = isStatic;
         _g354 = hasParamArray;
+    }
+
+    public bool IsMethod
+    {
+        get
+        {
+            return !IsProperty && !IsConstructor;
+        }
+    }
+
+    public bool IsInstanceMember
+    {
+        get
+        {
+            return !IsShared && !IsConstructor;
+        }
+    }
+
+    public bool IsGeneric
+    {
+        get
+        {
+            return _name.IndexOf('<') > -1;
+        }
+    }
+
+    public bool IsIgnored
+    {
+        get
+        {
+            return _name.Length == 0;
+        }
+    }
+
+    public bool MatchesReturnKind
+    {
+        get
+        {
+            return IsMethod;
+        }
+    }
+
+    public int ParamArrayIndex
+    {
+        get
+        {
+            return _g354 ? _g352 - 1 : _g352;
+        }
+    }
+
+    public void Rename(string name, string className)
+    {
+        _name = name;
     }
 }

@@ -21,30 +21,30 @@ public static class Copyright_LorriVik_g1
         bool inFieldInitializerBlock = false;
         bool inGlobalNamespace = false;
 
-        TypeCatalog.BeginFile();
+        _g2448.Reset();
         if (_g5._g13)
         {
             StatementParser.ResetCaches();
         }
-        if (ProjectInfo.Instance.RootNamespace.Length > 0)
+        if (_g2760._g2018._g2768.Length > 0)
         {
-            _g2744._g2018._g1073(ProjectInfo.Instance.RootNamespace);
+            _g2744._g2018._g1073(_g2760._g2018._g2768);
         }
 
-        DirectiveLines directives = new DirectiveLines();
+        _g1097 directives = new _g1097();
         bool tracking = Copyright_LorriVik_g721._g732;
 
         try
         {
-            if (ProjectInfo.Instance.ProjectFileSelected && ProjectInfo.Instance.KeepSelectedProjectReferences && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
+            if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectImports.Count > 0 && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
             {
-                foreach (string include in ProjectInfo.Instance.ProjectFileIncludes)
+                foreach (string include in _g2760._g2018.ProjectImports)
                 {
                     string importsLine = "Imports " + include;
                     bool unused1;
                     string unused2, unused3;
                     bool unused4, unused5;
-                    DeclarationHandling.ProcessImports(ref importsLine, out unused1, out unused2, importAliases, out unused3, out unused4, out unused5);
+                    _g2410._g2412(ref importsLine, out unused1, out unused2, importAliases, out unused3, out unused4, out unused5);
                 }
             }
 
@@ -80,17 +80,17 @@ public static class Copyright_LorriVik_g1
                     _g5._g7 = line;
                     _g5._g8 = line;
 
-                    TypeCatalog.ApplyAliases(ref line);
+                    _g2448._g2467(ref line);
 
-                    DeclarationHandling.ApplyImportAliases(ref line, importAliases);
+                    _g2410._g2427(ref line, importAliases);
 
                     trimmedLine = line.Trim();
 
                     if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, "Option", true, true)) { continue; }
 
-                    if (line.IndexOf('<') > -1 && AttributeHandling.IsAttributeLine(line))
+                    if (line.IndexOf('<') > -1 && _g2102._g2103(line))
                     {
-                        AttributeHandling.RemoveAttributes(ref line, out attributes);
+                        AttributeConversion.ExtractAttributeBlocks(ref line, out attributes);
                         trimmedLine = line.Trim();
                         if (trimmedLine.Length == 0) { continue; }
                     }
@@ -100,7 +100,7 @@ public static class Copyright_LorriVik_g1
 
                         if (trimmedLine.StartsWith('#'))
                         {
-                            directives.Add(line);
+                            directives._g1108(line);
 
                             if (_g558._g565(trimmedLine, "#if"))
                             {
@@ -130,7 +130,7 @@ public static class Copyright_LorriVik_g1
 
                     if (_g1575.Copyright_LorriVik_g1591(trimmedLine, 0, _g1687._g1714, false, true))
                     {
-                        if (BlockTracking.IsEndOfMember(trimmedLine, openBlocks != null)) { inMethodBody = false; inInitializeComponent = false; continue; }
+                        if (_g1840.IsMethodEnd(trimmedLine, openBlocks != null)) { inMethodBody = false; inInitializeComponent = false; continue; }
                         if (trimmedLine == _g1687._g1710 || trimmedLine == _g1687._g1725 || trimmedLine == _g1687._g1718)
                         { _g2744._g2018.Copyright_LorriVik_g1071(); if (inMethodBody) { inMethodBody = false; inInitializeComponent = false; } continue; }
                         if (trimmedLine == _g1687._g1717)
@@ -139,7 +139,7 @@ public static class Copyright_LorriVik_g1
                         if (trimmedLine == _g1687._g1719)
                         {
                             _g2744._g2018._g1074();
-                            if (_g2744._g2018._g1072 == 0) { if (inGlobalNamespace) { inGlobalNamespace = false; if (ProjectInfo.Instance.RootNamespace.Length > 0) { _g2744._g2018._g1073(ProjectInfo.Instance.RootNamespace); } } }
+                            if (_g2744._g2018._g1072 == 0) { if (inGlobalNamespace) { inGlobalNamespace = false; if (_g2760._g2018._g2768.Length > 0) { _g2744._g2018._g1073(_g2760._g2018._g2768); } } }
                             continue;
                         }
                         if (openBlocks == null) { continue; }
@@ -163,8 +163,8 @@ public static class Copyright_LorriVik_g1
                                 if (currentType != null)
                                 {
                                     string typeName, genericArgs;
-                                    CodeHelpers.SplitGenericType(implementedType, out typeName, out genericArgs);
-                                    int arity = genericArgs.Length > 0 ? GenericArguments.Count(genericArgs) : 0;
+                                    _g1208._g1250(implementedType, out typeName, out genericArgs);
+                                    int arity = genericArgs.Length > 0 ? _g780._g789(genericArgs) : 0;
                                     string resolvedName = TypeNames.Resolve(typeName, arity);
                                     currentType.AddInterface(new ImplementedInterface(simpleName, typeName, resolvedName, genericArgs));
                                 }
@@ -177,7 +177,7 @@ public static class Copyright_LorriVik_g1
                             {
                                 string simpleName = CodeHelpers.GetSimpleName(implementedType);
                                 string typeName, genericArgs;
-                                CodeHelpers.SplitGenericType(implementedType, out typeName, out genericArgs);
+                                _g1208._g1250(implementedType, out typeName, out genericArgs);
                                 try { InheritanceTracker.AddInterfaceReference(typeName, simpleName, genericArgs); } catch { }
                             }
                         }
@@ -190,7 +190,7 @@ public static class Copyright_LorriVik_g1
                         string baseTypeName, baseGenericArgs;
                         StatementParser.ParseInheritsType(line, out baseTypeName, out baseGenericArgs);
                         _g2744._g2018._g534(baseTypeName, baseGenericArgs);
-                        int baseArity = baseGenericArgs.Length > 0 ? GenericArguments.Count(baseGenericArgs) : 0;
+                        int baseArity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
                         _g2744._g2018._g543(baseTypeName, baseArity);
                         string currentTypeName = _g2744._g2018.Copyright_LorriVik_g1076();
                         if (acquireInfoPass == _g0.First)
@@ -205,7 +205,7 @@ public static class Copyright_LorriVik_g1
                                 TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                 if (currentType != null)
                                 {
-                                    int arity = baseGenericArgs.Length > 0 ? GenericArguments.Count(baseGenericArgs) : 0;
+                                    int arity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
                                     string resolvedName = TypeNames.Resolve(baseTypeName, arity);
                                     TypeSymbol baseType = SymbolTable.Instance.FindType(resolvedName, arity);
                                     if (baseType != null) { currentType.SetBaseType(baseType); }
@@ -253,9 +253,9 @@ public static class Copyright_LorriVik_g1
                     if (inMethodBody)
                     {
                         bool startedBlock;
-                        BlockTracking.TrackBlocks(line, ref openBlocks, out startedBlock);
+                        _g1840.TrackCompetingLongBlocks(line, ref openBlocks, out startedBlock);
                         if (inFieldInitializerBlock && openBlocks == null) { inMethodBody = false; inFieldInitializerBlock = false; }
-                        if (acquireInfoPass == _g0.Fourth) { MemberNames.ProcessBaseClassMemberLine(ref line, true); }
+                        if (acquireInfoPass == _g0.Fourth) { DefaultInstanceHandler.ConvertReferences(ref line, true); }
                         if (acquireInfoPass == _g0.First)
                         {
                             if (inInitializeComponent && !controlCreationDone)
@@ -268,7 +268,7 @@ public static class Copyright_LorriVik_g1
                                         int typeStart = newIndex + "= new".Length;
                                         if (line.IndexOf('.') > -1)
                                         {
-                                            string createdType = CodeWords.GetNextWord(line, typeStart);
+                                            string createdType = _g798._g808(line, typeStart);
                                             if (_g558._g565(createdType, @"System.Drawing"))
                                             {
                                                 if (createdType == "System.Drawing.Point" || createdType == "System.Drawing.Size" || createdType == "System.Drawing.Font" || createdType == "System.Drawing.SizeF") { controlCreationDone = true; }
@@ -277,7 +277,7 @@ public static class Copyright_LorriVik_g1
                                         if (!controlCreationDone)
                                         {
                                             string assignedName = line.Substring(0, newIndex).Trim();
-                                            if (CodeWords.IsSimpleMemberName(assignedName))
+                                            if (_g798._g803(assignedName))
                                             {
                                                 TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                                 if (currentType != null)
@@ -295,10 +295,10 @@ public static class Copyright_LorriVik_g1
                     }
                     else
                     {
-                        string accessModifier = AccessModifiers.GetAccessModifier(line);
-                        if (accessModifier.Length == 0 && !inInterface) { AccessModifiers.ApplyDefaultModifier(ref line, out accessModifier); }
+                        string accessModifier = _g1892._g1894(line);
+                        if (accessModifier.Length == 0 && !inInterface) { _g1892._g1898(ref line, out accessModifier); }
                         SymbolTable.Instance.ApplyRenames(ref line, inMethodBody);
-                        BaseTypeReferences.Instance.ApplyRenames(ref line, inMethodBody);
+                        _g2017._g2018._g2023(ref line, inMethodBody);
 
                         Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, inInterface);
 
@@ -310,12 +310,12 @@ public static class Copyright_LorriVik_g1
                                     string delegateName = StatementParser.GetDelegateName(line);
                                     if (delegateName.Length > 0)
                                     {
-                                        if (acquireInfoPass == _g0.Third) { MemberNames.Add(delegateName); }
+                                        if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(delegateName); }
                                         else if (acquireInfoPass == _g0.First)
                                         {
                                             bool hasParamArray;
                                             int minArgs, maxArgs;
-                                            List<MethodParameter> parameters;
+                                            List<_g2735> parameters;
                                             bool hasOptionalArgs;
                                             SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                             bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
@@ -339,13 +339,13 @@ public static class Copyright_LorriVik_g1
                                     string declareName = StatementParser.GetDeclareName(line);
                                     if (declareName.Length > 0)
                                     {
-                                        MemberNames.Add(declareName);
+                                        DefaultInstanceHandler.AddClassMember(declareName);
                                         string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                         if (_g2744._g2018.CollectPublicMembers && accessModifier != _g1687._g1780)
                                         {
                                             bool hasParamArray;
                                             int minArgs, maxArgs;
-                                            List<MethodParameter> parameters;
+                                            List<_g2735> parameters;
                                             bool hasOptionalArgs;
                                             SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                             string returnType;
@@ -425,13 +425,13 @@ public static class Copyright_LorriVik_g1
                                             }
                                             else
                                             {
-                                                if (StatementParser.IsShared(line)) { MemberNames.Add(memberName); }
+                                                if (StatementParser.IsShared(line)) { DefaultInstanceHandler.AddClassMember(memberName); }
                                                 bool hasDllImport = false;
                                                 if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader && attributes != null)
                                                 {
                                                     foreach (string attribute in attributes)
                                                     {
-                                                        if (AttributeHandling.IsDllImport(attribute))
+                                                        if (AttributeConversion.IsDllImport(attribute))
                                                         {
                                                             hasDllImport = true;
                                                             break;
@@ -445,7 +445,7 @@ public static class Copyright_LorriVik_g1
                                                 {
                                                     bool hasParamArray;
                                                     int minArgs, maxArgs;
-                                                    List<MethodParameter> parameters;
+                                                    List<_g2735> parameters;
                                                     bool hasOptionalArgs;
                                                     SymbolTable.Instance.ParseParameters(line, isProperty, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                                     string returnType;
@@ -471,7 +471,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     if (inInterface && statementType == Copyright_LorriVik_g3066.ClassHeader)
                                     {
-                                        int blockEnd = BlockTracking.SkipClassBlock(lines, lineIndex);
+                                        int blockEnd = _g1840._g1850(lines, lineIndex);
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
@@ -505,7 +505,7 @@ public static class Copyright_LorriVik_g1
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             bool hasCodeBehind = false;
                                             string codeBehindBaseType = "";
-                                            if (ProjectInfo.Instance.ProjectFileSelected && ProjectInfo.Instance.TryGetCodeBehindInfo(qualifiedName, out string codeBehindModifier, out codeBehindBaseType))
+                                            if (_g2760._g2018.IsMarked && _g2760._g2018.TryGetCodeBehindInfo(qualifiedName, out string codeBehindModifier, out codeBehindBaseType))
                                             { isPartial = true; if (accessModifier.Length == 0 && codeBehindModifier.Length > 0) { accessModifier = codeBehindModifier; }; hasCodeBehind = true; }
                                             if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(typeName, typeSymbol); }
                                             if (hasCodeBehind && codeBehindBaseType.Length > 0)
@@ -515,14 +515,14 @@ public static class Copyright_LorriVik_g1
                                                 BaseTypeReferences.Instance.Add(codeBehindBaseType, simpleName, typeName, 0);
                                             }
                                             if (collectPublicMembers && !isPrivate && typeName != "new") { SymbolTable.Instance.AddPublicType(typeName, containerName); }
-                                            TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
+                                            _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
-                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(typeName); }
+                                        else if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(typeName); }
                                         _g2744._g2018._g2749(typeName, typeParameters, constraints, Copyright_LorriVik_g336.ClassType, typeParameters == null ? 0 : typeParameters.Count, statementType == Copyright_LorriVik_g3066.ModuleHeader, "");
                                         if (acquireInfoPass == _g0.Third)
                                         {
-                                            int nextLineIndex = CodeHelpers.NextCodeLineIndex(lines, lineIndex + 1, true);
+                                            int nextLineIndex = _g1208._g1264(lines, lineIndex + 1, true);
                                             if (nextLineIndex > -1)
                                             {
                                                 string nextLine = lines[nextLineIndex].Trim();
@@ -534,9 +534,9 @@ public static class Copyright_LorriVik_g1
                                                     StatementParser.ParseInheritsType(nextLine, out baseTypeName, out baseGenericArgs);
                                                     if (baseTypeName.Length > 0)
                                                     {
-                                                        int baseArity = baseGenericArgs.Length > 0 ? GenericArguments.Count(baseGenericArgs) : 0;
+                                                        int baseArity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
                                                         if (TypeNames.IsSameType(baseTypeName, "System.Windows.Forms.Form") || SymbolTable.Instance.InheritsFrom(baseTypeName, baseArity, "System.Windows.Forms.Form", 0))
-                                                        { MemberNames.AddForm(typeName, _g2744._g2018._g1085, filePathAndName); }
+                                                        { DefaultInstanceHandler.RegisterForm(typeName, _g2744._g2018._g1085, filePathAndName); }
                                                     }
                                                 }
                                                 else
@@ -544,7 +544,7 @@ public static class Copyright_LorriVik_g1
                                                     string qualifiedName = _g2744._g2018._g1085;
                                                     int typeParameterCount = _g2744._g2018.CurrentTypeParameterCount;
                                                     if (SymbolTable.Instance.InheritsFromQualified(qualifiedName, typeParameterCount, "System.Windows.Forms.Form", 0))
-                                                    { MemberNames.AddForm(typeName, qualifiedName, filePathAndName); }
+                                                    { DefaultInstanceHandler.RegisterForm(typeName, qualifiedName, filePathAndName); }
                                                 }
                                             }
                                             if (statementType != Copyright_LorriVik_g3066.ModuleHeader)
@@ -559,7 +559,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     if (inInterface)
                                     {
-                                        int blockEnd = BlockTracking.SkipStructureBlock(lines, lineIndex);
+                                        int blockEnd = _g1840.ElvaLin_g1851(lines, lineIndex);
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
@@ -587,10 +587,10 @@ public static class Copyright_LorriVik_g1
                                             if (structureType != null) { structureType.UpdateDeclaration(isPartial, accessModifier); }
                                             else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(structureName, structureType); }
                                             if (collectPublicMembers && !isPrivate && structureName != "new") { SymbolTable.Instance.AddPublicStructure(structureName, containerName); }
-                                            TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
+                                            _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
-                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(structureName); }
+                                        else if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(structureName); }
                                         _g2744._g2018._g2749(structureName, typeParameters, constraints, Copyright_LorriVik_g336.DotNetStructType, typeParameters == null ? 0 : typeParameters.Count, false, "");
                                         if (acquireInfoPass == _g0.Third)
                                         {
@@ -603,7 +603,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     if (inInterface)
                                     {
-                                        int blockEnd = BlockTracking.SkipInterfaceBlock(lines, lineIndex);
+                                        int blockEnd = _g1840.FindEndInterface(lines, lineIndex);
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
@@ -625,10 +625,10 @@ public static class Copyright_LorriVik_g1
                                             if (interfaceType != null) { interfaceType.UpdateDeclaration(isPartial, accessModifier); }
                                             else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(interfaceName, interfaceType); }
                                             if (interfaceType != null) { interfaceType.AddNestedType(interfaceName); }
-                                            if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
-                                            else { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, interfaceName); }
+                                            if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
+                                            else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, interfaceName); }
                                         }
-                                        else if (acquireInfoPass == _g0.Third) { MemberNames.Add(interfaceName); }
+                                        else if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(interfaceName); }
                                         _g2744._g2018._g2749(interfaceName, typeParameters, constraints, Copyright_LorriVik_g336.InterfaceType, typeParameters == null ? 0 : typeParameters.Count, false, "");
                                     }
                                     break;
@@ -637,7 +637,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     if (inInterface)
                                     {
-                                        int blockEnd = BlockTracking.SkipEnumBlock(lines, lineIndex);
+                                        int blockEnd = _g1840.FindEndEnum(lines, lineIndex);
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
                                     inEnum = true;
@@ -654,10 +654,10 @@ public static class Copyright_LorriVik_g1
                                         SymbolTable.Instance.AddType(enumName, enumType);
                                         TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                         if (currentType != null) { currentType.AddNestedType(enumName); }
-                                        if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + enumName); }
-                                        else { TypeCatalog.AddType(_g2744._g2018.CurrentNamespace, enumName); }
+                                        if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + enumName); }
+                                        else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, enumName); }
                                     }
-                                    else if (acquireInfoPass == _g0.Third) { MemberNames.Add(enumName); }
+                                    else if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(enumName); }
                                     break;
                                 }
                             case Copyright_LorriVik_g3066.CustomEvent:
@@ -666,14 +666,14 @@ public static class Copyright_LorriVik_g1
                                     if (acquireInfoPass != _g0.Third) { break; }
                                     string eventName, eventParameters, delegateType, implementsClause;
                                     StatementParser.GetEventParts(line, out eventName, out eventParameters, out delegateType, out implementsClause);
-                                    MemberNames.Add(eventName);
+                                    DefaultInstanceHandler.AddClassMember(eventName);
                                     string containerName;
                                     string currentTypeName = _g2744._g2018.Copyright_LorriVik_g1076();
                                     if (currentTypeName.Length > 0) { containerName = currentTypeName; } else { containerName = _g2744._g2018.Copyright_LorriVik_g1076(); }
                                     string eventSignature;
                                     if (delegateType.Length > 0)
                                     {
-                                        DeclarationHandling.NormalizeTypeName(ref delegateType);
+                                        _g2169._g2170(ref delegateType);
                                         eventSignature = SymbolTable.Instance.GetDelegateSignature(delegateType);
                                     }
                                     else { eventSignature = eventParameters; }
@@ -681,7 +681,7 @@ public static class Copyright_LorriVik_g1
                                     {
                                         bool hasParamArray;
                                         int minArgs, maxArgs;
-                                        List<MethodParameter> parameters;
+                                        List<_g2735> parameters;
                                         bool hasOptionalArgs;
                                         SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                         SymbolTable.Instance.AddEventDelegate(eventParameters, eventSignature, minArgs, maxArgs, parameters);
@@ -690,7 +690,7 @@ public static class Copyright_LorriVik_g1
                                     bool isProtected = !isPrivate && accessModifier == _g1687.Copyright_LorriVik_g256;
                                     bool isShared = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
                                     SymbolTable.Instance.AddEvent(eventName, containerName, _g2744._g2018._g1085, eventSignature, implementsClause, statementType == Copyright_LorriVik_g3066.CustomEvent, isPrivate, isProtected, isShared);
-                                    SymbolTable.Instance.AddMember(eventName, containerName, AccessModifiers.ToCSharpModifier(accessModifier), eventSignature, "", "", false, isShared, accessModifier == _g1687.Copyright_LorriVik_g256, false, true, false);
+                                    SymbolTable.Instance.AddMember(eventName, containerName, _g1892._g1895(accessModifier), eventSignature, "", "", false, isShared, accessModifier == _g1687.Copyright_LorriVik_g256, false, true, false);
                                     break;
                                 }
                             case Copyright_LorriVik_g3066.FieldDeclaration:
@@ -704,7 +704,7 @@ public static class Copyright_LorriVik_g1
                                             do
                                             {
                                                 string rest;
-                                                DeclarationHandling.SplitFirstDeclarator(accessModifier, ref remaining, out rest);
+                                                _g2410._g2413(accessModifier, ref remaining, out rest);
                                                 TypeSymbol currentType = SymbolTable.Instance.CurrentType;
                                                 if (currentType != null)
                                                 {
@@ -724,8 +724,8 @@ public static class Copyright_LorriVik_g1
                                             do
                                             {
                                                 string rest;
-                                                DeclarationHandling.SplitFirstDeclarator(accessModifier, ref remaining, out rest);
-                                                MemberNames.Add(StatementParser.GetFieldName(remaining));
+                                                _g2410._g2413(accessModifier, ref remaining, out rest);
+                                                DefaultInstanceHandler.AddClassMember(StatementParser.GetFieldName(remaining));
                                                 remaining = rest;
                                                 if (AppCore._g43) { return; }
                                             } while (remaining.Length > 0);
@@ -739,13 +739,13 @@ public static class Copyright_LorriVik_g1
                                         do
                                         {
                                             string rest;
-                                            DeclarationHandling.SplitFirstDeclarator(accessModifier, ref remaining, out rest);
+                                            _g2410._g2413(accessModifier, ref remaining, out rest);
                                             string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                             bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
-                                            FieldSymbol field;
+                                            _g2957 field;
                                             string fieldName, arraySuffix;
                                             bool isConstant;
-                                            field = FieldParser.ParseField(accessModifier, ref remaining, null, inStructure, collectPublicMembers, out fieldName, containerName, true, out arraySuffix, out isConstant, lines, lineIndex, directives);
+                                            field = _g2978._g2980(accessModifier, ref remaining, null, inStructure, collectPublicMembers, out fieldName, containerName, true, out arraySuffix, out isConstant, lines, lineIndex, directives);
                                             if (collectPublicMembers && !isPrivate && fieldName.Length > 0)
                                             {
                                                 if (field != null)
@@ -762,7 +762,7 @@ public static class Copyright_LorriVik_g1
                                         } while (remaining.Length > 0);
                                     }
                                     bool startedBlock;
-                                    BlockTracking.TrackBlocks(line, ref openBlocks, out startedBlock);
+                                    _g1840.TrackCompetingLongBlocks(line, ref openBlocks, out startedBlock);
                                     if (startedBlock)
                                     {
                                         inMethodBody = true;
@@ -775,7 +775,7 @@ public static class Copyright_LorriVik_g1
                                     bool unused1;
                                     string unused2, unused3;
                                     bool unused4, unused5;
-                                    DeclarationHandling.ProcessImports(ref line, out unused1, out unused2, importAliases, out unused3, out unused4, out unused5);
+                                    _g2410._g2412(ref line, out unused1, out unused2, importAliases, out unused3, out unused4, out unused5);
                                     break;
                                 }
                             case Copyright_LorriVik_g3066.NamespaceStatement:
@@ -784,7 +784,7 @@ public static class Copyright_LorriVik_g1
                                     if (_g558._g565(namespaceName, "Global.") || namespaceName == "Global")
                                     {
                                         inGlobalNamespace = true;
-                                        if (ProjectInfo.Instance.RootNamespace.Length > 0)
+                                        if (_g2760._g2018._g2768.Length > 0)
                                         {
                                             _g2744._g2018._g1074();
                                         }
@@ -830,7 +830,7 @@ public static class Copyright_LorriVik_g1
             {
                 return true;
             }
-            string typeText = CodeHelpers.TextAfter(declaration, asIndex + _g1687._g1690.Length, ElvaLin_g1206.None).Trim();
+            string typeText = _g1208._g1273(declaration, asIndex + _g1687._g1690.Length, ElvaLin_g1206.None).Trim();
             if (typeText.Length == 0)
             {
                 return false;
@@ -861,13 +861,13 @@ public static class Copyright_LorriVik_g1
             {
                 return true;
             }
-            TypeReference typeReference = new TypeReference(TypeAliases.Resolve(baseName), GenericArguments.Split(genericArgs), CodeHelpers.ParseArrayRanks(arrayPart), false, new TypeLookupContext(), false);
+            TypeReference typeReference = new TypeReference(TypeAliases.Resolve(baseName), _g780._g788(genericArgs), CodeHelpers.ParseArrayRanks(arrayPart), false, new TypeLookupContext(), false);
             return typeReference.IsArray;
         }
         return false;
     }
 
-    public static bool HasOnlyTypeDeclarations(string fileText)
+    public static bool _g4(string fileText)
     {
         List<string> lines = _g1575._g1590(fileText);
         for (int lineIndex = 0; lineIndex < lines.Count; lineIndex++)
@@ -893,12 +893,12 @@ public static class Copyright_LorriVik_g1
             {
                 continue;
             }
-            string accessModifier = AccessModifiers.GetAccessModifier(line);
+            string accessModifier = _g1892._g1894(line);
             if (accessModifier.Length > 0)
             {
                 return false;
             }
-            if (BlockTracking.IsTypeHeader(line, true))
+            if (_g1840.IsLongBlockStart(line, true))
             {
                 return true;
             }

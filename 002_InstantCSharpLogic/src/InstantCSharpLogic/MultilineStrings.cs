@@ -1,12 +1,18 @@
 internal static class MultilineStrings
 {
+    private const string OpenTag = "DorbevoTempMultilineOpenTag";
+    private const string CloseTag = "DorbevoTempMultilineCloseTag";
+
     public static bool IsInsideMultilineString(string line, int index)
     {
-        int openTagIndex = _g558._g574(line, _g2993._g2997, index);
+        if (string.CompareOrdinal(line, index + 1, OpenTag, 0, OpenTag.Length) == 0)
+            return true;
+
+        int openTagIndex = _g558._g574(line, OpenTag, index);
         if (openTagIndex == -1)
             return false;
 
-        int closeTagIndex = _g558._g569(line, _g2993._g2998, openTagIndex + _g2993._g2997.Length);
+        int closeTagIndex = _g558._g569(line, CloseTag, openTagIndex + OpenTag.Length);
         return closeTagIndex == -1 || closeTagIndex >= index;
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 internal sealed class TypeDefinition : _g1433
 {
 	private readonly List<string> _nestedTypeNames = new List<string>();
+	private readonly List<_g1109> _extensionMethods = new List<_g1109>();
 	private readonly HashSet<string> _arrayProperties = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 	private readonly HashSet<string> _arrayFields = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
@@ -61,6 +62,22 @@ internal sealed class TypeDefinition : _g1433
 		if (!_nestedTypeNames.Contains(nestedTypeName))
 		{
 			_nestedTypeNames.Add(nestedTypeName);
+		}
+	}
+
+	public IReadOnlyList<_g1109> ExtensionMethods
+	{
+		get
+		{
+			return _extensionMethods;
+		}
+	}
+
+	public void _g285(_g1109 method)
+	{
+		lock (_extensionMethods)
+		{
+			_extensionMethods.Add(method);
 		}
 	}
 

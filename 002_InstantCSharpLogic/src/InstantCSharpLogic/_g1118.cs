@@ -304,13 +304,13 @@ internal abstract class _g1118
 	public bool _g1173(string name)
 	{
 		_g2900 member = _g1172(name);
-		return member != null && !member.Definition._g349;
+		return member != null && !member.Definition.IsProperty;
 	}
 
 	public bool _g1177(string name)
 	{
 		_g2900 member = _g1172(name);
-		return member != null && member.Definition._g349;
+		return member != null && member.Definition.IsProperty;
 	}
 
 	public bool _g1184(string name)

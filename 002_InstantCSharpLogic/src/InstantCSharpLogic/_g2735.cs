@@ -28,6 +28,14 @@ internal sealed class _g2735
 		_g1778 = isParamArray;
 	}
 
+	public bool _g1774
+	{
+		get
+		{
+			return DefaultValue.Length > 0;
+		}
+	}
+
 	public _g2468 _g2469
 	{
 		get

@@ -25,7 +25,7 @@ internal abstract class _g148
     readonly _g1644<IndexerGroup> indexerGroupsByNamespace = new _g1644<IndexerGroup>();
     readonly ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>> constantsByNamespace = new ConcurrentDictionary<string, ConcurrentDictionary<string, ConstantInfo>>();
     readonly _g1644<MemberDefinition> membersByTypeName = new _g1644<MemberDefinition>();
-    readonly _g1644<RegisteredType> registeredTypesByNamespace = new _g1644<RegisteredType>();
+    readonly _g1644<DelegateData> registeredTypesByNamespace = new _g1644<DelegateData>();
     readonly ConcurrentDictionary<string, int> registeredTypeNames = new ConcurrentDictionary<string, int>();
     protected ConcurrentDictionary<Type, List<MemberDefinition>> MembersByType { get; } = new ConcurrentDictionary<Type, List<MemberDefinition>>();
     protected _g1644<MemberDefinition> _g165 { get; } = new _g1644<MemberDefinition>(StringComparer.OrdinalIgnoreCase);
@@ -58,7 +58,7 @@ internal abstract class _g148
 
     protected abstract void OnTypeAdded(TypeDefinition def);
     protected abstract void ExtractTypeMembers(Type type, TypeDefinition def, string Namespace, string TypeName, Type[] typeArgs, int arity, bool isExtensions);
-    protected abstract void RegisterFeature(Type type, TypeFeature feature);
+    protected abstract void RegisterFeature(Type type, _g763 feature);
     public void SetAssembly(Assembly assembly)
     {
         LoadedAssembly = assembly;
@@ -146,7 +146,7 @@ internal abstract class _g148
         }
         if (type.IsClass)
         {
-            if (ReflectionHelper.IsModule(type, typeNamespace))
+            if (_g379.IsModule(type, typeNamespace))
             {
                 return Copyright_LorriVik_g336.ModuleType;
             }
@@ -194,12 +194,12 @@ internal abstract class _g148
                     return;
                 }
             }
-            ReflectionHelper.GetTypeNames(type, out string typeNamespace, out string fullName);
+            _g379._g410(type, out string typeNamespace, out string fullName);
             if (fullName.Length == 0) return;
             Type[] typeArgs;
             if (type.IsGenericType)
             {
-                typeArgs = ReflectionHelper.GetGenericArguments(type);
+                typeArgs = _g379._g417(type);
             }
             else
             {
@@ -209,7 +209,7 @@ internal abstract class _g148
             TypeDefinition definition = AddType(type, fullName, typeNamespace, typeArgs, type.BaseType, kind);
             if (RegisterAlternateNames)
             {
-                if(ReflectionHelper.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
+                if(_g379.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
                 {
                     AddType(type, alternateFullName, alternateNamespace, typeArgs, null, kind);
                 }
@@ -226,7 +226,7 @@ internal abstract class _g148
             {
                 shortName = fullName;
             }
-            NamespaceRegistry.Register(namespaceName, shortName);
+            _g2448.AddClass(namespaceName, shortName);
         }
         catch (Exception)
         {
@@ -268,13 +268,13 @@ internal abstract class _g148
                     return;
                 }
             }
-            ReflectionHelper.GetTypeNames(type, out string typeNamespace, out string fullName);
+            _g379._g410(type, out string typeNamespace, out string fullName);
             if (fullName.Length == 0) return;
             Type[] typeArgs;
             int arity;
             if (type.IsGenericType)
             {
-                typeArgs = ReflectionHelper.GetGenericArguments(type);
+                typeArgs = _g379._g417(type);
                 arity = typeArgs.Length;
             }
             else
@@ -289,7 +289,7 @@ internal abstract class _g148
             }
             if (RegisterAlternateNames)
             {
-                if (ReflectionHelper.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
+                if (_g379.TryGetAlternateNames(type, typeNamespace, fullName, out string alternateNamespace, out string alternateFullName))
                 {
                     ExtractTypeMembers(type, definition, alternateNamespace, alternateFullName, typeArgs, arity, false);
                 }
@@ -297,7 +297,7 @@ internal abstract class _g148
             ExtractTypeMembers(type, definition, typeNamespace, fullName, typeArgs, arity, false);
             if (definition._g274 == Copyright_LorriVik_g336.InterfaceType)
             {
-                Type[] interfaces = ReflectionHelper.GetInterfaces(type);
+                Type[] interfaces = _g379.GetInterfaces(type);
                 for (int i = 0; i < interfaces.Length; i++)
                 {
                     ExtractTypeMembers(interfaces[i], definition, typeNamespace, fullName, typeArgs, arity, true);
@@ -443,20 +443,20 @@ internal abstract class _g148
         typesByNamespace._g1648(namespaceKey, definition);
         if (kind != Copyright_LorriVik_g336.EnumType)
         {
-            Type[] interfaces = ReflectionHelper.GetInterfaces(type);
+            Type[] interfaces = _g379.GetInterfaces(type);
             if (interfaces != null)
             {
                 for (int i = 0; i < interfaces.Length; i++)
                 {
                     if (interfaces[i].IsGenericType)
                     {
-                        arity = ReflectionHelper.GetGenericArguments(interfaces[i]).Length;
+                        arity = _g379._g417(interfaces[i]).Length;
                     }
                     else
                     {
                         arity = 0;
                     }
-                    ReflectionHelper.GetTypeNames(interfaces[i], out string interfaceNamespace, out string interfaceFullName);
+                    _g379._g410(interfaces[i], out string interfaceNamespace, out string interfaceFullName);
                     if (interfaceFullName.Length > 0)
                     {
                         definition.AddInterface(interfaceFullName, arity);
@@ -466,8 +466,8 @@ internal abstract class _g148
         }
         if (baseType != null)
         {
-            Type[] baseTypeArgs = ReflectionHelper.GetGenericArguments(baseType);
-            ReflectionHelper.GetTypeNames(baseType, out string baseNamespace, out string baseFullName);
+            Type[] baseTypeArgs = _g379._g417(baseType);
+            _g379._g410(baseType, out string baseNamespace, out string baseFullName);
             if (baseFullName.Length == 0)
             {
                 return definition;
@@ -535,6 +535,15 @@ internal abstract class _g148
         return false;
     }
 
+    public bool _g130(string typeName, string namespaceName, int arity)
+    {
+        if (typesByNamespace.TryGetValue(namespaceName, out List<TypeDefinition> candidates))
+        {
+            return _g1442.Copyright_LorriVik_g1541(typeName, arity, candidates) != null;
+        }
+        return false;
+    }
+
     public bool TypeExists(string typeName, int arity, out string fullName)
     {
         TypeDefinition definition = FindTypeByNamespace(typeName, arity);
@@ -571,7 +580,7 @@ internal abstract class _g148
         string fullName = definition._g277;
         if (RegisterAlternateNames)
         {
-            if (ReflectionHelper.TryGetAlternateNames(definition._g279, namespaceName, fullName, out string alternateNamespace, out string alternateFullName))
+            if (_g379.TryGetAlternateNames(definition._g279, namespaceName, fullName, out string alternateNamespace, out string alternateFullName))
             {
                 namespaceName = alternateNamespace;
                 fullName = alternateFullName;
@@ -580,14 +589,14 @@ internal abstract class _g148
         ExtractIndexers(definition._g279, namespaceName, fullName, definition.TypeArguments, definition.Copyright_LorriVik_g276);
         if (definition._g274 == Copyright_LorriVik_g336.InterfaceType)
         {
-            Type[] interfaces = ReflectionHelper.GetInterfaces(definition._g279);
+            Type[] interfaces = _g379.GetInterfaces(definition._g279);
             for (int i = 0; i < interfaces.Length; i++)
             {
                 Type[] interfaceTypeArgs;
                 int interfaceArity;
                 if (interfaces[i].IsGenericType)
                 {
-                    interfaceTypeArgs = ReflectionHelper.GetGenericArguments(interfaces[i]);
+                    interfaceTypeArgs = _g379._g417(interfaces[i]);
                     interfaceArity = interfaceTypeArgs.Length;
                 }
                 else
@@ -602,15 +611,15 @@ internal abstract class _g148
 
     private void ExtractIndexers(Type type, string namespaceName, string fullName, Type[] typeArgs, int arity)
     {
-        HashSet<string> indexerNames = ReflectionHelper.GetIndexerPropertyNames(type);
+        HashSet<string> indexerNames = _g379._g427(type);
         if (indexerNames.Count > 0)
         {
-            PropertyInfo[] properties = type.GetProperties(ReflectionHelper.PublicInstanceFlags);
+            PropertyInfo[] properties = type.GetProperties(_g379._g429);
             for (int i = 0; i < properties.Length; i++)
             {
                 if (indexerNames.Contains(properties[i].Name))
                 {
-                    ReflectionHelper.GetAccessorInfo(properties[i], out bool hasGetter, out bool hasSetter, out bool isExcluded, out bool getterPublic, out bool setterPublic);
+                    _g379._g405(properties[i], out bool hasGetter, out bool hasSetter, out bool isExcluded, out bool getterPublic, out bool setterPublic);
                     if (hasGetter || hasSetter)
                     {
                         if (isExcluded == false)
@@ -618,7 +627,7 @@ internal abstract class _g148
                             ParameterInfo[] indexParameters = properties[i].GetIndexParameters();
                             if (indexParameters != null && indexParameters.Length > 0)
                             {
-                                ReflectionHelper.GetTypeNameParts(properties[i].PropertyType, out string baseName, out string genericPart, out string suffix);
+                                _g379._g392(properties[i].PropertyType, out string baseName, out string genericPart, out string suffix);
                                 string propertyTypeName = baseName + GenericNameFormatter.Format(genericPart) + NameHelper.FormatSuffix(suffix);
                                 IndexerGroup indexerGroup = null;
                                 if (indexerGroupsByNamespace.TryGetValue(namespaceName, out List<IndexerGroup> groups))
@@ -653,7 +662,7 @@ internal abstract class _g148
                                 }
 
                                 int parameterCount = indexParameters.Length;
-                                List<ParameterDefinition> parameters = ReflectionHelper.GetParameters(indexParameters, null, typeArgs, out int requiredCount, out bool hasParamArray);
+                                List<_g2735> parameters = _g379._g428(indexParameters, null, typeArgs, out int requiredCount, out bool hasParamArray);
                                 if (requiredCount == 0)
                                 {
                                     requiredCount = 1;
@@ -957,10 +966,10 @@ internal abstract class _g148
         }
         for (int i = 0; i < candidates.Count; i++)
         {
-            if (candidates[i].IsShared || sharedOnly == false)
+            if (candidates[i]._g252 || sharedOnly == false)
             {
                 string candidateName = memberName;
-                if (_g558.Copyright_LorriVik_g561(candidates[i].Name, candidateName) || propertyName != null && _g558.Copyright_LorriVik_g561(candidates[i].Name, propertyName))
+                if (_g558.Copyright_LorriVik_g561(candidates[i].Copyright_LorriVik_g251, candidateName) || propertyName != null && _g558.Copyright_LorriVik_g561(candidates[i].Copyright_LorriVik_g251, propertyName))
                 {
                     if (candidates[i].Matches(typeName, candidateName, namespaceName, kind, allowNullable, typeReference, out isAmbiguous))
                     {
@@ -978,7 +987,7 @@ internal abstract class _g148
         {
             for (int i = 0; i < properties.Count; i++)
             {
-                if (properties[i].Name == propertyName)
+                if (properties[i].Copyright_LorriVik_g251 == propertyName)
                 {
                     return true;
                 }
@@ -993,9 +1002,9 @@ internal abstract class _g148
         {
             for (int i = 0; i < properties.Count; i++)
             {
-                if (properties[i].Name == propertyName)
+                if (properties[i].Copyright_LorriVik_g251 == propertyName)
                 {
-                    propertyTypeName = properties[i].ReturnType.Name + properties[i].ReturnType.GenericSuffix + properties[i].ReturnType.ArraySuffix;
+                    propertyTypeName = properties[i].ReturnType._g339 + properties[i].ReturnType._g340 + properties[i].ReturnType._g360;
                     return true;
                 }
             }
@@ -1004,7 +1013,7 @@ internal abstract class _g148
         return false;
     }
 
-    protected void _g209(string namespaceName, RegisteredType registeredType)
+    protected void _g209(string namespaceName, DelegateData registeredType)
     {
         registeredTypesByNamespace._g1648(namespaceName, registeredType);
         registeredTypeNames.TryAdd(registeredType.FullName, 0);
@@ -1026,14 +1035,14 @@ internal abstract class _g148
         return "";
     }
 
-    public RegisteredType FindRegisteredType(string typeName, int arity)
+    public DelegateData FindRegisteredType(string typeName, int arity)
     {
         string namespaceName = NameHelper.GetNamespace(typeName);
-        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<RegisteredType> candidates))
+        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<DelegateData> candidates))
         {
             for (int i = 0; i < candidates.Count; i++)
             {
-                if (candidates[i].Arity == arity)
+                if (candidates[i].Copyright_LorriVik_g276 == arity)
                 {
                     if (candidates[i].FullName == typeName || _g1442._g1545(typeName, candidates[i].FullName))
                     {
@@ -1052,11 +1061,11 @@ internal abstract class _g148
     public bool IsRegisteredType(string typeName, int arity, out string fullName)
     {
         string namespaceName = NameHelper.GetNamespace(typeName);
-        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<RegisteredType> candidates))
+        if (registeredTypesByNamespace.TryGetValue(namespaceName, out List<DelegateData> candidates))
         {
             for (int i = 0; i < candidates.Count; i++)
             {
-                if (arity == -1 || candidates[i].Arity == arity)
+                if (arity == -1 || candidates[i].Copyright_LorriVik_g276 == arity)
                 {
                     if (candidates[i].FullName == typeName || _g1442._g1545(typeName, candidates[i].FullName))
                     {
@@ -1158,9 +1167,9 @@ internal abstract class _g148
                     {
                         snapshot[j].Resolve();
                     }
-                    if (processed.Count > 0 && snapshot[j].Signature.ParameterCount > 0)
+                    if (processed.Count > 0 && snapshot[j]._g259._g352 > 0)
                     {
-                        snapshot[j].ResolveOverloads(processed);
+                        snapshot[j].Copyright_LorriVik_g266(processed);
                     }
                     processed.Add(snapshot[j]);
                 }
@@ -1177,7 +1186,7 @@ internal abstract class _g148
         for (int i = 0; i < types.Length; i++)
         {
             if (AppCore._g43) return;
-            IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetSystemFeatures(types[i]);
+            IReadOnlyList<_g763> features = ExtensionMethodCache.GetPrimaryMethods(types[i]);
             if (features != null)
             {
                 for(int j = 0; j < features.Count; j++)
@@ -1196,7 +1205,7 @@ internal abstract class _g148
         for (int i = 0; i < types.Length; i++)
         {
             if (AppCore._g43) return;
-            IReadOnlyList<TypeFeature> features = TypeFeatureReader.GetFeatures(types[i]);
+            IReadOnlyList<_g763> features = ExtensionMethodCache.GetSecondaryMethods(types[i]);
             if (features != null)
             {
                 for (int j = 0; j < features.Count; j++)

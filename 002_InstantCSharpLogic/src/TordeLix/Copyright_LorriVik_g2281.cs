@@ -640,7 +640,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 															int connectionStringsEnd = connectionStringsIndex + "ConfigurationManager.ConnectionStrings".Length; _g2410._g2419(ref line, "ConfigurationManager.ConnectionStrings", ref connectionStringsIndex, ref connectionStringsEnd, 1, 1, "ConnectionStrings", false, false, false, null);
 														}
 													}
-													_g3174._g3209(ref line, lineKind, isDeclaration); _g3047.Copyright_LorriVik_g3056(ref line, false);
+													_g3174._g3209(ref line, lineKind, isDeclaration); DefaultInstanceHandler.ConvertReferences(ref line, false);
 													if (line.IndexOf('{') > -1) {
 														_g2383(ref line);
 													}

@@ -334,7 +334,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     private void Copyright_LorriVik_g2361(string line, StringBuilder output, ref string suffix)
     {
         string indent = _g1575.Copyright_LorriVik_g1586(line);
-        _g3047._g3055(output, indent);
+        DefaultInstanceHandler.AppendProperty(output, indent);
         if (_g2760._g2018.IsWinForms)
         {
             _g2760._g2018._g2802(output, indent);

@@ -6,27 +6,27 @@ using System.Net.Http;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 
-internal sealed class ConditionalBlockState
+internal sealed class _g3038
 {
 	private int _depth = 0;
 	private System.Collections.Generic.Stack<bool> _pendingStack = new System.Collections.Generic.Stack<bool>();
 	private bool _isActive;
 	private int _skipDepth;
-	public ConditionalBlockState()
+	public _g3038()
 	{
 		_isActive = true;
 		_skipDepth = -1;
 	}
-	public ConditionalBlockState Clone
+	public _g3038 _g487
 	{
 		get
 		{
-			ConditionalBlockState copy = (ConditionalBlockState)MemberwiseClone();
+			_g3038 copy = (_g3038)MemberwiseClone();
 			copy._pendingStack = _g580._g487<bool>(_pendingStack, (System.Func<bool, bool>)null);
 			return copy;
 		}
 	}
-	public bool IsActive
+	public bool _g3043
 	{
 		get
 		{
@@ -40,7 +40,7 @@ internal sealed class ConditionalBlockState
 			}
 		}
 	}
-	public void EnterElse(bool closesPending)
+	public void _g3044(bool closesPending)
 	{
 		if (_skipDepth == -1)
 		{
@@ -59,7 +59,7 @@ internal sealed class ConditionalBlockState
 			}
 		}
 	}
-	public void EnterBlock(bool pending)
+	public void _g3045(bool pending)
 	{
 		_depth += 1;
 		if (_skipDepth == -1)
@@ -68,7 +68,7 @@ internal sealed class ConditionalBlockState
 			_pendingStack.Push(pending);
 		}
 	}
-	public void ExitBlock()
+	public void ElvaLin_g3046()
 	{
 		if (_skipDepth == _depth)
 		{
@@ -188,25 +188,25 @@ internal static class DefaultInstanceHandler
 				{
 					return;
 				}
-				if (_className == _g2744._g2018.Copyright_LorriVik_g1076() && NameComparer.IsSameName(_g2744._g2018.Copyright_LorriVik_g1076(), _fullName))
+				if (_className == _g2744._g2018.Copyright_LorriVik_g1076() && _g1442._g1545(_g2744._g2018.Copyright_LorriVik_g1076(), _fullName))
 				{
 					if (ClassMembers.Current.PartialClassCount > 0 && !ClassMembers.Current.IsPrimaryPart)
 					{
 						return;
 					}
-					string memberIndent = indent + Indentation.Unit;
+					string memberIndent = indent + _g1650._g1665;
 					string fieldName = "_" + DefaultInstanceHandler.DefaultInstanceName;
 					builder.Append("\r\n");
 					builder.Append("\r\n" + memberIndent + "private static " + _className + " " + fieldName + ";");
 					builder.Append("\r\n" + memberIndent + "public static " + _className + " " + DefaultInstanceHandler.DefaultInstanceName);
 					builder.Append("\r\n" + memberIndent + "{");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + "get");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + "{");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + Indentation.Unit + "if (" + fieldName + " == null || " + fieldName + ".IsDisposed)");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + Indentation.Unit + Indentation.Unit + fieldName + " = new " + _className + "();");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + "get");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + "{");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + _g1650._g1665 + "if (" + fieldName + " == null || " + fieldName + ".IsDisposed)");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + _g1650._g1665 + _g1650._g1665 + fieldName + " = new " + _className + "();");
 					builder.Append("\r\n");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + Indentation.Unit + "return " + fieldName + ";");
-					builder.Append("\r\n" + memberIndent + Indentation.Unit + "}");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + _g1650._g1665 + "return " + fieldName + ";");
+					builder.Append("\r\n" + memberIndent + _g1650._g1665 + "}");
 					builder.Append("\r\n" + memberIndent + "}");
 					PropertyWritten = true;
 					return;
@@ -225,7 +225,7 @@ internal static class DefaultInstanceHandler
 				return;
 			}
 			int equalsIndex = line.IndexOf('=');
-			if (equalsIndex > -1 && !_g1575.Copyright_LorriVik_g1591(line, equalsIndex, "= new", false, true) && _g1575._g1592(line, line.Length - 1, _className, false, false) && NameComparer.IsSameName(_g798._g805(line, -1), _fullName))
+			if (equalsIndex > -1 && !_g1575.Copyright_LorriVik_g1591(line, equalsIndex, "= new", false, true) && _g1575._g1592(line, line.Length - 1, _className, false, false) && _g1442._g1545(_g798._g805(line, -1), _fullName))
 			{
 				line = line + "." + DefaultInstanceHandler.DefaultInstanceName;
 				if (addProperty)
@@ -284,7 +284,7 @@ internal static class DefaultInstanceHandler
 							if (_g798.ElvaLin_g801(charBefore) || char.IsDigit(charBefore) || charBefore == '_')
 							{
 								isReference = true;
-								if (KeywordHelper.EndsWithKeyword(line.Substring(0, openIndex).TrimEnd()))
+								if (_g810._g829(_g798._g804(line.Substring(0, openIndex).TrimEnd())))
 								{
 									isReference = false;
 								}
@@ -308,7 +308,7 @@ internal static class DefaultInstanceHandler
 				if (isReference)
 				{
 					string qualifiedName = _g798._g805(line, nameEnd - 1);
-					if (NameComparer.IsSameName(qualifiedName, _fullName) && ClassMembers.Current.GetLocalVariableType(qualifiedName).Length == 0)
+					if (_g1442._g1545(qualifiedName, _fullName) && ClassMembers.Current.GetLocalVariableType(qualifiedName).Length == 0)
 					{
 						line = line.Insert(nameEnd, "." + DefaultInstanceHandler.DefaultInstanceName);
 						if (addProperty && !_isReferenced)

@@ -28,7 +28,7 @@ internal sealed class _g2983
             matchCase, context, null, false, false, _warningOverridden, _overrideWarning))
         {
             _g2410._g2422(ref text, out bool isRegex, Term._name,
-                index, _overrideWarning, Term._g349, false);
+                index, _overrideWarning, Term.IsProperty, false);
             if (!Options.Copyright_LorriVik_g2561._g2617 && !string.Equals(doNotChangeList, Term._name, StringComparison.Ordinal))
             {
                 text = _g558._g563(text, index,

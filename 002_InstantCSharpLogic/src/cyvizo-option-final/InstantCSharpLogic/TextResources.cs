@@ -23,10 +23,10 @@ internal sealed class _g2129
 	{
 		delegatesInformation = null;
 
-		ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
+		_g2919 staticOuterInfo = _g2820._g2018._g1135;
 		if (staticOuterInfo != null)
 		{
-			IReadOnlyList<_g2129> resources = staticOuterInfo.textResources;
+			IReadOnlyList<_g2129> resources = staticOuterInfo.AdditionalParameters;
 			if (resources != null)
 			{
 				delegatesInformation = new List<_g2152>();
@@ -54,13 +54,13 @@ internal sealed class _g2129
 	{
 		if (resourceValue.Length > 0)
 		{
-			ClassInformation staticOuterInfo = ConversionContext.Current.CurrentClass;
+			_g2919 staticOuterInfo = _g2820._g2018._g1135;
 			if (staticOuterInfo != null)
 			{
-				IReadOnlyList<_g2129> resources = staticOuterInfo.textResources;
+				IReadOnlyList<_g2129> resources = staticOuterInfo.AdditionalParameters;
 				if (resources != null)
 				{
-					resourceValue = _CommonConversions.ConvertServerSideCommentTextToClientSide(resourceValue, -1);
+					resourceValue = _g798._g805(resourceValue, -1);
 
 					for (int index = 0; index < resources.Count; index++)
 					{
@@ -78,10 +78,10 @@ internal sealed class WireupStatement
 {
 	private readonly string _statement;
 	private readonly string _condition;
-	public WireupStatement(string statement, FunctionVariables functionVariables)
+	public WireupStatement(string statement, _g1097 functionVariables)
 	{
 		_statement = statement;
-		_condition = functionVariables.preprocessorCondition;
+		_condition = functionVariables._g1107;
 	}
 
 	public void _WriteDelegateLines(ref string currentResult, ref string currentElseDirective, string tabs)

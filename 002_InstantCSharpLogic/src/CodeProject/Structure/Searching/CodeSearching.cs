@@ -62,7 +62,7 @@ internal sealed class MemberReferenceSearch
 
                 if (methodInfo != null)
                 {
-                    if (methodInfo._g349)
+                    if (methodInfo.IsProperty)
                         _g2410._g2423(ref code, _name, searchStartPosition);
                     else if (methodInfo._g353 == 0)
                     {
@@ -110,7 +110,7 @@ internal sealed class MemberReferenceSearch
             }
             else if (methodInfo != null)
             {
-                if (methodInfo._g349)
+                if (methodInfo.IsProperty)
                 {
                     if (fieldEndPosition < code.Length && _g1575._g1630(code, fieldEndPosition) == '(')
                     {

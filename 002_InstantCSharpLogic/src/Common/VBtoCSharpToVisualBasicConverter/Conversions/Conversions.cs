@@ -3,18 +3,18 @@ using System.Collections.Generic;
 
 internal static class _g2410
 {
-    public static string ElvaLin_g2411(ref string code, MemberDetails member, IReadOnlyList<ParameterDetails> parameters, Copyright_LorriVik_g2281 context, string arguments, string target, System.Text.StringBuilder sb, List<string> lines, int current_line_idx, string method_name, string qualifier, out bool canConvert, out bool used_temp_var_in_pre, out bool used_temp_var_in_post, ref bool statement_changed, bool is_single_line)
+    public static string ElvaLin_g2411(ref string code, Copyright_LorriVik_g346 member, IReadOnlyList<_g2735> parameters, Copyright_LorriVik_g2281 context, string arguments, string target, System.Text.StringBuilder sb, List<string> lines, int current_line_idx, string method_name, string qualifier, out bool canConvert, out bool used_temp_var_in_pre, out bool used_temp_var_in_post, ref bool statement_changed, bool is_single_line)
     {
         canConvert = false;
         used_temp_var_in_pre = false;
         used_temp_var_in_post = false;
         bool has_named_args;
         List<int> arg_order;
-        has_named_args = NamedArguments.Reorder(ref arguments, member.ParameterCount, parameters, out arg_order, out canConvert);
+        has_named_args = NamedArguments.Reorder(ref arguments, member._g352, parameters, out arg_order, out canConvert);
         if (canConvert)
             return "";
         List<string> args = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
-        if (member.ParameterCount > member.ParamArrayIndex)
+        if (member._g352 > member.ParamArrayIndex)
         {
             bool temp_missing_args = false;
             NamedArguments.FillMissing(parameters, args, ref temp_missing_args, out canConvert);
@@ -27,7 +27,7 @@ internal static class _g2410
             if (i > 0)
                 converted_args += ", ";
             args[i] = args[i].Trim();
-            if (member.HasParamArray)
+            if (member._g354)
             {
                 bool isParamArrayArg = false;
                 string array_name;
@@ -393,7 +393,7 @@ internal static class _g2410
                         string in_function;
                         if (!MemberResolver.TryResolveMember(rhs, class_details.Class._name, class_idx, _g334.ClassLevel, class_details.StartLine, class_details.EndLine, class_details.Lines, out in_class_point, out on_line, out byte_pos, out in_function, true, ProjectRegistry.Instance.GetImports(), class_details.Class, false, _g332.UserCode, class_details.ConstructorParameters, false, false, false, class_details.HasSharedConstructor && class_details.Declaration.IsShared))
                             continue;
-                        foreach (ParameterDetails param in class_details.ConstructorParameters)
+                        foreach (_g2735 param in class_details.ConstructorParameters)
                         {
                             if (param.IsByRef || param.IsOut)
                             {
@@ -578,7 +578,7 @@ internal static class _g2410
             please_clone_me = rhs;
         }
     }
-    public static void _g2419(ref string code, string Expr, ref int byte_pos, ref int end_pos, int max_args, int min_args, string property_name, bool is_method_call, bool equality_is_assignment, bool add_property_name, IReadOnlyList<ParameterDetails> param_objs = null)
+    public static void _g2419(ref string code, string Expr, ref int byte_pos, ref int end_pos, int max_args, int min_args, string property_name, bool is_method_call, bool equality_is_assignment, bool add_property_name, IReadOnlyList<_g2735> param_objs = null)
     {
         if (Expr == vb_literals.StringKeyword && end_pos < code.Length && _g1575._g1630(code, end_pos) == '(')
         {

@@ -177,9 +177,9 @@
         {
             foreach (var assignment in assignments)
             {
-                if (ownerAssignment.Definition.ParameterCount == 0)
+                if (ownerAssignment.Definition._g352 == 0)
                 {
-                    if (!ownerAssignment.mHasPartialMatch && assignment.Definition.ParameterCount > 0 && assignment.Definition.Name == ownerAssignment.Definition.Name)
+                    if (!ownerAssignment.mHasPartialMatch && assignment.Definition._g352 > 0 && assignment.Definition._name == ownerAssignment.Definition._name)
                     {
                         ownerAssignment.mHasPartialMatch = true;
                         break;
@@ -187,7 +187,7 @@
                 }
                 else
                 {
-                    if (assignment.Definition.ParameterCount == 0 && assignment.Definition.Name == ownerAssignment.Definition.Name)
+                    if (assignment.Definition._g352 == 0 && assignment.Definition._name == ownerAssignment.Definition._name)
                     {
                         assignment.mHasPartialMatch = true;
                         break;
@@ -204,9 +204,9 @@
             }
             if (!IsSuppressed && ClassName.Length > 0)
             {
-                if (ReferenceMatcher.TryMatch(code, Definition.Name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                if (ReferenceMatcher.TryMatch(code, Definition._name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
                 {
-                    if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition.Name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
+                    if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition._name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
                     {
                         if (!Definition.IsProperty || !Signature.IsReadOnly)
                         {
@@ -225,11 +225,11 @@
                 return;
             }
 
-            ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+            ReplaceAll(ref code, context, inConstructor, Definition._name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
 
             if (mMatchUnderscoredName)
             {
-                ReplaceAll(ref code, context, inConstructor, "_" + Definition.Name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, true, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, "_" + Definition._name, _g334.ClassLevel, typeName, firstActionStored, builder, otherClasses, otherClassCount, true, ref constructNeeded, addConstructCheckForConst);
             }
         }
 
@@ -242,13 +242,13 @@
 
             if (Definition.IsShared)
             {
-                ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.ClassLevel, className, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, Definition._name, _g334.ClassLevel, className, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
                 return;
             }
 
             if (IsGlobal || IsModuleMember)
             {
-                ReplaceAll(ref code, context, inConstructor, Definition.Name, _g334.Global, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
+                ReplaceAll(ref code, context, inConstructor, Definition._name, _g334.Global, typeName, firstActionStored, builder, otherClasses, otherClassCount, false, ref constructNeeded, addConstructCheckForConst);
             }
         }
 
@@ -259,7 +259,7 @@
                 return;
             }
 
-            if (Definition.RequiredParameterCount > 0 && code.IndexOf('(') == -1)
+            if (Definition._g353 > 0 && code.IndexOf('(') == -1)
             {
                 return;
             }
@@ -285,22 +285,22 @@
             {
                 AccessorRewriter.QualifyProperty(ref code, name, index, ref nextIndex);
             }
-            else if (Definition.RequiredParameterCount == 0)
+            else if (Definition._g353 == 0)
             {
-                AccessorRewriter.RewriteMemberAccess(ref code, out bool processed, name, index, Signature != null && (Signature.NextCode.Length > 0 || Signature.IsIndexer), Definition.IsMethod, Definition.ParameterCount > 0 && Definition.RequiredParameterCount == 0);
+                AccessorRewriter.RewriteMemberAccess(ref code, out bool processed, name, index, Signature != null && (Signature.NextCode.Length > 0 || Signature.IsIndexer), Definition.IsMethod, Definition._g352 > 0 && Definition._g353 == 0);
                 if (processed)
                 {
                     nextIndex += 2;
                 }
             }
-            if (Definition.ParameterCount > 0)
+            if (Definition._g352 > 0)
             {
                 var previousLength = code.Length;
                 if (CallSyntax.Normalize(ref code, out string _, false, index, index + name.Length + 1))
                 {
                     nextIndex += code.Length - previousLength;
                 }
-                if (mUseAccessorMethods && Definition.RequiredParameterCount == 0)
+                if (mUseAccessorMethods && Definition._g353 == 0)
                 {
                     AccessorRewriter.RewriteMemberAccess(ref code, out bool accessorProcessed, name, index, Signature.NextCode.Length > 0 || Signature.IsIndexer, true, true);
                     if (accessorProcessed)
@@ -360,7 +360,7 @@
                     {
                         if (IsWritable)
                         {
-                            if (Definition.ParameterCount > Definition.RequiredParameterCount)
+                            if (Definition._g352 > Definition._g353)
                             {
                                 close = _g290._g295(code, open);
                                 if (close > -1)
@@ -375,9 +375,9 @@
                                     {
                                         suppliedCount = _g1575.Copyright_LorriVik_g1611(existingArgs, ',', false).Count;
                                     }
-                                    if (suppliedCount >= Definition.RequiredParameterCount)
+                                    if (suppliedCount >= Definition._g353)
                                     {
-                                        for (var position = suppliedCount + 1; position <= Definition.ParameterCount; position++)
+                                        for (var position = suppliedCount + 1; position <= Definition._g352; position++)
                                         {
                                             if (position > 1)
                                             {

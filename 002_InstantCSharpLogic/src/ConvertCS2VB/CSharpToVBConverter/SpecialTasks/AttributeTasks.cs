@@ -464,6 +464,20 @@ internal static class AttributeConversion
 		return _g558.Copyright_LorriVik_g561(attribute, "Extension") || _g558.Copyright_LorriVik_g561(attribute, "CompilerServices.Extension") || _g558.Copyright_LorriVik_g561(attribute, "Runtime.CompilerServices.Extension") || _g558.Copyright_LorriVik_g561(attribute, "System.Runtime.CompilerServices.Extension");
 	}
 
+	public static bool IsDllImport(string attributeBlock)
+	{
+		string attribute = attributeBlock.Trim().TrimStart('<').TrimStart();
+		foreach (string prefix in new[] { "System.Runtime.InteropServices.", "Runtime.InteropServices.", "InteropServices." })
+		{
+			if (_g1575.Copyright_LorriVik_g1591(attribute, 0, prefix, false, false))
+			{
+				attribute = attribute.Substring(prefix.Length);
+				break;
+			}
+		}
+		return _g1575.Copyright_LorriVik_g1591(attribute, 0, "DllImport", false, false);
+	}
+
 	public static void ExtractAttributeBlocks(ref string line, out List<string> attributeBlocks)
 	{
 		attributeBlocks = new List<string>();

@@ -470,7 +470,7 @@ internal static class _g854
             {
                 var startParen = line.IndexOf('(', namePos + methodName.Length);
 
-                if (signature != null && signature.MaxParameterCount == 0)
+                if (signature != null && signature._g352 == 0)
                 {
                     if (_g1575._g1630(line, startParen + 1) == ')')
                     {
@@ -888,27 +888,27 @@ internal static class _g854
                 {
                     // has method params
 
-                    if (signature.MaxParameterCount > 0)
+                    if (signature._g352 > 0)
                     {
                         var cleanMethodParamsText = _g290._g292(line, extractedExpression);
 
                         var exprParamCount = cleanMethodParamsText.Length == 0 ? 0 : _g1575.Copyright_LorriVik_g1611(cleanMethodParamsText, ',', false).Count;
 
-                        if (exprParamCount < signature.MinParameterCount)
+                        if (exprParamCount < signature._g353)
                         {
                             return true;
                         }
 
-                        if (exprParamCount > signature.MaxParameterCount)
+                        if (exprParamCount > signature._g352)
                         {
-                            if (!signature.HasParamArray)
+                            if (!signature._g354)
                             {
                                 return true;
                             }
                         }
                         else if (parameters != null)
                         {
-                            ArgumentModifierHelper.StripModifiers(ref cleanMethodParamsText, signature.MaxParameterCount, parameters, out var orRefIndexes, out var hasKeyword);
+                            ArgumentModifierHelper.StripModifiers(ref cleanMethodParamsText, signature._g352, parameters, out var orRefIndexes, out var hasKeyword);
 
                             if (hasKeyword)
                             {
@@ -945,7 +945,7 @@ internal static class _g854
                 }
                 else
                 {
-                    if (signature.MinParameterCount > 0)
+                    if (signature._g353 > 0)
                     {
                         return true;
                     }
@@ -956,7 +956,7 @@ internal static class _g854
                     }
                 }
             }
-            else if (signature.MinParameterCount > 0)
+            else if (signature._g353 > 0)
             {
                 // no params
                 return true;
@@ -1010,7 +1010,7 @@ internal static class _g854
     {
         if (!isNameOnly)
         {
-            if (signature == null || !signature.IsProperty && signature.MinParameterCount != 0)
+            if (signature == null || !signature.IsProperty && signature._g353 != 0)
             {
                 return false;
             }
@@ -1968,7 +1968,7 @@ internal static class _g854
 
             if (signature != null)
             {
-                if (callTrailing.Length > 0 && signature.ReturnTypeName.Length == 0)
+                if (callTrailing.Length > 0 && !signature._g347)
                 {
                     if (typeName == "System.Array")
                     {
@@ -1977,17 +1977,17 @@ internal static class _g854
 
                     return false;
                 }
-                else if (callTrailing.Length == 0 && signature.ReturnTypeName.Length > 0)
+                else if (callTrailing.Length == 0 && signature._g347)
                 {
                     return false;
                 }
                 else if (signature.MatchesReturnKind)
                 {
-                    if (callTrailing.Length == 0 && signature.ReturnTypeName.Length == 0)
+                    if (callTrailing.Length == 0 && !signature._g347)
                     {
                         return true;
                     }
-                    else if (callTrailing.Length > 0 && signature.ReturnTypeName.Length > 0)
+                    else if (callTrailing.Length > 0 && signature._g347)
                     {
                         return true;
                     }

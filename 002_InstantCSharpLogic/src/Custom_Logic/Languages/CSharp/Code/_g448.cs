@@ -30,11 +30,11 @@ abstract class MemberResolverBase : _g1118 {
 
 	public bool IsMember(string name) {
 		_g2900 member = _g1172(name);
-		return member != null && member.Definition._g349;
+		return member != null && member.Definition.IsProperty;
 	}
 	public bool IsMember(string name, out _g2900 foundMember) {
 		_g2900 member = _g1172(name);
-		if (member != null && member.Definition._g349) {
+		if (member != null && member.Definition.IsProperty) {
 			foundMember = member;
 			return true;
 		}
@@ -52,7 +52,7 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		return member != null && member.Definition._g349;
+		return member != null && member.Definition.IsProperty;
 	}
 	public bool IsAccessibleMember(string name, out bool isShared) {
 		isShared = false;
@@ -66,7 +66,7 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		if (member != null && member.Definition._g349) {
+		if (member != null && member.Definition.IsProperty) {
 			isShared = member.IsWritable;//out value
 			return true;
 		}
@@ -87,7 +87,7 @@ abstract class MemberResolverBase : _g1118 {
 			return false;
 		}
 
-		if (member != null && member.Definition._g349) {
+		if (member != null && member.Definition.IsProperty) {
 			isShared = member.IsWritable;//out value
 			typeName = member.Signature.TypeName;//out value
 			return true;
@@ -197,11 +197,11 @@ abstract class MemberResolverBase : _g1118 {
 
 		if (methodsByType.TryGetValue(baseTypeName, out List<_g2900> baseMembers)) {
 			foreach (_g2900 baseMember in baseMembers) {
-				if (!baseMember.Definition._g348 && !baseMember._g1780 && !baseMember._g258) {
+				if (!baseMember.Definition.IsConstructor && !baseMember._g1780 && !baseMember._g258) {
 					if (existingMembers != null) {
 						bool found = false;
 						foreach (_g2900 existingMember in existingMembers) {
-							if (existingMember.Definition._g350 == baseMember.Definition._g350 && existingMember.Definition._name == baseMember.Definition._name && _g1147(existingMember._g260, baseMember._g260)) {
+							if (existingMember.Definition.IsShared == baseMember.Definition.IsShared && existingMember.Definition._name == baseMember.Definition._name && _g1147(existingMember._g260, baseMember._g260)) {
 								found = true;
 								if (existingMember.RelatedFilePaths.Contains(baseTypeName)) {
 									break;

@@ -50,7 +50,7 @@ internal static class Copyright_LorriVik_g3281
                   return;
                int argListEndIndex = otherEnd + find.Length;
 
-               SyntaxReview.FixOutputForMethod(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
+               _g2410._g2419(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
             }
          }
 
@@ -144,7 +144,7 @@ internal static class Copyright_LorriVik_g3281
 
       if (_g1575._g1617(output, "My.Forms", 0, false) > -1) //$NON-NLS-1$
       {
-         ReferenceHelpers.AddExtraReference(_g367.ReferenceToVBMyForms);
+         Copyright_LorriVik_g886._g908(_g367.ReferenceToVBMyForms);
 
          if (ProgramConverter.Instance.IsProjectConversion)
             ProgramConverter.Instance.AddHelperFile(_g2759.MyForms);
@@ -152,7 +152,7 @@ internal static class Copyright_LorriVik_g3281
 
       if (_g1575._g1617(output, "My.WebServices", 0, false) > -1) //$NON-NLS-1$
       {
-         ReferenceHelpers.AddExtraReference(_g367.ReferenceToVBMyWebServices);
+         Copyright_LorriVik_g886._g908(_g367.ReferenceToVBMyWebServices);
 
          if (ProgramConverter.Instance.IsProjectConversion)
             ProgramConverter.Instance.AddHelperFile(_g2759.MyWebServices);
@@ -183,7 +183,7 @@ internal static class Copyright_LorriVik_g3281
          output = _g1575._g1608(output, "My.Settings", "Properties.Settings.@Default", true, false); //$NON-NLS-1$ //$NON-NLS-2$
 
 
-         bool isCSharpClassWithSameName = Declarations.Instance.ContainsType("MySettings");   //$NON-NLS-1$
+         bool isCSharpClassWithSameName = _g2820._g2018._g1165("MySettings");   //$NON-NLS-1$
 
          output = _g1575._g1608(output, "My.MySettings", "Properties.Settings", true, false); //$NON-NLS-1$ //$NON-NLS-2$
 
@@ -198,7 +198,7 @@ internal static class Copyright_LorriVik_g3281
             }
          }
 
-         bool isClassAssignedSameName = Declarations.Instance.ContainsType("Settings"); //$NON-NLS-1$
+         bool isClassAssignedSameName = _g2820._g2018._g1165("Settings"); //$NON-NLS-1$
 
          startIndex = -1;
          while ((startIndex = _g1575._g1614(output, "Settings.@Default", startIndex + 1, false)) > -1) //$NON-NLS-1$
@@ -230,7 +230,7 @@ internal static class Copyright_LorriVik_g3281
 
             int argListEndIndex = otherEnd + find.Length;
 
-            SyntaxReview.FixOutputForMethod(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
+            _g2410._g2419(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
          }
 
          string searchForRootNamespaceString = ProgramConverter.Instance.RootNamespace;
@@ -247,7 +247,7 @@ internal static class Copyright_LorriVik_g3281
 
                int argListEndIndex = otherEnd + find.Length;
 
-               SyntaxReview.FixOutputForMethod(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
+               _g2410._g2419(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
             }
          }
       }

@@ -30,9 +30,9 @@ internal static class _g3277
          {
             isAttribute = true;
             string declarationPart = declarationParts[count];
-            AttributeHelper.SeparateAttributesFromDeclaration(ref declarationPart, out attributes);
+            _g2102._g2109(ref declarationPart, out attributes);
             declarationParts[count] = declarationPart;
-            if (attributes.Length > 0 && AttributeHelper.IsDotNetAttribute(attributes))
+            if (attributes.Length > 0 && _g2102._g2107(attributes))
                isAttribute = false;
          }
          else
@@ -41,7 +41,7 @@ internal static class _g3277
             attributes = "";
          }
 
-         Declarations.Instance.DeconstructDeclaration(declarationParts[count], omitModifier, out string access_modifiers, out string before, out string type, out string after, out bool isOptional, out bool isParamArray, out string typeSuffix, attributes, out string vbDeclaration);
+         _g2820._g2018.ParseParameter(declarationParts[count], omitModifier, out string access_modifiers, out string before, out string type, out string after, out bool isOptional, out bool isParamArray, out string typeSuffix, attributes, out string vbDeclaration);
 
          string initialization = "";
 
@@ -116,7 +116,7 @@ internal static class _g3277
 
          if (addDeclarations_ifClass)
          {
-            Declarations.Instance.AddDeclaration(before, 0, type, typeSuffix, after, false, false, isDeclareStatement, true);
+            _g2820._g2018._g2873(before, 0, type, typeSuffix, after, false, false, isDeclareStatement, true);
          }
 
          isFirstVariable = true;
@@ -130,7 +130,7 @@ internal static class _g3277
       return output;
    }
 
-   public static void CheckIDeclarationInVBXMLDeclarationsList(System.Collections.Generic.IReadOnlyList<MethodParameter> vbXMLDeclarationsList, System.Collections.Generic.List<string> VBDeclarations, ref bool isVBDeclarationsChanged, out bool isCSharpDeclarationsNeeded)
+   public static void CheckIDeclarationInVBXMLDeclarationsList(System.Collections.Generic.IReadOnlyList<_g2735> vbXMLDeclarationsList, System.Collections.Generic.List<string> VBDeclarations, ref bool isVBDeclarationsChanged, out bool isCSharpDeclarationsNeeded)
    {
       isCSharpDeclarationsNeeded = false;
       if (VBDeclarations != null)
@@ -139,7 +139,7 @@ internal static class _g3277
          {
             if (VBDeclarations[count].Length == 0)
             {
-               if (vbXMLDeclarationsList[count].IsOptional)
+               if (vbXMLDeclarationsList[count]._g1774)
                {
                   VBDeclarations[count] = vbXMLDeclarationsList[count].DefaultValue;
                   isVBDeclarationsChanged = true;
@@ -154,7 +154,7 @@ internal static class _g3277
       }
    }
 
-   public static bool CheckForNamedArguments(ref string output, int parameter, System.Collections.Generic.IReadOnlyList<MethodParameter> vbXMLDeclarationsList, out System.Collections.Generic.List<int> namedArgumentPositions, out bool firstNamedArgumentEqualsEncountered)
+   public static bool CheckForNamedArguments(ref string output, int parameter, System.Collections.Generic.IReadOnlyList<_g2735> vbXMLDeclarationsList, out System.Collections.Generic.List<int> namedArgumentPositions, out bool firstNamedArgumentEqualsEncountered)
    {
       namedArgumentPositions = null;
       firstNamedArgumentEqualsEncountered = false;
@@ -225,7 +225,7 @@ internal static class _g3277
             {
                if (arguments.Count > count && _g1575._g1614(arguments[count], ":=", 0, true) == -1) //$NON-NLS-1$
                   output += arguments[count];
-               else if (vbXMLDeclarationsList[count].IsOptional && vbXMLDeclarationsList[count].DefaultValue.Length > 0)
+               else if (vbXMLDeclarationsList[count]._g1774 && vbXMLDeclarationsList[count].DefaultValue.Length > 0)
                   output += vbXMLDeclarationsList[count].DefaultValue;
                else
                   break;
