@@ -2,7 +2,7 @@ using System;
 using Converter;
 using System.Collections.Generic;
 
-internal static class CastConversions
+internal static class Copyright_LorriVik_g2111
 {
 	private static string GetConversionMethod(string typeName)
 	{

@@ -214,7 +214,7 @@ internal static class LambdaConverter
         }
     }
 
-    public static bool ExpandLambdaTokens(ref string text, StringBuilder output, ConversionSession session)
+    public static bool ExpandLambdaTokens(ref string text, StringBuilder output, Copyright_LorriVik_g2281 session)
     {
         Stack<List<string>> linesStack = null;
 
@@ -278,16 +278,15 @@ internal static class LambdaConverter
         return false;
     }
 
-    private static void ConvertLambdaBody(List<string> lines, ConversionSession session)
+    private static void ConvertLambdaBody(List<string> lines, Copyright_LorriVik_g2281 session)
     {
-        session.State.Save();
+        _g2744 typeContext = _g2744._g2018._g487;
         try
         {
             string body = string.Join("\r\n", lines);
 
-            ConversionContext.Reset();
 
-            body = BlockConverter.Convert(body, session);
+            body = Copyright_LorriVik_g2276._g2279(body, true, session, false);
 
             if (LambdaContexts.Count > 0)
                 LambdaContexts.Pop();
@@ -297,7 +296,7 @@ internal static class LambdaConverter
         }
         finally
         {
-            session.State.Restore();
+            _g2744._g2018 = typeContext;
         }
     }
 }

@@ -111,5 +111,5 @@ internal sealed partial class Copyright_LorriVik_g2281
 	private static readonly char[] _g2377 = { '+', '&' };
 	private static readonly IReadOnlyList<string> _g2388 = new[] { "==", "!=", "<", "<=", ">", ">=" };
 	private static readonly IReadOnlyList<string> _g2398 = new[] { "==", "<>" };
-	private static readonly HashSet<string> ObjectMemberNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "GetType", "GetHashCode", "ToString", "ReferenceEquals", "Equals", "MemberwiseClone" };
+	private static readonly HashSet<string> _g745 = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "GetType", "GetHashCode", "ToString", "ReferenceEquals", "Equals", "MemberwiseClone" };
 }

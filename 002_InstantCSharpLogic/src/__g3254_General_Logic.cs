@@ -37,6 +37,11 @@ internal sealed class _g2038 : _g148
 
     private readonly _g1644<IndexedPropertyRecord> _indexedProperties = new();
 
+    public IReadOnlyList<_g2983> GetRequiredTypes(string typeName)
+    {
+        return _requiredTypes.TryGetValue(typeName, out var typesList) ? typesList : null;
+    }
+
     private void AddPublicMember(string propName, string propClass, int numIndexParams, int numReqParams,
                                          bool variesByParam, string descrip, bool hasGet, bool hasSet, bool requiresIndex, bool requiresAssign)
     {

@@ -4389,7 +4389,7 @@ internal static class _g1442
 			string afterAccessor = _g798._g807(line, indexPostName + 1);
 			if (afterAccessor.Length > 0 && _g2820._g2018._g1139(name, out _g2919 variableInfo))
 			{
-				if (variableInfo._g547(afterAccessor))
+				if (variableInfo.HasMember(afterAccessor))
 					return false;
 				return true;
 			}
@@ -4401,7 +4401,7 @@ internal static class _g1442
 			{
 				return true;
 			}
-			else if (_g2820._g2018.ElvaLin_g1161(name, out _g2957 typeInfo))
+			else if (_g2820._g2018.Copyright_LorriVik_g1161(name, out _g2957 typeInfo))
 			{
 				if (indexPostName < line.Length)
 				{

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using IndexerConversion = IndexerInfo;
+using TypeReference = TypeNameReference;
 
 internal sealed class _g2468
 {
@@ -45,6 +47,56 @@ internal sealed class _g2468
 	public string GenericArguments { get; private set; } = "";
 	public _g335 Copyright_LorriVik_g2541 { get; private set; }
 	public bool _g2499 { get; }
+
+	public bool IsArray
+	{
+		get
+		{
+			return ArraySuffix.Length > 0;
+		}
+	}
+
+	public bool IsTuple
+	{
+		get
+		{
+			return TypeName.Length > 2 && TypeName[0] == '(' && _g290._g295(TypeName, 0) == TypeName.Length - 1;
+		}
+	}
+
+	public bool TryGetTupleInfo(out string tupleType, out string elementNames, out string elementTypes)
+	{
+		tupleType = "";
+		elementNames = "";
+		elementTypes = "";
+		if (!IsTuple)
+		{
+			return false;
+		}
+		var names = new List<string>();
+		var types = new List<string>();
+		var elements = new List<string>();
+		foreach (string element in _g1575.Copyright_LorriVik_g1611(_g290._g292(TypeName, 0), ',', false))
+		{
+			string text = element.Trim();
+			string name = "";
+			string type = text;
+			int asIndex = _g1575._g1617(text, _g1687._g1690, 0, true);
+			if (asIndex > 0)
+			{
+				name = text.Substring(0, asIndex).Trim();
+				type = text.Substring(asIndex + _g1687._g1690.Length).Trim();
+			}
+			type = _g1989.Copyright_LorriVik_g2001(_g780._g794(type));
+			names.Add(name);
+			types.Add(type);
+			elements.Add(name.Length > 0 ? type + " " + name : type);
+		}
+		tupleType = "(" + string.Join(", ", elements) + ")";
+		elementNames = string.Join(", ", names);
+		elementTypes = string.Join(", ", types);
+		return true;
+	}
 
 	public _g2468(string typeName, string genericArguments, string arraySuffix, bool isDelegate, _g492 context, bool isQualifiedName)
 	{
@@ -169,10 +221,10 @@ internal sealed class _g2468
 				else
 				{
 					string enumName;
-					IsEnum = TypeNameResolver.IsEnumType(TypeName, out enumName);
+					IsEnum = _g3174._g135(TypeName, out enumName);
 					if (!IsEnum)
 					{
-						if (isDelegate || _g1575._g1592(TypeName, TypeName.Length - 1, TypeNameSuffixes.Delegate, false, true))
+						if (isDelegate || _g1575._g1592(TypeName, TypeName.Length - 1, _g1687._g1703, false, true))
 						{
 							IsDelegate = true;
 						}
@@ -198,15 +250,15 @@ internal sealed class _g2468
 				{
 					if (libraryFullName.Length > 0)
 					{
-						Indexers = LibraryTypes.Instance.GetIndexers(libraryFullName, genericParameterCount);
+						Indexers = _g2017._g2018.GetIndexers(libraryFullName, genericParameterCount);
 					}
 					else if (libraryImportedName.Length > 0)
 					{
-						Indexers = LibraryTypes.Instance.GetIndexersByImportedName(libraryImportedName, genericParameterCount);
+						Indexers = _g2017._g2018.GetIndexersByImportedName(libraryImportedName, genericParameterCount);
 					}
 					else if (sourceType != null)
 					{
-						Indexers = SourceTypes.Instance.GetIndexers(sourceType.Name, genericParameterCount);
+						Indexers = _g2820._g2018.GetIndexers(sourceType.Name, genericParameterCount);
 					}
 					HasIndexer = Indexers != null && Indexers.Count > 0;
 					ClassifyCollectionType(TypeName, genericParameterCount, true, sourceType != null ? sourceType.Name : "", libraryFullName, libraryImportedName);
@@ -246,7 +298,7 @@ internal sealed class _g2468
 		if (isQualifiedName)
 		{
 			libraryFullName = typeName;
-			libraryType = LibraryTypes.Instance.FindByFullName(libraryFullName, genericParameterCount);
+			libraryType = _g2017._g2018.FindByFullName(libraryFullName, genericParameterCount);
 		}
 		else
 		{
@@ -254,18 +306,18 @@ internal sealed class _g2468
 			if (frameworkName.Length > 0)
 			{
 				libraryFullName = frameworkName;
-				libraryType = LibraryTypes.Instance.FindByFullName(libraryFullName, genericParameterCount);
+				libraryType = _g2017._g2018.FindByFullName(libraryFullName, genericParameterCount);
 			}
-			else if (!SourceTypes.Instance.TryGetType(typeName, genericParameterCount, out sourceType))
+			else if (!_g2820._g2018.TryGetType(typeName, genericParameterCount, out sourceType))
 			{
-				libraryType = LibraryTypes.Instance.FindByImportedName(typeName, genericParameterCount);
+				libraryType = _g2017._g2018.FindByImportedName(typeName, genericParameterCount);
 				if (libraryType != null)
 				{
 					libraryImportedName = libraryType.Name;
 				}
 				else
 				{
-					libraryType = LibraryTypes.Instance.FindByName(typeName, genericParameterCount);
+					libraryType = _g2017._g2018.FindByName(typeName, genericParameterCount);
 					if (libraryType != null)
 					{
 						libraryFullName = libraryType.Name;
@@ -319,10 +371,10 @@ internal sealed class _g2468
 			if (!_g558._g565(baseName, "System."))
 			{
 				SourceTypeInfo baseSourceType;
-				if (SourceTypes.Instance.TryGetType(baseType.TypeName, baseType.GenericParameterCount, out baseSourceType))
+				if (_g2820._g2018.TryGetType(baseType.TypeName, baseType.GenericParameterCount, out baseSourceType))
 				{
 					HashSet<TypeReference> inheritedTypes = new HashSet<TypeReference>();
-					SourceTypes.Instance.CollectInheritedTypes(baseSourceType.Name, baseSourceType.GenericParameterCount, inheritedTypes);
+					_g2820._g2018.CollectInheritedTypes(baseSourceType.Name, baseSourceType.GenericParameterCount, inheritedTypes);
 					foreach (TypeReference inheritedType in inheritedTypes)
 					{
 						string inheritedName = _g1989.Copyright_LorriVik_g2001(inheritedType.TypeName);
@@ -333,7 +385,7 @@ internal sealed class _g2468
 				}
 				else
 				{
-					HashSet<LibraryTypeReference> libraryBaseTypes = LibraryTypes.Instance.GetBaseTypes(baseType.TypeName, baseType.GenericParameterCount);
+					HashSet<LibraryTypeReference> libraryBaseTypes = _g2017._g2018.GetBaseTypes(baseType.TypeName, baseType.GenericParameterCount);
 					if (libraryBaseTypes != null)
 					{
 						foreach (LibraryTypeReference libraryBaseType in libraryBaseTypes)
@@ -348,14 +400,14 @@ internal sealed class _g2468
 		if (isSourceType)
 		{
 			HashSet<TypeReference> relatedTypes = new HashSet<TypeReference>();
-			SourceTypes.Instance.CollectRelatedTypes(typeName, genericCount, relatedTypes);
+			_g2820._g2018.CollectRelatedTypes(typeName, genericCount, relatedTypes);
 			foreach (TypeReference relatedType in relatedTypes)
 			{
 				string relatedName = _g1989.Copyright_LorriVik_g2001(relatedType.TypeName);
 				ClassifyCollectionType(relatedName, relatedType.GenericParameterCount, false);
 				if (!_g558._g565(relatedName, "System."))
 				{
-					HashSet<LibraryTypeReference> relatedBaseTypes = LibraryTypes.Instance.GetBaseTypes(relatedName, relatedType.GenericParameterCount);
+					HashSet<LibraryTypeReference> relatedBaseTypes = _g2017._g2018.GetBaseTypes(relatedName, relatedType.GenericParameterCount);
 					if (relatedBaseTypes != null)
 					{
 						foreach (LibraryTypeReference relatedBaseType in relatedBaseTypes)
@@ -371,7 +423,7 @@ internal sealed class _g2468
 		{
 			if (!_g558._g565(typeName, "System."))
 			{
-				HashSet<LibraryTypeReference> libraryBaseTypes = LibraryTypes.Instance.GetBaseTypes(typeName, genericCount);
+				HashSet<LibraryTypeReference> libraryBaseTypes = _g2017._g2018.GetBaseTypes(typeName, genericCount);
 				if (libraryBaseTypes != null)
 				{
 					foreach (LibraryTypeReference libraryBaseType in libraryBaseTypes)
@@ -426,12 +478,12 @@ internal sealed class _g2468
 			if (isResolved)
 			{
 				if (libraryFullName.Length > 0)
-					needsAsQueryable = LibraryTypes.Instance.NeedsAsQueryableByFullName(libraryFullName, genericCount);
+					needsAsQueryable = _g2017._g2018.NeedsAsQueryableByFullName(libraryFullName, genericCount);
 				else if (libraryImportedName.Length > 0)
-					needsAsQueryable = LibraryTypes.Instance.NeedsAsQueryableByImportedName(libraryImportedName, genericCount);
+					needsAsQueryable = _g2017._g2018.NeedsAsQueryableByImportedName(libraryImportedName, genericCount);
 			}
-			else if (LibraryTypes.Instance.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount) ||
-				LibraryTypes.Instance.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount))
+			else if (_g2017._g2018.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount) ||
+				_g2017._g2018.NeedsAsQueryable(typeName, _g1208._g1258(typeName), genericCount))
 				needsAsQueryable = true;
 		}
 		if (!needsAsEnumerable && !needsAsQueryable)
@@ -439,12 +491,12 @@ internal sealed class _g2468
 			if (isResolved)
 			{
 				if (libraryFullName.Length > 0)
-					needsAsEnumerable = LibraryTypes.Instance.NeedsAsEnumerableByFullName(libraryFullName, genericCount);
+					needsAsEnumerable = _g2017._g2018.NeedsAsEnumerableByFullName(libraryFullName, genericCount);
 				else if (libraryImportedName.Length > 0)
-					needsAsEnumerable = LibraryTypes.Instance.NeedsAsEnumerableByImportedName(libraryImportedName, genericCount);
+					needsAsEnumerable = _g2017._g2018.NeedsAsEnumerableByImportedName(libraryImportedName, genericCount);
 			}
-			else if (LibraryTypes.Instance.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount) ||
-				LibraryTypes.Instance.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount))
+			else if (_g2017._g2018.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount) ||
+				_g2017._g2018.NeedsAsEnumerable(typeName, _g1208._g1258(typeName), genericCount))
 				needsAsEnumerable = true;
 		}
 		if (!isQueryable)
@@ -453,7 +505,7 @@ internal sealed class _g2468
 			{
 				if (sourceTypeName.Length > 0)
 				{
-					if (SourceTypes.Instance.Implements(sourceTypeName, genericCount, "IQueryable"))
+					if (_g2820._g2018.Implements(sourceTypeName, genericCount, "IQueryable"))
 					{
 						isQueryable = true;
 						IsEnumerable = true;
@@ -461,7 +513,7 @@ internal sealed class _g2468
 				}
 				else if (libraryFullName.Length > 0)
 				{
-					if (genericCount < 2 && libraryFullName == "System.Linq.IQueryable" || LibraryTypes.Instance.IsQueryableByFullName(libraryFullName))
+					if (genericCount < 2 && libraryFullName == "System.Linq.IQueryable" || _g2017._g2018.IsQueryableByFullName(libraryFullName))
 					{
 						isQueryable = true;
 						IsEnumerable = true;
@@ -469,7 +521,7 @@ internal sealed class _g2468
 				}
 				else if (libraryImportedName.Length > 0)
 				{
-					if (LibraryTypes.Instance.IsQueryableByImportedName(libraryImportedName))
+					if (_g2017._g2018.IsQueryableByImportedName(libraryImportedName))
 					{
 						isQueryable = true;
 						IsEnumerable = true;
@@ -481,8 +533,8 @@ internal sealed class _g2468
 					IsEnumerable = true;
 				}
 			}
-			else if (genericCount < 2 && typeName == "System.Linq.IQueryable" || LibraryTypes.Instance.IsQueryable(typeName, genericCount) ||
-				SourceTypes.Instance.Implements(typeName, genericCount, "IQueryable") || (genericCount < 2 && typeName == "IQueryable"))
+			else if (genericCount < 2 && typeName == "System.Linq.IQueryable" || _g2017._g2018.IsQueryable(typeName, genericCount) ||
+				_g2820._g2018.Implements(typeName, genericCount, "IQueryable") || (genericCount < 2 && typeName == "IQueryable"))
 			{
 				isQueryable = true;
 				IsEnumerable = true;
@@ -494,17 +546,17 @@ internal sealed class _g2468
 			{
 				if (sourceTypeName.Length > 0)
 				{
-					IsEnumerable = SourceTypes.Instance.Implements(sourceTypeName, genericCount, "IEnumerable");
+					IsEnumerable = _g2820._g2018.Implements(sourceTypeName, genericCount, "IEnumerable");
 				}
 				else if (libraryFullName.Length > 0)
 				{
 					IsEnumerable = genericCount == 1 && libraryFullName == "System.Collections.Generic.IEnumerable" ||
 						(genericCount == 0 && libraryFullName == "System.Collections.IEnumerable") ||
-						LibraryTypes.Instance.IsEnumerableByFullName(libraryFullName);
+						_g2017._g2018.IsEnumerableByFullName(libraryFullName);
 				}
 				else if (libraryImportedName.Length > 0)
 				{
-					IsEnumerable = LibraryTypes.Instance.IsEnumerableByImportedName(libraryImportedName);
+					IsEnumerable = _g2017._g2018.IsEnumerableByImportedName(libraryImportedName);
 				}
 				else if (genericCount < 2 && typeName == "IEnumerable")
 				{
@@ -513,7 +565,7 @@ internal sealed class _g2468
 			}
 			else if (genericCount == 1 && typeName == "System.Collections.Generic.IEnumerable" ||
 				(genericCount == 0 && typeName == "System.Collections.IEnumerable") ||
-				LibraryTypes.Instance.IsEnumerable(typeName, genericCount) || SourceTypes.Instance.Implements(typeName, genericCount, "IEnumerable") ||
+				_g2017._g2018.IsEnumerable(typeName, genericCount) || _g2820._g2018.Implements(typeName, genericCount, "IEnumerable") ||
 				(genericCount < 2 && typeName == "IEnumerable"))
 			{
 				IsEnumerable = true;
@@ -527,7 +579,7 @@ internal sealed class _g2468
 		{
 			if (arrayMemberConversions == null)
 			{
-				LibraryTypes.Instance.TryGetMemberConversions("System.Array", 0, out arrayMemberConversions);
+				_g2017._g2018.TryGetMemberConversions("System.Array", 0, out arrayMemberConversions);
 			}
 			return arrayMemberConversions;
 		}
@@ -602,7 +654,7 @@ internal sealed class _g2468
 			isResolvingIndexerType = TypeName == shortName || _g558._g567(TypeName, "." + shortName);
 			try
 			{
-				TypeSuffixHelper.Normalize(ref returnGenerics, ref returnArray);
+				_g1840._g1847(ref returnGenerics, ref returnArray);
 				string normalizedName = _g1989.Copyright_LorriVik_g2001(returnName);
 				indexerResultTypeInfo = new _g2468(normalizedName, returnGenerics, returnArray, false, new _g492(), isQualifiedName);
 			}
@@ -855,7 +907,7 @@ internal sealed class _g2468
 						else if (next == '.' && info.GenericArguments.Length > 0)
 						{
 							int dot = code.IndexOf('.', end);
-							string methodName = IdentifierReader.ReadIdentifier(code, dot + 1);
+							string methodName = _g798._g807(code, dot + 1);
 							switch (methodName)
 							{
 								case "ElementAt":
@@ -911,7 +963,7 @@ internal sealed class _g2468
 					}
 					else if (info.isString)
 					{
-						MemberAccessConversion.ConvertStringMembers(ref code, expression, ref start, ref end);
+						_g2410._g2420(ref code, expression, ref start, ref end);
 					}
 					else if (info.IsObject)
 					{
@@ -966,7 +1018,7 @@ internal sealed class _g2468
 
 	private static void ConvertVBCollectionUsage(ref string code, string expression, ref int start, ref int end)
 	{
-		MemberAccessConversion.ConvertDefaultMember(ref code, expression, ref start, ref end, 1, 1, "Item", false, false, false, null);
+		_g2410._g2419(ref code, expression, ref start, ref end, 1, 1, "Item", false, false, false, null);
 		if (end < code.Length && _g1575.Copyright_LorriVik_g1591(code, end, ".Add", false, false))
 		{
 			int open = code.IndexOf('(', end);
@@ -1239,7 +1291,7 @@ internal sealed class _g2468
 			if (_g1442._g144(assignedValue, out valueType, out valueGenerics, out valueArray, false, false) && valueType != interfaceName)
 			{
 				int valueGenericCount = valueGenerics.Length > 0 ? _g780._g789(valueGenerics) : 0;
-				if (!SourceTypes.Instance.Implements(valueType, valueGenericCount, interfaceName) && !LibraryTypes.Instance.Implements(valueType, valueGenericCount, interfaceName))
+				if (!_g2820._g2018.Implements(valueType, valueGenericCount, interfaceName) && !_g2017._g2018.Implements(valueType, valueGenericCount, interfaceName))
 				{
 					int valueIndex = _g558._g569(code, assignedValue, assignIndex + 1);
 					code = code.Insert(valueIndex, "(" + interfaceName + genericArguments + ")");

@@ -90,7 +90,7 @@ internal sealed class _g2820 : MemberResolverBase
     {
         for (int index = 0; index < localVariables.Count; index++)
         {
-            if (_g558.Copyright_LorriVik_g561(localVariables[index].Name, name))
+            if (_g558.Copyright_LorriVik_g561(localVariables[index]._name, name))
             {
                 localVariables.RemoveAt(index);
                 return;
@@ -198,7 +198,7 @@ internal sealed class _g2820 : MemberResolverBase
         requiredParameterCount = 0;
         parameters = null;
         hasParamArray = false;
-        if (ParameterAnalysis.IsDisabled)
+        if (AppCore._g43)
         {
             return;
         }
@@ -229,7 +229,7 @@ internal sealed class _g2820 : MemberResolverBase
         {
             List<string> parts = _g1575.Copyright_LorriVik_g1611(parameterList, ',', false);
             parameterCount = parts.Count;
-            if (isProperty && !PropertySignature.IsDefault(signature))
+            if (isProperty && !_g3068._g3090(signature))
             {
                 isParameterizedProperty = true;
             }
@@ -384,7 +384,7 @@ internal sealed class _g2820 : MemberResolverBase
                         int start;
                         if ((index > 0 && line[index - 1] == '.'))
                         {
-                            string qualifier = ExpressionAnalyzer.GetQualifier(line, index);
+                            string qualifier = _g854._g864(line, index);
                             qualifiedName = qualifier + "." + typeName;
                             start = index - qualifier.Length - 1;
                         }
@@ -395,7 +395,7 @@ internal sealed class _g2820 : MemberResolverBase
                         }
                         foreach (_g2919 type in typesByName[typeName])
                         {
-                            if (_g1442._g1545(qualifiedName, type.FullName) && !_g1155(typeName))
+                            if (_g1442._g1545(qualifiedName, type._g277) && !_g1155(typeName))
                             {
                                 line = _g558._g563(line, index, typeName.Length, typeName);
                             }
@@ -410,7 +410,7 @@ internal sealed class _g2820 : MemberResolverBase
     {
         for (int index = 0; index < localVariables.Count; index++)
         {
-            if (!localVariables[index].IsOutOfScope && _g558.Copyright_LorriVik_g561(name, localVariables[index].Name))
+            if (_g558.Copyright_LorriVik_g561(name, localVariables[index]._name))
             {
                 return true;
             }
@@ -498,15 +498,15 @@ internal sealed class _g2820 : MemberResolverBase
         {
             foreach (_g2900 method in methods)
             {
-                if (!method.Header.IsEvent && _g1575._g1617(line, method.Header.Name, 0, false) != -1)
+                if (_g1575._g1617(line, method.Definition._name, 0, false) != -1)
                 {
-                    method.ConvertCalls(ref line, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
+                    method.ReplaceClassLevelReferences(ref line, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
                 }
             }
         }
     }
 
-    public void ConvertOuterTypeMethodCalls(ref string line, Copyright_LorriVik_g2281 context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
+    public void _g2855(ref string line, Copyright_LorriVik_g2281 context, bool isStatement, StringBuilder output, string indent, List<string> extraLines, int lineNumber, bool inQuery, ref bool changed, bool inAttribute)
     {
         if (methodsByType.Count == 0)
         {
@@ -521,7 +521,7 @@ internal sealed class _g2820 : MemberResolverBase
             {
                 foreach (_g2900 method in methods)
                 {
-                    method.ConvertOuterTypeCalls(ref line, outerTypeName, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
+                    method.ReplaceReferences(ref line, outerTypeName, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
                 }
             }
         }
@@ -581,13 +581,13 @@ internal sealed class _g2820 : MemberResolverBase
                         bool converted = false;
                         foreach (ConstructorData constructor in constructorsByType[typeKey])
                         {
-                            if (!constructor.IsPrivate || typeKey == _g2744._g2018._g1085)
+                            if (!constructor._g1780 || typeKey == _g2744._g2018._g1085)
                             {
                                 if (simpleName == null)
                                 {
                                     simpleName = _g1208._g1258(createdType);
                                 }
-                                if (_g558.Copyright_LorriVik_g561(simpleName, constructor.Header.Name))
+                                if (_g558.Copyright_LorriVik_g561(simpleName, constructor._g259._name))
                                 {
                                     if (!typeMatches.HasValue)
                                     {
@@ -636,9 +636,9 @@ internal sealed class _g2820 : MemberResolverBase
                     {
                         foreach (_g2900 method in methods)
                         {
-                            if (!isTypeReference || method.Header.IsShared)
+                            if (!isTypeReference || method.Definition.IsShared)
                             {
-                                if (_g558.Copyright_LorriVik_g561(method.Header.Name, memberName) && method.ConvertQualifiedCall(ref line, ref memberIndex, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute))
+                                if (_g558.Copyright_LorriVik_g561(method.Definition._name, memberName) && method._g2913(ref line, ref memberIndex, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute))
                                 {
                                     dotIndex = memberIndex;
                                     break;
@@ -651,7 +651,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public void AddImplementsClause(string name, bool isExplicit, _g492 location)
+    public void AddImplementsClause(string name, bool isExplicit, _g1097 location)
     {
         string currentType = _g2744._g2018._g1085;
         if (isExplicit)
@@ -664,14 +664,14 @@ internal sealed class _g2820 : MemberResolverBase
         implementsClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddHandlesClause(string name, _g492 location)
+    public void AddHandlesClause(string name, _g1097 location)
     {
         string currentType = _g2744._g2018._g1085;
         handlesClauses.TryAdd(currentType, new List<ClauseEntry>());
         handlesClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddInheritsClause(string name, _g492 location)
+    public void AddInheritsClause(string name, _g1097 location)
     {
         string currentType = _g2744._g2018._g1085;
         inheritsClauses.TryAdd(currentType, new List<ClauseEntry>());
@@ -716,7 +716,7 @@ internal sealed class _g2820 : MemberResolverBase
 
     public void AddMethodFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        _g2900 method = _g2900.FromDeclaration(declaration, typeName, isShared);
+        _g2900 method = _g2900.CreateForMember(declaration, typeName, isShared);
         string currentType = _g2744._g2018._g1085;
         if (!methodsByType.ContainsKey(currentType))
         {
@@ -724,7 +724,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
         else
         {
-            _g2900.MarkOverloads(methodsByType[currentType], method);
+            _g2900.MarkPartialMatches(methodsByType[currentType], method);
         }
         methodsByType[currentType].Add(method);
         if (declaration.IsImported)
@@ -732,14 +732,14 @@ internal sealed class _g2820 : MemberResolverBase
             _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddMethodMember(declaration.Name, declaration.Header.IsProperty, declaration.Header.HasGetter, declaration.Header.HasSetter, declaration.Header.IsProperty && declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false, declaration.Header.IsDefault);
+                type.AddMethodMember(declaration.Name, declaration.Definition.IsProperty, declaration.Definition.IsProperty, declaration.IsWritable, declaration.Definition.IsProperty && declaration.TypeRef.ArraySuffix.Length > 0, _g332.Cast, false, declaration.Definition._g354);
             }
         }
     }
 
     public void AddAccessorFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        _g2900 accessor = _g2900.FromAccessorDeclaration(declaration, typeName, isShared);
+        _g2900 accessor = _g2900.CreateForModuleMember(declaration, typeName, isShared);
         string currentType = _g2744._g2018._g1085;
         if (methodsByType.TryGetValue(currentType, out List<_g2900> methods))
         {
@@ -754,14 +754,14 @@ internal sealed class _g2820 : MemberResolverBase
             _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddAccessorMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false);
+                type.AddAccessorMember(declaration.Name, declaration.TypeRef.ArraySuffix.Length > 0, _g332.Cast, false);
             }
         }
     }
 
     public void AddFieldFromDeclaration(MemberDeclaration declaration, string typeName, bool isShared)
     {
-        _g2957 field = _g2957.FromDeclaration(declaration, typeName, isShared);
+        _g2957 field = new _g2957(declaration.Name, true, typeName, _g2744._g2018._g1085, false, declaration.TypeRef.TypeName, declaration.TypeRef.ArraySuffix, declaration.TypeRef.GenericArguments, !declaration.IsWritable, isShared, false, false, false, false, false, false, false, "", NameConflict.None, false, 0);
         string currentType = _g2744._g2018._g1085;
         if (fieldsByType.TryGetValue(currentType, out List<_g2957> fields))
         {
@@ -776,7 +776,7 @@ internal sealed class _g2820 : MemberResolverBase
             _g2919 type = _g1135;
             if (type != null)
             {
-                type.AddFieldMember(declaration.Name, declaration.TypeRef.ArrayBounds.Length > 0, _g332.Cast, false);
+                type.AddField(declaration.Name, declaration.TypeRef.ArraySuffix.Length > 0, _g332.Cast, false);
             }
         }
     }
@@ -801,7 +801,7 @@ internal sealed class _g2820 : MemberResolverBase
 
     public bool IsUnassignedReadOnlyField(string name)
     {
-        return TryFindField(name, out _g2957 field) && (field.IsReadOnly && field.Assignments.Count == 0);
+        return Copyright_LorriVik_g1161(name, out _g2957 field) && field.OmitEmptyParentheses;
     }
 
     public bool Copyright_LorriVik_g2871
@@ -896,7 +896,7 @@ internal sealed class _g2820 : MemberResolverBase
         _g2919 enumType = _g1137(enumFullName, 0);
         if (enumType != null)
         {
-            enumType.AddFieldMember(name, false, _g332.UserCode, false);
+            enumType.AddField(name, false, _g332.UserCode, false);
         }
         _g2957 member = new _g2957(name, true, enumName, enumFullName, false, enumFullName, "", "", false, true, false, false, false, true, false, false, false, "", NameConflict.None, false, 0);
         if (fieldsByType.TryGetValue(enumFullName, out List<_g2957> members))
@@ -937,9 +937,9 @@ internal sealed class _g2820 : MemberResolverBase
         }
         bool isPrivate = accessModifier == _g1687._g1780;
         bool isProtected = !isPrivate && accessModifier == _g1687.Copyright_LorriVik_g256;
-        bool isProperty = PropertySignature.IsProperty(signature);
-        bool isDefaultProperty = isProperty && PropertySignature.IsDefault(signature);
-        bool isFunction = !isProperty && PropertySignature.IsFunction(signature);
+        bool isProperty = _g3068.IsPropertyHeader(signature);
+        bool isDefaultProperty = isProperty && _g3068._g3090(signature);
+        bool isFunction = !isProperty && _g3068._g3092(signature);
         bool isOverridable = !isPrivate && !isShared && _g1575._g1617(signature, _g1687._g1776, 0, true) > -1;
         bool isOverride = !isPrivate && !isShared && !isOverridable && _g1575._g1617(signature, _g1687._g1777, 0, true) > -1;
         bool isAbstract = !isPrivate && !isShared && !isOverridable && !isOverride && _g1575._g1617(signature, _g1687._g1765, 0, true) > -1;
@@ -970,7 +970,7 @@ internal sealed class _g2820 : MemberResolverBase
         string genericArguments = "";
         if (isFunction || isProperty)
         {
-            string vbReturnType = PropertySignature.GetReturnType(signature, out bool isInvalid);
+            string vbReturnType = _g3068._g3102(signature, out bool isInvalid);
             if (isInvalid)
             {
                 return;
@@ -1063,7 +1063,7 @@ internal sealed class _g2820 : MemberResolverBase
         OverloadRegistry.Register(method, methodsByType, "");
         if (methodsByType.TryGetValue(typeKey, out List<_g2900> methods))
         {
-            _g2900.MarkOverloads(methodsByType[typeKey], method);
+            _g2900.MarkPartialMatches(methodsByType[typeKey], method);
             methods.Add(method);
             return;
         }
@@ -1119,9 +1119,9 @@ internal sealed class _g2820 : MemberResolverBase
         {
             foreach (_g2957 field in fields)
             {
-                if (_g1575._g1617(line, field.Name, 0, false) != -1)
+                if (_g1575._g1617(line, field._name, 0, false) != -1)
                 {
-                    field.ConvertReferences(ref line, context, indent, output, extraLines, lineNumber, inQuery);
+                    field.UpdateClassMethod(ref line, context, indent, output, extraLines, lineNumber, inQuery);
                 }
             }
         }
@@ -1142,7 +1142,7 @@ internal sealed class _g2820 : MemberResolverBase
             {
                 foreach (_g2957 field in fields)
                 {
-                    field.ConvertOuterTypeReferences(ref line, context, indent, outerTypeName, output, extraLines, lineNumber, inQuery);
+                    field.UpdateClassOrGlobalMethod(ref line, context, indent, outerTypeName, output, extraLines, lineNumber, inQuery);
                 }
             }
         }
@@ -1156,9 +1156,9 @@ internal sealed class _g2820 : MemberResolverBase
         }
         foreach (_g2957 local in localVariables)
         {
-            if (_g1575._g1617(line, local.Name, 0, false) != -1 || _g1575._g1617(line, local.Name, 0, false) != -1)
+            if (_g1575._g1617(line, local._name, 0, false) != -1 || _g1575._g1617(line, local._name, 0, false) != -1)
             {
-                local.ConvertLocalReferences(ref line, context, indent, output, extraLines, lineNumber, inQuery);
+                local.UpdateLocalMethod(ref line, context, indent, output, extraLines, lineNumber, inQuery);
             }
         }
     }
@@ -1184,9 +1184,9 @@ internal sealed class _g2820 : MemberResolverBase
                     {
                         foreach (_g2957 field in fields)
                         {
-                            if (!isTypeReference || field.IsShared)
+                            if (!isTypeReference || field.IsClassLevel)
                             {
-                                if (_g558.Copyright_LorriVik_g561(field.Name, memberName) && field.ConvertQualifiedReference(ref line, context, indent, ref memberIndex, output, extraLines, lineNumber, inQuery))
+                                if (_g558.Copyright_LorriVik_g561(field._name, memberName) && field.TryUpdateGlobalInvocation(ref line, context, indent, ref memberIndex, output, extraLines, lineNumber, inQuery))
                                 {
                                     dotIndex = memberIndex;
                                     break;
@@ -1208,7 +1208,7 @@ internal sealed class _g2820 : MemberResolverBase
             {
                 for (int i = 0; i < methods.Count; i++)
                 {
-                    if (methods[i].IsParameterized && methods[i].Header.Name == name)
+                    if (methods[i].Definition._g352 > 0 && methods[i].Definition._name == name)
                     {
                         return true;
                     }
@@ -1225,13 +1225,13 @@ internal sealed class _g2820 : MemberResolverBase
             List<string> names = null;
             for (int i = 0; i < methods.Count; i++)
             {
-                if (!methods[i].Header.IsEvent && !methods[i].Header.IsShared)
+                if (!methods[i].Definition.IsShared)
                 {
                     if (names == null)
                     {
                         names = new List<string>();
                     }
-                    names.Add(methods[i].Header.Name);
+                    names.Add(methods[i].Definition._name);
                 }
             }
             return names;
@@ -1244,23 +1244,23 @@ internal sealed class _g2820 : MemberResolverBase
         _g2957 variable = FindVariable(name, out bool exactMatch, out bool notIndexed);
         if (variable != null)
         {
-            if (exactMatch && variable.TypeRef.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
+            if (exactMatch && variable.NameMatch.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
             {
                 return true;
             }
-            if (variable.TypeRef.IsTuple && TupleHelper.TryGetTupleInfo(variable.TypeRef, name, notIndexed, out tupleType, out elementNames, out elementTypes, false))
+            if (variable.NameMatch.IsTuple && TupleHelper.TryGetTupleInfo(variable.NameMatch, name, notIndexed, out tupleType, out elementNames, out elementTypes, false))
             {
                 return true;
             }
         }
         _g2900 method = _g1203(name, true, out exactMatch, out notIndexed);
-        if (method != null && method.ReturnsValue)
+        if (method != null && method.Definition._g347)
         {
-            if (exactMatch && method.TypeRef.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
+            if (exactMatch && method.Signature.TryGetTupleInfo(out tupleType, out elementNames, out elementTypes))
             {
                 return true;
             }
-            if (method.TypeRef.IsTuple && TupleHelper.TryGetTupleInfo(method.TypeRef, name, notIndexed, out tupleType, out elementNames, out elementTypes, false))
+            if (method.Signature.IsTuple && TupleHelper.TryGetTupleInfo(method.Signature, name, notIndexed, out tupleType, out elementNames, out elementTypes, false))
             {
                 return true;
             }
@@ -1322,7 +1322,7 @@ internal sealed class _g2820 : MemberResolverBase
                                     if ((index > 0 && line[index - 1] == '.'))
                                     {
                                         string qualifier = _g798._g804(line, index - 2);
-                                        if (qualifier.Length > 0 && ExpressionAnalyzer.QualifierRefersToType(_g334.Global, eventData.ContainingType, 0, null, eventData.Access, qualifier, _g2744._g2018.Copyright_LorriVik_g1076(), _g332.UserCode, null))
+                                        if (qualifier.Length > 0 && _g854.IsSameTypeQualifier(_g334.Global, eventData.ContainingType, 0, null, eventData.IsShared, qualifier, _g2744._g2018.Copyright_LorriVik_g1076(), _g332.UserCode, null))
                                         {
                                             line = _g558._g563(line, index, fieldName.Length, eventData.Name);
                                         }
@@ -1336,7 +1336,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public string GetEventDelegateType(string qualifier, int position, string eventName)
+    public string _g210(string qualifier, int position, string eventName)
     {
         if (eventName.Length == 0 || eventsByType.Count == 0)
         {
@@ -1480,6 +1480,16 @@ internal sealed class _g2820 : MemberResolverBase
         return null;
     }
 
+    public bool _g130(string name, int arity)
+    {
+        return _g1139(name, arity) || IsDelegate(name, arity);
+    }
+
+    public bool _g135(string name)
+    {
+        return _g1139(name) || IsDelegate(name, -1);
+    }
+
     public bool IsDelegate(string name, int position)
     {
         return IsDelegate(name, position, out string fullName);
@@ -1502,7 +1512,7 @@ internal sealed class _g2820 : MemberResolverBase
         return FindDelegate(name, position);
     }
 
-    public IReadOnlyList<_g2735> GetDelegateParameters(string name, int position)
+    public IReadOnlyList<_g2735> _g1998(string name, int position)
     {
         DelegateData delegateData = FindDelegate(name, position);
         if (delegateData != null)
@@ -1520,7 +1530,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public bool TryGetMemberKind(string name, out bool isVariable, out bool isProperty, out bool isFunction, out bool isExtension, out bool isScalar)
+    public bool Copyright_LorriVik_g2021(string name, out bool isVariable, out bool isProperty, out bool isFunction, out bool isExtension, out bool isScalar)
     {
         isVariable = false;
         isProperty = false;
@@ -1531,16 +1541,16 @@ internal sealed class _g2820 : MemberResolverBase
         if (variable != null)
         {
             isVariable = true;
-            isScalar = notIndexed && variable.TypeRef.ArrayBounds.Length == 0;
+            isScalar = notIndexed && variable.NameMatch.ArraySuffix.Length == 0;
             return true;
         }
         _g2900 method = _g1203(name, true, out exactMatch, out notIndexed);
         if (method != null)
         {
-            isProperty = method.Header.IsProperty;
-            isFunction = method.Header.IsFunction;
+            isProperty = method.Definition.IsProperty;
+            isFunction = method.Definition._g347;
             isExtension = method.IsExtension;
-            isScalar = notIndexed && method.TypeRef.ArrayBounds.Length == 0;
+            isScalar = notIndexed && method.Signature.ArraySuffix.Length == 0;
             return true;
         }
         return false;

@@ -819,11 +819,11 @@ internal static class _g3068
           var symbol = _g2820._g2018.FindVariable(argument);
           if (symbol != null)
           {
-            if (symbol._g2964)
+            if (symbol.IsConstant)
               isConstantSymbol = true;
-            else if (symbol._g1783)
+            else if (symbol.OmitEmptyParentheses)
               isSpecialSymbol = true;
-            else if (symbol._g2962 && Options.Copyright_LorriVik_g2561._g2594(argument))
+            else if (symbol.IsModuleMember && Options.Copyright_LorriVik_g2561._g2594(argument))
               isPropertyArgument = true;
           }
           else if (Copyright_LorriVik_g741._g752(argument, out isPropertyValue))

@@ -1,4 +1,5 @@
 internal enum BaseTypeState
 {
-    NotSet
+    NotSet,
+    Set
 }

@@ -101,7 +101,7 @@ partial class Copyright_LorriVik_g2281
 				if (Indent.Length > 0)
 				{
 					String trimmedStatement = statement.Trim();
-					if (trimmedStatement.Length > 0 && trimmedStatement != _g1687._g1799 && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, "Dim ActiveErrorHandler ", false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g349, false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g1794, false, true) && !_g1840._g1864(trimmedStatement, false))
+					if (trimmedStatement.Length > 0 && trimmedStatement != _g1687._g1799 && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, "Dim ActiveErrorHandler ", false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g349, false, true) && !_g1575.Copyright_LorriVik_g1591(trimmedStatement, 0, _g1687._g1794, false, true) && !_g1840.IsMethodEnd(trimmedStatement, false))
 						statement = _g1650._g1665 + statement;
 				}
 			}
@@ -134,11 +134,11 @@ partial class Copyright_LorriVik_g2281
 					else if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g347, false, true))
 						break;
 				}
-				else if (_g1840._g1864(statement, blockType != null))
+				else if (_g1840.IsMethodEnd(statement, blockType != null))
 					break;
 
 				bool blockTypeChanged;
-				_g1840.Copyright_LorriVik_g1876(statement, ref blockType, out blockTypeChanged);
+				_g1840.TrackCompetingLongBlocks(statement, ref blockType, out blockTypeChanged);
 
 				if (_g1840.IsLongBlockEnd(statement))
 				{

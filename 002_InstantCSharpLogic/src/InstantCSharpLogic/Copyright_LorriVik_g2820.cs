@@ -5,9 +5,9 @@ using System.Runtime.InteropServices;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-internal static class _g509
+internal static class OverloadRegistry
 {
-	public static void _g510(_g2900 declaration, System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<_g2900>> declarationsByName, string key = "")
+	public static void Register(_g2900 declaration, System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<_g2900>> declarationsByName, string key = "")
 	{
 		if (declaration._g260 != null && declaration._g260.Count > 0)
 		{
@@ -31,9 +31,9 @@ internal static class _g509
 
 							if (declaration._g260[i]._g360 != item._g260[i]._g360)
 								changed = true;
-							else if (declaration._g260[i].Copyright_LorriVik_g421 != item._g260[i].Copyright_LorriVik_g421)
+							else if (declaration._g260[i].IsByRef != item._g260[i].IsByRef)
 								changed = true;
-							else if (declaration._g260[i]._g422 != item._g260[i]._g422)
+							else if (declaration._g260[i].IsOut != item._g260[i].IsOut)
 								changed = true;
 
 							if (declaration._g260[i]._g339 != item._g260[i]._g339)
@@ -58,7 +58,7 @@ internal static class _g509
 		}
 	}
 
-	public static void Copyright_LorriVik_g511(Copyright_LorriVik_g2811 declaration, System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<Copyright_LorriVik_g2811>> declarationsByName)
+	public static void RegisterConstructor(ConstructorData declaration, System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<ConstructorData>> declarationsByName)
 	{
 		if (declaration._g260 != null && declaration._g260.Count > 0)
 		{
@@ -67,7 +67,7 @@ internal static class _g509
 			{
 				foreach (var item in list)
 				{
-					if (item._g260 != null && item._g260.Count > 0 && item.Definition._g352 >= declaration.Definition._g353 && item.Definition._g353 <= declaration.Definition._g352 && _g558.Copyright_LorriVik_g561(item.Definition._name, declaration.Definition._name))
+					if (item._g260 != null && item._g260.Count > 0 && item._g259._g352 >= declaration._g259._g353 && item._g259._g353 <= declaration._g259._g352 && _g558.Copyright_LorriVik_g561(item._g259._name, declaration._g259._name))
 					{
 						bool changed = false;
 						for (int i = 0; i < declaration._g260.Count; i++)
@@ -77,9 +77,9 @@ internal static class _g509
 
 							if (declaration._g260[i]._g360 != item._g260[i]._g360)
 								changed = true;
-							else if (declaration._g260[i].Copyright_LorriVik_g421 != item._g260[i].Copyright_LorriVik_g421)
+							else if (declaration._g260[i].IsByRef != item._g260[i].IsByRef)
 								changed = true;
-							else if (declaration._g260[i]._g422 != item._g260[i]._g422)
+							else if (declaration._g260[i].IsOut != item._g260[i].IsOut)
 								changed = true;
 
 							if (declaration._g260[i]._g339 != item._g260[i]._g339)
@@ -272,14 +272,14 @@ internal static class _g509
 								return true;
 							if (definition3.Copyright_LorriVik_g281 != null)
 							{
-								if (definition3.Copyright_LorriVik_g281._g364 == definition4._g277)
+								if (definition3.Copyright_LorriVik_g281.TypeName == definition4._g277)
 									return true;
-								var type2 = _g2820._g2018._g1137(definition3.Copyright_LorriVik_g281._g364, definition3.Copyright_LorriVik_g281.Copyright_LorriVik_g276);
+								var type2 = _g2820._g2018._g1137(definition3.Copyright_LorriVik_g281.TypeName, definition3.Copyright_LorriVik_g281.GenericParameterCount);
 								if (type2 != null)
 								{
 									foreach (var item in type2._g552)
 									{
-										if (item._g364 == definition4._g277)
+										if (item.TypeName == definition4._g277)
 											return true;
 									}
 								}
@@ -288,7 +288,7 @@ internal static class _g509
 							{
 								foreach (var item in definition3._g552)
 								{
-									if (item._g364 == definition4._g277)
+									if (item.TypeName == definition4._g277)
 										return true;
 								}
 							}
@@ -301,13 +301,13 @@ internal static class _g509
 								definition5 = _g2017._g2018._g122(parameter._g339, paramCount);
 							if (definition5 != null)
 							{
-								if (definition3.Copyright_LorriVik_g281 != null && definition3.Copyright_LorriVik_g281._g364 == definition5._g277)
+								if (definition3.Copyright_LorriVik_g281 != null && definition3.Copyright_LorriVik_g281.TypeName == definition5._g277)
 									return true;
 								if (definition3._g552 != null)
 								{
 									foreach (var item in definition3._g552)
 									{
-										if (item._g364 == definition5._g277)
+										if (item.TypeName == definition5._g277)
 											return true;
 									}
 								}

@@ -6,6 +6,8 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	private readonly List<string> _nestedTypeNames = new List<string>();
 	private readonly List<string> _initializers = new List<string>();
 	private readonly List<AbstractMember> _abstractMembers = new List<AbstractMember>();
+	private readonly List<AbstractMember> _implementedMembers = new List<AbstractMember>();
+	private readonly List<string> _narrowingConversions = new List<string>();
 
 	public string _name { get; }
 	public string _g277 { get; }
@@ -56,11 +58,99 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		Copyright_LorriVik_g281 = new TypeNameReference(baseTypeName, arity);
 	}
 
+	public BaseTypeState BaseTypeState { get; private set; } = BaseTypeState.NotSet;
+
+	public bool IsPartial { get; private set; }
+
+	public string AccessModifier { get; private set; } = "";
+
+	public IReadOnlyList<string> NarrowingConversions
+	{
+		get
+		{
+			return _narrowingConversions;
+		}
+	}
+
+	public string DefaultPropertyName { get; private set; } = "";
+
+	public void SetDefaultProperty(string name)
+	{
+		DefaultPropertyName = name;
+	}
+
+	public void SetBaseType(Copyright_LorriVik_g551 baseType)
+	{
+		SetBaseType(baseType._g277, baseType.Copyright_LorriVik_g276);
+	}
+
+	public void AddConstructor(string line)
+	{
+		bool isShared = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
+		AddConstructor(isShared, _g1575._g1614(line, _g1687._g1794 + " New()", 0, false) > -1);
+	}
+
+	public void SetBaseTypeName(string baseTypeName, string resolvedName, string genericArguments)
+	{
+		SetBaseType(resolvedName.Length > 0 ? resolvedName : baseTypeName, genericArguments.Length > 0 ? _g780._g789(genericArguments) : 0);
+	}
+
+	public void MarkBaseTypeSet()
+	{
+		BaseTypeState = BaseTypeState.Set;
+	}
+
+	public void UpdateDeclaration(bool isPartial, string accessModifier)
+	{
+		IsPartial |= isPartial;
+		if (accessModifier.Length > 0)
+		{
+			AccessModifier = accessModifier;
+		}
+	}
+
+	public void AddDesignerField(string name)
+	{
+		AddMemberName(name);
+	}
+
+	public void AddNarrowingConversion(string returnType)
+	{
+		if (returnType.Length > 0 && !_narrowingConversions.Contains(returnType))
+		{
+			_narrowingConversions.Add(returnType);
+		}
+	}
+
+	public void AddInterfaceMember(string name)
+	{
+		_g549(name, true, _g332.UserCode, false);
+	}
+
+	public void AddMethodSignature(string line, string name)
+	{
+		_g2820._g2018.ParseParameters(line, false, out bool _, out int parameterCount, out int requiredParameterCount, out List<_g2735> _, out bool _);
+		AddMemberName(name);
+		_implementedMembers.Add(new AbstractMember(name, parameterCount > 0, parameterCount, requiredParameterCount, false, false));
+	}
+
+	public bool ImplementsMember(string name, int parameterCount)
+	{
+		foreach (AbstractMember member in _implementedMembers)
+		{
+			if (_g558.Copyright_LorriVik_g561(member.Name, name) && parameterCount >= member.RequiredParameterCount && parameterCount <= member.ParameterCount)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
 	public void AddInterface(string interfaceName, int arity)
 	{
 		foreach (TypeNameReference existing in _g552)
 		{
-			if (existing._g364 == interfaceName && existing.Copyright_LorriVik_g276 == arity)
+			if (existing.TypeName == interfaceName && existing.GenericParameterCount == arity)
 			{
 				return;
 			}
@@ -87,7 +177,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		return false;
 	}
 
-	public bool _g547(string name)
+	public bool HasMember(string name)
 	{
 		foreach (string memberName in _memberNames)
 		{
@@ -118,7 +208,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		AddMemberName(name);
 	}
 
-	public void AddFieldMember(string name, bool isArray, _g332 origin, bool isAbstract)
+	public void AddField(string name, bool isArray, _g332 origin, bool isAbstract)
 	{
 		AddMemberName(name);
 	}
@@ -130,7 +220,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 
 	private void AddMemberName(string name)
 	{
-		if (name.Length > 0 && !_g547(name))
+		if (name.Length > 0 && !HasMember(name))
 		{
 			_memberNames.Add(name);
 		}

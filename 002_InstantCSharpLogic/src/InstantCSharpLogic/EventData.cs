@@ -8,6 +8,7 @@ internal sealed class EventData
 	public bool IsPrivate { get; }
 	public bool IsCustom { get; }
 	public bool IsExplicitlyTyped { get; }
+	public bool IsShared { get; }
 
 	public EventData(string name, string containingType, string access, string delegateTypeName, string typeArguments, bool isPrivate, bool isCustom, bool isShared, bool isExplicitlyTyped, bool isImplementing)
 	{
@@ -19,6 +20,12 @@ internal sealed class EventData
 		IsPrivate = isPrivate;
 		IsCustom = isCustom;
 		IsExplicitlyTyped = isExplicitlyTyped;
+		IsShared = isShared;
+	}
+
+	public static EventData FromDeclaration(EventDeclaration declaration, string containingType)
+	{
+		return new EventData(declaration.Name, containingType, declaration.Access, declaration.DelegateTypeName, declaration.TypeArguments, declaration.Access == _g1687._g1780, declaration.IsCustom, declaration.IsShared, declaration.DelegateTypeName.Length > 0, declaration.IsImplementing);
 	}
 
 	public static EventData CopyWithContainingType(EventData source, string containingType)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using TypeReference = _g2468;
+using TypeSymbol = _g2919;
 
 public static class Copyright_LorriVik_g1
 {
@@ -152,7 +154,7 @@ public static class Copyright_LorriVik_g1
                         inMethodBody = false;
                         string implementsText;
                         if (inInterface) { implementsText = _g1575._g1608(line.Trim(), _g1687._g1754 + " ", "", false, true); } else { implementsText = _g1575._g1608(line.Trim(), _g1687.Copyright_LorriVik_g1751 + " ", "", false, true); }
-                        TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                        TypeSymbol currentType = _g2820._g2018._g1135;
                         List<string> implementedTypes = new List<string>();
                         foreach (string part in _g1575.Copyright_LorriVik_g1611(implementsText, ',', false)) { implementedTypes.Add(part.Trim()); }
                         if (acquireInfoPass == _g0.Second)
@@ -202,20 +204,20 @@ public static class Copyright_LorriVik_g1
                         {
                             if (baseTypeName.Length > 0)
                             {
-                                TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                TypeSymbol currentType = _g2820._g2018._g1135;
                                 if (currentType != null)
                                 {
                                     int arity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
                                     string resolvedName = TypeNames.Resolve(baseTypeName, arity);
-                                    TypeSymbol baseType = SymbolTable.Instance.FindType(resolvedName, arity);
+                                    TypeSymbol baseType = _g2820._g2018._g1137(resolvedName, arity);
                                     if (baseType != null) { currentType.SetBaseType(baseType); }
                                     if (currentType.BaseTypeState == BaseTypeState.NotSet)
                                     { currentType.SetBaseTypeName(baseTypeName, resolvedName, baseGenericArgs); InheritanceTracker.AddBaseClassReference(baseTypeName, baseGenericArgs, arity); currentType.MarkBaseTypeSet(); }
                                 }
                             }
                         }
-                        else if (acquireInfoPass == _g0.Third) { SymbolTable.Instance.AddMember("base", currentTypeName, "private", baseTypeName, "", "", false, false, false, false, false, false); }
-                        else if (acquireInfoPass == _g0.Fourth) { try { InheritanceTracker.ImportBaseClassMembers(SymbolTable.Instance.CurrentType); } catch { } }
+                        else if (acquireInfoPass == _g0.Third) { _g2820._g2018._g2874("base", currentTypeName, "private", baseTypeName, "", "", false, false, false, false, false, false); }
+                        else if (acquireInfoPass == _g0.Fourth) { try { InheritanceTracker.ImportBaseClassMembers(_g2820._g2018._g1135); } catch { } }
                         continue;
                     }
 
@@ -236,12 +238,12 @@ public static class Copyright_LorriVik_g1
                                     {
                                         if (acquireInfoPass == _g0.First)
                                         {
-                                            TypeSymbol enumType = SymbolTable.Instance.FindType(qualifiedEnumName, 0);
+                                            TypeSymbol enumType = _g2820._g2018._g1137(qualifiedEnumName, 0);
                                             if (enumType != null) { enumType.AddField(enumMember.Trim(), false, _g332.UserCode, false); }
                                         }
                                         else if (acquireInfoPass == _g0.Third)
                                         {
-                                            SymbolTable.Instance.AddEnumMember(enumMember.Trim(), enumName, qualifiedEnumName);
+                                            _g2820._g2018.AddEnumMember(enumMember.Trim(), enumName, qualifiedEnumName);
                                         }
                                     }
                                 }
@@ -279,7 +281,7 @@ public static class Copyright_LorriVik_g1
                                             string assignedName = line.Substring(0, newIndex).Trim();
                                             if (_g798._g803(assignedName))
                                             {
-                                                TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                                TypeSymbol currentType = _g2820._g2018._g1135;
                                                 if (currentType != null)
                                                 {
                                                     if (_g558._g565(assignedName, "this.")) { assignedName = assignedName.Substring("this".Length + 1); }
@@ -297,7 +299,7 @@ public static class Copyright_LorriVik_g1
                     {
                         string accessModifier = _g1892._g1894(line);
                         if (accessModifier.Length == 0 && !inInterface) { _g1892._g1898(ref line, out accessModifier); }
-                        SymbolTable.Instance.ApplyRenames(ref line, inMethodBody);
+                        _g2820._g2018.ApplyMemberReplacements(ref line, inMethodBody);
                         _g2017._g2018._g2023(ref line, inMethodBody);
 
                         Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, inInterface);
@@ -317,17 +319,17 @@ public static class Copyright_LorriVik_g1
                                             int minArgs, maxArgs;
                                             List<_g2735> parameters;
                                             bool hasOptionalArgs;
-                                            SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
+                                            _g2820._g2018.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                             bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
                                             int typeParameterCount = _g2744._g2018.CurrentMemberTypeParameterCount;
                                             bool isPrivate = accessModifier == _g1687._g1780;
                                             string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
-                                            SymbolTable.Instance.AddDelegate(delegateName, typeParameterCount, isFunction, minArgs, maxArgs, parameters);
+                                            _g2820._g2018.AddDelegate(delegateName, typeParameterCount, isFunction, minArgs, maxArgs, parameters);
                                             string qualifiedName = _g2744._g2018._g1085;
                                             string fullName;
                                             if (qualifiedName.Length == 0) { fullName = delegateName; } else { fullName = qualifiedName + "." + delegateName; }
-                                            SymbolTable.Instance.AddType(delegateName, new TypeSymbol(delegateName, fullName, Copyright_LorriVik_g336._g389, false, accessModifier, null));
-                                            if (_g2744._g2018.CollectPublicMembers && !isPrivate && delegateName != "new") { SymbolTable.Instance.AddPublicDelegate(delegateName, containerName); }
+                                            _g2820._g2018.AddType(delegateName, new TypeSymbol(delegateName, fullName, Copyright_LorriVik_g336._g389, false, accessModifier, null));
+                                            if (_g2744._g2018.CollectPublicMembers && !isPrivate && delegateName != "new") { _g2820._g2018.AddPublicDelegate(delegateName, containerName); }
                                         }
                                     }
                                     _g2744._g2018._g1053();
@@ -347,15 +349,15 @@ public static class Copyright_LorriVik_g1
                                             int minArgs, maxArgs;
                                             List<_g2735> parameters;
                                             bool hasOptionalArgs;
-                                            SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
+                                            _g2820._g2018.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                             string returnType;
                                             bool returnTypeIsGeneric;
                                             returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
                                             bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
                                             bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
-                                            SymbolTable.Instance.AddPublicMethod(declareName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, false, returnsArray, false);
+                                            _g2820._g2018.AddPublicMethod(declareName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, false, returnsArray, false);
                                         }
-                                        SymbolTable.Instance.AddMethod(accessModifier, declareName, containerName, line, true, false, false, false, false, directives, false);
+                                        _g2820._g2018.AddMethod(accessModifier, declareName, containerName, line, true, false, false, false, false, directives, false);
                                     }
                                     break;
                                 }
@@ -364,8 +366,8 @@ public static class Copyright_LorriVik_g1
                                     inMethodBody = true;
                                     if (acquireInfoPass == _g0.First)
                                     {
-                                        if (_g2744._g2018._g1085.Length == 0) { SymbolTable.Instance.AddGlobalConstructor(line); break; }
-                                        TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                        if (_g2744._g2018._g1085.Length == 0) { _g2820._g2018.AddConstructorDeclaration(line); break; }
+                                        TypeSymbol currentType = _g2820._g2018._g1135;
                                         if (currentType == null) { break; }
                                         currentType.AddConstructor(line);
                                     }
@@ -373,7 +375,7 @@ public static class Copyright_LorriVik_g1
                                     {
                                         string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
                                         if (containerName.Length == 0 || StatementParser.IsShared(line)) { break; }
-                                        SymbolTable.Instance.AddConstructor(accessModifier, containerName, line);
+                                        _g2820._g2018.AddConstructor(accessModifier, containerName, line);
                                     }
                                     break;
                                 }
@@ -381,7 +383,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     inMethodBody = true;
                                     if (acquireInfoPass != _g0.Second) { break; }
-                                    TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                    TypeSymbol currentType = _g2820._g2018._g1135;
                                     if (currentType == null || StatementParser.GetMemberName(line) != _g1687._g1700 || _g1575._g1617(line, _g1687._g1767, 0, true) <= -1) { break; }
                                     string returnType;
                                     bool returnTypeIsGeneric;
@@ -402,13 +404,13 @@ public static class Copyright_LorriVik_g1
                                         string memberName = StatementParser.GetMemberName(line);
                                         if (isProperty)
                                         {
-                                            TypeSymbol.AddProperty(line, memberName, accessModifier);
+                                            TypeSymbol.IdentifyAbstractMethod(line, memberName, accessModifier);
                                             if (accessModifier != _g1687._g1780)
                                             {
-                                                if (StatementParser.IsDefaultProperty(line)) { SymbolTable.Instance.AddDefaultProperty(line, memberName); }
+                                                if (StatementParser.IsDefaultProperty(line)) { _g2820._g2018.AddDefaultProperty(line, memberName); }
                                             }
                                         }
-                                        else { TypeSymbol.AddMethod(line, memberName, accessModifier, ref inInitializeComponent); }
+                                        else { TypeSymbol.IdentifyInitializeComponent(line, memberName, accessModifier, ref inInitializeComponent); }
                                     }
                                     else if (acquireInfoPass == _g0.Third)
                                     {
@@ -419,8 +421,8 @@ public static class Copyright_LorriVik_g1
                                             bool isShared = StatementParser.IsShared(line);
                                             if (inInterface)
                                             {
-                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, isShared, false, false, false, false, directives, _g2744._g2018._g1060);
-                                                TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                                _g2820._g2018.AddMethod(accessModifier, memberName, containerName, line, isShared, false, false, false, false, directives, _g2744._g2018._g1060);
+                                                TypeSymbol currentType = _g2820._g2018._g1135;
                                                 if (currentType != null) { currentType.AddInterfaceMember(memberName); }
                                             }
                                             else
@@ -440,24 +442,24 @@ public static class Copyright_LorriVik_g1
                                                 }
                                                 bool isPartialMethod = statementType == Copyright_LorriVik_g3066.StandardMethodHeader && _g1575._g1617(line, _g1687._g1779, 0, true) > -1 && memberName != _g1687._g1779;
                                                 bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
-                                                SymbolTable.Instance.AddMethod(accessModifier, memberName, containerName, line, (isShared | collectPublicMembers) && !hasDllImport, isPartialMethod, isAutoProperty, hasDllImport, false, directives, _g2744._g2018._g1060);
+                                                _g2820._g2018.AddMethod(accessModifier, memberName, containerName, line, (isShared | collectPublicMembers) && !hasDllImport, isPartialMethod, isAutoProperty, hasDllImport, false, directives, _g2744._g2018._g1060);
                                                 if (collectPublicMembers && accessModifier != _g1687._g1780)
                                                 {
                                                     bool hasParamArray;
                                                     int minArgs, maxArgs;
                                                     List<_g2735> parameters;
                                                     bool hasOptionalArgs;
-                                                    SymbolTable.Instance.ParseParameters(line, isProperty, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
+                                                    _g2820._g2018.ParseParameters(line, isProperty, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                                     string returnType;
                                                     bool returnTypeIsGeneric;
                                                     returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
                                                     bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
                                                     bool isFunction = !isProperty && StatementParser.IsFunction(line);
-                                                    SymbolTable.Instance.AddPublicMethod(memberName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, isProperty, returnsArray, _g2744._g2018._g1060);
+                                                    _g2820._g2018.AddPublicMethod(memberName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, isProperty, returnsArray, _g2744._g2018._g1060);
                                                 }
                                                 if (!isAbstract && statementType == Copyright_LorriVik_g3066.StandardMethodHeader)
                                                 {
-                                                    TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                                    TypeSymbol currentType = _g2820._g2018._g1135;
                                                     if (currentType != null) { currentType.AddMethodSignature(line, memberName); }
                                                 }
                                             }
@@ -494,12 +496,12 @@ public static class Copyright_LorriVik_g1
                                             bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
                                             if (_g2744._g2018.CurrentNestedTypeName.Length > 0)
                                             {
-                                                TypeSymbol outerType = SymbolTable.Instance.CurrentType;
+                                                TypeSymbol outerType = _g2820._g2018._g1135;
                                                 if (outerType != null) { outerType.AddNestedType(typeName); }
                                             }
 
                                             _g2744._g2018._g2749(typeName, typeParameters, constraints, Copyright_LorriVik_g336.ClassType, typeParameters == null ? 0 : typeParameters.Count, statementType == Copyright_LorriVik_g3066.ModuleHeader, "");
-                                            TypeSymbol typeSymbol = SymbolTable.Instance.CurrentType;
+                                            TypeSymbol typeSymbol = _g2820._g2018._g1135;
                                             string qualifiedName = _g2744._g2018._g1085;
                                             bool isPrivate = accessModifier == _g1687._g1780;
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
@@ -507,14 +509,14 @@ public static class Copyright_LorriVik_g1
                                             string codeBehindBaseType = "";
                                             if (_g2760._g2018.IsMarked && _g2760._g2018.TryGetCodeBehindInfo(qualifiedName, out string codeBehindModifier, out codeBehindBaseType))
                                             { isPartial = true; if (accessModifier.Length == 0 && codeBehindModifier.Length > 0) { accessModifier = codeBehindModifier; }; hasCodeBehind = true; }
-                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(typeName, typeSymbol); }
+                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(typeName, typeSymbol); }
                                             if (hasCodeBehind && codeBehindBaseType.Length > 0)
                                             {
                                                 typeSymbol.SetBaseTypeName(codeBehindBaseType, codeBehindBaseType, "");
                                                 string simpleName = CodeHelpers.GetSimpleName(codeBehindBaseType);
                                                 BaseTypeReferences.Instance.Add(codeBehindBaseType, simpleName, typeName, 0);
                                             }
-                                            if (collectPublicMembers && !isPrivate && typeName != "new") { SymbolTable.Instance.AddPublicType(typeName, containerName); }
+                                            if (collectPublicMembers && !isPrivate && typeName != "new") { _g2820._g2018.AddPublicType(typeName, containerName); }
                                             _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
@@ -535,7 +537,7 @@ public static class Copyright_LorriVik_g1
                                                     if (baseTypeName.Length > 0)
                                                     {
                                                         int baseArity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
-                                                        if (TypeNames.IsSameType(baseTypeName, "System.Windows.Forms.Form") || SymbolTable.Instance.InheritsFrom(baseTypeName, baseArity, "System.Windows.Forms.Form", 0))
+                                                        if (_g1442._g1545(baseTypeName, "System.Windows.Forms.Form") || _g2820._g2018._g1145(baseTypeName, baseArity, "System.Windows.Forms.Form", 0))
                                                         { DefaultInstanceHandler.RegisterForm(typeName, _g2744._g2018._g1085, filePathAndName); }
                                                     }
                                                 }
@@ -543,13 +545,13 @@ public static class Copyright_LorriVik_g1
                                                 {
                                                     string qualifiedName = _g2744._g2018._g1085;
                                                     int typeParameterCount = _g2744._g2018.CurrentTypeParameterCount;
-                                                    if (SymbolTable.Instance.InheritsFromQualified(qualifiedName, typeParameterCount, "System.Windows.Forms.Form", 0))
+                                                    if (_g2820._g2018._g1145(qualifiedName, typeParameterCount, "System.Windows.Forms.Form", 0))
                                                     { DefaultInstanceHandler.RegisterForm(typeName, qualifiedName, filePathAndName); }
                                                 }
                                             }
                                             if (statementType != Copyright_LorriVik_g3066.ModuleHeader)
                                             {
-                                                SymbolTable.Instance.AddMember("this", typeName, "private", typeName, "", "", false, false, false, false, false, false);
+                                                _g2820._g2018._g2874("this", typeName, "private", typeName, "", "", false, false, false, false, false, false);
                                             }
                                         }
                                     }
@@ -577,16 +579,16 @@ public static class Copyright_LorriVik_g1
                                             bool collectPublicMembers = _g2744._g2018.CollectPublicMembers;
                                             if (_g2744._g2018.CurrentNestedTypeName.Length > 0)
                                             {
-                                                TypeSymbol outerType = SymbolTable.Instance.CurrentType;
+                                                TypeSymbol outerType = _g2820._g2018._g1135;
                                                 if (outerType != null) { outerType.AddNestedType(structureName); }
                                             }
                                             _g2744._g2018._g2749(structureName, typeParameters, constraints, Copyright_LorriVik_g336.DotNetStructType, typeParameters == null ? 0 : typeParameters.Count, false, "");
-                                            TypeSymbol structureType = SymbolTable.Instance.CurrentType;
+                                            TypeSymbol structureType = _g2820._g2018._g1135;
                                             string qualifiedName = _g2744._g2018._g1085;
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             if (structureType != null) { structureType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(structureName, structureType); }
-                                            if (collectPublicMembers && !isPrivate && structureName != "new") { SymbolTable.Instance.AddPublicStructure(structureName, containerName); }
+                                            else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(structureName, structureType); }
+                                            if (collectPublicMembers && !isPrivate && structureName != "new") { _g2820._g2018.AddPublicStructure(structureName, containerName); }
                                             _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
                                         }
@@ -594,7 +596,7 @@ public static class Copyright_LorriVik_g1
                                         _g2744._g2018._g2749(structureName, typeParameters, constraints, Copyright_LorriVik_g336.DotNetStructType, typeParameters == null ? 0 : typeParameters.Count, false, "");
                                         if (acquireInfoPass == _g0.Third)
                                         {
-                                            SymbolTable.Instance.AddMember("this", structureName, "private", structureName, "", "", false, false, false, false, false, false);
+                                            _g2820._g2018._g2874("this", structureName, "private", structureName, "", "", false, false, false, false, false, false);
                                         }
                                     }
                                     break;
@@ -621,9 +623,9 @@ public static class Copyright_LorriVik_g1
                                             int typeParameterCount;
                                             if (typeParameters != null) { typeParameterCount = typeParameters.Count; } else { typeParameterCount = 0; }
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
-                                            TypeSymbol interfaceType = SymbolTable.Instance.FindType(fullName, typeParameterCount);
+                                            TypeSymbol interfaceType = _g2820._g2018._g1137(fullName, typeParameterCount);
                                             if (interfaceType != null) { interfaceType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); SymbolTable.Instance.AddType(interfaceName, interfaceType); }
+                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(interfaceName, interfaceType); }
                                             if (interfaceType != null) { interfaceType.AddNestedType(interfaceName); }
                                             if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
                                             else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, interfaceName); }
@@ -646,13 +648,13 @@ public static class Copyright_LorriVik_g1
                                     if (enumName.Length <= 0) { break; }
                                     if (acquireInfoPass == _g0.First)
                                     {
-                                        if (!isPrivate && _g2744._g2018.CollectPublicMembers) { SymbolTable.Instance.AddPublicEnum(enumName, _g2744._g2018.Copyright_LorriVik_g1076()); }
+                                        if (!isPrivate && _g2744._g2018.CollectPublicMembers) { _g2820._g2018.AddPublicEnum(enumName, _g2744._g2018.Copyright_LorriVik_g1076()); }
                                         string qualifiedContainer = _g2744._g2018._g1085;
                                         string fullName;
                                         if (qualifiedContainer.Length > 0) { fullName = qualifiedContainer + "." + enumName; } else { fullName = enumName; }
                                         TypeSymbol enumType = new TypeSymbol(enumName, fullName, Copyright_LorriVik_g336.EnumType, false, accessModifier, null);
-                                        SymbolTable.Instance.AddType(enumName, enumType);
-                                        TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                        _g2820._g2018.AddType(enumName, enumType);
+                                        TypeSymbol currentType = _g2820._g2018._g1135;
                                         if (currentType != null) { currentType.AddNestedType(enumName); }
                                         if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + enumName); }
                                         else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, enumName); }
@@ -674,7 +676,7 @@ public static class Copyright_LorriVik_g1
                                     if (delegateType.Length > 0)
                                     {
                                         _g2169._g2170(ref delegateType);
-                                        eventSignature = SymbolTable.Instance.GetDelegateSignature(delegateType);
+                                        eventSignature = _g2820._g2018.GetDelegateFullName(delegateType);
                                     }
                                     else { eventSignature = eventParameters; }
                                     if (eventParameters.Length > 0)
@@ -683,14 +685,14 @@ public static class Copyright_LorriVik_g1
                                         int minArgs, maxArgs;
                                         List<_g2735> parameters;
                                         bool hasOptionalArgs;
-                                        SymbolTable.Instance.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
-                                        SymbolTable.Instance.AddEventDelegate(eventParameters, eventSignature, minArgs, maxArgs, parameters);
+                                        _g2820._g2018.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
+                                        _g2820._g2018.AddEventDelegate(eventParameters, eventSignature, minArgs, maxArgs, parameters);
                                     }
                                     bool isPrivate = accessModifier == _g1687._g1780;
                                     bool isProtected = !isPrivate && accessModifier == _g1687.Copyright_LorriVik_g256;
                                     bool isShared = _g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1;
-                                    SymbolTable.Instance.AddEvent(eventName, containerName, _g2744._g2018._g1085, eventSignature, implementsClause, statementType == Copyright_LorriVik_g3066.CustomEvent, isPrivate, isProtected, isShared);
-                                    SymbolTable.Instance.AddMember(eventName, containerName, _g1892._g1895(accessModifier), eventSignature, "", "", false, isShared, accessModifier == _g1687.Copyright_LorriVik_g256, false, true, false);
+                                    _g2820._g2018.AddEvent(eventName, containerName, _g2744._g2018._g1085, eventSignature, implementsClause, statementType == Copyright_LorriVik_g3066.CustomEvent, isPrivate, isProtected, isShared);
+                                    _g2820._g2018._g2874(eventName, containerName, _g1892._g1895(accessModifier), eventSignature, "", "", false, isShared, accessModifier == _g1687.Copyright_LorriVik_g256, false, true, false);
                                     break;
                                 }
                             case Copyright_LorriVik_g3066.FieldDeclaration:
@@ -705,7 +707,7 @@ public static class Copyright_LorriVik_g1
                                             {
                                                 string rest;
                                                 _g2410._g2413(accessModifier, ref remaining, out rest);
-                                                TypeSymbol currentType = SymbolTable.Instance.CurrentType;
+                                                TypeSymbol currentType = _g2820._g2018._g1135;
                                                 if (currentType != null)
                                                 {
                                                     bool isArray = IsArrayDeclaration(remaining);
@@ -750,11 +752,11 @@ public static class Copyright_LorriVik_g1
                                             {
                                                 if (field != null)
                                                 {
-                                                    SymbolTable.Instance.AddPublicField(fieldName, containerName, field.Type.IsArray);
+                                                    _g2820._g2018.AddPublicField(fieldName, containerName, field.Type.IsArray);
                                                 }
                                                 else
                                                 {
-                                                    SymbolTable.Instance.AddPublicField(fieldName, containerName, arraySuffix.Length > 0);
+                                                    _g2820._g2018.AddPublicField(fieldName, containerName, arraySuffix.Length > 0);
                                                 }
                                             }
                                             remaining = rest;

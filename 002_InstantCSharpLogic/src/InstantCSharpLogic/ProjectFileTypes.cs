@@ -1,5 +1,8 @@
 internal enum ProjectFileTypes
 {
     ResourcesDesigner,
-    SettingsDesigner
+    SettingsDesigner,
+    ApplicationEvents,
+    MyForms,
+    MyWebServices
 }

@@ -1,11 +1,21 @@
 internal sealed class TypeNameReference
 {
-	public string _g364 { get; }
-	public int Copyright_LorriVik_g276 { get; }
+	public string TypeName { get; }
+	public int GenericParameterCount { get; }
 
 	public TypeNameReference(string name, int arity)
 	{
-		_g364 = name;
-		Copyright_LorriVik_g276 = arity;
+		TypeName = name;
+		GenericParameterCount = arity;
+	}
+
+	public override bool Equals(object obj)
+	{
+		return obj is TypeNameReference other && other.TypeName == TypeName && other.GenericParameterCount == GenericParameterCount;
+	}
+
+	public override int GetHashCode()
+	{
+		return (TypeName ?? "").GetHashCode() ^ GenericParameterCount;
 	}
 }

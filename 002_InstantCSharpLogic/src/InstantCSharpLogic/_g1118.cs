@@ -168,6 +168,11 @@ internal abstract class _g1118
 		return _g1137(name, arity) != null;
 	}
 
+	public bool _g1139(string name)
+	{
+		return _g1137(name, -1) != null;
+	}
+
 	public bool _g1139(string name, out _g2919 type)
 	{
 		type = _g1137(name, -1);
@@ -180,6 +185,36 @@ internal abstract class _g1118
 		return type != null;
 	}
 
+	public bool _g134(string expression)
+	{
+		return _g1152(expression, out string type, out string genericArguments, out string arraySize) && IsValueTypeName(type, genericArguments, arraySize);
+	}
+
+	public bool _g138(string name)
+	{
+		_g2919 type = _g1137(name, 0);
+		return type != null && type.Copyright_LorriVik_g276 == 0;
+	}
+
+	public bool _g144(string expression, out string type, out string genericArguments, out string arraySize)
+	{
+		return _g1152(expression, out type, out genericArguments, out arraySize);
+	}
+
+	private bool IsValueTypeName(string typeName, string genericArguments, string arraySuffix)
+	{
+		if (arraySuffix.Length > 0)
+		{
+			return false;
+		}
+		_g2919 type = _g1137(typeName, genericArguments.Length > 0 ? _g780._g789(genericArguments) : 0);
+		if (type != null)
+		{
+			return type._g274 == Copyright_LorriVik_g336.DotNetStructType || type._g274 == Copyright_LorriVik_g336.EnumType;
+		}
+		return new _g359(typeName, genericArguments, arraySuffix).IsValueType;
+	}
+
 	public bool _g1145(string typeName, int arity, string baseTypeName, int baseArity)
 	{
 		_g2919 type = _g1137(typeName, arity);
@@ -187,11 +222,11 @@ internal abstract class _g1118
 		while (type != null && type.Copyright_LorriVik_g281 != null && visited.Add(type))
 		{
 			TypeNameReference baseType = type.Copyright_LorriVik_g281;
-			if (baseType.Copyright_LorriVik_g276 == baseArity && (_g558.Copyright_LorriVik_g561(baseType._g364, baseTypeName) || _g1442._g1545(baseTypeName, baseType._g364)))
+			if (baseType.GenericParameterCount == baseArity && (_g558.Copyright_LorriVik_g561(baseType.TypeName, baseTypeName) || _g1442._g1545(baseTypeName, baseType.TypeName)))
 			{
 				return true;
 			}
-			type = _g1137(baseType._g364, baseType.Copyright_LorriVik_g276);
+			type = _g1137(baseType.TypeName, baseType.GenericParameterCount);
 		}
 		return false;
 	}
@@ -261,7 +296,7 @@ internal abstract class _g1118
 
 	public bool Copyright_LorriVik_g1161(string name)
 	{
-		return TryFindField(name, out _g2957 _);
+		return Copyright_LorriVik_g1161(name, out _g2957 _);
 	}
 
 	public bool _g1165(string name)
@@ -269,17 +304,17 @@ internal abstract class _g1118
 		return _g1137(name, -1) != null;
 	}
 
-	public bool _g1169(string name, out string alternateName, out _g2819 kind)
+	public bool _g1169(string name, out string alternateName, out NameConflict kind)
 	{
 		_g2957 variable = FindVariable(name);
-		if (variable != null && variable.CallKind != _g2819.None)
+		if (variable != null && variable.CallKind != NameConflict.None)
 		{
 			alternateName = variable.ReplacementName;
 			kind = variable.CallKind;
 			return true;
 		}
 		alternateName = "";
-		kind = _g2819.None;
+		kind = NameConflict.None;
 		return false;
 	}
 
@@ -431,7 +466,7 @@ internal abstract class _g1118
 				return localVariables[i];
 			}
 		}
-		if (TryFindField(variableName, out _g2957 field))
+		if (Copyright_LorriVik_g1161(variableName, out _g2957 field))
 		{
 			exactMatch = field._name == variableName;
 			return field;
@@ -439,7 +474,7 @@ internal abstract class _g1118
 		return null;
 	}
 
-	public bool TryFindField(string name, out _g2957 field)
+	public bool Copyright_LorriVik_g1161(string name, out _g2957 field)
 	{
 		foreach (string typeName in GetCurrentTypeHierarchy())
 		{
@@ -505,7 +540,7 @@ internal abstract class _g1118
 		var visited = new HashSet<_g2919>();
 		while (type != null && type.Copyright_LorriVik_g281 != null && visited.Add(type))
 		{
-			_g2919 baseType = _g1137(type.Copyright_LorriVik_g281._g364, type.Copyright_LorriVik_g281.Copyright_LorriVik_g276);
+			_g2919 baseType = _g1137(type.Copyright_LorriVik_g281.TypeName, type.Copyright_LorriVik_g281.GenericParameterCount);
 			if (baseType == null)
 			{
 				break;
@@ -514,5 +549,113 @@ internal abstract class _g1118
 			type = baseType;
 		}
 		return typeNames;
+	}
+	public bool TryGetType(string name, int arity, out SourceTypeInfo typeInfo)
+	{
+		_g2919 type = _g1137(name, arity);
+		typeInfo = type == null ? null : new SourceTypeInfo(type);
+		return typeInfo != null;
+	}
+
+	public IReadOnlyList<IndexerInfo> GetIndexers(string typeName, int arity)
+	{
+		if (!methodsByType.TryGetValue(typeName, out List<_g2900> methods))
+		{
+			return null;
+		}
+		List<IndexerInfo> indexers = null;
+		foreach (_g2900 method in methods)
+		{
+			if ((method.IsSuppressed || IsDefaultPropertyOf(typeName, method.Definition._name)) && method.Definition._g352 > 0)
+			{
+				indexers ??= new List<IndexerInfo>();
+				string returnType = method.Signature == null ? "" : method.Signature.TypeName + method.Signature.GenericArguments + method.Signature.ArraySuffix;
+				indexers.Add(new IndexerInfo(method.Definition._name, method.Definition._g352, method.Definition._g353, returnType, -1, method.Definition._g354, false, method._g260));
+			}
+		}
+		return indexers;
+	}
+
+	public void CollectInheritedTypes(string typeName, int arity, HashSet<TypeNameReference> types)
+	{
+		_g2919 type = _g1137(typeName, arity);
+		var visited = new HashSet<_g2919>();
+		while (type != null && visited.Add(type))
+		{
+			foreach (TypeNameReference implemented in type._g552)
+			{
+				types.Add(implemented);
+			}
+			if (type.Copyright_LorriVik_g281 == null)
+			{
+				break;
+			}
+			types.Add(type.Copyright_LorriVik_g281);
+			type = _g1137(type.Copyright_LorriVik_g281.TypeName, type.Copyright_LorriVik_g281.GenericParameterCount);
+		}
+	}
+
+	public void CollectRelatedTypes(string typeName, int arity, HashSet<TypeNameReference> types)
+	{
+		_g2919 type = _g1137(typeName, arity);
+		if (type != null)
+		{
+			foreach (TypeNameReference implemented in type._g552)
+			{
+				types.Add(implemented);
+			}
+		}
+	}
+
+	public bool Implements(string typeName, int arity, string interfaceName)
+	{
+		var types = new HashSet<TypeNameReference>();
+		CollectInheritedTypes(typeName, arity, types);
+		foreach (TypeNameReference type in types)
+		{
+			if (type.TypeName == interfaceName || _g558._g567(type.TypeName, "." + interfaceName) || _g1442._g1545(interfaceName, type.TypeName))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+	public string GetReplacementName(string typeName, string memberName)
+	{
+		if (fieldsByType.TryGetValue(typeName, out List<_g2957> fields))
+		{
+			foreach (_g2957 field in fields)
+			{
+				if (_g558.Copyright_LorriVik_g561(field._name, memberName) && field.ReplacementName.Length > 0)
+				{
+					return field.ReplacementName;
+				}
+			}
+		}
+		if (methodsByType.TryGetValue(typeName, out List<_g2900> methods))
+		{
+			foreach (_g2900 method in methods)
+			{
+				if (_g558.Copyright_LorriVik_g561(method.Definition._name, memberName) && method.ReplacementName.Length > 0)
+				{
+					return method.ReplacementName;
+				}
+			}
+		}
+		return "";
+	}
+	public void AddDefaultProperty(string line, string name)
+	{
+		_g2919 type = _g1135;
+		if (type != null && _g3068._g3090(line))
+		{
+			type.SetDefaultProperty(name);
+		}
+	}
+
+	private bool IsDefaultPropertyOf(string typeName, string name)
+	{
+		_g2919 type = _g1138(typeName, -1);
+		return type != null && type.DefaultPropertyName.Length > 0 && _g558.Copyright_LorriVik_g561(type.DefaultPropertyName, name);
 	}
 }

@@ -3,7 +3,7 @@ using System.Text;
 
 internal sealed class _g2017 : _g99
 {
-	private delegate bool MemberConversion(_g2038 catalog, ref string line, _g359 qualifierType, bool staticContext, string qualifier, string memberName, ref int memberIndex);
+	private delegate bool AccessConversion(_g2038 catalog, ref string line, _g359 qualifierType, bool staticContext, string qualifier, string memberName, ref int memberIndex);
 
 	public static _g2017 _g2018 { get; } = new _g2017();
 
@@ -88,7 +88,7 @@ internal sealed class _g2017 : _g99
 		flushContinuation = addTrailingDelegateCode;
 	}
 
-	private void ConvertMemberAccesses(ref string line, MemberConversion conversion)
+	private void ConvertMemberAccesses(ref string line, AccessConversion conversion)
 	{
 		if (line.IndexOf('.') == -1)
 		{
@@ -149,5 +149,276 @@ internal sealed class _g2017 : _g99
 		qualifierType = null;
 		staticContext = false;
 		return false;
+	}
+	public LibraryTypeInfo FindByFullName(string fullName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			TypeDefinition definition = catalog.GetTypeExact(fullName, arity);
+			if (definition != null)
+			{
+				return new LibraryTypeInfo(definition, GetMemberConversions(definition._g277));
+			}
+		}
+		return null;
+	}
+
+	public LibraryTypeInfo FindByImportedName(string name, int arity)
+	{
+		foreach (string importedNamespace in ImportedNamespaces)
+		{
+			LibraryTypeInfo typeInfo = FindByFullName(importedNamespace + "." + name, arity);
+			if (typeInfo != null)
+			{
+				return typeInfo;
+			}
+		}
+		return null;
+	}
+
+	public LibraryTypeInfo FindByName(string name, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			TypeDefinition definition = catalog._g197(name, arity);
+			if (definition != null)
+			{
+				return new LibraryTypeInfo(definition, GetMemberConversions(definition._g277));
+			}
+		}
+		return null;
+	}
+
+	public IReadOnlyList<IndexerInfo> GetIndexers(string fullName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			IReadOnlyList<IndexerInfo> indexers = catalog.GetIndexers(fullName, NameHelper.GetNamespace(fullName), arity);
+			if (indexers != null)
+			{
+				return indexers;
+			}
+		}
+		return null;
+	}
+
+	public IReadOnlyList<IndexerInfo> GetIndexersByImportedName(string name, int arity)
+	{
+		LibraryTypeInfo typeInfo = FindByImportedName(name, arity);
+		return typeInfo == null ? null : GetIndexers(typeInfo.Name, arity);
+	}
+
+	public HashSet<LibraryTypeReference> GetBaseTypes(string name, int arity)
+	{
+		var baseTypes = new HashSet<LibraryTypeReference>();
+		var pending = new Queue<LibraryTypeReference>();
+		pending.Enqueue(new LibraryTypeReference(name, arity));
+		while (pending.Count > 0)
+		{
+			LibraryTypeReference current = pending.Dequeue();
+			foreach (_g2038 catalog in Catalogs)
+			{
+				TypeDefinition definition = catalog.GetTypeExact(current.Name, current.GenericParameterCount) ?? catalog._g197(current.Name, current.GenericParameterCount);
+				if (definition == null)
+				{
+					continue;
+				}
+				var related = new List<InterfaceReference>(definition.Interfaces);
+				if (definition.Copyright_LorriVik_g281 != null)
+				{
+					related.Add(definition.Copyright_LorriVik_g281);
+				}
+				foreach (InterfaceReference reference in related)
+				{
+					var baseType = new LibraryTypeReference(reference._g277, reference.Copyright_LorriVik_g276);
+					if (baseTypes.Add(baseType))
+					{
+						pending.Enqueue(baseType);
+					}
+				}
+				break;
+			}
+		}
+		return baseTypes.Count > 0 ? baseTypes : null;
+	}
+
+	public bool NeedsAsQueryable(string name, string shortName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g2088(name, NameHelper.GetNamespace(name), arity) || catalog._g2089(shortName, arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool NeedsAsQueryableByFullName(string fullName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g2089(fullName, arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool NeedsAsQueryableByImportedName(string name, int arity)
+	{
+		LibraryTypeInfo typeInfo = FindByImportedName(name, arity);
+		return typeInfo != null && NeedsAsQueryableByFullName(typeInfo.Name, arity);
+	}
+
+	public bool NeedsAsEnumerable(string name, string shortName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog.Copyright_LorriVik_g2086(name, NameHelper.GetNamespace(name), arity) || catalog._g2087(shortName, arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool NeedsAsEnumerableByFullName(string fullName, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g2087(fullName, arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool NeedsAsEnumerableByImportedName(string name, int arity)
+	{
+		LibraryTypeInfo typeInfo = FindByImportedName(name, arity);
+		return typeInfo != null && NeedsAsEnumerableByFullName(typeInfo.Name, arity);
+	}
+
+	public bool IsQueryable(string name, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g413(name, NameHelper.GetNamespace(name), arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool IsQueryableByFullName(string fullName)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g2083(fullName))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool IsQueryableByImportedName(string name)
+	{
+		foreach (string importedNamespace in ImportedNamespaces)
+		{
+			if (IsQueryableByFullName(importedNamespace + "." + name))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool IsEnumerable(string name, int arity)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog._g412(name, NameHelper.GetNamespace(name), arity))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool IsEnumerableByFullName(string fullName)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog.Copyright_LorriVik_g2081(fullName))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool IsEnumerableByImportedName(string name)
+	{
+		foreach (string importedNamespace in ImportedNamespaces)
+		{
+			if (IsEnumerableByFullName(importedNamespace + "." + name))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool Implements(string name, int arity, string interfaceName)
+	{
+		foreach (_g2038 catalog in Catalogs)
+		{
+			if (catalog.ImplementsInterface(name, arity, interfaceName))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public bool TryGetMemberConversions(string typeName, int arity, out List<MemberConversion> conversions)
+	{
+		conversions = GetMemberConversions(typeName);
+		return conversions != null;
+	}
+
+	private List<MemberConversion> GetMemberConversions(string typeName)
+	{
+		List<MemberConversion> conversions = null;
+		foreach (_g2038 catalog in Catalogs)
+		{
+			IReadOnlyList<_g2983> replacements = catalog.GetRequiredTypes(typeName);
+			if (replacements != null)
+			{
+				conversions ??= new List<MemberConversion>();
+				foreach (_g2983 replacement in replacements)
+				{
+					conversions.Add(new MemberConversion(replacement, catalog.Copyright_LorriVik_g156));
+				}
+			}
+		}
+		return conversions;
+	}
+
+	private static IEnumerable<string> ImportedNamespaces
+	{
+		get
+		{
+			yield return "System";
+			foreach (string importedNamespace in _g2448.ElvaLin_g2456)
+			{
+				yield return importedNamespace;
+			}
+		}
 	}
 }

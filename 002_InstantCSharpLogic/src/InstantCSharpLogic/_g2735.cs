@@ -6,8 +6,8 @@ internal sealed class _g2735
 	private _g2468 _typeInfo;
 
 	public string _name { get; }
-	public bool Copyright_LorriVik_g421 { get; }
-	public bool _g422 { get; }
+	public bool IsByRef { get; }
+	public bool IsOut { get; }
 	public string DefaultValue { get; }
 	public string _g339 { get; }
 	public string Copyright_LorriVik_g2496 { get; }
@@ -18,8 +18,8 @@ internal sealed class _g2735
 	public _g2735(string name, bool isByRef, bool isOut, string defaultValue, string typeName, string genericArguments, string arrayBounds, _g492 context, bool isParamArray)
 	{
 		_name = name;
-		Copyright_LorriVik_g421 = isByRef;
-		_g422 = isOut;
+		IsByRef = isByRef;
+		IsOut = isOut;
 		DefaultValue = defaultValue;
 		_g339 = typeName;
 		Copyright_LorriVik_g2496 = genericArguments;
@@ -46,6 +46,12 @@ internal sealed class _g2735
 			}
 			return _typeInfo;
 		}
+	}
+
+	public void Reset()
+	{
+		_g2739.Clear();
+		_typeInfo = null;
 	}
 
 	public _g2735 Clone

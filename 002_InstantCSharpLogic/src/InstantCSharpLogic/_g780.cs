@@ -1,4 +1,4 @@
-internal static class _g780
+internal static partial class _g780
 {
     public static string ElvaLin_g786(string genericPart, int index)
     {

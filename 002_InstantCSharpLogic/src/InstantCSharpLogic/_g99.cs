@@ -146,6 +146,22 @@ internal class _g99
 		return false;
 	}
 
+	public bool _g130(string name, int arity)
+	{
+		return _g127(name, arity) || Copyright_LorriVik_g211(name, arity) != null;
+	}
+
+	public bool _g135(string name)
+	{
+		return Copyright_LorriVik_g121(name, -1) != null || _g122(name, 0) != null;
+	}
+
+	public bool _g138(string name)
+	{
+		TypeDefinition definition = _g122(name, 0) ?? Copyright_LorriVik_g121(name, 0);
+		return definition != null && definition._g274 != Copyright_LorriVik_g336.None;
+	}
+
 	public bool _g134(string expression)
 	{
 		if (!SplitMemberExpression(expression, out string typeName, out string memberName))

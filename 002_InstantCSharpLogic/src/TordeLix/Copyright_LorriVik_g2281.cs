@@ -92,7 +92,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 							_g2325(ref line);
 						}
 						if (line.IndexOf('(') > -1) {
-							CastConversions.ConvertConversionFunctions(ref line);
+							Copyright_LorriVik_g2111.ConvertConversionFunctions(ref line);
 							if (line.IndexOf('.') > -1) {
 								_g2368(ref line);
 							}
@@ -667,7 +667,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 														_g2820._g2018._g2857(ref line, this, inPropertyBlock, output, currentTypeName, lines, lineIndex, isDeclaration, ref flushContinuation, needsSemicolon);
 													}
 													_g2202._g2238(ref line, this); if (line.IndexOf('(') > -1) {
-														CastConversions.ConvertTryCast(ref line);
+														Copyright_LorriVik_g2111.ConvertTryCast(ref line);
 													}
 													if (line.IndexOf('.') > -1) {
 														_g2382(ref line);
@@ -714,7 +714,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												Copyright_LorriVik_g886._g908(_g367.ReDimCouldNotBeResolved);
 											}
 											_g2820._g2018._g2887(ref line); if (line.IndexOf('(') > -1) {
-												CastConversions.ConvertCastArguments(ref line); CastConversions.ConvertCType(ref line); CastConversions.ConvertDirectCast(ref line);
+												Copyright_LorriVik_g2111.ConvertCastArguments(ref line); Copyright_LorriVik_g2111.ConvertCType(ref line); Copyright_LorriVik_g2111.ConvertDirectCast(ref line);
 											}
 											if (isCondition) {
 												_g2372(ref line);

@@ -290,7 +290,7 @@ internal sealed class _g1899
 
     public void _g1957(ref string header, out bool isUnnamed)
     {
-        var typeName = TypeContext.Current.GetTypeName();
+        var typeName = _g2744._g2018.Copyright_LorriVik_g1076();
 
         if (typeName.Length == 0)
         {
@@ -897,11 +897,11 @@ internal sealed class _g1899
 
         if (overrideIndex > -1)
         {
-            var baseTypeName = TypeContext.Current.BaseTypeName;
+            var baseTypeName = _g2744._g2018._g535;
 
             if (baseTypeName.Length > 0)
             {
-                if (TypeModel.Current.IsKnownType(baseTypeName, TypeContext.Current.Imports))
+                if (TypeModel.Current.IsKnownType(baseTypeName, _g2448.ElvaLin_g2456))
                 {
                     var baseMembers = TypeModel.Current.GetBaseMembers(baseTypeName);
 
@@ -1821,9 +1821,9 @@ internal sealed class _g1899
     {
         if (IsShared)
         {
-            if (CurrentMethodName.Length > 0 && CurrentMethodName == TypeContext.Current.GetTypeName())
+            if (CurrentMethodName.Length > 0 && CurrentMethodName == _g2744._g2018.Copyright_LorriVik_g1076())
             {
-                string flag = "DorbevoTempFlag_" + _g2139.StaticConstructorFlag + TypeContext.Current.UniqueSuffix;
+                string flag = "DorbevoTempFlag_" + _g2139.StaticConstructorFlag + _g2744._g2018._g1067;
 
                 output.Append(" " + StatementText.LineComment + flag);
                 return;
@@ -1835,7 +1835,7 @@ internal sealed class _g1899
             {
                 if (IsInitializeComponent)
                 {
-                    string flag = "DorbevoTempFlag_" + _g2139.InitializeComponentFlag + TypeContext.Current.UniqueSuffix;
+                    string flag = "DorbevoTempFlag_" + _g2139.InitializeComponentFlag + _g2744._g2018._g1067;
 
                     output.Append(" " + StatementText.LineComment + flag);
                 }
@@ -1848,16 +1848,16 @@ internal sealed class _g1899
                 {
                     if (_g558.Copyright_LorriVik_g561(CurrentMethodName, "Page_Init") || _g558.Copyright_LorriVik_g561(CurrentMethodName, "OnInit"))
                     {
-                        string flag = "DorbevoTempFlag_" + _g2139.PageInitFlag + TypeContext.Current.UniqueSuffix;
+                        string flag = "DorbevoTempFlag_" + _g2139.PageInitFlag + _g2744._g2018._g1067;
 
                         output.Append(" " + StatementText.LineComment + flag);
                     }
                 }
             }
 
-            if (CurrentMethodName.Length > 0 && CurrentMethodName == TypeContext.Current.GetTypeName())
+            if (CurrentMethodName.Length > 0 && CurrentMethodName == _g2744._g2018.Copyright_LorriVik_g1076())
             {
-                string flag = "DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + TypeContext.Current.UniqueSuffix;
+                string flag = "DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1067;
 
                 output.Append(" " + StatementText.LineComment + flag);
             }
@@ -2041,7 +2041,7 @@ internal sealed class _g1899
         }
         else
         {
-            if (TypeContext.Current.Kind == Copyright_LorriVik_g336.DotNetStructType && !IsShared)
+            if (_g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType && !IsShared)
                 output.Append(" : this()");
 
             if (context.TrailingComment.Length > 0)

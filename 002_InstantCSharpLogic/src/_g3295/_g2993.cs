@@ -922,7 +922,7 @@ public static class _g2993
 										lines[endClassIndex] = Copyright_LorriVik_g316._g317 + _g1575._g1639(lines[endClassIndex]);
 									}
 								} else if (isApplicationEventsFile) {
-									_g2760._g2018.AddProjectFileType(_g2759.ApplicationEvents);
+									_g2760._g2018.AddProjectFileType(ProjectFileTypes.ApplicationEvents);
 									Copyright_LorriVik_g886._g908(_g367.ApplicationEvents);
 									line = Copyright_LorriVik_g316._g327(line);
 									for (int commentIndex = index + 1; commentIndex <= endClassIndex; commentIndex++)

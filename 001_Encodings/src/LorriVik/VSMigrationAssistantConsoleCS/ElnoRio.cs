@@ -992,7 +992,7 @@ static class ElnoRio
                     if (parentEnd == -1)
                         break;
                     var projectPath = XmlHelpers.SubstringBetween(xmlString, "project_path", parentStart, parentEnd);
-                    _userData.ProjectConversionNotes.Add(projectPath, new List<_g2759>());
+                    _userData.ProjectConversionNotes.Add(projectPath, new List<ProjectFileTypes>());
 
                     var childStart = parentStart;
                     while ((childStart = _g558._g570(xmlString, "<note>", childStart + 1)) > -1 && childStart < parentEnd)
@@ -1001,7 +1001,7 @@ static class ElnoRio
                         if (childEnd == -1)
                             break;
                         var note = XmlHelpers.SubstringBetween(xmlString, "note", childStart, childEnd);
-                        if (System.Enum.TryParse<_g2759>(note, out var noteValue))
+                        if (System.Enum.TryParse<ProjectFileTypes>(note, out var noteValue))
                             _userData.ProjectConversionNotes[projectPath].Add(noteValue);
 
                         childStart = childEnd;
@@ -1029,7 +1029,7 @@ static class ElnoRio
         if (_userData.ProjectConversionNotes.TryGetValue(projectPath, out var notesList))
             notesList.Clear();
         else
-            _userData.ProjectConversionNotes.Add(projectPath, new List<_g2759>());
+            _userData.ProjectConversionNotes.Add(projectPath, new List<ProjectFileTypes>());
 
         foreach (var note in notes)
             _userData.ProjectConversionNotes[projectPath].Add(note);
@@ -1049,7 +1049,7 @@ static class ElnoRio
 
         public Dictionary<string, List<AssemblyInfo>> SolutionAssemblies = new();
 
-        public Dictionary<string, List<_g2759>> ProjectConversionNotes = new();
+        public Dictionary<string, List<ProjectFileTypes>> ProjectConversionNotes = new();
     }
 
     private class AssemblyInfo

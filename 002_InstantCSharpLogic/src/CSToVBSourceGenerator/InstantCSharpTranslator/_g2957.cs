@@ -5,9 +5,9 @@ internal sealed class _g2957
 {
 	public string _name { get; }
 	public bool IsClassLevel { get; }
-	public bool IsPartial { get; }
-	public int OverloadCount { get; }
-	public bool IsAsync { get; }
+	public bool IsConstant { get; }
+	public int ScopeDepth { get; }
+	public bool IsTemporary { get; }
 	public bool OmitEmptyParentheses { get; }
 	public bool OmitEmptyParenthesesInProject { get; }
 	public bool IsIterator { get; }
@@ -20,16 +20,16 @@ internal sealed class _g2957
 	public string ContainerName { get; private set; }
 	public int ContainerIndex { get; private set; }
 	private _g2900 _delegateMethod;
-	public _g2819 CallKind { get; private set; }
+	public NameConflict CallKind { get; private set; }
 	public string ReplacementName { get; private set; }
 	public List<string> ImportedNamespaces { get; private set; } = new List<string>();
 
-	public _g2957(string name, bool isMethod, string sourceFile, string containerName, bool isStatic, string sourceType, string sourceMethodName, string sourceFileName, bool omitEmptyParentheses, bool isClassLevel, bool isIterator, bool isOverridable, bool isModuleMember, bool isPartial, bool isGenerated, bool isExtension, bool allowNameMatch, string replacementName, _g2819 callKind, bool isAsync, int overloadCount)
+	public _g2957(string name, bool isMethod, string sourceFile, string containerName, bool isStatic, string sourceType, string sourceMethodName, string sourceFileName, bool omitEmptyParentheses, bool isClassLevel, bool isIterator, bool isOverridable, bool isModuleMember, bool isPartial, bool isGenerated, bool isExtension, bool allowNameMatch, string replacementName, NameConflict callKind, bool isAsync, int overloadCount)
 	{
 		_name = name;
 		IsClassLevel = isClassLevel;
-		IsPartial = isPartial;
-		OverloadCount = overloadCount;
+		IsConstant = isPartial;
+		ScopeDepth = overloadCount;
 		IsStatic = isStatic;
 		IsModuleMember = isModuleMember;
 		ContainerIndex = _g2744._g2018._g1067;
@@ -40,7 +40,7 @@ internal sealed class _g2957
 		IsIterator = isIterator;
 		IsOverridable = isOverridable;
 		IsExtension = isExtension;
-		IsAsync = isAsync;
+		IsTemporary = isAsync;
 		CallKind = callKind;
 		ReplacementName = replacementName;
 
@@ -51,16 +51,23 @@ internal sealed class _g2957
 			DelegateData generatedMethodSignature = _g2820._g2018.FindDelegate(sourceType, signatureIndex);
 			if (generatedMethodSignature != null)
 			{
-				_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, generatedMethodSignature._g347, false, replacementName, _g2819.None, false, false, false, false, false, false, generatedMethodSignature._g352, generatedMethodSignature._g353, generatedMethodSignature._g260, false, allowNameMatch, false, false, false, (generatedMethodSignature.Copyright_LorriVik_g276 > 0));
+				_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, generatedMethodSignature._g347, false, replacementName, NameConflict.None, false, false, false, false, false, false, generatedMethodSignature._g352, generatedMethodSignature._g353, generatedMethodSignature._g260, false, allowNameMatch, false, false, false, (generatedMethodSignature.Copyright_LorriVik_g276 > 0));
 			}
 			else
 			{
 				DelegateData methodSignature = _g2017._g2018.Copyright_LorriVik_g211(sourceType, signatureIndex);
 				if (methodSignature != null)
 				{
-					_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, methodSignature._g347, false, replacementName, _g2819.None, false, false, false, false, false, false, methodSignature._g352, methodSignature._g353, methodSignature._g260, false, allowNameMatch, false, false, false, (methodSignature.Copyright_LorriVik_g276 > 0));
+					_delegateMethod = new _g2900(_name, sourceFile, containerName, sourceType, sourceMethodName, sourceFileName, isStatic, isModuleMember, false, methodSignature._g347, false, replacementName, NameConflict.None, false, false, false, false, false, false, methodSignature._g352, methodSignature._g353, methodSignature._g260, false, allowNameMatch, false, false, false, (methodSignature.Copyright_LorriVik_g276 > 0));
 				}
 			}
+		}
+	}
+	public bool _g2959
+	{
+		get
+		{
+			return NameMatch != null && _g558.Copyright_LorriVik_g561(_name, NameMatch.TypeName);
 		}
 	}
 	public _g2957 Clone
@@ -92,7 +99,7 @@ internal sealed class _g2957
 		{
 			allowNameMatch = false;
 		}
-		return new _g2957(member.Copyright_LorriVik_g251, true, sourceFile, _g2744._g2018._g1085, false, sourceType, sourceMethodName, sourceFileName, false, member._g252, false, false, member.Copyright_LorriVik_g256, false, false, false, allowNameMatch, "", _g2819.None, false, 0)
+		return new _g2957(member.Copyright_LorriVik_g251, true, sourceFile, _g2744._g2018._g1085, false, sourceType, sourceMethodName, sourceFileName, false, member._g252, false, false, member.Copyright_LorriVik_g256, false, false, false, allowNameMatch, "", NameConflict.None, false, 0)
 		{ImportedNamespaces = {member._g254}};
 	}
 	public bool TryUpdateGlobalInvocation(ref string code, Copyright_LorriVik_g2281 context, string currentFile, ref int position, StringBuilder output, List<string> lines, int lineIndex, bool isDeclaration)
@@ -238,7 +245,7 @@ internal sealed class _g2957
 			}
 		}
 	}
-	public void PostProcess()
+	public void _g2918()
 	{
 		if (NameMatch.Context.Copyright_LorriVik_g456 > -1)
 		{

@@ -261,7 +261,7 @@ internal sealed partial class Copyright_LorriVik_g2281
           firstParen = line.IndexOf('(', keywordIndex);
           if (firstParen != -1)
           {
-            String genericPart, argsText;
+            String genericPart; int argsText;
             int argsStart, afterTypeName;
             bool hasAngle;
             afterTypeName = _g558._g569(line, typeName, afterKeyword + 1) + typeName.Length;

@@ -1,4 +1,4 @@
-internal sealed class ElvaLin_g2811
+internal sealed class ConstructorData
 {
     private readonly string _ownerTypeName;
     public System.Collections.Generic.IReadOnlyList<_g2735> _g260 {get;}
@@ -6,7 +6,7 @@ internal sealed class ElvaLin_g2811
     public Copyright_LorriVik_g346 _g259 {get;}
     private bool _hasCounterpart;
     private bool _isMarked;
-    public ElvaLin_g2811(string methodName, string ownerTypeName, bool flag, int firstNumber, int secondNumber, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool option)
+    public ConstructorData(string methodName, string ownerTypeName, bool flag, int firstNumber, int secondNumber, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool option)
     {
         _g260 = parameters;
         _g259 = new Copyright_LorriVik_g346(methodName, false, true, false, firstNumber, secondNumber, option, false, false);
@@ -17,11 +17,11 @@ internal sealed class ElvaLin_g2811
     {
         _isMarked = true;
     }
-    public static void _g2814(System.Collections.Generic.IReadOnlyList<ElvaLin_g2811> methods, ElvaLin_g2811 method)
+    public static void MarkOverloads(System.Collections.Generic.IReadOnlyList<ConstructorData> methods, ConstructorData method)
     {
         for (int i = 0; i < methods.Count; i++)
         {
-            ElvaLin_g2811 other = methods[i];
+            ConstructorData other = methods[i];
             if (method._g259._g352 == 0)
             {
                 if (method._hasCounterpart || other._g259._g352 <= 0 || !(other._g259._name == method._g259._name))
@@ -37,19 +37,19 @@ internal sealed class ElvaLin_g2811
             break;
         }
     }
-    public bool _g2815(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool ConvertThisCall(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         string callName;
         int callStart, callEnd;
         return _g854.ElvaLin_g861(line, "this", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "this", callName, output, lines, lineIndex, ref changed, option);
     }
-    public bool ElvaLin_g2816(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, string ownerTypeName, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool ConvertBaseCall(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, string ownerTypeName, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         string callName;
         int callStart, callEnd;
         return _ownerTypeName == ownerTypeName && (_g854.ElvaLin_g861(line, "base", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "base", callName, output, lines, lineIndex, ref changed, option));
     }
-    public bool _g2817(ref string line, Copyright_LorriVik_g2281 context, string identifier, int startIndex, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
+    public bool ConvertNewCall(ref string line, Copyright_LorriVik_g2281 context, string identifier, int startIndex, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         int position = _g558._g570(line, identifier, startIndex);
         string callName;

@@ -477,8 +477,8 @@ internal sealed partial class Copyright_LorriVik_g2281
                 _g2325(ref line);
 
             _g2344(ref line);
-            CastConversions.ConvertCType(ref line);
-            CastConversions.ConvertDirectCast(ref line);
+            Copyright_LorriVik_g2111.ConvertCType(ref line);
+            Copyright_LorriVik_g2111.ConvertDirectCast(ref line);
 
             if (line.IndexOf('.') > -1)
             {
@@ -526,7 +526,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 }
             }
 
-            CastConversions.ConvertConvertMethodsToCasts(ref line);
+            Copyright_LorriVik_g2111.ConvertConvertMethodsToCasts(ref line);
             _g2410._g2415(ref line);
             equalsIndex = line.IndexOf('=');
             string rightSide = line.Substring(equalsIndex + 1).Trim();

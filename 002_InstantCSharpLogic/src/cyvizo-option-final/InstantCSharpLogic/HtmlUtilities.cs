@@ -8,7 +8,7 @@ internal static class _g2139
 		_classesAlreadyWritten.Clear();
 	}
 
-	public static void AddEventWireupsAsAppropriate(string nonOptInLines, SourceTypes sourceTypes, string triggers, FunctionVariables functionVariables)
+	public static void AddEventWireupsAsAppropriate(string nonOptInLines, Copyright_LorriVik_g2281 sourceTypes, string triggers, _g1097 functionVariables)
 	{
 		List<string> triggerParts = _g1575.Copyright_LorriVik_g1611(triggers, ',', false);
 		for (int index = 0; index < triggerParts.Count; index++)
@@ -16,13 +16,13 @@ internal static class _g2139
 			string trigger = triggerParts[index].Trim();
 			if (trigger.Length > 0)
 			{
-				if (_g558.Copyright_LorriVik_g561(sourceTypes.page.name, "PAGE_LOAD") && _g558.Copyright_LorriVik_g561(trigger, "BASE.LOAD"))
+				if (_g558.Copyright_LorriVik_g561(sourceTypes._g2312.CurrentMethodName, "PAGE_LOAD") && _g558.Copyright_LorriVik_g561(trigger, "BASE.LOAD"))
 					trigger = "this.Load";
 
-				string statement = trigger + " += " + sourceTypes.page.name + ";";
+				string statement = trigger + " += " + sourceTypes._g2312.CurrentMethodName + ";";
 
-				if (_InputStatementsByIndention.CheckExists(statement))
-					ConversionContext.Current.SaveNewMember(statement, functionVariables);
+				if (_g3068.IsPageInitHandler(statement))
+					_g2820._g2018.AddInheritsClause(statement, functionVariables);
 				else
 				{
 					bool isWindows = _g1575._g1628(trigger, '.') == 1 && (_g558._g565(trigger, "this.") || _g558._g565(trigger, "base."));
@@ -30,21 +30,21 @@ internal static class _g2139
 					if (isWindows)
 						triggerName = "";
 					else if (_g558._g565(trigger, "this."))
-						triggerName = _CommonConversions.SubstringFrom(trigger, "this".Length + 1);
+						triggerName = _g798._g807(trigger, "this".Length + 1);
 					else if (_g558._g565(trigger, "base."))
-						triggerName = _CommonConversions.SubstringFrom(trigger, "base".Length + 1);
+						triggerName = _g798._g807(trigger, "base".Length + 1);
 					else
-						triggerName = _CommonConversions.SubstringFrom(trigger, 0);
+						triggerName = _g798._g807(trigger, 0);
 
 					bool shouldAttemptToConvertToDelegate;
-					if (ConversionContext.Current.HasDesignerFile)
+					if (_g2820._g2018._g1135 != null && _g2820._g2018._g1135.CallsInitializeComponent)
 					{
 						if (Options.MigrationOptions.DoNotConvertHandlesClauseToDelegates)
 							shouldAttemptToConvertToDelegate = false;
 						else if (isWindows)
 							shouldAttemptToConvertToDelegate = true;
 						else
-							shouldAttemptToConvertToDelegate = ConversionContext.Current.DoesControlExist(triggerName);
+							shouldAttemptToConvertToDelegate = _g2820._g2018.CurrentTypeHasMember(triggerName);
 					}
 					else
 						shouldAttemptToConvertToDelegate = false;
@@ -53,26 +53,26 @@ internal static class _g2139
 					{
 						string delegateText;
 						bool preexisting;
-						delegateText = DelegateTypes.GetDelegateTypeName(true, nonOptInLines, sourceTypes.page.name, trigger, out preexisting);
+						delegateText = _g1989._g2000(true, nonOptInLines, sourceTypes._g2312.CurrentMethodName, trigger, out preexisting);
 						if (delegateText.Length > 0)
 						{
 							if (preexisting)
-								ConversionContext.Current.AddCodeArea(statement, functionVariables);
+								_g2820._g2018.AddHandlesClause(statement, functionVariables);
 							else
 							{
-								string updatedStatementForMemberMethod = trigger + " += new " + delegateText + "(" + sourceTypes.page.name + ");";
-								ConversionContext.Current.AddCodeArea(updatedStatementForMemberMethod, functionVariables);
+								string updatedStatementForMemberMethod = trigger + " += new " + delegateText + "(" + sourceTypes._g2312.CurrentMethodName + ");";
+								_g2820._g2018.AddHandlesClause(updatedStatementForMemberMethod, functionVariables);
 							}
 						}
 					}
 					else
 					{
 						bool strict;
-						if (Options.MigrationOptions.OnlyConvertHandlesClauseWithStrictCompatibility)
+						if (Options.Copyright_LorriVik_g2561.ConvertHandlesStrictly)
 						{
 							if (isWindows)
 								strict = false;
-							else if (!Options.MigrationOptions.IncludeHandlesClauseConversionWithMemberFieldDeclaredExternally && ConversionContext.Current.IsMemberFieldNotInThisClass(triggerName))
+							else if (!Options.MigrationOptions.IncludeHandlesClauseConversionWithMemberFieldDeclaredExternally && !_g2820._g2018.CurrentTypeHasMember(triggerName))
 								strict = false;
 							else
 								strict = true;
@@ -82,14 +82,14 @@ internal static class _g2139
 
 						if (strict)
 						{
-							if (!ConversionContext.Current.IsCollectionItemControl(triggerName))
+							if (!_g2820._g2018.CurrentTypeHasMember(triggerName))
 							{
 								Copyright_LorriVik_g886._g908(_g367.StrictHandlesConversionOnlyAppliesToFieldsDeclaredInSameClass);
-								ConversionContext.Current.TryAddCodeAreaToParent(statement, sourceTypes.page.annotatedText, functionVariables);
+								_g2820._g2018.AddImplementsClause(statement, sourceTypes._g2312.IsShared, functionVariables);
 							}
 						}
 						else
-							ConversionContext.Current.TryAddCodeAreaToParent(statement, sourceTypes.page.annotatedText, functionVariables);
+							_g2820._g2018.AddImplementsClause(statement, sourceTypes._g2312.IsShared, functionVariables);
 					}
 				}
 			}
@@ -163,9 +163,9 @@ internal static class _g2139
 			if (startIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, startIndex).TrimEnd();
-				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
-					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
-				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				if (_g558._g567(truePageLoadAsIsText, Copyright_LorriVik_g316._g318))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - Copyright_LorriVik_g316._g318.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == Copyright_LorriVik_g316._g318)
 				{
 					truePageLoadAsIsText = "";
 					return;
@@ -180,8 +180,8 @@ internal static class _g2139
 		if (designFirstStartIndex > -1)
 		{
 			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designFirstStartIndex + "DorbevoTempFlag_".Length + InitializeComponentFlag.Length);
-			List<WireupStatement> partsDesignerCode;
-			partsDesignerCode = ConversionContext.Current.GetDesignTimeWireups(nonOptOutResourceName);
+			List<ClauseEntry> partsDesignerCode;
+			partsDesignerCode = _g2820._g2018.GetHandlesClauses(nonOptOutResourceName);
 			if (partsDesignerCode.Count > 0)
 			{
 				Copyright_LorriVik_g886._g909(fullTrueEndText, _g367.ConvertedDesignTimeEventHandlerWireups);
@@ -204,9 +204,9 @@ internal static class _g2139
 			if (designFirstStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designFirstStartIndex).TrimEnd();
-				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
-					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
-				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				if (_g558._g567(truePageLoadAsIsText, Copyright_LorriVik_g316._g318))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - Copyright_LorriVik_g316._g318.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == Copyright_LorriVik_g316._g318)
 					truePageLoadAsIsText = "";
 			}
 			else
@@ -217,10 +217,10 @@ internal static class _g2139
 		if (designSecondStartIndex > -1)
 		{
 			string nonOptOutResourceName = truePageLoadAsIsText.Substring(designSecondStartIndex + "DorbevoTempFlag_".Length + PageInitFlag.Length);
-			if (!ConversionContext.Current.HasDesignerFile)
+			if (_g2820._g2018._g1135 == null || !_g2820._g2018._g1135.CallsInitializeComponent)
 			{
-				List<WireupStatement> partsDesignerCode;
-				partsDesignerCode = ConversionContext.Current.GetEventWireups(nonOptOutResourceName);
+				List<ClauseEntry> partsDesignerCode;
+				partsDesignerCode = _g2820._g2018.Copyright_LorriVik_g2861(nonOptOutResourceName);
 				if (partsDesignerCode.Count > 0)
 				{
 					Copyright_LorriVik_g886._g909(fullTrueEndText, _g367.ConvertedEventHandlerWireups);
@@ -244,9 +244,9 @@ internal static class _g2139
 			if (designSecondStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, designSecondStartIndex).TrimEnd();
-				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
-					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
-				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				if (_g558._g567(truePageLoadAsIsText, Copyright_LorriVik_g316._g318))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - Copyright_LorriVik_g316._g318.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == Copyright_LorriVik_g316._g318)
 				{
 					truePageLoadAsIsText = "";
 					return;
@@ -261,16 +261,16 @@ internal static class _g2139
 		if (instanceConstructorStartIndex > -1)
 		{
 			string className = truePageLoadAsIsText.Substring(instanceConstructorStartIndex + "DorbevoTempFlag_".Length + InstanceConstructorFlag.Length);
-			ClassInformation classInformation;
-			if (ConversionContext.Current.GetPageInitWireups(className).Count > 0)
+			_g2919 classInformation;
+			if (_g2820._g2018._g2863(className).Count > 0)
 			{
 				string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 				fullTrueEndText.Append("\r\n" + tabs + SubscribeToPageInitEventMethodName + "();");
 			}
-			classInformation = ConversionContext.Current.GetClassInformation(className);
-			if (classInformation == null || !classInformation.SuppressesEventSubscription)
+			classInformation = _g2820._g2018._g1137(className, -1);
+			if (classInformation == null || !classInformation.HasPageInit)
 			{
-				if (ConversionContext.Current.GetEventWireups(className).Count > 0)
+				if (_g2820._g2018.Copyright_LorriVik_g2861(className).Count > 0)
 				{
 					string tabs = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(nonOptInLines) + "\t");
 					fullTrueEndText.Append("\r\n" + tabs + SubscribeToEventsMethodName + "();");
@@ -280,9 +280,9 @@ internal static class _g2139
 			if (instanceConstructorStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, instanceConstructorStartIndex).TrimEnd();
-				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
-					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
-				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				if (_g558._g567(truePageLoadAsIsText, Copyright_LorriVik_g316._g318))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - Copyright_LorriVik_g316._g318.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == Copyright_LorriVik_g316._g318)
 				{
 					truePageLoadAsIsText = "";
 					return;
@@ -302,9 +302,9 @@ internal static class _g2139
 			if (staticCodeareaStartIndex > 0)
 			{
 				truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, staticCodeareaStartIndex).TrimEnd();
-				if (_g558._g567(truePageLoadAsIsText, _Comments.endPageLoad))
-					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - _Comments.endPageLoad.Length).TrimEnd();
-				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == _Comments.endPageLoad)
+				if (_g558._g567(truePageLoadAsIsText, Copyright_LorriVik_g316._g318))
+					truePageLoadAsIsText = truePageLoadAsIsText.Substring(0, truePageLoadAsIsText.Length - Copyright_LorriVik_g316._g318.Length).TrimEnd();
+				if (string.IsNullOrWhiteSpace(truePageLoadAsIsText) || truePageLoadAsIsText.Trim() == Copyright_LorriVik_g316._g318)
 				{
 					truePageLoadAsIsText = "";
 					return;
@@ -317,7 +317,7 @@ internal static class _g2139
 
 	public static void _WriteEndStatementLines(string memberName, StringBuilder text, string indentation)
 	{
-		ClassInformation classInformation = ConversionContext.Current.GetClassInformation(memberName);
+		_g2919 classInformation = _g2820._g2018._g1137(memberName, -1);
 		if (classInformation is null)
 			return;
 
@@ -328,7 +328,7 @@ internal static class _g2139
 			string tabs = _g1575._g1639(indentation + "\t");
 			string tabsDeeper = _g1575._g1639(indentation + "\t\t");
 
-			IReadOnlyList<WireupStatement> pageInitInformation = ConversionContext.Current.GetPageInitWireups(memberName);
+			IReadOnlyList<ClauseEntry> pageInitInformation = _g2820._g2018._g2863(memberName);
 			if (pageInitInformation.Count > 0)
 			{
 				string currentResult = "";
@@ -356,10 +356,10 @@ internal static class _g2139
 				text.Append(resultMethod + "\r\n");
 			}
 
-			if (classInformation == null || !classInformation.SuppressesEventSubscription)
+			if (classInformation == null || !classInformation.HasPageInit)
 			{
-				List<WireupStatement> eventInformation;
-				eventInformation = ConversionContext.Current.GetEventWireups(memberName);
+				List<ClauseEntry> eventInformation;
+				eventInformation = _g2820._g2018.Copyright_LorriVik_g2861(memberName);
 				if (eventInformation.Count > 0)
 				{
 					string currentResult = "";
@@ -393,8 +393,8 @@ internal static class _g2139
 
 	public static void _WriteEndStatementStaticsLines(string memberName, StringBuilder text, string tabs)
 	{
-		List<WireupStatement> partsStaticDesignerCode;
-		partsStaticDesignerCode = ConversionContext.Current.GetStaticEventWireups(memberName);
+		List<ClauseEntry> partsStaticDesignerCode;
+		partsStaticDesignerCode = _g2820._g2018._g2864(memberName);
 		if (partsStaticDesignerCode.Count > 0)
 		{
 			Copyright_LorriVik_g886._g909(text, _g367.ConvertedStaticEventHandlerWireups);

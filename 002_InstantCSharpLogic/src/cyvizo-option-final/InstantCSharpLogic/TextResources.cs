@@ -74,11 +74,11 @@ internal sealed class _g2129
 	}
 }
 
-internal sealed class WireupStatement
+internal sealed class ClauseEntry
 {
 	private readonly string _statement;
 	private readonly string _condition;
-	public WireupStatement(string statement, _g1097 functionVariables)
+	public ClauseEntry(string statement, _g1097 functionVariables)
 	{
 		_statement = statement;
 		_condition = functionVariables._g1107;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using ClassDetails = _g2900;
+using VariableDetails = _g2957;
 
 internal static class _g2410
 {
@@ -77,7 +79,7 @@ internal static class _g2410
                     string pCloneMe = args[i];
                     if (pCloneMe != "this" && pCloneMe != "base")
                     {
-                        VariableDetails details = UserCodeRegistry.Instance.FindVariable(pCloneMe);
+                        VariableDetails details = _g2820._g2018.FindVariable(pCloneMe);
                         if (details != null)
                         {
                             _g1207 temp_var_syntax = _g1208.Copyright_LorriVik_g1291(code, is_single_line);
@@ -104,7 +106,7 @@ internal static class _g2410
                                     args[i] = temp_var_name;
                                     string temp_var_post_assign = andName + " = " + temp_var_name;
                                     _g1208._g1293(ref code, temp_var_syntax, lines, current_line_idx, temp_var_post_assign, ref used_temp_var_in_post, true);
-                                    UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Copyright_LorriVik_g2311._g3152, "object", "", "", false, false, false, false);
+                                    _g2820._g2018._g2873(temp_var_name, context.Copyright_LorriVik_g2311._g3152, "object", "", "", false, false, false, false);
                                 }
                                 else if (type_info.TryConvert(ref pCloneMe, false))
                                 {
@@ -127,7 +129,7 @@ internal static class _g2410
                                     }
                                     try
                                     {
-                                        UserCodeRegistry.Instance.AddVariable(temp_var_name, context.Copyright_LorriVik_g2311._g3152, parameters[i].VbType, parameters[i].ArraySizes, parameters[i].DefaultValue, false, false, false, false);
+                                        _g2820._g2018._g2873(temp_var_name, context.Copyright_LorriVik_g2311._g3152, parameters[i].VbType, parameters[i].ArraySizes, parameters[i].DefaultValue, false, false, false, false);
                                     }
                                     finally
                                     {
@@ -241,6 +243,7 @@ internal static class _g2410
             string _lhs = _g798._g804(pValue, equals_idx - 1);
             if (_lhs.Length > 0)
                 aliasReplacements.TryAdd(_lhs, import);
+            UsingAliases.Instance.Add(_lhs, import);
         }
         else
         {
@@ -371,7 +374,7 @@ internal static class _g2410
 
         bool isObjectCreation = false;
         bool isObjectCreationWithPropertyInitializers = false;
-        IReadOnlyList<ClassDetails> classes = UserCodeRegistry.Instance.GetClasses();
+        IReadOnlyList<ClassDetails> classes = _g2820._g2018.GetCurrentMethods();
         if (classes is not null)
         {
             foreach (ClassDetails class_details in classes)
@@ -425,7 +428,7 @@ internal static class _g2410
             }
             else
             {
-                IReadOnlyList<string> class_names = UserCodeRegistry.Instance.GetClassNames();
+                IReadOnlyList<string> class_names = _g2820._g2018.GetCurrentMethodNames();
                 if (class_names is not null)
                 {
                     foreach (string class_name in class_names)

@@ -38,13 +38,13 @@
 
         public int FileId { get; private set; }
 
-        public _g2819 Kind { get; private set; }
+        public NameConflict Kind { get; private set; }
 
         public string ReplacementName { get; private set; }
 
         public System.Collections.Generic.List<string> RelatedFilePaths { get; private set; } = new System.Collections.Generic.List<string>();
 
-        public _g2900(string name, string className, string filePath, string priorCode, string code, string nextCode, bool isGlobal, bool isModuleMember, bool applyAccessorOptions, bool isMethod, bool isOverloaded, string replacementName, _g2819 kind, bool convertToStatic, bool hasCustomAccessors, bool isWritable, bool useAccessorMethods, bool isSuppressed, bool matchUnderscoredName, int parameterCount, int requiredParameterCount, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool isProperty, bool addPublic, bool isImplementation, bool isOverride, bool omitAccessModifier, bool isDefaultProperty)
+        public _g2900(string name, string className, string filePath, string priorCode, string code, string nextCode, bool isGlobal, bool isModuleMember, bool applyAccessorOptions, bool isMethod, bool isOverloaded, string replacementName, NameConflict kind, bool convertToStatic, bool hasCustomAccessors, bool isWritable, bool useAccessorMethods, bool isSuppressed, bool matchUnderscoredName, int parameterCount, int requiredParameterCount, System.Collections.Generic.IReadOnlyList<_g2735> parameters, bool isProperty, bool addPublic, bool isImplementation, bool isOverride, bool omitAccessModifier, bool isDefaultProperty)
         {
             _g260 = parameters;
             Definition = new Copyright_LorriVik_g346(name, isMethod, false, applyAccessorOptions, parameterCount, requiredParameterCount, isProperty, isOverloaded, isDefaultProperty);
@@ -87,6 +87,21 @@
             }
         }
 
+        public string ExtendedTypeName { get; private set; } = "";
+
+        public bool IsExtension
+        {
+            get
+            {
+                return ExtendedTypeName.Length > 0;
+            }
+        }
+
+        public void SetExtendedType(string typeName, string arrayBounds, string genericArguments)
+        {
+            ExtendedTypeName = typeName + genericArguments + arrayBounds;
+        }
+
         public bool _g2909
         {
             get
@@ -117,7 +132,7 @@
             {
                 addPublic = false;
             }
-            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, true, false, declaration.IsOverloaded, "", _g2819.None, false, declaration.HasCustomAccessors, declaration.IsWritable, false, false, false, 0, 0, null, false, addPublic, false, false, true, false)
+            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, true, false, declaration.IsOverloaded, "", NameConflict.None, false, declaration.HasCustomAccessors, declaration.IsWritable, false, false, false, 0, 0, null, false, addPublic, false, false, true, false)
             {
                 RelatedFilePaths =
                 {
@@ -158,7 +173,7 @@
                     copy.Reset();
                 }
             }
-            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, false, declaration.Definition.IsMethod, declaration.IsOverloaded, "", _g2819.None, false, false, false, false, false, false, declaration.Definition.ParameterCount, declaration.Definition.RequiredParameterCount, parameterList, false, addPublic, false, false, true, declaration.Definition.IsDefaultProperty)
+            return new _g2900(declaration.Name, className, _g5._g9, priorCode, code, nextCode, false, declaration.IsModuleMember, false, declaration.Definition.IsMethod, declaration.IsOverloaded, "", NameConflict.None, false, false, false, false, false, false, declaration.Definition._g352, declaration.Definition._g353, parameterList, false, addPublic, false, false, true, declaration.Definition._g354)
             {
                 RelatedFilePaths =
                 {

@@ -141,7 +141,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 					_g2310 = "";
 				}
 				
-				if (_g3284.IsWPF && _g2744._g2018._g1068 > 0 && _g2312._g1937 && _g3284._g3287(_g2744._g2018.ElvaLin_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
+				if (_g3284.IsWPF && _g2744._g2018._g1068 > 0 && _g2312._g1937 && _g3284._g3287(_g2744._g2018.Copyright_LorriVik_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
 				{
 					string indent = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(line) + "\t");
 					output.Append("\r\n" + indent + "InitializeComponent();");
@@ -516,7 +516,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 	{
 		_g2302 = false;
 		Copyright_LorriVik_g2306 = false;
-		_g2744._g2018.ElvaLin_g2751 = false;
+		_g2744._g2018.Copyright_LorriVik_g2751 = false;
 		
 		lineRemoved = false;
 		
@@ -548,7 +548,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 			
 			if (!_g2820._g2018.ElvaLin_g2836 && _g2820._g2018.Copyright_LorriVik_g2871 && !_g1840.Copyright_LorriVik_g1866(lines, "InitializeComponent()", _g334.ClassLevel, lineIndex, false, true, out declarationEnd, ""))
 			{
-				string classDefaultPublicConstructor = (indent + _g1650._g1665 + "public " + _g2744._g2018.ElvaLin_g1076() + "()\r\n" + indent + _g1650._g1665 + "{");
+				string classDefaultPublicConstructor = (indent + _g1650._g1665 + "public " + _g2744._g2018.Copyright_LorriVik_g1076() + "()\r\n" + indent + _g1650._g1665 + "{");
 				
 				if ((defaultInstanceHandlerInfo != null) && defaultInstanceHandlerInfo._g2944)
 				{
@@ -565,7 +565,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 			}
 			else if ((defaultInstanceHandlerInfo != null) && defaultInstanceHandlerInfo._g2944 && _g2820._g2018._g2834 == 0)
 			{
-				string classDefaultPublicConstructor = (indent + _g1650._g1665 + "public " + _g2744._g2018.ElvaLin_g1076() + "()\r\n" + indent + _g1650._g1665 + "{");
+				string classDefaultPublicConstructor = (indent + _g1650._g1665 + "public " + _g2744._g2018.Copyright_LorriVik_g1076() + "()\r\n" + indent + _g1650._g1665 + "{");
 				
 				_g2329(ref classDefaultPublicConstructor, indent);
 				
@@ -696,7 +696,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 				{
 					string token = _g1208._g1272(expressions[i], indexOfAssignment, ElvaLin_g1206.None);
 					
-					if ((token.Length > 0) && (_g2820._g2018.ElvaLin_g1196(token).Length == 0))
+					if ((token.Length > 0) && (_g2820._g2018.Copyright_LorriVik_g1196(token).Length == 0))
 					{
 						isNewObjectWithNonLiteralArrayDim = true;
 					}

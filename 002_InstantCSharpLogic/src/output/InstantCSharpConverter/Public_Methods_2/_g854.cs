@@ -1898,7 +1898,7 @@ internal static class _g854
 
                 if (CallExpressionParser.TrySplit(qualifier, out var receiverName, out var receiverArguments, out var receiverTrailing, true, false))
                 {
-                    if (_g1442._g1545(receiverName, TypeContext.Instance.CurrentTypeName))
+                    if (_g1442._g1545(receiverName, _g2744._g2018._g1085))
                     {
                         return true;
                     }

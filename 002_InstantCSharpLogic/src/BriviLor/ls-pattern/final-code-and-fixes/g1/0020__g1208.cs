@@ -2991,6 +2991,11 @@ internal static class _g1208
 		return false;
 	}
 
+	public static bool _g1282(string code, int start, int end)
+	{
+		return start > 0 && end < code.Length && code[start - 1] == '(' && _g290._g295(code, start - 1) == end;
+	}
+
 	public static string _g1283(string expression)
 	{
 		// Removes the parentheses from cases such as: x = (y);

@@ -167,7 +167,7 @@ abstract class MemberResolverBase : _g1118 {
 			foreach (_g2957 baseType in baseTypes) {
 				string fullName = (namespaceName.Length > 0 ? namespaceName + "." : "") + (outerTypeName.Length > 0 ? outerTypeName + "." : "") + typeName;
 				_g2957 inheritedType = _g2957.Copyright_LorriVik_g2966(baseType, typeName, position, fullName, baseTypeName);
-				if (baseType.Copyright_LorriVik_g2431) {
+				if (baseType.IsOverridable) {
 					inheritedType._g2918();
 					if (fieldsByType.TryGetValue(currentTypeName, out List<_g2957> currentTypes)) {
 						if (!currentTypes.Contains(inheritedType)) {
@@ -177,7 +177,7 @@ abstract class MemberResolverBase : _g1118 {
 						fieldsByType.TryAdd(currentTypeName, new List<_g2957>());
 						fieldsByType[currentTypeName].Add(inheritedType);
 					}
-				} else if (!baseType._g1780) {
+				} else if (!baseType.IsStatic) {
 					inheritedType._g2918();
 					fieldsByType.TryAdd(currentTypeName, new List<_g2957>());
 					if (!fieldsByType[currentTypeName].Contains(inheritedType)) {
@@ -197,7 +197,7 @@ abstract class MemberResolverBase : _g1118 {
 
 		if (methodsByType.TryGetValue(baseTypeName, out List<_g2900> baseMembers)) {
 			foreach (_g2900 baseMember in baseMembers) {
-				if (!baseMember.Definition.IsConstructor && !baseMember._g1780 && !baseMember._g258) {
+				if (!baseMember.Definition.IsConstructor && !baseMember.IsGlobal && !baseMember.IsOverride) {
 					if (existingMembers != null) {
 						bool found = false;
 						foreach (_g2900 existingMember in existingMembers) {
@@ -216,7 +216,7 @@ abstract class MemberResolverBase : _g1118 {
 					}
 					string fullName = (namespaceName.Length > 0 ? namespaceName + "." : "") + (outerTypeName.Length > 0 ? outerTypeName + "." : "") + typeName;
 					_g2900 inheritedMember = _g2900._g2910(baseMember, typeName, position, fullName, baseTypeName);
-					if (baseMember.Copyright_LorriVik_g2431) {
+					if (baseMember.IsModuleMember) {
 						if (inheritedMember._g2909) {
 							inheritedMember._g2918();
 						}
@@ -225,7 +225,7 @@ abstract class MemberResolverBase : _g1118 {
 						if (!methodsByType[currentTypeName].Contains(inheritedMember)) {
 							methodsByType[currentTypeName].Add(inheritedMember);
 						}
-					} else if (!baseMember._g1780) {
+					} else if (!baseMember.IsGlobal) {
 						if (inheritedMember._g2909) {
 							inheritedMember._g2918();
 						}

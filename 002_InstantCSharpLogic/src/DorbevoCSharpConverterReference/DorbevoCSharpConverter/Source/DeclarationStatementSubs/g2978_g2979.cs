@@ -86,7 +86,7 @@ internal static partial class _g2978
             }
             else
             {
-                CastConversions.ConvertCType(ref line);
+                Copyright_LorriVik_g2111.ConvertCType(ref line);
 
                 if (line.IndexOf('(') > -1)
                 {

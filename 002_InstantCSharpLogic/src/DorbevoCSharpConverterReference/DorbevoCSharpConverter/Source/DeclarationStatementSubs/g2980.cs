@@ -49,7 +49,7 @@ internal static partial class _g2978
                 }
                 else
                 {
-                    CastConversions.ConvertCType(ref line);
+                    Copyright_LorriVik_g2111.ConvertCType(ref line);
 
                     if (line.IndexOf('(') > -1)
                     {
@@ -319,8 +319,8 @@ internal static partial class _g2978
             else
             {
                 string localSuffixedName;
-                _g2819 identStyle;
-                if (_g2820._g2018._g1169(variableName, out localSuffixedName, out identStyle) && identStyle != _g2819.None)
+                NameConflict identStyle;
+                if (_g2820._g2018._g1169(variableName, out localSuffixedName, out identStyle) && identStyle != NameConflict.None)
                 {
                     _g2820._g2018._g2894(variableName, identStyle);
                 }

@@ -17,19 +17,19 @@ internal static class Copyright_LorriVik_g3281
 
       if (_g558._g570(output, "My.Resources.") > -1) //$NON-NLS-1$
       {
-         foreach (string theString in ProgramConverter.Instance.NecessaryResources)
+         foreach (string theString in _g2760._g2018.NecessaryResources)
          {
             output = _g1575._g1610(output, "My.Resources." + theString, theString, true, false); //$NON-NLS-1$
          }
          output = _g1575._g1610(output, "My.Resources.", "Properties.Resources.", true, false); //$NON-NLS-1$ //$NON-NLS-2$
 
-         if (ProgramConverter.Instance.RootNamespace.Length > 0)
+         if (_g2760._g2018._g2768.Length > 0)
          {
-            foreach (string theString in ProgramConverter.Instance.NecessaryResources)
+            foreach (string theString in _g2760._g2018.NecessaryResources)
             {
-               output = _g1575._g1610(output, ProgramConverter.Instance.RootNamespace + ".My.Resources." + theString, ProgramConverter.Instance.RootNamespace + "." + theString, true, false); //$NON-NLS-1$ //$NON-NLS-2$
+               output = _g1575._g1610(output, _g2760._g2018._g2768 + ".My.Resources." + theString, _g2760._g2018._g2768 + "." + theString, true, false); //$NON-NLS-1$ //$NON-NLS-2$
             }
-            output = _g1575._g1610(output, ProgramConverter.Instance.RootNamespace + ".My.Resources.", ProgramConverter.Instance.RootNamespace + ".Properties.Resources.", true, false); //$NON-NLS-1$ //$NON-NLS-2$
+            output = _g1575._g1610(output, _g2760._g2018._g2768 + ".My.Resources.", _g2760._g2018._g2768 + ".Properties.Resources.", true, false); //$NON-NLS-1$ //$NON-NLS-2$
          }
       }
 
@@ -65,7 +65,7 @@ internal static class Copyright_LorriVik_g3281
          output = _g1575._g1608(output, "My.Application.OpenForms", "System.Windows.Forms.Application.OpenForms", true, false); //$NON-NLS-1$ //$NON-NLS-2$
          output = _g1575._g1608(output, "My.Application.UICulture", "System.Threading.Thread.CurrentThread.CurrentUICulture", true, false); //$NON-NLS-1$ //$NON-NLS-2$
 
-         if (ProgramConverter.Instance.IsWindowsFormsProject || ProjectHelper.HasReference("System.Windows.Forms") || SharedHelper.CheckIfUsesLibrary("System.Windows.Forms")) //$NON-NLS-1$ //$NON-NLS-2$
+         if (_g2760._g2018.IsWinForms || ProjectHelper.HasReference("System.Windows.Forms") || SharedHelper.CheckIfUsesLibrary("System.Windows.Forms")) //$NON-NLS-1$ //$NON-NLS-2$
          {
             output = _g1575._g1608(output, "My.Application.Info.Version.ToString()", "Application.ProductVersion", true, false); //$NON-NLS-1$ //$NON-NLS-2$
             output = _g1575._g1608(output, "My.Application.Info.Version.ToString", "Application.ProductVersion", true, false); //$NON-NLS-1$ //$NON-NLS-2$
@@ -146,16 +146,16 @@ internal static class Copyright_LorriVik_g3281
       {
          Copyright_LorriVik_g886._g908(_g367.ReferenceToVBMyForms);
 
-         if (ProgramConverter.Instance.IsProjectConversion)
-            ProgramConverter.Instance.AddHelperFile(_g2759.MyForms);
+         if (_g2760._g2018.IsProjectConversion)
+            _g2760._g2018.AddProjectFileType(ProjectFileTypes.MyForms);
       }
 
       if (_g1575._g1617(output, "My.WebServices", 0, false) > -1) //$NON-NLS-1$
       {
          Copyright_LorriVik_g886._g908(_g367.ReferenceToVBMyWebServices);
 
-         if (ProgramConverter.Instance.IsProjectConversion)
-            ProgramConverter.Instance.AddHelperFile(_g2759.MyWebServices);
+         if (_g2760._g2018.IsProjectConversion)
+            _g2760._g2018.AddProjectFileType(ProjectFileTypes.MyWebServices);
       }
    }
 
@@ -233,7 +233,7 @@ internal static class Copyright_LorriVik_g3281
             _g2410._g2419(ref output, find, ref otherEnd, ref argListEndIndex, 1, 1, "Item", false, false, false, null); //$NON-NLS-1$
          }
 
-         string searchForRootNamespaceString = ProgramConverter.Instance.RootNamespace;
+         string searchForRootNamespaceString = _g2760._g2018._g2768;
 
          if (searchForRootNamespaceString.Length > 0)
          {

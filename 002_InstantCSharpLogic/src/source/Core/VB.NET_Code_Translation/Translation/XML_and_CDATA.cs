@@ -124,8 +124,8 @@ internal static class _g3277
 
       if (usedDynamicTypeMultiplePerLine)
       {
-         if (ProgramConverter.Instance.IsProjectConversion && !ProgramConverter.Instance.DynamicReferenceAdded)
-            ProgramConverter.Instance.AddDynamicReference();
+         if (_g2760._g2018.IsProjectConversion && !_g2760._g2018.DynamicReferenceAdded)
+            _g2760._g2018._g2779();
       }
       return output;
    }

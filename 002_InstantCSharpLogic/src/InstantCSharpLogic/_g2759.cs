@@ -1,6 +1,0 @@
-internal enum _g2759
-{
-    ApplicationEvents,
-    MyForms,
-    MyWebServices
-}

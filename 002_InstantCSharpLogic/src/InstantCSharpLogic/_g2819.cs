@@ -1,4 +1,0 @@
-internal enum _g2819
-{
-    None
-}
