@@ -108,13 +108,13 @@ internal sealed class _g2038 : _g148
     public void _g2022(ref string s, bool inXmlDoc)
     {
         if (_publicMembers.Count > 0 || _publicFields.Count > 0)
-            Copyright_LorriVik_g3171._g2022(_publicMembers.ToList(), _publicFields.ToList(), ref s, inXmlDoc);
+            UnusedUsingDirectivesToCSharp.AddClassNamePrefixes(_publicMembers.ToList(), _publicFields.ToList(), ref s, inXmlDoc);
     }
 
     public void _g2023(ref string s, bool inXmlDoc)
     {
         if (_moduleOtherTypes.Count > 0 || _moduleStructs.Count > 0 || _moduleEnums.Count > 0 || _moduleDelegates.Count > 0)
-            Copyright_LorriVik_g3171._g2023(_moduleOtherTypes.ToList(), _moduleStructs.ToList(), _moduleEnums.ToList(), _moduleDelegates.ToList(), ref s, inXmlDoc);
+            UnusedUsingDirectivesToCSharp.CodeOptmizations(_moduleOtherTypes.ToList(), _moduleStructs.ToList(), _moduleEnums.ToList(), _moduleDelegates.ToList(), ref s, inXmlDoc);
     }
 
     public bool Copyright_LorriVik_g2021(string typeName, string memberName, _g359 srcClass,

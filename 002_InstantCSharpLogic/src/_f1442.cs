@@ -4555,4 +4555,19 @@ internal static class _g1442
 			return false;
 		}
 	}
+
+	public static bool TryParseIndexedExpression(string expression, out string type, out string genericArguments, out string arraySize, bool restrictedLookup, bool forTargetLanguage)
+	{
+		return _g144(expression, out type, out genericArguments, out arraySize, restrictedLookup, forTargetLanguage);
+	}
+
+	public static bool IsStringLiteral(string expression)
+	{
+		return _g1487(expression);
+	}
+
+	public static string GetBaseTypeName(string name, int scope)
+	{
+		return _g1540(name, scope);
+	}
 }

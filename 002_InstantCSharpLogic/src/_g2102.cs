@@ -54,4 +54,30 @@ internal static class _g2102
         if (blocks.Count > 0)
             attributes = "[" + string.Join(", ", blocks) + "]";
     }
+
+    public static bool HasOutAttribute(string attributes)
+    {
+        string text = attributes.Trim();
+        if (text.Length >= 2 && ((text[0] == '[' && text[text.Length - 1] == ']') || (text[0] == '<' && text[text.Length - 1] == '>')))
+            text = text.Substring(1, text.Length - 2);
+
+        foreach (string attribute in _g1575.Copyright_LorriVik_g1611(text, ',', false))
+        {
+            string name = attribute.Trim();
+            int parenIndex = name.IndexOf('(');
+            if (parenIndex > -1)
+                name = name.Substring(0, parenIndex).TrimEnd();
+            foreach (string prefix in new[] { "System.Runtime.InteropServices.", "Runtime.InteropServices.", "InteropServices." })
+            {
+                if (_g1575.Copyright_LorriVik_g1591(name, 0, prefix, false, false))
+                {
+                    name = name.Substring(prefix.Length);
+                    break;
+                }
+            }
+            if (_g558.Copyright_LorriVik_g561(name, "Out") || _g558.Copyright_LorriVik_g561(name, "OutAttribute"))
+                return true;
+        }
+        return false;
+    }
 }

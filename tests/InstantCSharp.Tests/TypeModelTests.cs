@@ -50,8 +50,8 @@ public class TypeModelTests
     {
         StartFile();
         EnterType("Box", 0);
-        _g2820._g2018.AddMethod("public", "Area", "Box", "Function Area() As Double", false, false, false, false, false, new _g492(), false);
-        _g2820._g2018.AddMethod("public", "Width", "Box", "Property Width As Integer", false, false, false, false, false, new _g492(), false);
+        _g2820._g2018.AddMethod("public", "Area", "Box", "Function Area() As Double", false, false, false, false, false, new _g1097(), false);
+        _g2820._g2018.AddMethod("public", "Width", "Box", "Property Width As Integer", false, false, false, false, false, new _g1097(), false);
 
         Assert.NotNull(_g2820._g2018._g1172("area"));
         Assert.Null(_g2820._g2018._g1172("Height"));

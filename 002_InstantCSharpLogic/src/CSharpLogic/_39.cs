@@ -47,6 +47,11 @@ internal sealed class _g2468
 	public string GenericArguments { get; private set; } = "";
 	public _g335 Copyright_LorriVik_g2541 { get; private set; }
 	public bool _g2499 { get; }
+	public string _g339 => TypeName;
+	public string _g340 => GenericArguments;
+	public string _g360 => ArraySuffix;
+	public bool IsNullable => isNullable;
+	public bool IsValueType => IsEnum || isNullable || new _g359(TypeName, GenericArguments, ArraySuffix).IsValueType;
 
 	public bool IsArray
 	{

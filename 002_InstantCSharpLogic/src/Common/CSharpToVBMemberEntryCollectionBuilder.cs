@@ -248,7 +248,7 @@ internal sealed class _g2820 : MemberResolverBase
             if (_g1575.Copyright_LorriVik_g1591(parts[index], 0, '<', true))
             {
                 string part = parts[index];
-                AttributeHelper.ExtractAttributes(ref part, out attributes);
+                _g2102._g2109(ref part, out attributes);
                 parts[index] = part;
             }
             ParseParameter(parts[index], false, out string modifier, out string name, out string typeName, out string genericArguments, out bool isOptional, out bool isParamArray, out string arrayBounds, attributes, out string vbTypeName);
@@ -326,7 +326,7 @@ internal sealed class _g2820 : MemberResolverBase
             _g2003.ElvaLin_g2011(ref text, out genericArguments, "");
         }
         words = _g1575.Copyright_LorriVik_g1611(text, ' ', false);
-        if (attributes.Length > 0 && AttributeHelper.HasOutAttribute(attributes))
+        if (attributes.Length > 0 && _g2102.HasOutAttribute(attributes))
         {
             modifier = "out";
         }
@@ -819,6 +819,30 @@ internal sealed class _g2820 : MemberResolverBase
         return currentType != null && currentType.HasMember(name);
     }
 
+    public int PartialClassCount
+    {
+        get
+        {
+            _g2919 currentType = _g1135;
+            return currentType == null ? 0 : System.Math.Max(0, currentType.PartialPartCount - 1);
+        }
+    }
+
+    public bool IsPrimaryPart
+    {
+        get
+        {
+            _g2919 currentType = _g1135;
+            return currentType == null || currentType.IsDeclaredFirstIn(_g2744._g2018._g523);
+        }
+    }
+
+    public bool IsModule(string typeName)
+    {
+        _g2919 type = _g1137(typeName, -1);
+        return type != null && type.IsModule;
+    }
+
     public void AddPrivateField(string name, string enclosingTypeName, string typeName)
     {
         addingPrivateField = true;
@@ -907,7 +931,7 @@ internal sealed class _g2820 : MemberResolverBase
         fieldsByType.TryAdd(enumFullName, [member]);
     }
 
-    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, _g492 location, bool isAsync)
+    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, _g1097 location, bool isAsync)
     {
         if (name.Length == 0)
         {
@@ -926,7 +950,7 @@ internal sealed class _g2820 : MemberResolverBase
                     equalsIndex = _g1575._g1614(signature, '=', 0);
                 }
             }
-            if (equalsIndex > -1 && InitializerHelper.TryExtractInitializer(ref signature, true, false, null, -1, out string initializer))
+            if (equalsIndex > -1 && _g2410.Copyright_LorriVik_g2416(ref signature, true, false, null, -1, out string initializer))
             {
                 _g2919 currentType = _g1135;
                 if (currentType != null)
@@ -1658,5 +1682,185 @@ internal sealed class _g2820 : MemberResolverBase
         }
         found = null;
         return false;
+    }
+
+    public static _g2820 Current => _g2018;
+
+    public static _g2820 Instance => _g2018;
+
+    public bool IsKnownVariable(string name)
+    {
+        return _g1155(name);
+    }
+
+    public bool IsKnownVariable(string name, out _g2957 variable)
+    {
+        variable = _g1155(name) ? FindVariable(name) : null;
+        return variable != null;
+    }
+
+    public bool IsKnownField(string name)
+    {
+        return Copyright_LorriVik_g1161(name);
+    }
+
+    public bool IsKnownType(string name)
+    {
+        return _g1139(name);
+    }
+
+    public bool IsKnownMemberPath(string path)
+    {
+        int dotIndex = path.LastIndexOf('.');
+        if (dotIndex < 1)
+        {
+            return false;
+        }
+        string qualifier = path.Substring(0, dotIndex).Trim();
+        string memberName = path.Substring(dotIndex + 1).Trim();
+        _g2919 type;
+        if (qualifier == _g1687._g1762 || qualifier == _g1687._g1766)
+        {
+            type = _g1135;
+        }
+        else
+        {
+            _g2957 variable = FindVariable(qualifier);
+            type = variable != null && variable.NameMatch != null ? _g1137(variable.NameMatch.TypeName, -1) : _g1137(qualifier, -1);
+        }
+        return type != null && type.HasMember(memberName);
+    }
+
+    public bool IsMemberOfType(string name, int arity, string typeName, int typeArity)
+    {
+        return _g1145(name, arity, typeName, typeArity);
+    }
+
+    public bool IsInheritedMember(string name, int arity, string typeName)
+    {
+        _g2919 type = _g1137(typeName, -1);
+        var visited = new HashSet<_g2919>();
+        while (type != null && type.Copyright_LorriVik_g281 != null && visited.Add(type))
+        {
+            type = _g1137(type.Copyright_LorriVik_g281.TypeName, type.Copyright_LorriVik_g281.GenericParameterCount);
+            if (type != null && type.HasMember(name))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool TryGetDelegate(string name, int arity, out DelegateData delegateData)
+    {
+        delegateData = FindDelegate(name, arity);
+        return delegateData != null;
+    }
+
+    public _g2919 ContainingType => _g1135;
+
+    public _g2900 ContainingMethod => _g1167;
+
+    public bool IsForm => _g1145(_g2744._g2018._g1085, _g2744._g2018.CurrentTypeParameterCount, "System.Windows.Forms.Form", 0);
+
+    public _g2919 GetType(string name, int arity)
+    {
+        return _g1137(name, arity);
+    }
+
+    public IReadOnlyList<TypeNameReference> GetBaseTypes(string name, int arity)
+    {
+        _g2919 type = _g1137(name, arity);
+        if (type == null)
+        {
+            return null;
+        }
+        List<TypeNameReference> baseTypes = new List<TypeNameReference>(type._g552);
+        if (type.Copyright_LorriVik_g281 != null)
+        {
+            baseTypes.Add(type.Copyright_LorriVik_g281);
+        }
+        return baseTypes;
+    }
+
+    public IReadOnlyList<_g2900> GetBaseMembers(string typeName)
+    {
+        return GetMethods(typeName);
+    }
+
+    public bool IsKnownType(string name, IReadOnlyList<string> importedNamespaces)
+    {
+        if (_g1139(name))
+        {
+            return true;
+        }
+        foreach (string importedNamespace in importedNamespaces)
+        {
+            if (_g1139(importedNamespace + "." + name))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool TryGetCatchVariable(string name, out string typeName, out string genericArguments, out string nullableSuffix)
+    {
+        _g2957 variable = FindVariable(name);
+        if (variable != null && variable.NameMatch != null)
+        {
+            typeName = variable.NameMatch.TypeName;
+            genericArguments = variable.NameMatch.GenericArguments;
+            nullableSuffix = "";
+            return true;
+        }
+        typeName = "";
+        genericArguments = "";
+        nullableSuffix = "";
+        return false;
+    }
+
+    public bool TryGetMappedName(out string mappedName, out NameConflict conflict)
+    {
+        _g2900 method = _g1167;
+        if (method != null && method.ReplacementName.Length > 0)
+        {
+            mappedName = method.ReplacementName;
+            conflict = method.Kind;
+            return true;
+        }
+        mappedName = "";
+        conflict = NameConflict.None;
+        return false;
+    }
+
+    public void RegisterRename(string name, NameConflict conflict)
+    {
+        _g2894(name, conflict);
+    }
+
+    public InvokedMethod FindInvokedMethod(string body)
+    {
+        string call = body.Trim();
+        if (!call.EndsWith(')'))
+        {
+            return null;
+        }
+        int openIndex = _g290.Copyright_LorriVik_g296(call, call.Length - 1);
+        if (openIndex < 1)
+        {
+            return null;
+        }
+        string name = call.Substring(0, openIndex).TrimEnd();
+        if (_g1575.Copyright_LorriVik_g1591(name, 0, "this.", false, false))
+        {
+            name = name.Substring("this.".Length);
+        }
+        if (!_g798._g803(name))
+        {
+            return null;
+        }
+        _g2900 method = _g1172(name);
+        return method == null ? null : new InvokedMethod(method);
     }
 }

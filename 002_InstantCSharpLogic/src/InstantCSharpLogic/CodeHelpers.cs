@@ -60,4 +60,21 @@ internal static class CodeHelpers
             baseName = baseName.Substring(0, openIndex).TrimEnd();
         }
     }
+
+    public static string ParseArrayRanks(string arrayPart)
+    {
+        var ranks = new System.Text.StringBuilder();
+        int openIndex = -1;
+        while ((openIndex = arrayPart.IndexOf('(', openIndex + 1)) > -1)
+        {
+            int closeIndex = _g290._g295(arrayPart, openIndex);
+            if (closeIndex == -1)
+                break;
+
+            int dimensions = _g1575.Copyright_LorriVik_g1611(_g290._g292(arrayPart, openIndex, closeIndex), ',', false).Count;
+            ranks.Append('[').Append(',', System.Math.Max(0, dimensions - 1)).Append(']');
+            openIndex = closeIndex;
+        }
+        return ranks.ToString();
+    }
 }

@@ -58,6 +58,22 @@ internal sealed class _g492
 		}
 	}
 
+	public int MethodParameterIndex => Copyright_LorriVik_g456;
+
+	public int ClassParameterIndex => _g493;
+
+	public bool isGenericType => _g497;
+
+	public int genericTypeParameterIndex => _g493;
+
+	public int hasCorrespondingGenericPart => _g494;
+
+	public bool isApplicableTypeParameter => _g498;
+
+	public int applicableTypeParamIndex => Copyright_LorriVik_g456;
+
+	public int correspondingTypeParamIndex => _g495;
+
 	public bool _g498
 	{
 		get

@@ -60,4 +60,33 @@ internal static class Copyright_LorriVik_g316
         string trimmed = line.TrimStart();
         return line.Substring(0, line.Length - trimmed.Length) + _g318 + trimmed;
     }
+
+    public const string LineComment = _g318;
+
+    public const string VbComment = _g317;
+
+    public static bool IsComment(string line)
+    {
+        return line.TrimStart().StartsWith(_g319, StringComparison.Ordinal);
+    }
+
+    public static string Normalize(string line)
+    {
+        return _g327(line);
+    }
+
+    public static void StripLabel(ref string statement, out string label)
+    {
+        label = "";
+        int colonIndex = statement.IndexOf(':');
+        if (colonIndex < 1 || _g1575._g1630(statement, colonIndex + 1) == '=')
+            return;
+
+        string candidate = statement.Substring(0, colonIndex).TrimEnd();
+        if ((_g798._g803(candidate) && !_g810._g828(candidate)) || _g962._g967(candidate))
+        {
+            label = candidate;
+            statement = statement.Substring(colonIndex + 1).TrimStart();
+        }
+    }
 }

@@ -23,6 +23,14 @@ internal sealed class Copyright_LorriVik_g346
         _g354 = hasParamArray;
     }
 
+    public bool HasReturnValue => _g347;
+
+    public int ParameterCount => _g352;
+
+    public int RequiredParameterCount => _g353;
+
+    public bool HasParamArray => _g354;
+
     public bool IsMethod
     {
         get

@@ -8,6 +8,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	private readonly List<AbstractMember> _abstractMembers = new List<AbstractMember>();
 	private readonly List<AbstractMember> _implementedMembers = new List<AbstractMember>();
 	private readonly List<string> _narrowingConversions = new List<string>();
+	private readonly List<string> _declaringFiles = new List<string>();
 
 	public string _name { get; }
 	public string _g277 { get; }
@@ -35,6 +36,28 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		_g274 = kind;
 		TypeParameters = typeParameters ?? new List<string>();
 		Copyright_LorriVik_g276 = TypeParameters.Count;
+		AddDeclaringFile(_g2744._g2018._g523);
+	}
+
+	public int PartialPartCount
+	{
+		get
+		{
+			return _declaringFiles.Count;
+		}
+	}
+
+	public bool IsDeclaredFirstIn(string fileName)
+	{
+		return _declaringFiles.Count == 0 || _declaringFiles[0] == fileName;
+	}
+
+	private void AddDeclaringFile(string fileName)
+	{
+		if (fileName.Length > 0 && !_declaringFiles.Contains(fileName))
+		{
+			_declaringFiles.Add(fileName);
+		}
 	}
 
 	public bool IsModule
@@ -103,6 +126,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	public void UpdateDeclaration(bool isPartial, string accessModifier)
 	{
 		IsPartial |= isPartial;
+		AddDeclaringFile(_g2744._g2018._g523);
 		if (accessModifier.Length > 0)
 		{
 			AccessModifier = accessModifier;
@@ -156,6 +180,11 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 			}
 		}
 		_g552.Add(new TypeNameReference(interfaceName, arity));
+	}
+
+	public void AddInterface(ImplementedInterface implemented)
+	{
+		AddInterface(implemented.ResolvedName.Length > 0 ? implemented.ResolvedName : implemented.TypeName, implemented.Arity);
 	}
 
 	public void AddNestedType(string name)
@@ -226,9 +255,19 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		}
 	}
 
-	public void AddInitializer(string initializer, _g492 location)
+	public void AddInitializer(string initializer, _g1097 location)
 	{
 		_initializers.Add(initializer);
+	}
+
+	public bool TryAddInitializer(string initializer)
+	{
+		if (IsModule)
+		{
+			return false;
+		}
+		_initializers.Add(initializer);
+		return true;
 	}
 
 	public void _g548(string name, bool hasParameters, int parameterCount, int requiredParameterCount, bool hasParameterList, _g332 origin, bool isPrivate, bool isGeneric)

@@ -5,6 +5,7 @@ internal static class Copyright_LorriVik_g886
 {
     private static Dictionary<_g367, _g368> _messages;
     private static readonly List<KeyValuePair<_g367, string>> _pending = new List<KeyValuePair<_g367, string>>();
+    private static readonly List<string> _unsupportedImports = new List<string>();
 
     private static Dictionary<_g367, _g368> Messages
     {
@@ -85,6 +86,14 @@ internal static class Copyright_LorriVik_g886
     public static void _g914()
     {
         _pending.Clear();
+    }
+
+    public static IReadOnlyList<string> UnsupportedImports => _unsupportedImports;
+
+    public static void AddUnsupportedImport(string import)
+    {
+        if (!_unsupportedImports.Contains(import))
+            _unsupportedImports.Add(import);
     }
 
     public static string Copyright_LorriVik_g916 => "The conversion is complete.";

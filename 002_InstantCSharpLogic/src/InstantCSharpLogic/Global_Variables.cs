@@ -26,7 +26,7 @@ public static class Copyright_LorriVik_g1
         _g2448.Reset();
         if (_g5._g13)
         {
-            StatementParser.ResetCaches();
+            _g3068.RegisterKnownNames();
         }
         if (_g2760._g2018._g2768.Length > 0)
         {
@@ -190,7 +190,7 @@ public static class Copyright_LorriVik_g1
                     {
                         inMethodBody = false;
                         string baseTypeName, baseGenericArgs;
-                        StatementParser.ParseInheritsType(line, out baseTypeName, out baseGenericArgs);
+                        _g3068._g3135(line, out baseTypeName, out baseGenericArgs);
                         _g2744._g2018._g534(baseTypeName, baseGenericArgs);
                         int baseArity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
                         _g2744._g2018._g543(baseTypeName, baseArity);
@@ -302,14 +302,14 @@ public static class Copyright_LorriVik_g1
                         _g2820._g2018.ApplyMemberReplacements(ref line, inMethodBody);
                         _g2017._g2018._g2023(ref line, inMethodBody);
 
-                        Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, inInterface);
+                        Copyright_LorriVik_g3066 statementType = _g3068._g3080(line, accessModifier, inInterface);
 
                         switch (statementType)
                         {
                             case Copyright_LorriVik_g3066.DelegateDeclaration:
                                 {
                                     _g2744._g2018._g1089(line);
-                                    string delegateName = StatementParser.GetDelegateName(line);
+                                    string delegateName = _g3068._g3104(line);
                                     if (delegateName.Length > 0)
                                     {
                                         if (acquireInfoPass == _g0.Third) { DefaultInstanceHandler.AddClassMember(delegateName); }
@@ -338,7 +338,7 @@ public static class Copyright_LorriVik_g1
                             case Copyright_LorriVik_g3066.OlderStyleAPIDeclaration:
                                 {
                                     if (acquireInfoPass != _g0.Third) { break; }
-                                    string declareName = StatementParser.GetDeclareName(line);
+                                    string declareName = _g3068._g3104(line);
                                     if (declareName.Length > 0)
                                     {
                                         DefaultInstanceHandler.AddClassMember(declareName);
@@ -352,7 +352,7 @@ public static class Copyright_LorriVik_g1
                                             _g2820._g2018.ParseParameters(line, false, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                             string returnType;
                                             bool returnTypeIsGeneric;
-                                            returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
+                                            returnType = _g3068._g3102(line, out returnTypeIsGeneric);
                                             bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
                                             bool isFunction = _g1575._g1617(line, _g1687._g347, 0, true) > -1;
                                             _g2820._g2018.AddPublicMethod(declareName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, false, returnsArray, false);
@@ -371,10 +371,10 @@ public static class Copyright_LorriVik_g1
                                         if (currentType == null) { break; }
                                         currentType.AddConstructor(line);
                                     }
-                                    else if (acquireInfoPass == _g0.Third && StatementParser.GetMemberName(line).Length > 0)
+                                    else if (acquireInfoPass == _g0.Third && _g3068.Copyright_LorriVik_g3101(line).Length > 0)
                                     {
                                         string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
-                                        if (containerName.Length == 0 || StatementParser.IsShared(line)) { break; }
+                                        if (containerName.Length == 0 || _g3068._g3110(line)) { break; }
                                         _g2820._g2018.AddConstructor(accessModifier, containerName, line);
                                     }
                                     break;
@@ -384,10 +384,10 @@ public static class Copyright_LorriVik_g1
                                     inMethodBody = true;
                                     if (acquireInfoPass != _g0.Second) { break; }
                                     TypeSymbol currentType = _g2820._g2018._g1135;
-                                    if (currentType == null || StatementParser.GetMemberName(line) != _g1687._g1700 || _g1575._g1617(line, _g1687._g1767, 0, true) <= -1) { break; }
+                                    if (currentType == null || _g3068.Copyright_LorriVik_g3101(line) != _g1687._g1700 || _g1575._g1617(line, _g1687._g1767, 0, true) <= -1) { break; }
                                     string returnType;
                                     bool returnTypeIsGeneric;
-                                    returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
+                                    returnType = _g3068._g3102(line, out returnTypeIsGeneric);
                                     currentType.AddNarrowingConversion(returnType);
                                     break;
                                 }
@@ -395,30 +395,30 @@ public static class Copyright_LorriVik_g1
                             case Copyright_LorriVik_g3066.PropertyMethodHeader:
                                 {
                                     if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader) { _g2744._g2018._g1089(line); }
-                                    bool isAbstract = StatementParser.IsAbstract(line);
+                                    bool isAbstract = _g3068.IsMustOverride(line);
                                     bool isProperty = statementType == Copyright_LorriVik_g3066.PropertyMethodHeader;
-                                    bool isAutoProperty = isProperty && !isAbstract && !inInterface && StatementParser.IsAutoProperty(line, lines, lineIndex);
+                                    bool isAutoProperty = isProperty && !isAbstract && !inInterface && _g3068._g3082(line, lines, lineIndex);
                                     if (!inInterface && !isAbstract && !isAutoProperty) { inMethodBody = true; }
                                     if (acquireInfoPass == _g0.First)
                                     {
-                                        string memberName = StatementParser.GetMemberName(line);
+                                        string memberName = _g3068.Copyright_LorriVik_g3101(line);
                                         if (isProperty)
                                         {
                                             TypeSymbol.IdentifyAbstractMethod(line, memberName, accessModifier);
                                             if (accessModifier != _g1687._g1780)
                                             {
-                                                if (StatementParser.IsDefaultProperty(line)) { _g2820._g2018.AddDefaultProperty(line, memberName); }
+                                                if (_g3068._g3090(line)) { _g2820._g2018.AddDefaultProperty(line, memberName); }
                                             }
                                         }
                                         else { TypeSymbol.IdentifyInitializeComponent(line, memberName, accessModifier, ref inInitializeComponent); }
                                     }
                                     else if (acquireInfoPass == _g0.Third)
                                     {
-                                        string memberName = StatementParser.GetMemberName(line);
+                                        string memberName = _g3068.Copyright_LorriVik_g3101(line);
                                         if (memberName.Length > 0)
                                         {
                                             string containerName = _g2744._g2018.Copyright_LorriVik_g1076();
-                                            bool isShared = StatementParser.IsShared(line);
+                                            bool isShared = _g3068._g3110(line);
                                             if (inInterface)
                                             {
                                                 _g2820._g2018.AddMethod(accessModifier, memberName, containerName, line, isShared, false, false, false, false, directives, _g2744._g2018._g1060);
@@ -427,7 +427,7 @@ public static class Copyright_LorriVik_g1
                                             }
                                             else
                                             {
-                                                if (StatementParser.IsShared(line)) { DefaultInstanceHandler.AddClassMember(memberName); }
+                                                if (_g3068._g3110(line)) { DefaultInstanceHandler.AddClassMember(memberName); }
                                                 bool hasDllImport = false;
                                                 if (statementType == Copyright_LorriVik_g3066.StandardMethodHeader && attributes != null)
                                                 {
@@ -452,9 +452,9 @@ public static class Copyright_LorriVik_g1
                                                     _g2820._g2018.ParseParameters(line, isProperty, out hasParamArray, out minArgs, out maxArgs, out parameters, out hasOptionalArgs);
                                                     string returnType;
                                                     bool returnTypeIsGeneric;
-                                                    returnType = StatementParser.GetReturnType(line, out returnTypeIsGeneric);
+                                                    returnType = _g3068._g3102(line, out returnTypeIsGeneric);
                                                     bool returnsArray = !returnTypeIsGeneric && returnType.EndsWith(')');
-                                                    bool isFunction = !isProperty && StatementParser.IsFunction(line);
+                                                    bool isFunction = !isProperty && _g3068._g3092(line);
                                                     _g2820._g2018.AddPublicMethod(memberName, containerName, minArgs, maxArgs, hasOptionalArgs, isFunction, isProperty, returnsArray, _g2744._g2018._g1060);
                                                 }
                                                 if (!isAbstract && statementType == Copyright_LorriVik_g3066.StandardMethodHeader)
@@ -479,16 +479,16 @@ public static class Copyright_LorriVik_g1
 
                                     string typeName;
                                     if (statementType == Copyright_LorriVik_g3066.ClassHeader)
-                                    { typeName = StatementParser.GetClassName(line); }
+                                    { typeName = _g3068._g3117(line); }
                                     else if (statementType == Copyright_LorriVik_g3066.ModuleHeader)
-                                    { typeName = StatementParser.GetModuleName(line); }
+                                    { typeName = _g3068._g3118(line); }
                                     else { typeName = ""; }
 
                                     if (typeName.Length > 0)
                                     {
                                         List<string> typeParameters;
                                         Dictionary<string, List<string>> constraints;
-                                        StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
+                                        _g3068._g3139(line, out typeParameters, out constraints);
 
                                         if (acquireInfoPass == _g0.First)
                                         {
@@ -509,7 +509,7 @@ public static class Copyright_LorriVik_g1
                                             string codeBehindBaseType = "";
                                             if (_g2760._g2018.IsMarked && _g2760._g2018.TryGetCodeBehindInfo(qualifiedName, out string codeBehindModifier, out codeBehindBaseType))
                                             { isPartial = true; if (accessModifier.Length == 0 && codeBehindModifier.Length > 0) { accessModifier = codeBehindModifier; }; hasCodeBehind = true; }
-                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(typeName, typeSymbol); }
+                                            if (typeSymbol != null) { typeSymbol.UpdateDeclaration(isPartial, accessModifier); } else { typeSymbol = new TypeSymbol(typeName, qualifiedName, Copyright_LorriVik_g336.ClassType, isPartial, accessModifier, _g3068.GetTypeParameters(line)); _g2820._g2018.AddType(typeName, typeSymbol); }
                                             if (hasCodeBehind && codeBehindBaseType.Length > 0)
                                             {
                                                 typeSymbol.SetBaseTypeName(codeBehindBaseType, codeBehindBaseType, "");
@@ -533,7 +533,7 @@ public static class Copyright_LorriVik_g1
                                                     string comment;
                                                     Copyright_LorriVik_g316._g325(ref nextLine, out comment);
                                                     string baseTypeName, baseGenericArgs;
-                                                    StatementParser.ParseInheritsType(nextLine, out baseTypeName, out baseGenericArgs);
+                                                    _g3068._g3135(nextLine, out baseTypeName, out baseGenericArgs);
                                                     if (baseTypeName.Length > 0)
                                                     {
                                                         int baseArity = baseGenericArgs.Length > 0 ? _g780._g789(baseGenericArgs) : 0;
@@ -565,12 +565,12 @@ public static class Copyright_LorriVik_g1
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
-                                    string structureName = StatementParser.GetStructureName(line);
+                                    string structureName = _g3068._g3099(line);
                                     if (structureName.Length > 0)
                                     {
                                         List<string> typeParameters;
                                         Dictionary<string, List<string>> constraints;
-                                        StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
+                                        _g3068._g3139(line, out typeParameters, out constraints);
 
                                         if (acquireInfoPass == _g0.First)
                                         {
@@ -587,7 +587,7 @@ public static class Copyright_LorriVik_g1
                                             string qualifiedName = _g2744._g2018._g1085;
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             if (structureType != null) { structureType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(structureName, structureType); }
+                                            else { structureType = new TypeSymbol(structureName, qualifiedName, Copyright_LorriVik_g336.DotNetStructType, isPartial, accessModifier, _g3068.GetTypeParameters(line)); _g2820._g2018.AddType(structureName, structureType); }
                                             if (collectPublicMembers && !isPrivate && structureName != "new") { _g2820._g2018.AddPublicStructure(structureName, containerName); }
                                             _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName);
                                             break;
@@ -609,12 +609,12 @@ public static class Copyright_LorriVik_g1
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
 
-                                    string interfaceName = StatementParser.GetInterfaceName(line);
+                                    string interfaceName = _g3068._g3100(line);
                                     if (interfaceName.Length > 0)
                                     {
                                         List<string> typeParameters;
                                         Dictionary<string, List<string>> constraints;
-                                        StatementParser.GetTypeParameters(line, out typeParameters, out constraints);
+                                        _g3068._g3139(line, out typeParameters, out constraints);
 
                                         if (acquireInfoPass == _g0.First)
                                         {
@@ -625,7 +625,7 @@ public static class Copyright_LorriVik_g1
                                             bool isPartial = _g1575._g1617(line, _g1687._g1779, 0, true) > -1;
                                             TypeSymbol interfaceType = _g2820._g2018._g1137(fullName, typeParameterCount);
                                             if (interfaceType != null) { interfaceType.UpdateDeclaration(isPartial, accessModifier); }
-                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, StatementParser.GetTypeSignature(line)); _g2820._g2018.AddType(interfaceName, interfaceType); }
+                                            else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, _g3068.GetTypeParameters(line)); _g2820._g2018.AddType(interfaceName, interfaceType); }
                                             if (interfaceType != null) { interfaceType.AddNestedType(interfaceName); }
                                             if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
                                             else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, interfaceName); }
@@ -643,7 +643,7 @@ public static class Copyright_LorriVik_g1
                                         if (blockEnd > -1) { lineIndex = blockEnd; continue; }
                                     }
                                     inEnum = true;
-                                    enumName = StatementParser.GetEnumName(line);
+                                    enumName = _g3068.Copyright_LorriVik_g3121(line);
                                     bool isPrivate = accessModifier == _g1687._g1780;
                                     if (enumName.Length <= 0) { break; }
                                     if (acquireInfoPass == _g0.First)
@@ -667,7 +667,7 @@ public static class Copyright_LorriVik_g1
                                 {
                                     if (acquireInfoPass != _g0.Third) { break; }
                                     string eventName, eventParameters, delegateType, implementsClause;
-                                    StatementParser.GetEventParts(line, out eventName, out eventParameters, out delegateType, out implementsClause);
+                                    _g3068._g3115(line, out eventName, out eventParameters, out delegateType, out implementsClause);
                                     DefaultInstanceHandler.AddClassMember(eventName);
                                     string containerName;
                                     string currentTypeName = _g2744._g2018.Copyright_LorriVik_g1076();
@@ -711,7 +711,7 @@ public static class Copyright_LorriVik_g1
                                                 if (currentType != null)
                                                 {
                                                     bool isArray = IsArrayDeclaration(remaining);
-                                                    currentType.AddField(StatementParser.GetFieldName(remaining), isArray, _g332.UserCode, accessModifier == _g1687._g1780);
+                                                    currentType.AddField(_g3068._g3078(remaining), isArray, _g332.UserCode, accessModifier == _g1687._g1780);
                                                 }
                                                 remaining = rest;
                                                 if (AppCore._g43) { return; }
@@ -727,7 +727,7 @@ public static class Copyright_LorriVik_g1
                                             {
                                                 string rest;
                                                 _g2410._g2413(accessModifier, ref remaining, out rest);
-                                                DefaultInstanceHandler.AddClassMember(StatementParser.GetFieldName(remaining));
+                                                DefaultInstanceHandler.AddClassMember(_g3068._g3078(remaining));
                                                 remaining = rest;
                                                 if (AppCore._g43) { return; }
                                             } while (remaining.Length > 0);
@@ -752,7 +752,7 @@ public static class Copyright_LorriVik_g1
                                             {
                                                 if (field != null)
                                                 {
-                                                    _g2820._g2018.AddPublicField(fieldName, containerName, field.Type.IsArray);
+                                                    _g2820._g2018.AddPublicField(fieldName, containerName, field.NameMatch.IsArray);
                                                 }
                                                 else
                                                 {
@@ -782,7 +782,7 @@ public static class Copyright_LorriVik_g1
                                 }
                             case Copyright_LorriVik_g3066.NamespaceStatement:
                                 {
-                                    string namespaceName = StatementParser.GetNamespaceName(line);
+                                    string namespaceName = _g3068._g3128(line);
                                     if (_g558._g565(namespaceName, "Global.") || namespaceName == "Global")
                                     {
                                         inGlobalNamespace = true;
@@ -863,7 +863,7 @@ public static class Copyright_LorriVik_g1
             {
                 return true;
             }
-            TypeReference typeReference = new TypeReference(TypeAliases.Resolve(baseName), _g780._g788(genericArgs), CodeHelpers.ParseArrayRanks(arrayPart), false, new TypeLookupContext(), false);
+            TypeReference typeReference = new TypeReference(TypeAliases.Resolve(baseName), genericArgs, CodeHelpers.ParseArrayRanks(arrayPart), false, new _g492(), false);
             return typeReference.IsArray;
         }
         return false;
@@ -906,7 +906,7 @@ public static class Copyright_LorriVik_g1
             }
             string comment;
             Copyright_LorriVik_g316._g325(ref line, out comment);
-            Copyright_LorriVik_g3066 statementType = StatementParser.DetermineStatementType(line, accessModifier, false);
+            Copyright_LorriVik_g3066 statementType = _g3068._g3080(line, accessModifier, false);
             if (statementType == Copyright_LorriVik_g3066.FieldDeclaration)
             {
                 if (_g1575._g1617(line, _g1687.Copyright_LorriVik_g1791, 0, true) > -1)

@@ -27,6 +27,11 @@ internal sealed class IndexerInfo
 
 	public bool IsWriteOnly { get; }
 
+	public bool IsDefault(string memberName)
+	{
+		return _g558.Copyright_LorriVik_g561(name, memberName);
+	}
+
 	public void Convert(ref string code, string expression, ref int start, ref int end)
 	{
 		_g2410._g2419(ref code, expression, ref start, ref end, HasParamArray ? int.MaxValue : parameterCount, requiredParameterCount, name, false, false, false, parameters);

@@ -3,6 +3,10 @@ internal sealed class TypeNameReference
 	public string TypeName { get; }
 	public int GenericParameterCount { get; }
 
+	public string Name => TypeName;
+
+	public int Arity => GenericParameterCount;
+
 	public TypeNameReference(string name, int arity)
 	{
 		TypeName = name;

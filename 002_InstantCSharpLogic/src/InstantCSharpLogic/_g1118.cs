@@ -69,7 +69,7 @@ internal abstract class _g1118
 	{
 		if (publicMethods.Count > 0 || publicProperties.Count > 0)
 		{
-			Copyright_LorriVik_g3171._g2022(publicMethods, publicProperties, ref line, afterAssignmentOnly);
+			UnusedUsingDirectivesToCSharp.AddClassNamePrefixes(publicMethods, publicProperties, ref line, afterAssignmentOnly);
 		}
 	}
 
@@ -77,7 +77,7 @@ internal abstract class _g1118
 	{
 		if (publicFields.Count > 0 || publicProperties.Count > 0 || publicMethods.Count > 0 || publicEnumMembers.Count > 0)
 		{
-			Copyright_LorriVik_g3171._g2023(publicFields, publicProperties, publicMethods, publicEnumMembers, ref line, afterAssignmentOnly);
+			UnusedUsingDirectivesToCSharp.CodeOptmizations(publicFields, publicProperties, publicMethods, publicEnumMembers, ref line, afterAssignmentOnly);
 		}
 	}
 

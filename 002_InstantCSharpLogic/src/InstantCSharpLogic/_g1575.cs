@@ -1481,4 +1481,10 @@ internal static class _g1575
             }
         }
     }
+
+    public static void ConvertLineCommentCommandInLiteralsToMarker(ref string text)
+    {
+        if (text.IndexOf("//", StringComparison.Ordinal) > -1)
+            text = text.Replace("//", "/DorbevoTempFlag_/");
+    }
 }

@@ -1,39 +1,45 @@
 using System.Collections.Generic;
 
-internal sealed class _g2735
+internal sealed partial class _g2735
 {
-	private readonly _g492 _context;
 	private _g2468 _typeInfo;
+	private _g2523 _conversion;
 
-	public string _name { get; }
-	public bool IsByRef { get; }
-	public bool IsOut { get; }
-	public string DefaultValue { get; }
-	public string _g339 { get; }
-	public string Copyright_LorriVik_g2496 { get; }
-	public string _g360 { get; }
-	public bool _g1778 { get; }
-	public HashSet<_g335> _g2739 { get; private set; } = new HashSet<_g335>();
+	public string DefaultValue => Initializer;
+	public string _g339 => TypeName;
+	public string Copyright_LorriVik_g2496 => TypeModifier;
+	public string _g360 => TypeQualifier;
+	private _g492 _context => DeferredTypeExpression;
 
-	public _g2735(string name, bool isByRef, bool isOut, string defaultValue, string typeName, string genericArguments, string arrayBounds, _g492 context, bool isParamArray)
-	{
-		_name = name;
-		IsByRef = isByRef;
-		IsOut = isOut;
-		DefaultValue = defaultValue;
-		_g339 = typeName;
-		Copyright_LorriVik_g2496 = genericArguments;
-		_g360 = arrayBounds;
-		_context = context;
-		_g1778 = isParamArray;
-	}
+	public string Name => _name;
 
-	public bool _g1774
+	public string VbType => _g339;
+
+	public string ArraySizes => Copyright_LorriVik_g2496;
+
+	public _g492 Attributes => _context;
+
+	public string ArraySuffix => _g780.GetArraySuffix(Copyright_LorriVik_g2496);
+
+	public string ArrayBounds => _g1208.GetArrayBounds(_g360);
+
+	public _g2523 TypeInfo
 	{
 		get
 		{
-			return DefaultValue.Length > 0;
+			if (_conversion == null)
+			{
+				_conversion = new _g2523(_g339, Copyright_LorriVik_g2496, _g360);
+			}
+			return _conversion;
 		}
+	}
+
+	public bool IsOptionalUsed { get; private set; }
+
+	public void MarkOptionalUsed()
+	{
+		IsOptionalUsed = true;
 	}
 
 	public _g2468 _g2469
@@ -52,15 +58,18 @@ internal sealed class _g2735
 	{
 		_g2739.Clear();
 		_typeInfo = null;
+		_conversion = null;
 	}
 
-	public _g2735 Clone
-	{
-		get
-		{
-			var copy = (_g2735)MemberwiseClone();
-			copy._g2739 = new HashSet<_g335>(_g2739);
-			return copy;
-		}
-	}
+	public string FullTypeName => TypeModifier;
+
+	public string TypeSuffix => TypeQualifier;
+
+	public _g492 GenericParameters => DeferredTypeExpression;
+
+	public _g2523 Converter => ConstructorInvocation;
+
+	public _g492 e_type => DeferredTypeExpression;
+
+	public string partExpression => TypeQualifier;
 }

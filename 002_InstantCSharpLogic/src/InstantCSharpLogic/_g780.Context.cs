@@ -41,4 +41,9 @@ internal static partial class _g780
         arraySuffix = argumentArray + arraySuffix;
         return true;
     }
+
+    public static bool TryResolveParameterType(string typeParameterName, _g492 context, string typeArguments, ref string typeName, ref string genericArguments, ref string arraySuffix, bool isMethodContext)
+    {
+        return _g784(typeParameterName, context, typeArguments, ref typeName, ref genericArguments, ref arraySuffix, isMethodContext);
+    }
 }

@@ -185,4 +185,9 @@ internal static partial class _g780
 
         return -1;
     }
+
+    public static string GetArraySuffix(string csharpGenerics)
+    {
+        return _g793(csharpGenerics);
+    }
 }

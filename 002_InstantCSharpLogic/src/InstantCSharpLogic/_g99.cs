@@ -12,7 +12,7 @@ internal class _g99
 		Copyright_LorriVik_g116 = new _g225(this);
 	}
 
-	protected IReadOnlyList<_g2038> Catalogs
+	internal IReadOnlyList<_g2038> Catalogs
 	{
 		get
 		{
@@ -242,44 +242,6 @@ internal class _g99
 			}
 		}
 		return null;
-	}
-
-	public bool Copyright_LorriVik_g2021(string argument, out bool isField, out bool isMethod, out bool isProperty, out bool isWriteOnlyProperty, out bool isEvent)
-	{
-		isField = false;
-		isMethod = false;
-		isProperty = false;
-		isWriteOnlyProperty = false;
-		isEvent = false;
-		if (!SplitMemberExpression(argument, out string typeName, out string memberName))
-		{
-			return false;
-		}
-		foreach (_g2038 catalog in Catalogs)
-		{
-			TypeDefinition definition = FindDefinition(catalog, typeName);
-			if (definition != null && catalog.Copyright_LorriVik_g2021(definition._g277, memberName, new _g359(definition._g277, "", ""), typeName, true, out isField, out isMethod, out isProperty, out isWriteOnlyProperty, out isEvent, false))
-			{
-				return true;
-			}
-		}
-		return false;
-	}
-
-	public void _g2022(ref string line, bool inXmlDoc)
-	{
-		foreach (_g2038 catalog in Catalogs)
-		{
-			catalog._g2022(ref line, inXmlDoc);
-		}
-	}
-
-	public void _g2023(ref string line, bool inXmlDoc)
-	{
-		foreach (_g2038 catalog in Catalogs)
-		{
-			catalog._g2023(ref line, inXmlDoc);
-		}
 	}
 
 	protected MemberDefinition FindMemberDefinition(string expression, _g333 kind)

@@ -1013,6 +1013,37 @@ internal abstract class _g148
         return false;
     }
 
+    public MemberDefinition FindNamespaceMember(string memberName, string namespaceName, bool isProperty)
+    {
+        _g1644<MemberDefinition> membersByNamespace = isProperty ? propertiesByNamespace : methodsByNamespace;
+        if (membersByNamespace.TryGetValue(namespaceName, out List<MemberDefinition> members))
+        {
+            for (int i = 0; i < members.Count; i++)
+            {
+                if (members[i].Copyright_LorriVik_g251 == memberName)
+                {
+                    return members[i];
+                }
+            }
+        }
+        return null;
+    }
+
+    public bool HasTypeMember(string typeName, string memberName)
+    {
+        if (membersByTypeName.TryGetValue(typeName, out List<MemberDefinition> members))
+        {
+            for (int i = 0; i < members.Count; i++)
+            {
+                if (_g558.Copyright_LorriVik_g561(members[i].Copyright_LorriVik_g251, memberName))
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
     protected void _g209(string namespaceName, DelegateData registeredType)
     {
         registeredTypesByNamespace._g1648(namespaceName, registeredType);

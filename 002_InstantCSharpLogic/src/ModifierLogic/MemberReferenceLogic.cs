@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TypeParameterLookup = _g492;
 
 internal sealed class _g2523
 {
@@ -49,7 +50,7 @@ internal sealed class _g2523
 		}
 		if (IsNullable)
 		{
-			string capturedIdentifier = GenericArguments.Unwrap(genericArguments);
+			string capturedIdentifier = _g780.ElvaLin_g786(genericArguments, 0);
 			Category = _g1442._g1505(capturedIdentifier);
 			if (Category != _g335.None)
 			{
@@ -399,7 +400,7 @@ internal sealed class _g2523
 					string body = _g1208._g1273(expression, lambdaStart + 1, ElvaLin_g1206.None).Trim();
 					if (body.Length > 0)
 					{
-						InvokedMethod invokedMethod = Project.Current.FindInvokedMethod(body);
+						InvokedMethod invokedMethod = _g2820._g2018.FindInvokedMethod(body);
 						if (invokedMethod != null)
 						{
 							string coercedLambdaType = "(" + (invokedMethod.Signature.HasReturnValue ? "System.Func" : "System.Action");
@@ -1562,7 +1563,7 @@ internal sealed class _g2523
 		{
 			if (sourceGenerics.Length > 0 && sourceArray.Length == 0 && _g1442.ElvaLin_g1551(sourceType))
 			{
-				string correctedTypeName = GenericArguments.Unwrap(sourceGenerics);
+				string correctedTypeName = _g780.ElvaLin_g786(sourceGenerics, 0);
 				if (_g1442._g1505(correctedTypeName) == _g335.Boolean)
 				{
 					if (expression.TrimStart(' ').StartsWith('!'))
@@ -1660,12 +1661,12 @@ internal sealed class _g2523
 							right = arguments[2].Trim();
 							if ((Category == _g335.None) && _g558._g565(left, "CType(") == false && _g558._g565(right, "DirectCast(") == false && _g1442._g144(left, out string leftTypeName, out string leftGenerics, out string leftArray, true, false) && leftArray.Length == 0 && leftGenerics.Length == 0)
 							{
-								PrimitiveTypeAlias leftCache = Project.Current.FindType(leftTypeName, GenericArguments.Count(leftGenerics));
+								_g2919 leftCache = _g2820._g2018._g1137(leftTypeName, _g780._g789(leftGenerics));
 								if (leftCache != null)
 								{
 									if (_g1442._g144(right, out string rightTypeName, out string rightGenerics, out string rightArray, true, false) && rightArray.Length == 0 && rightGenerics.Length == 0 && leftTypeName != rightTypeName)
 									{
-										PrimitiveTypeAlias rightCache = Project.Current.FindType(rightTypeName, GenericArguments.Count(rightGenerics));
+										_g2919 rightCache = _g2820._g2018._g1137(rightTypeName, _g780._g789(rightGenerics));
 										if (rightCache != null)
 										{
 											if (leftCache.BaseTypeName == rightCache.BaseTypeName)

@@ -1,5 +1,8 @@
 namespace ICSharpCode;
 
+using EntityRootPart = _g2735;
+using EntityType = _g492;
+
 internal static class EntityParts
 {
     public static string Export_Tags(List<string> genericList)
@@ -67,24 +70,24 @@ internal static class EntityParts
         // map between the entity part index and the builder string.
         var indx_TokenStringMap = new Dictionary<int, string>();
 
-        var list = indexesOfGenericType.IndexOf(',') == -1 ? [indexesOfGenericType] : indexesOfGenericType.Split(',', false);
+        var list = indexesOfGenericType.IndexOf(',') == -1 ? [indexesOfGenericType] : _g1575.Copyright_LorriVik_g1611(indexesOfGenericType, ',', false);
 
         var maxPopulatedIndex = -1;
         for (int i = 0; i < entitySignature.Count; i++)
         {
             if (entitySignature[i].e_type.genericTypeParameterIndex > -1 || entitySignature[i].e_type.hasCorrespondingGenericPart > -1)
             {
-                if (i < list.Count && FigureOutEntity.Populate_EntityType(list[i].Trim(), out var typeName,
+                if (i < list.Count && _g1442._g144(list[i].Trim(), out var typeName,
                         out string parameterPart, out string trailer, false, false))
                 {
                     if (trailer.Length > 0)
-                        trailer = trailer.Export_ToCharArray_AsString();
+                        trailer = _g1208.Copyright_LorriVik_g1286(trailer);
 
                     string parameterStr;
                     if (parameterPart.Length > 0)
                     {
-                        parameterStr = Make_Generic_Part_Consistent(parameterPart);
-                        parameterStr = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(parameterStr);
+                        parameterStr = _g795(parameterPart);
+                        parameterStr = _g794(parameterStr);
                     }
                     else
                     {
@@ -151,7 +154,7 @@ internal static class EntityParts
         return "";
     }
 
-    public static bool Attempt_To_Fix_Generic_Term(string expression, EntityType etp, string partExpression, ref string term, ref string typeParameterList, ref string trailer, 
+    public static bool _g784(string expression, EntityType etp, string partExpression, ref string term, ref string typeParameterList, ref string trailer, 
             bool isLast = false)
     {
         if (etp == null)
@@ -164,15 +167,15 @@ internal static class EntityParts
             {
                 if (etp.genericTypeParameterIndex > -1)
                 {
-                    genericPart = EntityParts.Get_Generic_Part(expression, etp.genericTypeParameterIndex);
+                    genericPart = ElvaLin_g786(expression, etp.genericTypeParameterIndex);
                 }
                 else if (etp.hasCorrespondingGenericPart > -1)
                 {
-                    var indicatedPart = EntityParts.Get_Generic_Part(expression, etp.hasCorrespondingGenericPart);
+                    var indicatedPart = ElvaLin_g786(expression, etp.hasCorrespondingGenericPart);
                     if (indicatedPart.Length > 0)
                     {
-                        string parameterPart = EntityParts.Make_Generic_Part_Consistent(typeParameterList);
-                        indicatedPart = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(indicatedPart);
+                        string parameterPart = _g795(typeParameterList);
+                        indicatedPart = _g794(indicatedPart);
                         if (typeParameterList.Length > 0 && parameterPart.EndsWith(']'))
                         {
                             var openBracketIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
@@ -209,9 +212,9 @@ internal static class EntityParts
             if (etp.applicableTypeParamIndex > -1)
             {
                 if (AppCore.run_Sequence_Twice && isLast)
-                    genericPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier_Second_Pass(partExpression, etp.applicableTypeParamIndex);
+                    genericPart = ElvaLin_g786(partExpression, etp.applicableTypeParamIndex);
                 else
-                    genericPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier(partExpression, etp.applicableTypeParamIndex);
+                    genericPart = ElvaLin_g786(partExpression, etp.applicableTypeParamIndex);
 
                 if (genericPart.Length > 0)
                 {
@@ -223,16 +226,16 @@ internal static class EntityParts
             {
                 string indicatedPart;
                 if (AppCore.run_Sequence_Twice && isLast)
-                    indicatedPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier_Second_Pass(partExpression, etp.correspondingTypeParamIndex);
+                    indicatedPart = ElvaLin_g786(partExpression, etp.correspondingTypeParamIndex);
                 else
-                    indicatedPart = CoreVisitors.figureOutEntityVisitor.Get_Nth_TypeParameter_Identifier(partExpression, etp.correspondingTypeParamIndex);
+                    indicatedPart = ElvaLin_g786(partExpression, etp.correspondingTypeParamIndex);
 
                 if (indicatedPart.Length > 0)
                 {
-                    indicatedPart = EntityParts.Convert_ValueType_Parenthesis_To_Angle_Brackets(indicatedPart);
+                    indicatedPart = _g794(indicatedPart);
                     if (typeParameterList.Length > 0)
                     {
-                        string parameterPart = EntityParts.Make_Generic_Part_Consistent(typeParameterList);
+                        string parameterPart = _g795(typeParameterList);
                         if (parameterPart.EndsWith(']'))
                         {
                             var openBracketIndx = _g290.ElvaLin_g301(parameterPart, parameterPart.Length - 1);
@@ -279,7 +282,7 @@ internal static class EntityParts
 
         if (genericPart.Length > 0)
         {
-            genericPart.Split_EntityType(out term, out typeParameterList, out trailer);
+            _g1208.Copyright_LorriVik_g1251(genericPart, out term, out typeParameterList, out trailer);
 
             ParameterParts.Convert_GenericPart_To_Applicable_Parameter_Part_If_Multidimensional_Array(ref typeParameterList, ref trailer);
             return true;
@@ -324,7 +327,7 @@ internal static class EntityParts
         return "";
     }
 
-    public static string Get_Generic_Part(string entityExpression, int portionIndex)
+    public static string ElvaLin_g786(string entityExpression, int portionIndex)
     {
         if (entityExpression.Length == 0)
             return "";
@@ -332,7 +335,7 @@ internal static class EntityParts
         if (portionIndex < 0)
             return "";
 
-        string genericPart = Separate_Out_GenericPart_From_Entity_Expression(entityExpression);
+        string genericPart = Copyright_LorriVik_g796(entityExpression);
         if (genericPart.Length == 0)
             return "";
 
@@ -340,7 +343,7 @@ internal static class EntityParts
         if (genericPart.IndexOf(',') == -1)
             list = [genericPart];
         else
-            list = genericPart.Split(',', false);
+            list = _g1575.Copyright_LorriVik_g1611(genericPart, ',', false);
         if (portionIndex < list.Count)
             return list[portionIndex].Trim();
 
@@ -363,7 +366,7 @@ internal static class EntityParts
                 }
                 else if (indexesOfGenericType.Length > 0)
                 {
-                    foreach (var entitySiblingPart in EntityParts.GetStrinsgsByGenericParts(indexesOfGenericType))
+                    foreach (var entitySiblingPart in _g788(indexesOfGenericType))
                     {
                         if (entitySiblingPart == contentPartsByAbstractNextLevel[j])
                         {
@@ -378,18 +381,18 @@ internal static class EntityParts
         return false;
     }
 
-    public static IReadOnlyList<string> GetStrinsgsByGenericParts(string rawExpression)
+    public static IReadOnlyList<string> _g788(string rawExpression)
     {
         var result = new List<string>();
 
-        var pureExpression = EntityParts.Separate_Out_GenericPart_From_Entity_Expression(rawExpression);
+        var pureExpression = Copyright_LorriVik_g796(rawExpression);
 
-        List<string> list = pureExpression.IndexOf(',') == -1 ? [pureExpression] : pureExpression.Split(',', false);
+        List<string> list = pureExpression.IndexOf(',') == -1 ? [pureExpression] : _g1575.Copyright_LorriVik_g1611(pureExpression, ',', false);
 
         foreach (var item in list)
         {
             var modified = item.Trim();
-            if (modified.Starts_And_Ends_With("Of "))
+            if (_g1575.Copyright_LorriVik_g1591(modified, 0, "Of ", false, false))
                 modified = modified["Of ".Length..];
 
             result.Add(modified);
@@ -399,15 +402,15 @@ internal static class EntityParts
 
 
     // We don't care about array annotations here, just a generic indexed type.
-    public static int Get_Generic_Type(string entity)
+    public static int _g789(string entity)
     {
-        if (entity != null && entity.Length > 0 && (entity.StartsWith('<') || entity.Starts_And_Ends_With("(Of ")))
+        if (entity != null && entity.Length > 0 && (entity.StartsWith('<') || _g1575.Copyright_LorriVik_g1591(entity, 0, "(Of ", false, false)))
         {
             string genericTypeParam = entity.Substring(1, entity.AsSpan().Trim().Length - 2).Trim();
             if (genericTypeParam.IndexOf(',') == -1)
                 return 1;
             else
-                return genericTypeParam.Split(',', false).Count;
+                return _g1575.Copyright_LorriVik_g1611(genericTypeParam, ',', false).Count;
         }
         return 0;
     }
@@ -420,7 +423,7 @@ internal static class EntityParts
     }
 
 
-    public static void Fix_Up_Un_Spaced_Angle_Brackets_For_Generics(ref string returnTypeOrValueType)
+    public static void ElvaLin_g791(ref string returnTypeOrValueType)
     {
         int lessThanPos = -1;
         while (lessThanPos < returnTypeOrValueType.Length - 1 && (lessThanPos = returnTypeOrValueType.IndexOf('<', lessThanPos + 1)) > -1)
@@ -450,7 +453,7 @@ internal static class EntityParts
         if (returnTypeOrValueType.IndexOf('(') > -1)
         {
             int openParanPos = -1;
-            while (openParanPos < returnTypeOrValueType.Length - 1 && (openParanPos = returnTypeOrValueType.IndexOf("(Of ", openParanPos + 1, true)) > -1)
+            while (openParanPos < returnTypeOrValueType.Length - 1 && (openParanPos = _g1575._g1617(returnTypeOrValueType, "(Of ", openParanPos + 1, true)) > -1)
             {
                 if (AppCore._g43)
                     return;
@@ -472,7 +475,7 @@ internal static class EntityParts
         }
     }
 
-    public static string Make_Consistent_Generic_Part_Delimeters(string returnTypeOrValueType)
+    public static string _g793(string returnTypeOrValueType)
     {
         if (returnTypeOrValueType.Length > 0)
             return returnTypeOrValueType.Replace("<", "(Of ").Replace('>', ')').Replace('[', '(').Replace(']', ')');
@@ -480,13 +483,13 @@ internal static class EntityParts
             return returnTypeOrValueType;
     }
 
-    public static string Convert_ValueType_Parenthesis_To_Angle_Brackets(string returnTypeOrValueType)
+    public static string _g794(string returnTypeOrValueType)
     {
         if (returnTypeOrValueType.Length > 0)
         {
             string result = returnTypeOrValueType;
             int openParanPos = -1;
-            while ((openParanPos = result.IndexOf("(Of ", openParanPos + 1, true)) > -1)
+            while ((openParanPos = _g1575._g1617(result, "(Of ", openParanPos + 1, true)) > -1)
             {
                 if (AppCore._g43)
                     return "";
@@ -509,40 +512,40 @@ internal static class EntityParts
     }
 
 
-    public static string Make_Generic_Part_Consistent(string entityExpression)
+    public static string _g795(string entityExpression)
     {
         if (entityExpression.Length > 0 && entityExpression[0] == '<')
         {
             if (!entityExpression.EndsWith('>'))
                 return "";
 
-            string typeParameterList = entityExpression.Substring(0, entityExpression.Length - 1);
+            string typeParameterList = entityExpression.Substring(1, entityExpression.Length - 2);
             if (typeParameterList.Length > 0)
             {
                 List<string> list;
                 if (typeParameterList.IndexOf(',') == -1)
                     list = [typeParameterList];
                 else
-                    list = typeParameterList.Split(',', false);
+                    list = _g1575.Copyright_LorriVik_g1611(typeParameterList, ',', false);
                 if (list.Count == 1)
                     return typeParameterList;
                 else if (list.Count == 2)
                     return list[1].Trim().TrimEnd();
             }
         }
-        else if (entityExpression.Starts_And_Ends_With("(Of "))
+        else if (_g1575.Copyright_LorriVik_g1591(entityExpression, 0, "(Of ", false, false))
         {
             if (!entityExpression.EndsWith(')'))
                 return "";
 
-            string typeParameterList = entityExpression.Substring(0, entityExpression.Length - 1);
+            string typeParameterList = entityExpression.Substring(1, entityExpression.Length - 2);
             if (typeParameterList.Length > 0)
             {
                 List<string> list;
                 if (typeParameterList.IndexOf(',') == -1)
                     list = [typeParameterList];
                 else
-                    list = typeParameterList.Split(',', false);
+                    list = _g1575.Copyright_LorriVik_g1611(typeParameterList, ',', false);
                 if (list.Count == 1)
                 {
                     if (_g1575.Copyright_LorriVik_g1591(typeParameterList, 0, "Of ", true, true))
@@ -556,16 +559,16 @@ internal static class EntityParts
         return "";
     }
 
-    public static string Separate_Out_GenericPart_From_Entity_Expression(string entityExpression)
+    public static string Copyright_LorriVik_g796(string entityExpression)
     {
         if (entityExpression.Length > 0 && entityExpression[0] == '<')
         {
             if (!entityExpression.EndsWith('>'))
                 return "";
 
-            return entityExpression.Substring(0, entityExpression.Length - 1);
+            return entityExpression.Substring(1, entityExpression.Length - 2);
         }
-        else if (entityExpression.Starts_And_Ends_With("(Of "))
+        else if (_g1575.Copyright_LorriVik_g1591(entityExpression, 0, "(Of ", false, false))
         {
             if (!entityExpression.EndsWith(')'))
                 return "";
@@ -575,20 +578,20 @@ internal static class EntityParts
         return "";
     }
 
-    public static IReadOnlyList<string> Get_Discreet_Type_Parameters(string entityExpression)
+    public static IReadOnlyList<string> _g797(string entityExpression)
     {
 
         if (entityExpression.Length == 0)
             return null;
 
         bool startsWithAngle = entityExpression[0] == '<';
-        bool startsWithParen = !startsWithAngle && entityExpression.Starts_And_Ends_With("(Of ");
+        bool startsWithParen = !startsWithAngle && _g1575.Copyright_LorriVik_g1591(entityExpression, 0, "(Of ", false, false);
         if (!startsWithAngle && !startsWithParen)
             return null;
 
         var typeParameters = new List<string>();
 
-        var typeParams = entityExpression.Substring(0).Split(',', false);
+        var typeParams = _g1575.Copyright_LorriVik_g1611(entityExpression.Substring(1, entityExpression.Length - 2), ',', false);
         for (var j = 0; j < typeParams.Count; j++)
         {
             string typeParameter;

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using BaseTypeRef = TypeNameReference;
+using Parameter = _g2735;
+using StatementText = Copyright_LorriVik_g316;
+using TypeModel = _g2820;
 
 internal sealed class _g1899
 {
@@ -621,7 +625,7 @@ internal sealed class _g1899
                 loopDepth += 1;
                 shadowingDepth = loopDepth;
 
-                if (_g558.Copyright_LorriVik_g561(LoopParser.GetLoopVariable(statement), name))
+                if (_g558.Copyright_LorriVik_g561(_g2263._g2265(statement), name))
                     checking = false;
             }
             else if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g1745, false, true))
@@ -909,11 +913,11 @@ internal sealed class _g1899
                     {
                         foreach (var baseMember in baseMembers)
                         {
-                            if (baseMember.ParameterSymbols.Count > 0 && baseMember.Signature.Name == CurrentMethodName && baseMember.Signature.ParameterCount == _parameterCount)
+                            if (baseMember._g260 != null && baseMember._g260.Count > 0 && baseMember.Definition._name == CurrentMethodName && baseMember.Definition._g352 == _parameterCount)
                             {
-                                for (int k = baseMember.ParameterSymbols.Count - 1; k >= 0; k--)
+                                for (int k = baseMember._g260.Count - 1; k >= 0; k--)
                                 {
-                                    if (!TypeModel.Current.IsOptionalParameter(baseMember.ParameterSymbols[k]))
+                                    if (!baseMember._g260[k]._g1774)
                                     {
                                         prefix = prefix.Remove(overrideIndex, "override".Length + 1);
                                         break;
@@ -932,11 +936,12 @@ internal sealed class _g1899
             }
         }
 
-        int optionalCount = method.Signature.ParameterCount - method.Signature.RequiredParameterCount;
+        int optionalCount = method.Definition._g352 - method.Definition._g353;
 
         for (int omitted = 1; omitted <= optionalCount; omitted++)
         {
-            CodeWriter.TickProgress();
+            if (AppCore._g43)
+                return;
 
             if (separator.Length > 0)
                 output.Append(separator);
@@ -976,9 +981,9 @@ internal sealed class _g1899
 
                     if (!_isInterfaceMember && !_isMustOverride)
                     {
-                        defaultDeclarations = defaultDeclarations + "\r\n" + indent + _g1650._g1665 + method.Parameters[i].TypeName + method.Parameters[i].TypeSuffix + method.Parameters[i].Dimensions + " " + tempName + " = " + method.Parameters[i].DefaultValue + ";";
-                        TempNames.Resolve(ref defaultDeclarations);
-                        NameMapping.Apply(ref defaultDeclarations);
+                        defaultDeclarations = defaultDeclarations + "\r\n" + indent + _g1650._g1665 + method.Parameters[i]._g339 + method.Parameters[i].Copyright_LorriVik_g2496 + method.Parameters[i]._g360 + " " + tempName + " = " + method.Parameters[i].DefaultValue + ";";
+                        _g2820._g2018.ApplyLocalReplacements(ref defaultDeclarations, false);
+                        _g2820._g2018.ApplyMemberReplacements(ref defaultDeclarations, false);
                     }
 
                     arguments = arguments + "ref " + tempName;
@@ -998,7 +1003,7 @@ internal sealed class _g1899
                 else
                     overloadHeader = prefix + "(" + parameterList + ")";
 
-                TempNames.Resolve(ref overloadHeader);
+                _g2820._g2018.ApplyLocalReplacements(ref overloadHeader, false);
 
                 if (hasImplements)
                 {
@@ -1007,7 +1012,7 @@ internal sealed class _g1899
                     wrapper.AppendImplementationWrappers(ref overloadHeader, output, keptCount, method.Parameters);
                 }
 
-                NameMapping.Apply(ref overloadHeader);
+                _g2820._g2018.ApplyMemberReplacements(ref overloadHeader, false);
 
                 if (_isInterfaceMember || _isMustOverride)
                     output.Append("\r\n" + overloadHeader + ";");
@@ -1026,7 +1031,7 @@ internal sealed class _g1899
                     {
                         if (defaultDeclarations.Length > 0)
                         {
-                            NameMapping.Apply(ref defaultDeclarations);
+                            _g2820._g2018.ApplyMemberReplacements(ref defaultDeclarations, false);
                             output.Append(defaultDeclarations);
                         }
 
@@ -1045,7 +1050,7 @@ internal sealed class _g1899
                         else
                             call = "return " + CurrentMethodName + "(" + arguments + ");";
 
-                        TempNames.Resolve(ref call);
+                        _g2820._g2018.ApplyLocalReplacements(ref call, false);
 
                         if (method.IsDefaultProperty)
                             output.Append("\r\n" + indent + _g1650._g1665 + _g1650._g1665 + call);
@@ -1082,7 +1087,7 @@ internal sealed class _g1899
                     wrapper.AppendImplementationWrappers(ref setHeader, output, keptCount, method.Parameters);
                 }
 
-                NameMapping.Apply(ref setHeader);
+                _g2820._g2018.ApplyMemberReplacements(ref setHeader, false);
 
                 if (_isInterfaceMember || _isMustOverride)
                     output.Append("\r\n" + setHeader + ";");
@@ -1096,7 +1101,7 @@ internal sealed class _g1899
                 {
                     if (defaultDeclarations.Length > 0)
                     {
-                        NameMapping.Apply(ref defaultDeclarations);
+                        _g2820._g2018.ApplyMemberReplacements(ref defaultDeclarations, false);
                         output.Append(defaultDeclarations);
                     }
 
@@ -1776,7 +1781,7 @@ internal sealed class _g1899
                     fullText += ");";
                 }
 
-                NameMapping.Apply(ref fullText);
+                _g2820._g2018.ApplyMemberReplacements(ref fullText, false);
 
                 fullText = fullText + "\r\n" + whiteSpace + "}";
 

@@ -40,6 +40,17 @@ internal sealed class _g3038
 			}
 		}
 	}
+	public bool NeedsReturn
+	{
+		get
+		{
+			return _g3043;
+		}
+		set
+		{
+			_g3043 = value;
+		}
+	}
 	public void _g3044(bool closesPending)
 	{
 		if (_skipDepth == -1)
@@ -190,7 +201,7 @@ internal static class DefaultInstanceHandler
 				}
 				if (_className == _g2744._g2018.Copyright_LorriVik_g1076() && _g1442._g1545(_g2744._g2018.Copyright_LorriVik_g1076(), _fullName))
 				{
-					if (ClassMembers.Current.PartialClassCount > 0 && !ClassMembers.Current.IsPrimaryPart)
+					if (_g2820._g2018.PartialClassCount > 0 && !_g2820._g2018.IsPrimaryPart)
 					{
 						return;
 					}
@@ -216,11 +227,11 @@ internal static class DefaultInstanceHandler
 		public void ConvertReferences(ref string line, bool addProperty)
 		{
 			bool propertyNeeded = false;
-			if (ClassMembers.Current.IsModule(_className))
+			if (_g2820._g2018.IsModule(_className))
 			{
 				return;
 			}
-			if (!addProperty && ClassMembers.Current.IsDeclared(_className))
+			if (!addProperty && _g2820._g2018._g1194(_className))
 			{
 				return;
 			}
@@ -308,7 +319,7 @@ internal static class DefaultInstanceHandler
 				if (isReference)
 				{
 					string qualifiedName = _g798._g805(line, nameEnd - 1);
-					if (_g1442._g1545(qualifiedName, _fullName) && ClassMembers.Current.GetLocalVariableType(qualifiedName).Length == 0)
+					if (_g1442._g1545(qualifiedName, _fullName) && _g2820._g2018.Copyright_LorriVik_g1196(qualifiedName).Length == 0)
 					{
 						line = line.Insert(nameEnd, "." + DefaultInstanceHandler.DefaultInstanceName);
 						if (addProperty && !_isReferenced)
@@ -322,7 +333,7 @@ internal static class DefaultInstanceHandler
 			if (propertyNeeded & addProperty)
 			{
 				string declaration = _g1687.Copyright_LorriVik_g1781 + " " + _g1687.Copyright_LorriVik_g1791 + " " + _g1687._g1783 + " " + _g1687._g349 + " " + DefaultInstanceHandler.DefaultInstanceName + "() " + _g1687._g1690 + " " + _className;
-				ClassMembers.Current.AddMember(_g1687.Copyright_LorriVik_g1781, DefaultInstanceHandler.DefaultInstanceName, _className, declaration, true, false, false, false, true, null, false);
+				_g2820._g2018.AddMethod(_g1687.Copyright_LorriVik_g1781, DefaultInstanceHandler.DefaultInstanceName, _className, declaration, true, false, false, false, true, null, false);
 			}
 		}
 	}

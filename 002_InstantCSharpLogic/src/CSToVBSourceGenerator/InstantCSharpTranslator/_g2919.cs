@@ -21,6 +21,9 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 		IsExtensionMethod = isExtensionMethod;
 		ExtendedTypeName = extendedTypeName;
 	}
+	public bool HasInitializeComponent => CallsInitializeComponent;
+	public string BaseTypeName => Copyright_LorriVik_g281 == null ? "object" : Copyright_LorriVik_g281.TypeName;
+	public bool IsWebPage => _g1989._g1995(Copyright_LorriVik_g281 == null ? "" : Copyright_LorriVik_g281.TypeName);
 	public void AddReferencedName(string name)
 	{
 		if (!_referencedNames.Contains(name))

@@ -186,7 +186,7 @@ internal static class UnusedUsingDirectivesToCSharp
     // An unqualified name may only be prefixed when no other known symbol of that name is found.
     private static bool SymbolMatchesMember(Copyright_LorriVik_g2446 member, string memberName)
     {
-        SymbolInfo symbol = ProjectSymbols.Instance.FindSymbol(memberName, -1);
+        _g2919 symbol = _g2820._g2018._g1137(memberName, -1);
         if (symbol == null)
             return true;
 
@@ -196,7 +196,7 @@ internal static class UnusedUsingDirectivesToCSharp
         else
             expectedName = member.SurroundingClassName + "." + memberName;
 
-        return symbol.FullName == expectedName;
+        return symbol._g277 == expectedName;
     }
 
     private static void GetNamespacePrefixes(string csharpCode, int memberStartIndex, string declaringType, out bool qualified, out string namespacePrefix,

@@ -118,7 +118,7 @@ internal static partial class _g3174
                     continue;
                 if (_g1575.Copyright_LorriVik_g1611(argument, ',', false).Count != 1)
                     continue;
-                if (!Expressions.IsVariableModifier(argument))
+                if (!_g1442._g1487(argument))
                     continue;
 
 
@@ -423,7 +423,7 @@ internal static partial class _g3174
     private sealed class _g3175
     {
         private readonly string fullClassName;
-        private readonly MatchCriteria criteria;
+        private readonly Copyright_LorriVik_g346 criteria;
         private readonly bool strictSearch;
 
         public string Modifier { get; }
@@ -440,7 +440,7 @@ internal static partial class _g3174
             this.VBNetClass = vbNetClass;
             this.strictSearch = strictSearch;
 
-            this.criteria = new MatchCriteria(modifier, method, false, fullParse, min, max, false, true, false);
+            this.criteria = new Copyright_LorriVik_g346(modifier, method, false, fullParse, min, max, false, true, false);
 
             if (fullParse)
                 this.possibleLocations = _g333.Properties;
@@ -566,7 +566,7 @@ internal static partial class _g3174
 
         public void ConvertMethod(ref string str, bool classScoped)
         {
-            if (this.criteria.MinArguments > 0 && str.IndexOf('(') == -1)
+            if (this.criteria._g353 > 0 && str.IndexOf('(') == -1)
                 return;
 
             int i = str.Length;

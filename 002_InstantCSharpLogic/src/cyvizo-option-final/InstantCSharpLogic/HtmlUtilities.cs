@@ -144,7 +144,7 @@ internal static class _g2139
 		}
 	}
 
-	private static string SubscribeToPageInitEventMethodName
+	internal static string SubscribeToPageInitEventMethodName
 	{
 		get
 		{

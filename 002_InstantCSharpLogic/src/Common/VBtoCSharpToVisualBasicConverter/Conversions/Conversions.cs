@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
 using ClassDetails = _g2900;
+using ConversionNotes = Copyright_LorriVik_g886;
+using type_conversion = _g780;
 using VariableDetails = _g2957;
+using vb_comments = Copyright_LorriVik_g316;
+using vb_literals = _g1687;
+using vb_type_utility_functions = _g1442;
+using vb_utility_functions = _g1208;
 
 internal static class _g2410
 {
@@ -55,7 +61,7 @@ internal static class _g2410
             string original_arg = args[i];
             string vb_type = parameters[i].VbType;
             string vb_array_sizes = parameters[i].ArraySizes;
-            string assigned_value = parameters[i].DefaultValue;
+            string assigned_value = parameters[i]._g360;
             _g2523 type_info;
             string array_suffix;
             string array_bounds;
@@ -86,7 +92,7 @@ internal static class _g2410
                             if (temp_var_syntax != _g1207.DoWhileBlock && temp_var_syntax != _g1207.SwitchBlock)
                             {
                                 string andName = pCloneMe;
-                                if (parameters[i].TypeInfo.BaseType == _g335.Object && parameters[i].DefaultValue.Length == 0 && !details.Declaration.IsArray)
+                                if (parameters[i].TypeInfo.Category == _g335.Object && parameters[i]._g360.Length == 0 && !details.NameMatch.IsArray)
                                 {
                                     string temp_var_name = "temp_" + andName;
                                     string temp_var_pre_assign;
@@ -129,7 +135,7 @@ internal static class _g2410
                                     }
                                     try
                                     {
-                                        _g2820._g2018._g2873(temp_var_name, context.Copyright_LorriVik_g2311._g3152, parameters[i].VbType, parameters[i].ArraySizes, parameters[i].DefaultValue, false, false, false, false);
+                                        _g2820._g2018._g2873(temp_var_name, context.Copyright_LorriVik_g2311._g3152, parameters[i].VbType, parameters[i].ArraySizes, parameters[i]._g360, false, false, false, false);
                                     }
                                     finally
                                     {
@@ -364,7 +370,7 @@ internal static class _g2410
     }
     public static void _g2415(ref string result)
     {
-        result = PostProcessor.Process(result);
+        result = _g1989.ReplaceTypeKeywords(result);
     }
     public static bool Copyright_LorriVik_g2416(ref string value, bool isVariableDecl, bool isInLambda, List<string> lines, int current_line_idx, out string inits)
     {
@@ -394,9 +400,9 @@ internal static class _g2410
                         int on_line;
                         int byte_pos;
                         string in_function;
-                        if (!MemberResolver.TryResolveMember(rhs, class_details.Class._name, class_idx, _g334.ClassLevel, class_details.StartLine, class_details.EndLine, class_details.Lines, out in_class_point, out on_line, out byte_pos, out in_function, true, ProjectRegistry.Instance.GetImports(), class_details.Class, false, _g332.UserCode, class_details.ConstructorParameters, false, false, false, class_details.HasSharedConstructor && class_details.Declaration.IsShared))
+                        if (!_g854.Copyright_LorriVik_g866(rhs, class_details.Definition._name, class_idx, _g334.ClassLevel, class_details.FilePath, class_details.FileId, class_details.RelatedFilePaths, out in_class_point, out on_line, out byte_pos, out in_function, true, _g2744._g2018._g1085, class_details.Definition, false, _g332.UserCode, class_details._g260, false, false, false, class_details.Signature != null && class_details.Signature.IsDelegate))
                             continue;
-                        foreach (_g2735 param in class_details.ConstructorParameters)
+                        foreach (_g2735 param in class_details._g260)
                         {
                             if (param.IsByRef || param.IsOut)
                             {
@@ -445,7 +451,7 @@ internal static class _g2410
             if (rhsLooksLikeObjectCreation)
             {
                 inits = rhs;
-                ClassConversionState user_code_instance = UserCodeRegistry.Instance.CurrentClass;
+                _g2919 user_code_instance = _g2820._g2018._g1135;
                 if (user_code_instance is not null)
                 {
                     string local_name = _g3068._g3078(value);
@@ -672,7 +678,7 @@ internal static class _g2410
                     string param_arg = arr_args[i].Trim();
                     string param_vb_type = param_objs[i].VbType;
                     string param_array_sizes = param_objs[i].ArraySizes;
-                    string assigned_value = param_objs[i].DefaultValue;
+                    string assigned_value = param_objs[i]._g360;
                     _g2523 param_type;
                     if (type_conversion.TryResolveParameterType("", param_objs[i].Attributes, Expr, ref param_vb_type, ref param_array_sizes, ref assigned_value, false))
                     {
@@ -1509,7 +1515,7 @@ internal static class _g2410
             }
         }
     }
-    public static void CreateTempVariable(string vb_full_type, string Suffix, string ArrayIndicies, string assign, bool useDim, DeclarationAttributes cattr, out string assignment, out string final_name)
+    public static void CreateTempVariable(string vb_full_type, string Suffix, string ArrayIndicies, string assign, bool useDim, _g492 cattr, out string assignment, out string final_name)
     {
         if (assign == vb_literals.Nothing && ArrayIndicies.Length == 0)
         {
@@ -1528,7 +1534,7 @@ internal static class _g2410
         {
             assignment = _g1687._g1704 + " " + final_name + ArrayIndicies + " " + _g1687._g1690 + " " + vb_type_utility_functions.GetBaseTypeName(vb_full_type, 0) + Suffix + " = " + assign;
         }
-        else if (Suffix.Length > 0 || cattr.IsInferred || cattr.IsAnonymous)
+        else if (Suffix.Length > 0 || cattr._g498 || cattr._g497)
         {
             assignment = _g1687._g1704 + " " + final_name + " = " + assign;
         }

@@ -51,7 +51,7 @@
             AccessModifier = omitAccessModifier ? "" : ConversionSettings.DefaultAccess.Trim();
             IsGlobal = isGlobal;
             IsModuleMember = isModuleMember;
-            FileId = ConversionState.Current.DefaultFileId;
+            FileId = _g2744._g2018._g1067;
             ClassName = className;
             FilePath = filePath;
             IsImplementation = isImplementation;
@@ -88,6 +88,12 @@
         }
 
         public string ExtendedTypeName { get; private set; } = "";
+
+        public bool IsDefaultProperty => IsSuppressed;
+
+        public Copyright_LorriVik_g346 Class => Definition;
+
+        public System.Collections.Generic.IReadOnlyList<_g2735> Parameters => _g260;
 
         public bool IsExtension
         {
@@ -219,11 +225,11 @@
             }
             if (!IsSuppressed && ClassName.Length > 0)
             {
-                if (ReferenceMatcher.TryMatch(code, Definition._name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                if (_g854.Copyright_LorriVik_g866(code, Definition._name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
                 {
                     if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition._name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
                     {
-                        if (!Definition.IsProperty || !Signature.IsReadOnly)
+                        if (!Definition.IsProperty || !Signature.IsDelegate)
                         {
                             return true;
                         }
@@ -287,7 +293,7 @@
                 {
                     return;
                 }
-                if (ReferenceMatcher.TryMatch(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsReadOnly))
+                if (_g854.Copyright_LorriVik_g866(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
                 {
                     ApplyReplacement(ref code, context, ref matchEnd, ref index, ref nextIndex, name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, underscoreVariant, inConstructor, typeName);
                 }
@@ -298,11 +304,11 @@
         {
             if (Definition.IsProperty && !mUseAccessorMethods)
             {
-                AccessorRewriter.QualifyProperty(ref code, name, index, ref nextIndex);
+                _g2410._g2423(ref code, name, index, ref nextIndex);
             }
             else if (Definition._g353 == 0)
             {
-                AccessorRewriter.RewriteMemberAccess(ref code, out bool processed, name, index, Signature != null && (Signature.NextCode.Length > 0 || Signature.IsIndexer), Definition.IsMethod, Definition._g352 > 0 && Definition._g353 == 0);
+                _g2410._g2422(ref code, out bool processed, name, index, Signature != null && (Signature.ArraySuffix.Length > 0 || Signature.HasIndexer), Definition.IsMethod, Definition._g352 > 0 && Definition._g353 == 0);
                 if (processed)
                 {
                     nextIndex += 2;
@@ -311,20 +317,20 @@
             if (Definition._g352 > 0)
             {
                 var previousLength = code.Length;
-                if (CallSyntax.Normalize(ref code, out string _, false, index, index + name.Length + 1))
+                if (_g2169.Copyright_LorriVik_g2171(ref code, out string _, false, index, index + name.Length + 1))
                 {
                     nextIndex += code.Length - previousLength;
                 }
                 if (mUseAccessorMethods && Definition._g353 == 0)
                 {
-                    AccessorRewriter.RewriteMemberAccess(ref code, out bool accessorProcessed, name, index, Signature.NextCode.Length > 0 || Signature.IsIndexer, true, true);
+                    _g2410._g2422(ref code, out bool accessorProcessed, name, index, Signature.ArraySuffix.Length > 0 || Signature.HasIndexer, true, true);
                     if (accessorProcessed)
                     {
                         nextIndex += 2;
                     }
                 }
 
-                var open = CodeParser.FindArgumentsStart(code, index, name);
+                var open = _g1208._g1249(code, index, name);
                 if (open == -1)
                 {
                     return false;
@@ -338,7 +344,7 @@
                 var args = _g290._g292(code, open, close);
                 if (args.Length > 0)
                 {
-                    var convertedArgs = AccessorRewriter.ConvertArguments(ref code, Definition, _g260, context, args, name, builder, otherClasses, otherClassCount, replacement, sourceName, out var failed, out var constructAdded, out var relocated, ref constructNeeded, addConstructCheckForConst);
+                    var convertedArgs = _g2410.ElvaLin_g2411(ref code, Definition, _g260, context, args, name, builder, otherClasses, otherClassCount, replacement, sourceName, out var failed, out var constructAdded, out var relocated, ref constructNeeded, addConstructCheckForConst);
                     if (constructAdded)
                     {
                         context.Copyright_LorriVik_g2311._g3045();
@@ -360,7 +366,7 @@
                         {
                             return false;
                         }
-                        open = CodeParser.FindArgumentsStart(code, index, name);
+                        open = _g1208._g1249(code, index, name);
                         close = _g290._g295(code, open);
                         nextIndex = close + 1;
                     }
@@ -371,7 +377,7 @@
 
                 if (mUseAccessorMethods)
                 {
-                    if (AssignmentDetector.IsAssignmentTarget(code, name, index, out var leftSide, out var rightSide))
+                    if (_g854._g862(code, name, index, out var leftSide, out var rightSide))
                     {
                         if (IsWritable)
                         {
@@ -407,7 +413,7 @@
                                 }
                             }
                             var setterPrefix = "set_";
-                            AssignmentRewriter.ToSetterCall(ref code, name, index, rightSide, leftSide, setterPrefix + name);
+                            Copyright_LorriVik_g941._g949(ref code, name, index, rightSide, leftSide, setterPrefix + name);
                             open += setterPrefix.Length;
                             name = setterPrefix + name;
                             nextIndex += setterPrefix.Length;
@@ -431,11 +437,11 @@
             {
                 if (index < code.Length && _g1575.Copyright_LorriVik_g1591(code, index, name, false, false))
                 {
-                    var priorCode = Signature.PriorCode;
-                    var signatureCode = Signature.Code;
-                    var nextCode = Signature.NextCode;
+                    var priorCode = Signature.TypeName;
+                    var signatureCode = Signature.GenericArguments;
+                    var nextCode = Signature.ArraySuffix;
                     _g2468 signature;
-                    if (MemberResolver.TryResolveSignature(sourceName, Signature.Location, replacement, ref priorCode, ref signatureCode, ref nextCode, false))
+                    if (_g780._g784(sourceName, Signature.Context, replacement, ref priorCode, ref signatureCode, ref nextCode, false))
                     {
                         signature = new _g2468(priorCode, signatureCode, nextCode, false, new _g492(), false);
                     }
@@ -469,7 +475,7 @@
             {
                 if (!inConstructor && !IsWritable && _g558.Copyright_LorriVik_g571(_g558._g562(code), name + "="))
                 {
-                    Diagnostics.AddWarning(_g367.CantAssignToReadOnlyPropertyOutsideOfConstructors);
+                    Copyright_LorriVik_g886._g908(_g367.CantAssignToReadOnlyPropertyOutsideOfConstructors);
                 }
                 code = code.Remove(index, 1);
                 if (replacement.Length == 0)
@@ -507,14 +513,14 @@
 
         public void _g2918()
         {
-            if (Signature.Location.LineIndex > -1)
+            if (Signature.Context.Copyright_LorriVik_g456 > -1)
             {
-                var priorContents = ConversionState.Current.GetSourceLine(Signature.Location.LineIndex);
+                var priorContents = _g2744._g2018._g540(Signature.Context.Copyright_LorriVik_g456);
                 if (priorContents.Length > 0)
                 {
-                    CodeParser.SplitDeclaration(priorContents, out var priorCode, out var code, out var nextCode);
-                    var cleanedPriorCode = CodeCleaner.Clean(priorCode);
-                    LineJoiner.Join(ref code, ref nextCode);
+                    _g1208.Copyright_LorriVik_g1251(priorContents, out var priorCode, out var code, out var nextCode);
+                    var cleanedPriorCode = _g1989.Copyright_LorriVik_g2001(priorCode);
+                    _g1840._g1847(ref code, ref nextCode);
                     Signature = new _g2468(cleanedPriorCode, code, nextCode, false, new _g492(), false);
                 }
             }

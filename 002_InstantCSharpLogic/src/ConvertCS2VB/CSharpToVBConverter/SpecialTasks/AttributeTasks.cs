@@ -1,8 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using ArgumentConverter = _g2523;
+using CodeUnit = _g333;
+using ConversionState = Copyright_LorriVik_g2281;
+using GenericParameterMap = _g492;
+using MemberAttribute = _g2735;
+using StatementContext = _g1207;
+using TypeReference = _g2468;
 
-internal sealed class MethodMember : MemberBase
+internal sealed partial class MemberDefinition : MemberBase
 {
 	private TypeReference _returnType;
 	private readonly string _returnTypeName;
@@ -14,7 +21,7 @@ internal sealed class MethodMember : MemberBase
 	public bool IsExtensionMethod { get; }
 	public Type ReflectedType { get; }
 
-	public MethodMember(CodeUnit owner, string name, string returnTypeName, bool isShared, bool isPublic, Type reflectedType, string declaringTypeName, string declaringNamespace, int lineNumber, bool isFunction, bool isInvocable, string returnFullTypeName, string returnTypeSuffix, IReadOnlyList<MemberAttribute> attributes, int memberIndex, GenericParameterMap genericParameters, bool isOverridable, bool returnTypeIsValueType, bool hasOverloads, bool isExtensionMethod, bool isGenericMethod)
+	public MemberDefinition(CodeUnit owner, string name, string returnTypeName, bool isShared, bool isPublic, Type reflectedType, string declaringTypeName, string declaringNamespace, int lineNumber, bool isFunction, bool isInvocable, string returnFullTypeName, string returnTypeSuffix, IReadOnlyList<MemberAttribute> attributes, int memberIndex, GenericParameterMap genericParameters, bool isOverridable, bool returnTypeIsValueType, bool hasOverloads, bool isExtensionMethod, bool isGenericMethod)
 		: base(owner, name, isShared, isPublic, declaringTypeName, declaringNamespace, lineNumber, isFunction, isInvocable, attributes, memberIndex, genericParameters, isOverridable, hasOverloads, isGenericMethod)
 	{
 		_returnTypeName = returnTypeName;
@@ -42,21 +49,21 @@ internal sealed class MethodMember : MemberBase
 	{
 		TypeReference returnType = ReturnType;
 		string typeName = returnType.TypeName;
-		string fullTypeName = returnType.FullTypeName;
-		string typeSuffix = returnType.TypeSuffix;
-		if (GenericTypeResolver.TryResolve(methodTypeArguments, returnType.GenericParameters, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
+		string fullTypeName = returnType.GenericArguments;
+		string typeSuffix = returnType.ArraySuffix;
+		if (_g780._g784(methodTypeArguments, returnType.Context, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
 		{
 			returnType = new TypeReference(typeName, fullTypeName, typeSuffix, false, new GenericParameterMap(), false);
 		}
 		return returnType;
 	}
 
-	public bool TryConvertCall(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	public bool _g2069(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
 	{
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.ContainsTypeParameters))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
@@ -68,12 +75,12 @@ internal sealed class MethodMember : MemberBase
 				{
 					if (methodTypeArguments.Length == 0 && Signature.ParameterCount > 0)
 					{
-						methodTypeArguments = GenericTypeResolver.GetTypeArguments(line, position, referenceEnd, Parameters);
+						methodTypeArguments = _g780.Figure_Out_Generic_Part_From_GenericType(line, position, referenceEnd, Parameters);
 					}
 					TypeReference returnType = ResolveReturnType(typeArguments, methodTypeArguments);
 					int originalStart = referenceStart;
 					bool applied;
-					TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+					_g2468._g2512(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
 					position = position + (referenceStart - originalStart);
 				}
 			}
@@ -82,7 +89,7 @@ internal sealed class MethodMember : MemberBase
 		return false;
 	}
 
-	public bool TryConvertInvocation(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	public bool _g2070(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
 	{
 		if (!IsInvocable)
 		{
@@ -91,28 +98,28 @@ internal sealed class MethodMember : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, null, false, false, false, ReturnType.ContainsTypeParameters))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, null, false, false, false, ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
 				line = _g558._g563(line, position, Name.Length, Name);
 			}
-			TemporaryVariableHelper.AdjustInvocation(ref line, Name, position, ref referenceEnd);
+			_g2410._g2423(ref line, Name, position, ref referenceEnd);
 			TypeReference returnType = ResolveReturnType(typeArguments, "");
 			int originalStart = referenceStart;
 			bool applied;
-			TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+			_g2468._g2512(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
 			position = position + (referenceStart - originalStart);
 			return true;
 		}
 		return false;
 	}
 
-	public bool TryConvertPropertyAccess(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
+	public bool Copyright_LorriVik_g2071(ref string line, bool isStatement, bool isQualified, string containingTypeName, string originalName, ref int position)
 	{
 		string typeArguments;
 		int referenceStart, referenceEnd;
-		if (_g854._g867(line, Name, position, _g334.Global, IsShared, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, ReturnType.ContainsTypeParameters))
+		if (_g854._g867(line, Name, position, _g334.Global, IsShared, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
@@ -121,14 +128,14 @@ internal sealed class MethodMember : MemberBase
 			TypeReference returnType = ResolveReturnType(typeArguments, "");
 			int originalStart = referenceStart;
 			bool applied;
-			TypeReference.ApplyToExpression(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
+			_g2468._g2512(returnType, ref line, ref referenceStart, ref referenceEnd, out applied);
 			position = position + (referenceStart - originalStart);
 			return true;
 		}
 		return false;
 	}
 
-	public bool TryConvertArgumentsByCount(ref string line, int position, string typeName, int openParenIndex, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool insertedStatements, bool isNested, ConversionState state)
+	public bool _g2098(ref string line, int position, string typeName, int openParenIndex, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool insertedStatements, bool isNested, ConversionState state)
 	{
 		string arguments = _g290._g292(line, openParenIndex);
 		if (arguments.Length > 0)
@@ -142,12 +149,12 @@ internal sealed class MethodMember : MemberBase
 		return false;
 	}
 
-	public bool TryConvertArguments(ref string line, int position, string containingTypeName, bool isStatement, StringBuilder precedingStatements, List<string> followingStatements, int indent, bool isQualified, ref bool insertedStatements, bool isNested, ConversionState state)
+	public bool _g2099(ref string line, int position, string containingTypeName, bool isStatement, StringBuilder precedingStatements, List<string> followingStatements, int indent, bool isQualified, ref bool insertedStatements, bool isNested, ConversionState state)
 	{
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringNamespace, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? ReferenceKind.Qualified : ReferenceKind.Unqualified, Parameters, HasOverloads, false, false, Signature.IsFunction && ReturnType.ContainsTypeParameters) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, Signature._g347 && ReturnType.IsDelegate) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
 		{
 			return true;
 		}
@@ -171,7 +178,7 @@ internal sealed class MethodMember : MemberBase
 		}
 		int openParen;
 		string methodTypeArguments;
-		openParen = ExpressionUtility.FindArgumentListStart(line, position, name, out methodTypeArguments);
+		openParen = _g1208._g1249(line, position, name, out methodTypeArguments);
 		if (openParen == -1)
 		{
 			return false;
@@ -181,7 +188,7 @@ internal sealed class MethodMember : MemberBase
 		bool hasNamedArguments;
 		List<int> argumentOrder;
 		bool namedArgumentsFailed;
-		hasNamedArguments = NamedArgumentUtility.ReorderNamedArguments(ref arguments, Signature.ParameterCount, Parameters, out argumentOrder, out namedArgumentsFailed);
+		hasNamedArguments = _g3277.CheckForNamedArguments(ref arguments, Signature.ParameterCount, Parameters, out argumentOrder, out namedArgumentsFailed);
 		if (namedArgumentsFailed)
 		{
 			return false;
@@ -195,7 +202,7 @@ internal sealed class MethodMember : MemberBase
 			{
 				argumentList[index] = argumentList[index].Trim();
 			}
-			if (useAlternateName && HasOverloads && Signature.ParameterCount > 0 && OverloadResolver.IsAmbiguous(argumentList, Signature, Parameters))
+			if (useAlternateName && HasOverloads && Signature.ParameterCount > 0 && OverloadRegistry._g517(argumentList, Signature, Parameters))
 			{
 				return false;
 			}
@@ -209,7 +216,7 @@ internal sealed class MethodMember : MemberBase
 		if (Signature.ParameterCount > Signature.RequiredParameterCount)
 		{
 			bool fillFailed;
-			NamedArgumentUtility.FillOptionalArguments(Parameters, argumentList, ref changed, out fillFailed);
+			_g3277.CheckIDeclarationInVBXMLDeclarationsList(Parameters, argumentList, ref changed, out fillFailed);
 			if (fillFailed)
 			{
 				return false;
@@ -254,7 +261,7 @@ internal sealed class MethodMember : MemberBase
 				typeName = Parameters[index].TypeName;
 				fullTypeName = Parameters[index].FullTypeName;
 				typeSuffix = Parameters[index].TypeSuffix;
-				if (GenericTypeResolver.TryResolve(methodTypeArguments, Parameters[index].GenericParameters, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
+				if (_g780._g784(methodTypeArguments, Parameters[index].GenericParameters, typeArguments, ref typeName, ref fullTypeName, ref typeSuffix, false))
 				{
 					converter = new ArgumentConverter(typeName, fullTypeName, typeSuffix);
 				}
@@ -279,11 +286,11 @@ internal sealed class MethodMember : MemberBase
 					argumentList[index] = argument;
 					if (insertedBefore)
 					{
-						state.LineMapping.MarkChanged();
-						if (state.IsInBlock)
+						state.Copyright_LorriVik_g2311._g3045();
+						if (state._g2313)
 						{
-							state.BlockLineMapping.Invalidate(true);
-							state.BlockLineMapping.MarkChanged(true);
+							state._g2314._g3044(true);
+							state._g2314._g3045(true);
 						}
 					}
 					if (insertedBefore || insertedAfter)
@@ -293,7 +300,7 @@ internal sealed class MethodMember : MemberBase
 						{
 							return false;
 						}
-						openParen = ExpressionUtility.FindArgumentListStart(line, position, name);
+						openParen = _g1208._g1249(line, position, name);
 					}
 				}
 			}
@@ -349,36 +356,36 @@ internal sealed class MethodMember : MemberBase
 		insertedBefore = false;
 		insertedAfter = false;
 		string originalArgument = argument;
-		if (ArgumentAnalyzer.HasDirectionModifier(argument))
+		if (_g3068.HasRefOrOutModifier(argument))
 		{
 			return;
 		}
 		bool isCall, needsTemporary, needsWriteBack, passValue;
 		StatementContext context;
-		ArgumentAnalyzer.AnalyzeByRefArgument(line, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out passValue, out context, isNested);
+		_g3068.AnalyzeRefArgument(line, originalArgument, out isCall, out needsTemporary, out needsWriteBack, out passValue, out context, isNested);
 		if (needsTemporary)
 		{
 			if (isCall && _g558._g567(argument, "()"))
 			{
 				argument = argument.Substring(0, argument.Length - "()".Length);
 			}
-			string simpleTypeName = GenericTypeResolver.GetSimpleName(fullTypeName);
-			string suffix = ExpressionUtility.NormalizeTypeSuffix(typeSuffix);
+			string simpleTypeName = _g780._g793(fullTypeName);
+			string suffix = _g1208._g1285(typeSuffix);
 			string temporaryName, declaration;
 			if (isByRef)
 			{
-				TemporaryVariableHelper.CreateRefTemporary(typeName, simpleTypeName, suffix, argument.Trim(), passValue, genericParameters, out declaration, out temporaryName);
+				_g2410.CreateTempVariable(typeName, simpleTypeName, suffix, argument.Trim(), passValue, genericParameters, out declaration, out temporaryName);
 			}
 			else
 			{
-				TemporaryVariableHelper.CreateOutTemporary(typeName, simpleTypeName, suffix, out declaration, out temporaryName);
+				_g2410.CreateTempVariableDeclaration(typeName, simpleTypeName, suffix, out declaration, out temporaryName);
 			}
 			string convertedDeclaration = Copyright_LorriVik_g2276._g2279(declaration, true, null, false);
 			argument = temporaryName;
-			ExpressionUtility.InsertPrecedingStatement(ref line, context, precedingStatements, convertedDeclaration, followingStatements, indent, ref insertedStatements, out insertedBefore, "");
+			_g1208._g1292(ref line, context, precedingStatements, convertedDeclaration, followingStatements, indent, ref insertedStatements, out insertedBefore, "");
 			if (needsWriteBack)
 			{
-				ExpressionUtility.InsertFollowingStatement(ref line, context, followingStatements, indent, originalArgument + " = " + temporaryName, ref insertedAfter, true);
+				_g1208._g1293(ref line, context, followingStatements, indent, originalArgument + " = " + temporaryName, ref insertedAfter, true);
 			}
 		}
 		if (isByRef)
@@ -395,7 +402,7 @@ internal sealed class MethodMember : MemberBase
 
 internal static class AttributeConversion
 {
-	public static bool IsAttributeLine(string line)
+	public static bool _g2103(string line)
 	{
 		string trimmed = line.TrimStart();
 		if (trimmed.StartsWith('<'))
@@ -446,7 +453,7 @@ internal static class AttributeConversion
 		List<string> attributes = _g1575.Copyright_LorriVik_g1611(_g290.ElvaLin_g291(attributeBlock, 0), ',', false);
 		for (int index = 0; index < attributes.Count; index++)
 		{
-			if (IsExtensionAttribute(attributes[index].Trim()))
+			if (_g2107(attributes[index].Trim()))
 			{
 				return true;
 			}
@@ -454,7 +461,7 @@ internal static class AttributeConversion
 		return false;
 	}
 
-	public static bool IsExtensionAttribute(string attribute)
+	public static bool _g2107(string attribute)
 	{
 		attribute = _g1575._g1608(attribute, "ExtensionAttribute", "Extension", false, false);
 		if (_g558._g567(attribute, "()"))
@@ -502,7 +509,7 @@ internal static class AttributeConversion
 		}
 	}
 
-	public static void ConvertAttributes(ref string line, out string attributes)
+	public static void _g2109(ref string line, out string attributes)
 	{
 		attributes = "";
 		List<string> attributeBlocks;

@@ -1,31 +1,35 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using ArgumentInfo = _g2735;
+using JavaScriptMethod = _g2983;
+using MethodTranslator = _g2038;
+using TypeTranslator = _g359;
 
-public sealed class MethodDatabase : Translator
+internal sealed partial class _g2017 : _g99
 {
     private readonly _g1644<JavaScriptMethod> Database = new _g1644<JavaScriptMethod>(StringComparer.OrdinalIgnoreCase);
 
-    private MethodDatabase()
+    private _g2017()
     {
         foreach (string value in CommonRuleTableGenerator._CommonPropertyNames)
         {
-            Database._g1648(value, new JavaScriptMethod(value, false, "", 0, false, toPascal: false, false, false));
+            Database._g1648(value, new JavaScriptMethod(value, false, "", 0, false, false, false, false));
         }
 
         foreach (string method in CommonRuleTableGenerator._CommonMethodNames)
         {
             JavaScriptMethod m;
             if (method == "ToString" || method == "ToList")
-                m = new JavaScriptMethod(method, true, "", 0, false, toPascal: true, false, isToArray: true);
+                m = new JavaScriptMethod(method, true, "", 0, false, true, false, true);
             else
-                m = new JavaScriptMethod(method, true, "", 0, false, toPascal: false, false, false);
+                m = new JavaScriptMethod(method, true, "", 0, false, false, false, false);
 
             Database._g1648(method, m);
         }
     }
 
-    internal void BackwardPass(ref string text, bool firstPass, string pascalCutLine)
+    internal void _g2020(ref string text, bool firstPass, string pascalCutLine)
     {
         int pos = text.Length;
         while ((pos = _g1575._g1619(text, '.', pos - 1)) > -1)
@@ -34,7 +38,7 @@ public sealed class MethodDatabase : Translator
                 return;
 
             int index = pos + 1;
-            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            string nameIdentifier = _g798._g807(text, index);
             if (nameIdentifier.Length == 0)
                 continue;
 
@@ -43,7 +47,7 @@ public sealed class MethodDatabase : Translator
                 bool exactMatch = false;
                 foreach (JavaScriptMethod possibility in possibilities)
                 {
-                    if (possibility.TryExactMatch(ref text, firstPass, pascalCutLine, nameIdentifier, index, _g332.ConvertCast))
+                    if (possibility.Copyright_LorriVik_g2986(ref text, firstPass, pascalCutLine, nameIdentifier, index, _g332.ConvertCast))
                     {
                         exactMatch = true;
                         break;
@@ -65,7 +69,7 @@ public sealed class MethodDatabase : Translator
             bool matchFound = false;
             foreach (MethodTranslator t in MethodTranslators.TranslatorList)
             {
-                if (t.Methods_Functions_PropertiesMatchOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
+                if (t._g2020(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
                 {
                     matchFound = true;
                     break;
@@ -76,14 +80,14 @@ public sealed class MethodDatabase : Translator
             {
                 foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
                 {
-                    if (t.Methods_Functions_PropertiesMatchOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
+                    if (t._g2020(ref text, translator, firstPass, pascalCutLine, nameIdentifier, index, isType))
                         break;
                 }
             }
         }
     }
 
-    internal bool GetMethodCallInfo(string text, out bool flag1, out bool flag2, out bool flag3, out bool flag4, out bool flag5)
+    internal bool Copyright_LorriVik_g2021(string text, out bool flag1, out bool flag2, out bool flag3, out bool flag4, out bool flag5)
     {
         flag1 = false;
         flag2 = false;
@@ -94,7 +98,7 @@ public sealed class MethodDatabase : Translator
         if (text.IndexOf('.') == -1)
             return false;
 
-        NetTranslator.SplitMemberAccess(ref text, out string memberName, out string rootIdentifier, out bool isMemberAccess, out bool hasArguments);
+        _g854.SplitMemberAccess(ref text, out string memberName, out string rootIdentifier, out bool isMemberAccess, out bool hasArguments);
         if (!isMemberAccess || memberName.Length == 0)
             return false;
 
@@ -104,42 +108,42 @@ public sealed class MethodDatabase : Translator
 
         foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
         {
-            if (t.Methods_Functions_GetMethodCallInfo(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
+            if (t.Copyright_LorriVik_g2021(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
                 return true;
         }
 
         foreach (MethodTranslator t in MethodTranslators.TranslatorList)
         {
-            if (t.Methods_Functions_GetMethodCallInfo(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
+            if (t.Copyright_LorriVik_g2021(text, rootIdentifier, translator, memberName, hasArguments, out flag1, out flag2, out flag3, out flag4, out flag5, isType))
                 return true;
         }
 
         return false;
     }
 
-    internal void OrientationSpecificFinalModifications(ref string text, bool firstPass)
+    internal void _g2022(ref string text, bool firstPass)
     {
         foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
         {
-            translator.Methods_Functions_OrientationSpecificFinalModifications(ref text, firstPass);
+            translator._g2022(ref text, firstPass);
         }
 
         foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
         {
-            translator.Methods_Functions_OrientationSpecificFinalModifications(ref text, firstPass);
+            translator._g2022(ref text, firstPass);
         }
     }
 
-    internal void FinalModifications(ref string text, bool firstPass)
+    internal void _g2023(ref string text, bool firstPass)
     {
         foreach (MethodTranslator translator in FallBackMethodTranslators.TranslatorList)
         {
-            translator.Methods_Functions_FinalModifications(ref text, firstPass);
+            translator._g2023(ref text, firstPass);
         }
 
         foreach (MethodTranslator translator in MethodTranslators.TranslatorList)
         {
-            translator.Methods_Functions_FinalModifications(ref text, firstPass);
+            translator._g2023(ref text, firstPass);
         }
     }
 
@@ -352,7 +356,7 @@ public sealed class MethodDatabase : Translator
         return false;
     }
 
-    internal void MethodsLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, _g52 language)
+    internal void _g2034(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, Copyright_LorriVik_g2281 language)
     {
         int pos = -1;
         while ((pos = text.IndexOf('.', pos + 1)) > -1)
@@ -361,7 +365,7 @@ public sealed class MethodDatabase : Translator
                 return;
 
             int index = pos + 1;
-            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            string nameIdentifier = _g798._g807(text, index);
             if (nameIdentifier.Length == 0)
                 continue;
 
@@ -384,7 +388,7 @@ public sealed class MethodDatabase : Translator
             bool matchFound = false;
             foreach (MethodTranslator t in MethodTranslators.TranslatorList)
             {
-                if (t.Methods_Functions_FunctionCallsWithLeftParenthesis(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
+                if (t._g2079(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
                 {
                     pos++;
                     matchFound = true;
@@ -396,7 +400,7 @@ public sealed class MethodDatabase : Translator
             {
                 foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
                 {
-                    if (t.Methods_Functions_FunctionCallsWithLeftParenthesis(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
+                    if (t._g2079(ref text, translator, argsBuilder, argsList, lastArgPosition, previousTranslatorWasConvertTool, x, nameIdentifier, index, ref needAnotherPass, firstPass, language, isType))
                     {
                         pos++;
                         break;
@@ -406,7 +410,7 @@ public sealed class MethodDatabase : Translator
         }
     }
 
-    internal void NewFunctionCallsWithLeftParens(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, ref bool needAnotherPass, bool firstPass, _g52 language)
+    internal void _g2035(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, ref bool needAnotherPass, bool firstPass, Copyright_LorriVik_g2281 language)
     {
         int pos = -1;
         while ((pos = text.IndexOf('(', pos + 1)) > -1)
@@ -414,7 +418,7 @@ public sealed class MethodDatabase : Translator
             if (AppCore._g43)
                 return;
 
-            string nameIdentifier = StringGenerator.GetIndividualNameBackwardsStatic(text, pos - 1);
+            string nameIdentifier = _g798._g804(text, pos - 1);
             if (nameIdentifier.Length == 0)
                 continue;
 
@@ -440,7 +444,7 @@ public sealed class MethodDatabase : Translator
 
                     foreach (MethodTranslator t in MethodTranslators.TranslatorList)
                     {
-                        if (t.Methods_Functions_NewFunctionCallsWithLeftParenthesis(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
+                        if (t._g2078(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
                         {
                             matchFound = true;
                             break;
@@ -451,7 +455,7 @@ public sealed class MethodDatabase : Translator
                     {
                         foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
                         {
-                            if (t.Methods_Functions_NewFunctionCallsWithLeftParenthesis(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
+                            if (t._g2078(ref text, argsBuilder, argsList, lastArgPosition, rootIdentifier, nameIdentifier, pos, ref needAnotherPass, firstPass, language))
                             {
                                 break;
                             }
@@ -462,7 +466,7 @@ public sealed class MethodDatabase : Translator
         }
     }
 
-    internal void GenericFunctionCallsWithLeftParens(ref string text, bool firstPass)
+    internal void Copyright_LorriVik_g2036(ref string text, bool firstPass)
     {
         if (!text.Contains("("))
             return;
@@ -474,7 +478,7 @@ public sealed class MethodDatabase : Translator
                 return;
 
             int index = pos + 1;
-            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            string nameIdentifier = _g798._g807(text, index);
             if (nameIdentifier.Length == 0)
                 continue;
 
@@ -493,7 +497,7 @@ public sealed class MethodDatabase : Translator
             bool matchFound = false;
             foreach (MethodTranslator t in MethodTranslators.TranslatorList)
             {
-                if (t.Methods_Functions_GenericFunctionCallsWithLeftParens(ref text, translator, firstPass, nameIdentifier, index, isType))
+                if (t._g2077(ref text, translator, firstPass, nameIdentifier, index, isType))
                 {
                     pos++;
                     matchFound = true;
@@ -505,7 +509,7 @@ public sealed class MethodDatabase : Translator
             {
                 foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
                 {
-                    if (t.Methods_Functions_GenericFunctionCallsWithLeftParens(ref text, translator, firstPass, nameIdentifier, index, isType))
+                    if (t._g2077(ref text, translator, firstPass, nameIdentifier, index, isType))
                     {
                         pos++;
                         break;
@@ -515,7 +519,7 @@ public sealed class MethodDatabase : Translator
         }
     }
 
-    internal void SecondBackwardPass(ref string text, bool firstPass, string pascalCutLine)
+    internal void _g2037(ref string text, bool firstPass, string pascalCutLine)
     {
         int pos = text.Length;
         while ((pos = _g1575._g1619(text, '.', pos - 1)) > -1)
@@ -524,7 +528,7 @@ public sealed class MethodDatabase : Translator
                 return;
 
             int index = pos + 1;
-            string nameIdentifier = StringGenerator.GetIndividualNameStatic(text, index);
+            string nameIdentifier = _g798._g807(text, index);
             if (nameIdentifier.Length == 0)
                 continue;
 
@@ -539,9 +543,9 @@ public sealed class MethodDatabase : Translator
             bool matchFound = false;
             foreach (MethodTranslator t in MethodTranslators.TranslatorList)
             {
-                if (t.Methods_Functions_SecondPassReplacement(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
-                    || t.Methods_Functions_SecondPassReplacementOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
-                    || t.Methods_Functions_SecondPassReplacementGeneral(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
+                if (t._g2069(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                    || t._g2070(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                    || t.Copyright_LorriVik_g2071(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
                 {
                     pos = index > pos ? index - 1 : text.Length;
                     matchFound = true;
@@ -553,9 +557,9 @@ public sealed class MethodDatabase : Translator
             {
                 foreach (MethodTranslator t in FallBackMethodTranslators.TranslatorList)
                 {
-                    if (t.Methods_Functions_SecondPassReplacement(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
-                        || t.Methods_Functions_SecondPassReplacementOrientationSpecific(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
-                        || t.Methods_Functions_SecondPassReplacementGeneral(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
+                    if (t._g2069(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                        || t._g2070(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType)
+                        || t.Copyright_LorriVik_g2071(ref text, translator, firstPass, pascalCutLine, nameIdentifier, ref index, isType))
                     {
                         pos = index > pos ? index - 1 : text.Length;
                         break;
@@ -565,5 +569,5 @@ public sealed class MethodDatabase : Translator
         }
     }
 
-    public static MethodDatabase TheMethodDatabase { get; } = new MethodDatabase();
+    public static _g2017 _g2018 { get; } = new _g2017();
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
+using FrameworkModel = _g2017;
+using UserCodeModel = _g2820;
 
 internal static class _g854
 {
@@ -379,7 +381,7 @@ internal static class _g854
             {
                 isConverted = true;
 
-                return new CallExpressionParts(delegateMapping.ConvertedName, s2, "");
+                return new CallExpressionParts(delegateMapping.FullName, s2, "");
             }
             else if (!skipFrameworkLookup)
             {
@@ -908,7 +910,7 @@ internal static class _g854
                         }
                         else if (parameters != null)
                         {
-                            ArgumentModifierHelper.StripModifiers(ref cleanMethodParamsText, signature._g352, parameters, out var orRefIndexes, out var hasKeyword);
+                            NamedArguments.Reorder(ref cleanMethodParamsText, signature._g352, parameters, out var orRefIndexes, out var hasKeyword);
 
                             if (hasKeyword)
                             {
@@ -921,7 +923,7 @@ internal static class _g854
                                 {
                                     var cleanParams = _g1575.Copyright_LorriVik_g1611(cleanMethodParamsText, ',', false);
 
-                                    if (ArgumentTypeMatcher.HasTypeMismatch(cleanParams, signature, parameters))
+                                    if (OverloadRegistry._g517(cleanParams, signature, parameters))
                                     {
                                         return true;
                                     }
@@ -1820,7 +1822,7 @@ internal static class _g854
                 break;
 
             default:
-                if (namePos > 1 && line[namePos - 2] != ')' && methodName != "ToString" && methodName != "GetEnumerator" && FrameworkTypes.IsFrameworkType(qualifier))
+                if (namePos > 1 && line[namePos - 2] != ')' && methodName != "ToString" && methodName != "GetEnumerator" && _g2017._g2018._g135(qualifier))
                 {
                     // ToString() and GetEnumerator() can be called alone and still work.
 

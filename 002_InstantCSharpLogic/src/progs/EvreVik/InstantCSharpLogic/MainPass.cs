@@ -86,7 +86,7 @@ public static class Copyright_LorriVik_g2276
 
       if (_g5._g14)
       {
-        ClassWrapper.Prepare();
+        _g2139.ClearFlags();
       }
 
       if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectImports.Count > 0 &&
@@ -174,17 +174,17 @@ public static class Copyright_LorriVik_g2276
               Copyright_LorriVik_g886._g909(sb, _g367.ConstructorButNoType);
               sb.Append("\r\n" + _g1650._g1665 + "public " + _g2744._g2018.Copyright_LorriVik_g1076() + "()");
               sb.Append("\r\n" + _g1650._g1665 + "{");
-              sb.Append("\r\n" + _g1650._g1665 + _g1650._g1665 + InitializerHelper.InitializerMethodName + "();");
+              sb.Append("\r\n" + _g1650._g1665 + _g1650._g1665 + _g2139.SubscribeToPageInitEventMethodName + "();");
               sb.Append("\r\n" + _g1650._g1665 + "}");
             }
-            InitializerHelper.AppendInitializerMethod("", sb, "");
+            _g2139._WriteEndStatementLines("", sb, "");
           }
           if (_g2820._g2018._g2864("").Count > 0 && !_g2820._g2018.Copyright_LorriVik_g2886)
           {
             Copyright_LorriVik_g886._g909(sb, _g367.ConstructorButNoType);
             sb.Append("\r\n" + _g1650._g1665 + "static " + _g2744._g2018.Copyright_LorriVik_g1076() + "()");
             sb.Append("\r\n" + _g1650._g1665 + "{");
-            InitializerHelper.AppendStaticInitializers("", sb, _g1650._g1665 + _g1650._g1665);
+            _g2139._WriteEndStatementStaticsLines("", sb, _g1650._g1665 + _g1650._g1665);
             sb.Append("\r\n" + _g1650._g1665 + "}");
           }
         }

@@ -3480,4 +3480,15 @@ internal static class _g1208
 				}
 		}
 	}
+
+	public static string GetArrayBounds(string arraySuffix)
+	{
+		return arraySuffix.Replace('[', '(').Replace(']', ')');
+	}
+
+	public static string NormalizeInitializer(string value)
+	{
+		string trimmed = value.Trim();
+		return trimmed == _g810._g853 ? _g1687._g1770 : trimmed;
+	}
 }

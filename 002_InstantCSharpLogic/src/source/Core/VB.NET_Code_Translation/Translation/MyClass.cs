@@ -65,7 +65,7 @@ internal static class Copyright_LorriVik_g3281
          output = _g1575._g1608(output, "My.Application.OpenForms", "System.Windows.Forms.Application.OpenForms", true, false); //$NON-NLS-1$ //$NON-NLS-2$
          output = _g1575._g1608(output, "My.Application.UICulture", "System.Threading.Thread.CurrentThread.CurrentUICulture", true, false); //$NON-NLS-1$ //$NON-NLS-2$
 
-         if (_g2760._g2018.IsWinForms || ProjectHelper.HasReference("System.Windows.Forms") || SharedHelper.CheckIfUsesLibrary("System.Windows.Forms")) //$NON-NLS-1$ //$NON-NLS-2$
+         if (_g2760._g2018.IsWinForms || _g2760._g2018.ProjectImports.Contains("System.Windows.Forms") || _g2448._g2465("System.Windows.Forms")) //$NON-NLS-1$ //$NON-NLS-2$
          {
             output = _g1575._g1608(output, "My.Application.Info.Version.ToString()", "Application.ProductVersion", true, false); //$NON-NLS-1$ //$NON-NLS-2$
             output = _g1575._g1608(output, "My.Application.Info.Version.ToString", "Application.ProductVersion", true, false); //$NON-NLS-1$ //$NON-NLS-2$

@@ -1,3 +1,5 @@
+using StringHelper = _g1575;
+
 internal static class _g3277
 {
    ///<summary>

@@ -131,4 +131,6 @@ public static class _g1687
 	public static string _g1805 { get; } = "With";
 	public static string _g1806 { get; } = "WriteOnly";
 	public static string _g1807 { get; } = "Yield";
+	public static string Nothing => _g1770;
+	public static string StringKeyword { get; } = "String";
 }

@@ -227,7 +227,7 @@ namespace Options
             {
                 return false;
             }
-            if (!(Converter.WasDesignerFileOriginally || ApplyStrictConversionToDesignerFiles || !DesignerClass.IsDesignerClass(ClassContext.Instance.ContainingClassName)))
+            if (!(_g1575._g1592(_g2744._g2018._g523, _g2744._g2018._g523.Length - 1, ".Designer.cs", false, false) || ApplyStrictConversionToDesignerFiles || !DesignerClass.IsDesignerClass(ClassContext.Instance.ContainingClassName)))
             {
                 return false;
             }

@@ -1,17 +1,17 @@
 using System.Collections.Generic;
+using CSharp_VariableScopeHandling_Class = _g2744;
+using MethodDeclarationClassInfo = _g455;
 
-namespace ICSharpCode.CodeConverter.CSharp.VB
-{
-    internal sealed class CSharp_VariableScopeHandling_Class : VariableScopeHandling_Base
+    internal sealed class _g2744 : VariableScopeHandling_Base
     {
-        private CSharp_VariableScopeHandling_Class() { }
+        private _g2744() { }
 
-        public static void RestoreFrom(Stack<CSharp_VariableScopeHandling_Class> savedStates)
+        public static void RestoreSnapshot(Stack<CSharp_VariableScopeHandling_Class> savedStates)
         {
-            Current = (CSharp_VariableScopeHandling_Class)savedStates.Peek().Clone;
+            _g2018 = (CSharp_VariableScopeHandling_Class)savedStates.Peek()._g487;
         }
 
-        public new CSharp_VariableScopeHandling_Class Clone
+        public CSharp_VariableScopeHandling_Class _g487
         {
             get
             {
@@ -19,10 +19,10 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
         }
 
-        public void EnterMethodScope(string methodName,
+        public void _g2749(string methodName,
             IReadOnlyList<string> typeParameters,
             IReadOnlyDictionary<string, List<string>> constraints,
-            _g334 scopeKind,
+            Copyright_LorriVik_g336 scopeKind,
             int parameterCount, bool isShared, string returnType)
         {
             if (Stack.Count > 0 && Stack.Peek().ScopeName == methodName)
@@ -40,7 +40,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             UpdateVisibleMethods();
         }
 
-        public string CurrentReturnType
+        public string _g2750
         {
             get
             {
@@ -52,7 +52,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
         }
 
-        public bool IsCurrentScopeMarked
+        public bool Copyright_LorriVik_g2751
         {
             get
             {
@@ -67,7 +67,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
         }
 
-        public IReadOnlyList<MethodDeclarationClassInfo> CurrentMethodOverloads
+        public IReadOnlyList<MethodDeclarationClassInfo> _g2752
         {
             get
             {
@@ -80,7 +80,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
         }
 
-        public static CSharp_VariableScopeHandling_Class Current { get; private set; } = new CSharp_VariableScopeHandling_Class();
+        public static CSharp_VariableScopeHandling_Class _g2018 { get; set; } = new CSharp_VariableScopeHandling_Class();
 
         sealed class CSharp_VariableTypeClass : VariableScopeHandling_Base.VarsHistoryClass
         {
@@ -98,7 +98,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
 
             public CSharp_VariableTypeClass(string methodName, IReadOnlyList<string> typeParameters,
-                _g334 scopeKind, int parameterCount, bool isShared, string returnType,
+                Copyright_LorriVik_g336 scopeKind, int parameterCount, bool isShared, string returnType,
                 IReadOnlyDictionary<string, List<string>> constraints)
                 : base(methodName, typeParameters, scopeKind, isShared, constraints)
             {
@@ -122,4 +122,3 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             }
         }
     }
-}

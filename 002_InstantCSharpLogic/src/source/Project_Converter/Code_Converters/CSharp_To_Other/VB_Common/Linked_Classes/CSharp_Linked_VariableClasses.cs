@@ -1,28 +1,29 @@
 using System;
 using System.Collections.Generic;
+using ConstructorInvocationClassInfo = _g2523;
+using NameOfExpressionClassInfo = _g492;
+using VBasic_FieldWithHoldersClass = _g2735;
 
-namespace ICSharpCode.CodeConverter.CSharp.VB
-{
-    internal sealed class VBasic_FieldWithHoldersClass
+    internal sealed partial class _g2735
     {
         public string _name
         {
             get;
         }
 
-        public bool HasInitializer { get; }
+        public bool _g1774 { get; }
 
-        public bool IsShared
+        public bool IsByRef
         {
             get;
         }
 
-        public bool IsReadOnly
+        public bool IsOut
         {
             get;
         }
 
-        public bool IsWithEvents { get; }
+        public bool _g1778 { get; }
 
         public string Initializer
         {
@@ -72,13 +73,13 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             private set;
         }
 
-        public HashSet<_g335> TypeKinds
+        public HashSet<_g335> _g2739
         {
             get;
             private set;
         } = new HashSet<_g335>();
 
-        public VBasic_FieldWithHoldersClass(string name, bool isShared,
+        public _g2735(string name, bool isShared,
             bool isReadOnly, string initializer, string typeName, string typeModifier, string typeQualifier,
             NameOfExpressionClassInfo deferredTypeExpression, bool isWithEvents)
         {
@@ -110,11 +111,11 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             this.DeferredTypeExpression = deferredTypeExpression;
 
             this._name = name;
-            IsShared = isShared;
-            IsReadOnly = isReadOnly;
-            HasInitializer = initializer.Length > 0;
+            IsByRef = isShared;
+            IsOut = isReadOnly;
+            _g1774 = initializer.Length > 0;
             Initializer = initializer;
-            IsWithEvents = isWithEvents;
+            _g1778 = isWithEvents;
 
             ConvertedTypeQualifier = Symbol_Handling.ConvertQualifier(TypeQualifier);
             ConvertedTypeModifier = Type_Conversion_Handler.ConvertTypeModifier(TypeModifier);
@@ -134,13 +135,13 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             {
                 var output = (VBasic_FieldWithHoldersClass)MemberwiseClone();
 
-                if (TypeKinds != null)
+                if (_g2739 != null)
                 {
-                    output.TypeKinds = _g580._g487(TypeKinds, null);
+                    output._g2739 = _g580._g487(_g2739, null);
                 }
                 if (DeferredTypeExpression != null)
                 {
-                    output.DeferredTypeExpression = DeferredTypeExpression.Clone;
+                    output.DeferredTypeExpression = DeferredTypeExpression._g487;
                 }
 
                 return output;
@@ -154,12 +155,12 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
         public void ResolveDeferredType()
         {
-            if (DeferredTypeExpression.ExpressionIndex > -1)
+            if (DeferredTypeExpression.Copyright_LorriVik_g456 > -1)
             {
-                string innerExpressionsString = CSharp_VariableScopeHandling_Class.Current.GetExpressionText(DeferredTypeExpression.ExpressionIndex);
+                string innerExpressionsString = _g2744._g2018.GetExpressionText(DeferredTypeExpression.Copyright_LorriVik_g456);
                 if (innerExpressionsString.Length > 0)
                 {
-                    DeferredTypeExpression.Reset();
+                    DeferredTypeExpression.Copyright_LorriVik_g496();
 
                     Type_Conversion_Handler.SplitTypeName(innerExpressionsString, out string symbol, out string symbolContext, out string originalSymbolKind);
 
@@ -180,17 +181,17 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
             if (this.Initializer == "null" && TypeModifier.Length == 0)
             {
                 var constructorInvocationObject = ConstructorInvocation;
-                if (!(constructorInvocationObject != null && constructorInvocationObject.IsResolved))
+                if (!(constructorInvocationObject != null && constructorInvocationObject.IsNullable))
                 {
                     string vbType;
 
-                    if (ConstructorInvocation.ResolvedTypeKind != _g335.None)
+                    if (ConstructorInvocation.Category != _g335.None)
                     {
-                        vbType = Keyword_Handler.GetDefaultValue(ConstructorInvocation.ResolvedTypeKind);
+                        vbType = DefaultValues.Get(ConstructorInvocation.Category);
                     }
                     else
                     {
-                        vbType = Keyword_Handler.GetDefaultValue(TypeName, TypeQualifier, true);
+                        vbType = DefaultValues.Get(TypeName, TypeQualifier, true);
                     }
 
                     this.Initializer = vbType;
@@ -202,7 +203,7 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
         {
             if (typeModifier.Length == 0)
             {
-                if (initializer == "\"\"" && Type_Kind_Handler.GetTypeKind(typeName) == _g335.Object)
+                if (initializer == "\"\"" && _g1442._g1505(typeName) == _g335.Object)
                 {
                     initializer = "null";
                     return;
@@ -210,12 +211,11 @@ namespace ICSharpCode.CodeConverter.CSharp.VB
 
                 if (constructorInvocation != null)
                 {
-                    constructorInvocation.AdjustInitializer(ref initializer, false);
+                    constructorInvocation.TryConvert(ref initializer, false);
                 }
 
-                Constant_Names_Converter.ReplaceQualifiedMembers(ref initializer, false, "ControlChars");
-                Constant_Names_Converter.ReplaceMembers(ref initializer, false, "Constants");
+                _g3174.Copyright_LorriVik_g3206(ref initializer, false, "ControlChars");
+                _g3174._g3205(ref initializer, false, "Constants");
             }
         }
     }
-}

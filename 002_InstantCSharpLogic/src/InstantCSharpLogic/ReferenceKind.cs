@@ -1,5 +1,0 @@
-internal enum ReferenceKind
-{
-    Qualified,
-    Unqualified
-}

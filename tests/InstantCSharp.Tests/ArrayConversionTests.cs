@@ -1,0 +1,62 @@
+namespace InstantCSharp.Tests;
+
+public class ArrayConversionTests
+{
+    [Theory]
+    [InlineData("ReDim values(5)", "values", "int", "values = new int[6]")]
+    [InlineData("ReDim grid(2, n - 1)", "grid", "string", "grid = new string[3, n]")]
+    [InlineData("ReDim Preserve values(count)", "values", "int", "System.Array.Resize(ref values, count + 1)")]
+    public void ConvertsReDimStatements(string statement, string name, string typeName, string expected)
+    {
+        string line = statement;
+
+        Assert.True(_g2003.ConvertReDim(ref line, name, statement.IndexOf(name), typeName, ""));
+        Assert.Equal(expected, line);
+    }
+
+    [Fact]
+    public void CopiesTheOldElementsWhenReDimPreserveResizesATwoDimensionalArray()
+    {
+        string line = "ReDim Preserve grid(3, 4)";
+
+        Assert.True(_g2003.ConvertReDim(ref line, "grid", line.IndexOf("grid"), "int", ""));
+        Assert.StartsWith("int[,] tempVar", line);
+        Assert.Contains("System.Math.Min(grid.GetLength(1), tempVar", line);
+        Assert.Matches(@"grid = tempVar\d*$", line);
+    }
+
+    [Theory]
+    [InlineData("numbers(9)", "numbers", "[10]")]
+    [InlineData("cells(rows, 2)", "cells", "[rows + 1, 3]")]
+    public void TurnsDeclaredUpperBoundsIntoSizes(string declaration, string remaining, string sizes)
+    {
+        string line = declaration;
+
+        _g2003.ElvaLin_g2011(ref line, out string arraySuffix, "");
+
+        Assert.Equal(remaining, line);
+        Assert.Equal(sizes, arraySuffix);
+    }
+
+    [Theory]
+    [InlineData("Erase buffer", "buffer = null")]
+    [InlineData("    Erase first, second", "    first = null;\r\n    second = null;")]
+    public void ConvertsErase(string statement, string expected)
+    {
+        string line = statement;
+
+        _g2003.Copyright_LorriVik_g2006(ref line);
+
+        Assert.Equal(expected, line);
+    }
+
+    [Fact]
+    public void TypesAnArrayLiteral()
+    {
+        string line = "values = {{1, 2}, {3, 4}}";
+
+        _g2003._g2007(ref line, line.IndexOf('=') + 1);
+
+        Assert.Equal("values = new[,] {{1, 2}, {3, 4}}", line);
+    }
+}
