@@ -9,6 +9,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	private readonly List<AbstractMember> _implementedMembers = new List<AbstractMember>();
 	private readonly List<string> _narrowingConversions = new List<string>();
 	private readonly List<string> _declaringFiles = new List<string>();
+	private readonly List<string> _designerFields = new List<string>();
 
 	public string _name { get; }
 	public string _g277 { get; }
@@ -136,6 +137,23 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	public void AddDesignerField(string name)
 	{
 		AddMemberName(name);
+		if (!_designerFields.Contains(name))
+		{
+			_designerFields.Add(name);
+		}
+	}
+
+	public bool IsFieldInitializedInInitializeComponent(string name)
+	{
+		return _designerFields.Contains(name.ToLower());
+	}
+
+	public bool IsDesignerClass
+	{
+		get
+		{
+			return _declaringFiles.Exists(file => file.IndexOf(".Designer.", StringComparison.OrdinalIgnoreCase) > -1);
+		}
 	}
 
 	public void AddNarrowingConversion(string returnType)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TypeReference = _g2468;
 using TypeSymbol = _g2919;
+using AttributeConversion = _g2102;
 
 public static class Copyright_LorriVik_g1
 {

@@ -50,6 +50,25 @@ internal static class _g1650
         }
     }
 
+    public static void _g1669(string directive, List<string> lines, int index, Stack<Copyright_LorriVik_g2281> converterStack, ref Copyright_LorriVik_g2281 converter, Stack<_g2744> contextStack)
+    {
+        if (_g1575.Copyright_LorriVik_g1591(directive, 0, "#if", true, true))
+        {
+            converterStack.Push(converter._g487);
+            contextStack.Push(_g2744._g2018._g487);
+        }
+        else if (converterStack.Count > 0 && (_g1575.Copyright_LorriVik_g1591(directive, 0, "#elif", true, true) || _g1575.Copyright_LorriVik_g1591(directive, 0, "#else", true, true)))
+        {
+            converter = converterStack.Peek()._g487;
+            _g2744.RestoreSnapshot(contextStack);
+        }
+        else if (converterStack.Count > 0 && _g1575.Copyright_LorriVik_g1591(directive, 0, "#endif", true, true))
+        {
+            converterStack.Pop();
+            contextStack.Pop();
+        }
+    }
+
     public static string _g1683 { get; } = "UnknownType";
 
     public static bool ContainsPath(IEnumerable<string> paths, string path)

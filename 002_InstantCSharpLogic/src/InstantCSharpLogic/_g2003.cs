@@ -15,7 +15,7 @@ internal static class _g2003
             return "";
         }
 
-        return string.Join(", ", _g780._g797(bounds).Select(UpperBoundToSize));
+        return string.Join(", ", _g1575.Copyright_LorriVik_g1611(bounds, ',', false).Select(UpperBoundToSize));
     }
 
     public static void Copyright_LorriVik_g2006(ref string line)
@@ -113,7 +113,7 @@ internal static class _g2003
                 break;
             }
 
-            arraySuffix += "[" + new string(',', _g780._g797(line.Substring(end + 1, close - end - 1)).Count - 1) + "]";
+            arraySuffix += "[" + new string(',', _g1575._g1628(line.Substring(end + 1, close - end - 1), ',')) + "]";
             end = close + 1;
         }
 

@@ -1,9 +1,9 @@
-namespace ICSharpCode;
+using EntityParts = _g780;
 
 using EntityRootPart = _g2735;
 using EntityType = _g492;
 
-internal static class EntityParts
+internal static class _g780
 {
     public static string Export_Tags(List<string> genericList)
     {
@@ -610,5 +610,15 @@ internal static class EntityParts
         }
 
         return typeParameters;
+    }
+
+    public static bool TryResolveParameterType(string expression, EntityType etp, string partExpression, ref string term, ref string typeParameterList, ref string trailer, bool isLast = false)
+    {
+        return _g784(expression, etp, partExpression, ref term, ref typeParameterList, ref trailer, isLast);
+    }
+
+    public static string GetArraySuffix(string returnTypeOrValueType)
+    {
+        return _g793(returnTypeOrValueType);
     }
 }

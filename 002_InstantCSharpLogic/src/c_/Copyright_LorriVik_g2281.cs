@@ -395,7 +395,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             return;
         }
-        foreach (_g455 replacement in _g2744._g2018._g2752)
+        foreach (MemberReference replacement in _g2744._g2018._g2752)
         {
             replacement._g465(ref line);
         }

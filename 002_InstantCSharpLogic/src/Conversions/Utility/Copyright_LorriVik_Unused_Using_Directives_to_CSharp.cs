@@ -417,7 +417,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 if (method.SurroundingClassName.IndexOf('.') == -1 &&
                     (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == method.SurroundingClassName) ||
                      _g2820._g2018._g135(method.SurroundingClassName) || _g2820._g2018._g1173(method.SurroundingClassName) ||
-                     _g2820._g2018._g1155(method.SurroundingClassName) || QualifiedNames.Collides(method.SurroundingClassName)))
+                     _g2820._g2018._g1155(method.SurroundingClassName) || _g2448.IsNamespace(method.SurroundingClassName)))
                 {
                     newMethodName = newMethodPrefix + "." + methodName;
                 }
@@ -524,7 +524,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 if (property.SurroundingClassName.IndexOf('.') == -1 &&
                     (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == property.SurroundingClassName) ||
                      _g2820._g2018._g135(property.SurroundingClassName) || _g2820._g2018._g1173(property.SurroundingClassName) ||
-                     _g2820._g2018._g1155(property.SurroundingClassName) || QualifiedNames.Collides(property.SurroundingClassName)))
+                     _g2820._g2018._g1155(property.SurroundingClassName) || _g2448.IsNamespace(property.SurroundingClassName)))
                 {
                     newPropertyName = newPropertyPrefix + "." + propertyName;
                 }
@@ -538,6 +538,6 @@ internal static class UnusedUsingDirectivesToCSharp
         }
 
         if (codeChanged)
-            QualifiedNames.Normalize(ref csharpCode);
+            _g2448._g508(ref csharpCode);
     }
 } // class

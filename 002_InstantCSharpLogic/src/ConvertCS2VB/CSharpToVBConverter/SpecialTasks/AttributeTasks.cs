@@ -400,7 +400,7 @@ internal sealed partial class MemberDefinition : MemberBase
 	}
 }
 
-internal static class AttributeConversion
+internal static class _g2102
 {
 	public static bool _g2103(string line)
 	{

@@ -12,12 +12,12 @@ internal sealed partial class _g2017 : _g99
 
     private _g2017()
     {
-        foreach (string value in CommonRuleTableGenerator._CommonPropertyNames)
+        foreach (string value in _g3068._g3073)
         {
             Database._g1648(value, new JavaScriptMethod(value, false, "", 0, false, false, false, false));
         }
 
-        foreach (string method in CommonRuleTableGenerator._CommonMethodNames)
+        foreach (string method in _g3068._g3072)
         {
             JavaScriptMethod m;
             if (method == "ToString" || method == "ToList")
@@ -147,6 +147,7 @@ internal sealed partial class _g2017 : _g99
         }
     }
 
+#if false
     public bool NoChangeNotUnder(string text, int position)
     {
         string id = _g1208._g1258(text);
@@ -355,6 +356,7 @@ internal sealed partial class _g2017 : _g99
         }
         return false;
     }
+#endif
 
     internal void _g2034(ref string text, StringBuilder argsBuilder, List<string> argsList, int lastArgPosition, bool previousTranslatorWasConvertTool, string x, ref bool needAnotherPass, bool firstPass, Copyright_LorriVik_g2281 language)
     {

@@ -303,7 +303,7 @@ sealed class MemberReference {
 		_g2410._g2419(ref line, word, ref start, ref end, _lineIndex, Position, _name, false, _isShared, _isQualified, IsAmbiguous ? null : Arguments);
 	}
 
-	public void ApplyToAll(ref string line) {
+	public void _g465(ref string line) {
 		const string thisKeyword = "this";
 		const string baseKeyword = "base";
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using CSharp_VariableScopeHandling_Class = _g2744;
-using MethodDeclarationClassInfo = _g455;
+using MethodDeclarationClassInfo = MemberReference;
 
     internal sealed class _g2744 : VariableScopeHandling_Base
     {
@@ -106,7 +106,7 @@ using MethodDeclarationClassInfo = _g455;
 
                 if (ScopeName.Length > 0)
                 {
-                    MethodOverloads = CSharp_SymbolContextHandler.Current.GetMethodOverloads(
+                    MethodOverloads = _g2820._g2018.GetReferences(
                         ScopeName, ScopeName, parameterCount);
                 }
             }

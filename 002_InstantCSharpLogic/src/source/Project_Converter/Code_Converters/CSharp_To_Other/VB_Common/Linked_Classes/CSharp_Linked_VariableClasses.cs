@@ -83,7 +83,7 @@ using VBasic_FieldWithHoldersClass = _g2735;
             bool isReadOnly, string initializer, string typeName, string typeModifier, string typeQualifier,
             NameOfExpressionClassInfo deferredTypeExpression, bool isWithEvents)
         {
-            if (Helper_Functions.SkipSymbolLookup)
+            if (Copyright_LorriVik_g741._g747)
             {
                 this.TypeName = typeName;
             }
@@ -95,10 +95,10 @@ using VBasic_FieldWithHoldersClass = _g2735;
             {
                 int symbolKind = typeQualifier.Length > 0 ? Symbol_Handling.GetSymbolKind(typeQualifier) : 0;
 
-                Symbol_Classes.CSharp_SymbolInfoClass symbolInfoObject;
-                if (CSharp_SymbolContextHandler.Current.TryGetSymbol(typeName, symbolKind, out symbolInfoObject))
+                _g2919 symbolInfoObject;
+                if (_g2820._g2018._g1139(typeName, symbolKind, out symbolInfoObject))
                 {
-                    this.TypeName = symbolInfoObject.ConvertedName;
+                    this.TypeName = symbolInfoObject._name;
                 }
                 else
                 {
@@ -157,7 +157,7 @@ using VBasic_FieldWithHoldersClass = _g2735;
         {
             if (DeferredTypeExpression.Copyright_LorriVik_g456 > -1)
             {
-                string innerExpressionsString = _g2744._g2018.GetExpressionText(DeferredTypeExpression.Copyright_LorriVik_g456);
+                string innerExpressionsString = _g2744._g2018._g540(DeferredTypeExpression.Copyright_LorriVik_g456);
                 if (innerExpressionsString.Length > 0)
                 {
                     DeferredTypeExpression.Copyright_LorriVik_g496();
