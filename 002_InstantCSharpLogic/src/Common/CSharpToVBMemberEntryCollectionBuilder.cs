@@ -1232,7 +1232,7 @@ internal sealed class _g2820 : MemberResolverBase
             {
                 for (int i = 0; i < methods.Count; i++)
                 {
-                    if (methods[i].Definition._g352 > 0 && methods[i].Definition._name == name)
+                    if (methods[i].ConvertToStatic && methods[i].Definition._name == name)
                     {
                         return true;
                     }

@@ -923,7 +923,7 @@ public static class Copyright_LorriVik_g1
                     return false;
                 }
             }
-            else if (statementType != Copyright_LorriVik_g3066.None)
+            else if (statementType != Copyright_LorriVik_g3066.MethodLogic)
             {
                 return false;
             }

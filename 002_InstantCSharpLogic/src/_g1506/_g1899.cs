@@ -91,7 +91,7 @@ internal sealed class _g1899
         _isInterfaceMember = inInterface;
 
         if (!InConstructorHeader)
-            CurrentMethodName = _g3068._g3104(_g5._g7);
+            CurrentMethodName = _g3068.Copyright_LorriVik_g3101(_g5._g7);
 
         if (!_isInterfaceMember && !InConstructorHeader)
         {
@@ -1166,7 +1166,7 @@ internal sealed class _g1899
 
     private void ConvertOperatorHeader(ref string header, StringBuilder output, Copyright_LorriVik_g481 attributes)
     {
-        var operatorName = _g3068._g3104(header);
+        var operatorName = _g3068.Copyright_LorriVik_g3101(header);
 
         if (_g558.Copyright_LorriVik_g561(operatorName, _g1687._g1700))
         {

@@ -1,0 +1,54 @@
+namespace InstantCSharp.Tests;
+
+public class SnippetConversionTests
+{
+    [Fact]
+    public void ModuleIsConvertedThroughAllPasses()
+    {
+        string vbCode = string.Join("\r\n",
+            "Module Greeter",
+            "    Private _name As String = \"World\"",
+            "",
+            "    Public Property Name() As String",
+            "        Get",
+            "            Return _name",
+            "        End Get",
+            "        Set(ByVal value As String)",
+            "            _name = value",
+            "        End Set",
+            "    End Property",
+            "",
+            "    Public Sub Greet()",
+            "        Dim message As String = \"Hello, \" & _name & \"!\"",
+            "        If message.Length > 0 Then",
+            "            Console.WriteLine(message)",
+            "        End If",
+            "    End Sub",
+            "",
+            "    Public Function Sum(ByVal count As Integer) As Integer",
+            "        Dim total As Integer = 0",
+            "        For i As Integer = 1 To count",
+            "            total += i",
+            "        Next",
+            "        Return total",
+            "    End Function",
+            "End Module");
+
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("public static class Greeter", csharp);
+        Assert.Contains("private static string _name = \"World\";", csharp);
+        Assert.Contains("public static string Name", csharp);
+        Assert.Contains("set\r\n        {\r\n            _name = value;", csharp);
+        Assert.Contains("public static void Greet()", csharp);
+        Assert.Contains("string message = \"Hello, \" + _name + \"!\";", csharp);
+        Assert.Contains("if (message.Length > 0)", csharp);
+        Assert.Contains("public static int Sum(int count)", csharp);
+        Assert.Contains("for (int i = 1; i <= count; i++)", csharp);
+        Assert.Contains("return total;", csharp);
+        Assert.DoesNotContain("could not be converted", csharp);
+        Assert.DoesNotContain("End ", csharp);
+    }
+}
