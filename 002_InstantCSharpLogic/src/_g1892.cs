@@ -3,6 +3,8 @@ using System.Collections.Generic;
 internal static class _g1892
 {
     private static readonly IReadOnlyList<string> AccessKeywords = new[] { "Public", "Private", "Protected", "Friend" };
+    private static readonly IReadOnlyList<string> DeclarationKeywords = new[] { "Dim", "Const", "Sub", "Function", "Property", "Event", "Operator", "Declare", "Delegate", "Class", "Structure", "Module", "Interface", "Enum" };
+    private static readonly IReadOnlyList<string> TypeKeywords = new[] { "Class", "Structure", "Module", "Interface", "Enum", "Delegate" };
     private static readonly IReadOnlyList<string> OtherModifiers = new[] { "Shared", "Overridable", "Overrides", "MustOverride", "NotOverridable", "Overloads", "Shadows", "ReadOnly", "WriteOnly", "Default", "Partial", "Static", "Dim", "Const", "WithEvents", "Async", "Iterator", "Widening", "Narrowing", "MustInherit", "NotInheritable", "Custom" };
 
     public static void _g1893(ref string header)
@@ -69,9 +71,18 @@ internal static class _g1892
 
     public static void _g1898(ref string line, out string access)
     {
+        access = "";
         int indentLength = line.Length - line.TrimStart(' ').Length;
+        string declarationWord = DeclarationWord(line);
+        if (!IsIn(DeclarationKeywords, declarationWord))
+            return;
         string defaultAccess;
-        if (_g1575.Copyright_LorriVik_g1591(line, indentLength, "Dim ", false, false))
+        if (IsIn(TypeKeywords, declarationWord) && _g2744._g2018._g1069 == Copyright_LorriVik_g336.None)
+        {
+            defaultAccess = "Friend";
+            line = line.Insert(indentLength, defaultAccess + " ");
+        }
+        else if (_g1575.Copyright_LorriVik_g1591(line, indentLength, "Dim ", false, false))
         {
             defaultAccess = _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType ? "Public" : "Private";
             line = line.Remove(indentLength, "Dim ".Length).Insert(indentLength, defaultAccess + " ");
@@ -82,6 +93,16 @@ internal static class _g1892
             line = line.Insert(indentLength, defaultAccess + " ");
         }
         access = defaultAccess;
+    }
+
+    private static string DeclarationWord(string line)
+    {
+        foreach (string word in line.TrimStart().Split(new[] { ' ', '(' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (!IsIn(OtherModifiers, word) || IsIn(DeclarationKeywords, word))
+                return word;
+        }
+        return "";
     }
 
     private static bool IsIn(IReadOnlyList<string> words, string word)

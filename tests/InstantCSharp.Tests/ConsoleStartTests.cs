@@ -22,7 +22,7 @@ public sealed class SiteStandIn : IDisposable
 
     public void Dispose()
     {
-        server?.Kill();
+        server?.Kill(true);
     }
 
     public static string TestsFolder([CallerFilePath] string testFile = "")

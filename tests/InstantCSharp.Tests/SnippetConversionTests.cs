@@ -38,7 +38,7 @@ public class SnippetConversionTests
         worker.Convert();
         string csharp = worker.CSharpCode;
 
-        Assert.Contains("public static class Greeter", csharp);
+        Assert.Contains("internal static class Greeter", csharp);
         Assert.Contains("private static string _name = \"World\";", csharp);
         Assert.Contains("public static string Name", csharp);
         Assert.Contains("set\r\n        {\r\n            _name = value;", csharp);

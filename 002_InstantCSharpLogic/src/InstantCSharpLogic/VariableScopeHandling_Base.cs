@@ -365,7 +365,7 @@ internal abstract class VariableScopeHandling_Base
     {
         get
         {
-            return Stack.Count == 0 ? "" : GetFullName(Stack.Count - 1);
+            return GetFullName(Stack.Count - 1);
         }
     }
 

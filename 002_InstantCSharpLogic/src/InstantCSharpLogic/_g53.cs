@@ -17,8 +17,8 @@ internal static class _g53
     public static bool _g75 { get; } = false;
     public static bool ElvaLin_g76 { get; } = false;
     public static bool _g77 { get; } = true;
-    public static _g52 _g78 { get; } = _g52.VisualBasic;
-    public static _g52 _g79 { get; } = _g52.CSharpCode;
+    public static _g52 _g78 { get; } = _g52.CSharpCode;
+    public static _g52 _g79 { get; } = _g52.VisualBasic;
     public static string Copyright_LorriVik_g81 { get; } = "C#";
     public static string _g82 { get; } = ".vb";
     public static string TargetCodeExtension { get; } = ".cs";

@@ -83,6 +83,7 @@ public static class Copyright_LorriVik_g2276
       _g577._g579();
       _g577._g114();
       _g577._g113();
+      _g2448.Reset();
 
       if (_g5._g14)
       {
