@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal static class _g1892
 {
     private static readonly IReadOnlyList<string> AccessKeywords = new[] { "Public", "Private", "Protected", "Friend" };
-    private static readonly IReadOnlyList<string> DeclarationKeywords = new[] { "Dim", "Const", "Sub", "Function", "Property", "Event", "Operator", "Declare", "Delegate", "Class", "Structure", "Module", "Interface", "Enum" };
+    private static readonly IReadOnlyList<string> DeclarationKeywords = new[] { "Dim", "Const", "Event", "Declare", "Delegate", "Class", "Structure", "Module", "Interface", "Enum" };
     private static readonly IReadOnlyList<string> TypeKeywords = new[] { "Class", "Structure", "Module", "Interface", "Enum", "Delegate" };
     private static readonly IReadOnlyList<string> OtherModifiers = new[] { "Shared", "Overridable", "Overrides", "MustOverride", "NotOverridable", "Overloads", "Shadows", "ReadOnly", "WriteOnly", "Default", "Partial", "Static", "Dim", "Const", "WithEvents", "Async", "Iterator", "Widening", "Narrowing", "MustInherit", "NotInheritable", "Custom" };
 

@@ -34,6 +34,7 @@ public class SnippetConversionTests
             "    End Function",
             "End Module");
 
+        _g577.Copyright_LorriVik_g26();
         var worker = new SnippetConversionWorker(vbCode, false, "");
         worker.Convert();
         string csharp = worker.CSharpCode;

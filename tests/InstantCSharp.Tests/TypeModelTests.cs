@@ -1,26 +1,40 @@
-using System.Collections.Generic;
-
 namespace InstantCSharp.Tests;
 
 public class TypeModelTests
 {
-    private static void EnterType(string name, int typeParameterCount)
-    {
-        var typeParameters = new List<string>();
-        for (int i = 0; i < typeParameterCount; i++)
-        {
-            typeParameters.Add("T" + i);
-        }
-        _g2744._g2018._g2749(name, typeParameters, new Dictionary<string, List<string>>(), Copyright_LorriVik_g336.ClassType, typeParameterCount, false, "");
-        string fullName = _g2744._g2018._g1085;
-        _g2820._g2018.AddType(name, new _g2919(name, fullName, Copyright_LorriVik_g336.ClassType, false, "", typeParameters));
-    }
+    private static readonly string Code = string.Join("\r\n",
+        "Namespace Shapes",
+        "    Public Class Box",
+        "        Private count As Integer",
+        "        Private cells(9) As Integer",
+        "        Public Function Area() As Double",
+        "            Return 0",
+        "        End Function",
+        "        Public Property Width As Integer",
+        "    End Class",
+        "    Public Class Pair(Of TFirst, TSecond)",
+        "    End Class",
+        "    Public Module Geometry",
+        "        Public Function Scale(ByVal factor As Double) As Double",
+        "            Return factor",
+        "        End Function",
+        "    End Module",
+        "End Namespace");
 
     private static void StartFile()
     {
         _g2820._g2018.Reset();
+        foreach (_g0 pass in new[] { _g0.First, _g0.Second, _g0.Third, _g0.Fifth, _g0.Fourth })
+        {
+            Copyright_LorriVik_g1._g2(Code, pass, false, "Module1.vb");
+        }
         _g2744._g2018.Reset(false, "Module1.vb");
         _g2744._g2018._g1073("Shapes");
+    }
+
+    private static void EnterType(string name, bool isModule)
+    {
+        _g2744._g2018._g2749(name, null, null, Copyright_LorriVik_g336.ClassType, 0, isModule, "");
     }
 
     [Theory]
@@ -32,10 +46,6 @@ public class TypeModelTests
     public void TypeRegisteredIsFoundByNameAndArity(string name, int arity, bool found)
     {
         StartFile();
-        EnterType("Box", 0);
-        _g2744._g2018.Copyright_LorriVik_g1071();
-        EnterType("Pair", 2);
-        _g2744._g2018.Copyright_LorriVik_g1071();
 
         Assert.Equal(found, _g2820._g2018._g1139(name, arity, out _g2919 type));
         if (found)
@@ -45,36 +55,42 @@ public class TypeModelTests
         }
     }
 
-    [Fact]
-    public void MemberDeclaredInATypeIsFoundWhileInsideIt()
+    [Theory]
+    [InlineData("Box", false, "Area", true, false, false)]
+    [InlineData("Box", false, "width", false, true, false)]
+    [InlineData("Geometry", true, "Scale", true, false, true)]
+    public void MemberDeclaredInATypeIsFoundWhileInsideIt(string typeName, bool isModule, string memberName, bool isFunction, bool isProperty, bool isShared)
     {
         StartFile();
-        EnterType("Box", 0);
-        _g2820._g2018.AddMethod("public", "Area", "Box", "Function Area() As Double", false, false, false, false, false, new _g1097(), false);
-        _g2820._g2018.AddMethod("public", "Width", "Box", "Property Width As Integer", false, false, false, false, false, new _g1097(), false);
+        EnterType(typeName, isModule);
 
-        Assert.NotNull(_g2820._g2018._g1172("area"));
+        _g2900 member = _g2820._g2018._g1172(memberName);
+        Assert.NotNull(member);
+        Assert.Equal(isFunction, member.Definition._g347);
+        Assert.Equal(isProperty, member.Definition.IsProperty);
+        Assert.Equal(isShared, member.Definition.IsShared);
         Assert.Null(_g2820._g2018._g1172("Height"));
-        Assert.True(_g2820._g2018.Copyright_LorriVik_g2021("Width", out bool isVariable, out bool _, out bool _, out bool _, out bool _));
-        Assert.False(isVariable);
 
         _g2744._g2018.Copyright_LorriVik_g1071();
-        Assert.Null(_g2820._g2018._g1172("Area"));
+        Assert.Null(_g2820._g2018._g1172(memberName));
     }
 
     [Fact]
     public void LocalVariableIsFoundOnlyInItsScope()
     {
         StartFile();
-        EnterType("Box", 0);
+        EnterType("Box", false);
         _g2820._g2018._g2873("total", 2, "int", "", "", false, false, false, false);
-        _g2820._g2018._g2874("count", "Box", "private", "int", "", "", false, false, false, false, false, false);
 
         Assert.Equal("int", _g2820._g2018.FindVariable("Total").NameMatch.TypeName);
         Assert.True(_g2820._g2018._g1155("total"));
+        Assert.True(_g2820._g2018.FindVariable("cells").NameMatch._g2499);
 
         _g2820._g2018.RemoveLocalsFromScope(2);
         Assert.Null(_g2820._g2018.FindVariable("total"));
-        Assert.NotNull(_g2820._g2018.FindVariable("count"));
+        Assert.Equal("int", _g2820._g2018.FindVariable("count").NameMatch.TypeName);
+
+        _g2744._g2018.Copyright_LorriVik_g1071();
+        Assert.Null(_g2820._g2018.FindVariable("count"));
     }
 }

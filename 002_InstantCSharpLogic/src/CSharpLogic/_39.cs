@@ -46,7 +46,6 @@ internal sealed class _g2468
 	public string TypeName { get; private set; } = "";
 	public string GenericArguments { get; private set; } = "";
 	public _g335 Copyright_LorriVik_g2541 { get; private set; }
-	public bool _g2499 { get; }
 	public string _g339 => TypeName;
 	public string _g340 => GenericArguments;
 	public string _g360 => ArraySuffix;
@@ -106,7 +105,6 @@ internal sealed class _g2468
 	public _g2468(string typeName, string genericArguments, string arraySuffix, bool isDelegate, _g492 context, bool isQualifiedName)
 	{
 		Context = context;
-		_g2499 = isQualifiedName;
 		TypeName = typeName;
 		GenericArguments = genericArguments;
 		if (GenericArguments.Length > 0)
@@ -291,7 +289,7 @@ internal sealed class _g2468
 		requiresConversion = ArraySuffix.Length > 0 || HasIndexer || isString || isQueryable || IsEnumerable || IsDataTable || needsAsQueryable || needsAsEnumerable;
 	}
 
-	public bool RequiresConversion { get { return requiresConversion; } }
+	public bool _g2499 { get { return requiresConversion; } }
 
 	private void ResolveType(bool isQualifiedName, out SourceTypeInfo sourceType, out LibraryTypeInfo libraryType, out string libraryFullName, out string libraryImportedName)
 	{
@@ -800,6 +798,11 @@ internal sealed class _g2468
 				info.replacements.Apply(ref code, ref start, ref end);
 				if (info.ArraySuffix.Length > 0)
 				{
+					if (_g2003.ConvertReDim(ref code, expression, start, info.TypeName, info.GenericArguments))
+					{
+						memberConverted = true;
+						return;
+					}
 					ConvertArrayUsage(ref code, expression, info.TypeName, info.GenericArguments, info.arrayRank, ref start, ref end);
 					if (end >= code.Length || _g1575._g1630(code, end) != '.')
 					{

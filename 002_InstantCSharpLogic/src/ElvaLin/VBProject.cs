@@ -175,6 +175,7 @@ using System.Text;
             xamlClasses.Clear();
             projectImports.Clear();
             _g2768 = "";
+            _g2820._g2018.Reset();
             base.Reset();
         }
 

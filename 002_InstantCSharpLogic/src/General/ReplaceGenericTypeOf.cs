@@ -142,7 +142,7 @@ extBrace = true;
 else
 extBrace = false;
 param = param.Substring(0, i).Trim();
-extendedType = _g1575._g1608(extendedType, _g1687._g1754, "class", false, true);
+extendedType = _g1575._g1608(extendedType, _g1687._g1695, "class", false, true);
 extendedType = _g1575._g1608(extendedType, _g1687._g1793, "struct", false, true);
 if (extendedType.IndexOf('(') > -1 && _g1575.Copyright_LorriVik_g1616(extendedType, "(Of ", 0, true) > -1)
 Copyright_LorriVik_g2171(ref extendedType, out _, false, -1, -1);

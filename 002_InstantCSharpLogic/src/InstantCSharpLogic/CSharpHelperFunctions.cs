@@ -19,6 +19,6 @@ internal static class CSharpHelperFunctions
 
     public static bool NeedsToBeConverted(string oldPrefix, string newPrefix)
     {
-        return !string.Equals(oldPrefix, newPrefix, StringComparison.Ordinal);
+        return newPrefix == oldPrefix || newPrefix.EndsWith("." + oldPrefix, StringComparison.Ordinal);
     }
 }

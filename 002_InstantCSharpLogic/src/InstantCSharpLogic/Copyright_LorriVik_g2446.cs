@@ -6,12 +6,12 @@ internal sealed class Copyright_LorriVik_g2446
 	public Copyright_LorriVik_g346 Signature { get; }
 	public bool Origin { get; }
 
-	public Copyright_LorriVik_g2446(string name, string surroundingClassName, string namespaceName, int parameterCount, int requiredParameterCount, bool variesByParameter, bool hasGetter, bool hasSetter, bool requiresIndex, bool requiresAssignment)
+	public Copyright_LorriVik_g2446(string name, string surroundingClassName, string namespaceName, int parameterCount, int requiredParameterCount, bool hasParamArray, bool isFunction, bool isProperty, bool isGeneric, bool requiresAssignment)
 	{
 		_name = name;
 		SurroundingClassName = surroundingClassName;
 		Namespace = namespaceName;
-		Signature = new Copyright_LorriVik_g346(name, hasGetter || hasSetter, false, !hasGetter && !hasSetter, parameterCount, requiredParameterCount, variesByParameter, true, false);
+		Signature = new Copyright_LorriVik_g346(name, isFunction, false, isProperty, parameterCount, requiredParameterCount, hasParamArray, true, isGeneric);
 		Origin = requiresAssignment;
 	}
 

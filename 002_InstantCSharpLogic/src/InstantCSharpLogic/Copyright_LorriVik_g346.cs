@@ -5,12 +5,11 @@ internal sealed class Copyright_LorriVik_g346
     public bool IsConstructor { get; }
     public bool IsProperty { get; }
     public bool IsShared { get; }
-    public bool IsDelegate { get; }
     public int _g352 { get; }
     public int _g353 { get; }
     public bool _g354 { get; }
 
-    public Copyright_LorriVik_g346(string name, bool isProperty, bool isConstructor, bool isFunction, int parameterCount, int requiredParameterCount, bool isDelegate, bool isStatic, bool hasParamArray)
+    public Copyright_LorriVik_g346(string name, bool isFunction, bool isConstructor, bool isProperty, int parameterCount, int requiredParameterCount, bool hasParamArray, bool isStatic, bool isGeneric)
     {
         _name = name;
         IsProperty = isProperty;
@@ -18,7 +17,7 @@ internal sealed class Copyright_LorriVik_g346
         _g347 = isFunction;
         _g352 = parameterCount;
         _g353 = requiredParameterCount;
-        IsDelegate = isDelegate;
+        IsGeneric = isGeneric;
         IsShared = isStatic;
         _g354 = hasParamArray;
     }
@@ -47,13 +46,7 @@ internal sealed class Copyright_LorriVik_g346
         }
     }
 
-    public bool IsGeneric
-    {
-        get
-        {
-            return _name.IndexOf('<') > -1;
-        }
-    }
+    public bool IsGeneric { get; }
 
     public bool IsIgnored
     {

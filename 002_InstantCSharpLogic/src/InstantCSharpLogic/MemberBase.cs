@@ -19,7 +19,7 @@ internal abstract class MemberBase
         IsExcluded = isExcluded;
         IsGeneric = isGeneric;
         bool hasParamArray = Parameters.Count > 0 && Parameters[Parameters.Count - 1]._g1778;
-        Signature = new Copyright_LorriVik_g346(name, kind == _g333.Properties, false, isFunction || kind != _g333.Methods, Parameters.Count, requiredParameterCount, false, isShared, hasParamArray);
+        Signature = new Copyright_LorriVik_g346(name, isFunction || kind != _g333.Methods, false, kind == _g333.Properties, Parameters.Count, requiredParameterCount, hasParamArray, isShared, isGeneric);
     }
 
     public _g333 _g249 { get; }

@@ -16,7 +16,7 @@ internal abstract class VariableScopeHandling_Base
 
     public string CurrentMethodName { get; private set; } = "";
 
-    public bool CollectPublicMembers { get; set; }
+    public bool CollectPublicMembers => _g532;
 
     public VariableScopeHandling_Base Clone
     {
@@ -50,13 +50,10 @@ internal abstract class VariableScopeHandling_Base
         CurrentMethodName = "";
     }
 
-    public void Reset(bool keepNamespaces, string fileName)
+    public void Reset(bool isInformationPass, string fileName)
     {
         Stack.Clear();
-        if (!keepNamespaces)
-        {
-            namespaces.Clear();
-        }
+        namespaces.Clear();
         memberTypeParameters.Clear();
         memberConstraints.Clear();
         CurrentMethodName = "";

@@ -27,9 +27,9 @@ internal abstract class _g1118
 		publicEnumMembers.Clear();
 	}
 
-	public void AddPublicMethod(string name, string containerName, int requiredParameterCount, int parameterCount, bool hasOptionalParameters, bool isFunction, bool isProperty, bool returnsArray, bool isGeneric)
+	public void AddPublicMethod(string name, string containerName, int parameterCount, int requiredParameterCount, bool hasParamArray, bool isFunction, bool isProperty, bool returnsArray, bool isGeneric)
 	{
-		var member = new Copyright_LorriVik_g2446(name, containerName, "", parameterCount, requiredParameterCount, hasOptionalParameters, isProperty || isFunction, isProperty, false, false);
+		var member = new Copyright_LorriVik_g2446(name, containerName, "", parameterCount, requiredParameterCount, hasParamArray, isFunction, isProperty, isGeneric, false);
 		if (isProperty)
 		{
 			publicProperties.Add(member);

@@ -23,6 +23,7 @@ internal static class _g577
         _g3174._g578();
         _g1989.Reset();
         _g2448.Reset();
+        _g2820._g2018.Reset();
         LambdaConverter.Reset();
     }
 }

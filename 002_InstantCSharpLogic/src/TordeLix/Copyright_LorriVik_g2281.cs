@@ -711,7 +711,10 @@ internal sealed partial class Copyright_LorriVik_g2281
 												_g2820._g2018.Copyright_LorriVik_g2881(ref line, this, typeName, output, lines, lineIndex, isDeclaration);
 											}
 											if (_g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1784, true, true)) {
-												Copyright_LorriVik_g886._g908(_g367.ReDimCouldNotBeResolved);
+												String reDimName = _g798._g805(line, _g290.Copyright_LorriVik_g296(line, line.LastIndexOf(')')) - 1); String reDimType, reDimGenerics, reDimSuffix;
+												if (!_g1442._g144(reDimName, out reDimType, out reDimGenerics, out reDimSuffix, false, false) || reDimSuffix.Length == 0 || !_g2003.ConvertReDim(ref line, reDimName, _g1575._g1617(line, reDimName, 0, true), reDimType, reDimGenerics)) {
+													Copyright_LorriVik_g886._g908(_g367.ReDimCouldNotBeResolved);
+												}
 											}
 											_g2820._g2018._g2887(ref line); if (line.IndexOf('(') > -1) {
 												Copyright_LorriVik_g2111.ConvertCastArguments(ref line); Copyright_LorriVik_g2111.ConvertCType(ref line); Copyright_LorriVik_g2111.ConvertDirectCast(ref line);

@@ -308,7 +308,7 @@
             }
             else if (Definition._g353 == 0)
             {
-                _g2410._g2422(ref code, out bool processed, name, index, Signature != null && (Signature.ArraySuffix.Length > 0 || Signature.HasIndexer), Definition.IsMethod, Definition._g352 > 0 && Definition._g353 == 0);
+                _g2410._g2422(ref code, out bool processed, name, index, Signature != null && (Signature.ArraySuffix.Length > 0 || Signature.HasIndexer), Definition._g347, Definition._g352 > 0 && Definition._g353 == 0);
                 if (processed)
                 {
                     nextIndex += 2;
@@ -427,13 +427,13 @@
                     }
                 }
 
-                if (Definition.IsMethod && sourceName.Length == 0 && args.Length > 0)
+                if (Definition._g347 && sourceName.Length == 0 && args.Length > 0)
                 {
                     sourceName = MemberResolver.BuildSourceName(args, _g260);
                 }
             }
 
-            if (Definition.IsMethod || (Definition.IsProperty && HasCustomAccessors))
+            if (Definition._g347 || (Definition.IsProperty && HasCustomAccessors))
             {
                 if (index < code.Length && _g1575.Copyright_LorriVik_g1591(code, index, name, false, false))
                 {

@@ -466,7 +466,7 @@ internal static class _g854
 
         typeArguments = "";
 
-        if (signature != null && signature.IsProperty && !signature.IsDelegate)
+        if (signature != null && signature.IsProperty && !signature.IsMethod)
         {
             if (namePos + methodName.Length < line.Length && _g1575._g1630(line, namePos + methodName.Length) == '(')
             {
@@ -772,7 +772,7 @@ internal static class _g854
 
         if (startPos > 0)
         {
-            if (!signature.IsProperty && !signature.IsShared && !signature.IsConstructor)
+            if (!signature.IsProperty && !signature._g347 && !signature.IsConstructor)
             {
                 var leftPart = line[..startPos].Trim();
 
@@ -794,7 +794,7 @@ internal static class _g854
             }
         }
 
-        if (!signature.IsDelegate)
+        if (!signature.IsMethod)
         {
             if (ch == '(' && allowDelegateAssignment)
             {
@@ -850,7 +850,7 @@ internal static class _g854
             }
         }
 
-        var isDelegation = signature.IsProperty && signature.IsDelegate;
+        var isDelegation = signature.IsProperty && signature.IsMethod;
 
         if (!signature.IsProperty || isDelegation)
         {
@@ -868,7 +868,7 @@ internal static class _g854
                     {
                         if (substr[0] == '=' || substr[0] == '!' || substr[0] == '<' || substr[0] == '>')
                         {
-                            if (!signature.IsShared && !isDelegation)
+                            if (!signature._g347 && !isDelegation)
                             {
                                 return true;
                             }
@@ -932,7 +932,7 @@ internal static class _g854
                         }
                     }
 
-                    if (!signature.IsShared && !isDelegation)
+                    if (!signature._g347 && !isDelegation)
                     {
                         var closingParen = _g290._g295(line, extractedExpression);
 
@@ -952,7 +952,7 @@ internal static class _g854
                         return true;
                     }
 
-                    if (!signature.IsShared && !signature.IsProperty)
+                    if (!signature._g347 && !signature.IsProperty)
                     {
                         return true;
                     }
