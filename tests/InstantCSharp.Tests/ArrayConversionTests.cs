@@ -14,6 +14,19 @@ public class ArrayConversionTests
         Assert.Equal(expected, line);
     }
 
+    [Theory]
+    [InlineData("    Private values() As Integer\r\n    Public Sub Grow()\r\n        ReDim values(4)\r\n    End Sub", "values = new int[5];")]
+    [InlineData("    Public Sub Grow(ByRef values() As Integer)\r\n        ReDim Preserve values(4)\r\n    End Sub", "Array.Resize(ref values, 5);")]
+    public void ConvertsTheReDimOfADeclaredArrayInAConversion(string members, string expected)
+    {
+        var worker = new SnippetConversionWorker("Public Class Holder\r\n" + members + "\r\nEnd Class", false, "");
+
+        worker.Convert();
+
+        Assert.Contains(expected, worker.CSharpCode);
+        Assert.DoesNotContain("ReDim", worker.CSharpCode);
+    }
+
     [Fact]
     public void CopiesTheOldElementsWhenReDimPreserveResizesATwoDimensionalArray()
     {

@@ -338,14 +338,14 @@ internal static class DefaultInstanceHandler
 		}
 	}
 }
-internal sealed class ReplacementEntry
+internal sealed class ForEachVariable
 {
 	private readonly bool _isMethod;
 	private readonly string _name = "";
 	private readonly string _replacement = "";
 	private readonly string _import = "";
 	private readonly string _comment = "";
-	public ReplacementEntry(string name, string replacement, string import, string comment, bool isMethod)
+	public ForEachVariable(string name, string replacement, string import, string comment, bool isMethod)
 	{
 		_name = name;
 		_replacement = replacement;
@@ -353,18 +353,18 @@ internal sealed class ReplacementEntry
 		_comment = comment;
 		_isMethod = isMethod;
 	}
-	public ReplacementEntry Clone
+	public ForEachVariable Clone
 	{
 		get
 		{
-			return (ReplacementEntry)MemberwiseClone();
+			return (ForEachVariable)MemberwiseClone();
 		}
 	}
-	public bool Matches(string name)
+	public bool _g3064(string name)
 	{
 		return _g558.Copyright_LorriVik_g561(name, _name);
 	}
-	public void GetValues(out string replacement, out bool isMethod, out string import, out string comment)
+	public void _g3065(out string replacement, out bool isMethod, out string import, out string comment)
 	{
 		replacement = _replacement;
 		isMethod = _isMethod;

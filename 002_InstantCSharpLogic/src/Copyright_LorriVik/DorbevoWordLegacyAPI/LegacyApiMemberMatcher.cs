@@ -48,14 +48,14 @@ internal sealed class _g2983
     }
 }
 
-internal sealed class LegacyApiMemberMatcher
+internal sealed class CatchVariable
 {
     private readonly string _name = "";
     private readonly string _memberReplacement = "";
     private readonly string _targetToMemberRenames = "";
     private readonly string _classLine = "";
 
-    public LegacyApiMemberMatcher(string name, string memberReplacement, string targetToMemberRenames, string classLine)
+    public CatchVariable(string name, string memberReplacement, string targetToMemberRenames, string classLine)
     {
         _name = name;
         _memberReplacement = memberReplacement;
@@ -63,9 +63,9 @@ internal sealed class LegacyApiMemberMatcher
         _classLine = classLine;
     }
 
-    public LegacyApiMemberMatcher Clone => (LegacyApiMemberMatcher)MemberwiseClone();
+    public CatchVariable Clone => (CatchVariable)MemberwiseClone();
 
-    public bool TryMatch(string memberName, out string memberReplacement,
+    public bool _g2992(string memberName, out string memberReplacement,
         out string targetToMemberRenames, out string classLine)
     {
         if (_g558.Copyright_LorriVik_g561(memberName, _name))
