@@ -4,6 +4,7 @@ internal static class _g1892
 {
     private static readonly IReadOnlyList<string> AccessKeywords = new[] { "Public", "Private", "Protected", "Friend" };
     private static readonly IReadOnlyList<string> DeclarationKeywords = new[] { "Dim", "Const", "Event", "Declare", "Delegate", "Class", "Structure", "Module", "Interface", "Enum" };
+    private static readonly IReadOnlyList<string> MethodKeywords = new[] { "Sub", "Function", "Property", "Operator" };
     private static readonly IReadOnlyList<string> TypeKeywords = new[] { "Class", "Structure", "Module", "Interface", "Enum", "Delegate" };
     private static readonly IReadOnlyList<string> OtherModifiers = new[] { "Shared", "Overridable", "Overrides", "MustOverride", "NotOverridable", "Overloads", "Shadows", "ReadOnly", "WriteOnly", "Default", "Partial", "Static", "Dim", "Const", "WithEvents", "Async", "Iterator", "Widening", "Narrowing", "MustInherit", "NotInheritable", "Custom" };
 
@@ -74,7 +75,8 @@ internal static class _g1892
         access = "";
         int indentLength = line.Length - line.TrimStart(' ').Length;
         string declarationWord = DeclarationWord(line);
-        if (!IsIn(DeclarationKeywords, declarationWord))
+        bool isField = !IsIn(DeclarationKeywords, declarationWord) && !IsIn(MethodKeywords, declarationWord) && IsIn(OtherModifiers, line.TrimStart().Split(' ')[0]);
+        if (!isField && !IsIn(DeclarationKeywords, declarationWord))
             return;
         string defaultAccess;
         if (IsIn(TypeKeywords, declarationWord) && _g2744._g2018._g1069 == Copyright_LorriVik_g336.None)
@@ -89,7 +91,7 @@ internal static class _g1892
         }
         else
         {
-            defaultAccess = _g1575.Copyright_LorriVik_g1591(line, indentLength, "Const ", false, false) && _g2744._g2018._g1069 != Copyright_LorriVik_g336.DotNetStructType ? "Private" : "Public";
+            defaultAccess = (isField || _g1575.Copyright_LorriVik_g1591(line, indentLength, "Const ", false, false)) && _g2744._g2018._g1069 != Copyright_LorriVik_g336.DotNetStructType ? "Private" : "Public";
             line = line.Insert(indentLength, defaultAccess + " ");
         }
         access = defaultAccess;

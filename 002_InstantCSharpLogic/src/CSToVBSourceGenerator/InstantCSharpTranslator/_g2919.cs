@@ -21,7 +21,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 		IsExtensionMethod = isExtensionMethod;
 		ExtendedTypeName = extendedTypeName;
 	}
-	public bool HasInitializeComponent => CallsInitializeComponent;
+	public bool HasInitializeComponent => _g2944;
 	public string BaseTypeName => Copyright_LorriVik_g281 == null ? "object" : Copyright_LorriVik_g281.TypeName;
 	public bool IsWebPage => _g1989._g1995(Copyright_LorriVik_g281 == null ? "" : Copyright_LorriVik_g281.TypeName);
 	public void AddReferencedName(string name)
@@ -160,7 +160,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 	public void ElvaLin_g2946()
 	{
 		ParametersChanged = true;
-		ParameterCount++;
+		AddConstructor(false, true);
 	}
 	public void AddModifier(string modifierText)
 	{
