@@ -15,14 +15,21 @@ public class LambdaConversionTests
         Assert.Equal(expected, line);
     }
 
-    [Theory]
-    [InlineData("Dim f = Function(x As Integer)", true, true, false)]
-    [InlineData("Task.Run(Sub()", true, false, true)]
-    [InlineData("Dim total = Sum(values)", false, false, false)]
-    public void RecognizesTheStartOfAMultiLineLambda(string line, bool isStart, bool isFunction, bool isSub)
+    [Fact]
+    public void ConvertsAMultiLineSubLambdaPassedAsAnArgument()
     {
-        Assert.Equal(isStart, LambdaConverter.IsMultiLineLambdaStart(line, out bool function, out bool sub, out _));
-        Assert.Equal(isFunction, function);
-        Assert.Equal(isSub, sub);
+        string vbCode = string.Join("\r\n",
+            "Public Class Worker",
+            "    Public Sub Run(ByVal items As List(Of Integer))",
+            "        items.ForEach(Sub(i)",
+            "                          Console.WriteLine(i)",
+            "                      End Sub)",
+            "    End Sub",
+            "End Class");
+
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+
+        Assert.Matches(@"items\.ForEach\(\(i\) =>\r\n\s*\{\r\n\s*Console\.WriteLine\(i\);\r\n\s*\}\);", worker.CSharpCode);
     }
 }
