@@ -1,3 +1,5 @@
+using Converter;
+
 internal static class CSharpCommentMessages
 {
     public const string FormerlyVBProjectLevelImportsMessage = "Formerly VB project-level imports:";

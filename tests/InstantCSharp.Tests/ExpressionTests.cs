@@ -83,17 +83,41 @@ public class ExpressionTests : IDisposable
     [InlineData("        total = Twice(v) + 1", "        total = Twice(ref v) + 1")]
     [InlineData("        Console.WriteLine(Twice(v))", "        Console.WriteLine(Twice(ref v))")]
     [InlineData("        other.Swap(x, y)", "        other.Swap(x, y)")]
-    public void CallsMatchedToTheirDeclarationGetByRefArguments(string code, string expected)
+    [InlineData("        Draw(, 3)", "        Draw(null, 3)")]
+    [InlineData("        Tag(\"x\") = 5", "        set_Tag(\"x\", 5)")]
+    [InlineData("        o = Tag(\"y\")", "        o = get_Tag(\"y\")")]
+    public void ReferencesMatchedToTheirDeclarationAreConverted(string code, string expected)
     {
         EnterClass();
         _g2820._g2018.AddMethod("Public", "Swap", "Calculator", "    Public Sub Swap(ByRef a As Integer, ByRef b As Integer)", false, false, false, false, false, null, false);
         _g2820._g2018.AddMethod("Public", "Twice", "Calculator", "    Public Function Twice(ByRef n As Integer) As Integer", false, false, false, false, false, null, false);
+        _g2820._g2018.AddMethod("Public", "Draw", "Calculator", "    Public Sub Draw(Optional ByVal color As String = null, Optional ByVal width As Integer = 1)", false, false, false, false, false, null, false);
+        _g2820._g2018.AddMethod("Public", "Tag", "Calculator", "    Public Property Tag(ByVal key As String) As Object", false, false, false, false, false, null, false);
         string line = code;
         bool changed = false;
 
         _g2820._g2018._g2854(ref line, new Copyright_LorriVik_g2281(), false, new StringBuilder(), "Calculator", new List<string> { code }, 0, false, ref changed, false);
 
         Assert.Equal(expected, line);
+    }
+
+    [Fact]
+    public void AFunctionOfAVariablesTypeIsCalledWithParentheses()
+    {
+        _g2744._g2018._g2749("Meter", null, null, Copyright_LorriVik_g336.ClassType, 0, false, "");
+        var meter = new _g2919("Meter", "Meter", Copyright_LorriVik_g336.ClassType, false, "Public", null);
+        _g2820._g2018.AddType("Meter", meter);
+        meter._g548("Fee", true, 0, 0, true, _g332.UserCode, false, false);
+        _g2820._g2018.AddMethod("Public", "Fee", "Meter", "    Public Function Fee() As Integer", false, false, false, false, false, null, false);
+        _g2744._g2018.Reset(false, "");
+        EnterClass();
+        _g2820._g2018._g2873("meter", 0, "Meter", "", "", false, false, false, false);
+        string line = "        t = meter.Fee + 1";
+        bool changed = false;
+
+        _g2820._g2018._g2857(ref line, new Copyright_LorriVik_g2281(), false, new StringBuilder(), "Calculator", new List<string> { line }, 0, false, ref changed, false);
+
+        Assert.Equal("        t = meter.Fee() + 1", line);
     }
 
     [Theory]

@@ -1718,17 +1718,13 @@ internal sealed class _g2820 : MemberResolverBase
         }
         string qualifier = path.Substring(0, dotIndex).Trim();
         string memberName = path.Substring(dotIndex + 1).Trim();
-        _g2919 type;
         if (qualifier == _g1687._g1762 || qualifier == _g1687._g1766)
         {
-            type = _g1135;
+            return Copyright_LorriVik_g1161(memberName);
         }
-        else
-        {
-            _g2957 variable = FindVariable(qualifier);
-            type = variable != null && variable.NameMatch != null ? _g1137(variable.NameMatch.TypeName, -1) : _g1137(qualifier, -1);
-        }
-        return type != null && type.HasMember(memberName);
+        _g2957 variable = FindVariable(qualifier);
+        string typeName = variable != null && variable.NameMatch != null ? variable.NameMatch.TypeName : qualifier;
+        return fieldsByType.TryGetValue(typeName, out List<_g2957> fields) && fields.Exists(field => _g558.Copyright_LorriVik_g561(field._name, memberName));
     }
 
     public bool IsMemberOfType(string name, int arity, string typeName, int typeArity)

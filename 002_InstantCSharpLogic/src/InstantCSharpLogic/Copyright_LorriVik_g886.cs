@@ -1,3 +1,4 @@
+using Converter;
 using System.Collections.Generic;
 using System.Text;
 
@@ -108,23 +109,10 @@ internal static class Copyright_LorriVik_g886
         output.Append("\r\n" + _g5._g7);
     }
 
-    private static string Prefix(_g885 kind)
-    {
-        switch (kind)
-        {
-            case _g885.Task:
-                return Options.SharedOptions.TaskPrefix;
-            case _g885.Warning:
-                return Options.SharedOptions.WarningPrefix;
-            default:
-                return Options.SharedOptions.NotePrefix;
-        }
-    }
-
     private static string NoteLine(_g367 id, string argument)
     {
         _g368 message = Messages[id];
-        string text = Prefix(message.Kind) + message.Text;
+        string text = message.PrefixedText;
         if (argument.Length > 0)
             text = text.Replace("...", argument);
         string line = _g5._g7 ?? "";

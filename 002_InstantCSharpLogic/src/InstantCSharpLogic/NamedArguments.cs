@@ -61,14 +61,13 @@ internal static class NamedArguments
         {
             return;
         }
-        for (int i = 0; i < parameters.Count; i++)
+        for (int i = 0; i < parameters.Count && i < args.Count; i++)
         {
             if (parameters[i]._g1778)
             {
                 break;
             }
-            bool missing = i >= args.Count || args[i].Trim().Length == 0;
-            if (!missing)
+            if (args[i].Trim().Length > 0)
             {
                 continue;
             }
@@ -77,14 +76,7 @@ internal static class NamedArguments
                 failed = true;
                 return;
             }
-            if (i >= args.Count)
-            {
-                args.Add(parameters[i].DefaultValue);
-            }
-            else
-            {
-                args[i] = parameters[i].DefaultValue;
-            }
+            args[i] = parameters[i].DefaultValue;
             filled = true;
         }
     }

@@ -319,7 +319,7 @@ internal static class UnusedUsingDirectivesToCSharp
         for (int methodIndex = 0; methodIndex < publicMethods.Count; methodIndex++)
         {
             Copyright_LorriVik_g2446 method = publicMethods[methodIndex];
-            if (method.Signature._g353 > 0 && csharpCode.IndexOf('(') == -1)
+            if (method.Details._g353 > 0 && csharpCode.IndexOf('(') == -1)
                 continue;
 
             string methodName = method._name;
@@ -404,13 +404,13 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(methodStartIndex, methodName.Length).Insert(methodStartIndex, method.SurroundingClassName + "." + methodName);
                 int testIndex = methodStartIndex + (method.SurroundingClassName + ".").Length;
-                if (_g854.ShouldExclude(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, method.Signature, null, false, false, false, method.Origin))
+                if (_g854.ShouldExclude(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, method.Details, null, false, false, false, method.IsResult))
                     continue;
 
-                if (method.Signature._g353 == 0 && !method.Signature._g354)
+                if (method.Details._g353 == 0 && !method.Details._g354)
                 {
                     bool parenthesesAdded;
-                    _g2410._g2422(ref csharpCode, out parenthesesAdded, methodName, methodStartIndex, false, false, method.Signature._g352 > 0 && method.Signature._g353 == 0);
+                    _g2410._g2422(ref csharpCode, out parenthesesAdded, methodName, methodStartIndex, false, false, method.Details._g352 > 0 && method.Details._g353 == 0);
                 }
 
                 string newMethodName;
@@ -517,7 +517,7 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(propertyStartIndex, propertyName.Length).Insert(propertyStartIndex, property.SurroundingClassName + "." + propertyName);
                 int testIndex = propertyStartIndex + (property.SurroundingClassName + ".").Length;
-                if (_g854.ShouldExclude(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, null, null, false, false, false, property.Origin))
+                if (_g854.ShouldExclude(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, null, null, false, false, false, property.IsResult))
                     continue;
 
                 string newPropertyName;

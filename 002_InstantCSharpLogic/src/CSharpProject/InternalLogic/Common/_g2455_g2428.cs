@@ -36,41 +36,43 @@ internal sealed class ConversionStatus(bool succeeded)
 	public bool Succeeded { get; } = succeeded;
 }
 
-internal sealed class CodeBlock(string text, int position, IReadOnlyList<_g2735> lines, bool isContinued, int startIndex, int endIndex) : _g1433
+internal sealed class DelegateData(string text, int position, IReadOnlyList<_g2735> lines, bool isContinued, int startIndex, int endIndex) : _g1433
 {
-	public string _g277 { get; } = text;
+	public string FullName { get; } = text;
 	public int Copyright_LorriVik_g276 { get; } = position;
-	public bool IsContinued { get; } = isContinued;
-	public int StartIndex { get; } = startIndex;
-	public int EndIndex { get; } = endIndex;
-	public IReadOnlyList<_g2735> Lines { get; } = lines;
+	public bool _g347 { get; } = isContinued;
+	public int _g352 { get; } = startIndex;
+	public int _g353 { get; } = endIndex;
+	public IReadOnlyList<_g2735> _g260 { get; } = lines;
+
+	string _g1433._g277 => FullName;
 }
 
-internal sealed class ProjectSettings
+internal sealed class _g2437
 {
-	public string AssemblyName { get; } = "";
-	public string RootNamespace { get; } = "";
-	public bool OptionInfer { get; }
+	public string _g2438 { get; } = "";
+	public string _g2439 { get; } = "";
+	public bool _g2440 { get; }
 
-	public string OptionCompare { get; }
-	public string StartupObject { get; }
-	public bool OptionExplicit { get; }
-	public bool OptionStrict { get; }
-	public bool RemoveIntegerChecks { get; }
+	public string ElvaLin_g2441 { get; }
+	public string _g2442 { get; }
+	public bool _g2443 { get; }
+	public bool _g2444 { get; }
+	public bool _g2445 { get; }
 
-	public ProjectSettings(bool optionExplicit, bool optionStrict, string optionCompare, string startupObject, string rootNamespace, string assemblyName, bool optionInfer, bool removeIntegerChecks)
+	public _g2437(bool optionExplicit, bool optionStrict, string optionCompare, string startupObject, string rootNamespace, string assemblyName, bool optionInfer, bool removeIntegerChecks)
 	{
-		OptionExplicit = optionExplicit;
-		OptionStrict = optionStrict;
-		OptionCompare = optionCompare;
-		StartupObject = startupObject;
-		RootNamespace = rootNamespace;
-		AssemblyName = assemblyName;
-		OptionInfer = optionInfer;
-		RemoveIntegerChecks = removeIntegerChecks;
+		_g2443 = optionExplicit;
+		_g2444 = optionStrict;
+		ElvaLin_g2441 = optionCompare;
+		_g2442 = startupObject;
+		_g2439 = rootNamespace;
+		_g2438 = assemblyName;
+		_g2440 = optionInfer;
+		_g2445 = removeIntegerChecks;
 	}
 
-	public ProjectSettings Clone => (ProjectSettings)MemberwiseClone();
+	public _g2437 _g487 => (_g2437)MemberwiseClone();
 }
 
 /// <summary>
@@ -80,35 +82,35 @@ internal sealed class ProjectSettings
 /// This struct contains the source text not yet written to the output file,
 /// and the variable name of the type replacing the initializer.
 /// </summary>
-internal sealed class InitializerNode
+internal sealed class Copyright_LorriVik_g2446
 {
 	public string _name	{ get; }
-	public string VariableName { get; }
-	public string PendingText { get; }
+	public string SurroundingClassName { get; }
+	public string Namespace { get; }
 	public bool IsResult	{ get; }
 	public Copyright_LorriVik_g346 Details { get; }
 
-	public InitializerNode(string name, string variableName, string pendingText)
+	public Copyright_LorriVik_g2446(string name, string variableName, string pendingText)
 	{
 		_name = name;
-		VariableName = variableName;
-		PendingText = pendingText;
+		SurroundingClassName = variableName;
+		Namespace = pendingText;
 	}
 
-	public InitializerNode(string name, string variableName, string pendingText, bool isResult)
+	public Copyright_LorriVik_g2446(string name, string variableName, string pendingText, bool isResult)
 	{
 		_name = name;
-		VariableName = variableName;
-		PendingText = pendingText;
+		SurroundingClassName = variableName;
+		Namespace = pendingText;
 
 		IsResult = isResult;
 	}
 
-	public InitializerNode(string name, string variableName, string pendingText, int index, int nestedDepth, bool isArray, bool isTypeCreation, bool isList, bool isResult, bool isImplicit)
+	public Copyright_LorriVik_g2446(string name, string variableName, string pendingText, int index, int nestedDepth, bool isArray, bool isTypeCreation, bool isList, bool isResult, bool isImplicit)
 	{
 		_name = name;
-		VariableName = variableName;
-		PendingText = pendingText;
+		SurroundingClassName = variableName;
+		Namespace = pendingText;
 
 		IsResult = isResult;
 

@@ -22,7 +22,7 @@ internal static class _g2410
         if (canConvert)
             return "";
         List<string> args = _g1575.Copyright_LorriVik_g1611(arguments, ',', false);
-        if (member._g352 > member.ParamArrayIndex)
+        if (member._g352 > member._g353)
         {
             bool temp_missing_args = false;
             NamedArguments.FillMissing(parameters, args, ref temp_missing_args, out canConvert);

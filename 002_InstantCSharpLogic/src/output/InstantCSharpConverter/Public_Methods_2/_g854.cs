@@ -127,7 +127,10 @@ internal static class _g854
             return false;
         }
 
-        var newSubstring = line.AsSpan()[(namePos + name.Length)..].TrimStart();
+        var afterName = namePos + name.Length;
+        if (_g1575._g1630(line, afterName) == '(' && _g290._g295(line, line.IndexOf('(', afterName)) > -1)
+            afterName = _g290._g295(line, line.IndexOf('(', afterName)) + 1;
+        var newSubstring = line.AsSpan()[afterName..].TrimStart();
 
         if (newSubstring.Length > 0)
         {
@@ -171,7 +174,7 @@ internal static class _g854
 
         if (assignmentOperator.Length > 0)
         {
-            var nextEqualsSignIndex = _g558._g569(line, assignmentOperator, namePos + name.Length);
+            var nextEqualsSignIndex = _g558._g569(line, assignmentOperator, afterName);
 
             assignedValue = line[(nextEqualsSignIndex + assignmentOperator.Length)..].Trim();
 
@@ -466,7 +469,7 @@ internal static class _g854
 
         typeArguments = "";
 
-        if (signature != null && signature.IsProperty && !signature.IsMethod)
+        if (signature != null && signature.IsProperty && signature._g352 == 0)
         {
             if (namePos + methodName.Length < line.Length && _g1575._g1630(line, namePos + methodName.Length) == '(')
             {
@@ -655,7 +658,7 @@ internal static class _g854
 
         endPos = namePos + methodName.Length;
 
-        if (qualifier.Length == 0 && scope == _g334.Global)
+        if (qualifier.Length == 0 ? scope == _g334.Global : scope == _g334.Local)
         {
             return false;
         }
@@ -794,7 +797,7 @@ internal static class _g854
             }
         }
 
-        if (!signature.IsMethod)
+        if (signature._g352 == 0)
         {
             if (ch == '(' && allowDelegateAssignment)
             {
@@ -850,7 +853,7 @@ internal static class _g854
             }
         }
 
-        var isDelegation = signature.IsProperty && signature.IsMethod;
+        var isDelegation = signature.IsProperty && signature._g352 > 0;
 
         if (!signature.IsProperty || isDelegation)
         {

@@ -3,13 +3,13 @@ using System.Threading.Tasks;
 
 namespace Converter
 {
-    internal sealed class ConversionComment
+    internal sealed class _g368
     {
         public string _text { get; }
         public _g885 Kind { get; }
         public bool IsInline { get; }
 
-        public ConversionComment(string text, _g885 kind, bool isInline)
+        public _g368(string text, _g885 kind, bool isInline)
         {
             _text = text;
             Kind = kind;
