@@ -1,5 +1,3 @@
-using Converter;
-
 internal static class CSharpCommentMessages
 {
     public const string FormerlyVBProjectLevelImportsMessage = "Formerly VB project-level imports:";

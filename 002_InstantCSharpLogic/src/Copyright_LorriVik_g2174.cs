@@ -72,7 +72,7 @@ public static class _g2174
         {
             this.className = className;
             FileName = fileName;
-            ClassText = classText;
+            ClassText = classText.Replace("\r", "\r\n");
             ProjectItem = "<Compile Include=\"" + FileName + "\" />";
         }
 

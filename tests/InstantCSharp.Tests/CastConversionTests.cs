@@ -33,4 +33,46 @@ public class CastConversionTests
 
         Assert.Equal("n = System.Convert.ToInt32(s)", line);
     }
+
+    [Fact]
+    public void ValuesTakeTheTypeTheyAreAssignedPassedOrReturnedTo()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Enum Level",
+            "    Low",
+            "    High",
+            "End Enum",
+            "Public Class Ledger",
+            "    Inherits List(Of Integer)",
+            "    Private total As Decimal",
+            "    Public Sub Deposit(ByVal amount As Decimal)",
+            "        total += amount",
+            "    End Sub",
+            "    Public Function Rule(ByVal text As String) As Func(Of Integer, Boolean)",
+            "        Dim lvl As Level = Level.High",
+            "        Dim code As Integer = lvl",
+            "        Dim power As Integer = 3",
+            "        power ^= 2",
+            "        Dim fee As Decimal = 1.5D",
+            "        Deposit(10)",
+            "        Dim valid As Object = IsNumeric(text)",
+            "        Return Function(n)",
+            "                   Return valid",
+            "               End Function",
+            "    End Function",
+            "End Class");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("public class Ledger : List<int>", csharp);
+        Assert.Contains("int code = (int)lvl;", csharp);
+        Assert.Contains("power = (int)Math.Pow(power, 2);", csharp);
+        Assert.Contains("decimal fee = 1.5M;", csharp);
+        Assert.Contains("Deposit(10M);", csharp);
+        Assert.Contains("return valid;", csharp);
+        Assert.Contains("public static class NumericHelper\r\n{\r\n", csharp);
+    }
 }

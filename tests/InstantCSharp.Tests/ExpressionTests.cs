@@ -83,6 +83,7 @@ public class ExpressionTests : IDisposable
     [InlineData("        total = Twice(v) + 1", "        total = Twice(ref v) + 1")]
     [InlineData("        Console.WriteLine(Twice(v))", "        Console.WriteLine(Twice(ref v))")]
     [InlineData("        other.Swap(x, y)", "        other.Swap(x, y)")]
+    [InlineData("        this.Swap(x, y)", "        this.Swap(ref x, ref y)")]
     [InlineData("        Draw(, 3)", "        Draw(null, 3)")]
     [InlineData("        Tag(\"x\") = 5", "        set_Tag(\"x\", 5)")]
     [InlineData("        o = Tag(\"y\")", "        o = get_Tag(\"y\")")]

@@ -11,6 +11,11 @@ public class TypeModelTests
         "            Return 0",
         "        End Function",
         "        Public Property Width As Integer",
+        "        Default Public ReadOnly Property Cell(ByVal i As Integer) As Integer",
+        "            Get",
+        "                Return cells(i)",
+        "            End Get",
+        "        End Property",
         "    End Class",
         "    Public Class Pair(Of TFirst, TSecond)",
         "    End Class",
@@ -75,12 +80,33 @@ public class TypeModelTests
         Assert.Null(_g2820._g2018._g1172(memberName));
     }
 
+    [Theory]
+    [InlineData("        Dim box As new box()", "        Dim box As new Box()")]
+    [InlineData("        Dim b As shapes.box = box", "        Dim b As shapes.Box = box")]
+    public void ATypeNameIsRecasedButNotAVariableOfTheSameName(string code, string expected)
+    {
+        StartFile();
+        EnterType("Box", false);
+        _g2820._g2018._g2873("box", 0, "Box", "", "", false, false, false, false);
+        string line = code;
+
+        _g2820._g2018._g2847(ref line);
+
+        Assert.Equal(expected, line);
+    }
+
     [Fact]
     public void LocalVariableIsFoundOnlyInItsScope()
     {
         StartFile();
         EnterType("Box", false);
         _g2820._g2018._g2873("total", 2, "int", "", "", false, false, false, false);
+        _g2820._g2018._g2873("factor", 0, "double", "", "", false, false, false, true);
+        _g2820._g2018._g2873("x", 3, "int", "", "", false, false, true, false);
+        _g2820._g2018.Copyright_LorriVik_g2831();
+        Assert.NotNull(_g2820._g2018.FindVariable("factor"));
+        Assert.Null(_g2820._g2018.FindVariable("x"));
+        Assert.True(_g2820._g2018.FindVariable("this").NameMatch.HasIndexer);
 
         Assert.Equal("int", _g2820._g2018.FindVariable("Total").NameMatch.TypeName);
         Assert.True(_g2820._g2018._g1155("total"));

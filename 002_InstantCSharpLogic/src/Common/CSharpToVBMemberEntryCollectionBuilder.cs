@@ -395,7 +395,7 @@ internal sealed class _g2820 : MemberResolverBase
                         }
                         foreach (_g2919 type in typesByName[typeName])
                         {
-                            if (_g1442._g1545(qualifiedName, type._g277) && !_g1155(typeName))
+                            if (_g1442._g1545(qualifiedName, type._g277) && !_g1442._g1559(line, start, typeName, false))
                             {
                                 line = _g558._g563(line, index, typeName.Length, typeName);
                             }
@@ -498,7 +498,7 @@ internal sealed class _g2820 : MemberResolverBase
         {
             foreach (_g2900 method in methods)
             {
-                if (_g1575._g1617(line, method.Definition._name, 0, false) != -1)
+                if (_g1575._g1614(line, method.Definition._name, 0, false) != -1)
                 {
                     method.ReplaceClassLevelReferences(ref line, context, isStatement, output, indent, extraLines, lineNumber, inQuery, ref changed, inAttribute);
                 }
@@ -781,7 +781,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public void AddEventFromDeclaration(EventDeclaration declaration, string typeName)
+    public void AddEventFromDeclaration(ConstantInfo declaration, string typeName)
     {
         EventData eventData = EventData.FromDeclaration(declaration, typeName);
         string currentType = _g2744._g2018._g1085;
@@ -856,7 +856,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public _g2957 _g2873(string name, int scopeDepth, string typeName, string arrayBounds, string genericArguments, bool isStatic, bool isConstant, bool isLoopVariable, bool isTemporary)
+    public _g2957 _g2873(string name, int scopeDepth, string typeName, string arrayBounds, string genericArguments, bool isStatic, bool isConstant, bool isTemporary, bool isParameter)
     {
         if (name.Length == 0)
         {
@@ -864,7 +864,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
         string alternateName = "";
         NameConflict conflict = NameConflict.None;
-        _g2957 local = new _g2957(name, false, "", "", false, typeName, arrayBounds, genericArguments, false, false, isStatic, false, false, isConstant, false, isLoopVariable, false, alternateName, conflict, isTemporary, scopeDepth);
+        _g2957 local = new _g2957(name, false, "", "", false, typeName, arrayBounds, genericArguments, false, false, isStatic, false, false, isConstant, false, isParameter, false, alternateName, conflict, isTemporary, scopeDepth);
         if (_g1155(name))
         {
             RemoveLocal(name);

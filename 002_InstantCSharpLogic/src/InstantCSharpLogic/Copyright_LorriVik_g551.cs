@@ -98,9 +98,12 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 
 	public string DefaultPropertyName { get; private set; } = "";
 
-	public void SetDefaultProperty(string name)
+	public IndexerInfo DefaultIndexer { get; private set; }
+
+	public void SetDefaultProperty(string name, IndexerInfo indexer)
 	{
 		DefaultPropertyName = name;
+		DefaultIndexer = indexer;
 	}
 
 	public void SetBaseType(Copyright_LorriVik_g551 baseType)

@@ -1,4 +1,3 @@
-using Converter;
 using System.Collections.Generic;
 using System.Text;
 

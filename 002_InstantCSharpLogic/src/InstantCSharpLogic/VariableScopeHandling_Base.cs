@@ -388,7 +388,7 @@ internal abstract class VariableScopeHandling_Base
     {
         get
         {
-            return Stack.Count > 0;
+            return Stack.Count == 0;
         }
     }
 

@@ -561,7 +561,8 @@ internal abstract class _g1118
 	{
 		if (!methodsByType.TryGetValue(typeName, out List<_g2900> methods))
 		{
-			return null;
+			IndexerInfo defaultIndexer = _g1138(typeName, -1)?.DefaultIndexer;
+			return defaultIndexer == null ? null : new List<IndexerInfo> { defaultIndexer };
 		}
 		List<IndexerInfo> indexers = null;
 		foreach (_g2900 method in methods)
@@ -649,7 +650,8 @@ internal abstract class _g1118
 		_g2919 type = _g1135;
 		if (type != null && _g3068._g3090(line))
 		{
-			type.SetDefaultProperty(name);
+			_g2820._g2018.ParseParameters(line, true, out _, out int parameterCount, out int requiredParameterCount, out List<_g2735> parameters, out bool hasParamArray);
+			type.SetDefaultProperty(name, new IndexerInfo(name, parameterCount, requiredParameterCount, _g1989.Copyright_LorriVik_g2001(_g3068._g3102(line, out _)), -1, hasParamArray, false, parameters));
 		}
 	}
 

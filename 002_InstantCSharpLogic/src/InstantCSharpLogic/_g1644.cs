@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-internal class _g1644<T> : Dictionary<string, List<T>>
+internal class _g1644<T> : ConcurrentDictionary<string, List<T>>
 {
     public _g1644()
     {
@@ -11,21 +12,23 @@ internal class _g1644<T> : Dictionary<string, List<T>>
     {
     }
 
-    public bool IsEmpty => Count == 0;
-
     public void _g1648(string key, T item)
     {
-        if (!TryGetValue(key, out List<T> items))
+        List<T> items = GetOrAdd(key, _ => new List<T>());
+        lock (items)
         {
-            items = new List<T>();
-            Add(key, items);
+            items.Add(item);
         }
-        items.Add(item);
     }
 
     public void RemoveAt(string key, int index)
     {
         if (TryGetValue(key, out List<T> items))
-            items.RemoveAt(index);
+        {
+            lock (items)
+            {
+                items.RemoveAt(index);
+            }
+        }
     }
 }

@@ -4,7 +4,7 @@ internal static class _g1650
 
     public static string _g1665 { get; } = "    ";
 
-    public static string _g1670 { get; } = "SubscribeToEvents";
+    public static string _g1670 { get; } = "InitializeInstanceFields";
 
     public static string ElvaLin_g1676 { get; } = "tempVar";
 

@@ -26,7 +26,7 @@ internal sealed partial class _g2017
 				return typeInfo;
 			}
 		}
-		return null;
+		return FindByFullName(name, arity);
 	}
 
 	public LibraryTypeInfo FindByName(string name, int arity)
@@ -188,7 +188,7 @@ internal sealed partial class _g2017
 				return true;
 			}
 		}
-		return false;
+		return IsQueryableByFullName(name);
 	}
 
 	public bool IsEnumerable(string name, int arity)
@@ -224,7 +224,7 @@ internal sealed partial class _g2017
 				return true;
 			}
 		}
-		return false;
+		return IsEnumerableByFullName(name);
 	}
 
 	public bool Implements(string name, int arity, string interfaceName)

@@ -108,6 +108,16 @@ internal static class _g379
 		return type.IsSealed && HasAttribute(type.CustomAttributes, StandardModuleAttributeName);
 	}
 
+	private static readonly object typeNameLock = new object();
+
+	private static string CSharpTypeName(string typeName)
+	{
+		lock (typeNameLock)
+		{
+			return _g1989.Copyright_LorriVik_g2001(typeName);
+		}
+	}
+
 	public static void _g392(Type type, out string name, out string genericArguments, out string arraySuffix)
 	{
 		arraySuffix = "";
@@ -131,7 +141,7 @@ internal static class _g379
 			foreach (Type argument in _g417(type))
 			{
 				_g392(argument, out string argumentName, out string argumentGenerics, out string argumentArray);
-				arguments.Add(_g1989.Copyright_LorriVik_g2001(argumentName) + argumentGenerics + argumentArray);
+				arguments.Add(CSharpTypeName(argumentName) + argumentGenerics + argumentArray);
 			}
 			genericArguments = "<" + string.Join(", ", arguments) + ">";
 		}
@@ -320,7 +330,7 @@ internal static class _g379
 			int typeIndex = elementType.IsGenericParameter && elementType.DeclaringMethod == null ? elementType.GenericParameterPosition : IndexOfParameter(typeParameters, typeName);
 			int methodIndex = elementType.IsGenericParameter && elementType.DeclaringMethod != null ? elementType.GenericParameterPosition : IndexOfParameter(methodTypeParameters, typeName);
 			var context = new _g492(typeIndex, typeIndex > -1 && typeParameters != null ? typeParameters.Length - 1 : -1, methodIndex, methodIndex > -1 && methodTypeParameters != null ? methodTypeParameters.Length - 1 : -1);
-			result.Add(new _g2735(parameter.Name ?? "", isByRef && !isOut, isOut, defaultValue, _g1989.Copyright_LorriVik_g2001(typeName), genericArguments, arraySuffix, context, isParamArray));
+			result.Add(new _g2735(parameter.Name ?? "", isByRef && !isOut, isOut, defaultValue, CSharpTypeName(typeName), genericArguments, arraySuffix, context, isParamArray));
 		}
 		return result;
 	}

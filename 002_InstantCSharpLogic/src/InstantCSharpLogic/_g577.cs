@@ -13,6 +13,7 @@ internal static class _g577
     public static void _g579()
     {
         _g3174._g26();
+        _g2820._g2018.RemoveLocalsFromScope(0);
     }
 
     public static void Copyright_LorriVik_g26()

@@ -345,6 +345,27 @@ internal static class _g962
         return text.Substring(start);
     }
 
+    public static void ConvertDecimalSuffixes(ref string line)
+    {
+        for (int index = 0; index < line.Length; index++)
+        {
+            char ch = line[index];
+            if (ch == '"')
+            {
+                index = _g1575.Copyright_LorriVik_g1606(line, index);
+                if (index == -1)
+                    return;
+            }
+            else if (char.IsDigit(ch) && (index == 0 || (!_g798._g800(line[index - 1]) && line[index - 1] != '.')))
+            {
+                string literal = _g1032(line.Substring(index));
+                if (!IsPrefixedLiteral(literal) && SuffixType(literal.Substring(StripSuffix(literal).Length)) == _g335.Decimal)
+                    line = line.Substring(0, index) + StripSuffix(literal) + "M" + line.Substring(index + literal.Length);
+                index += literal.Length - 1;
+            }
+        }
+    }
+
     private static bool IsPrefixedLiteral(string text)
     {
         if (text.Length < 3)

@@ -150,7 +150,7 @@ internal abstract class _g148
             {
                 return Copyright_LorriVik_g336.ModuleType;
             }
-            return Copyright_LorriVik_g336.ClassType;
+            return Copyright_LorriVik_g336.OtherType;
         }
         return Copyright_LorriVik_g336.None;
     }
@@ -409,7 +409,7 @@ internal abstract class _g148
     private TypeDefinition AddType(Type type, string fullName, string typeNamespace, Type[] typeArgs, Type baseType, Copyright_LorriVik_g336 kind)
     {
         _g147 special = _g147.NothinSpecial;
-        if (kind == Copyright_LorriVik_g336.ClassType)
+        if (kind == Copyright_LorriVik_g336.OtherType)
         {
             if (stringTypeFound == false)
             {

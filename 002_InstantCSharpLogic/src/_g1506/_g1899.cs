@@ -657,6 +657,9 @@ internal sealed class _g1899
 
     public void _g1965(ref string line)
     {
+        if (LambdaConverter.LambdaContexts.Count > 0)
+            return;
+
         if (IsFunction || InGetAccessor)
         {
             if (_g558.Copyright_LorriVik_g561(line.Trim(), "return " + CurrentMethodName))
@@ -1828,7 +1831,7 @@ internal sealed class _g1899
         {
             if (CurrentMethodName.Length > 0 && CurrentMethodName == _g2744._g2018.Copyright_LorriVik_g1076())
             {
-                string flag = "DorbevoTempFlag_" + _g2139.StaticConstructorFlag + _g2744._g2018._g1067;
+                string flag = "DorbevoTempFlag_" + _g2139.StaticConstructorFlag + _g2744._g2018._g1085;
 
                 output.Append(" " + StatementText.LineComment + flag);
                 return;
@@ -1840,7 +1843,7 @@ internal sealed class _g1899
             {
                 if (IsInitializeComponent)
                 {
-                    string flag = "DorbevoTempFlag_" + _g2139.InitializeComponentFlag + _g2744._g2018._g1067;
+                    string flag = "DorbevoTempFlag_" + _g2139.InitializeComponentFlag + _g2744._g2018._g1085;
 
                     output.Append(" " + StatementText.LineComment + flag);
                 }
@@ -1853,7 +1856,7 @@ internal sealed class _g1899
                 {
                     if (_g558.Copyright_LorriVik_g561(CurrentMethodName, "Page_Init") || _g558.Copyright_LorriVik_g561(CurrentMethodName, "OnInit"))
                     {
-                        string flag = "DorbevoTempFlag_" + _g2139.PageInitFlag + _g2744._g2018._g1067;
+                        string flag = "DorbevoTempFlag_" + _g2139.PageInitFlag + _g2744._g2018._g1085;
 
                         output.Append(" " + StatementText.LineComment + flag);
                     }
@@ -1862,7 +1865,7 @@ internal sealed class _g1899
 
             if (CurrentMethodName.Length > 0 && CurrentMethodName == _g2744._g2018.Copyright_LorriVik_g1076())
             {
-                string flag = "DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1067;
+                string flag = "DorbevoTempFlag_" + _g2139.InstanceConstructorFlag + _g2744._g2018._g1085;
 
                 output.Append(" " + StatementText.LineComment + flag);
             }

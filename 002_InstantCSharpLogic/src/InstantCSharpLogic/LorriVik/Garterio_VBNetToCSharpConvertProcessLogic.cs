@@ -326,6 +326,7 @@ public static class _g2157
 									}
 								}
 
+								_g962.ConvertDecimalSuffixes(ref lineNonTrimmed);
 								QuoteMarkCleanUp(ref lineNonTrimmed);
 								DoublePossibleEmbeddedQuoteMarks(ref lineNonTrimmed);
 

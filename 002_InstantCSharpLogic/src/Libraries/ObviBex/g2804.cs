@@ -11,7 +11,7 @@ internal static class _g2804
             else
                 typeSource = baseName;
             _g335 type = _g1442._g1505(typeSource);
-            if ((type >= _g335.Int && type <= _g335.UInt) || type == _g335.Date)
+            if (type == _g335.Decimal || type == _g335.Double || type == _g335.Float || type == _g335.Date)
                 return true;
         }
         return false;

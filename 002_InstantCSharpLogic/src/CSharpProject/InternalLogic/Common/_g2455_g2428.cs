@@ -2,30 +2,30 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed class ProjectFileInfo
+internal sealed class EventData
 (string name, string filePath, string outputPath, string kind, string rawName, bool isSelected, bool isShared, bool isLinked, bool isGenerated, bool isExcluded)
 {
-	public string _name { get; } = name;
+	public string Name { get; } = name;
 	public string FilePath { get; } = filePath;
-	public string Kind { get; } = kind;
-	public string NormalizedName { get; } = _g780._g794(rawName);
-	public bool IsSelected { get; } = isSelected;
-	public string OutputPath { get; private set; } = outputPath;
+	public string DelegateTypeName { get; } = kind;
+	public string TypeArguments { get; } = _g780._g794(rawName);
+	public bool IsPrivate { get; } = isSelected;
+	public string ContainingType { get; private set; } = outputPath;
 	public bool IsShared { get; } = isShared;
-	public bool IsLinked { get; } = isLinked;
-	public bool IsGenerated { get; } = isGenerated;
+	public bool IsCustom { get; } = isLinked;
+	public bool IsExplicitlyTyped { get; } = isGenerated;
 	public bool IsExcluded { get; } = isExcluded;
 
-	public ProjectFileInfo Clone => (ProjectFileInfo)MemberwiseClone();
+	public EventData Clone => (EventData)MemberwiseClone();
 
-	public static ProjectFileInfo WithOutputPath(ProjectFileInfo project, string outputPath)
+	public static EventData CopyWithContainingType(EventData project, string outputPath)
 	{
-		ProjectFileInfo proj = project.Clone;
-		proj.OutputPath = outputPath;
+		EventData proj = project.Clone;
+		proj.ContainingType = outputPath;
 		return proj;
 	}
 
-	public static ProjectFileInfo FromProject(ConstantInfo project, string filePath)
+	public static EventData FromDeclaration(ConstantInfo project, string filePath)
 	{
 		return new(project._name, filePath, _g2744._g2018._g1085, project.TypeName, project.TypeSuffix, false, false, false, false, false);
 	}

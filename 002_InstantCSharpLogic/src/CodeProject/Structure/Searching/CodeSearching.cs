@@ -1,7 +1,7 @@
 /// <summary>
 /// Searches the code for references to one project member, such as a variable or a method.
 /// </summary>
-internal sealed class MemberReferenceSearch
+internal sealed class _g1109
 {
     /// <summary>
     /// The member's name as it appears in the project.
@@ -21,7 +21,7 @@ internal sealed class MemberReferenceSearch
 
     private readonly Copyright_LorriVik_g346 methodInfo;
 
-    public MemberReferenceSearch(string name, bool isVariableMember, bool isFunction, bool isProperty, int parameterCount,
+    public _g1109(string name, bool isVariableMember, bool isFunction, bool isProperty, int parameterCount,
         int requiredParameterCount, bool isStatic, bool restrict, _g332 access,
         bool hasParamArray)
     {
@@ -42,9 +42,9 @@ internal sealed class MemberReferenceSearch
         }
     }
 
-    public MemberReferenceSearch ShallowCopy => (MemberReferenceSearch)MemberwiseClone();
+    public _g1109 ShallowCopy => (_g1109)MemberwiseClone();
 
-    public void QualifyReferences(ref string code, string namespacePrefix, string typeName, bool caseSensitive)
+    public void _g1115(ref string code, string namespacePrefix, string typeName, bool caseSensitive)
     {
         int searchStartPosition = -1;
         while ((searchStartPosition = _g1575._g1617(code, _name, searchStartPosition + 1, true)) > -1)
@@ -79,7 +79,7 @@ internal sealed class MemberReferenceSearch
         }
     }
 
-    public void RemoveQualification(ref string code, string namespacePrefix, string typeName)
+    public void Copyright_LorriVik_g1116(ref string code, string namespacePrefix, string typeName)
     {
         // removing absolute references formed by the project root namespace + relative class reference (ex: ProjectNamespace.Folder1.Folder2.ReferencedClass -> ReferencedClass)
         if (code.IndexOf('.') == -1)

@@ -370,6 +370,7 @@ internal static class _g2410
     }
     public static void _g2415(ref string result)
     {
+        _g2169._g2170(ref result);
         result = _g1989.ReplaceTypeKeywords(result);
     }
     public static bool Copyright_LorriVik_g2416(ref string value, bool isVariableDecl, bool isInLambda, List<string> lines, int current_line_idx, out string inits)

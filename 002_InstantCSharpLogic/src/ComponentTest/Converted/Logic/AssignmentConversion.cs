@@ -277,6 +277,14 @@
         {
             if (IsSuppressed)
             {
+                var defaultIndex = -1;
+                while (scope == _g334.ClassLevel && (defaultIndex = _g1575._g1617(code, name, defaultIndex + 1, false)) > -1)
+                {
+                    if (_g1575._g1630(code, defaultIndex + name.Length) == '(' && _g798._g804(code, defaultIndex - 1) != _g810._g847)
+                    {
+                        code = code.Insert(defaultIndex, _g810._g849 + ".");
+                    }
+                }
                 return;
             }
 
@@ -287,7 +295,7 @@
 
             var index = -1;
             var plainIdentifier = _g798._g803(name);
-            while ((index = _g1575._g1617(code, name, index + 1, plainIdentifier)) > -1)
+            while ((index = _g1575._g1614(code, name, index + 1, plainIdentifier)) > -1)
             {
                 if (AppCore._g43)
                 {

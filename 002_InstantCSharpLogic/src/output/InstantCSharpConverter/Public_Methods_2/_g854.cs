@@ -293,9 +293,9 @@ internal static class _g854
 
             return s[(c + 1)..].TrimStart();
         }
-        else if (_g558._g565(s, $"{_g1687._g1768} "))
+        else if (_g558._g565(s, $"{_g810._g847} "))
         {
-            s = s[(_g1687._g1768.Length + 1)..];
+            s = s[(_g810._g847.Length + 1)..];
         }
 
         QualifierCache.TryAdd(line + namePos.ToString(), s);
@@ -360,7 +360,7 @@ internal static class _g854
         if ((s1.Contains('.')) || (_g53._g78 == _g52.CPlusCode && (s1.Contains("::") || s1.Contains("->"))))
         {
             // use of .  :: or -> indicates a complex expression (reference to a field, a method, or an enum type)
-            if (_g558._g565(s1, _g1687._g1762) || _g558._g565(s1, _g1687._g1766))
+            if (_g558._g565(s1, _g810._g849) || _g558._g565(s1, _g810._g850))
             {
                 tcompiled = true;
             }
@@ -709,7 +709,7 @@ internal static class _g854
         {
             if (signature == null || !signature.IsConstructor)
             {
-                if (precedingWord == _g1687._g1768)
+                if (precedingWord == _g810._g847)
                 {
                     return true;
                 }
@@ -791,7 +791,7 @@ internal static class _g854
                 }
             }
 
-            if (!signature.IsConstructor && _g1575._g1592(line, startPos - 1, _g1687._g1768, true, true))
+            if (!signature.IsConstructor && _g1575._g1592(line, startPos - 1, _g810._g847, true, true))
             {
                 return true;
             }
@@ -1168,7 +1168,7 @@ internal static class _g854
     {
         if (precedingWord.Length == 0)
         {
-            if (methodName == _g1687._g1762 || methodName == _g1687._g1766)
+            if (methodName == _g810._g849 || methodName == _g810._g850)
             {
                 if (!_g1575.Copyright_LorriVik_g1591(line, 0, methodName, true, true))
                 {
@@ -1180,7 +1180,7 @@ internal static class _g854
                 return true;
             }
         }
-        else if (precedingWord != _g1687._g1768)
+        else if (precedingWord != _g810._g847)
         {
             return true;
         }
@@ -1860,7 +1860,7 @@ internal static class _g854
                     return true;
                 }
 
-                if (qualifier == _g1687._g1762 || qualifier == _g1687._g1766)
+                if (qualifier == _g810._g849 || qualifier == _g810._g850)
                 {
                     return true;
                 }
@@ -1888,12 +1888,12 @@ internal static class _g854
             }
             else
             {
-                if (qualifier == _g1687._g1762)
+                if (qualifier == _g810._g849)
                 {
                     return true;
                 }
 
-                if (qualifier == _g1687._g1766)
+                if (qualifier == _g810._g850)
                 {
                     if (baseTypeNames.Count > 0)
                     {

@@ -3,11 +3,13 @@ internal sealed partial class Copyright_LorriVik_g2281
     private static void _g2325(ref string line)
     {
         int assignIndex = _g1575._g1614(line, "^=", 0, true);
+        _g335 targetType = _g335.None;
         if (assignIndex > -1)
         {
             string target = _g1208._g1272(line, assignIndex, ElvaLin_g1206.None).Trim();
             line = _g558._g563(line, assignIndex, 2, " = " + target + " ^ ");
             _g1575._g1618(ref line);
+            targetType = _g1442._g1513(target);
         }
 
         int caretIndex = -1;
@@ -38,6 +40,9 @@ internal sealed partial class Copyright_LorriVik_g2281
                 }
             }
         }
+
+        if (_g1442.Copyright_LorriVik_g1496(targetType))
+            line = line.Insert(line.IndexOf('=') + 2, "(" + _g1442._g1509(targetType) + ")");
     }
 
     private void Copyright_LorriVik_g2326(ref string line, Copyright_LorriVik_g3066 headerKind, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref int currentIndex, bool modifierOption, string modifiers, ref string accumulatedText, bool memberFlag, ref bool isExternOrPartial, ref bool expectsBody, _g1097 context, out bool lineConsumed)

@@ -618,6 +618,9 @@ internal static partial class _g2978
                     line = line.Substring(0, equalsIndex + 1) + " " + valueExpr;
                 }
 
+                if (asIndex > 0 && !hasArrayInitializer && new _g2523(_g1989.Copyright_LorriVik_g2001(declaredType), typeArguments, arraySuffix).TryConvert(ref valueExpr, false))
+                    line = line.Substring(0, equalsIndex + 1) + " " + valueExpr;
+
                 if (hasArrayInitializer && _g558._g569(arraySuffix, "][") == -1)
                 {
                     int bufferOpStart = line.IndexOf('{');

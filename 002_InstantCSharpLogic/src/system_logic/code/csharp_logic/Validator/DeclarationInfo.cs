@@ -3,33 +3,33 @@ using System.Linq;
 
 namespace Converter
 {
-    internal sealed class DeclarationInfo
+    internal sealed class Copyright_LorriVik_g346
     {
-        public string _name { get; }
+        public string _name { get; private set; }
+        public bool _g347 { get; }
+        public bool IsConstructor { get; }
+        public bool IsProperty { get; }
         public bool IsShared { get; }
-        public bool IsReadOnly { get; }
-        public bool IsWriteOnly { get; }
-        public bool IsDefault { get; }
         public bool HasParameters { get; }
         public int ParameterCount { get; }
-        public int GenericParameterCount { get; }
-        public bool IsExtension { get; }
-        public bool IsOverloaded { get; }
+        public int _g353 { get; }
+        public bool _g354 { get; }
+        public bool IsGeneric { get; }
         public bool IsResolved { get; private set; } // May be set after constructor
         public string ResolvedName { get; private set; } = "";
 
-        public DeclarationInfo(string name, bool isShared, bool isReadOnly, bool isWriteOnly, int parameterCount, int genericParameterCount, bool isExtension, bool isDefault,
+        public Copyright_LorriVik_g346(string name, bool isShared, bool isReadOnly, bool isWriteOnly, int parameterCount, int genericParameterCount, bool isExtension, bool isDefault,
              bool isOverloaded)
         {
             _name = name;
-            IsShared = isShared;
-            IsReadOnly = isReadOnly;
-            IsWriteOnly = isWriteOnly;
-            IsDefault = isDefault;
+            _g347 = isShared;
+            IsConstructor = isReadOnly;
+            IsProperty = isWriteOnly;
+            IsShared = isDefault;
             ParameterCount = parameterCount;
-            GenericParameterCount = genericParameterCount;
-            IsExtension = isExtension;
-            IsOverloaded = isOverloaded;
+            _g353 = genericParameterCount;
+            _g354 = isExtension;
+            IsGeneric = isOverloaded;
             HasParameters = parameterCount > 0 || parameterCount == -1;
         }
 
@@ -38,6 +38,29 @@ namespace Converter
             ResolvedName = resolvedName;
             if (_g2820._g2018._g1139(typeName, 0))
                 IsResolved = true;
+        }
+
+        public bool HasReturnValue => _g347;
+
+        public int _g352 => ParameterCount;
+
+        public int RequiredParameterCount => _g353;
+
+        public bool HasParamArray => _g354;
+
+        public bool IsMethod => !IsProperty && !IsConstructor;
+
+        public bool IsInstanceMember => !IsShared && !IsConstructor;
+
+        public bool IsIgnored => _name.Length == 0;
+
+        public bool MatchesReturnKind => IsMethod;
+
+        public int ParamArrayIndex => _g354 ? ParameterCount - 1 : ParameterCount;
+
+        public void Rename(string name, string className)
+        {
+            _name = name;
         }
     }
 
