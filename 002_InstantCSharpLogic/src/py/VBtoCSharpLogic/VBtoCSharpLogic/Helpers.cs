@@ -128,20 +128,20 @@ public static class _g1878
     private static readonly IReadOnlyList<string> ProjectOnlyFileExtensions = [".aspx.", ".asax.", ".ashx.", ".asmx.", ".ascx.", ".master."];
 }
 
-internal sealed class NameMapping
+internal sealed class FormInfo
 {
     private readonly string name;
     private readonly string firstValue;
     private readonly string secondValue;
 
-    public NameMapping(string name, string firstValue, string secondValue)
+    public FormInfo(string name, string firstValue, string secondValue)
     {
         this.name = name;
         this.firstValue = firstValue;
         this.secondValue = secondValue;
     }
 
-    public bool TryGetValues(string nameToFind, out string foundFirstValue, out string foundSecondValue)
+    public bool TryGetClassInfo(string nameToFind, out string foundFirstValue, out string foundSecondValue)
     {
         if (name == nameToFind)
         {
