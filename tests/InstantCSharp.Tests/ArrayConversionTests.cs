@@ -28,6 +28,17 @@ public class ArrayConversionTests
     }
 
     [Fact]
+    public void IndexesJaggedAndTwoDimensionalArraysWithBrackets()
+    {
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker("Public Module Indexes\r\n    Public Sub Read()\r\n        Dim jagged As Integer()() = New Integer(1)() {}\r\n        Dim grid(2, 3) As Integer\r\n        jagged(0)(1) = grid(1, 2)\r\n    End Sub\r\nEnd Module", false, "");
+
+        worker.Convert();
+
+        Assert.Contains("jagged[0][1] = grid[1, 2];", worker.CSharpCode);
+    }
+
+    [Fact]
     public void CopiesTheOldElementsWhenReDimPreserveResizesATwoDimensionalArray()
     {
         string line = "ReDim Preserve grid(3, 4)";

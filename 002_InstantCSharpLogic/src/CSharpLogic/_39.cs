@@ -695,7 +695,7 @@ internal sealed class _g2468
 					int close = _g290.FindArrayIndexClose(code, open, arrayRank, out dimensions);
 					if (close > -1)
 					{
-						ArrayConversion.ConvertIndexBrackets(ref code, arrayRank, open, ref close);
+						_g2003.CastIndexesToInt(ref code, arrayRank, open, ref close);
 						end = close + 1;
 						if (dimensions == arrayRank)
 						{
@@ -1019,7 +1019,7 @@ internal sealed class _g2468
 			{
 				return;
 			}
-			ArrayConversion.ConvertIndexArguments(ref code, open, rank);
+			_g2003._g2012(ref code, open, rank);
 		}
 		ArrayAccess.ConvertFollowingAccess(ref code, end);
 	}
