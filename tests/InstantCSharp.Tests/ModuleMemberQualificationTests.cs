@@ -35,4 +35,15 @@ public class ModuleMemberQualificationTests : IDisposable
 
         Assert.Equal("        Calculations.Total = y", line);
     }
+
+    [Fact]
+    public void LeavesAParameterThatHidesAModuleMember()
+    {
+        _g2820._g2018._g2873("total", 1, "decimal", "", "", false, false, false, true);
+        string line = "        total += y";
+
+        _g2820._g2018._g2023(ref line, false);
+
+        Assert.Equal("        total += y", line);
+    }
 }

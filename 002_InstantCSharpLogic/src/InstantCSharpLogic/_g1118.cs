@@ -69,7 +69,7 @@ internal abstract class _g1118
 	{
 		if (publicMethods.Count > 0 || publicProperties.Count > 0)
 		{
-			UnusedUsingDirectivesToCSharp.AddClassNamePrefixes(publicMethods, publicProperties, ref line, afterAssignmentOnly);
+			UnusedUsingDirectivesToCSharp.AddClassNamePrefixes(NotHiddenByLocals(publicMethods), NotHiddenByLocals(publicProperties), ref line, afterAssignmentOnly);
 		}
 	}
 
@@ -77,8 +77,14 @@ internal abstract class _g1118
 	{
 		if (publicFields.Count > 0 || publicProperties.Count > 0 || publicMethods.Count > 0 || publicEnumMembers.Count > 0)
 		{
-			UnusedUsingDirectivesToCSharp.CodeOptmizations(publicFields, publicProperties, publicMethods, publicEnumMembers, ref line, afterAssignmentOnly);
+			UnusedUsingDirectivesToCSharp.CodeOptmizations(NotHiddenByLocals(publicFields), NotHiddenByLocals(publicProperties), NotHiddenByLocals(publicMethods), publicEnumMembers, ref line, afterAssignmentOnly);
 		}
+	}
+
+	// a local variable or parameter hides a module member of the same name
+	private List<Copyright_LorriVik_g2446> NotHiddenByLocals(List<Copyright_LorriVik_g2446> members)
+	{
+		return localVariables.Count == 0 ? members : members.FindAll(member => !_g1155(member._name));
 	}
 
 	public void AddType(string name, _g2919 type)
