@@ -46,26 +46,6 @@ internal static class DefaultValues
 
     public static string GetDefaultValue(string typeName, string arrayBounds, bool useDefaultKeyword)
     {
-        if (arrayBounds.Length > 0)
-            return "null";
-
-        switch (_g1442._g1505(typeName))
-        {
-            case _g335.Boolean:
-                return "false";
-            case _g335.Char:
-                return "'\\0'";
-            case _g335.String:
-            case _g335.Object:
-                return "null";
-            case _g335.None:
-                return useDefaultKeyword ? "default(" + typeName + ")" : "null";
-            case _g335.Date:
-            case _g335.IntPtr:
-            case _g335.UIntPtr:
-                return "default(" + typeName + ")";
-            default:
-                return "0";
-        }
+        return arrayBounds.Length > 0 ? "null" : _g679._g684(typeName, "", useDefaultKeyword);
     }
 }

@@ -1010,7 +1010,7 @@ using System.Text;
             }
         }
 
-        internal bool TryGetXamlClass(string name, out string classModifier, out string derivedFrom)
+        internal bool TryGetCodeBehindInfo(string name, out string classModifier, out string derivedFrom)
         {
             foreach (FormInfo info in xamlClasses)
             {
