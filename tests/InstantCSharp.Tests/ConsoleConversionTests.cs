@@ -61,6 +61,18 @@ public class ConsoleConversionTests
         AssertProjectConverted(target, project, projectLine);
     }
 
+    [Theory]
+    [InlineData("OldStyle", "using System.Windows.Forms;")]
+    [InlineData("SdkStyle", "using System.Collections.Generic;")]
+    public async Task ProjectLevelImportsBecomeUsingsInEachFile(string project, string usingLine)
+    {
+        string target = NewTargetFolder();
+
+        await MainModule.ConvertAsync(new[] { Sample(project + "/" + project + ".vbproj"), Path.Combine(target, project + ".csproj") });
+
+        Assert.Contains(usingLine, File.ReadAllText(Path.Combine(target, "Form1.cs")));
+    }
+
     [Fact]
     public async Task SolutionProjectsAreConvertedAndTheSolutionRewritten()
     {

@@ -22,6 +22,8 @@ using System.Text;
 
         public HashSet<ProjectFileTypes> FoundProjectFileTypes {get; private set;} = new HashSet<ProjectFileTypes>();
 
+        public List<string> ProjectFileIncludes {get; private set;} = new List<string>();
+
         public bool IsFlagged { get; private set; }
         public bool UsesMyApplicationStartup {get; private set;}
         public bool StartupIsSubMain { get; private set; }
@@ -174,6 +176,7 @@ using System.Text;
             variables.Clear();
             xamlClasses.Clear();
             projectImports.Clear();
+            ProjectFileIncludes.Clear();
             _g2768 = "";
             _g2820._g2018.Reset();
             base.Reset();
@@ -470,6 +473,7 @@ using System.Text;
                                         value = _g1575._g1608(value, "My.Resources", "Properties.Resources", true, true);
                                     }
                                     newLine = _g1575.Copyright_LorriVik_g1586(newLine) + "<Using Include=\"" + value + "\"" + (alias.Length > 0 ? " Alias=\"" + alias + "\"" : "") + " />";
+                                    ProjectFileIncludes.Add(importValue);
                                 }
                                 else
                                 {

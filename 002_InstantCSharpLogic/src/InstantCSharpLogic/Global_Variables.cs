@@ -39,9 +39,9 @@ public static class Copyright_LorriVik_g1
 
         try
         {
-            if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectImports.Count > 0 && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
+            if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectFileIncludes.Count > 0 && Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
             {
-                foreach (string include in _g2760._g2018.ProjectImports)
+                foreach (string include in _g2760._g2018.ProjectFileIncludes)
                 {
                     string importsLine = "Imports " + include;
                     bool unused1;

@@ -90,10 +90,10 @@ public static class Copyright_LorriVik_g2276
         _g2139.ClearFlags();
       }
 
-      if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectImports.Count > 0 &&
+      if (_g2760._g2018.IsMarked && _g2760._g2018.ProjectFileIncludes.Count > 0 &&
       Options.Copyright_LorriVik_g2561.FilesWithImportsOutput == ProjectLevelImportsConversion.ProjectFileUsingIncludes)
       {
-        foreach (string otherLine in _g2760._g2018.ProjectImports)
+        foreach (string otherLine in _g2760._g2018.ProjectFileIncludes)
         {
           string otherLine2 = "Imports " + otherLine;
           bool isImport; string alias;
