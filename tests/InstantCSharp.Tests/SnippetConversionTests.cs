@@ -52,4 +52,25 @@ public class SnippetConversionTests
         Assert.DoesNotContain("could not be converted", csharp);
         Assert.DoesNotContain("End ", csharp);
     }
+
+    [Fact]
+    public void WholeLineCommentsKeepTheirIndentation()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Module Notes",
+            "    ' a comment before the function",
+            "    Public Function Twice(ByVal n As Integer) As Integer",
+            "        ' doubles the value",
+            "        Return n * 2",
+            "    End Function",
+            "End Module");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("{\r\n    // a comment before the function\r\n    public static int Twice", csharp);
+        Assert.Contains("{\r\n        // doubles the value\r\n        return n * 2;", csharp);
+    }
 }

@@ -48,6 +48,8 @@ internal static class Copyright_LorriVik_g316
             }
             else if (string.CompareOrdinal(line, i, _g319, 0, _g319.Length) == 0)
             {
+                if (line.AsSpan(0, i).IsWhiteSpace())
+                    return;
                 comment = line.Substring(i + _g319.Length);
                 line = line.Substring(0, i).TrimEnd();
                 return;
