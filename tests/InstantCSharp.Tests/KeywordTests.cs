@@ -27,6 +27,30 @@ public class KeywordTests
         Assert.DoesNotContain("string", escaped);
     }
 
+    [Fact]
+    public void EscapesMemberNamesAfterADotOnlyWhenCSharpReservesThem()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Class Clock",
+            "    Public Sub Tick(ByVal o As Object, ByVal r As Random)",
+            "        Dim d = DateTime.Now.Date",
+            "        Dim n = r.Next(5)",
+            "        Dim c = o.Class",
+            "        Dim [lock] As Integer",
+            "    End Sub",
+            "End Class");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains(" d = DateTime.Now.Date;", csharp);
+        Assert.Contains(" n = r.Next(5);", csharp);
+        Assert.Contains(" c = o.@Class;", csharp);
+        Assert.Contains("int @lock = 0;", csharp);
+    }
+
     [Theory]
     [InlineData("Select", true, true, false)]
     [InlineData("select", false, true, true)]
