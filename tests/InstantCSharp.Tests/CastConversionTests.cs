@@ -35,6 +35,33 @@ public class CastConversionTests
     }
 
     [Fact]
+    public void CastsToASourceInterfaceOnlyWhenTheValueIsNotAlreadyOne()
+    {
+        string vbCode = string.Join("\r\n",
+            "Namespace Geometry",
+            "    Public Interface IShape",
+            "    End Interface",
+            "    Public Class Circle",
+            "        Implements IShape",
+            "    End Class",
+            "    Public Class Canvas",
+            "        Public Sub Draw(ByVal o As Object)",
+            "            Dim shape As IShape = TryCast(New Circle(), IShape)",
+            "            Dim other As IShape = o",
+            "        End Sub",
+            "    End Class",
+            "End Namespace");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("IShape shape = new Circle() as IShape;", csharp);
+        Assert.Contains("IShape other = (Geometry.IShape)o;", csharp);
+    }
+
+    [Fact]
     public void ValuesTakeTheTypeTheyAreAssignedPassedOrReturnedTo()
     {
         string vbCode = string.Join("\r\n",

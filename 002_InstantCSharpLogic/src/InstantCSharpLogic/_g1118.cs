@@ -617,6 +617,11 @@ internal abstract class _g1118
 	public bool Implements(string typeName, int arity, string interfaceName)
 	{
 		var types = new HashSet<TypeNameReference>();
+		_g2919 self = _g1137(typeName, arity);
+		if (self != null)
+		{
+			types.Add(new TypeNameReference(self._g277, arity));
+		}
 		CollectInheritedTypes(typeName, arity, types);
 		foreach (TypeNameReference type in types)
 		{
