@@ -74,6 +74,21 @@ public class ConsoleConversionTests
     }
 
     [Fact]
+    public async Task SolutionProjectTypeGuidsBecomeCSharpOnes()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(source);
+        File.WriteAllText(Path.Combine(source, "Guids.sln"), "Project(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"Core\", \"Core\\Core.vbproj\", \"{0B4C2E9D-81A7-4F36-B5D2-7E6A9C3F1B02}\"\r\nEndProject\r\nProject(\"{F184B08F-C81C-45F6-A57F-5ABD9991F28F}\") = \"Old\", \"Old\\Old.vbproj\", \"{6D1E7B0A-3C55-4F1B-9E3A-2B8F5C1D7A01}\"\r\nEndProject\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Guids.sln"), target });
+
+        string solution = File.ReadAllText(Path.Combine(target, "Guids.sln"));
+        Assert.Contains("Project(\"{9A19103F-16F7-4668-BE54-9A1E7A4F7556}\") = \"Core\", \"Core\\Core.csproj\"", solution);
+        Assert.Contains("Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Old\", \"Old\\Old.csproj\"", solution);
+    }
+
+    [Fact]
     public async Task ProjectGroupFileConvertsEachListedProject()
     {
         string target = NewTargetFolder();

@@ -415,7 +415,7 @@ using System.Text;
 
                     if (_g558._g565(newLine.TrimStart(), "<ProjectTypeGuids>"))
                     {
-                        ProjectConversions.ConvertProjectTypeGuids(ref newLine);
+                        _g1878.ConvertProjectTypeGuids(ref newLine);
                     }
 
                     if (IsWinForms)

@@ -2,23 +2,12 @@ using System.Collections.Generic;
 
 internal static class ProjectConversions
 {
-    private const string VBProjectTypeGuid = "{F184B08F-C81C-45F6-A57F-5ABD9991F28F}";
-    private const string CSharpProjectTypeGuid = "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}";
 
     public static readonly IReadOnlyList<string> DefaultNamespaces = new[] { "Microsoft.VisualBasic", "System", "System.Collections", "System.Collections.Generic", "System.Data", "System.Diagnostics", "System.Linq", "System.Xml.Linq", "System.Threading.Tasks" };
     public static readonly IReadOnlyList<string> CommonImports = new[] { "Microsoft.VisualBasic", "System", "System.Collections", "System.Collections.Generic", "System.Diagnostics", "System.Linq", "System.Xml.Linq", "System.Threading.Tasks" };
     public static readonly IReadOnlyList<string> WinFormsImports = new[] { "System.Drawing", "System.Windows.Forms" };
     public static readonly IReadOnlyList<string> WpfImports = new[] { "System.Windows", "System.Windows.Controls", "System.Windows.Data", "System.Windows.Documents", "System.Windows.Input", "System.Windows.Media", "System.Windows.Media.Imaging", "System.Windows.Navigation", "System.Windows.Shapes" };
     public static readonly IReadOnlyList<string> ConsoleImports = new[] { "System.Data" };
-
-    public static void ConvertProjectTypeGuids(ref string line)
-    {
-        int index = _g558._g570(line, VBProjectTypeGuid);
-        if (index > -1)
-        {
-            line = _g558._g563(line, index, VBProjectTypeGuid.Length, CSharpProjectTypeGuid);
-        }
-    }
 
     public static void ConvertReferences(string rootNamespace, ref string line, List<string> references, bool convertProjectReferences, List<string> convertedReferences)
     {

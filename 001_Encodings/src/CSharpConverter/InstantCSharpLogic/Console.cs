@@ -743,7 +743,7 @@ static class MainModule
 						}
 						projectFilenames.Add(origProjectName);
 						projectSubfolders.Add(subfolder);
-						ProjectConversions.ConvertProjectTypeGuids(ref lineContents);
+						_g1878.ConvertProjectTypeGuids(ref lineContents);
 					}
 				}
 				if (index == 0)
