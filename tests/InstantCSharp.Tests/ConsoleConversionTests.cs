@@ -89,6 +89,26 @@ public class ConsoleConversionTests
     }
 
     [Fact]
+    public async Task SolutionProjectsInSubfoldersAreWrittenIntoThoseSubfolders()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(Path.Combine(source, "src", "CoreLib"));
+        Directory.CreateDirectory(Path.Combine(source, "App"));
+        File.WriteAllText(Path.Combine(source, "src", "CoreLib", "CoreLib.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "App", "App.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <ItemGroup>\n    <ProjectReference Include=\"..\\src\\CoreLib\\CoreLib.vbproj\" />\n  </ItemGroup>\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "Nested.sln"), "Project(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"CoreLib\", \"src\\CoreLib\\CoreLib.vbproj\", \"{0B4C2E9D-81A7-4F36-B5D2-7E6A9C3F1B02}\"\r\nEndProject\r\nProject(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"App\", \"App\\App.vbproj\", \"{6D1E7B0A-3C55-4F1B-9E3A-2B8F5C1D7A01}\"\r\nEndProject\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Nested.sln"), target });
+
+        string solution = File.ReadAllText(Path.Combine(target, "Nested.sln"));
+        Assert.Contains("\"src\\CoreLib\\CoreLib.csproj\"", solution);
+        Assert.Contains("\"App\\App.csproj\"", solution);
+        Assert.True(File.Exists(Path.Combine(target, "src", "CoreLib", "CoreLib.csproj")));
+        Assert.Contains("<ProjectReference Include=\"..\\src\\CoreLib\\CoreLib.csproj\" />", File.ReadAllText(Path.Combine(target, "App", "App.csproj")));
+    }
+
+    [Fact]
     public async Task ProjectGroupFileConvertsEachListedProject()
     {
         string target = NewTargetFolder();

@@ -410,7 +410,7 @@ static class MainModule
 				string targetProjectSubfolder;
 				if (projectSubfolders[projIndex].Length > 0)
 				{
-					targetProjectSubfolder = Path.Combine(targetFolder, projectSubfolders[projIndex]);
+					targetProjectSubfolder = Path.Combine(targetFolder, projectSubfolders[projIndex].Replace('\\', Path.DirectorySeparatorChar));
 				}
 				else
 				{
