@@ -410,7 +410,7 @@ static class MainModule
 				string targetProjectSubfolder;
 				if (projectSubfolders[projIndex].Length > 0)
 				{
-					targetProjectSubfolder = Path.Combine(targetFolder, projectSubfolders[projIndex]);
+					targetProjectSubfolder = Path.Combine(targetFolder, projectSubfolders[projIndex].Replace('\\', Path.DirectorySeparatorChar));
 				}
 				else
 				{
@@ -743,7 +743,7 @@ static class MainModule
 						}
 						projectFilenames.Add(origProjectName);
 						projectSubfolders.Add(subfolder);
-						ProjectConversions.ConvertProjectTypeGuids(ref lineContents);
+						_g1878.ConvertProjectTypeGuids(ref lineContents);
 					}
 				}
 				if (index == 0)
