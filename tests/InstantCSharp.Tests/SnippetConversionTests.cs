@@ -52,4 +52,28 @@ public class SnippetConversionTests
         Assert.DoesNotContain("could not be converted", csharp);
         Assert.DoesNotContain("End ", csharp);
     }
+
+    [Fact]
+    public void DefaultValuesComeOutInCSharp()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Class C13",
+            "    Private f3 As Char = Nothing",
+            "    Public Function Pick(ByVal flag As Boolean) As String",
+            "        Dim c As Char",
+            "        If flag Then",
+            "            Return \"yes\"",
+            "        End If",
+            "    End Function",
+            "End Class");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("private char f3 = '\\0';", csharp);
+        Assert.Contains("char c = '\\0';", csharp);
+        Assert.Contains("\r\n        return null;\r\n    }", csharp);
+    }
 }

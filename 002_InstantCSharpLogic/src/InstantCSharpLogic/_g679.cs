@@ -54,7 +54,7 @@ internal static class _g679
             case _g335.Boolean:
                 return "false";
             case _g335.Char:
-                return "'\\0'";
+                return "\"\\0\"c";
             case _g335.String:
             case _g335.Object:
                 return "null";

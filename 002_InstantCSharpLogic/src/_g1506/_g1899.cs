@@ -241,10 +241,7 @@ internal sealed class _g1899
             if (_isNullableReturn)
                 return "null";
 
-            if (_returnTypeInfo.Category != _g335.None)
-                return DefaultValues.Get(_returnTypeInfo.Category);
-
-            return DefaultValues.Get(ReturnType, ReturnTypeArguments, true);
+            return _g679._g684(ReturnType, ReturnTypeArguments, true);
         }
     }
 
