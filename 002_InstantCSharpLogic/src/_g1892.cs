@@ -76,15 +76,10 @@ internal static class _g1892
         int indentLength = line.Length - line.TrimStart(' ').Length;
         string declarationWord = DeclarationWord(line);
         bool isField = !IsIn(DeclarationKeywords, declarationWord) && !IsIn(MethodKeywords, declarationWord) && IsIn(OtherModifiers, line.TrimStart().Split(' ')[0]);
-        if (!isField && !IsIn(DeclarationKeywords, declarationWord))
+        if (!isField && !IsIn(DeclarationKeywords, declarationWord) || IsIn(TypeKeywords, declarationWord))
             return;
         string defaultAccess;
-        if (IsIn(TypeKeywords, declarationWord) && _g2744._g2018._g1069 == Copyright_LorriVik_g336.None)
-        {
-            defaultAccess = "Friend";
-            line = line.Insert(indentLength, defaultAccess + " ");
-        }
-        else if (_g1575.Copyright_LorriVik_g1591(line, indentLength, "Dim ", false, false))
+        if (_g1575.Copyright_LorriVik_g1591(line, indentLength, "Dim ", false, false))
         {
             defaultAccess = _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType ? "Public" : "Private";
             line = line.Remove(indentLength, "Dim ".Length).Insert(indentLength, defaultAccess + " ");

@@ -52,4 +52,25 @@ public class SnippetConversionTests
         Assert.DoesNotContain("could not be converted", csharp);
         Assert.DoesNotContain("End ", csharp);
     }
+
+    [Fact]
+    public void EveryPartOfAPartialClassKeepsPartialAndTheAccessOfAnotherPart()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Class Doc",
+            "    Public Title As String",
+            "End Class",
+            "Partial Class Doc",
+            "    Public Sub Foo()",
+            "    End Sub",
+            "End Class");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Equal(2, csharp.Split("public partial class Doc").Length - 1);
+        Assert.DoesNotContain("internal", csharp);
+    }
 }

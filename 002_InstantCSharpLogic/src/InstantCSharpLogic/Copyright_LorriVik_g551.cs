@@ -53,7 +53,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		return _declaringFiles.Count == 0 || _declaringFiles[0] == fileName;
 	}
 
-	private void AddDeclaringFile(string fileName)
+	protected void AddDeclaringFile(string fileName)
 	{
 		if (fileName.Length > 0 && !_declaringFiles.Contains(fileName))
 		{
@@ -83,10 +83,6 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	}
 
 	public BaseTypeState BaseTypeState { get; private set; } = BaseTypeState.NotSet;
-
-	public bool IsPartial { get; private set; }
-
-	public string AccessModifier { get; private set; } = "";
 
 	public IReadOnlyList<string> NarrowingConversions
 	{
@@ -125,16 +121,6 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	public void MarkBaseTypeSet()
 	{
 		BaseTypeState = BaseTypeState.Set;
-	}
-
-	public void UpdateDeclaration(bool isPartial, string accessModifier)
-	{
-		IsPartial |= isPartial;
-		AddDeclaringFile(_g2744._g2018._g523);
-		if (accessModifier.Length > 0)
-		{
-			AccessModifier = accessModifier;
-		}
 	}
 
 	public void AddDesignerField(string name)

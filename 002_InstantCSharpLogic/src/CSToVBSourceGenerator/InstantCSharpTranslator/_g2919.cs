@@ -146,8 +146,9 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 			return _eventHookups.Count > 0;
 		}
 	}
-	public void UpdateExtensionMethodFlags(bool isExtensionMethod, string extendedTypeName)
+	public void UpdateDeclaration(bool isExtensionMethod, string extendedTypeName)
 	{
+		AddDeclaringFile(_g2744._g2018._g523);
 		if (isExtensionMethod && !IsExtensionMethod)
 		{
 			IsExtensionMethod = true;
