@@ -2,6 +2,14 @@ namespace InstantCSharp.Tests;
 
 public class SnippetConversionTests
 {
+    private static string ConvertSnippet(string vbCode)
+    {
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        return worker.CSharpCode;
+    }
+
     [Fact]
     public void ModuleIsConvertedThroughAllPasses()
     {
@@ -34,10 +42,7 @@ public class SnippetConversionTests
             "    End Function",
             "End Module");
 
-        _g577.Copyright_LorriVik_g26();
-        var worker = new SnippetConversionWorker(vbCode, false, "");
-        worker.Convert();
-        string csharp = worker.CSharpCode;
+        string csharp = ConvertSnippet(vbCode);
 
         Assert.Contains("internal static class Greeter", csharp);
         Assert.Contains("private static string _name = \"World\";", csharp);
@@ -65,10 +70,7 @@ public class SnippetConversionTests
             "    End Function",
             "End Module");
 
-        _g577.Copyright_LorriVik_g26();
-        var worker = new SnippetConversionWorker(vbCode, false, "");
-        worker.Convert();
-        string csharp = worker.CSharpCode;
+        string csharp = ConvertSnippet(vbCode);
 
         Assert.Contains("{\r\n    // a comment before the function\r\n    public static int Twice", csharp);
         Assert.Contains("{\r\n        // doubles the value\r\n        return n * 2;", csharp);
@@ -88,13 +90,28 @@ public class SnippetConversionTests
             "    End Function",
             "End Class");
 
-        _g577.Copyright_LorriVik_g26();
-        var worker = new SnippetConversionWorker(vbCode, false, "");
-        worker.Convert();
-        string csharp = worker.CSharpCode;
+        string csharp = ConvertSnippet(vbCode);
 
         Assert.Contains("private char f3 = '\\0';", csharp);
         Assert.Contains("char c = '\\0';", csharp);
         Assert.Contains("\r\n        return null;\r\n    }", csharp);
+    }
+
+    [Fact]
+    public void EveryPartOfAPartialClassKeepsPartialAndTheAccessOfAnotherPart()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Class Doc",
+            "    Public Title As String",
+            "End Class",
+            "Partial Class Doc",
+            "    Public Sub Foo()",
+            "    End Sub",
+            "End Class");
+
+        string csharp = ConvertSnippet(vbCode);
+
+        Assert.Equal(2, csharp.Split("public partial class Doc").Length - 1);
+        Assert.DoesNotContain("internal", csharp);
     }
 }
