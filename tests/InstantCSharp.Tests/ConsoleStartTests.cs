@@ -88,4 +88,32 @@ public class ConsoleStartTests : IClassFixture<SiteStandIn>
             _g3508._g3514();
         }
     }
+
+    [Fact]
+    public async Task OptionsFileValuesAreUsedAsWritten()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "InstantCSharpTests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string[] args = [Path.Combine(folder, "Notes.vb"), Path.Combine(folder, "Notes.cs"), Path.Combine(folder, "Notes.opt")];
+        File.WriteAllText(args[0], "Public Class Notes\r\n    Private items As New List(Of String)()\r\n    Public Sub Count()\r\n        Static calls As Integer\r\n    End Sub\r\nEnd Class\r\n");
+        File.WriteAllText(args[2], "<options><note_prefix>NB: </note_prefix><file_header_text>// Header line\n</file_header_text><use_target_typed_new>True</use_target_typed_new></options>");
+        try
+        {
+            await RunConsole(async () =>
+            {
+                Assert.True(await ConsoleCommon.InitializeConsoleApp(args));
+                await MainModule.ConvertAsync(args);
+            });
+
+            string csharp = File.ReadAllText(args[1]);
+            Assert.StartsWith("// Header line\n", csharp);
+            Assert.Contains("//NB: These were formerly VB static local variables:", csharp);
+            Assert.Contains("private List<string> items = new();", csharp);
+        }
+        finally
+        {
+            typeof(ConsoleCommon).GetProperty(nameof(ConsoleCommon._importedOptions)).SetValue(null, false);
+            _g3508._g3514();
+        }
+    }
 }

@@ -15,6 +15,8 @@ public class LineConverterTests
         "continue;|}|switch (n)|{|case 5:|goto ExitLabel1;|}|a = i;|}|ExitLabel1: ;")]
     [InlineData("Do While n > 0|n -= 1|Exit Do|Loop",
         "while (n > 0)|{|n -= 1;|break;|}")]
+    [InlineData("My.Computer.Audio.PlaySystemSound(Media.SystemSounds.Beep)",
+        "System.Media.SystemSounds.Beep.Play();")]
     public void StatementsOfAMethodAreConverted(string vbBody, string expectedLines)
     {
         string vbCode = string.Join("\r\n",

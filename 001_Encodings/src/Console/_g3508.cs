@@ -19,7 +19,7 @@ internal static class _g3508
             foreach (XElement element in XDocument.Load(optionsFilePath).Descendants())
             {
                 if (!element.HasElements)
-                    SetOptions.Set(element.Name.LocalName, element.Value.Trim());
+                    SetOptions.Set(element.Name.LocalName, element.Value);
             }
         }
         catch (XmlException ex)

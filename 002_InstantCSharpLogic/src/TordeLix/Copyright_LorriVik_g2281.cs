@@ -767,7 +767,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												}
 											}
 										}
-										if (isDeclaration && line.IndexOf('(') > -1 && Options._g373._g375) {
+										if (isDeclaration && line.IndexOf('(') > -1 && Options.SharedOptions.UseTargetTypedNew) {
 											_g679.Copyright_LorriVik_g681(ref line);
 										}
 										if (line.IndexOf('.') > -1) {

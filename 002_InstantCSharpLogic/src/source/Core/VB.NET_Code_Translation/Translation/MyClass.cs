@@ -115,7 +115,7 @@ internal static class Copyright_LorriVik_g3281
                      after = output.Substring(lastClose + 1);
 
 
-                  string substring = _g798._g805(inside, -1);
+                  string substring = _g798._g804(inside, -1);
 
 
                   output = _g1575.Copyright_LorriVik_g1586(output) + "System.Media.SystemSounds." + substring + ".Play()" //$NON-NLS-1$ //$NON-NLS-2$
