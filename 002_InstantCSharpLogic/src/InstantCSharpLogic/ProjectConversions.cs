@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 internal static class ProjectConversions
 {
-
     public static readonly IReadOnlyList<string> DefaultNamespaces = new[] { "Microsoft.VisualBasic", "System", "System.Collections", "System.Collections.Generic", "System.Data", "System.Diagnostics", "System.Linq", "System.Xml.Linq", "System.Threading.Tasks" };
     public static readonly IReadOnlyList<string> CommonImports = new[] { "Microsoft.VisualBasic", "System", "System.Collections", "System.Collections.Generic", "System.Diagnostics", "System.Linq", "System.Xml.Linq", "System.Threading.Tasks" };
     public static readonly IReadOnlyList<string> WinFormsImports = new[] { "System.Drawing", "System.Windows.Forms" };
