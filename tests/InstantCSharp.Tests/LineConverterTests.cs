@@ -15,6 +15,8 @@ public class LineConverterTests
         "continue;|}|switch (n)|{|case 5:|goto ExitLabel1;|}|a = i;|}|ExitLabel1: ;")]
     [InlineData("Do While n > 0|n -= 1|Exit Do|Loop",
         "while (n > 0)|{|n -= 1;|break;|}")]
+    [InlineData("Dim ok As Boolean = n > 0|If Not ok Then n = Not n|Dim s As String = CStr(ok)",
+        "bool ok = n > 0;|if (! ok)|{|n = ~ n;|}|string s = Convert.ToString(ok);")]
     public void StatementsOfAMethodAreConverted(string vbBody, string expectedLines)
     {
         string vbCode = string.Join("\r\n",

@@ -1511,7 +1511,7 @@ internal sealed class _g2820 : MemberResolverBase
 
     public bool _g135(string name)
     {
-        return _g1139(name) || IsDelegate(name, -1);
+        return _g1139(name, out _g2919 type) && type._g274 == Copyright_LorriVik_g336.EnumType;
     }
 
     public bool IsDelegate(string name, int position)

@@ -33,7 +33,7 @@ internal static class ValueTypeSettingOnNullComparison
                     continue;
                 }
 
-                if (operand.Length == 0 || operand.IndexOfAny(new[] { '(', '[', ' ' }) > -1 || !_g798._g803(operand.Replace(".", "")) || !_g2820._g2018._g134(operand))
+                if (operand.Length == 0 || operand.IndexOfAny(new[] { '(', '[', ' ' }) > -1 || !_g798._g803(operand.Replace(".", "")) || !(_g2820._g2018._g144(operand, out string type, out string genericArguments, out string arraySize) && _g2820._g2018.IsValueTypeName(type, genericArguments, arraySize)))
                     continue;
 
                 int nullIndex = nullOperand == rightHand ? _g558._g569(line, "null", searchIndex) : _g558._g574(line, "null", searchIndex);

@@ -193,7 +193,7 @@ internal abstract class _g1118
 
 	public bool _g134(string expression)
 	{
-		return _g1152(expression, out string type, out string genericArguments, out string arraySize) && IsValueTypeName(type, genericArguments, arraySize);
+		return _g1152(expression, out string type, out string genericArguments, out string arraySize) && new _g2468(type, genericArguments, arraySize, false, new _g492(), false).IsEnum;
 	}
 
 	public bool _g138(string name)
@@ -207,7 +207,7 @@ internal abstract class _g1118
 		return _g1152(expression, out type, out genericArguments, out arraySize);
 	}
 
-	private bool IsValueTypeName(string typeName, string genericArguments, string arraySuffix)
+	public bool IsValueTypeName(string typeName, string genericArguments, string arraySuffix)
 	{
 		if (arraySuffix.Length > 0)
 		{

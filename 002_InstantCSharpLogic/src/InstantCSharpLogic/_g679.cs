@@ -76,7 +76,7 @@ internal static class _g679
                 return "0";
         }
 
-        if (_g1989._g2002(typeName, typeArguments))
+        if (_g2820._g2018.IsValueTypeName(typeName, typeArguments, ""))
         {
             if (useDefaultKeyword)
                 return "default(" + typeName + typeArguments + ")";

@@ -153,7 +153,8 @@ internal class _g99
 
 	public bool _g135(string name)
 	{
-		return Copyright_LorriVik_g121(name, -1) != null || _g122(name, 0) != null;
+		TypeDefinition definition = Copyright_LorriVik_g121(name, -1) ?? _g122(name, 0);
+		return definition != null && definition._g274 == Copyright_LorriVik_g336.EnumType;
 	}
 
 	public bool _g138(string name)
@@ -164,19 +165,8 @@ internal class _g99
 
 	public bool _g134(string expression)
 	{
-		if (!SplitMemberExpression(expression, out string typeName, out string memberName))
-		{
-			return false;
-		}
-		foreach (_g2038 catalog in Catalogs)
-		{
-			TypeDefinition definition = FindDefinition(catalog, typeName);
-			if (definition != null && catalog.HasValueTypeResult(definition._g277, definition._g278, memberName, new _g359(definition._g277, "", ""), false, true))
-			{
-				return true;
-			}
-		}
-		return false;
+		MemberDefinition member = FindMemberDefinition(expression, _g333.None);
+		return member != null && member.ReturnType != null && member.ReturnType.IsEnum;
 	}
 
 	public bool _g137(string expression)

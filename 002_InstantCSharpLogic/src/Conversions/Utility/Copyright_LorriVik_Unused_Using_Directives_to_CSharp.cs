@@ -364,7 +364,7 @@ internal static class UnusedUsingDirectivesToCSharp
                     if (!typeNameChecked)
                     {
                         typeNameChecked = true;
-                        if (_g2820._g2018._g135(methodName) || _g2820._g2018._g1173(methodName) || _g2820._g2018._g1155(methodName))
+                        if (_g2820._g2018._g130(methodName, -1) || _g2820._g2018._g1173(methodName) || _g2820._g2018._g1155(methodName))
                             break;
                     }
                 }
@@ -416,7 +416,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 string newMethodName;
                 if (method.SurroundingClassName.IndexOf('.') == -1 &&
                     (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == method.SurroundingClassName) ||
-                     _g2820._g2018._g135(method.SurroundingClassName) || _g2820._g2018._g1173(method.SurroundingClassName) ||
+                     _g2820._g2018._g130(method.SurroundingClassName, -1) || _g2820._g2018._g1173(method.SurroundingClassName) ||
                      _g2820._g2018._g1155(method.SurroundingClassName) || _g2448.IsNamespace(method.SurroundingClassName)))
                 {
                     newMethodName = newMethodPrefix + "." + methodName;
@@ -477,7 +477,7 @@ internal static class UnusedUsingDirectivesToCSharp
                     if (!typeNameChecked)
                     {
                         typeNameChecked = true;
-                        if (_g2820._g2018._g135(propertyName) || _g2820._g2018._g1173(propertyName) || _g2820._g2018._g1155(propertyName))
+                        if (_g2820._g2018._g130(propertyName, -1) || _g2820._g2018._g1173(propertyName) || _g2820._g2018._g1155(propertyName))
                             break;
                     }
                 }
@@ -523,7 +523,7 @@ internal static class UnusedUsingDirectivesToCSharp
                 string newPropertyName;
                 if (property.SurroundingClassName.IndexOf('.') == -1 &&
                     (_g2744._g2018._g535.Length > 0 || (_g2744._g2018._g532 && _g2744._g2018.Copyright_LorriVik_g1076() == property.SurroundingClassName) ||
-                     _g2820._g2018._g135(property.SurroundingClassName) || _g2820._g2018._g1173(property.SurroundingClassName) ||
+                     _g2820._g2018._g130(property.SurroundingClassName, -1) || _g2820._g2018._g1173(property.SurroundingClassName) ||
                      _g2820._g2018._g1155(property.SurroundingClassName) || _g2448.IsNamespace(property.SurroundingClassName)))
                 {
                     newPropertyName = newPropertyPrefix + "." + propertyName;

@@ -1825,7 +1825,7 @@ internal static class _g854
                 break;
 
             default:
-                if (namePos > 1 && line[namePos - 2] != ')' && methodName != "ToString" && methodName != "GetEnumerator" && _g2017._g2018._g135(qualifier))
+                if (namePos > 1 && line[namePos - 2] != ')' && methodName != "ToString" && methodName != "GetEnumerator" && _g2017._g2018._g130(qualifier, -1))
                 {
                     // ToString() and GetEnumerator() can be called alone and still work.
 
