@@ -49,6 +49,32 @@ public class ConsoleConversionTests
         Assert.Contains("public void Increment()", File.ReadAllText(Path.Combine(target, "Counter.cs")));
     }
 
+    [Fact]
+    public async Task FrameworkTypesNamedThroughImportsAreFound()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Tally.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Imports System.Threading",
+            "Public Class Tally",
+            "    Private counter As Integer",
+            "    Public Sub Add(ByVal s As String)",
+            "        Dim g As Guid",
+            "        Dim v As Integer",
+            "        Int32.TryParse(s, v)",
+            "        Interlocked.Increment(counter)",
+            "    End Sub",
+            "End Class"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
+
+        string csharp = File.ReadAllText(Path.Combine(target, "Tally.cs"));
+        Assert.Contains("Guid g = new();", csharp);
+        Assert.Contains("Int32.TryParse(s, out v);", csharp);
+        Assert.Contains("Interlocked.Increment(ref counter);", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

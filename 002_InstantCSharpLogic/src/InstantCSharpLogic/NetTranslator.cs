@@ -2,14 +2,11 @@ internal static class NetTranslator
 {
     public static _g359 FindMatchingTranslator(string rootIdentifier, out bool isType, bool restrictedLookup)
     {
-        foreach (_g2038 catalog in _g2017._g2018.Catalogs)
+        LibraryTypeInfo typeInfo = _g2017._g2018.FindByImportedName(rootIdentifier, 0);
+        if (typeInfo != null)
         {
-            TypeDefinition definition = catalog.GetTypeExact(rootIdentifier, 0) ?? catalog._g197(rootIdentifier, 0);
-            if (definition != null)
-            {
-                isType = true;
-                return new _g359(definition._g277, "", "");
-            }
+            isType = true;
+            return new _g359(typeInfo.Name, "", "");
         }
         isType = false;
         if (_g1442._g144(rootIdentifier, out string type, out string genericArguments, out string arraySize, restrictedLookup, true) && type.Length > 0)

@@ -218,7 +218,8 @@ internal abstract class _g1118
 		{
 			return type._g274 == Copyright_LorriVik_g336.DotNetStructType || type._g274 == Copyright_LorriVik_g336.EnumType;
 		}
-		return new _g359(typeName, genericArguments, arraySuffix).IsValueType;
+		LibraryTypeInfo libraryType = _g2017._g2018.FindByImportedName(typeName, genericArguments.Length > 0 ? _g780._g789(genericArguments) : 0);
+		return new _g359(libraryType != null ? libraryType.Name : typeName, genericArguments, arraySuffix).IsValueType;
 	}
 
 	public bool _g1145(string typeName, int arity, string baseTypeName, int baseArity)

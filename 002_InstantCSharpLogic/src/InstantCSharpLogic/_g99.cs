@@ -153,8 +153,8 @@ internal class _g99
 
 	public bool _g135(string name)
 	{
-		TypeDefinition definition = Copyright_LorriVik_g121(name, -1) ?? _g122(name, 0);
-		return definition != null && definition._g274 == Copyright_LorriVik_g336.EnumType;
+		LibraryTypeInfo typeInfo = _g2017._g2018.FindByImportedName(name, 0);
+		return typeInfo != null && typeInfo.Category == Copyright_LorriVik_g336.EnumType;
 	}
 
 	public bool _g138(string name)
