@@ -17,6 +17,8 @@ public class LineConverterTests
         "while (n > 0)|{|n -= 1;|break;|}")]
     [InlineData("My.Computer.Audio.PlaySystemSound(Media.SystemSounds.Beep)",
         "System.Media.SystemSounds.Beep.Play();")]
+    [InlineData("Dim ok As Boolean = n > 0|If Not ok Then n = Not n|Dim s As String = CStr(ok)",
+        "bool ok = n > 0;|if (! ok)|{|n = ~ n;|}|string s = Convert.ToString(ok);")]
     public void StatementsOfAMethodAreConverted(string vbBody, string expectedLines)
     {
         string vbCode = string.Join("\r\n",

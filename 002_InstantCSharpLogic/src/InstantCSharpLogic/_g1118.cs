@@ -193,7 +193,7 @@ internal abstract class _g1118
 
 	public bool _g134(string expression)
 	{
-		return _g1152(expression, out string type, out string genericArguments, out string arraySize) && IsValueTypeName(type, genericArguments, arraySize);
+		return _g1152(expression, out string type, out string genericArguments, out string arraySize) && new _g2468(type, genericArguments, arraySize, false, new _g492(), false).IsEnum;
 	}
 
 	public bool _g138(string name)
@@ -207,7 +207,7 @@ internal abstract class _g1118
 		return _g1152(expression, out type, out genericArguments, out arraySize);
 	}
 
-	private bool IsValueTypeName(string typeName, string genericArguments, string arraySuffix)
+	public bool IsValueTypeName(string typeName, string genericArguments, string arraySuffix)
 	{
 		if (arraySuffix.Length > 0)
 		{
@@ -218,7 +218,8 @@ internal abstract class _g1118
 		{
 			return type._g274 == Copyright_LorriVik_g336.DotNetStructType || type._g274 == Copyright_LorriVik_g336.EnumType;
 		}
-		return new _g359(typeName, genericArguments, arraySuffix).IsValueType;
+		LibraryTypeInfo libraryType = _g2017._g2018.FindByImportedName(typeName, genericArguments.Length > 0 ? _g780._g789(genericArguments) : 0);
+		return new _g359(libraryType != null ? libraryType.Name : typeName, genericArguments, arraySuffix).IsValueType;
 	}
 
 	public bool _g1145(string typeName, int arity, string baseTypeName, int baseArity)
