@@ -330,7 +330,10 @@ internal static class _g379
 			int typeIndex = elementType.IsGenericParameter && elementType.DeclaringMethod == null ? elementType.GenericParameterPosition : IndexOfParameter(typeParameters, typeName);
 			int methodIndex = elementType.IsGenericParameter && elementType.DeclaringMethod != null ? elementType.GenericParameterPosition : IndexOfParameter(methodTypeParameters, typeName);
 			var context = new _g492(typeIndex, typeIndex > -1 && typeParameters != null ? typeParameters.Length - 1 : -1, methodIndex, methodIndex > -1 && methodTypeParameters != null ? methodTypeParameters.Length - 1 : -1);
-			result.Add(new _g2735(parameter.Name ?? "", isByRef && !isOut, isOut, defaultValue, CSharpTypeName(typeName), genericArguments, arraySuffix, context, isParamArray));
+			lock (typeNameLock)
+			{
+				result.Add(new _g2735(parameter.Name ?? "", isByRef && !isOut, isOut, defaultValue, CSharpTypeName(typeName), genericArguments, arraySuffix, context, isParamArray));
+			}
 		}
 		return result;
 	}
