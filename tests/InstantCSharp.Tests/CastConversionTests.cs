@@ -58,7 +58,7 @@ public class CastConversionTests
         string csharp = worker.CSharpCode;
 
         Assert.Contains("IShape shape = new Circle() as IShape;", csharp);
-        Assert.Contains("IShape other = (Geometry.IShape)o;", csharp);
+        Assert.Contains("IShape other = (IShape)o;", csharp);
     }
 
     [Fact]

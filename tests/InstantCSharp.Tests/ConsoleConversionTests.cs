@@ -70,7 +70,7 @@ public class ConsoleConversionTests
         await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
 
         string csharp = File.ReadAllText(Path.Combine(target, "Tally.cs"));
-        Assert.Contains("Guid g = new();", csharp);
+        Assert.Contains("Guid g = new Guid();", csharp);
         Assert.Contains("Int32.TryParse(s, out v);", csharp);
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
