@@ -98,6 +98,25 @@ public class SnippetConversionTests
     }
 
     [Fact]
+    public void InStrAfterAPlusOrMinusKeepsItsParentheses()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Module TextTools",
+            "    Public Function Middle(ByVal s As String) As String",
+            "        Return Mid(s, 2, 3) & InStr(s, \"c\") & Trim(\"  x \")",
+            "    End Function",
+            "    Public Function Before(ByVal x As Integer, ByVal s As String) As Integer",
+            "        Return x - InStr(s, \"c\")",
+            "    End Function",
+            "End Module");
+
+        string csharp = ConvertSnippet(vbCode);
+
+        Assert.Contains("return s.Substring(1, 3) + (s.IndexOf(\"c\") + 1) + \"  x \".Trim(' ');", csharp);
+        Assert.Contains("return x - (s.IndexOf(\"c\") + 1);", csharp);
+    }
+
+    [Fact]
     public void EveryPartOfAPartialClassKeepsPartialAndTheAccessOfAnotherPart()
     {
         string vbCode = string.Join("\r\n",

@@ -768,7 +768,7 @@ internal static partial class _g3174
             return false;
 
         char charPrior = _g1575._g1632(Text, VB_Function_StartingPos - 1);
-        if (!(charPrior == '(' || charPrior == '+' || charPrior == ',' || charPrior == '-' || charPrior == '<' || charPrior == '=' || charPrior == '>'))
+        if (!(charPrior == '(' || charPrior == ',' || charPrior == '<' || charPrior == '=' || charPrior == '>'))
             return true;
 
         if (VB_Function_RightParenthesisPos == Text.Length - 1)
