@@ -75,6 +75,24 @@ public class ConsoleConversionTests
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
 
+    [Fact]
+    public async Task NamespacesFoundThroughTheImplicitSystemImportAreQualified()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Program.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Module Program",
+            "    Sub Main()",
+            "        Dim path As String = IO.Path.GetTempFileName()",
+            "    End Sub",
+            "End Module"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Program.cs") });
+
+        Assert.Contains("string path = System.IO.Path.GetTempFileName();", File.ReadAllText(Path.Combine(target, "Program.cs")));
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

@@ -84,6 +84,10 @@ public static class Copyright_LorriVik_g2276
       _g577._g114();
       _g577._g113();
       _g2448.Reset();
+      if (_g5._g13)
+      {
+        _g3068.RegisterKnownNames();
+      }
 
       if (_g5._g14)
       {
