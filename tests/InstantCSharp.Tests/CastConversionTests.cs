@@ -62,6 +62,32 @@ public class CastConversionTests
     }
 
     [Fact]
+    public void CTypeToATypesOwnNarrowingOperatorBecomesACast()
+    {
+        string vbCode = string.Join("\r\n",
+            "Public Structure Money",
+            "    Public ReadOnly Cents As Long",
+            "    Public Shared Narrowing Operator CType(ByVal m As Money) As Long",
+            "        Return m.Cents",
+            "    End Operator",
+            "End Structure",
+            "Module Program",
+            "    Sub Main(ByVal m As Money, ByVal o As Object)",
+            "        Dim c As Long = CType(m, Long)",
+            "        Dim d As Long = CLng(o)",
+            "    End Sub",
+            "End Module");
+
+        _g577.Copyright_LorriVik_g26();
+        var worker = new SnippetConversionWorker(vbCode, false, "");
+        worker.Convert();
+        string csharp = worker.CSharpCode;
+
+        Assert.Contains("long c = (long)m;", csharp);
+        Assert.Contains("long d = Convert.ToInt64(o);", csharp);
+    }
+
+    [Fact]
     public void ValuesTakeTheTypeTheyAreAssignedPassedOrReturnedTo()
     {
         string vbCode = string.Join("\r\n",

@@ -7,7 +7,6 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 	private readonly List<string> _initializers = new List<string>();
 	private readonly List<AbstractMember> _abstractMembers = new List<AbstractMember>();
 	private readonly List<AbstractMember> _implementedMembers = new List<AbstractMember>();
-	private readonly List<string> _narrowingConversions = new List<string>();
 	private readonly List<string> _declaringFiles = new List<string>();
 	private readonly List<string> _designerFields = new List<string>();
 
@@ -84,14 +83,6 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 
 	public BaseTypeState BaseTypeState { get; private set; } = BaseTypeState.NotSet;
 
-	public IReadOnlyList<string> NarrowingConversions
-	{
-		get
-		{
-			return _narrowingConversions;
-		}
-	}
-
 	public string DefaultPropertyName { get; private set; } = "";
 
 	public IndexerInfo DefaultIndexer { get; private set; }
@@ -142,14 +133,6 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		get
 		{
 			return _declaringFiles.Exists(file => file.IndexOf(".Designer.", StringComparison.OrdinalIgnoreCase) > -1);
-		}
-	}
-
-	public void AddNarrowingConversion(string returnType)
-	{
-		if (returnType.Length > 0 && !_narrowingConversions.Contains(returnType))
-		{
-			_narrowingConversions.Add(returnType);
 		}
 	}
 

@@ -163,7 +163,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 		ParametersChanged = true;
 		AddConstructor(false, true);
 	}
-	public void AddModifier(string modifierText)
+	public void AddNarrowingConversion(string modifierText)
 	{
 		_g335 modifier = _g1442._g1505(modifierText);
 		if (modifier != _g335.None)
