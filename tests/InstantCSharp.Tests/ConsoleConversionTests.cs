@@ -75,6 +75,29 @@ public class ConsoleConversionTests
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
 
+    [Fact]
+    public async Task TypeParameterDefaultsComeOutAsDefaultOfTheParameter()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Box.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Public Class Box(Of T)",
+            "    Public Function Last() As T",
+            "        Dim x As T",
+            "        Return x",
+            "    End Function",
+            "    Public Function Pick(Of U)() As U",
+            "    End Function",
+            "End Class"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Box.cs") });
+
+        string csharp = File.ReadAllText(Path.Combine(target, "Box.cs"));
+        Assert.Contains("T x = default(T);", csharp);
+        Assert.Contains("return default(U);", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

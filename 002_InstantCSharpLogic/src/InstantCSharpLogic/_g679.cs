@@ -76,6 +76,10 @@ internal static class _g679
                 return "0";
         }
 
+        _g492 typeParameter = new _g492(typeName, "");
+        if (typeParameter.Copyright_LorriVik_g456 > -1 || typeParameter._g493 > -1)
+            return "default(" + typeName + ")";
+
         if (_g2820._g2018.IsValueTypeName(typeName, typeArguments, ""))
         {
             if (useDefaultKeyword)

@@ -241,6 +241,10 @@ internal sealed class _g1899
             if (_isNullableReturn)
                 return "null";
 
+            string defaultValue = _g1687._g1770;
+            if (_returnTypeInfo.TryConvert(ref defaultValue, false) && defaultValue == "default(" + ReturnType + ")")
+                return defaultValue;
+
             return _g679._g684(ReturnType, ReturnTypeArguments, true);
         }
     }
