@@ -22,6 +22,8 @@ public class ConsoleConversionTests
         Assert.Contains(projectLine, File.ReadAllText(Path.Combine(folder, project + ".csproj")));
         Assert.Contains(GreetingLine, File.ReadAllText(Path.Combine(folder, "Module1.cs")));
         Assert.Contains("class Form1", File.ReadAllText(Path.Combine(folder, "Form1.cs")));
+        Assert.Matches(@"public Form1\(\)\s+\{\s+InitializeComponent\(\);", File.ReadAllText(Path.Combine(folder, "Form1.cs")));
+        Assert.DoesNotContain("Form1()", File.ReadAllText(Path.Combine(folder, "Form1.Designer.cs")));
         Assert.Contains("language=\"c#;cs;csharp\" extension=\".cs\"", File.ReadAllText(Path.Combine(folder, "App.config")));
         Assert.True(File.Exists(Path.Combine(folder, "Properties", "Application.myapp")));
         Assert.Contains("Application.Run(new Form1());", File.ReadAllText(Path.Combine(folder, "MainMethodEntry.cs")));

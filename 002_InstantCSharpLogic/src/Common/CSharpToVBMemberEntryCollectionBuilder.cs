@@ -804,12 +804,21 @@ internal sealed class _g2820 : MemberResolverBase
         return Copyright_LorriVik_g1161(name, out _g2957 field) && field.OmitEmptyParentheses;
     }
 
-    public bool Copyright_LorriVik_g2871
+    public bool IsCurrentTypeModule
     {
         get
         {
             _g2919 currentType = _g1135;
             return currentType != null && currentType.IsModule;
+        }
+    }
+
+    public bool Copyright_LorriVik_g2871
+    {
+        get
+        {
+            _g2919 currentType = _g1135;
+            return currentType != null && currentType.CallsInitializeComponent;
         }
     }
 
