@@ -75,6 +75,30 @@ public class ConsoleConversionTests
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
 
+    [Fact]
+    public async Task KeywordTypesAndFrameworkTypedVariablesKeepOut()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Store.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Imports System.Collections.Generic",
+            "Public Class Store",
+            "    Private ReadOnly _stock As New Dictionary(Of String, Integer)",
+            "    Public Function Take(ByVal item As String) As Boolean",
+            "        Dim n As Integer",
+            "        Integer.TryParse(item, n)",
+            "        Return _stock.TryGetValue(item, n)",
+            "    End Function",
+            "End Class"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Store.cs") });
+
+        string csharp = File.ReadAllText(Path.Combine(target, "Store.cs"));
+        Assert.Contains("int.TryParse(item, out n);", csharp);
+        Assert.Contains("return _stock.TryGetValue(item, out n);", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]
