@@ -99,6 +99,24 @@ public class ConsoleConversionTests
         Assert.Contains("return _stock.TryGetValue(item, out n);", csharp);
     }
 
+    [Fact]
+    public async Task FileWithoutImportsIndexesThroughTheUsualProjectImports()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Util.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Public Module Util",
+            "    Public Function Head(ByVal xs As List(Of String)) As String",
+            "        Return xs(0)",
+            "    End Function",
+            "End Module"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Util.cs") });
+
+        Assert.Contains("return xs[0];", File.ReadAllText(Path.Combine(target, "Util.cs")));
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

@@ -326,6 +326,13 @@ internal sealed partial class _g2017
 			{
 				yield return importedNamespace;
 			}
+			if (_g5._g14)
+			{
+				foreach (string importedNamespace in _g1305._g1394)
+				{
+					yield return importedNamespace;
+				}
+			}
 		}
 	}
 }
