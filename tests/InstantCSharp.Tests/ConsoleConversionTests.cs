@@ -75,6 +75,31 @@ public class ConsoleConversionTests
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
 
+    [Fact]
+    public async Task LocalTypedByAMemberCallOfAVariableIsIndexed()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Tally.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Public Class Tally",
+            "    Public Function Top(ByVal n As Integer) As String()",
+            "        Return New String(n - 1) {}",
+            "    End Function",
+            "End Class",
+            "Module M",
+            "    Sub Main()",
+            "        Dim t As New Tally()",
+            "        Dim top = t.Top(2)",
+            "        Console.WriteLine(top(0))",
+            "    End Sub",
+            "End Module"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
+
+        Assert.Contains("Console.WriteLine(top[0]);", File.ReadAllText(Path.Combine(target, "Tally.cs")));
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

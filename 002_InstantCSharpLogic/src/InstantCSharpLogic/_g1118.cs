@@ -262,24 +262,36 @@ internal abstract class _g1118
 		genericArguments = "";
 		arraySize = "";
 		string name = expression.Trim();
-		if (name.EndsWith("()"))
+		bool hasArguments = false;
+		if (name.EndsWith(")"))
 		{
-			name = name.Substring(0, name.Length - 2);
+			int openIndex = _g290.Copyright_LorriVik_g296(name, name.Length - 1);
+			if (openIndex > 0)
+			{
+				hasArguments = _g290._g292(name, openIndex).Length > 0;
+				name = name.Substring(0, openIndex).TrimEnd();
+			}
+		}
+		int dotIndex = name.LastIndexOf('.');
+		ExpressionType qualifierType = dotIndex > 0 ? ExpressionAnalyzer.GetExpressionType(name.Substring(0, dotIndex), out bool _, true) : null;
+		if (qualifierType != null)
+		{
+			name = name.Substring(dotIndex + 1);
 		}
 		if (name.Length == 0 || !_g798._g803(name))
 		{
 			return false;
 		}
-		_g2957 variable = FindVariable(name);
-		if (variable != null && variable.NameMatch != null)
+		_g2957 variable = qualifierType == null ? FindVariable(name) : fieldsByType.GetValueOrDefault(qualifierType.TypeName)?.Find(field => _g558.Copyright_LorriVik_g561(field._name, name));
+		if (variable != null && variable.NameMatch != null && !hasArguments)
 		{
 			type = variable.NameMatch.TypeName;
 			genericArguments = variable.NameMatch.GenericArguments;
 			arraySize = variable.NameMatch.ArraySuffix;
 			return type.Length > 0;
 		}
-		_g2900 method = _g1172(name);
-		if (method != null && method.Signature != null)
+		_g2900 method = qualifierType == null ? _g1172(name) : methodsByType.GetValueOrDefault(qualifierType.TypeName)?.Find(member => _g558.Copyright_LorriVik_g561(member.Definition._name, name));
+		if (method != null && method.Signature != null && (!hasArguments || method.Definition._g352 > 0))
 		{
 			type = method.Signature.TypeName;
 			genericArguments = method.Signature.GenericArguments;
