@@ -172,6 +172,24 @@ public class ConsoleConversionTests
     }
 
     [Fact]
+    public async Task SolutionProjectKnowsTheMembersOfTheProjectItReferences()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(Path.Combine(source, "ShopCore"));
+        Directory.CreateDirectory(Path.Combine(source, "ShopApp"));
+        File.WriteAllText(Path.Combine(source, "ShopCore", "ShopCore.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "ShopCore", "Catalog.vb"), "Public Module Catalog\r\n    Public Function Names() As String()\r\n        Return New String() {\"tea\"}\r\n    End Function\r\nEnd Module\r\n");
+        File.WriteAllText(Path.Combine(source, "ShopApp", "ShopApp.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <ItemGroup>\n    <ProjectReference Include=\"..\\ShopCore\\ShopCore.vbproj\" />\n  </ItemGroup>\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "ShopApp", "Program.vb"), "Imports ShopCore\r\nModule Program\r\n    Sub Main()\r\n        Dim names = Catalog.Names()\r\n        Console.WriteLine(names(0))\r\n    End Sub\r\nEnd Module\r\n");
+        File.WriteAllText(Path.Combine(source, "Shop.sln"), "Project(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"ShopCore\", \"ShopCore\\ShopCore.vbproj\", \"{0B4C2E9D-81A7-4F36-B5D2-7E6A9C3F1B02}\"\r\nEndProject\r\nProject(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"ShopApp\", \"ShopApp\\ShopApp.vbproj\", \"{6D1E7B0A-3C55-4F1B-9E3A-2B8F5C1D7A01}\"\r\nEndProject\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Shop.sln"), target });
+
+        Assert.Contains("Console.WriteLine(names[0]);", File.ReadAllText(Path.Combine(target, "ShopApp", "Program.cs")));
+    }
+
+    [Fact]
     public async Task ProjectGroupFileConvertsEachListedProject()
     {
         string target = NewTargetFolder();

@@ -178,7 +178,6 @@ using System.Text;
             projectImports.Clear();
             ProjectFileIncludes.Clear();
             _g2768 = "";
-            _g2820._g2018.Reset();
             base.Reset();
         }
 
