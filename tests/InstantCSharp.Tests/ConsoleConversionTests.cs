@@ -160,6 +160,31 @@ public class ConsoleConversionTests
         Assert.Contains("return xs[0];", File.ReadAllText(Path.Combine(target, "Util.cs")));
     }
 
+    [Fact]
+    public async Task LocalTypedByAMemberCallOfAVariableIsIndexed()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Tally.vb");
+        File.WriteAllText(source, string.Join("\r\n",
+            "Public Class Tally",
+            "    Public Function Top(ByVal n As Integer) As String()",
+            "        Return New String(n - 1) {}",
+            "    End Function",
+            "End Class",
+            "Module M",
+            "    Sub Main()",
+            "        Dim t As New Tally()",
+            "        Dim top = t.Top(2)",
+            "        Console.WriteLine(top(0))",
+            "    End Sub",
+            "End Module"));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
+
+        Assert.Contains("Console.WriteLine(top[0]);", File.ReadAllText(Path.Combine(target, "Tally.cs")));
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]
@@ -229,6 +254,24 @@ public class ConsoleConversionTests
         Assert.Contains("\"App\\App.csproj\"", solution);
         Assert.True(File.Exists(Path.Combine(target, "src", "CoreLib", "CoreLib.csproj")));
         Assert.Contains("<ProjectReference Include=\"..\\src\\CoreLib\\CoreLib.csproj\" />", File.ReadAllText(Path.Combine(target, "App", "App.csproj")));
+    }
+
+    [Fact]
+    public async Task SolutionProjectKnowsTheMembersOfTheProjectItReferences()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(Path.Combine(source, "ShopCore"));
+        Directory.CreateDirectory(Path.Combine(source, "ShopApp"));
+        File.WriteAllText(Path.Combine(source, "ShopCore", "ShopCore.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "ShopCore", "Catalog.vb"), "Public Module Catalog\r\n    Public Function Names() As String()\r\n        Return New String() {\"tea\"}\r\n    End Function\r\nEnd Module\r\n");
+        File.WriteAllText(Path.Combine(source, "ShopApp", "ShopApp.vbproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <ItemGroup>\n    <ProjectReference Include=\"..\\ShopCore\\ShopCore.vbproj\" />\n  </ItemGroup>\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "ShopApp", "Program.vb"), "Imports ShopCore\r\nModule Program\r\n    Sub Main()\r\n        Dim names = Catalog.Names()\r\n        Console.WriteLine(names(0))\r\n    End Sub\r\nEnd Module\r\n");
+        File.WriteAllText(Path.Combine(source, "Shop.sln"), "Project(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"ShopCore\", \"ShopCore\\ShopCore.vbproj\", \"{0B4C2E9D-81A7-4F36-B5D2-7E6A9C3F1B02}\"\r\nEndProject\r\nProject(\"{778DAE3C-4631-46EA-AA77-85C1314464D9}\") = \"ShopApp\", \"ShopApp\\ShopApp.vbproj\", \"{6D1E7B0A-3C55-4F1B-9E3A-2B8F5C1D7A01}\"\r\nEndProject\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Shop.sln"), target });
+
+        Assert.Contains("Console.WriteLine(names[0]);", File.ReadAllText(Path.Combine(target, "ShopApp", "Program.cs")));
     }
 
     [Fact]
