@@ -100,6 +100,21 @@ public class ConsoleConversionTests
     }
 
     [Fact]
+    public async Task ProjectOptionInferOnGivesInferredLocals()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(source);
+        File.WriteAllText(Path.Combine(source, "Infer.vbproj"), "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\n  <PropertyGroup>\n    <OptionInfer>On</OptionInfer>\n  </PropertyGroup>\n  <ItemGroup>\n    <Compile Include=\"Totals.vb\" />\n  </ItemGroup>\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "Totals.vb"), "Public Class Totals\r\n    Public Function Caption() As String\r\n        Dim title = \"Totals \" & Date.Today.Year\r\n        Return title\r\n    End Function\r\nEnd Class\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Infer.vbproj"), Path.Combine(target, "Infer.csproj") });
+
+        Assert.Contains("var title = \"Totals \" + DateTime.Today.Year;", File.ReadAllText(Path.Combine(target, "Totals.cs")));
+        Assert.DoesNotContain("OptionInfer", File.ReadAllText(Path.Combine(target, "Infer.csproj")));
+    }
+
+    [Fact]
     public async Task SolutionProjectsAreConvertedAndTheSolutionRewritten()
     {
         string target = NewTargetFolder();

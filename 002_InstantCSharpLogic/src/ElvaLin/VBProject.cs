@@ -179,6 +179,7 @@ using System.Text;
             ProjectFileIncludes.Clear();
             _g2768 = "";
             _g2820._g2018.Reset();
+            _g3264.resetOptions();
             base.Reset();
         }
 

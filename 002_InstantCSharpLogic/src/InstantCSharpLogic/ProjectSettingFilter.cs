@@ -1,10 +1,14 @@
 internal static class ProjectSettingFilter
 {
-    private static readonly string[] removedSettings = { "OptionExplicit", "OptionCompare", "OptionStrict", "OptionInfer", "MyType", "VBRuntime" };
+    private static readonly string[] removedSettings = { "MyType", "VBRuntime" };
 
     public static void FindRemovedSetting(string line, out bool found)
     {
-        found = false;
+        _g3264.DetermineOption(line, out found);
+        if (found)
+        {
+            return;
+        }
         string trimmed = line.TrimStart();
         foreach (string setting in removedSettings)
         {

@@ -80,6 +80,7 @@ public static class Copyright_LorriVik_g2276
         bEndNamespaceInFile = _g1575._g1617(t, "End Namespace") > -1;
       }
       _g2744._g2018.Reset(false, gg);
+      _g3264.resetOptionsForConvertedFile();
       _g577._g579();
       _g577._g114();
       _g577._g113();
