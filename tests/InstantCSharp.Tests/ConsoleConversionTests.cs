@@ -75,6 +75,21 @@ public class ConsoleConversionTests
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
     }
 
+    [Fact]
+    public async Task OptionStrictOffValuesAreConvertedToTheirTargetType()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Program.vb");
+        File.WriteAllText(source, "Module Program\r\n    Sub Main()\r\n        Dim s As String = \"42\"\r\n        Dim n As Integer = s\r\n        Dim c As New Collection()\r\n        Dim o = c(n)\r\n    End Sub\r\nEnd Module\r\n");
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Program.cs") });
+
+        string csharp = File.ReadAllText(Path.Combine(target, "Program.cs"));
+        Assert.Contains("int n = Convert.ToInt32(s);", csharp);
+        Assert.Contains(" = c[n];", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]

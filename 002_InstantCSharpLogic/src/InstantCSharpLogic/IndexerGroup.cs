@@ -46,6 +46,7 @@ internal sealed class IndexerGroup : _g1433
 		lock (indexers)
 		{
 			indexers.Add(indexer);
+			indexer.Overloads = indexers;
 		}
 	}
 }

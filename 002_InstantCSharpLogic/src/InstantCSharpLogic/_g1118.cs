@@ -578,7 +578,7 @@ internal abstract class _g1118
 			{
 				indexers ??= new List<IndexerInfo>();
 				string returnType = method.Signature == null ? "" : method.Signature.TypeName + method.Signature.GenericArguments + method.Signature.ArraySuffix;
-				indexers.Add(new IndexerInfo(method.Definition._name, method.Definition._g352, method.Definition._g353, returnType, -1, method.Definition._g354, false, method._g260));
+				indexers.Add(new IndexerInfo(method.Definition._name, method.Definition._g352, method.Definition._g353, returnType, -1, method.Definition._g354, false, method._g260) { Overloads = indexers });
 			}
 		}
 		return indexers;

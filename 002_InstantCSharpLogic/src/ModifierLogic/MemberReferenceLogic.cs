@@ -358,7 +358,7 @@ internal sealed class _g2523
 				return true;
 			}
 
-			if (!IsNullable && (isComparison || _g3264.Copyright_LorriVik_g3271))
+			if (!IsNullable && (isComparison || !_g3264.Copyright_LorriVik_g3271))
 			{
 				if (TryAddNullableBooleanComparison(ref expression))
 				{
@@ -482,7 +482,7 @@ internal sealed class _g2523
 			return true;
 		}
 
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -574,7 +574,7 @@ internal sealed class _g2523
 			return true;
 		}
 
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -781,7 +781,7 @@ internal sealed class _g2523
 
 	private static bool TryConvertToBoolean(ref string expression)
 	{
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -944,7 +944,7 @@ internal sealed class _g2523
 			expression = "0";
 			return true;
 		}
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -1033,7 +1033,7 @@ internal sealed class _g2523
 
 		if (category == _g335.Object)
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1044,7 +1044,7 @@ internal sealed class _g2523
 
 		if (category == _g335.Boolean)
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1066,7 +1066,7 @@ internal sealed class _g2523
 
 		if (_g1442._g1500(category))
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1088,7 +1088,7 @@ internal sealed class _g2523
 
 		if (category == _g335.Date)
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1106,7 +1106,7 @@ internal sealed class _g2523
 
 		if (category == _g335.None && sourceType.Length > 0 && Copyright_LorriVik_g741._g135(sourceType))
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1212,7 +1212,7 @@ internal sealed class _g2523
 		}
 		if (callRemains)
 		{
-			if (!_g3264.Copyright_LorriVik_g3271)
+			if (_g3264.Copyright_LorriVik_g3271)
 			{
 				return false;
 			}
@@ -1283,7 +1283,7 @@ internal sealed class _g2523
 			return true;
 		}
 
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -1363,7 +1363,7 @@ internal sealed class _g2523
 			return true;
 		}
 
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -1460,7 +1460,7 @@ internal sealed class _g2523
 			expression = DefaultValues.Get(_g335.Date);
 			return true;
 		}
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -1484,7 +1484,7 @@ internal sealed class _g2523
 			expression = DefaultValues.Get(_g335.IntPtr);
 			return true;
 		}
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
@@ -1514,7 +1514,7 @@ internal sealed class _g2523
 			expression = DefaultValues.Get(_g335.UIntPtr);
 			return true;
 		}
-		if (!_g3264.Copyright_LorriVik_g3271)
+		if (_g3264.Copyright_LorriVik_g3271)
 		{
 			return false;
 		}
