@@ -185,6 +185,21 @@ public class ConsoleConversionTests
         Assert.Contains("Console.WriteLine(top[0]);", File.ReadAllText(Path.Combine(target, "Tally.cs")));
     }
 
+    [Fact]
+    public async Task OptionStrictOffValuesAreConvertedToTheirTargetType()
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, "Program.vb");
+        File.WriteAllText(source, "Module Program\r\n    Sub Main()\r\n        Dim s As String = \"42\"\r\n        Dim n As Integer = s\r\n        Dim c As New Collection()\r\n        Dim o = c(n)\r\n    End Sub\r\nEnd Module\r\n");
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Program.cs") });
+
+        string csharp = File.ReadAllText(Path.Combine(target, "Program.cs"));
+        Assert.Contains("int n = Convert.ToInt32(s);", csharp);
+        Assert.Contains(" = c[n];", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]
@@ -207,6 +222,21 @@ public class ConsoleConversionTests
         await MainModule.ConvertAsync(new[] { Sample(project + "/" + project + ".vbproj"), Path.Combine(target, project + ".csproj") });
 
         Assert.Contains(usingLine, File.ReadAllText(Path.Combine(target, "Form1.cs")));
+    }
+
+    [Fact]
+    public async Task ProjectOptionInferOnGivesInferredLocals()
+    {
+        string source = NewTargetFolder();
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(source);
+        File.WriteAllText(Path.Combine(source, "Infer.vbproj"), "<Project ToolsVersion=\"15.0\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">\n  <PropertyGroup>\n    <OptionInfer>On</OptionInfer>\n  </PropertyGroup>\n  <ItemGroup>\n    <Compile Include=\"Totals.vb\" />\n  </ItemGroup>\n</Project>\n");
+        File.WriteAllText(Path.Combine(source, "Totals.vb"), "Public Class Totals\r\n    Public Function Caption() As String\r\n        Dim title = \"Totals \" & Date.Today.Year\r\n        Return title\r\n    End Function\r\nEnd Class\r\n");
+
+        await MainModule.ConvertAsync(new[] { Path.Combine(source, "Infer.vbproj"), Path.Combine(target, "Infer.csproj") });
+
+        Assert.Contains("var title = \"Totals \" + DateTime.Today.Year;", File.ReadAllText(Path.Combine(target, "Totals.cs")));
+        Assert.DoesNotContain("OptionInfer", File.ReadAllText(Path.Combine(target, "Infer.csproj")));
     }
 
     [Fact]

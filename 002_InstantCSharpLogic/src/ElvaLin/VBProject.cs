@@ -178,6 +178,7 @@ using System.Text;
             projectImports.Clear();
             ProjectFileIncludes.Clear();
             _g2768 = "";
+            _g3264.resetOptions();
             base.Reset();
         }
 
