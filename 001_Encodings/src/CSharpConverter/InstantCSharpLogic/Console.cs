@@ -302,6 +302,7 @@ static class MainModule
 
 	public static async Task ConvertAsync(string[] args)
 	{
+		_g2820._g2018.Reset();
 		int numOfArgs;
 		if (ConsoleCommon._importedOptions)
 		{
