@@ -17,6 +17,18 @@ public class ConsoleConversionTests
         return Path.Combine(Path.GetTempPath(), "InstantCSharpTests", Guid.NewGuid().ToString("N"));
     }
 
+    private static async Task<string> ConvertFileAsync(string name, params string[] vbLines)
+    {
+        string target = NewTargetFolder();
+        Directory.CreateDirectory(target);
+        string source = Path.Combine(target, name + ".vb");
+        File.WriteAllText(source, string.Join("\r\n", vbLines));
+
+        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, name + ".cs") });
+
+        return File.ReadAllText(Path.Combine(target, name + ".cs"));
+    }
+
     private static void AssertProjectConverted(string folder, string project, string projectLine)
     {
         Assert.Contains(projectLine, File.ReadAllText(Path.Combine(folder, project + ".csproj")));
@@ -54,10 +66,7 @@ public class ConsoleConversionTests
     [Fact]
     public async Task FrameworkTypesNamedThroughImportsAreFound()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Tally.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Tally",
             "Imports System.Threading",
             "Public Class Tally",
             "    Private counter As Integer",
@@ -67,11 +76,8 @@ public class ConsoleConversionTests
             "        Int32.TryParse(s, v)",
             "        Interlocked.Increment(counter)",
             "    End Sub",
-            "End Class"));
+            "End Class");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
-
-        string csharp = File.ReadAllText(Path.Combine(target, "Tally.cs"));
         Assert.Contains("Guid g = new Guid();", csharp);
         Assert.Contains("Int32.TryParse(s, out v);", csharp);
         Assert.Contains("Interlocked.Increment(ref counter);", csharp);
@@ -80,28 +86,20 @@ public class ConsoleConversionTests
     [Fact]
     public async Task NamespacesFoundThroughTheImplicitSystemImportAreQualified()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Program.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Program",
             "Module Program",
             "    Sub Main()",
             "        Dim path As String = IO.Path.GetTempFileName()",
             "    End Sub",
-            "End Module"));
+            "End Module");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Program.cs") });
-
-        Assert.Contains("string path = System.IO.Path.GetTempFileName();", File.ReadAllText(Path.Combine(target, "Program.cs")));
+        Assert.Contains("string path = System.IO.Path.GetTempFileName();", csharp);
     }
 
     [Fact]
     public async Task TypeParameterDefaultsComeOutAsDefaultOfTheParameter()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Box.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Box",
             "Public Class Box(Of T)",
             "    Public Function Last() As T",
             "        Dim x As T",
@@ -109,11 +107,8 @@ public class ConsoleConversionTests
             "    End Function",
             "    Public Function Pick(Of U)() As U",
             "    End Function",
-            "End Class"));
+            "End Class");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Box.cs") });
-
-        string csharp = File.ReadAllText(Path.Combine(target, "Box.cs"));
         Assert.Contains("T x = default(T);", csharp);
         Assert.Contains("return default(U);", csharp);
     }
@@ -121,10 +116,7 @@ public class ConsoleConversionTests
     [Fact]
     public async Task KeywordTypesAndFrameworkTypedVariablesKeepOut()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Store.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Store",
             "Imports System.Collections.Generic",
             "Public Class Store",
             "    Private ReadOnly _stock As New Dictionary(Of String, Integer)",
@@ -133,11 +125,8 @@ public class ConsoleConversionTests
             "        Integer.TryParse(item, n)",
             "        Return _stock.TryGetValue(item, n)",
             "    End Function",
-            "End Class"));
+            "End Class");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Store.cs") });
-
-        string csharp = File.ReadAllText(Path.Combine(target, "Store.cs"));
         Assert.Contains("int.TryParse(item, out n);", csharp);
         Assert.Contains("return _stock.TryGetValue(item, out n);", csharp);
     }
@@ -145,28 +134,20 @@ public class ConsoleConversionTests
     [Fact]
     public async Task FileWithoutImportsIndexesThroughTheUsualProjectImports()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Util.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Util",
             "Public Module Util",
             "    Public Function Head(ByVal xs As List(Of String)) As String",
             "        Return xs(0)",
             "    End Function",
-            "End Module"));
+            "End Module");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Util.cs") });
-
-        Assert.Contains("return xs[0];", File.ReadAllText(Path.Combine(target, "Util.cs")));
+        Assert.Contains("return xs[0];", csharp);
     }
 
     [Fact]
     public async Task LocalTypedByAMemberCallOfAVariableIsIndexed()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Tally.vb");
-        File.WriteAllText(source, string.Join("\r\n",
+        string csharp = await ConvertFileAsync("Tally",
             "Public Class Tally",
             "    Public Function Top(ByVal n As Integer) As String()",
             "        Return New String(n - 1) {}",
@@ -178,24 +159,24 @@ public class ConsoleConversionTests
             "        Dim top = t.Top(2)",
             "        Console.WriteLine(top(0))",
             "    End Sub",
-            "End Module"));
+            "End Module");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Tally.cs") });
-
-        Assert.Contains("Console.WriteLine(top[0]);", File.ReadAllText(Path.Combine(target, "Tally.cs")));
+        Assert.Contains("Console.WriteLine(top[0]);", csharp);
     }
 
     [Fact]
     public async Task OptionStrictOffValuesAreConvertedToTheirTargetType()
     {
-        string target = NewTargetFolder();
-        Directory.CreateDirectory(target);
-        string source = Path.Combine(target, "Program.vb");
-        File.WriteAllText(source, "Module Program\r\n    Sub Main()\r\n        Dim s As String = \"42\"\r\n        Dim n As Integer = s\r\n        Dim c As New Collection()\r\n        Dim o = c(n)\r\n    End Sub\r\nEnd Module\r\n");
+        string csharp = await ConvertFileAsync("Program",
+            "Module Program",
+            "    Sub Main()",
+            "        Dim s As String = \"42\"",
+            "        Dim n As Integer = s",
+            "        Dim c As New Collection()",
+            "        Dim o = c(n)",
+            "    End Sub",
+            "End Module");
 
-        await MainModule.ConvertAsync(new[] { source, Path.Combine(target, "Program.cs") });
-
-        string csharp = File.ReadAllText(Path.Combine(target, "Program.cs"));
         Assert.Contains("int n = Convert.ToInt32(s);", csharp);
         Assert.Contains(" = c[n];", csharp);
     }
