@@ -165,6 +165,37 @@ public class ConsoleConversionTests
     }
 
     [Fact]
+    public async Task SelectCaseOnEnumMembersAndConstantsStaysASwitch()
+    {
+        string csharp = await ConvertFileAsync("Texts",
+            "Public Enum Status",
+            "    Open",
+            "    Closed",
+            "End Enum",
+            "Public Module Texts",
+            "    Public Const Limit As Integer = 3",
+            "    Public Function Describe(ByVal s As Status, ByVal n As Integer) As String",
+            "        Select Case s",
+            "            Case Status.Open",
+            "                Return \"open\"",
+            "            Case Status.Closed",
+            "                Return \"closed\"",
+            "        End Select",
+            "        Select Case n",
+            "            Case Texts.Limit",
+            "                Return \"limit\"",
+            "        End Select",
+            "        Return \"unknown\"",
+            "    End Function",
+            "End Module");
+
+        Assert.Contains("case Status.Open:", csharp);
+        Assert.Contains("case Status.Closed:", csharp);
+        Assert.Contains("case Texts.Limit:", csharp);
+        Assert.DoesNotContain("if-else", csharp);
+    }
+
+    [Fact]
     public async Task OptionStrictOffValuesAreConvertedToTheirTargetType()
     {
         string csharp = await ConvertFileAsync("Program",

@@ -282,7 +282,7 @@ internal abstract class _g1118
 		{
 			return false;
 		}
-		_g2957 variable = qualifierType == null ? FindVariable(name) : fieldsByType.GetValueOrDefault(qualifierType.TypeName)?.Find(field => _g558.Copyright_LorriVik_g561(field._name, name));
+		_g2957 variable = qualifierType == null ? FindVariable(name) : fieldsByType.GetValueOrDefault(qualifierType.TypeName)?.Find(field => !field.IsConstant && _g558.Copyright_LorriVik_g561(field._name, name));
 		if (variable != null && variable.NameMatch != null && !hasArguments)
 		{
 			type = variable.NameMatch.TypeName;
