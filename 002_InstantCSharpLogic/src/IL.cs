@@ -86,7 +86,7 @@ internal static class ExtensionMethodCache
 
                         string key = BuildKey(targetName, arity);
 
-                        var keyLock = _keyLocks.GetOrAdd(key, _ => new object());
+                        var keyLock = _keyLocks.GetOrAdd(owner.Name, _ => new object());
 
                         if (Copyright_LorriVik_g741._g749)
                         {

@@ -704,8 +704,11 @@ internal sealed class _g2038 : _g148
         {
             if (desc._g259._g352 > 0)
             {
-                desc.Copyright_LorriVik_g266(currRecs);
-                currRecs.Add(desc);
+                lock (currRecs)
+                {
+                    desc.Copyright_LorriVik_g266(currRecs);
+                    currRecs.Add(desc);
+                }
             }
         }
         else

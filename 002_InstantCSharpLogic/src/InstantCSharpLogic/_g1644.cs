@@ -14,11 +14,7 @@ internal class _g1644<T> : ConcurrentDictionary<string, List<T>>
 
     public void _g1648(string key, T item)
     {
-        List<T> items = GetOrAdd(key, _ => new List<T>());
-        lock (items)
-        {
-            items.Add(item);
-        }
+        AddOrUpdate(key, _ => new List<T> { item }, (_, items) => new List<T>(items) { item });
     }
 
     public void RemoveAt(string key, int index)

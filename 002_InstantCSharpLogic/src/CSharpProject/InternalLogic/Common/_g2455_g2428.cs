@@ -223,7 +223,7 @@ internal static class _g2448
 		{
 			NamespaceClasses newNamespaceVals = new();
 			newNamespaceVals.Add(className);
-			_namespaces.TryAdd(namespaceName, newNamespaceVals);
+			_namespaces.GetOrAdd(namespaceName, newNamespaceVals).Add(className);
 		}
 	}
 
