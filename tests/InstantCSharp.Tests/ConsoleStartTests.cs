@@ -66,6 +66,9 @@ public class ConsoleStartTests : IClassFixture<SiteStandIn>
         Assert.Contains(_g1650._g1685.Replace("\n\n", "\n").TrimEnd(), output);
         Assert.Single(output.Split('\n'), line => line.Contains(AppCore._g49 + " (latest version: " + new DateTime(2026, 8, 1).ToLongDateString() + ")"));
         Assert.Contains("return \"Hello, \" + name;", File.ReadAllText(target));
+
+        string endOfInput = await Task.Run(() => RunConsole(ConsoleCommon.ConsoleLoop, "help\n")).WaitAsync(TimeSpan.FromSeconds(30));
+        Assert.Contains("Available commands:", endOfInput);
     }
 
     [Theory]

@@ -87,7 +87,7 @@ internal static class ConsoleCommon
 			var userText = Console.ReadLine();
 
 			if (userText == null)
-				continue;
+				break;
 
 			if (userText == "h" || userText == "help")
 			{
