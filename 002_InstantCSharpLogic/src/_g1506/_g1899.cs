@@ -611,6 +611,7 @@ internal sealed class _g1899
             string label;
 
             StatementText.StripLabel(ref statement, out label);
+            StatementText._g325(ref statement, out _);
 
             if (_g1840.IsMethodEnd(statement, blocks != null))
                 return false;

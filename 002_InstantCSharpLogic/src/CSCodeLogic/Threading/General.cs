@@ -240,6 +240,8 @@ internal static class _g1840
             if (strLine.Length == 0 || _g558._g565(strLine, Copyright_LorriVik_g316._g319))
                 continue;
 
+            Copyright_LorriVik_g316._g325(ref strLine, out _);
+
             if (IsMethodEnd(strLine, stkCompetingLongBlocks != null))
                 return intLine;
 
