@@ -202,7 +202,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 	}
 	public bool IsGenericTypeArgument(string name)
 	{
-		return CallsInitializeComponent && _genericTypeArgumentNames.Contains(name.ToLower());
+		return _genericTypeArgumentNames.Contains(name);
 	}
 	public void AddParameter(string parameter)
 	{
