@@ -446,7 +446,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
         int pos = -1;
 
-        while (line.Length > pos + 1 && (pos = _g1575._g1617(line, _g1687._g1750, 0, true)) > -1)
+        while (line.Length > pos + 1 && (pos = _g1575._g1617(line, _g1687._g1750, pos + 1, true)) > -1)
         {
             if (AppCore._g43)
                 return;
@@ -523,6 +523,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 string fallback = argList[1].Trim();
                 string coalesce = (needsParens ? "(" : "") + value + " ?? " + fallback + (needsParens ? ")" : "");
                 line = _g558._g563(line, pos, 1 + closeParen - pos, coalesce);
+                pos--;
                 continue;
             }
 
@@ -551,6 +552,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             }
 
             line = _g558._g563(line, pos, 1 + closeParen - pos, ternary);
+            pos--;
         }
     }
 
