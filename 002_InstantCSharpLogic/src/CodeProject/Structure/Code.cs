@@ -62,16 +62,17 @@ internal sealed class _g1097
         public ConditionBlock(string condition, string outer)
         {
             ifCondition = condition;
-            outerCondition = outer;
+            outerCondition = outer.IndexOf(' ') > -1 ? "(" + outer + ")" : outer;
 
             if (outerCondition.Length == 0)
                 Condition = ifCondition;
             else
             {
+                string ifPart = ifCondition.IndexOf(' ') > -1 ? "(" + ifCondition + ")" : ifCondition;
                 if (_g53._g69)
-                    Condition = outerCondition + " AndAlso " + ifCondition;
+                    Condition = outerCondition + " AndAlso " + ifPart;
                 else
-                    Condition = outerCondition + " && " + ifCondition;
+                    Condition = outerCondition + " && " + ifPart;
             }
         }
 
