@@ -954,8 +954,19 @@ internal sealed class _g2820 : MemberResolverBase
                 int asNewIndex = _g1575._g1617(signature, "As new", 0, true);
                 if (asNewIndex > -1)
                 {
-                    string newType = signature.Substring(asNewIndex + "As new".Length);
-                    signature = signature.Substring(0, asNewIndex).TrimEnd() + " As " + newType + " = new " + newType;
+                    string newType = signature.Substring(asNewIndex + "As new".Length).Trim();
+                    string declaredType = newType;
+                    int argsIndex = declaredType.IndexOf('(');
+                    if (argsIndex > -1 && _g1575.Copyright_LorriVik_g1591(declaredType, argsIndex, "(Of ", false, true))
+                    {
+                        int typeArgsClose = _g290._g295(declaredType, argsIndex);
+                        argsIndex = typeArgsClose == -1 ? -1 : declaredType.IndexOf('(', typeArgsClose + 1);
+                    }
+                    if (argsIndex > -1)
+                    {
+                        declaredType = declaredType.Substring(0, argsIndex).TrimEnd();
+                    }
+                    signature = signature.Substring(0, asNewIndex).TrimEnd() + " As " + declaredType + " = new " + newType;
                     equalsIndex = _g1575._g1614(signature, '=', 0);
                 }
             }
@@ -1043,6 +1054,7 @@ internal sealed class _g2820 : MemberResolverBase
                 if (parameters == null)
                 {
                     allParameters = null;
+                    return;
                 }
                 else
                 {
