@@ -191,6 +191,8 @@
         public void Relocate(string name, string className, string filePath)
         {
             FileId = filePath.Length > 0 ? MemberResolver.GetFileId(filePath) : 0;
+            ClassName = className;
+            FilePath = filePath;
             Definition.Rename(name, className);
         }
 
