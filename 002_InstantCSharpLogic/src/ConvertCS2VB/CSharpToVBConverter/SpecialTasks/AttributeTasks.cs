@@ -282,7 +282,7 @@ internal sealed partial class MemberDefinition : MemberBase
 				{
 					string argument = argumentList[index];
 					bool insertedAfter;
-					ConvertByRefArgument(line, Parameters[index]._name, typeName, fullTypeName, typeSuffix, ref argument, Parameters[index].IsByRef, Parameters[index].IsOut, precedingStatements, followingStatements, indent, ref changed, out insertedBefore, out insertedAfter, ref insertedStatements, isNested, Parameters[index].GenericParameters);
+					ConvertByRefArgument(ref line, Parameters[index]._name, typeName, fullTypeName, typeSuffix, ref argument, Parameters[index].IsByRef, Parameters[index].IsOut, precedingStatements, followingStatements, indent, ref changed, out insertedBefore, out insertedAfter, ref insertedStatements, isNested, Parameters[index].GenericParameters);
 					argumentList[index] = argument;
 					if (insertedBefore)
 					{
@@ -351,7 +351,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		return true;
 	}
 
-	private void ConvertByRefArgument(string line, string parameterName, string typeName, string fullTypeName, string typeSuffix, ref string argument, bool isByRef, bool isOut, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool changed, out bool insertedBefore, out bool insertedAfter, ref bool insertedStatements, bool isNested, GenericParameterMap genericParameters)
+	private void ConvertByRefArgument(ref string line, string parameterName, string typeName, string fullTypeName, string typeSuffix, ref string argument, bool isByRef, bool isOut, StringBuilder precedingStatements, List<string> followingStatements, int indent, ref bool changed, out bool insertedBefore, out bool insertedAfter, ref bool insertedStatements, bool isNested, GenericParameterMap genericParameters)
 	{
 		insertedBefore = false;
 		insertedAfter = false;
