@@ -210,7 +210,10 @@ internal static class LambdaConverter
                     body.Add(line);
             }
 
-            lambdaBodies.Add(delegateName, body);
+            if (delegateName.Length > 0)
+                lambdaBodies.Add(delegateName, body);
+            else
+                LambdaContexts.Pop();
         }
     }
 
