@@ -458,13 +458,10 @@ internal static class _g3068
     if (openParen > -1)
     {
       var words = _g1575.Copyright_LorriVik_g1611(line.Trim()[..openParen], ' ', false);
-      if (words[1] == _g1687._g347 || words[1] == _g1687._g1794)
-        return words[2];
-      if (words[2] == _g1687._g347 || words[2] == _g1687._g1794)
-        return words[3];
-      if (words[3] == _g1687._g347 || words[3] == _g1687._g1794)
-        return words[4];
-      return words[5];
+      for (var i = 0; i < words.Count - 1; i++)
+        if (words[i] == _g1687._g347 || words[i] == _g1687._g1794)
+          return words[i + 1];
+      return words.Count > 5 ? words[5] : "";
     }
     return "";
   }
