@@ -11,7 +11,7 @@ while ((start = _g1575.Copyright_LorriVik_g1616(inputString, "(Of", start + 1, t
 if (AppCore._g43)
 return;
 if (_g290._g295(inputString, start) > -1)
-Copyright_LorriVik_g2171(ref inputString, out _, false, -1, -1);
+Copyright_LorriVik_g2171(ref inputString, out _, false, start, -1);
 }
 }
 }
