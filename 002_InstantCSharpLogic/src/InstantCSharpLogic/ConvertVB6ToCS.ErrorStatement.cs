@@ -11,8 +11,8 @@ partial class Copyright_LorriVik_g2281
 			_errorHandlers.Clear();
 			_labelCalled = false;
 			Indent = indent;
-			HasErrorHandler = FindErrorHandlers(statements, index);
 			_isGlobal = isGlobal;
+			HasErrorHandler = FindErrorHandlers(statements, index);
 
 			if (HasErrorHandler)
 			{
@@ -59,7 +59,8 @@ partial class Copyright_LorriVik_g2281
 					else
 						statement = "";
 
-					_errorHandlers.Add(errorHandler);
+					if (!_errorHandlers.Contains(errorHandler))
+						_errorHandlers.Add(errorHandler);
 				}
 			}
 		}
@@ -132,6 +133,8 @@ partial class Copyright_LorriVik_g2281
 					if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g1794, false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g349, false, true))
 						break;
 					else if (_g1575.Copyright_LorriVik_g1591(statement, 0, _g1687._g347, false, true))
+						break;
+					else if (_g1575.Copyright_LorriVik_g1591(statement, 0, "End Get", false, true) || _g1575.Copyright_LorriVik_g1591(statement, 0, "End Set", false, true))
 						break;
 				}
 				else if (_g1840.IsMethodEnd(statement, blockType != null))
