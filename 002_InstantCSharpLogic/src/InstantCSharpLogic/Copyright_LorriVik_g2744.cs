@@ -50,16 +50,18 @@ internal sealed class _g500
 						if (AppCore._g43)
 							return;
 
+						int before = code.Length;
+						bool replaced = !_g1442._g1559(code, index, memberNames[m], false);
 						if (_g53._g62)
 						{
 							string name = (qualifier.Length > 0 ? qualifier + "::" : "") + prefix + typeName + "::" + memberNames[m];
-							if (!_g1442._g1559(code, index, memberNames[m], false))
+							if (replaced)
 								code = _g558._g563(code, index, memberNames[m].Length, name);
 						}
 						else
 						{
 							string name = (qualifier.Length > 0 ? qualifier + "." : "") + prefix + typeName + "." + memberNames[m];
-							if (!_g1442._g1559(code, index, memberNames[m], false))
+							if (replaced)
 							{
 								int after = index + memberNames[m].Length;
 								if (name.EndsWith('?') && after < code.Length && code[after] == '.')
@@ -68,7 +70,8 @@ internal sealed class _g500
 									code = _g558._g563(code, index, memberNames[m].Length, name);
 							}
 						}
-						index += prefix.Length + typeName.Length + 1;
+						if (replaced)
+							index += code.Length - before + memberNames[m].Length - 1;
 					}
 				}
 			}
