@@ -627,7 +627,8 @@ public static class Copyright_LorriVik_g1
                                             TypeSymbol interfaceType = _g2820._g2018._g1137(fullName, typeParameterCount);
                                             if (interfaceType != null) { interfaceType.UpdateDeclaration(isPartial, accessModifier); }
                                             else { interfaceType = new TypeSymbol(interfaceName, fullName, Copyright_LorriVik_g336.InterfaceType, isPartial, accessModifier, _g3068.GetTypeParameters(line)); _g2820._g2018.AddType(interfaceName, interfaceType); }
-                                            if (interfaceType != null) { interfaceType.AddNestedType(interfaceName); }
+                                            TypeSymbol outerType = _g2820._g2018._g1135;
+                                            if (outerType != null) { outerType.AddNestedType(interfaceName); }
                                             if (_g2744._g2018.CurrentNestedTypeName.Length > 0) { _g2448.AddClass(_g2744._g2018.CurrentNamespace, _g2744._g2018.CurrentNestedTypeName + "." + interfaceName); }
                                             else { _g2448.AddClass(_g2744._g2018.CurrentNamespace, interfaceName); }
                                         }
