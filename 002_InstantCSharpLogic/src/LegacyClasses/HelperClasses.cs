@@ -735,7 +735,7 @@ internal static class HelperClasses
 					 $"internal sealed class {ThreadSafeObjectProviderClassName}<T> where T : new()\r" +
 					 "{\r" +
 					 "	[System.ThreadStaticAttribute]\r" +
-					 "	private static T instance = System.Activator.CreateInstance<T>();\r" +
+					 "	private static T instance;\r" +
 					 "\r" +
 					 $"	static {ThreadSafeObjectProviderClassName}()\r" +
 					 "	{\r" +
@@ -743,6 +743,8 @@ internal static class HelperClasses
 					 "\r" +
 					 "	public T GetInstance()\r" +
 					 "	{\r" +
+					 "		if (instance == null)\r" +
+					 "			instance = System.Activator.CreateInstance<T>();\r" +
 					 "		return instance;\r" +
 					 "	}\r" +
 					 "}";
