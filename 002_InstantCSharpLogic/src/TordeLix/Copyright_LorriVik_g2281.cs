@@ -741,7 +741,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												Copyright_LorriVik_g2396(ref line);
 											}
 											if (line.IndexOf('.') > -1) {
-												line = _g1575._g1610(line, "Date.", "System.Convert.DateTime.", false, false);
+												line = _g1575._g1610(line, "Date.", "System.DateTime.", false, false);
 											}
 											if (_g3264._g3273) {
 												_g2389(ref line);
