@@ -45,7 +45,7 @@ internal static class _g780
     {
         if (str[positionInText - 1] == ')' && str.IndexOf('(', stringIndex) is var openParen and > -1)
         {
-            string typeParams = str.Substring(openParen, positionInText - 1 - openParen);
+            string typeParams = str.Substring(openParen + 1, positionInText - 2 - openParen);
             if (typeParams.Length > 0)
                 return Figure_Out_Generic_Part_From_GenericType(typeParams, entitySignature);
         }
@@ -298,7 +298,7 @@ internal static class _g780
             int openParenIndex = _g290.Copyright_LorriVik_g296(entityExpression, entityExpression.Length - 1);
             if (openParenIndex > 0)
             {
-                if (_g1575.Copyright_LorriVik_g1591(entityExpression, openParenIndex, "(Of )", false, true))
+                if (_g1575.Copyright_LorriVik_g1591(entityExpression, openParenIndex, "(Of ", false, true))
                     return entityExpression.Substring(openParenIndex);
 
                 if (_g1575._g1632(entityExpression, openParenIndex - 1) == '>')
