@@ -68,7 +68,7 @@ internal sealed class _g2038 : _g148
         foreach (var attrData in customAttribs)
         {
             if (attrData is null || (attrData.AttributeType.FullName != "Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute"))
-                return;
+                continue;
 
             isStandardModule = true;
 
