@@ -2972,7 +2972,7 @@ internal static class _g1442
 									}
 									else
 									{
-										type = GetTypeName(_g335.Int, language);
+										type = GetTypeName(_g335.UnsignedInt, language);
 									}
 								}
 								else
@@ -3103,7 +3103,7 @@ internal static class _g1442
 			if (fromInParens)
 			{
 				bool foundMethod = false;
-				int indexOfMatchingOpenParen = _g290._g295(expression, expression.Length - 1);
+				int indexOfMatchingOpenParen = _g290.Copyright_LorriVik_g296(expression, expression.Length - 1);
 				if (indexOfMatchingOpenParen > -1)
 				{
 					var methodName = _g798._g804(expression, indexOfMatchingOpenParen - 1);
