@@ -134,6 +134,7 @@ internal sealed class _g1899
         target.IsReadable = IsReadable;
         target.IsWritable = IsWritable;
         target.IsFunction = IsFunction;
+        target.IsProperty = IsProperty;
         target._isMustOverride = _isMustOverride;
         target._isOverrides = _isOverrides;
         target._implementedMembers = _implementedMembers;
