@@ -227,7 +227,7 @@ namespace Options
             {
                 return false;
             }
-            if (!(_g1575._g1592(_g2744._g2018._g523, _g2744._g2018._g523.Length - 1, ".Designer.cs", false, false) || ApplyStrictConversionToDesignerFiles || _g2820._g2018._g1135?.IsDesignerClass != true))
+            if (!(!_g1575._g1592(_g2744._g2018._g523, _g2744._g2018._g523.Length - 1, ".Designer.vb", false, false) || ApplyStrictConversionToDesignerFiles || _g2820._g2018._g1135?.IsDesignerClass != true))
             {
                 return false;
             }
