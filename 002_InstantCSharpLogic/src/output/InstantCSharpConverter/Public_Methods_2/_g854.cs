@@ -289,9 +289,11 @@ internal static class _g854
                 return s;
             }
 
-            QualifierCache.TryAdd(line + namePos.ToString(), s);
+            var remainder = s[(c + 1)..].TrimStart();
 
-            return s[(c + 1)..].TrimStart();
+            QualifierCache.TryAdd(line + namePos.ToString(), remainder);
+
+            return remainder;
         }
         else if (_g558._g565(s, $"{_g810._g847} "))
         {
@@ -605,7 +607,7 @@ internal static class _g854
                         }
                         else
                         {
-                            var includeNested = signature.IsInstanceMember;
+                            var includeNested = signature != null && signature.IsInstanceMember;
 
                             if (!skipTypeCheck && !IsSameTypeQualifier(scope, typeName, typeParameterCount, baseTypeNames, includeNested, qualifier, containingNamespace, origin, signature))
                             {
@@ -1908,7 +1910,7 @@ internal static class _g854
                         return true;
                     }
 
-                    var receiverArgumentCount = receiverArguments.Length > 0 ? _g780._g789(receiverTrailing) : 0;
+                    var receiverArgumentCount = receiverArguments.Length > 0 ? _g780._g789(receiverArguments) : 0;
 
                     if (UserCodeModel.Instance.IsMemberOfType(receiverName, receiverArgumentCount, containingNamespace, typeParameterCount))
                     {
