@@ -259,13 +259,13 @@ internal static class _g3290
             int newEndPosition = endPosition + "]]>".Length - 1; //$NON-NLS-1$
             string replacement;
 
-            AddToCDATALiteralInsideArrayOfStringDictionary("\"" + output.Substring(startPosition + 1, endPosition - (startPosition + 1)) + "\"", out replacement); //$NON-NLS-1$ //$NON-NLS-2$
+            AddToCDATALiteralInsideArrayOfStringDictionary("@\"" + output.Substring(startPosition + 1, endPosition - (startPosition + 1)).Replace("\"", "\"\"") + "\"", out replacement); //$NON-NLS-1$ //$NON-NLS-2$
 
             output = _g558._g563(output, indexOfCDATA, newEndPosition - indexOfCDATA + 1, replacement);
          }
          else
          {
-            string newOutput = "@\"" + output.Substring(startPosition + 1); //$NON-NLS-1$
+            string newOutput = "@\"" + output.Substring(startPosition + 1).Replace("\"", "\"\""); //$NON-NLS-1$
 
             for (int count = currentVBLine + 1; count < vbLines.Count; count++)
             {
@@ -277,7 +277,7 @@ internal static class _g3290
                {
                   int newEndPos = endPosition + "]]>".Length - 1; //$NON-NLS-1$
 
-                  newOutput += "\r\n" + input.Substring(0, endPosition) + "\""; //$NON-NLS-1$ //$NON-NLS-2$
+                  newOutput += "\r\n" + input.Substring(0, endPosition).Replace("\"", "\"\"") + "\""; //$NON-NLS-1$ //$NON-NLS-2$
 
                   string t2;
                   AddToCDATALiteralInsideArrayOfStringDictionary(newOutput, out t2);
@@ -291,7 +291,7 @@ internal static class _g3290
                   return;
                }
 
-               newOutput += ("\r\n" + input);
+               newOutput += ("\r\n" + input.Replace("\"", "\"\""));
                vbLines[count] = "ignore"; //$NON-NLS-1$
             }
          }
