@@ -532,6 +532,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         {
                             line = line.Insert(ampersandIndex - 1, ")");
                             line = line.Insert(openingParenthesesIndex, "(");
+                            ampersandIndex += 2;
                         }
                     }
                     int plusAfterAmpersandIndex = _g1575._g1614(line, '+', ampersandIndex);
