@@ -1085,10 +1085,19 @@ internal static partial class _g3174
 
             //========================================================
 
-            if (_g290._g295(Text, StartIndex) == -1)
+            int RightParenthesisIndexFromRight = _g290._g295(Text, StartIndex);
+
+            if (RightParenthesisIndexFromRight == -1)
             {
                 return;
             }
+
+            string OctArg = _g290._g292(Text, StartIndex, RightParenthesisIndexFromRight);
+
+            if (!_g1442.Copyright_LorriVik_g1496(_g1442._g1150(OctArg, false)))
+                OctArg = "System.Convert.ToInt64(" + OctArg + ")";
+
+            Text = _g558._g563(Text, StartIndex + 1, RightParenthesisIndexFromRight - StartIndex - 1, OctArg + ", " + "8");
 
             Text = _g558._g563(Text, RightIndexOfFromLeft, "Microsoft.VisualBasic.Conversion.Oct".Length, "System.Convert.ToString");
         }
