@@ -212,6 +212,140 @@ public class ConsoleConversionTests
         Assert.Contains(" = c[n];", csharp);
     }
 
+    [Fact]
+    public async Task ErrorHandlersStayWithinTheirOwnAccessorOrMethod()
+    {
+        string csharp = await ConvertFileAsync("Handlers",
+            "Public Class C",
+            "    Private _v As Integer",
+            "    Public Property V As Integer",
+            "        Get",
+            "            Return _v",
+            "        End Get",
+            "        Set(value As Integer)",
+            "            On Error GoTo H",
+            "            _v = value",
+            "            Exit Property",
+            "H:",
+            "            _v = 0",
+            "        End Set",
+            "    End Property",
+            "    Public Sub A()",
+            "        Dim x As Integer = 1",
+            "    End Sub",
+            "    Public Sub B()",
+            "        Dim y As Integer = 2",
+            "        On Error GoTo H",
+            "        y = 4",
+            "        On Error GoTo 0",
+            "        On Error GoTo H",
+            "        Exit Sub",
+            "H:",
+            "        y = 3",
+            "    End Sub",
+            "End Class");
+
+        Assert.Matches(@"get\s+\{\s+return _v;", csharp);
+        Assert.Matches(@"set\s+\{\s+try", csharp);
+        Assert.Matches(@"public void A\(\)\s+\{\s+int x = 1;", csharp);
+        Assert.Single(csharp.Split('\n'), line => line.Contains("case \"H\":"));
+    }
+
+    [Fact]
+    public async Task ByRefPropertyArgumentOfAnElseIfGetsItsTemporaryBeforeTheIf()
+    {
+        string csharp = await ConvertFileAsync("Parser",
+            "Public Class C",
+            "    Public Property Value As Integer",
+            "    Public Function M(ByVal s As String) As String",
+            "        If s Is Nothing Then",
+            "            s = \"\"",
+            "        ElseIf Integer.TryParse(s, Value) Then",
+            "            s = \"x\"",
+            "        End If",
+            "        Return s",
+            "    End Function",
+            "End Class");
+
+        Assert.Matches(@"else\s+\{\s+int (tempVar\d*) = 0;\s+if \(int.TryParse\(s, out \1\)\)\s+\{\s+Value = \1;", csharp);
+    }
+
+    [Fact]
+    public async Task NestedInterfaceAndDeclaredFunctionAreKnownToLaterLines()
+    {
+        string csharp = await ConvertFileAsync("Outer",
+            "Public Class Outer",
+            "    Implements IInner",
+            "    Public Interface IInner",
+            "        Function M() As Integer",
+            "    End Interface",
+            "    Protected Friend Shadows Declare Auto Function GetTickCount Lib \"kernel32\" () As Integer",
+            "    Public Function M() As Integer Implements IInner.M",
+            "        Dim t As Integer = GetTickCount",
+            "        Return t",
+            "    End Function",
+            "End Class");
+
+        Assert.Contains("public class Outer : Outer.IInner", csharp);
+        Assert.Contains("int t = GetTickCount();", csharp);
+    }
+
+    [Fact]
+    public async Task CDataAndOctAreConvertedToEquivalentCSharp()
+    {
+        string csharp = await ConvertFileAsync("Texts",
+            "Public Class C",
+            "    Public Function M(ByVal n As Integer) As String",
+            "        Dim s As String = <![CDATA[He said \"hi\" at C:\\temp]]>.Value",
+            "        Dim t As String = <![CDATA[line \"one\"",
+            "end]]>.Value",
+            "        Return s & t & Oct(n)",
+            "    End Function",
+            "End Class");
+
+        Assert.Contains("string s = @\"He said \"\"hi\"\" at C:\\temp\";", csharp);
+        Assert.Contains("string t = @\"line \"\"one\"\"", csharp);
+        Assert.Contains("Convert.ToString(n, 8)", csharp);
+    }
+
+    [Fact]
+    public async Task TrailingCommentOnALambdaHeaderKeepsTheLoopVariableDeclared()
+    {
+        string csharp = await ConvertFileAsync("Lambda",
+            "Module M",
+            "    Sub Test(arr As String())",
+            "        Dim s As String",
+            "        For Each s In arr",
+            "            Console.WriteLine(s)",
+            "        Next",
+            "        Dim f = Function(x As Integer) ' comment",
+            "                    Return x + 1",
+            "                End Function",
+            "        Console.WriteLine(s)",
+            "    End Sub",
+            "End Module");
+
+        Assert.Contains("string s = null;", csharp);
+        Assert.DoesNotContain("foreach (string s in arr)", csharp);
+    }
+
+    [Fact]
+    public async Task NestedConditionalEventWireUpKeepsTheOuterConditionTogether()
+    {
+        string csharp = await ConvertFileAsync("Form1",
+            "Public Class Form1",
+            "#If A Or B Then",
+            "#If C Then",
+            "    Private WithEvents btn As System.Windows.Forms.Button",
+            "    Private Sub btn_Click(sender As Object, e As EventArgs) Handles btn.Click",
+            "    End Sub",
+            "#End If",
+            "#End If",
+            "End Class");
+
+        Assert.Contains("#if (A || B) && C", csharp);
+    }
+
     [Theory]
     [InlineData("OldStyle", "<Compile Include=\"MainMethodEntry.cs\" />")]
     [InlineData("SdkStyle", "<RootNamespace>SdkStyle</RootNamespace>")]
