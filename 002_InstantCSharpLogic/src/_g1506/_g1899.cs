@@ -134,6 +134,7 @@ internal sealed class _g1899
         target.IsReadable = IsReadable;
         target.IsWritable = IsWritable;
         target.IsFunction = IsFunction;
+        target.IsProperty = IsProperty;
         target._isMustOverride = _isMustOverride;
         target._isOverrides = _isOverrides;
         target._implementedMembers = _implementedMembers;
@@ -611,6 +612,7 @@ internal sealed class _g1899
             string label;
 
             StatementText.StripLabel(ref statement, out label);
+            StatementText._g325(ref statement, out _);
 
             if (_g1840.IsMethodEnd(statement, blocks != null))
                 return false;
