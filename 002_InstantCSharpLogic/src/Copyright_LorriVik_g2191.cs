@@ -289,7 +289,7 @@ internal static class LambdaConverter
             string body = string.Join("\r\n", lines);
 
 
-            body = Copyright_LorriVik_g2276._g2279(body, true, session, false);
+            body = MainPass._g2279(body, true, session, false);
 
             if (LambdaContexts.Count > 0)
                 LambdaContexts.Pop();

@@ -31,7 +31,7 @@ public class TypeModelTests
         _g2820._g2018.Reset();
         foreach (_g0 pass in new[] { _g0.First, _g0.Second, _g0.Third, _g0.Fifth, _g0.Fourth })
         {
-            Copyright_LorriVik_g1._g2(Code, pass, false, "Module1.vb");
+            SourceInfoAcquisition._g2(Code, pass, false, "Module1.vb");
         }
         _g2744._g2018.Reset(false, "Module1.vb");
         _g2744._g2018._g1073("Shapes");

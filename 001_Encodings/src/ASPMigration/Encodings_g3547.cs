@@ -32,39 +32,39 @@ internal sealed class SnippetConversionWorker
 
 			_g2174.Copyright_LorriVik_g26();
 
-			bool usingConversion = Copyright_LorriVik_g1._g4(vbCode);
+			bool usingConversion = SourceInfoAcquisition._g4(vbCode);
 
-			Copyright_LorriVik_g1._g2(vbCode, _g0.First, usingConversion, _projectType);
-
-			if (AppCore._g43) // Check for aborted conversion
-				return;
-
-			Copyright_LorriVik_g1._g2(vbCode, _g0.Second, usingConversion, _projectType);
+			SourceInfoAcquisition._g2(vbCode, _g0.First, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			Copyright_LorriVik_g1._g2(vbCode, _g0.Third, usingConversion, _projectType);
+			SourceInfoAcquisition._g2(vbCode, _g0.Second, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			Copyright_LorriVik_g1._g2(vbCode, _g0.Fifth, usingConversion, _projectType);
+			SourceInfoAcquisition._g2(vbCode, _g0.Third, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			Copyright_LorriVik_g1._g2(vbCode, _g0.Fourth, usingConversion, _projectType);
+			SourceInfoAcquisition._g2(vbCode, _g0.Fifth, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			vbCode = Copyright_LorriVik_g2276.Execute(vbCode, false, false, usingConversion, _projectType);
+			SourceInfoAcquisition._g2(vbCode, _g0.Fourth, usingConversion, _projectType);
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			string csharpCode = _g2157._g2(vbCode, out _, _projectType, _isClientSideCode).TrimStart('\n', '\r').TrimEnd();
+			vbCode = MainPass.Execute(vbCode, false, false, usingConversion, _projectType);
+
+			if (AppCore._g43) // Check for aborted conversion
+				return;
+
+			string csharpCode = FinalPass._g2(vbCode, out _, _projectType, _isClientSideCode).TrimStart('\n', '\r').TrimEnd();
 
 			if (AppCore._g43) // Check for aborted conversion
 				return;

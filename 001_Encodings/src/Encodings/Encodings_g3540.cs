@@ -87,7 +87,7 @@ internal sealed class ProjectConversionWorker
 
 				_g5._g9 = fileInfo._g3535;
 
-				Copyright_LorriVik_g1._g2(fileInfo.Copyright_LorriVik_g3536, _g0.First, false, fileInfo._g3534);
+				SourceInfoAcquisition._g2(fileInfo.Copyright_LorriVik_g3536, _g0.First, false, fileInfo._g3534);
 			}
 
 			_prog.Report(_g1650.Copyright_LorriVik_g1681(++progressStep));
@@ -99,7 +99,7 @@ internal sealed class ProjectConversionWorker
 
 				_g5._g9 = fileInfo._g3535;
 
-				Copyright_LorriVik_g1._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Second, false, fileInfo._g3534);
+				SourceInfoAcquisition._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Second, false, fileInfo._g3534);
 			}
 
 			_prog.Report(_g1650.Copyright_LorriVik_g1681(++progressStep));
@@ -111,7 +111,7 @@ internal sealed class ProjectConversionWorker
 
 				_g5._g9 = fileInfo._g3535;
 
-				Copyright_LorriVik_g1._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Third, false, fileInfo._g3534);
+				SourceInfoAcquisition._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Third, false, fileInfo._g3534);
 			}
 
 			_prog.Report(_g1650.Copyright_LorriVik_g1681(++progressStep));
@@ -123,7 +123,7 @@ internal sealed class ProjectConversionWorker
 
 				_g5._g9 = fileInfo._g3535;
 
-				Copyright_LorriVik_g1._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Fifth, false, fileInfo._g3534);
+				SourceInfoAcquisition._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Fifth, false, fileInfo._g3534);
 			}
 
 			_prog.Report(_g1650.Copyright_LorriVik_g1681(++progressStep));
@@ -137,7 +137,7 @@ internal sealed class ProjectConversionWorker
 
 				_g5._g9 = fileInfo._g3535;
 
-				Copyright_LorriVik_g1._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Fourth, false, fileInfo._g3534);
+				SourceInfoAcquisition._g2(fileInfo.Copyright_LorriVik_g3536, _g0.Fourth, false, fileInfo._g3534);
 
 				if (_g558._g568(fileInfo._g3532, "\\Resources.Designer.vb") || _g558._g568(fileInfo._g3532, "/Resources.Designer.vb"))
 					resourcesDesignerFile = fileInfo;
@@ -162,7 +162,7 @@ internal sealed class ProjectConversionWorker
 
 				await Task.Delay(5);
 
-				string vbCode = Copyright_LorriVik_g2276.Execute(fileInfo.Copyright_LorriVik_g3536, false, false, false, fileInfo._g3534);
+				string vbCode = MainPass.Execute(fileInfo.Copyright_LorriVik_g3536, false, false, false, fileInfo._g3534);
 
 				fileInfo._g3537(vbCode);
 			}
@@ -177,7 +177,7 @@ internal sealed class ProjectConversionWorker
 				_g5._g9 = fileInfo._g3535;
 
 				int convertedCount;
-				string csharpCode = _g2157._g2(fileInfo.Copyright_LorriVik_g3536, out convertedCount, fileInfo._g3534, false).TrimStart('\n', '\r');
+				string csharpCode = FinalPass._g2(fileInfo.Copyright_LorriVik_g3536, out convertedCount, fileInfo._g3534, false).TrimStart('\n', '\r');
 
 				_g2760._g2018._g2797(Path.GetFileName(fileInfo._g3522), convertedCount, ref csharpCode);
 

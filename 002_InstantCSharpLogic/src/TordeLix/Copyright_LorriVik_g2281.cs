@@ -506,7 +506,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 																_g2400(ref line, lines, lineIndex, out withTarget, out withVariable, out withType);
 																if (withVariable.Length > 0) {
 																	String withAssignment = withVariable + " = " + withTarget;
-																	withAssignment = Copyright_LorriVik_g2276._g2279(withAssignment, true, null, false).Trim();
+																	withAssignment = MainPass._g2279(withAssignment, true, null, false).Trim();
 																	if (String.IsNullOrEmpty(withType)) {
 																		withType = "var";
 																	}

@@ -177,7 +177,7 @@ internal sealed class _g1899
 
         if (_tempReturnName.Length > 0)
         {
-            if (!_g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "return", true, true))
+            if (!_g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "return", true, true))
             {
                 output.Append("\r\n" + indent + _g1650._g1665 + "return " + _tempReturnName + ";");
 
@@ -1134,7 +1134,7 @@ internal sealed class _g1899
 
                 if (_tempReturnName.Length > 0)
                 {
-                    if (!_g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "return", true, true))
+                    if (!_g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "return", true, true))
                     {
                         line = _g1575.Copyright_LorriVik_g1586(line) + "return " + _tempReturnName;
                         return;
@@ -2002,7 +2002,7 @@ internal sealed class _g1899
                 if (spansLines)
                     callStatement = _g1575.Copyright_LorriVik_g1586(line) + callStatement;
 
-                callStatement = Copyright_LorriVik_g2276._g2279(callStatement, context.Settings, context, spansLines);
+                callStatement = MainPass._g2279(callStatement, context.Settings, context, spansLines);
                 callStatement = callStatement.Trim().TrimEnd(';');
             }
 
@@ -2041,7 +2041,7 @@ internal sealed class _g1899
             }
             else
             {
-                output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
+                output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "{");
             }
 
             output.Append(context.FollowingText);
@@ -2064,7 +2064,7 @@ internal sealed class _g1899
                 pendingComment = "";
             }
 
-            output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
+            output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "{");
             output.Append(context.FollowingText);
         }
 
@@ -2089,7 +2089,7 @@ internal sealed class _g1899
         if (context.TrailingComment.Length > 0)
             output.Append(" " + StatementText.LineComment + context.TrailingComment);
 
-        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
+        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "{");
         output.Append(context.FollowingText);
 
         if (!IsShared)

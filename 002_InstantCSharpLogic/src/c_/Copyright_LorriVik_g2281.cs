@@ -105,7 +105,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         }
         string nullCheck = eventName + "!=null)";
         string parenthesizedNullCheck = eventName + ")!=null)";
-        if (!_g558._g567(_g558._g562(Copyright_LorriVik_g2276._g2278), nullCheck) && !_g558._g567(_g558._g562(Copyright_LorriVik_g2276._g2278), parenthesizedNullCheck))
+        if (!_g558._g567(_g558._g562(MainPass._g2278), nullCheck) && !_g558._g567(_g558._g562(MainPass._g2278), parenthesizedNullCheck))
         {
             output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(line) + "if (" + eventName + " != null)");
             line = _g1650._g1665 + line;
@@ -450,7 +450,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                     {
                         if (converter._g2305)
                         {
-                            output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
+                            output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "{");
                             converter._g2305 = false;
                         }
                         else

@@ -731,7 +731,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
     private void Copyright_LorriVik_g2406(System.Text.StringBuilder output)
     {
-        if (Copyright_LorriVik_g2276._g2278.Length <= 0 || _g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "break", true, true) || _g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "return", true, true) || _g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "continue", true, true) || _g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "throw", true, true) || _g1575.Copyright_LorriVik_g1591(Copyright_LorriVik_g2276._g2278, 0, "goto", true, true))
+        if (MainPass._g2278.Length <= 0 || _g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "break", true, true) || _g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "return", true, true) || _g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "continue", true, true) || _g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "throw", true, true) || _g1575.Copyright_LorriVik_g1591(MainPass._g2278, 0, "goto", true, true))
             return;
 
         System.Collections.Generic.List<string> trailingLines = new System.Collections.Generic.List<string>();
@@ -748,7 +748,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             output.Remove(newlinePos, "\r\n".Length + tail.Length);
         }
 
-        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "break;");
+        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "break;");
 
         if (trailingLines.Count > 0)
         {

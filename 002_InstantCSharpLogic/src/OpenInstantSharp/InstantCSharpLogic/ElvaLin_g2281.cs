@@ -110,7 +110,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         staticLine = _g1575._g1610(staticLine, _g1687._g350, _g1687._g1780, false, true);
 
                     staticLine = _g2312.Indentation + staticLine.TrimStart();
-                    staticLine = Copyright_LorriVik_g2276._g2279(staticLine, false, null, false);
+                    staticLine = MainPass._g2279(staticLine, false, null, false);
 
                     if (Options.Copyright_LorriVik_g2561.ElvaLin_g2601 && _g1575.Copyright_LorriVik_g1591(staticLine, 0, "//", true, true))
                     {

@@ -99,7 +99,7 @@ internal static class _g2410
                                     if (parameters[i].IsByRef)
                                     {
                                         temp_var_pre_assign = "Dim " + temp_var_name + " As Object = " + andName;
-                                        temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, context, false);
+                                        temp_var_pre_assign = MainPass._g2279(temp_var_pre_assign, true, context, false);
                                     }
                                     else
                                     {
@@ -119,7 +119,7 @@ internal static class _g2410
                                     string temp_var_name = _g1650._g1678;
                                     string temp_var_pre_assign = "Dim " + temp_var_name + " As " + parameters[i].VbType + parameters[i].ArraySuffix + parameters[i].ArrayBounds + " = " + pCloneMe;
                                     args[i] = temp_var_name;
-                                    temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, context, false);
+                                    temp_var_pre_assign = MainPass._g2279(temp_var_pre_assign, true, context, false);
                                     bool temp_missing_open;
                                     _g1208._g1292(ref code, temp_var_syntax, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out temp_missing_open, "");
                                     if (temp_missing_open)
@@ -184,7 +184,7 @@ internal static class _g2410
                             {
                                 CreateTempVariableDeclaration(vb_type, array_suffix, array_bounds, out temp_var_pre_assign, out temp_var_name);
                             }
-                            temp_var_pre_assign = Copyright_LorriVik_g2276._g2279(temp_var_pre_assign, true, null, false);
+                            temp_var_pre_assign = MainPass._g2279(temp_var_pre_assign, true, null, false);
                             args[i] = temp_var_name;
                             bool missingOpen;
                             _g1208._g1292(ref code, extractState, sb, temp_var_pre_assign, lines, current_line_idx, ref statement_changed, out missingOpen, "");

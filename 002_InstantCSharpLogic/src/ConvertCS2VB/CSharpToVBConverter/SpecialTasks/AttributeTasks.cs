@@ -380,7 +380,7 @@ internal sealed partial class MemberDefinition : MemberBase
 			{
 				_g2410.CreateTempVariableDeclaration(typeName, simpleTypeName, suffix, out declaration, out temporaryName);
 			}
-			string convertedDeclaration = Copyright_LorriVik_g2276._g2279(declaration, true, null, false);
+			string convertedDeclaration = MainPass._g2279(declaration, true, null, false);
 			argument = temporaryName;
 			_g1208._g1292(ref line, context, precedingStatements, convertedDeclaration, followingStatements, indent, ref insertedStatements, out insertedBefore, "");
 			if (needsWriteBack)
@@ -592,7 +592,7 @@ internal static class _g2102
 							{
 								argument = "@" + argument;
 							}
-							argument = Copyright_LorriVik_g2276._g2279(argument, true, null, false).TrimEnd(';');
+							argument = MainPass._g2279(argument, true, null, false).TrimEnd(';');
 							namedArguments += argument;
 							inNamedArguments = true;
 						}
@@ -653,7 +653,7 @@ internal static class _g2102
 				attribute = attributeName + "Attribute" + attribute.Substring(openParen);
 			}
 		}
-		attribute = Copyright_LorriVik_g2276._g2279("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';');
+		attribute = MainPass._g2279("attribute_conversion_prefix = new " + attribute, true, null, false).TrimEnd(';');
 		if (_g558._g565(attribute, "attribute_conversion_prefix = new "))
 		{
 			attribute = attribute.Substring("attribute_conversion_prefix = new ".Length);

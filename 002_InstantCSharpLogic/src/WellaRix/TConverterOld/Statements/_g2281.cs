@@ -520,7 +520,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 		
 		lineRemoved = false;
 		
-		string indent = _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278);
+		string indent = _g1575.Copyright_LorriVik_g1586(MainPass._g2278);
 		
 		if (_g2293.Length > 0)
 		{

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-public static class Copyright_LorriVik_g2276
+public static class MainPass
 {
   private static Copyright_LorriVik_g2281 _parentPosition = null;
 

@@ -118,7 +118,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 if (initializer.Length > 0)
                 {
                     string tempName = "converter_temp";
-                    string converted = Copyright_LorriVik_g2276._g2279(tempName + initializer, _g2308, null, false).Trim();
+                    string converted = MainPass._g2279(tempName + initializer, _g2308, null, false).Trim();
                     int tempIndex = _g558._g569(converted, tempName);
                     initializer = converted.Substring(tempIndex + tempName.Length);
                 }
@@ -373,7 +373,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             trailingComment = "";
         }
 
-        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(Copyright_LorriVik_g2276._g2278) + "{");
+        output.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(MainPass._g2278) + "{");
         _g2305 = false;
         output.Append(_g2310);
         _g2310 = "";

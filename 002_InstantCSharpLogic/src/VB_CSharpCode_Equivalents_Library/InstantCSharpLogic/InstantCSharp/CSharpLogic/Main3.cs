@@ -277,7 +277,7 @@ internal static class _g2263
                 {
                     variableType = "int";
                 }
-                string declaration = Copyright_LorriVik_g2276._g2279("Dim " + tempVariable + " As " + variableType + " = " + endCondition, true, null, false);
+                string declaration = MainPass._g2279("Dim " + tempVariable + " As " + variableType + " = " + endCondition, true, null, false);
                 line = _g1575._g1608(line, endCondition, tempVariable, true, false);
                 List<string> declarationLines = _g1575._g1590(declaration.Trim());
                 for (int i = 0; i < declarationLines.Count; i++)
@@ -532,7 +532,7 @@ internal static class _g2263
                 }
                 else if ((depth == 1) && IsUninitializedDeclaration(currentLine, lines, i))
                 {
-                    string declaration = Copyright_LorriVik_g2276._g2279(currentLine, true, null, false).Trim();
+                    string declaration = MainPass._g2279(currentLine, true, null, false).Trim();
                     Copyright_LorriVik_g886._g909(prefix, _g367.NoEquivalentToVBImplicitOnceOnlyVariableInitializationWithinLoops);
                     prefix.Append("\r\n" + _g1575.Copyright_LorriVik_g1586(line) + declaration);
                     lines[i] = Copyright_LorriVik_g316._g327(lines[i]);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-public static class _g2157
+public static class FinalPass
 {
 
 	private static readonly IReadOnlyList<string> ComparisonOperators = new[] {"<=", ">=", "<", ">"}; // Longest must come before shortest when there are two similar.

@@ -4,7 +4,7 @@ using TypeReference = _g2468;
 using TypeSymbol = _g2919;
 using AttributeConversion = _g2102;
 
-public static class Copyright_LorriVik_g1
+public static class SourceInfoAcquisition
 {
     public static void _g2(string fileText, _g0 acquireInfoPass, bool startInMethodBody, string filePathAndName)
     {
