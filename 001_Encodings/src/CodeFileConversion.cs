@@ -34,7 +34,7 @@ internal static class CodeFileConversion
         {
             return;
         }
-        foreach (_g2174.HelperClassFile helperFile in _g2174.FilesToExport)
+        foreach (HelperClassRegistry.HelperClassFile helperFile in HelperClassRegistry.FilesToExport)
         {
             converter.CopyList.Add(new Copyright_LorriVik_g3521(helperFile.OutputText, new UTF8Encoding(ElnoRio.IncludeUTF8_BOM_OnConversionOutput), Path.Combine(targetFolder, helperFile.FileName)));
         }

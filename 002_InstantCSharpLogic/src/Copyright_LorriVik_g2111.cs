@@ -2,7 +2,7 @@ using System;
 using Converter;
 using System.Collections.Generic;
 
-internal static class Copyright_LorriVik_g2111
+internal static class CastConversions
 {
 	private static string GetConversionMethod(string typeName)
 	{
@@ -1006,12 +1006,12 @@ internal static class Copyright_LorriVik_g2111
 					return;
 				string castType = argPieces[1].Trim();
 				string localDeclarationCode;
-				_g2169.Copyright_LorriVik_g2171(ref castType, out localDeclarationCode, false, -1, -1);
+				GenericTypeOfUtil.Copyright_LorriVik_g2171(ref castType, out localDeclarationCode, false, -1, -1);
 				if (castType.EndsWith(')'))
 				{
 					int openParen = _g290.ElvaLin_g301(castType, castType.Length - 1);
 					if (openParen > -1)
-						_g2003._g2012(ref castType, openParen);
+						ArrayFunctions._g2012(ref castType, openParen);
 				}
 				string asExpression = argPieces[0].Trim() + " as " + castType;
 				if (_g1575._g1630(code, CloseParenPos + 1) == '.')
@@ -1023,7 +1023,7 @@ internal static class Copyright_LorriVik_g2111
 	}
 	private static void ReplaceWithCast(ref string code, string castType, string argument, int startIndex, int closeParenIndex, bool castTypeIsChanged, bool isDirectCast)
 	{
-		_g2169._g2170(ref castType);
+		GenericTypeOfUtil._g2170(ref castType);
 		string typeArgs;
 		if (castType.IndexOf('(') > -1 && castTypeIsChanged == false)
 		{ //typecast to array type
@@ -1132,7 +1132,7 @@ internal static class Copyright_LorriVik_g2111
 					}
 					if (Copyright_LorriVik_g741._g130(castTypeNoTypeArgs, typeArgCount) || typeArgs.Length > 0)
 					{
-						_g2003._g2012(ref code, argOpen, 1); //remove redundant parentheses
+						ArrayFunctions._g2012(ref code, argOpen, 1); //remove redundant parentheses
 					}
 				}
 			}

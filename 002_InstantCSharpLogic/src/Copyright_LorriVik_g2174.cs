@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-public static class _g2174
+public static class HelperClassRegistry
 {
     private static readonly Dictionary<_g2173, HelperClassFile> helperClasses;
 
-    static _g2174()
+    static HelperClassRegistry()
     {
         helperClasses = new Dictionary<_g2173, HelperClassFile>();
 

@@ -87,7 +87,7 @@ internal static class LambdaConverter
                     string parameters = _g290._g292(text, firstOpeningParenthesesPos, closingParenthesesPos);
                     if (!string.IsNullOrWhiteSpace(parameters) && _g1575.Copyright_LorriVik_g1611(parameters, ',', false)[0].Contains(' '))
                     {
-                        parameters = _g3277._g3278(parameters, out bool removedInLineComments, out bool removedDirectiveMarkers, true, true, false, lines, lineIndex);
+                        parameters = DeclarationFormatter._g3278(parameters, out bool removedInLineComments, out bool removedDirectiveMarkers, true, true, false, lines, lineIndex);
                     }
 
                     text = _g558._g563(text, startIndex, 1 + closingParenthesesPos - startIndex, "(" + parameters + ") => ");

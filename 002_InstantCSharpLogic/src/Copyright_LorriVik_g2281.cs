@@ -17,7 +17,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 	public string _g2309 { get; private set; } = string.Empty;
 	public string _g2310 { get; private set; } = string.Empty;
 	public DoEventsTracker Copyright_LorriVik_g2311 { get; private set; } = new DoEventsTracker();
-	public _g1899 _g2312 { get; private set; } = new _g1899();
+	public MethodHeaderConverter _g2312 { get; private set; } = new MethodHeaderConverter();
 	public _g3038 _g2314 { get; private set; } = new _g3038();
 	public Stack<string> _g2315 { get; private set; } = new Stack<string>();
 	public Stack<_g2437> ElvaLin_g2316 { get; private set; } = new Stack<_g2437>();

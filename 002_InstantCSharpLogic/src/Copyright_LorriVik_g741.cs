@@ -40,13 +40,13 @@ internal static class Copyright_LorriVik_g741
         return (!_g747 && _g2820._g2018._g138(typeName)) || _g2017._g2018._g138(typeName);
     }
 
-    public static List<_g1109> Copyright_LorriVik_g751(string namespaceName, int typeArgumentCount, string className)
+    public static List<MemberReferenceSearch> Copyright_LorriVik_g751(string namespaceName, int typeArgumentCount, string className)
     {
         string fullName = namespaceName.Length > 0 ? namespaceName + "." + className : className;
         TypeDefinition definition = _g2017._g2018._g122(fullName, typeArgumentCount);
         if (definition == null || definition.ExtensionMethods.Count == 0)
             return null;
-        return new List<_g1109>(definition.ExtensionMethods);
+        return new List<MemberReferenceSearch>(definition.ExtensionMethods);
     }
 
     public static bool _g752(string argument, out bool isWritable)

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Reflection;
 
-internal sealed class _g2038 : _g148
+internal sealed class _g2038 : AssemblyCatalog
 {
     public _g2038(Assembly assembly, string assemblyName, bool selectPublicOnly) :
         base(assembly, assemblyName, selectPublicOnly) { }
@@ -419,7 +419,7 @@ internal sealed class _g2038 : _g148
 
             if (ignoredIndcs.Contains(memberInfo.Name) && propParams.Length > 0) continue;
 
-            if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
+            if (!Copyright_LorriVik_g156 && AssemblyCatalog.IsHiddenTypeName(memberInfo.Name))
                 continue;
 
             _g379._g405(memberInfo, out var getMethod, out var setMethod, out var callForGetMethod,
@@ -492,7 +492,7 @@ internal sealed class _g2038 : _g148
         Dictionary<string, _g2983> requiredTypesUsed = null;
 
         HashSet<string> methodNamesAdded = null;
-        Dictionary<string, _g1109> methodNames = null;
+        Dictionary<string, MemberReferenceSearch> methodNames = null;
 
         HashSet<string> extensionsAdded = null;
 
@@ -543,7 +543,7 @@ internal sealed class _g2038 : _g148
             {
                 if (memberInfo.IsSpecialName) continue;
 
-                if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
+                if (!Copyright_LorriVik_g156 && AssemblyCatalog.IsHiddenTypeName(memberInfo.Name))
                     continue;
 
                 var memberName = _g810._g839(memberInfo.Name) ? "@" + memberInfo.Name : memberInfo.Name;
@@ -583,7 +583,7 @@ internal sealed class _g2038 : _g148
     }
 
     private void AddMethod(Type parentType, bool isForExtensionsOnly, MethodInfo memberInfo, string parentNameSpace, string parentClass,
-        int userTypesCt, bool selectPublicOnly, Type[] baseTypeGenericTypes, ref Dictionary<string, _g1109> methodNames,
+        int userTypesCt, bool selectPublicOnly, Type[] baseTypeGenericTypes, ref Dictionary<string, MemberReferenceSearch> methodNames,
         ref HashSet<string> methodNamesAdded, ref HashSet<string> extensionsAdded, ref Dictionary<string, _g2983> requiredTypesUsed,
         bool asPartOfExtension, bool includeRequired, string foundInNameSpace)
     {
@@ -593,7 +593,7 @@ internal sealed class _g2038 : _g148
         if (Copyright_LorriVik_g741._g745.Contains(memberInfo.Name) && (!includeRequired || memberInfo.Name != "ToString"))
             return;
 
-        if (!Copyright_LorriVik_g156 && _g148.IsHiddenTypeName(memberInfo.Name))
+        if (!Copyright_LorriVik_g156 && AssemblyCatalog.IsHiddenTypeName(memberInfo.Name))
             return;
 
         var memberName = _g810._g839(memberInfo.Name) ? "@" + memberInfo.Name : memberInfo.Name;
@@ -721,10 +721,10 @@ internal sealed class _g2038 : _g148
 
         if (isExtensionMethod)
         {
-            methodNames ??= new Dictionary<string, _g1109>();
+            methodNames ??= new Dictionary<string, MemberReferenceSearch>();
 
             if (methodNamesAdded is null || !methodNamesAdded.Contains(methodNameKey))
-                methodNames.TryAdd(methodNameKey, new _g1109(memberName, false, false, hasReturn, numParams, methodTotalParams, false,
+                methodNames.TryAdd(methodNameKey, new MemberReferenceSearch(memberName, false, false, hasReturn, numParams, methodTotalParams, false,
                                           resultGenericArgs.Length > 0, Copyright_LorriVik_g156 ? _g332.ConvertCast : _g332.Cast, hasGenericArgs));
         }
         else
@@ -810,7 +810,7 @@ internal sealed class _g2038 : _g148
         Dictionary<string, _g2983> requiredTypesUsed = null;
 
         HashSet<string> methodNamesAdded = null;
-        Dictionary<string, _g1109> methodNames = null;
+        Dictionary<string, MemberReferenceSearch> methodNames = null;
 
         HashSet<string> extensionsAdded = null;
 
@@ -873,7 +873,7 @@ internal sealed class _g2038 : _g148
                                 var postParenIdx = memberExprIdx + type.MemberName.Length;
                                 if (type.IsIndexOptional || _g1575._g1630(line, postParenIdx) == '(' && !_g1575.Copyright_LorriVik_g1591(line, postParenIdx, "()", true, true))
                                 {
-                                    if (_g854.ShouldExclude(line, memberExprIdx, type.MemberName, srcClass._g339, false,
+                                    if (MethodReferenceMatcher.ShouldExclude(line, memberExprIdx, type.MemberName, srcClass._g339, false,
                                                             staticContext, Copyright_LorriVik_g156 ? _g332.ConvertCast : _g332.Cast,
                                                             _g334.Global, type.Descriptor, null, false, false,
                                                             false, type.IsArray))

@@ -10,7 +10,7 @@ public class ArrayConversionTests
     {
         string line = statement;
 
-        Assert.True(_g2003.ConvertReDim(ref line, name, statement.IndexOf(name), typeName, ""));
+        Assert.True(ArrayFunctions.ConvertReDim(ref line, name, statement.IndexOf(name), typeName, ""));
         Assert.Equal(expected, line);
     }
 
@@ -43,7 +43,7 @@ public class ArrayConversionTests
     {
         string line = "ReDim Preserve grid(3, 4)";
 
-        Assert.True(_g2003.ConvertReDim(ref line, "grid", line.IndexOf("grid"), "int", ""));
+        Assert.True(ArrayFunctions.ConvertReDim(ref line, "grid", line.IndexOf("grid"), "int", ""));
         Assert.StartsWith("int[,] tempVar", line);
         Assert.Contains("System.Math.Min(grid.GetLength(1), tempVar", line);
         Assert.Matches(@"grid = tempVar\d*$", line);
@@ -56,7 +56,7 @@ public class ArrayConversionTests
     {
         string line = declaration;
 
-        _g2003.ElvaLin_g2011(ref line, out string arraySuffix, "");
+        ArrayFunctions.ElvaLin_g2011(ref line, out string arraySuffix, "");
 
         Assert.Equal(remaining, line);
         Assert.Equal(sizes, arraySuffix);
@@ -69,7 +69,7 @@ public class ArrayConversionTests
     {
         string line = statement;
 
-        _g2003.Copyright_LorriVik_g2006(ref line);
+        ArrayFunctions.Copyright_LorriVik_g2006(ref line);
 
         Assert.Equal(expected, line);
     }
@@ -79,7 +79,7 @@ public class ArrayConversionTests
     {
         string line = "values = {{1, 2}, {3, 4}}";
 
-        _g2003._g2007(ref line, line.IndexOf('=') + 1);
+        ArrayFunctions._g2007(ref line, line.IndexOf('=') + 1);
 
         Assert.Equal("values = new[,] {{1, 2}, {3, 4}}", line);
     }

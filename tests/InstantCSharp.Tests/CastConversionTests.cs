@@ -9,7 +9,7 @@ public class CastConversionTests
     {
         string line = code;
 
-        Copyright_LorriVik_g2111.ConvertTryCast(ref line);
+        CastConversions.ConvertTryCast(ref line);
 
         Assert.Equal(expected, line);
     }
@@ -19,7 +19,7 @@ public class CastConversionTests
     {
         string line = "c = DirectCast(o, Control)";
 
-        Copyright_LorriVik_g2111.ConvertDirectCast(ref line);
+        CastConversions.ConvertDirectCast(ref line);
 
         Assert.Equal("c = (Control)o", line);
     }
@@ -29,7 +29,7 @@ public class CastConversionTests
     {
         string line = "n = CType(s, Integer)";
 
-        Copyright_LorriVik_g2111.ConvertCType(ref line);
+        CastConversions.ConvertCType(ref line);
 
         Assert.Equal("n = System.Convert.ToInt32(s)", line);
     }

@@ -46,7 +46,7 @@ public class ExpressionTests : IDisposable
         {
             _g1892._g1898(ref line, out modifiers);
         }
-        var converter = new _g1899();
+        var converter = new MethodHeaderConverter();
         converter.Copyright_LorriVik_g1956(ref line, false);
         converter._g1958(ref line, out _);
         _g2744._g2018._g1089(line);
@@ -68,7 +68,7 @@ public class ExpressionTests : IDisposable
         {
             _g1892._g1898(ref line, out modifiers);
         }
-        var converter = new _g1899();
+        var converter = new MethodHeaderConverter();
         converter.Copyright_LorriVik_g1956(ref line, false);
         _g2744._g2018._g1089(line);
 

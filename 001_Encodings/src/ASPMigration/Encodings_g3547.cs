@@ -30,7 +30,7 @@ internal sealed class SnippetConversionWorker
 
 			Copyright_LorriVik_g316.Copyright_LorriVik_g321();
 
-			_g2174.Copyright_LorriVik_g26();
+			HelperClassRegistry.Copyright_LorriVik_g26();
 
 			bool usingConversion = SourceInfoAcquisition._g4(vbCode);
 
@@ -69,7 +69,7 @@ internal sealed class SnippetConversionWorker
 			if (AppCore._g43) // Check for aborted conversion
 				return;
 
-			_g2174._g2188(ref csharpCode);
+			HelperClassRegistry._g2188(ref csharpCode);
 
 			CSharpCode = csharpCode;
 		}

@@ -149,7 +149,7 @@ internal sealed class ProjectConversionWorker
 				VBConversions.Remove(resourcesDesignerFile);
 			}
 
-			_g2174.Copyright_LorriVik_g26();
+			HelperClassRegistry.Copyright_LorriVik_g26();
 
 			_prog.Report(_g1650.Copyright_LorriVik_g1681(++progressStep));
 

@@ -95,7 +95,7 @@ internal static class SnippetConverter
 
 				var worker = new SnippetConversionWorker(VBCode, false, projectType);
 
-				_g3284._g3288(VBCode);
+				WpfDetection._g3288(VBCode);
 
 				await SnippetConverter.PrepareConversion();
 

@@ -695,7 +695,7 @@ internal sealed class _g2468
 					int close = _g290.FindArrayIndexClose(code, open, arrayRank, out dimensions);
 					if (close > -1)
 					{
-						_g2003.CastIndexesToInt(ref code, arrayRank, open, ref close);
+						ArrayFunctions.CastIndexesToInt(ref code, arrayRank, open, ref close);
 						end = close + 1;
 						if (dimensions == arrayRank)
 						{
@@ -798,7 +798,7 @@ internal sealed class _g2468
 				info.replacements.Apply(ref code, ref start, ref end);
 				if (info.ArraySuffix.Length > 0)
 				{
-					if (_g2003.ConvertReDim(ref code, expression, start, info.TypeName, info.GenericArguments))
+					if (ArrayFunctions.ConvertReDim(ref code, expression, start, info.TypeName, info.GenericArguments))
 					{
 						memberConverted = true;
 						return;
@@ -1019,7 +1019,7 @@ internal sealed class _g2468
 			{
 				return;
 			}
-			_g2003._g2012(ref code, open, rank);
+			ArrayFunctions._g2012(ref code, open, rank);
 		}
 		ArrayAccess.ConvertFollowingAccess(ref code, end);
 	}

@@ -291,7 +291,7 @@ internal sealed class _g2820 : MemberResolverBase
         bool isTuple = text.IndexOf('(') > -1 && _g1575._g1614(text, _g1687._g1690 + " (", 0, true) > -1;
         if (!isTuple)
         {
-            _g2169.Copyright_LorriVik_g2171(ref text, out arrayBounds, true, -1, -1);
+            GenericTypeOfUtil.Copyright_LorriVik_g2171(ref text, out arrayBounds, true, -1, -1);
         }
         List<string> words;
         if (_g1575._g1617(text, _g1687._g1774 + " ", 0, true) > -1)
@@ -323,7 +323,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
         if (!isTuple)
         {
-            _g2003.ElvaLin_g2011(ref text, out genericArguments, "");
+            ArrayFunctions.ElvaLin_g2011(ref text, out genericArguments, "");
         }
         words = _g1575.Copyright_LorriVik_g1611(text, ' ', false);
         if (attributes.Length > 0 && _g2102.HasOutAttribute(attributes))
@@ -384,7 +384,7 @@ internal sealed class _g2820 : MemberResolverBase
                         int start;
                         if ((index > 0 && line[index - 1] == '.'))
                         {
-                            string qualifier = _g854._g864(line, index);
+                            string qualifier = MethodReferenceMatcher._g864(line, index);
                             qualifiedName = qualifier + "." + typeName;
                             start = index - qualifier.Length - 1;
                         }
@@ -651,7 +651,7 @@ internal sealed class _g2820 : MemberResolverBase
         }
     }
 
-    public void AddImplementsClause(string name, bool isExplicit, _g1097 location)
+    public void AddImplementsClause(string name, bool isExplicit, ConditionalCompilationTracker location)
     {
         string currentType = _g2744._g2018._g1085;
         if (isExplicit)
@@ -664,14 +664,14 @@ internal sealed class _g2820 : MemberResolverBase
         implementsClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddHandlesClause(string name, _g1097 location)
+    public void AddHandlesClause(string name, ConditionalCompilationTracker location)
     {
         string currentType = _g2744._g2018._g1085;
         handlesClauses.TryAdd(currentType, new List<ClauseEntry>());
         handlesClauses[currentType].Add(new ClauseEntry(name, location));
     }
 
-    public void AddInheritsClause(string name, _g1097 location)
+    public void AddInheritsClause(string name, ConditionalCompilationTracker location)
     {
         string currentType = _g2744._g2018._g1085;
         inheritsClauses.TryAdd(currentType, new List<ClauseEntry>());
@@ -940,7 +940,7 @@ internal sealed class _g2820 : MemberResolverBase
         fieldsByType.TryAdd(enumFullName, [member]);
     }
 
-    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, _g1097 location, bool isAsync)
+    public void AddMethod(string accessModifier, string name, string typeName, string signature, bool isShared, bool isOverloads, bool hasPropertyInitializer, bool isExtension, bool registerUnderTypeName, ConditionalCompilationTracker location, bool isAsync)
     {
         if (name.Length == 0)
         {
@@ -1025,10 +1025,10 @@ internal sealed class _g2820 : MemberResolverBase
             }
             else
             {
-                _g2169.Copyright_LorriVik_g2171(ref vbReturnType, out arrayBounds, true, -1, -1);
+                GenericTypeOfUtil.Copyright_LorriVik_g2171(ref vbReturnType, out arrayBounds, true, -1, -1);
                 if (!isInvalid && vbReturnType.EndsWith(')'))
                 {
-                    _g2003.ElvaLin_g2011(ref vbReturnType, out genericArguments, "");
+                    ArrayFunctions.ElvaLin_g2011(ref vbReturnType, out genericArguments, "");
                 }
                 returnType = _g1989.Copyright_LorriVik_g2001(vbReturnType);
             }
@@ -1367,7 +1367,7 @@ internal sealed class _g2820 : MemberResolverBase
                                     if ((index > 0 && line[index - 1] == '.'))
                                     {
                                         string qualifier = _g798._g804(line, index - 2);
-                                        if (qualifier.Length > 0 && _g854.IsSameTypeQualifier(_g334.Global, eventData.ContainingType, 0, null, eventData.IsShared, qualifier, _g2744._g2018.Copyright_LorriVik_g1076(), _g332.UserCode, null))
+                                        if (qualifier.Length > 0 && MethodReferenceMatcher.IsSameTypeQualifier(_g334.Global, eventData.ContainingType, 0, null, eventData.IsShared, qualifier, _g2744._g2018.Copyright_LorriVik_g1076(), _g332.UserCode, null))
                                         {
                                             line = _g558._g563(line, index, fieldName.Length, eventData.Name);
                                         }

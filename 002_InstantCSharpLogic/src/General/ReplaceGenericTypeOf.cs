@@ -1,4 +1,4 @@
-internal static class _g2169
+internal static class GenericTypeOfUtil
 {
 
 public static void _g2170(ref string inputString)

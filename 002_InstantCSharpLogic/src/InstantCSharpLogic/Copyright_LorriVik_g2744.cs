@@ -6,11 +6,11 @@ internal sealed class _g500
 	private readonly string prefix;
 	private readonly string typeName;
 	private readonly string qualifier;
-	private readonly System.Collections.Generic.List<_g1109> items = new System.Collections.Generic.List<_g1109>();
+	private readonly System.Collections.Generic.List<MemberReferenceSearch> items = new System.Collections.Generic.List<MemberReferenceSearch>();
 	private readonly System.Collections.Generic.List<string> memberNames = new System.Collections.Generic.List<string>();
 	private readonly bool skip;
 
-	public _g500(string prefix, string typeName, System.Collections.Generic.List<_g1109> items, System.Collections.Generic.List<string> memberNames, string qualifier, bool skip)
+	public _g500(string prefix, string typeName, System.Collections.Generic.List<MemberReferenceSearch> items, System.Collections.Generic.List<string> memberNames, string qualifier, bool skip)
 	{
 		this.prefix = prefix;
 		this.typeName = typeName;

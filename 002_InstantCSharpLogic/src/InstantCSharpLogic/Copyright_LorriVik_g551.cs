@@ -245,7 +245,7 @@ internal abstract class Copyright_LorriVik_g551 : _g1433
 		}
 	}
 
-	public void AddInitializer(string initializer, _g1097 location)
+	public void AddInitializer(string initializer, ConditionalCompilationTracker location)
 	{
 		_initializers.Add(initializer);
 	}

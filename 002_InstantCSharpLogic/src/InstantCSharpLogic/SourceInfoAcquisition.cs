@@ -34,7 +34,7 @@ public static class SourceInfoAcquisition
             _g2744._g2018._g1073(_g2760._g2018._g2768);
         }
 
-        _g1097 directives = new _g1097();
+        ConditionalCompilationTracker directives = new ConditionalCompilationTracker();
         bool tracking = Copyright_LorriVik_g721._g732;
 
         try
@@ -677,7 +677,7 @@ public static class SourceInfoAcquisition
                                     string eventSignature;
                                     if (delegateType.Length > 0)
                                     {
-                                        _g2169._g2170(ref delegateType);
+                                        GenericTypeOfUtil._g2170(ref delegateType);
                                         eventSignature = _g2820._g2018.GetDelegateFullName(delegateType);
                                     }
                                     else { eventSignature = eventParameters; }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 internal sealed class TypeDefinition : _g1433
 {
 	private readonly List<string> _nestedTypeNames = new List<string>();
-	private readonly List<_g1109> _extensionMethods = new List<_g1109>();
+	private readonly List<MemberReferenceSearch> _extensionMethods = new List<MemberReferenceSearch>();
 	private readonly HashSet<string> _arrayProperties = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 	private readonly HashSet<string> _arrayFields = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
@@ -65,7 +65,7 @@ internal sealed class TypeDefinition : _g1433
 		}
 	}
 
-	public IReadOnlyList<_g1109> ExtensionMethods
+	public IReadOnlyList<MemberReferenceSearch> ExtensionMethods
 	{
 		get
 		{
@@ -73,7 +73,7 @@ internal sealed class TypeDefinition : _g1433
 		}
 	}
 
-	public void _g285(_g1109 method)
+	public void _g285(MemberReferenceSearch method)
 	{
 		lock (_extensionMethods)
 		{

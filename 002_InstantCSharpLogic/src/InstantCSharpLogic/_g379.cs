@@ -165,7 +165,7 @@ internal static class _g379
 		_g405(property, out MethodInfo getMethod, out MethodInfo setMethod, out hasGetter, out hasSetter, out bool _, out bool _, out bool _);
 		getterPublic = getMethod != null && getMethod.IsPublic;
 		setterPublic = setMethod != null && setMethod.IsPublic;
-		isExcluded = _g148.IsHiddenTypeName(property.Name);
+		isExcluded = AssemblyCatalog.IsHiddenTypeName(property.Name);
 	}
 
 	private static bool IsAccessible(MethodInfo method)

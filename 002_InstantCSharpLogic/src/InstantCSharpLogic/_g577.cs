@@ -2,7 +2,7 @@ internal static class _g577
 {
     public static void _g113()
     {
-        _g854.ClearCaches();
+        MethodReferenceMatcher.ClearCaches();
     }
 
     public static void _g114()

@@ -90,11 +90,11 @@ internal static partial class _g3174
 											if (innerType == _g335.Double && _g1442._g1500(dataType))
 												endFunc = "(" + _g1442._g1509(innerType) + ")";
 											else
-												endFunc = Copyright_LorriVik_g2111.GetConversionMethod(innerType);
+												endFunc = CastConversions.GetConversionMethod(innerType);
 										}
 
 										if (outerType != _g335.None)
-											newCast = Copyright_LorriVik_g2111.GetConversionMethod(outerType);
+											newCast = CastConversions.GetConversionMethod(outerType);
 									}
 								}
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Linq;
 using System.Threading;
 
-internal abstract class _g148
+internal abstract class AssemblyCatalog
 {
     public bool Copyright_LorriVik_g156 { get; }
     protected bool RegisterAlternateNames { get; }
@@ -65,13 +65,13 @@ internal abstract class _g148
         AssemblyAssigned = true;
     }
 
-    protected _g148(string name)
+    protected AssemblyCatalog(string name)
     {
         Copyright_LorriVik_g156 = true;
         Name = name;
     }
 
-    protected _g148(Assembly assembly, string path, bool registerAlternateNames)
+    protected AssemblyCatalog(Assembly assembly, string path, bool registerAlternateNames)
     {
         Copyright_LorriVik_g156 = false;
         LoadedAssembly = assembly;

@@ -205,7 +205,7 @@ internal sealed class _g2523
 				}
 				if (_g1442._g1505(sourceType) == _g335.Object && sourceArray.Length == 0)
 				{
-					string couldAssign = Copyright_LorriVik_g2111.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, _g335.None, out bool addedCast);
+					string couldAssign = CastConversions.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, _g335.None, out bool addedCast);
 					if (addedCast)
 					{
 						expression = couldAssign;
@@ -375,7 +375,7 @@ internal sealed class _g2523
 
 			if (!isObject && !isObjectArray && !isComparison && typeName != "var" && _g1442._g144(expression, out string sourceType, out string sourceGenerics, out string sourceArray, false, false) && _g1442._g1505(sourceType) == _g335.Object && sourceArray.Length == 0)
 			{
-				string couldAssign = Copyright_LorriVik_g2111.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, Category, out bool addedCast);
+				string couldAssign = CastConversions.ConvertExpressionToType(expression, typeName + genericArguments + arraySuffix, Category, out bool addedCast);
 				if (addedCast)
 				{
 					expression = couldAssign;
@@ -513,7 +513,7 @@ internal sealed class _g2523
 					return true;
 				}
 			}
-			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
+			else if (_g558._g565(expression, CastConversions.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
 				int lastParenthesis = _g290._g295(expression, firstParenthesis);
@@ -613,7 +613,7 @@ internal sealed class _g2523
 
 		if (sourceCategory == _g335.Object)
 		{
-			string convertFromObject = Copyright_LorriVik_g2111.GetConversionMethod(category);
+			string convertFromObject = CastConversions.GetConversionMethod(category);
 			if (convertFromObject.Length > 0)
 			{
 				if (expression.StartsWith('-') && _g1208._g1273(expression, 0, ElvaLin_g1206.None) == expression.Substring(1))
@@ -648,7 +648,7 @@ internal sealed class _g2523
 					return true;
 				}
 			}
-			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
+			else if (_g558._g565(expression, CastConversions.GetConversionMethod(_g335.String) + "("))
 			{
 				int openingParenthesis = expression.IndexOf('(');
 				int closingParenthesis = _g290._g295(expression, openingParenthesis);
@@ -662,7 +662,7 @@ internal sealed class _g2523
 					}
 				}
 			}
-			string convertToBidirectionalType = Copyright_LorriVik_g2111.GetConversionMethod(category);
+			string convertToBidirectionalType = CastConversions.GetConversionMethod(category);
 			if (convertToBidirectionalType.Length > 0)
 			{
 				expression = convertToBidirectionalType + "(" + expression.Trim() + ")";
@@ -674,7 +674,7 @@ internal sealed class _g2523
 		{
 			if (!isComparison)
 			{
-				string convertFromBidirectionalType = Copyright_LorriVik_g2111.GetConversionMethod(category);
+				string convertFromBidirectionalType = CastConversions.GetConversionMethod(category);
 				if (convertFromBidirectionalType.Length > 0)
 				{
 					expression = convertFromBidirectionalType + "(" + expression + ")";
@@ -1321,7 +1321,7 @@ internal sealed class _g2523
 					return true;
 				}
 			}
-			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
+			else if (_g558._g565(expression, CastConversions.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
 				int lastParenthesis = _g290._g295(expression, firstParenthesis);
@@ -1401,7 +1401,7 @@ internal sealed class _g2523
 					return true;
 				}
 			}
-			else if (_g558._g565(expression, Copyright_LorriVik_g2111.GetConversionMethod(_g335.String) + "("))
+			else if (_g558._g565(expression, CastConversions.GetConversionMethod(_g335.String) + "("))
 			{
 				int firstParenthesis = expression.IndexOf('(');
 				int lastParenthesis = _g290._g295(expression, firstParenthesis);

@@ -4,7 +4,7 @@ using System.Text;
 
 internal sealed partial class Copyright_LorriVik_g2281
 {
-	public void _g2324(ref String line, String trailingComment, List<String> lines, ref int lineIndex, StringBuilder output, bool isInternalPass, bool isFinalLine, _g1097 context, String sourceName, bool optionFlag, bool currentFlag)
+	public void _g2324(ref String line, String trailingComment, List<String> lines, ref int lineIndex, StringBuilder output, bool isInternalPass, bool isFinalLine, ConditionalCompilationTracker context, String sourceName, bool optionFlag, bool currentFlag)
 	{
 		int workingIndex = lineIndex; if (!isInternalPass)
 		{
@@ -92,7 +92,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 							_g2325(ref line);
 						}
 						if (line.IndexOf('(') > -1) {
-							Copyright_LorriVik_g2111.ConvertConversionFunctions(ref line);
+							CastConversions.ConvertConversionFunctions(ref line);
 							if (line.IndexOf('.') > -1) {
 								_g2368(ref line);
 							}
@@ -626,7 +626,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 														_g2385(ref line, isDeclaration);
 													}
 													if (line.IndexOf('0') > -1) {
-														_g2003.RemoveZeroLowerBounds(ref line); _g2404(ref line);
+														ArrayFunctions.RemoveZeroLowerBounds(ref line); _g2404(ref line);
 													}
 													_g2397(ref line); _g2344(ref line);
 												}
@@ -667,7 +667,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 														_g2820._g2018._g2857(ref line, this, inPropertyBlock, output, currentTypeName, lines, lineIndex, isDeclaration, ref flushContinuation, needsSemicolon);
 													}
 													_g2202._g2238(ref line, this); if (line.IndexOf('(') > -1) {
-														Copyright_LorriVik_g2111.ConvertTryCast(ref line);
+														CastConversions.ConvertTryCast(ref line);
 													}
 													if (line.IndexOf('.') > -1) {
 														_g2382(ref line);
@@ -701,7 +701,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 											}
 										}
 										if (lineKind == Copyright_LorriVik_g3066.MethodLogic || lineKind == Copyright_LorriVik_g3066.FieldDeclaration) {
-											_g2003.Copyright_LorriVik_g2006(ref line); if (line.IndexOf('=') > -1) {
+											ArrayFunctions.Copyright_LorriVik_g2006(ref line); if (line.IndexOf('=') > -1) {
 												_g2347(ref line);
 											}
 											String typeName = _g2744._g2018.Copyright_LorriVik_g1076(); _g2820._g2018._g2879(ref line, this, typeName, output, lines, lineIndex, isDeclaration); _g2820._g2018._g2880(ref line, this, typeName, output, lines, lineIndex, isDeclaration); if (line.IndexOf('.') > -1) {
@@ -712,12 +712,12 @@ internal sealed partial class Copyright_LorriVik_g2281
 											}
 											if (_g1575.Copyright_LorriVik_g1591(line, 0, _g1687._g1784, true, true)) {
 												String reDimName = _g798._g805(line, _g290.Copyright_LorriVik_g296(line, line.LastIndexOf(')')) - 1); String reDimType, reDimGenerics, reDimSuffix;
-												if (!_g1442._g144(reDimName, out reDimType, out reDimGenerics, out reDimSuffix, false, false) || reDimSuffix.Length == 0 || !_g2003.ConvertReDim(ref line, reDimName, _g1575._g1617(line, reDimName, 0, true), reDimType, reDimGenerics)) {
+												if (!_g1442._g144(reDimName, out reDimType, out reDimGenerics, out reDimSuffix, false, false) || reDimSuffix.Length == 0 || !ArrayFunctions.ConvertReDim(ref line, reDimName, _g1575._g1617(line, reDimName, 0, true), reDimType, reDimGenerics)) {
 													Copyright_LorriVik_g886._g908(_g367.ReDimCouldNotBeResolved);
 												}
 											}
 											_g2820._g2018._g2887(ref line); if (line.IndexOf('(') > -1) {
-												Copyright_LorriVik_g2111.ConvertCastArguments(ref line); Copyright_LorriVik_g2111.ConvertCType(ref line); Copyright_LorriVik_g2111.ConvertDirectCast(ref line);
+												CastConversions.ConvertCastArguments(ref line); CastConversions.ConvertCType(ref line); CastConversions.ConvertDirectCast(ref line);
 											}
 											if (isCondition) {
 												_g2372(ref line);
@@ -732,7 +732,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 												Copyright_LorriVik_g886._g908(_g367.LikeOperator);
 											}
 											line = _g1575._g1610(line, "GoTo", "goto", false, true); if (line.IndexOf('.') > -1) {
-												_g3290._g3297(ref line, _g2312.ReturnType);
+												XmlLiteralConverter._g3297(ref line, _g2312.ReturnType);
 											}
 											_g2393(ref line); if (line.IndexOf('/') > -1) {
 												_g2394(ref line, isDeclaration);
@@ -879,7 +879,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 		else if (endsAccessor) {
 			_g2308 = false; _g2312._g1978(output); if (!_g2312.IsShared && _g2744._g2018.Copyright_LorriVik_g1076().Length > 0 && _g2312.IsInitializeComponent) {
 				_g2319 = -1;
-			} _g2312 = new _g1899();
+			} _g2312 = new MethodHeaderConverter();
 		}
 	}
 }

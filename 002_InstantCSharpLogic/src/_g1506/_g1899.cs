@@ -6,7 +6,7 @@ using Parameter = _g2735;
 using StatementText = Copyright_LorriVik_g316;
 using TypeModel = _g2820;
 
-internal sealed class _g1899
+internal sealed class MethodHeaderConverter
 {
     private string _tempReturnName = "";
     private string _access = "";
@@ -60,11 +60,11 @@ internal sealed class _g1899
     public bool InGetAccessor { get; private set; }
     public bool InSetAccessor { get; private set; }
 
-    public _g1899 _g487
+    public MethodHeaderConverter _g487
     {
         get
         {
-            var copy = (_g1899)this.MemberwiseClone();
+            var copy = (MethodHeaderConverter)this.MemberwiseClone();
             copy._implementedMembers = _g580._g487(_implementedMembers, null);
             copy.CatchVariables = _g580._g487(CatchVariables, c => c.Clone);
             copy.ForEachVariables = _g580._g487(ForEachVariables, c => c.Clone);
@@ -124,7 +124,7 @@ internal sealed class _g1899
         }
     }
 
-    private void CopyStateTo(_g1899 target, string parameterText)
+    private void CopyStateTo(MethodHeaderConverter target, string parameterText)
     {
         target.Copyright_LorriVik_g1936 = Copyright_LorriVik_g1936;
         target._isDefaultProperty = _isDefaultProperty;
@@ -1013,7 +1013,7 @@ internal sealed class _g1899
 
                 if (hasImplements)
                 {
-                    var wrapper = new _g1899();
+                    var wrapper = new MethodHeaderConverter();
                     CopyStateTo(wrapper, parameterList);
                     wrapper.AppendImplementationWrappers(ref overloadHeader, output, keptCount, method.Parameters);
                 }
@@ -1088,7 +1088,7 @@ internal sealed class _g1899
 
                 if (hasImplements)
                 {
-                    var wrapper = new _g1899();
+                    var wrapper = new MethodHeaderConverter();
                     CopyStateTo(wrapper, parameterList);
                     wrapper.AppendImplementationWrappers(ref setHeader, output, keptCount, method.Parameters);
                 }
@@ -1287,7 +1287,7 @@ internal sealed class _g1899
 
         string constraints;
 
-        _g2169._g2172(ref header, out constraints);
+        GenericTypeOfUtil._g2172(ref header, out constraints);
 
         if (_isMustOverride)
             header = _g1575._g1610(header, _g1687._g1765 + " ", "abstract ", false, true);
@@ -1372,7 +1372,7 @@ internal sealed class _g1899
             bool hasRefParameters;
             bool hasOptionalParameters;
 
-            convertedParameters = _g3277._g3278(_parameterText, out hasRefParameters, out hasOptionalParameters, allowOptional, false, false, lines, lineIndex);
+            convertedParameters = DeclarationFormatter._g3278(_parameterText, out hasRefParameters, out hasOptionalParameters, allowOptional, false, false, lines, lineIndex);
 
             Copyright_LorriVik_g1941 = hasRefParameters;
             _g1938 = hasOptionalParameters;
@@ -1485,7 +1485,7 @@ internal sealed class _g1899
 
                 if (isTuple)
                 {
-                    string elements = _g3277._g3278(_g290.ElvaLin_g291(vbType, 0, vbType.Length - 1), out _, out _, false, false, true, lines, lineIndex);
+                    string elements = DeclarationFormatter._g3278(_g290.ElvaLin_g291(vbType, 0, vbType.Length - 1), out _, out _, false, false, true, lines, lineIndex);
 
                     ReturnType = "(" + elements + ")";
                 }
@@ -1495,7 +1495,7 @@ internal sealed class _g1899
 
                     if (_genericArguments.Length > 0)
                     {
-                        _g2169.Copyright_LorriVik_g2171(ref vbType, out typeArguments, true, -1, -1);
+                        GenericTypeOfUtil.Copyright_LorriVik_g2171(ref vbType, out typeArguments, true, -1, -1);
                         ReturnTypeArguments = typeArguments;
                     }
 
@@ -1509,7 +1509,7 @@ internal sealed class _g1899
                             _returnArraySuffix = vbType.Substring(parenthesisIndex, 1 + closingIndex - parenthesisIndex);
                     }
 
-                    _g2003.ElvaLin_g2011(ref vbType, out nullableSuffix, "");
+                    ArrayFunctions.ElvaLin_g2011(ref vbType, out nullableSuffix, "");
 
                     if (nullableSuffix.Length > 0)
                     {

@@ -338,7 +338,7 @@ public static class _g2993
 				}
 
 				if (!_g1575.Copyright_LorriVik_g1591(line, 0, '<', true)) {
-					_g3290._g3294(ref line, lines, index);
+					XmlLiteralConverter._g3294(ref line, lines, index);
 
 					int angleIndex = _g1575._g1614(line, '<', 0);
 					if (angleIndex > 0) {
@@ -391,7 +391,7 @@ public static class _g2993
 											line += " ";
 										}
 
-										_g3290._g3294(ref nextText, lines, lineNumber);
+										XmlLiteralConverter._g3294(ref nextText, lines, lineNumber);
 
 										line += nextText;
 
@@ -520,7 +520,7 @@ public static class _g2993
 				ConvertXmlAxisProperties(ref line);
 
 				if (!_g1575.Copyright_LorriVik_g1591(line, 0, '<', true))
-					_g3290.FixXML(ref line, false);
+					XmlLiteralConverter.FixXML(ref line, false);
 
 				if (IsLineContinued(line, lines, index, ref queryContinuation, ref attributeContinuation)) {
 					inContinuation = true;
@@ -1709,7 +1709,7 @@ public static class _g2993
 				}
 
 				string assignedValue;
-				if (_g854._g862(line, "Foo", attributeIndex + 1, out assignedValue, out _)) {
+				if (MethodReferenceMatcher._g862(line, "Foo", attributeIndex + 1, out assignedValue, out _)) {
 					line = line.Substring(0, attributeIndex + 1) + "SetAttributeValue(\"" + attributeName + "\", " + assignedValue + ")";
 				} else {
 					string target = _g1208._g1272(line, attributeIndex, ElvaLin_g1206.None);

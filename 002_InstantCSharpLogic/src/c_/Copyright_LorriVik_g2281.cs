@@ -142,7 +142,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             _g2335(ref line, output, true);
         }
-        _g1899 converter = new _g1899();
+        MethodHeaderConverter converter = new MethodHeaderConverter();
         converter.Copyright_LorriVik_g1956(ref line, option);
         _g2744._g2018._g1089(line);
         converter._g1974(name, ref line, false, false, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, null, -1, _g2317, Copyright_LorriVik_g3066.DelegateDeclaration);
@@ -153,7 +153,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     {
         if (line.IndexOf('.') > -1 && line.Length > HelperClasses.VBCastingClassName.Length && _g558._g569(line, HelperClasses.VBCastingClassName) > -1 && _g558.Copyright_LorriVik_g571(line, _g2354))
         {
-            _g2174.Copyright_LorriVik_g2186(_g2173.VBCasting);
+            HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.VBCasting);
         }
     }
     private void Copyright_LorriVik_g2356(string line)
@@ -162,19 +162,19 @@ internal sealed partial class Copyright_LorriVik_g2281
         {
             if (_g558._g569(line, HelperClasses.VBStringsClassName + ".Right") > -1)
             {
-                _g2174.Copyright_LorriVik_g2186(_g2173.VBStrings);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.VBStrings);
             }
             if (_g558._g569(line, HelperClasses.VBStringsClassName + ".Left") > -1)
             {
-                _g2174.Copyright_LorriVik_g2186(_g2173.VBStrings);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.VBStrings);
             }
             if (_g558._g569(line, HelperClasses.VBStringsClassName + ".Mid") > -1)
             {
-                _g2174.Copyright_LorriVik_g2186(_g2173.VBStrings);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.VBStrings);
             }
             if (_g558._g569(line, HelperClasses.VBStringsClassName + ".Replace") > -1)
             {
-                _g2174.Copyright_LorriVik_g2186(_g2173.VBStrings);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.VBStrings);
             }
         }
     }
@@ -429,7 +429,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             _g2294.Clear();
         }
     }
-    public static bool _g2363(ref string line, ref Copyright_LorriVik_g2281 converter, StringBuilder output, List<string> lines, ref int index, _g1097 directives, Stack<Copyright_LorriVik_g2281> converterStack, Stack<_g2744> contextStack, ref string suffix, out bool stop)
+    public static bool _g2363(ref string line, ref Copyright_LorriVik_g2281 converter, StringBuilder output, List<string> lines, ref int index, ConditionalCompilationTracker directives, Stack<Copyright_LorriVik_g2281> converterStack, Stack<_g2744> contextStack, ref string suffix, out bool stop)
     {
         stop = false;
         if (line.IndexOf('#') > -1 && _g1575.Copyright_LorriVik_g1591(line, 0, '#', true))

@@ -125,18 +125,18 @@ static class MainModule
 					return result;
 				}
 				result.NumberOfFilesConverted = converter.NumberOfFilesConverted;
-				foreach (_g2174.HelperClassFile additionalFile in _g2174.FilesToExport)
+				foreach (HelperClassRegistry.HelperClassFile additionalFile in HelperClassRegistry.FilesToExport)
 				{
 					converter.CopyList.Add(new Copyright_LorriVik_g3521(additionalFile.OutputText, new UTF8Encoding(ElnoRio.IncludeUTF8_BOM_OnConversionOutput), Path.Combine(targetFolder, additionalFile.FileName)));
 				}
 				if (!_g2760._g2018.IsSdkStyle)
 				{
-					if (_g2174.AnyUsed)
+					if (HelperClassRegistry.AnyUsed)
 					{
 						int ind = _g558._g569(projContents, "<Compile Include");
 						if (ind > -1)
 						{
-							string str = _g2174.ProjectItems;
+							string str = HelperClassRegistry.ProjectItems;
 							if (str.Length > 0)
 							{
 								projContents = projContents.Insert(ind, str);

@@ -124,7 +124,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 			return _eventMethodWritten;
 		}
 	}
-	public void _g2942(string code, _g1097 conditionalBlock)
+	public void _g2942(string code, ConditionalCompilationTracker conditionalBlock)
 	{
 		_eventHookups.Add(new EventHookup(code.Trim(), conditionalBlock));
 	}
@@ -294,7 +294,7 @@ internal sealed class _g2919 : Copyright_LorriVik_g551
 	{
 		private readonly string _code;
 		private readonly string _conditionSymbol;
-		public EventHookup(string code, _g1097 conditionalBlock)
+		public EventHookup(string code, ConditionalCompilationTracker conditionalBlock)
 		{
 			_code = code;
 			_conditionSymbol = conditionalBlock == null ? "" : conditionalBlock._g1107;

@@ -106,7 +106,7 @@ internal sealed class _g2957
 	{
 		if (SourceFile.Length > 0)
 		{
-			if (_g854._g867(code, _name, position, _g334.Global, IsClassLevel, ContainerName, ContainerIndex, ImportedNamespaces, out string error, out int methodNameStart, out int fileNameStart, true, currentFile, isDeclaration, _g332.UserCode, NameMatch._g2499))
+			if (MethodReferenceMatcher._g867(code, _name, position, _g334.Global, IsClassLevel, ContainerName, ContainerIndex, ImportedNamespaces, out string error, out int methodNameStart, out int fileNameStart, true, currentFile, isDeclaration, _g332.UserCode, NameMatch._g2499))
 			{
 				InsertNameMatch(ref code, context, error, ref methodNameStart, ref position, ref fileNameStart);
 				return true;
@@ -115,7 +115,7 @@ internal sealed class _g2957
 			{
 				if (_g1575.Copyright_LorriVik_g1591(code, position, _name + ".Invoke", false, true))
 				{
-					if (_g854.Copyright_LorriVik_g866(code, _name + ".Invoke", position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string invokeError, out int invokeStart, out int invokeEnd, out string invokeText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
+					if (MethodReferenceMatcher.Copyright_LorriVik_g866(code, _name + ".Invoke", position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string invokeError, out int invokeStart, out int invokeEnd, out string invokeText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
 					{
 						bool invokeHandled = false;
 						if (_delegateMethod.ApplyReplacement(ref code, context, ref invokeStart, ref position, ref invokeEnd, _name + ".Invoke", invokeError, invokeText, output, lines, lineIndex, ref invokeHandled, true, false, false, currentFile))
@@ -124,7 +124,7 @@ internal sealed class _g2957
 						}
 					}
 				}
-				else if (_g854.Copyright_LorriVik_g866(code, _name, position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string callError, out int callStart, out int callEnd, out string callText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
+				else if (MethodReferenceMatcher.Copyright_LorriVik_g866(code, _name, position, _g334.Global, ContainerName, ContainerIndex, ImportedNamespaces, out string callError, out int callStart, out int callEnd, out string callText, true, currentFile, _delegateMethod.Definition, isDeclaration, _g332.UserCode, null, false, false, false, false))
 				{
 					bool callHandled = false;
 					if (_delegateMethod.ApplyReplacement(ref code, context, ref callStart, ref position, ref callEnd, _name, callError, callText, output, lines, lineIndex, ref callHandled, true, false, false, currentFile))
@@ -185,7 +185,7 @@ internal sealed class _g2957
 						return;
 					}
 					int nameStart = methodNameIndex, nameEnd = methodNameIndex + _name.Length;
-					if (_g854._g868(code, _name, methodNameIndex, isDeclaration, NameMatch._g2499))
+					if (MethodReferenceMatcher._g868(code, _name, methodNameIndex, isDeclaration, NameMatch._g2499))
 					{
 						InsertNameMatch(ref code, context, "", ref nameStart, ref methodNameIndex, ref nameEnd);
 					}
@@ -200,7 +200,7 @@ internal sealed class _g2957
 					{
 						return;
 					}
-					if (_g854._g867(code, _name, methodNameIndex, scope, IsClassLevel, ContainerName, ContainerIndex, ImportedNamespaces, out string error, out int methodParameterStart, out int fileIDStart, false, currentFile, isDeclaration, _g332.UserCode, NameMatch._g2499))
+					if (MethodReferenceMatcher._g867(code, _name, methodNameIndex, scope, IsClassLevel, ContainerName, ContainerIndex, ImportedNamespaces, out string error, out int methodParameterStart, out int fileIDStart, false, currentFile, isDeclaration, _g332.UserCode, NameMatch._g2499))
 					{
 						InsertNameMatch(ref code, context, error, ref methodParameterStart, ref methodNameIndex, ref fileIDStart);
 					}

@@ -4,7 +4,7 @@ internal sealed class ConditionalCodeLine
 {
 	private readonly string _code;
 	private readonly string _conditionSymbol;
-	public ConditionalCodeLine(string code, _g1097 conditionalBlock)
+	public ConditionalCodeLine(string code, ConditionalCompilationTracker conditionalBlock)
 	{
 		_code = code;
 		_conditionSymbol = conditionalBlock._g1107;

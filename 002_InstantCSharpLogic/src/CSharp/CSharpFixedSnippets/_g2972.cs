@@ -35,7 +35,7 @@ internal static class TypeHeaderConverter
 
 		if (_g1575._g1617(header, "Of", 0, true) > -1)
 		{
-			_g2169._g2172(ref header, out genericConstraints);
+			GenericTypeOfUtil._g2172(ref header, out genericConstraints);
 		}
 		else
 		{
@@ -61,7 +61,7 @@ internal static class TypeHeaderConverter
 
 		if (_g1575._g1617(header, "Of", 0, true) > -1)
 		{
-			_g2169._g2172(ref header, out genericConstraints);
+			GenericTypeOfUtil._g2172(ref header, out genericConstraints);
 		}
 		else
 		{
@@ -135,7 +135,7 @@ internal static class TypeHeaderConverter
 
 		if (_g1575._g1617(header, "Of", 0, true) > -1)
 		{
-			_g2169._g2172(ref header, out genericConstraints);
+			GenericTypeOfUtil._g2172(ref header, out genericConstraints);
 		}
 		else
 		{

@@ -26,7 +26,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             String typeName;
             typeName = firstWord;
             if (typeName == HelperClasses.ThreadSafeObjectProviderClassName)
-              _g2174.Copyright_LorriVik_g2186(_g2173.ThreadSafeObjectProvider);
+              HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ThreadSafeObjectProvider);
 
             int afterTypeIndex;
             afterTypeIndex = newIndex + "new ".Length + typeName.Length;
@@ -56,7 +56,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             {
               if (!hasAngleGenerics)
               {
-                _g2169.Copyright_LorriVik_g2171(ref line, out genericArgs, false, newIndex, -1);
+                GenericTypeOfUtil.Copyright_LorriVik_g2171(ref line, out genericArgs, false, newIndex, -1);
               }
             }
 
@@ -190,7 +190,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 creationText = line.Substring(newIndex, 1 + argsEnd - newIndex);
                 int originalLength;
                 originalLength = creationText.Length;
-                _g2003.ElvaLin_g2011(ref creationText, out arraySuffix, "");
+                ArrayFunctions.ElvaLin_g2011(ref creationText, out arraySuffix, "");
                 creationText += arraySuffix;
                 line = _g558._g563(line, newIndex, originalLength, creationText);
 
@@ -202,7 +202,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                   initializerEnd = _g290._g295(line, initializerStart);
                   _g2410._g2417(ref line, convertedType, Copyright_LorriVik_g331.ArrayType, initializerStart, ref initializerEnd);
                 }
-                _g2003.FixArrayInitialiser(ref line, initializerStart);
+                ArrayFunctions.FixArrayInitialiser(ref line, initializerStart);
               }
               else if (convertedType == "List" || convertedType == "System.Collections.Generic.List")
               {
@@ -562,7 +562,7 @@ internal sealed partial class Copyright_LorriVik_g2281
           {
             int parenIndex;
             parenIndex = line.IndexOf('(', braceEnd + 1);
-            _g2003._g2012(ref line, parenIndex);
+            ArrayFunctions._g2012(ref line, parenIndex);
           }
 
           if (previousChar == '=')

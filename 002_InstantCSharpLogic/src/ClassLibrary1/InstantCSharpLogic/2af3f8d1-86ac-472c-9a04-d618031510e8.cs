@@ -596,7 +596,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                     openParen = line.IndexOf('(', pos);
                 }
 
-                _g2003._g2012(ref line, openParen, 1);
+                ArrayFunctions._g2012(ref line, openParen, 1);
                 line = line.Remove(pos, ".Chars".Length);
             }
         }
@@ -616,7 +616,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 int parenPos = quotePos + 1;
 
                 if (!_g1575._g1622(line, parenPos))
-                    _g2003._g2012(ref line, parenPos, 1);
+                    ArrayFunctions._g2012(ref line, parenPos, 1);
             }
         }
 
@@ -647,7 +647,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         string nextArgs = _g290._g292(line, nextParen);
 
                         if (nextArgs.Length > 0 && _g1575.Copyright_LorriVik_g1611(nextArgs, ',', false).Count == 1)
-                            _g2003._g2012(ref line, nextParen, 1);
+                            ArrayFunctions._g2012(ref line, nextParen, 1);
                     }
                 }
             }
@@ -680,7 +680,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 if (nextArgs.Length <= 0 || _g1575.Copyright_LorriVik_g1611(nextArgs, ',', false).Count != 1)
                     continue;
 
-                _g2003._g2012(ref line, nextParen, 1);
+                ArrayFunctions._g2012(ref line, nextParen, 1);
             }
         }
     }

@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 
-internal sealed class _g1097
+internal sealed class ConditionalCompilationTracker
 {
     private Stack<ConditionBlock> conditionStack = new Stack<ConditionBlock>();
 
     public string _g1107 => conditionStack.Count == 0 ? "" : conditionStack.Peek().Condition;
 
-    public _g1097 DeepCopy
+    public ConditionalCompilationTracker DeepCopy
     {
         get
         {
-            _g1097 @this = (_g1097)MemberwiseClone();
+            ConditionalCompilationTracker @this = (ConditionalCompilationTracker)MemberwiseClone();
             @this.conditionStack = _g580._g487(conditionStack, c => c.DeepCopy);
             return @this;
         }

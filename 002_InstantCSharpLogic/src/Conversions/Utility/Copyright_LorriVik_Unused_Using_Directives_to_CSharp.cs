@@ -207,7 +207,7 @@ internal static class UnusedUsingDirectivesToCSharp
         qualified = _g798.Copyright_LorriVik_g806(csharpCode, memberStartIndex, out namespaceStartIndex);
         if (qualified)
         {
-            namespacePrefix = _g854._g864(csharpCode, memberStartIndex);
+            namespacePrefix = MethodReferenceMatcher._g864(csharpCode, memberStartIndex);
             if (namespacePrefix == declaringType || _g1575._g1592(namespacePrefix, namespacePrefix.Length - 1, "." + declaringType, false, false))
             {
                 if (declaringType == "Resources" && _g558._g565(namespacePrefix, "My.Resources"))
@@ -404,7 +404,7 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(methodStartIndex, methodName.Length).Insert(methodStartIndex, method.SurroundingClassName + "." + methodName);
                 int testIndex = methodStartIndex + (method.SurroundingClassName + ".").Length;
-                if (_g854.ShouldExclude(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, method.Details, null, false, false, false, method.IsResult))
+                if (MethodReferenceMatcher.ShouldExclude(testCode, testIndex, methodName, method.SurroundingClassName, false, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, method.Details, null, false, false, false, method.IsResult))
                     continue;
 
                 if (method.Details._g353 == 0 && !method.Details._g354)
@@ -517,7 +517,7 @@ internal static class UnusedUsingDirectivesToCSharp
 
                 string testCode = csharpCode.Remove(propertyStartIndex, propertyName.Length).Insert(propertyStartIndex, property.SurroundingClassName + "." + propertyName);
                 int testIndex = propertyStartIndex + (property.SurroundingClassName + ".").Length;
-                if (_g854.ShouldExclude(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, null, null, false, false, false, property.IsResult))
+                if (MethodReferenceMatcher.ShouldExclude(testCode, testIndex, propertyName, property.SurroundingClassName, true, afterAssignmentOnly, _g332.UserCode, _g334.ClassLevel, null, null, false, false, false, property.IsResult))
                     continue;
 
                 string newPropertyName;

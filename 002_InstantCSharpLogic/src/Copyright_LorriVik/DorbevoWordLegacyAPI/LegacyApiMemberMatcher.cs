@@ -22,7 +22,7 @@ internal sealed class _g2983
     {
         string replacedText;
         int startIndex, length;
-        if (_g854.Copyright_LorriVik_g866(text, Term._name, index, _g334.Global, _replacement, _replacementFlags, null,
+        if (MethodReferenceMatcher.Copyright_LorriVik_g866(text, Term._name, index, _g334.Global, _replacement, _replacementFlags, null,
             out replacedText, out startIndex,
             out length, out _, true, shortcutListId, Term,
             matchCase, context, null, false, false, _warningOverridden, _overrideWarning))

@@ -211,7 +211,7 @@ public static class FinalPass
 									lineNonTrimmed = _g1575._g1610(lineNonTrimmed, HelperClasses.VBCollectionClassName + "<", "Collection<", true, true);
 
 								if (_g1575._g1617(lineNonTrimmed, HelperClasses.VBCollectionClassName, 0, true) > -1)
-									_g2174.Copyright_LorriVik_g2186(_g2173.Collection);
+									HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.Collection);
 							}
 							else if (lineNonTrimmed.IndexOf('<') > -1)
 							{
@@ -421,7 +421,7 @@ public static class FinalPass
 		if (!_g5._g14 && !_g558._g567(finalValue, "\r\n"))
 			finalValue += "\r\n";
 
-		_g3290.ReturnContentsOfCDATASections(ref finalValue);
+		XmlLiteralConverter.ReturnContentsOfCDATASections(ref finalValue);
 
 		_g5._g7 = "";
 

@@ -41,20 +41,20 @@ internal sealed class ConstructorData
     {
         string callName;
         int callStart, callEnd;
-        return _g854.ElvaLin_g861(line, "this", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "this", callName, output, lines, lineIndex, ref changed, option);
+        return MethodReferenceMatcher.ElvaLin_g861(line, "this", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "this", callName, output, lines, lineIndex, ref changed, option);
     }
     public bool ConvertBaseCall(ref string line, int position, Copyright_LorriVik_g2281 context, System.Text.StringBuilder output, string ownerTypeName, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         string callName;
         int callStart, callEnd;
-        return _ownerTypeName == ownerTypeName && (_g854.ElvaLin_g861(line, "base", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "base", callName, output, lines, lineIndex, ref changed, option));
+        return _ownerTypeName == ownerTypeName && (MethodReferenceMatcher.ElvaLin_g861(line, "base", position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, "base", callName, output, lines, lineIndex, ref changed, option));
     }
     public bool ConvertNewCall(ref string line, Copyright_LorriVik_g2281 context, string identifier, int startIndex, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, bool flag, ref bool changed, bool option)
     {
         int position = _g558._g570(line, identifier, startIndex);
         string callName;
         int callStart, callEnd;
-        return _g854.ElvaLin_g861(line, identifier, position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, identifier, callName, output, lines, lineIndex, ref changed, option);
+        return MethodReferenceMatcher.ElvaLin_g861(line, identifier, position, out callName, out callStart, out callEnd, flag, _g259, _g260, _isMarked, _hasCounterpart) && ConvertArguments(ref line, context, ref position, ref callEnd, identifier, callName, output, lines, lineIndex, ref changed, option);
     }
     private bool ConvertArguments(ref string line, Copyright_LorriVik_g2281 context, ref int position, ref int resumeIndex, string keyword, string callName, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref bool changed, bool option)
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 internal sealed partial class Copyright_LorriVik_g2281
 {
-    private void _g2337(ref string line, System.Collections.Generic.List<string> lines, int lineIndex, ref int insertIndex, _g1097 lineKind, ref bool keepLine, out bool handled, out bool removeLine, bool conversionFlag)
+    private void _g2337(ref string line, System.Collections.Generic.List<string> lines, int lineIndex, ref int insertIndex, ConditionalCompilationTracker lineKind, ref bool keepLine, out bool handled, out bool removeLine, bool conversionFlag)
     {
         handled = false;
         removeLine = false;
@@ -36,7 +36,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             {
                 bool tupleFlag1;
                 bool tupleFlag2;
-                tupleText = _g3277._g3278(_g290._g292(line, openParen, closeParen), out tupleFlag1, out tupleFlag2, false, false, true, lines, lineIndex);
+                tupleText = DeclarationFormatter._g3278(_g290._g292(line, openParen, closeParen), out tupleFlag1, out tupleFlag2, false, false, true, lines, lineIndex);
 
                 if (tupleText.Length > 0)
                     line = _g558._g563(line, openParen, 1 + closeParen - openParen, "DorbevoTuplePlaceholder");
@@ -272,7 +272,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
                 if (position + propertyName.Length == line.Length || _g1575._g1630(line, position + propertyName.Length) != '(')
                 {
-                    string qualifier = _g854._g864(line, position);
+                    string qualifier = MethodReferenceMatcher._g864(line, position);
 
                     if (qualifier.Length > 0 && !Copyright_LorriVik_g741._g135(qualifier))
                     {
@@ -304,7 +304,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
                     if (_g290._g292(line, openParen, closeParen).Length > 0)
                     {
-                        string qualifier = _g854._g864(line, position);
+                        string qualifier = MethodReferenceMatcher._g864(line, position);
 
                         if (qualifier.Length > 0)
                         {
@@ -350,7 +350,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                     if (closeParen != openParen + 1)
                         continue;
 
-                    string qualifier = _g854._g864(line, position);
+                    string qualifier = MethodReferenceMatcher._g864(line, position);
 
                     if (qualifier.Length <= 0 || Copyright_LorriVik_g741._g135(qualifier))
                         continue;
@@ -361,7 +361,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 }
                 else
                 {
-                    string qualifier = _g854._g864(line, position);
+                    string qualifier = MethodReferenceMatcher._g864(line, position);
 
                     if (qualifier.Length <= 0)
                         continue;
@@ -477,8 +477,8 @@ internal sealed partial class Copyright_LorriVik_g2281
                 _g2325(ref line);
 
             _g2344(ref line);
-            Copyright_LorriVik_g2111.ConvertCType(ref line);
-            Copyright_LorriVik_g2111.ConvertDirectCast(ref line);
+            CastConversions.ConvertCType(ref line);
+            CastConversions.ConvertDirectCast(ref line);
 
             if (line.IndexOf('.') > -1)
             {
@@ -526,7 +526,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                 }
             }
 
-            Copyright_LorriVik_g2111.ConvertConvertMethodsToCasts(ref line);
+            CastConversions.ConvertConvertMethodsToCasts(ref line);
             _g2410._g2415(ref line);
             equalsIndex = line.IndexOf('=');
             string rightSide = line.Substring(equalsIndex + 1).Trim();

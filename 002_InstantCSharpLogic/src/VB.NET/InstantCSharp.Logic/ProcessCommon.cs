@@ -28,7 +28,7 @@ internal static partial class _g3174
 
 
                 str = _g558._g563(str, i, "Microsoft.VisualBasic.Information.IsNumeric".Length, HelperClasses.NumericHelperClassName + ".IsNumeric");
-                _g2174.Copyright_LorriVik_g2186(_g2173.NumericHelper);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.NumericHelper);
             }
         }
     }
@@ -58,7 +58,7 @@ internal static partial class _g3174
 
 
                 str = _g558._g563(str, i, "Microsoft.VisualBasic.Information.IsDate".Length, HelperClasses.DateHelperClassName + ".IsDate");
-                _g2174.Copyright_LorriVik_g2186(_g2173.DateHelper);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.DateHelper);
             }
         }
     }
@@ -185,7 +185,7 @@ internal static partial class _g3174
 
 
                 str = _g558._g563(str, i, "Microsoft.VisualBasic.Conversion.Val".Length, HelperClasses.NumericHelperClassName + ".Val");
-                _g2174.Copyright_LorriVik_g2186(_g2173.NumericHelper);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.NumericHelper);
             }
         }
     }
@@ -215,7 +215,7 @@ internal static partial class _g3174
 
 
                 str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.StrReverse".Length, HelperClasses.ConversionHelperClassName + ".StrReverse");
-                _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
             }
         }
     }
@@ -243,7 +243,7 @@ internal static partial class _g3174
 
 
                     str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.LSet".Length, HelperClasses.ConversionHelperClassName + ".LSet");
-                    _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
+                    HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
                 }
             }
         }
@@ -269,7 +269,7 @@ internal static partial class _g3174
 
                     
                     str = _g558._g563(str, i, "Microsoft.VisualBasic.Strings.RSet".Length, HelperClasses.ConversionHelperClassName + ".RSet");
-                    _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
+                    HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
                 }
             }
         }
@@ -412,7 +412,7 @@ internal static partial class _g3174
                 int argsEnd = _g290._g295(str, argumentsBeginningBrace);
 
                 str = _g558._g563(str, index, argsEnd + 1 - index, HelperClasses.DateHelperClassName + ".DateDiff" + newArgs);
-                _g2174.Copyright_LorriVik_g2186(_g2173.DateHelper);
+                HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.DateHelper);
             }
         }
     }
@@ -491,7 +491,7 @@ internal static partial class _g3174
 
                 if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = _g854._g864(str, i);
+                    variable = MethodReferenceMatcher._g864(str, i);
 
                     if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
@@ -517,7 +517,7 @@ internal static partial class _g3174
 
                 if (_g558.Copyright_LorriVik_g561(str, this.Modifier))
                     str = this.fullClassName + "." + this.Modifier;
-                else if (!_g854.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
+                else if (!MethodReferenceMatcher.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
                     ReplaceVariable(ref str, start, variable, this.VBNetClass, this.Modifier, this.fullClassName + "." + this.Modifier);
             }
         }
@@ -537,7 +537,7 @@ internal static partial class _g3174
 
                 if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = _g854._g864(str, i);
+                    variable = MethodReferenceMatcher._g864(str, i);
 
                     if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
@@ -559,7 +559,7 @@ internal static partial class _g3174
 
                 if (_g558.Copyright_LorriVik_g561(str, this.Modifier))
                     str = this.fullClassName + "." + this.Modifier;
-                else if (!_g854.ShouldExclude(str, i, this.Modifier, variable, true, classScoped, _g332.Cast, _g334.Global, null, null, false, false, false, false))
+                else if (!MethodReferenceMatcher.ShouldExclude(str, i, this.Modifier, variable, true, classScoped, _g332.Cast, _g334.Global, null, null, false, false, false, false))
                     ReplaceVariable(ref str, start, variable, this.VBNetClass, this.Modifier, this.fullClassName + "." + this.Modifier);
             }
         }
@@ -582,7 +582,7 @@ internal static partial class _g3174
 
                 if (_g798.Copyright_LorriVik_g806(str, i, out end))
                 {
-                    variable = _g854._g864(str, i);
+                    variable = MethodReferenceMatcher._g864(str, i);
 
                     if (_g558.Copyright_LorriVik_g561(variable, this.fullClassName))
                         continue;
@@ -610,7 +610,7 @@ internal static partial class _g3174
                     bool hasArguments = _g1575._g1630(str, i + this.Modifier.Length) == '(';
                     if (str.Substring(i, this.Modifier.Length) == this.Modifier || hasArguments)
                     {
-                        if (!_g854.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
+                        if (!MethodReferenceMatcher.ShouldExclude(str, i, this.Modifier, variable, false, classScoped, _g332.Cast, _g334.Global, this.criteria, null, false, false, false, false))
                         {
                             string replacement;
                             if (hasArguments)

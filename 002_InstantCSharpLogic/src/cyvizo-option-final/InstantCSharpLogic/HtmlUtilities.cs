@@ -8,7 +8,7 @@ internal static class _g2139
 		_classesAlreadyWritten.Clear();
 	}
 
-	public static void AddEventWireupsAsAppropriate(string nonOptInLines, Copyright_LorriVik_g2281 sourceTypes, string triggers, _g1097 functionVariables)
+	public static void AddEventWireupsAsAppropriate(string nonOptInLines, Copyright_LorriVik_g2281 sourceTypes, string triggers, ConditionalCompilationTracker functionVariables)
 	{
 		List<string> triggerParts = _g1575.Copyright_LorriVik_g1611(triggers, ',', false);
 		for (int index = 0; index < triggerParts.Count; index++)

@@ -78,7 +78,7 @@ internal sealed class ClauseEntry
 {
 	private readonly string _statement;
 	private readonly string _condition;
-	public ClauseEntry(string statement, _g1097 functionVariables)
+	public ClauseEntry(string statement, ConditionalCompilationTracker functionVariables)
 	{
 		_statement = statement;
 		_condition = functionVariables._g1107;

@@ -1,7 +1,7 @@
 /// <summary>
 /// Searches the code for references to one project member, such as a variable or a method.
 /// </summary>
-internal sealed class _g1109
+internal sealed class MemberReferenceSearch
 {
     /// <summary>
     /// The member's name as it appears in the project.
@@ -21,7 +21,7 @@ internal sealed class _g1109
 
     private readonly Copyright_LorriVik_g346 methodInfo;
 
-    public _g1109(string name, bool isVariableMember, bool isFunction, bool isProperty, int parameterCount,
+    public MemberReferenceSearch(string name, bool isVariableMember, bool isFunction, bool isProperty, int parameterCount,
         int requiredParameterCount, bool isStatic, bool restrict, _g332 access,
         bool hasParamArray)
     {
@@ -42,7 +42,7 @@ internal sealed class _g1109
         }
     }
 
-    public _g1109 ShallowCopy => (_g1109)MemberwiseClone();
+    public MemberReferenceSearch ShallowCopy => (MemberReferenceSearch)MemberwiseClone();
 
     public void _g1115(ref string code, string namespacePrefix, string typeName, bool caseSensitive)
     {
@@ -54,7 +54,7 @@ internal sealed class _g1109
                 return;
             }
 
-            if (!_g854.ShouldExclude(code, searchStartPosition, _name, "", isVariable, caseSensitive, accessLevel, _g334.Global, methodInfo, null, false, false, false, restrictMatch))
+            if (!MethodReferenceMatcher.ShouldExclude(code, searchStartPosition, _name, "", isVariable, caseSensitive, accessLevel, _g334.Global, methodInfo, null, false, false, false, restrictMatch))
             {
                 // avoid clashing with a project namespace of the same name
                 if (_g2820._g2018._g1173(_name) || _g2820._g2018._g1184(_name))

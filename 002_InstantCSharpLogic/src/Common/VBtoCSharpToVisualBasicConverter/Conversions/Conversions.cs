@@ -370,7 +370,7 @@ internal static class _g2410
     }
     public static void _g2415(ref string result)
     {
-        _g2169._g2170(ref result);
+        GenericTypeOfUtil._g2170(ref result);
         result = _g1989.ReplaceTypeKeywords(result);
     }
     public static bool Copyright_LorriVik_g2416(ref string value, bool isVariableDecl, bool isInLambda, List<string> lines, int current_line_idx, out string inits)
@@ -401,7 +401,7 @@ internal static class _g2410
                         int on_line;
                         int byte_pos;
                         string in_function;
-                        if (!_g854.Copyright_LorriVik_g866(rhs, class_details.Definition._name, class_idx, _g334.ClassLevel, class_details.FilePath, class_details.FileId, class_details.RelatedFilePaths, out in_class_point, out on_line, out byte_pos, out in_function, true, _g2744._g2018._g1085, class_details.Definition, false, _g332.UserCode, class_details._g260, false, false, false, class_details.Signature != null && class_details.Signature.IsDelegate))
+                        if (!MethodReferenceMatcher.Copyright_LorriVik_g866(rhs, class_details.Definition._name, class_idx, _g334.ClassLevel, class_details.FilePath, class_details.FileId, class_details.RelatedFilePaths, out in_class_point, out on_line, out byte_pos, out in_function, true, _g2744._g2018._g1085, class_details.Definition, false, _g332.UserCode, class_details._g260, false, false, false, class_details.Signature != null && class_details.Signature.IsDelegate))
                             continue;
                         foreach (_g2735 param in class_details._g260)
                         {
@@ -666,7 +666,7 @@ internal static class _g2410
             }
             if (code[open_paren] == '(')
             {
-                _g2003._g2012(ref code, open_paren, 1);
+                ArrayFunctions._g2012(ref code, open_paren, 1);
             }
             if (param_objs is not null && !equality_is_assignment)
             {
@@ -728,7 +728,7 @@ internal static class _g2410
                     if (code[next_open] == '(')
                     {
                         int paren_groups = 1 + _g1575._g1627(array_indices, ")(");
-                        _g2003._g2012(ref code, next_open, paren_groups);
+                        ArrayFunctions._g2012(ref code, next_open, paren_groups);
                     }
                     index_close = _g290._g295(code, next_open);
                 }
@@ -740,7 +740,7 @@ internal static class _g2410
                     }
                     if (code[next_open] == '(')
                     {
-                        _g2003._g2012(ref code, next_open, 1);
+                        ArrayFunctions._g2012(ref code, next_open, 1);
                     }
                     index_close = _g290._g295(code, next_open);
                 }

@@ -227,7 +227,7 @@
             }
             if (!IsSuppressed && ClassName.Length > 0)
             {
-                if (_g854.Copyright_LorriVik_g866(code, Definition._name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
+                if (MethodReferenceMatcher.Copyright_LorriVik_g866(code, Definition._name, i, _g334.Global, FilePath, FileId, RelatedFilePaths, out string replacement, out int matchEnd, out int nextIndex, out string sourceName, true, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
                 {
                     if (ApplyReplacement(ref code, context, ref matchEnd, ref i, ref nextIndex, Definition._name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, false, inConstructor, typeName))
                     {
@@ -303,7 +303,7 @@
                 {
                     return;
                 }
-                if (_g854.Copyright_LorriVik_g866(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
+                if (MethodReferenceMatcher.Copyright_LorriVik_g866(code, name, index, scope, FilePath, FileId, RelatedFilePaths, out var replacement, out var matchEnd, out var nextIndex, out var sourceName, false, typeName, Definition, firstActionStored, _g332.UserCode, _g260, MarkedAsConstant, false, mHasPartialMatch, Signature != null && Signature.IsDelegate))
                 {
                     ApplyReplacement(ref code, context, ref matchEnd, ref index, ref nextIndex, name, replacement, sourceName, builder, otherClasses, otherClassCount, ref constructNeeded, addConstructCheckForConst, underscoreVariant, inConstructor, typeName);
                 }
@@ -327,7 +327,7 @@
             if (Definition._g352 > 0)
             {
                 var previousLength = code.Length;
-                if (_g2169.Copyright_LorriVik_g2171(ref code, out string _, false, index, index + name.Length + 1))
+                if (GenericTypeOfUtil.Copyright_LorriVik_g2171(ref code, out string _, false, index, index + name.Length + 1))
                 {
                     nextIndex += code.Length - previousLength;
                 }
@@ -387,7 +387,7 @@
 
                 if (mUseAccessorMethods)
                 {
-                    if (_g854._g862(code, name, index, out var leftSide, out var rightSide))
+                    if (MethodReferenceMatcher._g862(code, name, index, out var leftSide, out var rightSide))
                     {
                         if (IsWritable)
                         {

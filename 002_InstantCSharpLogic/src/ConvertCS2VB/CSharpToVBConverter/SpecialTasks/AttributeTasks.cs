@@ -63,7 +63,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.IsDelegate))
+		if (MethodReferenceMatcher.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, HasReturnValue && ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
@@ -98,7 +98,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, null, false, false, false, ReturnType.IsDelegate))
+		if (MethodReferenceMatcher.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, null, false, false, false, ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
@@ -119,7 +119,7 @@ internal sealed partial class MemberDefinition : MemberBase
 	{
 		string typeArguments;
 		int referenceStart, referenceEnd;
-		if (_g854._g867(line, Name, position, _g334.Global, IsShared, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, ReturnType.IsDelegate))
+		if (MethodReferenceMatcher._g867(line, Name, position, _g334.Global, IsShared, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, true, containingTypeName, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, ReturnType.IsDelegate))
 		{
 			if (!Options.Copyright_LorriVik_g2561._g2617 && originalName != Name)
 			{
@@ -154,7 +154,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		string typeArguments;
 		int referenceStart, referenceEnd;
 		string methodTypeArguments;
-		if (_g854.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, Signature._g347 && ReturnType.IsDelegate) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
+		if (MethodReferenceMatcher.Copyright_LorriVik_g866(line, Name, position, _g334.Global, DeclaringTypeName, DeclaringTypeArity, null, out typeArguments, out referenceStart, out referenceEnd, out methodTypeArguments, true, containingTypeName, Signature, isStatement, isQualified ? _g332.ConvertCast : _g332.Cast, Parameters, HasOverloads, false, false, Signature._g347 && ReturnType.IsDelegate) && ConvertArguments(ref line, typeArguments, false, position, precedingStatements, followingStatements, indent, ref insertedStatements, isNested, state))
 		{
 			return true;
 		}
@@ -188,7 +188,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		bool hasNamedArguments;
 		List<int> argumentOrder;
 		bool namedArgumentsFailed;
-		hasNamedArguments = _g3277.CheckForNamedArguments(ref arguments, Signature.ParameterCount, Parameters, out argumentOrder, out namedArgumentsFailed);
+		hasNamedArguments = DeclarationFormatter.CheckForNamedArguments(ref arguments, Signature.ParameterCount, Parameters, out argumentOrder, out namedArgumentsFailed);
 		if (namedArgumentsFailed)
 		{
 			return false;
@@ -216,7 +216,7 @@ internal sealed partial class MemberDefinition : MemberBase
 		if (Signature.ParameterCount > Signature.RequiredParameterCount)
 		{
 			bool fillFailed;
-			_g3277.CheckIDeclarationInVBXMLDeclarationsList(Parameters, argumentList, ref changed, out fillFailed);
+			DeclarationFormatter.CheckIDeclarationInVBXMLDeclarationsList(Parameters, argumentList, ref changed, out fillFailed);
 			if (fillFailed)
 			{
 				return false;

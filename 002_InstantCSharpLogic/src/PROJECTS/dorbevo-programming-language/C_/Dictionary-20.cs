@@ -98,7 +98,7 @@ internal sealed partial class _g2017 : _g99
         if (text.IndexOf('.') == -1)
             return false;
 
-        _g854.SplitMemberAccess(ref text, out string memberName, out string rootIdentifier, out bool isMemberAccess, out bool hasArguments);
+        MethodReferenceMatcher.SplitMemberAccess(ref text, out string memberName, out string rootIdentifier, out bool isMemberAccess, out bool hasArguments);
         if (!isMemberAccess || memberName.Length == 0)
             return false;
 

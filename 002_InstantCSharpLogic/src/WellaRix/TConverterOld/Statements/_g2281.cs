@@ -141,7 +141,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 					_g2310 = "";
 				}
 				
-				if (_g3284.IsWPF && _g2744._g2018._g1068 > 0 && _g2312._g1937 && _g3284._g3287(_g2744._g2018.Copyright_LorriVik_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
+				if (WpfDetection.IsWPF && _g2744._g2018._g1068 > 0 && _g2312._g1937 && WpfDetection._g3287(_g2744._g2018.Copyright_LorriVik_g536) && (_g558._g569(output.ToString(), "InitializeComponent") == -1))
 				{
 					string indent = _g1575._g1639(_g1575.Copyright_LorriVik_g1586(line) + "\t");
 					output.Append("\r\n" + indent + "InitializeComponent();");
@@ -155,7 +155,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 					_g2308 = false;
 					if (_g2312.IsReadable == false)
 					{
-						_g2312 = new _g1899();
+						_g2312 = new MethodHeaderConverter();
 						line = "ignore";
 						skipLine = true;
 						return;
@@ -801,7 +801,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 				
 				line = _g1575.Copyright_LorriVik_g1586(line) + HelperClasses.ConversionHelperClassName + ".MidStatement(" + newArguments + ");";
 				
-				_g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
+				HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
 			}
 		}
 	}

@@ -5,7 +5,7 @@ using System.Linq;
 using FrameworkModel = _g2017;
 using UserCodeModel = _g2820;
 
-internal static class _g854
+internal static class MethodReferenceMatcher
 {
     public static void ClearCaches()
     {

@@ -69,7 +69,7 @@ public static class MainPass
     Stack<_g2744> tryOn = new Stack<_g2744>();
 
     List<string> lines = _g1575._g1590(t);
-    _g1097 td = new _g1097();
+    ConditionalCompilationTracker td = new ConditionalCompilationTracker();
     bool bEndNamespaceInFile = false;
 
     if (!isFragment)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class _g2003
+internal static class ArrayFunctions
 {
     private static string GetSquareBracketSubstitutions(string expression)
     {

@@ -189,7 +189,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             {
                 delegateDeclaration = accessModifier + " " + (hasNew ? "new " : "") + _g1687._g1703 + " " + _g1687._g1794 + " " + delegateName + "(" + parameters + ")";
             }
-            _g1899 declarationConverter = new _g1899();
+            MethodHeaderConverter declarationConverter = new MethodHeaderConverter();
             declarationConverter._g1974(accessModifier, ref delegateDeclaration, intrface, false, false, false, _g2744._g2018.Copyright_LorriVik_g1076(), null, null, -1, _g2317, Copyright_LorriVik_g3066.EventDeclaration);
             delegateDeclaration = spaces + delegateDeclaration + ";";
             line = spaces + eventStatement;
@@ -326,7 +326,7 @@ internal sealed partial class Copyright_LorriVik_g2281
                         int castNameBeginPos = _g290.Copyright_LorriVik_g296(line, closingParenthesesIndex);
                         if (castNameBeginPos > -1 && !_g1575._g1600(line.Substring(castNameBeginPos, 1 + closingParenthesesIndex - castNameBeginPos), "() ,"))
                         {
-                            _g2003._g2012(ref line, castNameBeginPos);
+                            ArrayFunctions._g2012(ref line, castNameBeginPos);
                         }
                     }
                     line = _g558._g563(line, operatorIndex, 2, "is");
@@ -698,7 +698,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         string csReturnType;
         bool isArray;
         bool isByRef;
-        string csParameters = _g3277._g3278(parameters, out isArray, out isByRef, false, false, false, null, -1);
+        string csParameters = DeclarationFormatter._g3278(parameters, out isArray, out isByRef, false, false, false, null, -1);
         string returnStatement;
         string csGenericsString = "";
         string csNullableString = "";

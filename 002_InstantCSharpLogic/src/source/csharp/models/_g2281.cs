@@ -45,7 +45,7 @@ internal sealed partial class Copyright_LorriVik_g2281
             line = line.Insert(line.IndexOf('=') + 2, "(" + _g1442._g1509(targetType) + ")");
     }
 
-    private void Copyright_LorriVik_g2326(ref string line, Copyright_LorriVik_g3066 headerKind, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref int currentIndex, bool modifierOption, string modifiers, ref string accumulatedText, bool memberFlag, ref bool isExternOrPartial, ref bool expectsBody, _g1097 context, out bool lineConsumed)
+    private void Copyright_LorriVik_g2326(ref string line, Copyright_LorriVik_g3066 headerKind, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, int lineIndex, ref int currentIndex, bool modifierOption, string modifiers, ref string accumulatedText, bool memberFlag, ref bool isExternOrPartial, ref bool expectsBody, ConditionalCompilationTracker context, out bool lineConsumed)
     {
         lineConsumed = false;
         Copyright_LorriVik_g2311._g3153();
@@ -127,7 +127,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         else
             _g2308 = true;
 
-        _g2312 = new _g1899();
+        _g2312 = new MethodHeaderConverter();
         bool partialAdded = false;
         if (headerKind == Copyright_LorriVik_g3066.StandardMethodHeader && _g1575._g1617(line, _g1687._g1779, 0, true) > -1 && _g1575._g1617(line, _g1687._g1779 + "(", 0, true) == -1)
         {
@@ -212,7 +212,7 @@ internal sealed partial class Copyright_LorriVik_g2281
 
         if (hasHandlesClause)
         {
-            if ((handledEvent == "base.Initialized" || handledEvent == "this.Initialized") && _g3284._g3287(_g2744._g2018.Copyright_LorriVik_g536))
+            if ((handledEvent == "base.Initialized" || handledEvent == "this.Initialized") && WpfDetection._g3287(_g2744._g2018.Copyright_LorriVik_g536))
             {
                 line = line.Replace("void " + _g2312.CurrentMethodName, "override void OnInitialized");
                 line = _g1575._g1610(line, "public", "protected", false, true);
@@ -294,7 +294,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     {
         Copyright_LorriVik_g2311._g3153();
         _g2308 = true;
-        _g2312 = new _g1899();
+        _g2312 = new MethodHeaderConverter();
         _g2312.Copyright_LorriVik_g1956(ref line, modifierOption);
         _g2744._g2018._g1089(line);
         _g2312._g1974(modifiers, ref line, false, _g2744._g2018._g532, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, lines, lineIndex, _g2317, Copyright_LorriVik_g3066.ConstructorMethodHeader);
@@ -310,7 +310,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     {
         Copyright_LorriVik_g2311._g3153();
         _g2308 = true;
-        _g2312 = new _g1899();
+        _g2312 = new MethodHeaderConverter();
         _g2312._g1974(modifiers, ref line, false, _g2744._g2018._g532, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, lines, lineIndex, _g2317, Copyright_LorriVik_g3066.OperatorMethodHeader);
         accumulatedText = accumulatedText + _g2312._g1977;
         expectsBody = false;
@@ -506,7 +506,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     private void _g2333(ref string line, Copyright_LorriVik_g3066 headerKind, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, ref int lineIndex, string accumulatedText, bool modifierOption, ref bool expectsBody, out bool lineConsumed)
     {
         lineConsumed = false;
-        _g1899 header = new _g1899();
+        MethodHeaderConverter header = new MethodHeaderConverter();
         header.Copyright_LorriVik_g1956(ref line, modifierOption);
         _g2744._g2018._g1089(line);
         header._g1974("", ref line, true, false, _g2744._g2018._g1069 == Copyright_LorriVik_g336.DotNetStructType, false, _g2744._g2018.Copyright_LorriVik_g1076(), output, null, -1, _g2317, headerKind);
@@ -562,7 +562,7 @@ internal sealed partial class Copyright_LorriVik_g2281
     private void _g2334(ref string line, Copyright_LorriVik_g3066 headerKind, System.Text.StringBuilder output, System.Collections.Generic.List<string> lines, ref int lineIndex, string modifiers, string accumulatedText, bool modifierOption, ref bool expectsBody, out bool lineConsumed)
     {
         lineConsumed = false;
-        _g1899 header = new _g1899();
+        MethodHeaderConverter header = new MethodHeaderConverter();
         header.Copyright_LorriVik_g1956(ref line, modifierOption);
         header._g1958(ref line, out bool attributeFlag);
         _g2744._g2018._g1089(line);
@@ -662,7 +662,7 @@ internal sealed partial class Copyright_LorriVik_g2281
         _g2292 = true;
     }
 
-    private void Copyright_LorriVik_g2336(ref string line, System.Collections.Generic.List<string> lines, ref int lineIndex, System.Text.StringBuilder output, string modifiers, _g1097 context, out bool lineConsumed, out string declaredType)
+    private void Copyright_LorriVik_g2336(ref string line, System.Collections.Generic.List<string> lines, ref int lineIndex, System.Text.StringBuilder output, string modifiers, ConditionalCompilationTracker context, out bool lineConsumed, out string declaredType)
     {
         lineConsumed = false;
         _g2410._g2413(modifiers, ref line, out string extraLine);

@@ -86,7 +86,7 @@ internal static partial class _g2978
             }
             else
             {
-                Copyright_LorriVik_g2111.ConvertCType(ref line);
+                CastConversions.ConvertCType(ref line);
 
                 if (line.IndexOf('(') > -1)
                 {
@@ -146,7 +146,7 @@ internal static partial class _g2978
         }
 
         string typeArguments;
-        if (_g2169.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, equalsIndex))
+        if (GenericTypeOfUtil.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, equalsIndex))
         {
             equalsIndex = line.IndexOf('=');
         }
@@ -177,12 +177,12 @@ internal static partial class _g2978
                     line = line + " As Object"; // an array without an explicit type is an array of objects
                 }
 
-                string countAsStr = _g2003._g2005(line);
+                string countAsStr = ArrayFunctions._g2005(line);
                 string parenthesesArguments;
-                _g2003.ElvaLin_g2011(ref line, out parenthesesArguments, "");
+                ArrayFunctions.ElvaLin_g2011(ref line, out parenthesesArguments, "");
                 if (_g1575._g1600(parenthesesArguments, "[] ,"))
                 {
-                    _g2003._g2009(line, typeArguments, parenthesesArguments, countAsStr, out arraySuffix, out deferredInitializer, out initializerDeferred, out hasArrayInitializer);
+                    ArrayFunctions._g2009(line, typeArguments, parenthesesArguments, countAsStr, out arraySuffix, out deferredInitializer, out initializerDeferred, out hasArrayInitializer);
                 }
                 else
                 {
@@ -211,7 +211,7 @@ internal static partial class _g2978
                             declaredType = "var";
                             _g1989._g1994(declTextWithInit, assignmentOp, out inferredType, out inferredTypeArguments, out inferredArrayPart);
                         }
-                        _g2003._g2007(ref declTextWithInit, assignmentOp + 1);
+                        ArrayFunctions._g2007(ref declTextWithInit, assignmentOp + 1);
                     }
                 }
             }

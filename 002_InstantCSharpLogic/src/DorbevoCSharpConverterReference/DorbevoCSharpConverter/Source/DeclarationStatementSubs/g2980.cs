@@ -3,7 +3,7 @@ using System.Collections.Generic;
 // Convert a Visual Basic module or class member variable to C#
 internal static partial class _g2978
 {
-    public static _g2957 _g2980(string modifiers, ref string line, Copyright_LorriVik_g2281 context, bool inNestedType, bool inModule, out string variableName, string typeName, bool registerSymbols, out string arraySuffix, out bool isWithEvents, List<string> lines, int lineIndex, _g1097 tree)
+    public static _g2957 _g2980(string modifiers, ref string line, Copyright_LorriVik_g2281 context, bool inNestedType, bool inModule, out string variableName, string typeName, bool registerSymbols, out string arraySuffix, out bool isWithEvents, List<string> lines, int lineIndex, ConditionalCompilationTracker tree)
     {
         arraySuffix = "";
         isWithEvents = false;
@@ -22,7 +22,7 @@ internal static partial class _g2978
             if (tupleEndIndex > -1)
             {
                 bool ignoredFlag1, ignoredFlag2;
-                tupleBufferVal = _g3277._g3278(_g290._g292(line, parenIndex, tupleEndIndex), out ignoredFlag1, out ignoredFlag2, false, false, true, lines, lineIndex);
+                tupleBufferVal = DeclarationFormatter._g3278(_g290._g292(line, parenIndex, tupleEndIndex), out ignoredFlag1, out ignoredFlag2, false, false, true, lines, lineIndex);
 
                 if (tupleBufferVal.Length > 0)
                 {
@@ -49,7 +49,7 @@ internal static partial class _g2978
                 }
                 else
                 {
-                    Copyright_LorriVik_g2111.ConvertCType(ref line);
+                    CastConversions.ConvertCType(ref line);
 
                     if (line.IndexOf('(') > -1)
                     {
@@ -156,7 +156,7 @@ internal static partial class _g2978
             }
 
             string typeArguments;
-            if (_g2169.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, position))
+            if (GenericTypeOfUtil.Copyright_LorriVik_g2171(ref line, out typeArguments, true, 0, position))
             {
                 position = line.IndexOf('=');
             }
@@ -202,12 +202,12 @@ internal static partial class _g2978
                         line = line + " As Object"; // an array without an explicit type is an array of objects
                     }
 
-                    string countAsStr = _g2003._g2005(line);
+                    string countAsStr = ArrayFunctions._g2005(line);
                     string decl_parenthesesArguments;
-                    _g2003.ElvaLin_g2011(ref line, out decl_parenthesesArguments, "");
+                    ArrayFunctions.ElvaLin_g2011(ref line, out decl_parenthesesArguments, "");
                     if (_g1575._g1600(decl_parenthesesArguments, "[] ,"))
                     {
-                        _g2003._g2009(line, typeArguments, decl_parenthesesArguments, countAsStr, out arraySuffix, out deferredInitializer, out initializerDeferred, out hasArrayInitializer);
+                        ArrayFunctions._g2009(line, typeArguments, decl_parenthesesArguments, countAsStr, out arraySuffix, out deferredInitializer, out initializerDeferred, out hasArrayInitializer);
                     }
                     else
                     {
@@ -465,7 +465,7 @@ internal static partial class _g2978
                         }
                         else
                         {
-                            _g2003.ElvaLin_g2011(ref line, out arraySuffix, "");
+                            ArrayFunctions.ElvaLin_g2011(ref line, out arraySuffix, "");
 
                             int commaCount = 1 + _g1575._g1628(arraySuffix, ',');
                             if (commaCount > 1)
@@ -604,7 +604,7 @@ internal static partial class _g2978
                             }
                         }
 
-                        _g2003._g2007(ref line, equalsIndex + 1);
+                        ArrayFunctions._g2007(ref line, equalsIndex + 1);
                     }
                 }
             }

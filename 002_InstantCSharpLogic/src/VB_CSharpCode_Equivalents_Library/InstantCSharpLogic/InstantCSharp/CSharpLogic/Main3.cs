@@ -35,7 +35,7 @@ internal static class _g2263
             int asIndex = _g1575._g1617(line, _g1687._g1690, forEachIndex, true);
             if (asIndex > forEachIndex && asIndex < inIndex)
             {
-                if (_g2169.Copyright_LorriVik_g2171(ref line, out genericArguments, true, asIndex, inIndex))
+                if (GenericTypeOfUtil.Copyright_LorriVik_g2171(ref line, out genericArguments, true, asIndex, inIndex))
                 {
                     inIndex = _g1575._g1617(line, _g1687._g1753, forEachIndex, true);
                 }
@@ -232,7 +232,7 @@ internal static class _g2263
         line = _g1575._g1608(line, " " + _g1687._g1753 + " ", " in ", false, true);
         line += ")";
         inIndex = _g1575._g1617(line, "in", forEachIndex, true);
-        _g2003._g2007(ref line, inIndex + _g1687._g1753.Length);
+        ArrayFunctions._g2007(ref line, inIndex + _g1687._g1753.Length);
         int loopEndIndex = _g1840._g1862(lines, lineIndex);
         if (loopEndIndex > -1)
         {

@@ -37,7 +37,7 @@ internal static class Copyright_LorriVik_g3281
       {
          if (_g1575._g1617(output, "My.Application.CommandLineArgs", 0, false) > -1) //$NON-NLS-1$
          {
-            _g2174.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
+            HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.ConversionHelper);
 
             string find = HelperClasses.ConversionHelperClassName + ".CommandLineArgs"; //$NON-NLS-1$
 
@@ -76,7 +76,7 @@ internal static class Copyright_LorriVik_g3281
 
       if (_g558._g570(output, "My.Computer.") > -1) //$NON-NLS-1$
       {
-         if (_g3284.IsWPF)
+         if (WpfDetection.IsWPF)
          {
             output = _g1575._g1608(output, "My.Computer.Clipboard.", "System.Windows.Clipboard.", true, false); //$NON-NLS-1$ //$NON-NLS-2$
          }
@@ -127,7 +127,7 @@ internal static class Copyright_LorriVik_g3281
          if (_g1575._g1614(output, "My.Computer.", 0, false) > -1 //$NON-NLS-1$
          && _g1575._g1614(output, "My.Computer.FileSystem", 0, false) == -1) //$NON-NLS-1$
          {
-            _g2174.Copyright_LorriVik_g2186(_g2173.MyComputer);
+            HelperClassRegistry.Copyright_LorriVik_g2186(_g2173.MyComputer);
          }
       }
 

@@ -1,4 +1,4 @@
-public static class _g3284
+public static class WpfDetection
 {
    private static bool isWpfCode;
 

@@ -1,6 +1,6 @@
 using StringHelper = _g1575;
 
-internal static class _g3277
+internal static class DeclarationFormatter
 {
    ///<summary>
    ///outputting a part of the multiple declarations and multiple initialization output
@@ -241,7 +241,7 @@ internal static class _g3277
    }
 }
 
-internal static class _g3290
+internal static class XmlLiteralConverter
 {
    private const string XMLVerbatim = "XML_Verbatim"; //$NON-NLS-1$
 
