@@ -54,8 +54,8 @@ abstract class MemberResolverBase : _g1118 {
 
 		return member != null && member.Definition.IsProperty;
 	}
-	public bool IsAccessibleMember(string name, out bool isShared) {
-		isShared = false;
+	public bool IsAccessibleMember(string name, out bool isWritable) {
+		isWritable = false;
 
 		const bool searchAll = true;
 
@@ -67,15 +67,15 @@ abstract class MemberResolverBase : _g1118 {
 		}
 
 		if (member != null && member.Definition.IsProperty) {
-			isShared = member.IsWritable;//out value
+			isWritable = member.IsWritable;//out value
 			return true;
 		}
 
 		return false;
 	}
 
-	public bool IsAccessibleMember(string name, out bool isShared, out string typeName) {
-		isShared = false;
+	public bool IsAccessibleMember(string name, out bool isWritable, out string typeName) {
+		isWritable = false;
 		typeName = "";
 
 		const bool searchAll = true;
@@ -88,7 +88,7 @@ abstract class MemberResolverBase : _g1118 {
 		}
 
 		if (member != null && member.Definition.IsProperty) {
-			isShared = member.IsWritable;//out value
+			isWritable = member.IsWritable;//out value
 			typeName = member.Signature.TypeName;//out value
 			return true;
 		}
